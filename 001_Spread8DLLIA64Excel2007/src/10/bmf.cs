@@ -1,0 +1,767 @@
+using System;
+using System.Collections.Generic;
+using FarPoint.Excel;
+using System.ComponentModel;
+using System.Drawing;
+using FarPoint.Excel.EntityClassLibrary.DrawingML;
+
+partial class bmf
+{
+    static CT_NumData CreateNumData(List<double> values, string formatCode)
+    {
+        CT_NumData result = null;
+        if (values != null)
+        {
+            if (values.Count > 0)
+            {
+                result = new CT_NumData();
+                result.ptCount = new CT_UnsignedInt();
+                result.ptCount.val = (uint)values.Count;
+                if (!string.IsNullOrEmpty(formatCode))
+                {
+                    result.formatCode = formatCode;
+                }
+                else
+                {
+                    result.formatCode = "General";
+                }
+                result.pt = CreateNumValues(values);
+            }
+        }
+        return result;
+    }
+
+    static CT_NumVal[] CreateNumValues(List<double> values)
+    {
+        List<CT_NumVal> list = new List<CT_NumVal>();
+        for (int i = 0; values != null && i < values.Count; i++)
+        {
+            CT_NumVal val = new CT_NumVal();
+            val.idx = (uint)i;
+            if (!Double.IsNaN(values[i]))
+            {
+                val.v = values[i].ToString(System.Globalization.CultureInfo.InvariantCulture.NumberFormat);
+            }
+            else
+            {
+                val.v = "#N/A";
+            }
+            list.Add(val);
+        }
+        return list.ToArray();
+    }
+
+    static object[] CreateDefaultAxes()
+    {
+        List<object> list = new List<object>();
+        CT_CatAx ctcatax = new CT_CatAx();
+        ctcatax.axId = a(0, false);
+        CatAxisWrapper catAxisWrapper = new CatAxisWrapper();
+        catAxisWrapper.g(true);
+        ApplyCategoryScaling(ctcatax, catAxisWrapper);
+        ApplyCategorySkips(ctcatax, catAxisWrapper);
+        ctcatax.tickLblPos = new CT_TickLblPos();
+        ctcatax.tickLblPos.val = ST_TickLblPos.nextTo;
+        CT_ValAx ctvalAx = new CT_ValAx();
+        ctvalAx.axId = a(0, true);
+        ctvalAx.majorGridlines = new CT_ChartLines();
+        a(ctvalAx, new ValueAxisWrapper(), AxisType.ValueAxis, true);
+        list.Add(ctcatax);
+        list.Add(ctvalAx);
+        return list.ToArray();
+    }
+
+    static object[] CreateAxes(IExcelChartWriter writer, short chartId, int chartIndex, bool addExtraElement, SeriesType seriesType, bool hasSecondaryAxes, bool addRadarAxes, List<SeriesCache> primarySeries, List<SeriesCache> secondarySeries)
+    {
+        if (writer == null)
+        {
+            return null;
+        }
+        List<object> list = new List<object>();
+        Dictionary<Dictionary<AxisWrapper, TitleWrapper>, Dictionary<AxisWrapper, TitleWrapper>> dictionary = new Dictionary<Dictionary<AxisWrapper, TitleWrapper>, Dictionary<AxisWrapper, TitleWrapper>>();
+        CollectAxes(writer, chartId, chartIndex, dictionary, seriesType, hasSecondaryAxes, addRadarAxes, primarySeries, secondarySeries);
+        bool flag = true;
+        foreach (KeyValuePair<Dictionary<AxisWrapper, TitleWrapper>, Dictionary<AxisWrapper, TitleWrapper>> item in dictionary)
+        {
+            Dictionary<AxisWrapper, TitleWrapper> key = item.Key;
+            Dictionary<AxisWrapper, TitleWrapper> value = item.Value;
+            bool flag2;
+            object obj = CreateAxisElement(writer, value, out flag2);
+            if (obj != null)
+            {
+                list.Add(obj);
+            }
+            obj = a(writer as IExcelChart, key, flag2);
+            if (obj != null)
+            {
+                list.Add(obj);
+            }
+            if (addExtraElement && flag)
+            {
+                flag = false;
+                obj = a(writer, chartId, chartIndex, seriesType);
+                if (obj != null)
+                {
+                    list.Add(obj);
+                }
+            }
+        }
+        return list.ToArray();
+    }
+
+    static void ComputeCrossValue(List<SeriesCache> series, double dayOffset, out double crossValue, out bool found, double minimum)
+    {
+        int count = series.Count;
+        crossValue = 1.0;
+        found = false;
+        if (minimum < 1.7976931348623157E+308)
+        {
+            found = true;
+        }
+        if (count > 0 && !found)
+        {
+            SeriesCache item = series[0];
+            List<string> categoryValueList = item.CategoryValueList;
+            int count2 = categoryValueList.Count;
+            DateTimeConverter dateTimeConverter = new DateTimeConverter();
+            for (int i = 0; i < count2; i++)
+            {
+                object obj = null;
+                double num = minimum;
+                bool flag = true;
+                try
+                {
+                    obj = dateTimeConverter.ConvertFromInvariantString(categoryValueList[i]);
+                }
+                catch
+                {
+                    try
+                    {
+                        num = Convert.ToDouble(categoryValueList[i]);
+                    }
+                    catch
+                    {
+                        flag = false;
+                    }
+                }
+                finally
+                {
+                    if (flag)
+                    {
+                        if (obj is DateTime)
+                        {
+                            DateTime dateTime = (DateTime)obj;
+                            num = dateTime.ToOADate();
+                        }
+                        if (num < minimum)
+                        {
+                            minimum = num;
+                            found = true;
+                        }
+                    }
+                }
+            }
+        }
+        if (!found)
+        {
+            minimum = 1.0;
+            found = true;
+        }
+        crossValue = DateTime.FromOADate(minimum).AddDays(dayOffset - 1.0).ToOADate();
+    }
+
+    static void CollectAxes(IExcelChartWriter writer, short chartId, int chartIndex, Dictionary<Dictionary<AxisWrapper, TitleWrapper>, Dictionary<AxisWrapper, TitleWrapper>> axes, SeriesType seriesType, bool hasSecondaryAxes, bool addRadarAxes, List<SeriesCache> primarySeries, List<SeriesCache> secondarySeries)
+    {
+        PlotAreaType plotAreaType = GetPlotAreaType();
+        AxisWrapper categoryAxis = b(writer, chartId, chartIndex, 0, plotAreaType, seriesType);
+        TitleWrapper categoryTitle = a(writer, chartId, chartIndex, AxisType.CategoryAxis, 0);
+        if (categoryAxis != null)
+        {
+            categoryAxis.a(0);
+        }
+        AxisWrapper valueAxis = a(writer, chartId, chartIndex, 0, plotAreaType);
+        IExcelChart excelChart = writer as IExcelChart;
+        if (excelChart == null || excelChart.SupportCrossAxis())
+        {
+            if (categoryAxis != null && categoryAxis.e() && valueAxis != null && primarySeries.Count > 0)
+            {
+                bool flag = false;
+                double num = double.MaxValue;
+                if (!categoryAxis.f())
+                {
+                    flag = true;
+                    num = categoryAxis.g();
+                }
+                double num2;
+                ComputeCrossValue(primarySeries, valueAxis.t(), out num2, out flag, num);
+                if (!flag)
+                {
+                    num2 = 1.0;
+                }
+                valueAxis.f(num2);
+            }
+        }
+        else
+        {
+            if (categoryAxis != null && valueAxis != null)
+            {
+                if (categoryAxis.c())
+                {
+                    if (valueAxis.r() == AxisLocation.Custom)
+                    {
+                        valueAxis.a(AxisLocation.Auto);
+                    }
+                    else
+                    {
+                        if (valueAxis.r() == AxisLocation.Auto)
+                        {
+                            valueAxis.a(AxisLocation.AtMaximum);
+                        }
+                        else
+                        {
+                            valueAxis.a(AxisLocation.Auto);
+                        }
+                    }
+                }
+                if (valueAxis.c())
+                {
+                    if (categoryAxis.r() == AxisLocation.Custom)
+                    {
+                        categoryAxis.a(AxisLocation.Auto);
+                    }
+                    else
+                    {
+                        if (categoryAxis.r() == AxisLocation.Auto)
+                        {
+                            categoryAxis.a(AxisLocation.AtMaximum);
+                        }
+                        else
+                        {
+                            categoryAxis.a(AxisLocation.Auto);
+                        }
+                    }
+                }
+            }
+        }
+        TitleWrapper valueTitle = a(writer, chartId, chartIndex, AxisType.ValueAxis, 0);
+        if (categoryAxis != null || valueAxis != null)
+        {
+            Dictionary<AxisWrapper, TitleWrapper> dictionary = new Dictionary<AxisWrapper, TitleWrapper>();
+            dictionary.Add(categoryAxis, categoryTitle);
+            Dictionary<AxisWrapper, TitleWrapper> dictionary2 = new Dictionary<AxisWrapper, TitleWrapper>();
+            dictionary2.Add(valueAxis, valueTitle);
+            axes.Add(dictionary2, dictionary);
+        }
+        if (hasSecondaryAxes && seriesType != SeriesType.Surface)
+        {
+            AxisWrapper secondaryCategoryAxis = b(writer, chartId, chartIndex, 1, plotAreaType, seriesType);
+            TitleWrapper secondaryCategoryTitle = a(writer, chartId, chartIndex, AxisType.CategoryAxis, 1);
+            if (secondaryCategoryAxis != null)
+            {
+                secondaryCategoryAxis.a(1);
+            }
+            valueAxis = a(writer, chartId, chartIndex, 1, plotAreaType);
+            if (excelChart == null || excelChart.SupportCrossAxis())
+            {
+                if (secondaryCategoryAxis != null && secondaryCategoryAxis.e() && valueAxis != null && secondarySeries.Count > 0)
+                {
+                    bool flag2 = false;
+                    double num3 = double.MaxValue;
+                    if (!secondaryCategoryAxis.f())
+                    {
+                        flag2 = true;
+                        num3 = secondaryCategoryAxis.g();
+                    }
+                    double num4;
+                    ComputeCrossValue(secondarySeries, valueAxis.t(), out num4, out flag2, num3);
+                    if (!flag2)
+                    {
+                        num4 = 1.0;
+                    }
+                    valueAxis.f(num4);
+                }
+            }
+            else
+            {
+                if (secondaryCategoryAxis != null && valueAxis != null)
+                {
+                    if (secondaryCategoryAxis.c())
+                    {
+                        if (valueAxis.r() == AxisLocation.Custom)
+                        {
+                            valueAxis.a(AxisLocation.Auto);
+                        }
+                        else
+                        {
+                            if (valueAxis.r() == AxisLocation.Auto)
+                            {
+                                valueAxis.a(AxisLocation.AtMaximum);
+                            }
+                            else
+                            {
+                                valueAxis.a(AxisLocation.Auto);
+                            }
+                        }
+                    }
+                    if (valueAxis.c())
+                    {
+                        if (secondaryCategoryAxis.r() == AxisLocation.Custom)
+                        {
+                            secondaryCategoryAxis.a(AxisLocation.Auto);
+                        }
+                        else
+                        {
+                            if (secondaryCategoryAxis.r() == AxisLocation.Auto)
+                            {
+                                secondaryCategoryAxis.a(AxisLocation.AtMaximum);
+                            }
+                            else
+                            {
+                                secondaryCategoryAxis.a(AxisLocation.Auto);
+                            }
+                        }
+                    }
+                }
+            }
+            TitleWrapper secondaryValueTitle = a(writer, chartId, chartIndex, AxisType.ValueAxis, 1);
+            if (secondaryCategoryAxis != null || valueAxis != null)
+            {
+                Dictionary<AxisWrapper, TitleWrapper> dictionary3 = new Dictionary<AxisWrapper, TitleWrapper>();
+                dictionary3.Add(secondaryCategoryAxis, secondaryCategoryTitle);
+                Dictionary<AxisWrapper, TitleWrapper> dictionary4 = new Dictionary<AxisWrapper, TitleWrapper>();
+                dictionary4.Add(valueAxis, secondaryValueTitle);
+                axes.Add(dictionary4, dictionary3);
+            }
+            return;
+        }
+        if (addRadarAxes)
+        {
+            Dictionary<AxisWrapper, TitleWrapper> dictionary5 = new Dictionary<AxisWrapper, TitleWrapper>();
+            AxisWrapper radarValueAxis = a(writer, chartId, chartIndex, 0, PlotAreaType.RadarPlotArea);
+            if (radarValueAxis != null)
+            {
+                radarValueAxis.a(10);
+                if (radarValueAxis.s() != null)
+                {
+                    if (radarValueAxis.s().a() != null)
+                    {
+                        radarValueAxis.s().a().a(false);
+                    }
+                    if (radarValueAxis.s().l() != null)
+                    {
+                        radarValueAxis.s().l().a(false);
+                    }
+                }
+                dictionary5.Add(radarValueAxis, null);
+            }
+            Dictionary<AxisWrapper, TitleWrapper> dictionary6 = new Dictionary<AxisWrapper, TitleWrapper>();
+            AxisWrapper radarCategoryAxis = b(writer, chartId, chartIndex, 0, plotAreaType, seriesType);
+            radarCategoryAxis.a(10);
+            dictionary6.Add(radarCategoryAxis, null);
+            if (dictionary5.Count > 0 || dictionary6.Count > 0)
+            {
+                axes.Add(dictionary5, dictionary6);
+                return;
+            }
+        }
+    }
+
+    static PlotAreaType GetPlotAreaType()
+    {
+        if (m != null)
+        {
+            if (m.Count == 0)
+            {
+                return PlotAreaType.YPlotArea;
+            }
+            if (m.Count == 1)
+            {
+                return m[0];
+            }
+            if (m.Contains(PlotAreaType.YPlotArea))
+            {
+                return PlotAreaType.YPlotArea;
+            }
+            if (m.Contains(PlotAreaType.XYPlotArea))
+            {
+                return PlotAreaType.XYPlotArea;
+            }
+            if (m.Contains(PlotAreaType.XYZPlotArea))
+            {
+                return PlotAreaType.XYZPlotArea;
+            }
+            if (m.Contains(PlotAreaType.RadarPlotArea))
+            {
+                return PlotAreaType.RadarPlotArea;
+            }
+            if (m.Contains(PlotAreaType.PiePlotArea))
+            {
+                return PlotAreaType.PiePlotArea;
+            }
+        }
+        return PlotAreaType.YPlotArea;
+    }
+
+    static object CreateAxisElement(IExcelChartWriter writer, Dictionary<AxisWrapper, TitleWrapper> axes, out bool isVisible)
+    {
+        isVisible = true;
+        IExcelChart excelChart = writer as IExcelChart;
+        if (axes != null)
+        {
+            foreach (KeyValuePair<AxisWrapper, TitleWrapper> item in axes)
+            {
+                AxisWrapper axis = item.Key;
+                TitleWrapper title = item.Value;
+                if (axis != null)
+                {
+                    if (axis is CatAxisWrapper)
+                    {
+                        CatAxisWrapper catAxisWrapper = axis as CatAxisWrapper;
+                        isVisible = axis.d();
+                        CT_CatAx ctcatax = null;
+                        CT_DateAx ctdateAx = null;
+                        AxisElementBase axisElement = null;
+                        if (catAxisWrapper.s() && (excelChart == null || excelChart.SupportCrossAxis()))
+                        {
+                            ctdateAx = new CT_DateAx();
+                            axisElement = ctdateAx;
+                        }
+                        else
+                        {
+                            ctcatax = new CT_CatAx();
+                            axisElement = ctcatax;
+                        }
+                        axisElement.axId = a(catAxisWrapper.r(), false);
+                        ApplyCategoryScaling(axisElement, catAxisWrapper);
+                        if (ctcatax != null)
+                        {
+                            ApplyCategorySkips(ctcatax, catAxisWrapper);
+                        }
+                        else
+                        {
+                            ApplyDateUnits(ctdateAx, catAxisWrapper);
+                        }
+                        ApplyAxisFormat(axisElement, catAxisWrapper.l());
+                        if (title != null)
+                        {
+                            axisElement.title = CreateTitle(writer as FarPoint.Excel.IExcelChart, title, false);
+                        }
+                        axisElement.delete = new CT_Boolean();
+                        axisElement.delete.val = !catAxisWrapper.k();
+                        if (ctcatax == null)
+                        {
+                            return ctdateAx;
+                        }
+                        return ctcatax;
+                    }
+                    if (axis is ValueAxisWrapper)
+                    {
+                        ValueAxisWrapper valueAxisWrapper = axis as ValueAxisWrapper;
+                        CT_ValAx ctvalAx = new CT_ValAx();
+                        ctvalAx.axId = a(valueAxisWrapper.t(), false);
+                        bool flag = valueAxisWrapper.p();
+                        isVisible = valueAxisWrapper.p();
+                        a(ctvalAx, valueAxisWrapper, AxisType.CategoryAxis, flag);
+                        ApplyAxisFormat(ctvalAx, valueAxisWrapper.n());
+                        if (title != null)
+                        {
+                            ctvalAx.title = CreateTitle(writer as FarPoint.Excel.IExcelChart, title, true);
+                        }
+                        ctvalAx.delete = new CT_Boolean();
+                        ctvalAx.delete.val = !valueAxisWrapper.k();
+                        return ctvalAx;
+                    }
+                }
+            }
+        }
+        return null;
+    }
+
+    static void ApplyCategorySkips(CT_CatAx element, CatAxisWrapper axis)
+    {
+        element.lblAlgn = new CT_LblAlgn();
+        element.lblAlgn.val = ST_LblAlgn.ctr;
+        element.tickMarkSkip = new CT_Skip();
+        if (!axis.v() && axis.f() >= 1.0)
+        {
+            element.tickMarkSkip.val = (ushort)Math.Min(31999.0, axis.f());
+        }
+        else
+        {
+            element.tickMarkSkip.val = 1;
+        }
+        if (!axis.g() && axis.m() >= 1.0)
+        {
+            element.tickLblSkip = new CT_Skip();
+            element.tickLblSkip.val = (uint)Math.Min(999999999.0, axis.m());
+            return;
+        }
+        else
+        {
+            if (!axis.v() && axis.f() >= 1.0)
+            {
+                element.tickLblSkip = new CT_Skip();
+                element.tickLblSkip.val = (uint)Math.Min(999999999.0, axis.f());
+            }
+        }
+    }
+
+    static void ApplyDateUnits(CT_DateAx element, CatAxisWrapper axis)
+    {
+        if (!axis.v())
+        {
+            element.majorUnit = new CT_AxisUnit();
+            element.majorUnit.val = axis.f();
+        }
+        if (!axis.j())
+        {
+            element.minorUnit = new CT_AxisUnit();
+            element.minorUnit.val = axis.q();
+        }
+        element.baseTimeUnit = new CT_TimeUnit();
+        element.baseTimeUnit.val = ST_TimeUnit.days;
+        element.majorTimeUnit = new CT_TimeUnit();
+        element.majorTimeUnit.val = ST_TimeUnit.days;
+        element.minorTimeUnit = new CT_TimeUnit();
+        element.minorTimeUnit.val = ST_TimeUnit.days;
+    }
+
+    static void ApplyCategoryScaling(AxisElementBase element, CatAxisWrapper axis)
+    {
+        element.scaling = new CT_Scaling();
+        element.scaling.orientation = new CT_Orientation();
+        CT_Orientation orientation = element.scaling.orientation;
+        ST_Orientation val;
+        if (!axis.u())
+        {
+            val = ST_Orientation.minMax;
+        }
+        else
+        {
+            val = ST_Orientation.maxMin;
+        }
+        orientation.val = val;
+        if (!axis.a())
+        {
+            element.scaling.max = new CT_Double();
+            element.scaling.max.val = axis.h();
+        }
+        if (!axis.c())
+        {
+            element.scaling.min = new CT_Double();
+            element.scaling.min.val = axis.o();
+        }
+        element.axPos = new CT_AxPos();
+        element.axPos.val = ST_AxPos.b;
+        if (axis.u())
+        {
+            if (axis.p() != AxisLocation.AtMaximum)
+            {
+                element.axPos.val = ST_AxPos.t;
+            }
+        }
+        else
+        {
+            if (axis.p() == AxisLocation.AtMaximum)
+            {
+                element.axPos.val = ST_AxPos.t;
+            }
+        }
+        element.lblOffset = new CT_LblOffset();
+        element.lblOffset.val = ((axis.e() != -1) ? ((ushort)axis.e()) : (ushort)100);
+        switch (axis.p())
+        {
+            case AxisLocation.Auto:
+            case AxisLocation.AtMaximum:
+            {
+                CT_Crosses ctcrosses = new CT_Crosses();
+                if (axis.p() != AxisLocation.Auto)
+                {
+                    ctcrosses.val = ST_Crosses.max;
+                }
+                else
+                {
+                    ctcrosses.val = ST_Crosses.autoZero;
+                }
+                element.Item = ctcrosses;
+                break;
+            }
+            case AxisLocation.Custom:
+            {
+                CT_Double ctdouble = new CT_Double();
+                ctdouble.val = axis.i();
+                element.Item = ctdouble;
+                break;
+            }
+        }
+        element.auto = new CT_Boolean();
+        element.auto.val = axis.b();
+        element.crossAx = a(axis.r(), true);
+        element.numFmt = new CT_NumFmt();
+        element.numFmt.sourceLinkedSpecified = true;
+        if (!string.IsNullOrEmpty(axis.w()))
+        {
+            element.numFmt.sourceLinked = false;
+            element.numFmt.formatCode = axis.w();
+            return;
+        }
+        element.numFmt.sourceLinked = true;
+        element.numFmt.formatCode = "General";
+    }
+
+    static void ApplyAxisFormat(AxisElementBase element, AxisFormatWrapper format)
+    {
+        if (format != null)
+        {
+            if (format.l() != null && format.l().a())
+            {
+                element.minorGridlines = new CT_ChartLines();
+                if (format.l().c() != null)
+                {
+                    element.minorGridlines.spPr = new CT_ShapeProperties();
+                    ApplyLineFormat(format.l(), element.minorGridlines.spPr);
+                }
+            }
+            CT_TickMark ctTickMark;
+            CT_TickMark ctTickMark2;
+            CT_TickLblPos ctTickLblPos;
+            GetTickMarks(format, out ctTickMark, out ctTickMark2, out ctTickLblPos);
+            element.majorTickMark = ctTickMark;
+            element.minorTickMark = ctTickMark2;
+            element.tickLblPos = ctTickLblPos;
+            if (format.h() != null)
+            {
+                element.spPr = new CT_ShapeProperties();
+                ApplyLineFormat(format.h(), element.spPr);
+            }
+            if (format.a() != null && format.a().a())
+            {
+                element.majorGridlines = new CT_ChartLines();
+                if (format.a().c() != null)
+                {
+                    element.majorGridlines.spPr = new CT_ShapeProperties();
+                    ApplyLineFormat(format.a(), element.majorGridlines.spPr);
+                }
+            }
+            if (format.g() != null)
+            {
+                element.txPr = CreateTextBody(format.g(), format.b(), format.c(), format.k());
+            }
+        }
+    }
+
+    static CT_TextBody CreateTextBody(Font font, Color color, TextVerticalType verticalType, int rotation)
+    {
+        CT_TextBody result = null;
+        if (font != null)
+        {
+            result = new CT_TextBody();
+            result.bodyPr = new CT_TextBodyProperties();
+            result.bodyPr.vert = ExcelXMLHelpers.a(verticalType);
+            result.bodyPr.rot = ExcelXMLHelpers.caj * rotation;
+            ExcelXMLHelpers.a(result.bodyPr);
+            List<CT_TextParagraph> list = new List<CT_TextParagraph>();
+            CT_TextParagraph item = new CT_TextParagraph();
+            item.pPr = new CT_TextParagraphProperties();
+            a(item.pPr, font, color);
+            list.Add(item);
+            result.p = list.ToArray();
+        }
+        return result;
+    }
+
+    static void GetTickMarks(AxisFormatWrapper format, out CT_TickMark majorTickMark, out CT_TickMark minorTickMark, out CT_TickLblPos tickLabelPosition)
+    {
+        majorTickMark = null;
+        minorTickMark = null;
+        tickLabelPosition = null;
+        if (format != null)
+        {
+            majorTickMark = new CT_TickMark();
+            majorTickMark.val = (format.i() ? ST_TickMark.@out : ST_TickMark.none);
+            minorTickMark = new CT_TickMark();
+            minorTickMark.val = (format.j() ? ST_TickMark.@in : ST_TickMark.none);
+            tickLabelPosition = new CT_TickLblPos();
+            tickLabelPosition.val = (format.n() ? ST_TickLblPos.nextTo : ST_TickLblPos.none);
+        }
+    }
+
+    static void ApplyLineFormat(LineWrapper line, CT_ShapeProperties shapeProperties)
+    {
+        if (!line.a())
+        {
+            shapeProperties.ln = new CT_LineProperties();
+            shapeProperties.ln.noFill = new CT_NoFillProperties();
+            return;
+        }
+        if (line != null && line.a())
+        {
+            a(shapeProperties, line.c());
+        }
+    }
+
+    static CT_Title CreateTitle(IExcelChart chart, TitleWrapper title, bool isValueAxis)
+    {
+        CT_Title result = null;
+        if (title != null)
+        {
+            if (!string.IsNullOrEmpty(title.a()) || title.j() != null)
+            {
+                result = new CT_Title();
+                result.tx = new CT_Tx();
+                CT_TextBody textBody;
+                if (chart != null && !chart.SupportCrossAxis())
+                {
+                    textBody = CreateTitleTextBody(isValueAxis);
+                }
+                else
+                {
+                    textBody = a(title.l(), title.h());
+                }
+                a(textBody, title.a(), title.j(), title.ejk());
+                result.tx.Item = textBody;
+            }
+            if (title.w() != null && (title.w().Border != null || title.w().Fill != null))
+            {
+                if (result == null)
+                {
+                    result = new CT_Title();
+                }
+                result.spPr = new CT_ShapeProperties();
+                a(result.spPr, title.w());
+            }
+            if (title.t() != null)
+            {
+                if (result == null)
+                {
+                    result = new CT_Title();
+                }
+                result.layout = new CT_Layout();
+                result.layout.manualLayout = new CT_ManualLayout();
+                result.layout.manualLayout.xMode = new CT_LayoutMode();
+                result.layout.manualLayout.xMode.val = ST_LayoutMode.edge;
+                result.layout.manualLayout.x = new CT_Double();
+                result.layout.manualLayout.x.val = title.t().f().X;
+                result.layout.manualLayout.yMode = new CT_LayoutMode();
+                result.layout.manualLayout.yMode.val = ST_LayoutMode.edge;
+                result.layout.manualLayout.y = new CT_Double();
+                result.layout.manualLayout.y.val = title.t().f().Y;
+            }
+        }
+        return result;
+    }
+
+    static CT_TextBody CreateTitleTextBody(bool isValueAxis)
+    {
+        CT_TextBody ctTextBody = new CT_TextBody();
+        ctTextBody.bodyPr = new CT_TextBodyProperties();
+        if (!isValueAxis)
+        {
+            ctTextBody.bodyPr.rot = 0;
+            ctTextBody.bodyPr.rotSpecified = true;
+            ctTextBody.bodyPr.vert = ST_TextVerticalType.horz;
+        }
+        ctTextBody.lstStyle = new CT_TextListStyle();
+        return ctTextBody;
+    }
+}

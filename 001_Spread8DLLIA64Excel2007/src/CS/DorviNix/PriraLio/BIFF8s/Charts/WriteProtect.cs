@@ -1,0 +1,38 @@
+using System.IO;
+namespace FarPoint.Excel
+{
+	/// <summary>
+	/// Specifies that a sheet is to be write-reservation recommended when the sheet is opened. 
+	/// </summary>
+	[System.CLSCompliant(false)]public class WriteProtect : IBiff8Structure
+	{
+		/// <summary>
+		/// Reads bytes from a stream and create the object
+		/// </summary>
+		/// <param name="reader"></param>
+		public void Read(BinaryReader reader)
+		{
+		}
+
+		/// <summary>
+		/// Writes record to stream
+		/// </summary>
+		/// <param name="writer"></param>
+		public void Write(BinaryWriter writer)
+		{
+		}
+		/// <summary>
+		/// Get BIFF record type
+		/// </summary>
+		public BiffRec Type 
+		{
+			get {return BiffRec.WRITEPROT;}
+		}
+
+		/// <summary>
+		/// Gets the worst case amount of bytes needed to write the record
+		/// </summary>
+		public int Size {get{return 0;}}
+	}
+
+}

@@ -1,0 +1,889 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Globalization;
+using System.Text;
+using System.Drawing;
+using FarPoint.Excel;
+
+
+internal partial class gv
+{
+    internal bool f(g1 header, System.IO.MemoryStream stream, short sheet)
+    {
+        int count = 0;
+        ArrayList firstRows = new ArrayList();
+        ArrayList lastRows = new ArrayList();
+        ArrayList firstColumns = new ArrayList();
+        ArrayList lastColumns = new ArrayList();
+        int written = 0;
+        this.ebq.ExcelGetMergeCells(sheet, ref count, firstRows, lastRows, firstColumns, lastColumns);
+        int index = 0;
+        while (index < count)
+        {
+            int firstRow = int.Parse(firstRows[index].ToString());
+            int firstColumn = int.Parse(firstColumns[index].ToString());
+            int lastRow = int.Parse(lastRows[index].ToString());
+            int lastColumn = int.Parse(lastColumns[index].ToString());
+            bool outOfRange = firstRow > 0xffff || firstColumn > 0xff;
+            bool skip = false;
+            if (outOfRange)
+            {
+                skip = true;
+            }
+            else
+            {
+                if (lastRow > 0xffff)
+                {
+                    lastRow = 0xffff;
+                }
+                if (lastColumn > 0xff)
+                {
+                    lastColumn = 0xff;
+                }
+                if ((lastColumn == firstColumn) && (firstRow == lastRow))
+                {
+                    skip = true;
+                }
+            }
+            if (skip)
+            {
+                count--;
+                firstRows.RemoveAt(index);
+                lastRows.RemoveAt(index);
+                firstColumns.RemoveAt(index);
+                lastColumns.RemoveAt(index);
+                index--;
+            }
+            else
+            {
+                lastRows[index] = lastRow;
+                lastColumns[index] = lastColumn;
+            }
+            index++;
+        }
+        for (int i = 0; i < count; i++)
+        {
+            if (((int)lastColumns[i]) <= 0x100)
+            {
+                if ((i % 0x401) == 0)
+                {
+                    short blockCount = (short) Math.Min(0x401, count - written);
+                    header.b = (short) (2 + (blockCount * 8));
+                    fu.a(header, stream);
+                    fu.a(blockCount, stream);
+                }
+                fu.a(Convert.ToUInt16(firstRows[i]), stream);
+                fu.a(Convert.ToUInt16(lastRows[i]), stream);
+                fu.a(Convert.ToUInt16(firstColumns[i]), stream);
+                fu.a(Convert.ToUInt16(lastColumns[i]), stream);
+                written++;
+            }
+        }
+        return true;
+    }
+
+    internal bool a(g1 header, System.IO.MemoryStream stream, short sheet)
+    {
+        int splitColumns = 0;
+        int splitRows = 0;
+        int reserved1 = 0;
+        int reserved2 = 0;
+        int leftColumn = 0;
+        int topRow = 0;
+        int activePane = 3;
+        this.ebq.ExcelGetFrozen(sheet, ref splitRows, ref splitColumns, ref reserved2, ref reserved1);
+        if ((splitColumns > 0) || (splitRows > 0))
+        {
+            if (splitColumns > 0)
+            {
+                leftColumn = splitColumns;
+            }
+            else
+            {
+                leftColumn = 0x40;
+            }
+            if (splitRows > 0)
+            {
+                topRow = splitRows;
+            }
+            else
+            {
+                topRow = 0x40;
+            }
+            if ((splitColumns > 0) && (splitRows == 0))
+            {
+                activePane = 1;
+            }
+            else if ((splitColumns == 0) && (splitRows > 0))
+            {
+                activePane = 2;
+            }
+            else if ((splitColumns > 0) && (splitRows > 0))
+            {
+                activePane = 0;
+            }
+            fu.a(header, stream);
+            fu.a((ushort) splitColumns, stream);
+            fu.a((ushort) splitRows, stream);
+            fu.a((ushort) topRow, stream);
+            fu.a((ushort) leftColumn, stream);
+            fu.a((ushort) activePane, stream);
+        }
+        else
+        {
+            this.ebq.ExcelGetPane(sheet, ref splitColumns, ref splitRows, ref topRow, ref leftColumn, ref activePane);
+            if ((splitColumns > 0) || (splitRows > 0))
+            {
+                if (splitColumns == 0)
+                {
+                    leftColumn = 0x40;
+                }
+                if (splitRows == 0)
+                {
+                    topRow = 0x40;
+                }
+                fu.a(header, stream);
+                fu.a((ushort) splitColumns, stream);
+                fu.a((ushort) splitRows, stream);
+                fu.a((ushort) topRow, stream);
+                fu.a((ushort) leftColumn, stream);
+                fu.a((ushort) activePane, stream);
+            }
+        }
+        return true;
+    }
+
+    internal bool p(g1 header, System.IO.MemoryStream stream, short sheet)
+    {
+        bool printGridlines = false;
+        this.ebq.ExcelGetPrintGridlines(sheet, ref printGridlines);
+        fu.a(header, stream);
+        fu.a((short) (!printGridlines ? 0 : 1), stream);
+        return true;
+    }
+
+    internal bool aa(g1 header, System.IO.MemoryStream stream, short sheet)
+    {
+        bool printHeaders = false;
+        this.ebq.ExcelGetPrintHeaders(sheet, ref printHeaders);
+        fu.a(header, stream);
+        fu.a((short) (!printHeaders ? 0 : 1), stream);
+        return true;
+    }
+
+    internal bool e(g1 header, System.IO.MemoryStream stream, short sheet)
+    {
+        bool isProtected = false;
+        this.ebq.ExcelGetProtect(sheet, ref isProtected);
+        if (!isProtected && (this.ebq is IProtectionSupport))
+        {
+            return false;
+        }
+        fu.a(header, stream);
+        fu.a((short) (!isProtected ? 0 : 1), stream);
+        return true;
+    }
+
+    internal bool s(g1 header, System.IO.MemoryStream stream, short sheet)
+    {
+        bool isProtected = false;
+        this.ebq.ExcelGetProtect(sheet, ref isProtected);
+        fu.a(header, stream);
+        fu.a((short) (!isProtected ? 0 : 1), stream);
+        return true;
+    }
+
+    internal bool q(g1 header, System.IO.MemoryStream stream, short sheet)
+    {
+        int refMode = 0;
+        this.ebq.ExcelGetRefMode(sheet, ref refMode);
+        fu.a(header, stream);
+        fu.a((short) refMode, stream);
+        return true;
+    }
+
+    internal bool d(g1 header, System.IO.MemoryStream stream, short sheet)
+    {
+        fu.a(header, stream);
+        fu.a((short) 1, stream);
+        return true;
+    }
+
+    internal bool i(g1 header, System.IO.MemoryStream stream, short sheet)
+    {
+        float zoom = 0f;
+        short numerator = 0;
+        short denominator = 100;
+        if (this.ebq.ExcelGetZoom(sheet, ref zoom))
+        {
+            while (denominator < 0x3e8)
+            {
+                if ((zoom * denominator) - System.Math.Round((double) (zoom * denominator), 0) <= 0.0)
+                {
+                    break;
+                }
+                denominator = (short) (denominator * 10);
+            }
+            numerator = Convert.ToInt16((float) (zoom * denominator), CultureInfo.InvariantCulture);
+            fu.a(header, stream);
+            fu.a(numerator, stream);
+            fu.a(denominator, stream);
+        }
+        return true;
+    }
+
+    internal bool c(g1 header, System.IO.MemoryStream stream, short sheet)
+    {
+        ArrayList breaks = new ArrayList();
+        this.ebq.ExcelGetRowPageBreaks(sheet, breaks);
+        if (breaks.Count > 0)
+        {
+            header.b = (short) (2 + (breaks.Count * 6));
+            fu.a(header, stream);
+            fu.a((ushort) breaks.Count, stream);
+            for (int i = 0; i < breaks.Count; i++)
+            {
+                fu.a((ushort) breaks[i], stream);
+                fu.a((short) 0, stream);
+                fu.a((ushort) 0xff, stream);
+            }
+        }
+        return true;
+    }
+
+    internal bool o(g1 header, System.IO.MemoryStream stream, short sheet)
+    {
+        ArrayList breaks = new ArrayList();
+        this.ebq.ExcelGetColumnPageBreaks(sheet, breaks);
+        if (breaks.Count > 0)
+        {
+            header.b = (short) (2 + (breaks.Count * 6));
+            fu.a(header, stream);
+            fu.a((short) breaks.Count, stream);
+            for (int i = 0; i < breaks.Count; i++)
+            {
+                fu.a((short) breaks[i], stream);
+                fu.a((short) 0, stream);
+                fu.a((ushort) 0xffff, stream);
+            }
+        }
+        return true;
+    }
+
+    internal bool b(g1 header, System.IO.MemoryStream stream, short sheet)
+    {
+        double margin = 0d;
+        bool hasMargin = this.ebq.ExcelGetLeftMargin(sheet, ref margin);
+        if (hasMargin)
+        {
+            fu.a(header, stream);
+            fu.a(margin, stream);
+        }
+        return true;
+    }
+
+    internal bool j(g1 header, System.IO.MemoryStream stream, short sheet)
+    {
+        double margin = 0d;
+        bool hasMargin = this.ebq.ExcelGetTopMargin(sheet, ref margin);
+        if (hasMargin)
+        {
+            fu.a(header, stream);
+            fu.a(margin, stream);
+        }
+        return true;
+    }
+
+    internal bool ab(g1 header, System.IO.MemoryStream stream, short sheet)
+    {
+        double margin = 0d;
+        bool hasMargin = this.ebq.ExcelGetRightMargin(sheet, ref margin);
+        if (hasMargin)
+        {
+            fu.a(header, stream);
+            fu.a(margin, stream);
+        }
+        return true;
+    }
+
+    internal bool n(g1 header, System.IO.MemoryStream stream, short sheet)
+    {
+        double margin = 0d;
+        bool hasMargin = this.ebq.ExcelGetBottomMargin(sheet, ref margin);
+        if (hasMargin)
+        {
+            fu.a(header, stream);
+            fu.a(margin, stream);
+        }
+        return true;
+    }
+
+    internal bool g(g1 header, System.IO.MemoryStream stream, short sheet)
+    {
+        short paperSize = 0;
+        short scale = 0;
+        short pageStart = 1;
+        short fitWidth = 0;
+        short fitHeight = 0;
+        bool leftToRight = true;
+        bool portrait = true;
+        bool noPrinterSettings = true;
+        bool blackAndWhite = false;
+        bool draft = false;
+        bool printNotes = false;
+        bool noOrientation = true;
+        bool usePageStart = true;
+        bool endNotes = false;
+        short horizontalResolution = 0;
+        short verticalResolution = 0;
+        double headerMargin = 0d;
+        double footerMargin = 0d;
+        short copies = 0;
+        short options = 0;
+        bool fitToPage = false;
+        this.ebq.ExcelGetPageSetup(sheet, ref paperSize, ref scale, ref pageStart, ref fitWidth, ref fitHeight, ref leftToRight, ref portrait, ref noPrinterSettings, ref blackAndWhite, ref draft, ref printNotes, ref noOrientation, ref usePageStart, ref endNotes, ref horizontalResolution, ref verticalResolution, ref headerMargin, ref footerMargin, ref copies, ref fitToPage);
+        options = (short) ((((((((((!leftToRight ? 0 : 1)) + (!portrait ? 0 : 2)) + (!noPrinterSettings ? 0 : 4)) + (!blackAndWhite ? 0 : 8)) + (!draft ? 0 : 0x10)) + (!printNotes ? 0 : 0x20)) + (!noOrientation ? 0 : 0x40)) + (!usePageStart ? 0 : 0x80)) + (!endNotes ? 0 : 0x200));
+        if (fitWidth == -1)
+        {
+            fitWidth = 1;
+        }
+        if (fitHeight == -1)
+        {
+            fitHeight = 1;
+        }
+        fu.a(header, stream);
+        fu.a(paperSize, stream);
+        fu.a(scale, stream);
+        fu.a(pageStart, stream);
+        fu.a(fitWidth, stream);
+        fu.a(fitHeight, stream);
+        fu.a(options, stream);
+        fu.a(horizontalResolution, stream);
+        fu.a(verticalResolution, stream);
+        fu.a(headerMargin, stream);
+        fu.a(footerMargin, stream);
+        fu.a(copies, stream);
+        return true;
+    }
+
+    internal bool c(g1 header)
+    {
+        Rectangle rect = new Rectangle(120, 15, 0x42ce, 0x277e);
+        bool hidden = false;
+        bool iconic = false;
+        bool showHorzScrollBar = true;
+        bool showVertScrollBar = true;
+        bool showTabs = true;
+        int activeTab = 0;
+        int firstVisibleTab = 0;
+        int selectedTabCount = 1;
+        int tabRatio = 600;
+        int options = 0;
+        this.ebq.ExcelGetWindow(rect, ref hidden, ref iconic);
+        this.ebq.ExcelGetTabs(ref showTabs, ref activeTab, ref firstVisibleTab, ref selectedTabCount, ref tabRatio);
+        this.ebq.ExcelGetScroll(ref showHorzScrollBar, ref showVertScrollBar);
+        this.ebv.a((short) rect.Left);
+        this.ebv.a((short) rect.Top);
+        this.ebv.a((short) rect.Width);
+        this.ebv.a((short) rect.Height);
+        options = (!hidden ? 0 : 1) | (!iconic ? 0 : 2) | (!showHorzScrollBar ? 0 : 8) | (!showVertScrollBar ? 0 : 0x10) | (!showTabs ? 0 : 0x20);
+        this.ebv.a((short) options);
+        if (this.n() != null)
+        {
+            int index = 0;
+            int visibleCount = 0;
+            while ((visibleCount <= activeTab) && (index < this.n().b().Count))
+            {
+                if ((int) this.n().a()[index] == 0)
+                {
+                    visibleCount++;
+                }
+                index++;
+            }
+            this.ebv.a((short) (index - 1));
+        }
+        else
+        {
+            this.ebv.a((short) activeTab);
+        }
+        this.ebv.a((short) firstVisibleTab);
+        this.ebv.a((short) selectedTabCount);
+        this.ebv.a((short) tabRatio);
+        return true;
+    }
+
+    internal bool v(g1 header, System.IO.MemoryStream stream, short sheet)
+    {
+        ushort options = 0x80;
+        bool showFormulas = false;
+        bool showZeros = true;
+        bool showGridlines = true;
+        bool showRowColHeadings = true;
+        bool rightToLeft = false;
+        int topRow = 0;
+        int leftColumn = 0;
+        Color gridColor = Color.Empty;
+        bool showTabs = true;
+        int activeTab = 0;
+        int firstVisibleTab = 0;
+        int selectedTabCount = 0;
+        int tabRatio = 0;
+        int frozenRows = 0;
+        int frozenColumns = 0;
+        int reserved1 = 0;
+        int reserved2 = 0;
+        if (stream == null)
+        {
+            return false;
+        }
+        fu.a(header, stream);
+        this.ebq.ExcelGetTabs(ref showTabs, ref activeTab, ref firstVisibleTab, ref selectedTabCount, ref tabRatio);
+        if (!this.ecf)
+        {
+            this.ebq.ExcelGetFrozen(sheet, ref frozenRows, ref frozenColumns, ref reserved1, ref reserved2);
+            this.ebq.ExcelGetDisplayElements(sheet, ref showFormulas, ref showZeros, ref showGridlines, ref showRowColHeadings, ref rightToLeft);
+        }
+        options = (ushort) (options | (ushort) ((!showFormulas ? 0 : 1) | (!showGridlines ? 0 : 2) | (!showRowColHeadings ? 0 : 4) | (((frozenRows <= 0) && (frozenColumns <= 0)) ? 0 : 8) | (!showZeros ? 0 : 0x10) | ((sheet != activeTab) ? 0 : 0x600)));
+        options = (ushort) (options | ((ushort) (!rightToLeft ? 0 : 0x40)));
+        fu.a(options, stream);
+        if (!this.ecf)
+        {
+            this.ebq.ExcelGetTopLeft(sheet, ref topRow, ref leftColumn);
+        }
+        fu.a((short) topRow, stream);
+        fu.a((short) leftColumn, stream);
+        if (!this.ecf)
+        {
+            gridColor = this.ebq.ExcelGetRowColGridColor(sheet);
+        }
+        fu.a(gd.a(ref this.eci, this.ecl, this.eck, ref this.ecj, gridColor, 0x40), stream);
+        fu.a((short) 0, stream);
+        fu.a((short) 0, stream);
+        fu.a(0, stream);
+        return true;
+    }
+
+    internal bool t(g1 header, System.IO.MemoryStream stream, short sheet)
+    {
+        short paperSize = 0;
+        short scale = 0;
+        short pageStart = 0;
+        short fitWidth = 0;
+        short fitHeight = 0;
+        bool leftToRight = true;
+        bool portrait = true;
+        bool noPrinterSettings = true;
+        bool blackAndWhite = false;
+        bool draft = false;
+        bool printNotes = false;
+        bool noOrientation = true;
+        bool usePageStart = true;
+        bool endNotes = false;
+        short horizontalResolution = 0;
+        short verticalResolution = 0;
+        double headerMargin = 0d;
+        double footerMargin = 0d;
+        short copies = 0;
+        short flags = 0;
+        bool fitToPage = false;
+        this.ebq.ExcelGetPageSetup(sheet, ref paperSize, ref scale, ref pageStart, ref fitWidth, ref fitHeight, ref leftToRight, ref portrait, ref noPrinterSettings, ref blackAndWhite, ref draft, ref printNotes, ref noOrientation, ref usePageStart, ref endNotes, ref horizontalResolution, ref verticalResolution, ref headerMargin, ref footerMargin, ref copies, ref fitToPage);
+        if (fitToPage)
+        {
+            flags = 0x5c1;
+        }
+        else
+        {
+            flags = 0x4c1;
+        }
+        fu.a(header, stream);
+        fu.a(flags, stream);
+        return true;
+    }
+
+    internal bool z(g1 header, System.IO.MemoryStream stream, short sheet)
+    {
+        bool centered = false;
+        this.ebq.ExcelGetHCenter(sheet, ref centered);
+        short value = (short) (!centered ? 0 : 1);
+        fu.a(header, stream);
+        fu.a(value, stream);
+        return true;
+    }
+
+    internal bool k(g1 header, System.IO.MemoryStream stream, short sheet)
+    {
+        bool centered = false;
+        this.ebq.ExcelGetVCenter(sheet, ref centered);
+        short value = (short) (!centered ? 0 : 1);
+        fu.a(header, stream);
+        fu.a(value, stream);
+        return true;
+    }
+
+    internal bool ac(g1 header, System.IO.MemoryStream stream, short sheet)
+    {
+        if (!this.ecf)
+        {
+            int rowLevels = 0;
+            int columnLevels = 0;
+            this.ebq.ExcelGetGutters(sheet, ref rowLevels, ref columnLevels);
+            int rowPadding = (rowLevels <= 0) ? 0 : 5;
+            int rowGutter = rowPadding + (12 * rowLevels);
+            int columnPadding = (columnLevels <= 0) ? 0 : 5;
+            int columnGutter = columnPadding + (12 * columnLevels);
+            fu.a(header, stream);
+            fu.a((short) rowGutter, stream);
+            fu.a((short) columnGutter, stream);
+            fu.a((short) rowLevels, stream);
+            fu.a((short) columnLevels, stream);
+        }
+        return true;
+    }
+
+    internal bool a(g1 header, int position, System.IO.MemoryStream name, bool hidden)
+    {
+        short state = (short) (hidden ? 1 : 0);
+        header.dyb = BiffRec.BUNDLESHEET;
+        if ((name != null) && (name.Length > 0L))
+        {
+            header.b = (short) (header.b + name.Length);
+        }
+        else
+        {
+            header.b = (short) (header.b + 2);
+        }
+        this.ebv.a(header);
+        this.ebv.a((uint) position);
+        this.ebv.a(state);
+        if ((name != null) && (name.Length > 0L))
+        {
+            this.ebv.a(name);
+        }
+        else
+        {
+            this.ebv.a((ushort) 0);
+        }
+        return true;
+    }
+
+    internal bool a(short formatIndex, string formatText)
+    {
+        MemoryStream output = new MemoryStream();
+        g1 header = new g1();
+        header.dyb = BiffRec.NUMBERFORMAT;
+        this.a(formatText, false, false, false, false, output, (short) 2);
+        header.b = (short) (2L + output.Length);
+        this.ebv.a(header);
+        this.ebv.a(formatIndex);
+        this.ebv.a(output);
+        output.Close();
+        return true;
+    }
+
+    internal bool a(IExcelXF format, bool isStyle)
+    {
+        ushort bits = 0;
+        uint colorBits = 0;
+        g1 header = new g1();
+        short backColorIndex = 0x41;
+        short foreColorIndex = 0x40;
+        bool fillSet = false;
+        short pattern = 0;
+        int[] borderStyle = format.GetBorderStyle();
+        Color[] borderColor = format.GetBorderColor();
+        if (format.IsBackSet)
+        {
+            fillSet = true;
+        }
+        if (!format.BackForeColor.IsEmpty)
+        {
+            int alpha = format.BackForeColor.A;
+            if (alpha > 0)
+            {
+                foreColorIndex = (short) gd.a(ref this.eci, this.ecl, this.eck, ref this.ecj, format.BackForeColor, 0x40);
+                backColorIndex = (short) gd.a(ref this.eci, this.ecl, this.eck, ref this.ecj, format.BackBackColor, 0x41);
+                fillSet = true;
+                if (alpha < 15)
+                {
+                    pattern = 0x12;
+                }
+                else if (alpha < 0x23)
+                {
+                    pattern = 0x11;
+                }
+                else if (alpha < 0x5f)
+                {
+                    pattern = 4;
+                }
+                else if (alpha < 150)
+                {
+                    pattern = 2;
+                }
+                else if (alpha < 200)
+                {
+                    pattern = 3;
+                }
+                else
+                {
+                    pattern = 1;
+                }
+            }
+        }
+        else if (!format.BackBackColor.IsEmpty)
+        {
+            backColorIndex = (short) gd.a(ref this.eci, this.ecl, this.eck, ref this.ecj, format.BackBackColor, 0x41);
+        }
+        header.dyb = BiffRec.XF;
+        header.b = 20;
+        this.ebv.a(header);
+        this.ebv.a((ushort) ((format.FontID <= 3) ? format.FontID : (format.FontID + 1)));
+        this.ebv.a((ushort) format.FormatID);
+        bits = (ushort) ((!format.Locked ? 0 : 1) | (!format.Hidden ? 0 : 2) | (!format.L123Prefix ? 0 : 8) | (isStyle ? 0xfff4 : 0));
+        this.ebv.a(bits);
+        bits = (ushort) ((format.AlignHorz & 7) | (format.AlignVert << 4) | (!format.Wrap ? 0 : 8) | (format.Rotation << 8));
+        this.ebv.a(bits);
+        bits = (ushort) (format.Indent | (!format.ShrinkToFit ? 0 : 0x10) | (!format.MergeCell ? 0 : 0x20) | (format.ReadingOrder << 4) | ((format.FontID == 0) ? 0 : 0x800) | (!format.BorderSet ? 0 : 0x2000) | (!fillSet ? 0 : 0x4000) | (!format.Wrap ? 0 : 0x1000) | (isStyle ? ((format.FormatID != 0) ? 0xf800 : 0) : ((format.FormatID != 0) ? 0x400 : 0)));
+        this.ebv.a(bits);
+        bits = (ushort) (borderStyle[0] | (borderStyle[2] << 4) | (borderStyle[1] << 8) | (borderStyle[3] << 12));
+        this.ebv.a(bits);
+        if (!format.BorderSet)
+        {
+            bits = 0;
+            this.ebv.a(bits);
+            colorBits = (uint) ((pattern << 0x1a) & -67108864);
+            this.ebv.a(colorBits);
+        }
+        else
+        {
+            bits = (ushort) ((gd.a(ref this.eci, this.ecl, this.eck, ref this.ecj, borderColor[0], 0x40) & 0x7f) | ((gd.a(ref this.eci, this.ecl, this.eck, ref this.ecj, borderColor[2], 0x40) << 7) & 0x3f80));
+            this.ebv.a(bits);
+            colorBits = (uint) ((gd.a(ref this.eci, this.ecl, this.eck, ref this.ecj, borderColor[1], 0x40) & 0x7f) | ((gd.a(ref this.eci, this.ecl, this.eck, ref this.ecj, borderColor[3], 0x40) << 7) & 0x3f80) | ((pattern << 0x1a) & -67108864));
+            this.ebv.a(colorBits);
+        }
+        bits = (ushort) ((foreColorIndex & 0x7f) | ((backColorIndex << 7) & 0x3f80));
+        this.ebv.a(bits);
+        return true;
+    }
+
+    internal bool i()
+    {
+        g1 header = new g1();
+        header.dyb = BiffRec.STYLE;
+        header.b = 4;
+        this.ebv.a(header);
+        this.ebv.a((ushort) 0x8010);
+        this.ebv.a((byte) 3);
+        this.ebv.a((byte) 0xff);
+        this.ebv.a(header);
+        this.ebv.a((ushort) 0x8011);
+        this.ebv.a((byte) 6);
+        this.ebv.a((byte) 0xff);
+        this.ebv.a(header);
+        this.ebv.a((ushort) 0x8012);
+        this.ebv.a((byte) 4);
+        this.ebv.a((byte) 0xff);
+        this.ebv.a(header);
+        this.ebv.a((ushort) 0x8013);
+        this.ebv.a((byte) 7);
+        this.ebv.a((byte) 0xff);
+        this.ebv.a(header);
+        this.ebv.a((ushort) 0x8000);
+        this.ebv.a((byte) 0);
+        this.ebv.a((byte) 0xff);
+        this.ebv.a(header);
+        this.ebv.a((ushort) 0x8014);
+        this.ebv.a((byte) 5);
+        this.ebv.a((byte) 0xff);
+        return true;
+    }
+
+    internal bool a(string text, bool forceEncoding, bool unicode, bool hasRichText, bool hasExtended, System.IO.MemoryStream output, short lengthSize)
+    {
+        return this.a(text, forceEncoding, ref unicode, hasRichText, hasExtended, output, lengthSize);
+    }
+
+    internal bool a(string text, bool forceEncoding, ref bool unicode, bool hasRichText, bool hasExtended, System.IO.MemoryStream output, short lengthSize)
+    {
+        short length = 0;
+        byte options = 0;
+        byte[] data = null;
+        int mode = forceEncoding ? (unicode ? 1 : 2) : 0;
+        bna encoding = (bna) mode;
+        this.a(text, encoding, ref length, ref options, ref data);
+        options = (byte) (options | ((hasRichText ? 4 : 0) | (hasExtended ? 8 : 0)));
+        if (output == null)
+        {
+            if (lengthSize == 1)
+            {
+                this.ebv.a((byte) length);
+            }
+            else
+            {
+                this.ebv.a((ushort) length);
+            }
+            this.ebv.a(options);
+            this.ebv.a(data);
+        }
+        else
+        {
+            if ((lengthSize == 1) && (length > 0))
+            {
+                fu.a((byte) length, output);
+            }
+            else
+            {
+                fu.a((ushort) length, output);
+            }
+            fu.a(options, output);
+            if ((data != null) && (data.Length > 0))
+            {
+                fu.a(data, output);
+            }
+        }
+        return true;
+    }
+
+    internal bool a(string text, bna encoding, ref short length, ref byte options, ref byte[] data)
+    {
+        bool unicode = false;
+        if ((text != null) && (0x7fff < text.Length))
+        {
+            text = text.Substring(0, 0x7fff);
+        }
+        if (text != null)
+        {
+            length = (short) text.Length;
+        }
+        else
+        {
+            length = 0;
+        }
+        if (encoding == bna.b)
+        {
+            unicode = true;
+        }
+        else if (encoding == bna.c)
+        {
+            unicode = false;
+        }
+        else
+        {
+            for (int i = 0; i < length; i++)
+            {
+                char ch = text[i];
+                if ((ch < '\0') || (ch > '\x007f'))
+                {
+                    unicode = true;
+                    break;
+                }
+            }
+        }
+        options = (byte) (unicode ? 1 : 0);
+        if ((text == null) || (length <= 0))
+        {
+            length = 0;
+        }
+        else
+        {
+            text = text.Replace("\r", string.Empty);
+            if (unicode)
+            {
+                data = Encoding.Unicode.GetBytes(text);
+            }
+            else
+            {
+                data = Encoding.ASCII.GetBytes(text);
+            }
+            if (unicode)
+            {
+                length = (short) (data.Length / 2);
+            }
+            else
+            {
+                length = (short) data.Length;
+            }
+        }
+        return true;
+    }
+
+    internal int a(string text)
+    {
+        int index = -1;
+        object existing = this.eby[text];
+        if (existing != null)
+        {
+            index = (int) existing;
+        }
+        else
+        {
+            MemoryStream output = new MemoryStream();
+            bool unicode = false;
+            this.a(text, false, ref unicode, false, false, output, (short) 2);
+            index = this.ebx.Add(output.ToArray());
+            this.eby.Add(text, index);
+            output.Close();
+        }
+        return index;
+    }
+
+    private bool b(Stream output)
+    {
+        if (!(this.ebq is IProtectionSupport))
+        {
+            return false;
+        }
+        byte[] protectionKey = null;
+        byte[] revisionKey = null;
+        bool structureLocked = false;
+        bool windowsLocked = false;
+        bool revisionLocked = false;
+        if (!((IProtectionSupport) this.ebq).ExcelGetWorkbookProtection(ref protectionKey, ref revisionKey, ref structureLocked, ref windowsLocked, ref revisionLocked))
+        {
+            return false;
+        }
+        g1 header = new g1();
+        BinaryWriter writer = new BinaryWriter(output);
+        header.dyb = BiffRec.WINDOWPROTECT;
+        header.b = 2;
+        this.ebv.a(header);
+        WindowProtect windowProtect = new WindowProtect();
+        windowProtect.fLockWn = windowsLocked;
+        windowProtect.Write(writer);
+        header.dyb = BiffRec.PROTECT;
+        header.b = 2;
+        this.ebv.a(header);
+        FarPoint.Excel.Protect protect = new FarPoint.Excel.Protect();
+        protect.fLock = structureLocked;
+        protect.Write(writer);
+        header.dyb = BiffRec.PASSWORD;
+        header.b = 2;
+        this.ebv.a(header);
+        Password password = new Password();
+        short passwordHash = 0;
+        if (protectionKey != null)
+        {
+            passwordHash = BitConverter.ToInt16(gd.b(protectionKey), 0);
+        }
+        password.wPassword = passwordHash;
+        password.Write(writer);
+        header.dyb = BiffRec.PROT4REV;
+        header.b = 2;
+        this.ebv.a(header);
+        Prot4Rev revision = new Prot4Rev();
+        revision.fRevLock = revisionLocked;
+        revision.Write(writer);
+        header.dyb = BiffRec.PROT4REVPASS;
+        header.b = 2;
+        this.ebv.a(header);
+        Prot4RevPass revisionPassword = new Prot4RevPass();
+        short revisionHash = 0;
+        if (revisionKey != null)
+        {
+            revisionHash = BitConverter.ToInt16(gd.b(revisionKey), 0);
+        }
+        revisionPassword.protPwdRev = revisionHash;
+        revisionPassword.Write(writer);
+        return true;
+    }
+}

@@ -1,0 +1,819 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using FarPoint.Excel;
+using FarPoint.Excel.EntityClassLibrary.DrawingML;
+
+namespace FarPoint.Excel
+{
+	internal partial class bmf
+	{
+/// <summary>
+        /// Add labelset info from datalabels
+        /// </summary>
+		private static void a(IExcelChart chart, object[] items, ItemsChoiceType2[] choices, SeriesCache series)
+        {
+if (chart == null || chart.SupportCrossAxis())
+{
+            if (series != null && items != null && choices != null)
+            {
+                if (items.Length == choices.Length)
+                {
+                    for (int i = 0; i < choices.Length; i++)
+                    {
+                        if (items[i] != null)
+                        {
+                            if (items[i] is CT_Boolean)
+                            {
+                                CT_Boolean cboolean = items[i] as CT_Boolean;
+                                if (choices[i] == ItemsChoiceType2.showVal)
+                                {
+                                    series.ShowValuesOnLabels = cboolean.val;
+                                }
+                                else if (choices[i] == ItemsChoiceType2.showSerName)
+                                {
+                                    series.ShowSeriesNameOnLabels = cboolean.val;
+                                }
+                                else if (choices[i] == ItemsChoiceType2.showCatName)
+                                {
+                                    series.ShowCatogryNameOnLabels = cboolean.val;
+                                }
+                                else if (choices[i] == ItemsChoiceType2.showBubbleSize)
+                                {
+                                    series.ShowBubbleSize = cboolean.val;
+                                }
+
+                            }
+                            else if (items[i] is string)
+                            {
+                                if (choices[i] == ItemsChoiceType2.separator)
+                                {
+                                    if (!string.IsNullOrEmpty((string)items[i]))
+                                    {
+                                        series.LabelSeparator = (string)items[i];
+                                    }
+                                    else
+                                    {
+                                        series.LabelSeparator = " ";
+                                    }
+                                }
+                            }
+                            else if (items[i] is CT_TextBody)
+                            {
+                                CT_TextBody body = items[i] as CT_TextBody;
+                                if (body.bodyPr != null)
+                                {
+                                    series.LabelTextDirection = ExcelXMLHelpers.a(body.bodyPr.vert);
+                                    series.LabelTextRotationAngle = body.bodyPr.rot / ExcelXMLHelpers.caj;
+                                }
+                            }
+                            else if (items[i] is CT_NumFmt)
+                            {
+                                CT_NumFmt fmt = (CT_NumFmt)items[i];
+
+                                if (!string.IsNullOrEmpty(fmt.formatCode))
+                                {
+                                    series.LabelNumberFormat = fmt.formatCode;
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+}
+        }
+
+		private static void a(CT_DPt[] dataPoints, CT_OfficeStyleSheet styleSheet, SeriesCache series)
+		{
+			if (series != null)
+			{
+				if (dataPoints != null && dataPoints.Length > 0)
+				{
+					Dictionary<int, Pattern> dictionary = new Dictionary<int, Pattern>();
+					CT_DPt[] ctdPtArray = dataPoints;
+					for (int i = 0; i < ctdPtArray.Length; i++)
+					{
+						CT_DPt cTDPt = ctdPtArray[i];
+						Pattern pattern;
+					int num;
+					bmf.a(cTDPt, styleSheet, out pattern, out num);
+						if (num != -1 && pattern != null)
+						{
+							if (series.SeriesPattern.IsLinePattern)
+							{
+								pattern.IsLinePattern = true;
+								bmf.a(cTDPt.marker, styleSheet, pattern);
+							}
+							dictionary[num] = pattern;
+						}
+					}
+					series.DataPointPattern = dictionary;
+				}
+			}
+		}
+
+		private static void a(CT_DPt dataPoint, CT_OfficeStyleSheet styleSheet, out Pattern pattern, out int index)
+		{
+			int num;
+			if (dataPoint.idx != null)
+			{
+				num = (int)dataPoint.idx.val;
+			}
+			else
+			{
+				num = -1;
+			}
+			index = num;
+			pattern = null;
+			if (dataPoint.spPr != null)
+			{
+				bmf.a(dataPoint.spPr, styleSheet, out pattern);
+			}
+			else if (dataPoint.marker != null && pattern == null)
+			{
+				pattern = new Pattern();
+			}
+			if (dataPoint.explosion != null)
+			{
+				if (pattern == null)
+				{
+					pattern = new Pattern();
+				}
+				pattern.PieExplode = (float)dataPoint.explosion.val / 100f;
+			}
+		}
+
+		private static void a(CT_Marker marker, CT_OfficeStyleSheet styleSheet, Pattern pattern)
+		{
+			if (pattern != null)
+			{
+				if (marker != null && marker.symbol != null)
+				{
+				pattern.MarkSize = (int)((marker.size == null) ? 5 : marker.size.val);
+			switch (marker.symbol.val)
+			{
+			case ST_MarkerStyle.star:
+				pattern.LineMarker = MarkerType.Square_Asterisk;
+				break;
+			case ST_MarkerStyle.circle:
+				pattern.LineMarker = MarkerType.Circular;
+				break;
+			case ST_MarkerStyle.dash:
+				pattern.LineMarker = MarkerType.LongBar;
+				break;
+			case ST_MarkerStyle.diamond:
+				pattern.LineMarker = MarkerType.Diamond_shaped;
+				break;
+			case ST_MarkerStyle.dot:
+				pattern.LineMarker = MarkerType.ShortBar;
+				break;
+			case ST_MarkerStyle.none:
+				pattern.LineMarker = MarkerType.None;
+				break;
+			case ST_MarkerStyle.plus:
+				pattern.LineMarker = MarkerType.Square_PlusSign;
+				break;
+			case ST_MarkerStyle.picture:
+			case ST_MarkerStyle.square:
+				pattern.LineMarker = MarkerType.Square;
+				break;
+			case ST_MarkerStyle.triangle:
+				pattern.LineMarker = MarkerType.Triangular;
+				break;
+			case ST_MarkerStyle.x:
+				pattern.LineMarker = MarkerType.Square_X;
+				break;
+			default:
+				break;
+			}
+				}
+			}
+			if (pattern != null && marker != null && marker.spPr != null)
+			{
+				BorderLine borderLine;
+			bool useDefaultStyle;
+			FillInfo fillInfo;
+			bmf.a(marker.spPr, styleSheet, out borderLine, out useDefaultStyle, out fillInfo);
+				pattern.MarkerBorder = borderLine;
+				pattern.MarkerFill = fillInfo;
+			}
+		}
+
+		private static List<int> a(CT_UnsignedInt[] values)
+		{
+			List<int> list = new List<int>();
+			for (int i = 0; i < values.Length; i++)
+			{
+				CT_UnsignedInt cTUnsignedInt = values[i];
+				list.Add((int)cTUnsignedInt.val);
+			}
+			return list;
+		}
+
+		private static void a(CT_UnsignedInt[] axisIds, List<uint> firstIds, List<uint> secondIds)
+		{
+			for (int i = 0; i < axisIds.Length; i++)
+			{
+				CT_UnsignedInt cTUnsignedInt = axisIds[i];
+				if (i == 0 && !firstIds.Contains(cTUnsignedInt.val))
+				{
+					firstIds.Add(cTUnsignedInt.val);
+				}
+				else if (i == 1 && !secondIds.Contains(cTUnsignedInt.val))
+				{
+					secondIds.Add(cTUnsignedInt.val);
+				}
+			}
+		}
+
+		private static void a(List<SeriesCache> seriesList, out double crossValue, double value)
+		{
+			int num = seriesList.Count;
+			crossValue = 1.0;
+			if (num > 0)
+			{
+				SeriesCache seriesCache = seriesList[0];
+				List<string> list = seriesCache.CategoryValueList;
+				int count = list.Count;
+				double num2 = double.MaxValue;
+				bool isNumberPattern = true;
+				bool flag = true;
+				DateTimeConverter dateTimeConverter = new DateTimeConverter();
+				for (int i = 0; i < count; i++)
+				{
+					object obj = null;
+				double num3 = num2;
+				try
+				{
+					obj = dateTimeConverter.ConvertFromInvariantString(list[i]);
+				}
+				catch
+				{
+					try
+					{
+						num3 = Convert.ToDouble(list[i]);
+					}
+					catch
+					{
+						isNumberPattern = false;
+					}
+				}
+				finally
+				{
+				if (isNumberPattern)
+				{
+				if (obj is DateTime)
+						{
+							num3 = ((DateTime)obj).ToOADate();
+						}
+						if (num3 < num2)
+						{
+							num2 = num3;
+							flag = false;
+						}
+}
+else
+isNumberPattern = true;
+				}
+				}
+				if (flag)
+				{
+					num2 = 1.0;
+				}
+				crossValue = value - num2 + 1.0;
+			}
+		}
+
+		private static void a(IExcelChartReader reader, object[] axes, CT_OfficeStyleSheet styleSheet, short chartId, int chartIndex, SeriesType seriesType, Dictionary<PlotAreaType, List<uint>> categoryAxisIds, Dictionary<PlotAreaType, List<uint>> valueAxisIds, out int secondaryCategoryAxis, out int secondaryValueAxisId, List<SeriesCache> seriesList)
+		{
+			secondaryCategoryAxis = -1;
+			secondaryValueAxisId = -1;
+			if (axes != null)
+			{
+				foreach (KeyValuePair<PlotAreaType, List<uint>> keyValuePair in valueAxisIds)
+				{
+					PlotAreaType key = keyValuePair.Key;
+					List<uint> list = keyValuePair.Value;
+				List<uint> list2 = categoryAxisIds[key];
+				List<dj> list3 = new List<dj>();
+				List<c> list4 = new List<c>();
+				List<dj> list5 = new List<dj>();
+				List<c> list6 = new List<c>();
+				dp categoryAxis = null;
+				c title = null;
+				bs valueAxis = null;
+				c valueTitle = null;
+				ah seriesAxis = null;
+				c seriesTitle = null;
+					object[] array = axes;
+					for (int i = 0; i < array.Length; i++)
+					{
+						object obj = array[i];
+						if (obj is CT_CatAx)
+						{
+							CT_CatAx cTCatAx = obj as CT_CatAx;
+							if (list2 != null && cTCatAx != null && list2.Contains(cTCatAx.axId.val))
+							{
+								bmf.a(reader as IExcelChart, cTCatAx, styleSheet, out categoryAxis, out title);
+								list3.Add(categoryAxis);
+								list4.Add(title);
+							}
+						}
+						else if (obj is CT_DateAx)
+						{
+							CT_DateAx cTDateAx = obj as CT_DateAx;
+							if (list2 != null && cTDateAx != null && list2.Contains(cTDateAx.axId.val))
+							{
+								bmf.a(cTDateAx, styleSheet, out categoryAxis, out title);
+								list3.Add(categoryAxis);
+								list4.Add(title);
+							}
+						}
+						else if (obj is CT_ValAx)
+						{
+							CT_ValAx cTValAx = obj as CT_ValAx;
+						if (list2 != null && cTValAx != null && list2.Contains(cTValAx.axId.val))
+						{
+							bmf.a(cTValAx, styleSheet, out valueAxis, out title);
+							list3.Add(valueAxis);
+							list4.Add(title);
+						}
+						else if (list != null && cTValAx != null && list.Contains(cTValAx.axId.val))
+						{
+							bmf.a(cTValAx, styleSheet, out valueAxis, out valueTitle);
+							IExcelChart excelChart = reader as IExcelChart;
+							if ((excelChart == null || excelChart.SupportCrossAxis()) && categoryAxis != null && categoryAxis.s() && valueAxis != null && valueAxis.r() == AxisLocation.Custom)
+							{
+								IExcelChart crossChart = reader as IExcelChart;
+								if (crossChart == null || crossChart.SupportCrossAxis())
+								{
+									double num = 1.0;
+									bmf.a(seriesList, out num, valueAxis.i());
+									valueAxis.c(num);
+								}
+							}
+							list5.Add(valueAxis);
+							list6.Add(valueTitle);
+						}
+					}
+					else if (obj is CT_SerAx)
+					{
+						CT_SerAx cTSerAx = obj as CT_SerAx;
+						bmf.a(cTSerAx, styleSheet, out seriesAxis, out seriesTitle);
+					}
+					}
+					foreach (dj current in list5)
+					{
+						if (current != null)
+						{
+							foreach (dj current2 in list3)
+							{
+								if (current2 != null && current2 is dp && ((dp)current2).d() == current.a())
+								{
+									categoryAxis.c(current.d());
+								}
+							}
+						}
+					}
+					for (int j = 0; j < list3.Count; j++)
+					{
+						dj axis = list3[j];
+						if (axis is dp && j == 0)
+						{
+							dp firstAxis = axis as dp;
+						if (key == PlotAreaType.RadarPlotArea && list3.Count == 2 && list3[1] is dp)
+						{
+							dp secondAxis = list3[1] as dp;
+							firstAxis.f(firstAxis.k() || secondAxis.k());
+							if (secondAxis.l() != null && firstAxis.l() != null)
+							{
+								firstAxis.l().d(firstAxis.l().n() || secondAxis.l().n());
+							}
+						}
+						bmf.a(reader, chartId, chartIndex, key, firstAxis);
+						}
+						else if (axis is bs)
+						{
+							bs numericAxis = axis as bs;
+						bmf.a(reader, chartId, chartIndex, numericAxis, key, AxisType.CategoryAxis, j);
+						if (j == 1 && numericAxis.k())
+						{
+							secondaryCategoryAxis = numericAxis.t();
+						}
+						}
+					}
+					for (int k = 0; k < list4.Count; k++)
+					{
+						c ds = list4[k];
+						bmf.a(reader, key, AxisType.CategoryAxis, chartId, chartIndex, k, ds);
+					}
+					for (int l = 0; l < list5.Count; l++)
+					{
+						dj axis2 = list5[l];
+						if (axis2 is bs)
+						{
+							bs numericAxis2 = axis2 as bs;
+							if (l == 1)
+							{
+								IExcelChart excelChart2 = reader as IExcelChart;
+								if (excelChart2 != null && !excelChart2.SupportCrossAxis() && list3.Count > 1)
+								{
+									dj crossedAxis = null;
+									foreach (dj current3 in list3)
+									{
+										if (current3.a() == numericAxis2.d())
+										{
+											crossedAxis = current3;
+											break;
+										}
+									}
+									if (crossedAxis.c() != list3[0].c())
+									{
+										numericAxis2.a((numericAxis2.r() != AxisLocation.AtMaximum) ? AxisLocation.AtMaximum : AxisLocation.Auto);
+									}
+								}
+							}
+							bmf.a(reader, chartId, chartIndex, numericAxis2, key, AxisType.ValueAxis, l);
+							if (l == 1)
+							{
+								secondaryValueAxisId = axis2.a();
+							}
+						}
+					}
+					for (int num2 = 0; num2 < list6.Count; num2++)
+					{
+						c dt = list6[num2];
+						bmf.a(reader, key, AxisType.ValueAxis, chartId, chartIndex, num2, dt);
+					}
+					bmf.a(reader, chartId, chartIndex, seriesAxis, key, AxisType.SeriesAxis, 0);
+					if (seriesTitle != null)
+					{
+						bmf.a(reader, key, AxisType.SeriesAxis, chartId, chartIndex, 0, seriesTitle);
+					}
+				}
+			}
+		}
+
+		private static void a(IExcelChart chart, CT_CatAx catAx, CT_OfficeStyleSheet styleSheet, out dp axis, out c title)
+		{
+			axis = null;
+			title = null;
+			if (catAx != null)
+			{
+				if (catAx.title != null)
+				{
+					title = new c();
+					title.b(bmf.i);
+					FontStyle fontStyle;
+					bmf.a(catAx.title, styleSheet, title, 10f, out fontStyle);
+					if (title.j() == null)
+					{
+						if (bmf.k != null)
+						{
+							title.a((fontStyle == FontStyle.Regular) ? bmf.k : bmf.a(bmf.k.Name, bmf.k.Size, fontStyle));
+						}
+						else
+						{
+							title.a(bmf.a(bmf.j, 10f, fontStyle));
+						}
+					}
+					if (title.ejk() == Color.Empty)
+					{
+						title.a(bmf.l);
+					}
+				}
+				axis = new dp();
+				axis.a((catAx.axId != null) ? ((int)catAx.axId.val) : -1);
+				axis.b((catAx.crossAx != null) ? ((int)catAx.crossAx.val) : -1);
+				axis.a(new cy());
+				if (catAx.delete != null && catAx.delete.val)
+				{
+					axis.f(false);
+				}
+				if (catAx.Item != null)
+				{
+				double num = axis.i();
+					AxisLocation p = axis.p();
+					bmf.a(catAx.Item, ref p, ref num);
+					axis.d(num);
+					axis.a(p);
+				}
+				bmf.a(catAx.scaling, axis);
+				bmf.a(catAx.auto, axis);
+				bmf.a(catAx.lblOffset, axis);
+				bmf.a(catAx.numFmt, axis);
+				axis.f((double)bmf.a(catAx.tickLblSkip));
+				if (axis.m() > 1.0)
+				{
+					axis.g(false);
+				}
+				if (catAx.tickMarkSkip != null && catAx.tickMarkSkip.val > 1u)
+				{
+					axis.g(false);
+					axis.e(false);
+					axis.a((double)catAx.tickMarkSkip.val);
+				}
+				if (catAx.majorTickMark == null)
+				{
+					axis.l().c(true);
+				}
+				else
+				{
+					axis.l().c(bmf.a(catAx.majorTickMark));
+				}
+				axis.l().b(bmf.a(catAx.minorTickMark));
+				axis.l().d(bmf.a(catAx.tickLblPos));
+				axis.l().d(bmf.a(catAx.spPr, styleSheet));
+				if (catAx.majorGridlines != null)
+				{
+					if (catAx.majorGridlines.spPr != null)
+					{
+						axis.l().c(bmf.a(catAx.majorGridlines.spPr, styleSheet));
+					}
+					else
+					{
+						axis.l().c(new c8(true));
+					}
+				}
+				if (catAx.minorGridlines != null)
+				{
+					if (catAx.minorGridlines.spPr != null)
+					{
+						axis.l().a(bmf.a(catAx.minorGridlines.spPr, styleSheet));
+					}
+					else
+					{
+						axis.l().a(new c8(true));
+					}
+				}
+				bmf.a(catAx.txPr, catAx.spPr, styleSheet, axis.l());
+			}
+		}
+
+		private static void a(CT_Boolean auto, dj axis)
+		{
+			if (auto != null)
+			{
+				axis.j(auto.val);
+			}
+			else
+			{
+				axis.j(false);
+			}
+		}
+
+		private static void a(CT_LblOffset offset, dp axis)
+		{
+			if (offset != null)
+			{
+				if (axis != null)
+				{
+					axis.a((short)offset.val);
+				}
+			}
+		}
+
+		private static void a(CT_NumFmt numFmt, dj axis)
+		{
+			if (numFmt != null)
+			{
+				if (axis != null)
+				{
+					axis.b(gd.a(numFmt.formatCode));
+					axis.a(numFmt.formatCode);
+				}
+			}
+		}
+
+		private static uint a(CT_Skip skip)
+		{
+			uint num = 1u;
+			if (skip != null)
+			{
+				num = skip.val;
+			}
+			return num;
+		}
+
+		private static void a(object crossing, ref AxisLocation location, ref double crossValue)
+		{
+			if (crossing is CT_Crosses)
+			{
+				CT_Crosses cTCrosses = (CT_Crosses)crossing;
+				ST_Crosses val = cTCrosses.val;
+				switch (val)
+				{
+				case ST_Crosses.autoZero:
+					location = AxisLocation.Auto;
+					break;
+				case ST_Crosses.max:
+					location = AxisLocation.AtMaximum;
+					break;
+				case ST_Crosses.min:
+					break;
+				default:
+					break;
+				}
+			}
+			else if (crossing is CT_Double)
+			{
+				CT_Double cTDouble = (CT_Double)crossing;
+				crossValue = cTDouble.val;
+				location = AxisLocation.Custom;
+			}
+		}
+
+		private static void a(CT_DateAx dateAx, CT_OfficeStyleSheet styleSheet, out dp axis, out c title)
+		{
+			axis = null;
+			title = null;
+			if (dateAx != null)
+			{
+				if (dateAx.title != null)
+				{
+					title = new c();
+					title.b(bmf.i);
+					FontStyle fontStyle;
+					bmf.a(dateAx.title, styleSheet, title, 10f, out fontStyle);
+					if (title.j() == null)
+					{
+						if (bmf.k != null)
+						{
+							title.a((fontStyle == FontStyle.Regular) ? bmf.k : bmf.a(bmf.k.Name, bmf.k.Size, fontStyle));
+						}
+						else
+						{
+							title.a(bmf.a(bmf.j, 10f, fontStyle));
+						}
+					}
+					if (title.ejk() == Color.Empty)
+					{
+						title.a(bmf.l);
+					}
+				}
+				axis = new dp();
+				axis.i(true);
+				axis.a((dateAx.axId != null) ? ((int)dateAx.axId.val) : -1);
+				axis.b((dateAx.crossAx != null) ? ((int)dateAx.crossAx.val) : -1);
+				axis.a(new cy());
+				if (dateAx.delete != null && dateAx.delete.val)
+				{
+					axis.f(false);
+				}
+				if (dateAx.Item != null)
+				{
+				double num = axis.i();
+					AxisLocation p = axis.p();
+					bmf.a(dateAx.Item, ref p, ref num);
+					axis.d(num);
+					axis.a(p);
+				}
+				if (dateAx.baseTimeUnit == null || (dateAx.baseTimeUnit != null && dateAx.baseTimeUnit.val == ST_TimeUnit.days))
+				{
+					bmf.a(dateAx.majorUnit, dateAx.minorUnit, axis);
+				}
+				bmf.a(dateAx.auto, axis);
+				if (dateAx.baseTimeUnit == null || (dateAx.baseTimeUnit != null && dateAx.baseTimeUnit.val == ST_TimeUnit.days))
+				{
+					bmf.a(dateAx.scaling, axis);
+				}
+				bmf.a(dateAx.lblOffset, axis);
+				bmf.a(dateAx.numFmt, axis);
+				axis.f(1.0);
+				axis.g(true);
+				axis.l().c(bmf.a(dateAx.majorTickMark));
+				axis.l().b(bmf.a(dateAx.minorTickMark));
+				axis.l().d(bmf.a(dateAx.tickLblPos));
+				axis.l().d(bmf.a(dateAx.spPr, styleSheet));
+				if (dateAx.majorGridlines != null)
+				{
+					if (dateAx.majorGridlines.spPr != null)
+					{
+						axis.l().c(bmf.a(dateAx.majorGridlines.spPr, styleSheet));
+					}
+					else
+					{
+						axis.l().c(new c8(true));
+					}
+				}
+				if (dateAx.minorGridlines != null)
+				{
+					if (dateAx.minorGridlines.spPr != null)
+					{
+						axis.l().a(bmf.a(dateAx.minorGridlines.spPr, styleSheet));
+					}
+					else
+					{
+						axis.l().a(new c8(true));
+					}
+				}
+				bmf.a(dateAx.txPr, dateAx.spPr, styleSheet, axis.l());
+			}
+		}
+
+		private static void a(CT_ValAx valAx, CT_OfficeStyleSheet styleSheet, out bs axis, out c title)
+		{
+			axis = null;
+			title = null;
+			if (valAx != null)
+			{
+				if (valAx.title != null)
+				{
+					title = new c();
+					title.b(bmf.i);
+					FontStyle fontStyle;
+					bmf.a(valAx.title, styleSheet, title, 10f, out fontStyle);
+					if (title.j() == null)
+					{
+						if (bmf.k != null)
+						{
+							title.a((fontStyle == FontStyle.Regular) ? bmf.k : bmf.a(bmf.k.Name, bmf.k.Size, fontStyle));
+						}
+						else
+						{
+							title.a(bmf.a(bmf.j, 10f, fontStyle));
+						}
+					}
+				Color color = title.ejk();
+				if (color == Color.Empty)
+				{
+						title.a(bmf.l);
+					}
+				}
+				axis = new bs();
+				axis.a((valAx.axId != null) ? ((int)valAx.axId.val) : -1);
+				axis.b((valAx.crossAx != null) ? ((int)valAx.crossAx.val) : -1);
+				if (valAx.delete != null && valAx.delete.val)
+				{
+					axis.f(false);
+				}
+				if (valAx.Item != null)
+				{
+				double num = axis.i();
+					AxisLocation p = axis.r();
+					bmf.a(valAx.Item, ref p, ref num);
+					axis.c(num);
+					axis.a(p);
+				}
+				axis.a(new cy());
+				bmf.a(valAx.scaling, axis);
+				bmf.a(valAx.majorUnit, valAx.minorUnit, axis);
+				bmf.a(valAx.dispUnits, axis);
+				bmf.a(valAx.numFmt, axis);
+				if (valAx.majorTickMark != null)
+				{
+					axis.n().c(bmf.a(valAx.majorTickMark));
+				}
+				else
+				{
+					axis.n().c(true);
+				}
+				axis.n().b(bmf.a(valAx.minorTickMark));
+				axis.n().d(bmf.a(valAx.tickLblPos));
+				if (valAx.crossBetween != null)
+				{
+					axis.c(valAx.crossBetween.val != ST_CrossBetween.midCat);
+				}
+				axis.n().d(bmf.a(valAx.spPr, styleSheet));
+				if (valAx.majorGridlines != null)
+				{
+					if (valAx.majorGridlines.spPr != null)
+					{
+						axis.n().c(bmf.a(valAx.majorGridlines.spPr, styleSheet));
+					}
+					else
+					{
+						axis.n().c(new c8(true));
+					}
+				}
+				if (valAx.minorGridlines != null)
+				{
+					if (valAx.minorGridlines.spPr != null)
+					{
+						axis.n().a(bmf.a(valAx.minorGridlines.spPr, styleSheet));
+					}
+					else
+					{
+						axis.n().a(new c8(true));
+					}
+				}
+				bmf.a(valAx.txPr, valAx.spPr, styleSheet, axis.n());
+			}
+		}
+
+		private static void a(CT_AxisUnit majorUnit, CT_AxisUnit minorUnit, dj axis)
+		{
+			if (majorUnit != null)
+			{
+				axis.g(false);
+				axis.c(majorUnit.val);
+			}
+			if (minorUnit != null)
+			{
+				axis.h(false);
+				axis.d(minorUnit.val);
+			}
+		}
+	}
+}

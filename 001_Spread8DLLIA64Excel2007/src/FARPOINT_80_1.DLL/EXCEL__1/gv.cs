@@ -1,0 +1,682 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.IO;
+using FarPoint.Excel;
+
+internal partial class gv
+{
+    private void a(ObjectParsedFormula formula, IList<Lbl> names, IList<SupBookBiff8Structure> supBooks, IList<ExternName> externNames, ExternSheet externSheet)
+    {
+        if( formula == null ) {
+            return;
+        }
+        object token = formula.rgce[0];
+        PtgName ptgName = token as PtgName;
+        if( ptgName != null ) {
+            ushort sheetIndex = 65535;
+            uint nameIndex = ptgName.nameIndex;
+            a(ref sheetIndex, ref nameIndex, names, supBooks, externNames, externSheet);
+            ptgName.nameIndex = nameIndex;
+            return;
+        }
+        PtgNameX ptgNameX = token as PtgNameX;
+        if( ptgNameX != null ) {
+            ushort sheetIndex = ptgNameX.ixti_bak.HasValue ? ptgNameX.ixti_bak.Value : ptgNameX.ixti;
+            uint nameIndex = ptgNameX.nameIndex;
+            a(ref sheetIndex, ref nameIndex, names, supBooks, externNames, externSheet);
+            if( !ptgNameX.ixti_bak.HasValue ) {
+                ptgNameX.ixti_bak = ptgNameX.ixti;
+                ptgNameX.ixti = sheetIndex;
+                ptgNameX.nameIndex = nameIndex;
+            }
+            return;
+        }
+        PtgRef3d ptgRef3d = token as PtgRef3d;
+        if( ptgRef3d != null ) {
+            ushort sheetIndex = ptgRef3d.ixti_bak.HasValue ? ptgRef3d.ixti_bak.Value : ptgRef3d.ixti;
+            uint nameIndex = 0;
+            a(ref sheetIndex, ref nameIndex, names, supBooks, externNames, externSheet);
+            if( !ptgRef3d.ixti_bak.HasValue ) {
+                ptgRef3d.ixti_bak = ptgRef3d.ixti;
+                ptgRef3d.ixti = sheetIndex;
+            }
+            return;
+        }
+        PtgRefErr3d ptgRefErr3d = token as PtgRefErr3d;
+        if( ptgRefErr3d != null ) {
+            ushort sheetIndex = ptgRefErr3d.ixti_bak.HasValue ? ptgRefErr3d.ixti_bak.Value : ptgRefErr3d.ixti;
+            uint nameIndex = 0;
+            a(ref sheetIndex, ref nameIndex, names, supBooks, externNames, externSheet);
+            if( !ptgRefErr3d.ixti_bak.HasValue ) {
+                ptgRefErr3d.ixti_bak = ptgRefErr3d.ixti;
+                ptgRefErr3d.ixti = sheetIndex;
+            }
+            return;
+        }
+        PtgArea3d ptgArea3d = token as PtgArea3d;
+        if( ptgArea3d != null ) {
+            ushort sheetIndex = ptgArea3d.ixti_bak.HasValue ? ptgArea3d.ixti_bak.Value : ptgArea3d.ixti;
+            uint nameIndex = 0;
+            a(ref sheetIndex, ref nameIndex, names, supBooks, externNames, externSheet);
+            if( !ptgArea3d.ixti_bak.HasValue ) {
+                ptgArea3d.ixti_bak = ptgArea3d.ixti;
+                ptgArea3d.ixti = sheetIndex;
+            }
+            return;
+        }
+        PtgAreaErr3d ptgAreaErr3d = token as PtgAreaErr3d;
+        if( ptgAreaErr3d == null ) {
+            return;
+        }
+        ushort areaErrSheetIndex = ptgAreaErr3d.ixti_bak.HasValue ? ptgAreaErr3d.ixti_bak.Value : ptgAreaErr3d.ixti;
+        uint areaErrNameIndex = 0;
+        a(ref areaErrSheetIndex, ref areaErrNameIndex, names, supBooks, externNames, externSheet);
+        if( !ptgAreaErr3d.ixti_bak.HasValue ) {
+            ptgAreaErr3d.ixti_bak = ptgAreaErr3d.ixti;
+            ptgAreaErr3d.ixti = areaErrSheetIndex;
+        }
+    }
+
+    private void a(ref ushort sheetIndex, ref uint nameIndex, IList<Lbl> names, IList<SupBookBiff8Structure> supBooks, IList<ExternName> externNames, ExternSheet externSheet)
+    {
+        if( this.n() == null ) {
+            return;
+        }
+        if( sheetIndex == 65535 ) {
+            return;
+        }
+        List<IBiff8Structure> sourceExternSheets = global::d.b(this.n().c(), BiffRec.EXTERNSHEET);
+        ExternSheet sourceExternSheet = sourceExternSheets[0] as ExternSheet;
+        List<IBiff8Structure> sourceSupBooks = global::d.b(this.n().c(), BiffRec.SUPBOOK);
+        if( sourceExternSheet == null ) {
+            return;
+        }
+        SupBookBiff8Structure supBook = sourceSupBooks[sourceExternSheet.rgXTI[sheetIndex].iSupBook] as SupBookBiff8Structure;
+        int supBookIndex = a(supBook, supBooks);
+        if( supBookIndex == -1 ) {
+            supBooks.Add(supBook);
+            supBookIndex = supBooks.Count - 1;
+        }
+        int xtiIndex = a((ushort)supBookIndex, sourceExternSheet.rgXTI[sheetIndex].itabFirst, sourceExternSheet.rgXTI[sheetIndex].itabLast, externSheet.rgXTI);
+        if( xtiIndex == -1 ) {
+            XTI xTI;
+            xTI = new XTI();
+            xTI.iSupBook = (ushort)supBookIndex;
+            xTI.itabFirst = sourceExternSheet.rgXTI[sheetIndex].itabFirst;
+            xTI.itabLast = sourceExternSheet.rgXTI[sheetIndex].itabLast;
+            externSheet.AddXti(xTI);
+            xtiIndex = externSheet.rgXTI.Length - 1;
+        }
+        sheetIndex = (ushort)xtiIndex;
+    }
+
+    private static int a(SupBookBiff8Structure supBook, IList<SupBookBiff8Structure> supBooks)
+    {
+        for( int k = 0; supBooks != null && k < supBooks.Count; k++ ) {
+            if( supBook.Equals(supBooks[k]) ) {
+                return k;
+            }
+        }
+        return -1;
+    }
+
+    private static int a(ushort supBookIndex, short firstSheet, short lastSheet, XTI[] xtis)
+    {
+        for( int k = 0; xtis != null && k < xtis.Length; k++ ) {
+            if( supBookIndex == xtis[k].iSupBook && firstSheet == xtis[k].itabFirst && lastSheet == xtis[k].itabLast ) {
+                return k;
+            }
+        }
+        return -1;
+    }
+
+    private static XTI a(ushort supBookIndex, short firstSheet, short lastSheet)
+    {
+        XTI xTI;
+        xTI = new XTI();
+        xTI.iSupBook = supBookIndex;
+        xTI.itabFirst = firstSheet;
+        xTI.itabLast = lastSheet;
+        return xTI;
+    }
+
+    private List<short> a(IEnumerable values)
+    {
+        List<short> list;
+        list = new List<short>();
+        IEnumerator enumerator = values.GetEnumerator();
+        while( enumerator.MoveNext() ) {
+            short value = (short)enumerator.Current;
+            if( list.IndexOf(value) == -1 ) {
+                list.Add(value);
+            }
+        }
+        list = this.a(list);
+        return list;
+    }
+
+    private static List<ExternName> b(IList functionNames)
+    {
+        List<ExternName> list;
+        list = new List<ExternName>();
+        for( int k = 0; k < functionNames.Count; k++ ) {
+            if( functionNames[k] == null || ((ArrayList)functionNames[k]).Count == 0 ) {
+                continue;
+            }
+            ArrayList arrayList;
+            arrayList = (ArrayList)functionNames[k];
+            for( int i = 0; i < arrayList.Count; i++ ) {
+                ExternName externName;
+                externName = new ExternName();
+                externName.fBuiltIn = false;
+                externName.fIcon = false;
+                externName.fOle = false;
+                externName.fOleLink = false;
+                externName.fWantAdvise = false;
+                externName.fWantPict = false;
+                externName.cf = 0;
+                externName.body = new ExternDocName();
+                externName.body.ixals = 0;
+                externName.body.extName = new ShortXLUnicodeString();
+                externName.body.extName.Text = (string)arrayList[i];
+                externName.body.nameDefinition = new ExtNameParsedFormula();
+                externName.body.nameDefinition.cb = 0;
+                list.Add(externName);
+            }
+        }
+        return list;
+    }
+
+    private static SupBookBiff8Structure a(IList functionNames)
+    {
+        SupBookBiff8Structure supBookBiff8Structure;
+        supBookBiff8Structure = new SupBookBiff8Structure();
+        for( int k = 0; k < functionNames.Count; k++ ) {
+            if( functionNames[k] == null || ((ArrayList)functionNames[k]).Count == 0 ) {
+                continue;
+            }
+            int index;
+            index = ((ArrayList)functionNames[k]).IndexOf("EUROCONVERT");
+            if( index != -1 ) {
+                string[] array;
+                array = new string[]
+                {
+                    "1033",
+                    "1030",
+                    "1032",
+                    "1035",
+                    "1036",
+                    "1040",
+                    "1043",
+                    "1053",
+                    "2070",
+                    "3082",
+                    "1031",
+                    "2052",
+                    "1028",
+                    "1041",
+                    "1042",
+                    "1069"
+                };
+                supBookBiff8Structure.ctab = (ushort)array.Length;
+                supBookBiff8Structure.virtPath = new XLUnicodeStringNoCch();
+                supBookBiff8Structure.virtPath.Text = "EUROTOOL.XLA";
+                supBookBiff8Structure.cch = (ushort)supBookBiff8Structure.virtPath.cch;
+                supBookBiff8Structure.rgst = new XLUnicodeString[array.Length];
+                for( int i = 0; i < array.Length; i++ ) {
+                    supBookBiff8Structure.rgst[i] = new XLUnicodeString();
+                    supBookBiff8Structure.rgst[i].Text = array[i];
+                }
+            } else {
+                supBookBiff8Structure.ctab = 1;
+                supBookBiff8Structure.cch = 14849;
+            }
+        }
+        return supBookBiff8Structure;
+    }
+
+    private static SupBookBiff8Structure h()
+    {
+        SupBookBiff8Structure supBookBiff8Structure;
+        supBookBiff8Structure = new SupBookBiff8Structure();
+        supBookBiff8Structure.ctab = 0;
+        supBookBiff8Structure.cch = 1025;
+        return supBookBiff8Structure;
+    }
+
+    private List<Lbl> a(IList nameTexts, IList formulas, IList sheets)
+    {
+        List<Lbl> list;
+        list = new List<Lbl>();
+        int i;
+        i = 0;
+        int count;
+        count = nameTexts.Count;
+        while( i < count ) {
+            string text;
+            text = (nameTexts[i] as string);
+            if( text != null ) {
+                Lbl lbl;
+                lbl = new Lbl();
+                List<byte> formulaBytes;
+                formulaBytes = new List<byte>();
+                if( formulas[i] != null && formulas[i] is ArrayList ) {
+                    ArrayList parts = (ArrayList)formulas[i];
+                    for( int j = 0; j < parts.Count; j++ ) {
+                        formulaBytes.AddRange((byte[])parts[j]);
+                    }
+                }
+                if( this.au == null ) {
+                    this.au = new ExcelHelper();
+                }
+                int builtInCode = this.au.GetBuiltInDefinedNameCode(text);
+                short sheet;
+                sheet = (short)sheets[i];
+                bool builtIn;
+                builtIn = false;
+                bool isFunction;
+                isFunction = true;
+                bool fHidden;
+                fHidden = false;
+                bool fProc;
+                fProc = false;
+                byte cch;
+                cch = 1;
+                XLUnicodeStringNoCch name;
+                name = new XLUnicodeStringNoCch();
+                byte[] formula;
+                formula = formulaBytes.ToArray();
+                ushort cce;
+                cce = (ushort)formula.Length;
+                if( builtInCode == -1 ) {
+                    if( text.StartsWith("Print_Area", StringComparison.Ordinal) ) {
+                        string suffix;
+                        suffix = text.Substring("Print_Area".Length);
+                        short sheetId;
+                        if( !short.TryParse(suffix, out sheetId) ) {
+                            isFunction = false;
+                            name.Text = text;
+                            cch = (byte)name.cch;
+                            sheet = this.a(sheet);
+                            cce = (ushort)formulaBytes.Count;
+                        } else {
+                            builtInCode = 6;
+                            sheet = this.a(sheetId);
+                            builtIn = true;
+                            isFunction = false;
+                        }
+                    } else if( text.StartsWith("Print_Titles", StringComparison.Ordinal) ) {
+                        string suffix2;
+                        suffix2 = text.Substring("Print_Titles".Length);
+                        short sheetId2;
+                        if( !short.TryParse(suffix2, out sheetId2) ) {
+                            isFunction = false;
+                            name.Text = text;
+                            cch = (byte)name.cch;
+                            sheet = this.a(sheet);
+                            cce = (ushort)formulaBytes.Count;
+                        } else {
+                            builtInCode = 7;
+                            sheet = this.a(sheetId2);
+                            builtIn = true;
+                            isFunction = false;
+                        }
+                    } else if( text.StartsWith("$Excel_2007_Function_Name") ) {
+                        fHidden = true;
+                        fProc = true;
+                        sheet = this.a(sheet);
+                        name.Text = text.Substring("$Excel_2007_Function_Name".Length);
+                        cch = (byte)name.cch;
+                        cce = (ushort)formulaBytes.Count;
+                    } else {
+                        isFunction = false;
+                        name.Text = text;
+                        cch = (byte)name.cch;
+                        sheet = this.a(sheet);
+                        cce = (ushort)formulaBytes.Count;
+                    }
+                } else {
+                    builtIn = true;
+                    isFunction = false;
+                }
+                sheet += 1;
+                if( builtInCode >= 0 ) {
+                    name.cch = 1;
+                    name.fHighByte = 0;
+                    name.rgb = new byte[]
+                    {
+                        (byte)builtInCode
+                    };
+                }
+                lbl.cce = cce;
+                lbl.cch = cch;
+                lbl.chKey = 0;
+                lbl.fBuiltin = builtIn;
+                lbl.fCalcExp = false;
+                lbl.fFunc = isFunction;
+                lbl.fGrp = 0;
+                lbl.fHidden = fHidden;
+                lbl.fOB = false;
+                lbl.fProc = fProc;
+                lbl.fPublished = false;
+                lbl.fWorkbookParam = false;
+                lbl.itab = (ushort)sheet;
+                lbl.Name = name;
+                lbl.rgce = formula;
+                list.Add(lbl);
+            }
+            i++;
+        }
+        return list;
+    }
+
+    private List<Lbl> b()
+    {
+        return this.b(null);
+    }
+
+    private List<Lbl> b(ArrayList sheetOrder)
+    {
+        List<Lbl> list;
+        list = new List<Lbl>();
+        for( short sheet = 0; sheet < this.eca; sheet++ ) {
+            int titleRow = -1;
+            int titleRowCount = -1;
+            int titleColumn = -1;
+            int titleColumnCount = -1;
+            byte[] formula = null;
+            bool hasTitles = false;
+            this.ebq.ExcelGetPrintTitles(sheet, ref titleRow, ref titleColumn, ref titleRowCount, ref titleColumnCount);
+            short sheetIndex;
+            if( ((ISupportedProduct)this.ebq).Product == SupportedProduct.SpreadWeb ) {
+                sheetIndex = (short)sheetOrder.IndexOf(sheet);
+                if( sheetIndex == -1 ) {
+                    continue;
+                }
+            } else {
+                sheetIndex = sheet;
+            }
+            if( titleRow != -1 && titleColumn != -1 ) {
+                hasTitles = true;
+                formula = new byte[26];
+                MemoryStream memoryStream;
+                memoryStream = new MemoryStream(formula);
+                BinaryWriter binaryWriter;
+                binaryWriter = new BinaryWriter(memoryStream);
+                binaryWriter.Write((byte)41);
+                binaryWriter.Write((short)23);
+                binaryWriter.Write((byte)59);
+                binaryWriter.Write(sheetIndex);
+                binaryWriter.Write((short)titleRow);
+                binaryWriter.Write((short)(titleRow + titleRowCount - 1));
+                binaryWriter.Write((short)0);
+                binaryWriter.Write((short)255);
+                binaryWriter.Write((byte)59);
+                binaryWriter.Write(sheetIndex);
+                binaryWriter.Write((short)0);
+                binaryWriter.Write((ushort)65535);
+                binaryWriter.Write((short)titleColumn);
+                binaryWriter.Write((short)(titleColumn + titleColumnCount - 1));
+                binaryWriter.Write((byte)16);
+            } else if( titleRow != -1 ) {
+                hasTitles = true;
+                formula = new byte[11];
+                MemoryStream memoryStream2;
+                memoryStream2 = new MemoryStream(formula);
+                BinaryWriter binaryWriter2;
+                binaryWriter2 = new BinaryWriter(memoryStream2);
+                binaryWriter2.Write((byte)59);
+                binaryWriter2.Write(sheetIndex);
+                binaryWriter2.Write((short)titleRow);
+                binaryWriter2.Write((short)(titleRow + titleRowCount - 1));
+                binaryWriter2.Write((short)0);
+                binaryWriter2.Write((short)255);
+            } else if( titleColumn != -1 ) {
+                hasTitles = true;
+                formula = new byte[11];
+                MemoryStream memoryStream3;
+                memoryStream3 = new MemoryStream(formula);
+                BinaryWriter binaryWriter3;
+                binaryWriter3 = new BinaryWriter(memoryStream3);
+                binaryWriter3.Write((byte)59);
+                binaryWriter3.Write(sheetIndex);
+                binaryWriter3.Write((short)0);
+                binaryWriter3.Write((ushort)65535);
+                binaryWriter3.Write((short)titleColumn);
+                binaryWriter3.Write((short)(titleColumn + titleColumnCount - 1));
+            }
+            if( hasTitles ) {
+                Lbl lbl;
+                lbl = new Lbl();
+                lbl.cce = (ushort)formula.Length;
+                lbl.cch = 1;
+                lbl.chKey = 0;
+                lbl.fBuiltin = true;
+                lbl.fCalcExp = false;
+                lbl.fFunc = false;
+                lbl.fGrp = 0;
+                lbl.fHidden = false;
+                lbl.fOB = false;
+                lbl.fProc = false;
+                lbl.fPublished = false;
+                lbl.fWorkbookParam = false;
+                short itab = this.a(sheet);
+                lbl.itab = (ushort)(itab + 1);
+                lbl.Name = new XLUnicodeStringNoCch();
+                lbl.Name.cch = 1;
+                lbl.Name.fHighByte = 0;
+                lbl.Name.rgb = new byte[]
+                {
+                    7
+                };
+                lbl.rgce = formula;
+                list.Add(lbl);
+            }
+        }
+        return list;
+    }
+
+    private static bool a(ArrayList lists)
+    {
+        if( lists == null ) {
+            return false;
+        }
+        if( lists.Count <= 0 ) {
+            return false;
+        }
+        for( int k = 0; k < lists.Count; k++ ) {
+            if( ((ArrayList)lists[k]).Count > 0 ) {
+                return true;
+            }
+        }
+        return false;
+    }
+
+    internal bool a(ref MemoryStream stream)
+    {
+        if( ebx != null && ebx.Count > 0 ) {
+            g1 header;
+            header = new g1();
+            ArrayList records;
+            records = new ArrayList();
+            int maxRecordLength;
+            maxRecordLength = 8224;
+            int recordLength;
+            recordLength = 8;
+            byte[] text;
+            text = null;
+            bool highByte;
+            highByte = false;
+            int textLength;
+            textLength = 0;
+            int count;
+            count = this.ebx.Count;
+            MemoryStream recordStream;
+            recordStream = new MemoryStream();
+            header.dyb = BiffRec.SST;
+            fu.a(count, recordStream);
+            fu.a(count, recordStream);
+            bool firstChunk;
+            firstChunk = true;
+            for( int i = 0; i < count; i++ ) {
+                text = (byte[])this.ebx[i];
+                int position = 0;
+                highByte = false;
+                textLength = text.Length;
+                while( position < textLength ) {
+                    if( recordLength + textLength - position > maxRecordLength ) {
+                        bool writeFlags = true;
+                        int space = maxRecordLength - recordLength;
+                        int chunk = textLength;
+                        if( space > 3 ) {
+                            MemoryStream textStream;
+                            textStream = new MemoryStream(text);
+                            BinaryReader binaryReader;
+                            binaryReader = new BinaryReader(textStream);
+                            binaryReader.ReadInt16();
+                            byte options = binaryReader.ReadByte();
+                            highByte = (options & 1) == 1;
+                            binaryReader.Close();
+                            writeFlags = true;
+                            chunk = Math.Min(textLength - position, space);
+                            if( highByte && ((firstChunk && (chunk - 3) % 2 == 1) || (!firstChunk && chunk % 2 == 1)) ) {
+                                chunk--;
+                            }
+                            fu.a(text, recordStream, position, chunk);
+                            position += chunk;
+                            recordLength += chunk;
+                        } else {
+                            writeFlags = false;
+                        }
+                        header.b = (short)recordLength;
+                        records.Add(header);
+                        records.Add(recordStream.ToArray());
+                        recordStream.Close();
+                        recordStream = new MemoryStream();
+                        header = new g1();
+                        header.dyb = BiffRec.CONTINUE;
+                        if( writeFlags ) {
+                            recordLength = 1;
+                            fu.a((byte)(highByte ? 1 : 0), recordStream);
+                        } else {
+                            recordLength = 0;
+                        }
+                    } else {
+                        int remaining;
+                        remaining = textLength - position;
+                        fu.a(text, recordStream, position, remaining);
+                        position += remaining;
+                        recordLength += remaining;
+                    }
+                    firstChunk = false;
+                }
+                firstChunk = true;
+            }
+            header.b = (short)recordLength;
+            recordLength = 0;
+            records.Add(header);
+            records.Add(recordStream.ToArray());
+            recordStream.Close();
+            stream = new MemoryStream();
+            foreach( object o in records ) {
+                if( o is g1 ) {
+                    fu.a((g1)o, stream);
+                } else if( o is byte[] ) {
+                    fu.a((byte[])o, stream);
+                }
+            }
+            byte[] buckets;
+            buckets = new byte[1024];
+            header = new g1();
+            header.dyb = BiffRec.EXTSST;
+            header.b = 1026;
+            fu.a(header, stream);
+            fu.a((short)1, stream);
+            fu.a(buckets, stream);
+        }
+        return true;
+    }
+
+    internal bool a(short sheet, ArrayList columns, ArrayList rows)
+    {
+        ArrayList indexes;
+        indexes = new ArrayList();
+        ArrayList sizes;
+        sizes = new ArrayList();
+        ArrayList hiddenStates;
+        hiddenStates = new ArrayList();
+        ArrayList levels;
+        levels = new ArrayList();
+        ArrayList collapsedStates;
+        collapsedStates = new ArrayList();
+        ArrayList formats;
+        formats = new ArrayList();
+        ArrayList additionalFlags;
+        additionalFlags = new ArrayList();
+        ArrayList otherFlags;
+        otherFlags = new ArrayList();
+        gv.bmy axisInfo;
+        axisInfo = null;
+        bool isColumns;
+        isColumns = ((columns != null) ? true : false);
+        int count;
+        count = 0;
+        int lastIndex;
+        lastIndex = 0;
+        this.ebq.ExcelGetAxisInfo(sheet, indexes, sizes, hiddenStates, levels, collapsedStates, formats, otherFlags, additionalFlags, isColumns, ref lastIndex);
+        this.ebq.ExcelGetAxisInfo(sheet, indexes, sizes, hiddenStates, levels, collapsedStates, isColumns, ref lastIndex);
+        count = indexes.Count;
+        for( int i = 0; i < count; i++ ) {
+            axisInfo = new gv.bmy();
+            if( isColumns ) {
+                axisInfo.ezw = Convert.ToUInt16(indexes[i]);
+                axisInfo.c = (ushort)(lastIndex + 1);
+                axisInfo.d = (ushort)((int)sizes[i] / 1);
+            } else {
+                if( sizes[i] != null ) {
+                    axisInfo.d = (ushort)((int)sizes[i]);
+                }
+                if( indexes[i] == null ) {
+                    if( count > 1 ) {
+                        axisInfo.ezw = Convert.ToUInt16(Convert.ToUInt16(indexes[i - 1]) + 1);
+                    } else {
+                        axisInfo.ezw = 0;
+                    }
+                    axisInfo.c = 256;
+                } else {
+                    axisInfo.ezw = (axisInfo.c = Convert.ToUInt16(indexes[i]));
+                }
+            }
+            if( hiddenStates[i] != null ) {
+                axisInfo.e = (bool)hiddenStates[i];
+            }
+            axisInfo.f = (short)levels[i];
+            if( isColumns && i < collapsedStates.Count ) {
+                axisInfo.g = (bool)collapsedStates[i];
+            }
+            try {
+                if( i < additionalFlags.Count ) {
+                    axisInfo.j = (bool)additionalFlags[i];
+                }
+                if( i < formats.Count ) {
+                    axisInfo.k = (byte)formats[i];
+                }
+                if( i < otherFlags.Count ) {
+                    axisInfo.l = (bool)otherFlags[i];
+                }
+            } catch {
+            }
+            if( isColumns ) {
+                columns.Add(axisInfo);
+            } else {
+                rows.Add(axisInfo);
+            }
+        }
+        indexes.Clear();
+        sizes.Clear();
+        hiddenStates.Clear();
+        return true;
+    }
+}

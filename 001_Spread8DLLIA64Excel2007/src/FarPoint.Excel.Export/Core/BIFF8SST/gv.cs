@@ -1,0 +1,939 @@
+using System;
+using System.Collections;
+using System.Drawing;
+using System.Drawing.Text;
+using System.Globalization;
+using System.IO;
+using System.Security.Permissions;
+using System.Text;
+using System.Windows.Forms;
+
+namespace FarPoint.Excel
+{
+    internal partial class gv
+    {
+        internal bool a(short sheet, MemoryStream stream)
+        {
+            g1 record = new g1();
+            int[] rowRanges = null;
+            int[] columnRanges = null;
+            ArrayList[] formats = null;
+            ArrayList[] firstFormulas = null;
+            ArrayList[] secondFormulas = null;
+            ArrayList[] operators = null;
+            int formatCount = 0;
+            ebq.ExcelGetConditionalFormats(sheet, ref rowRanges, ref columnRanges, ref formats, ref firstFormulas, ref secondFormulas, ref operators);
+            if (!(ebq is IExcelBiffWrite3) || ((IExcelBiffWrite3)ebq).IsExistOldConditionalFormat(sheet))
+            {
+                this.a(ref rowRanges, ref columnRanges, ref formats, ref firstFormulas, ref secondFormulas, ref operators);
+                this.b(ref rowRanges, ref columnRanges, ref formats, ref firstFormulas, ref secondFormulas, ref operators);
+            }
+            if (formats != null)
+            {
+                formatCount = formats.Length;
+            }
+            int index = 0;
+            for (; index < formatCount; index++)
+            {
+                ArrayList formatList = formats[index];
+                ArrayList firstFormulaList = firstFormulas[index];
+                ArrayList secondFormulaList = secondFormulas[index];
+                ArrayList operatorList = operators[index];
+                int ruleCount = formatList.Count;
+                record.dyb = BiffRec.CONDFMT;
+                record.b = 22;
+                fu.a(record, stream);
+                fu.a((short)ruleCount, stream);
+                fu.a((short)1, stream);
+                bool isSpreadWin = (ebq is ISupportedProduct) && ((ISupportedProduct)ebq).Product == SupportedProduct.SpreadWin;
+                int maxRow = 65535;
+                int firstRowValue = rowRanges[index * 2];
+                int firstRow = firstRowValue > maxRow ? maxRow : firstRowValue;
+                int lastRowValue = rowRanges[index * 2 + 1];
+                int lastRow = isSpreadWin && lastRowValue == -1 || lastRowValue > maxRow ? maxRow : lastRowValue;
+                int maxColumn = 255;
+                int firstColumnValue = columnRanges[index * 2];
+                int firstColumn = firstColumnValue > maxColumn ? maxColumn : firstColumnValue;
+                int lastColumnValue = columnRanges[index * 2 + 1];
+                int lastColumn = (isSpreadWin && lastColumnValue == -1) || lastColumnValue > maxColumn ? maxColumn : lastColumnValue;
+                fu.a((ushort)firstRow, stream);
+                fu.a((ushort)lastRow, stream);
+                fu.a((short)firstColumn, stream);
+                fu.a((short)lastColumn, stream);
+                fu.a((short)1, stream);
+                fu.a((ushort)firstRow, stream);
+                fu.a((ushort)lastRow, stream);
+                fu.a((short)firstColumn, stream);
+                fu.a((short)lastColumn, stream);
+                for (int rule = 0; rule < ruleCount; rule++)
+                {
+                    short recordLength = 12;
+                    uint flags = 4194303U;
+                    short firstFormulaLength = 0;
+                    short secondFormulaLength = 0;
+                    ExcelXFormat format = (ExcelXFormat)formatList[rule];
+                    ArrayList firstFormula = (ArrayList)firstFormulaList[rule];
+                    ArrayList secondFormula = (ArrayList)secondFormulaList[rule];
+                    int op = (int)operatorList[rule];
+                    Color[] borderColors = null;
+                    int[] borderStyles = null;
+                    bool hasFont = false;
+                    bool hasBorder = false;
+                    short pattern = 0;
+
+                    if ((format.IsFontSet && format.Font != null) || (format.ForeColor != Color.Empty || format.UseFontStyle))
+                    {
+                        hasFont = true;
+                        recordLength += 118;
+                        flags |= 0x4000000;
+                    }
+                    if (format.BorderSet)
+                    {
+                        flags |= 0x10000000;
+                        hasBorder = true;
+                        recordLength += 8;
+                        borderColors = format.GetBorderColor();
+                        borderStyles = format.GetBorderStyle();
+                        if (borderColors[0] != Color.Empty || borderStyles[0] != 0)
+                        {
+                            flags &= 4294966271U;
+                        }
+                        if (borderColors[1] != Color.Empty || borderStyles[1] != 0)
+                        {
+                            flags &= 4294965247U;
+                        }
+                        if (borderColors[2] != Color.Empty || borderStyles[2] != 0)
+                        {
+                            flags &= 4294963199U;
+                        }
+                        if (borderColors[3] != Color.Empty || borderStyles[3] != 0)
+                        {
+                            flags &= 4294959103U;
+                        }
+                    }
+                    bool hasPattern = true;
+
+                    if (format.BackForeColor != Color.Empty)
+                    {
+                        Color backColor = format.BackForeColor;
+                        int alpha = backColor.A;
+                        if (alpha >= 0 && alpha < 15)
+                        {
+                            pattern = 18;
+                        }
+                        else if (alpha >= 15 && alpha < 35)
+                        {
+                            pattern = 17;
+                        }
+                        else if (alpha >= 35 && alpha < 95)
+                        {
+                            pattern = 4;
+                        }
+                        else if (alpha >= 95 && alpha < 150)
+                        {
+                            pattern = 2;
+                        }
+                        else if (alpha >= 150 && alpha < 200)
+                        {
+                            pattern = 3;
+                        }
+                        else
+                        {
+                            pattern = 0;
+                        }
+                        if (pattern != 0)
+                        {
+                            flags &= 4294901759U;
+                            flags &= 4294836223U;
+                            flags &= 4294705151U;
+                        }
+                        else
+                        {
+                            flags &= 4294705151U;
+                        }
+                        flags |= 0x20000000;
+                        recordLength += 4;
+                    }
+                    else if (format.FillPattern == 0)
+                    {
+                        flags &= 4294901759U;
+                        flags &= 4294836223U;
+                        flags &= 4294705151U;
+                        flags |= 0x20000000;
+                        recordLength += 4;
+                    }
+                    else
+                    {
+                        hasPattern = false;
+                    }
+                    if (firstFormula == null || firstFormula[0] == null || ((byte[])firstFormula[0]).Length <= 0)
+                    {
+                        continue;
+                    }
+                    firstFormulaLength = (short)((byte[])firstFormula[0]).Length;
+                    if (firstFormula.Count == 2 && firstFormula[1] != null && ((byte[])firstFormula[1]).Length > 0)
+                    {
+                        firstFormulaLength += (short)((byte[])firstFormula[1]).Length;
+                    }
+                    if (secondFormula != null && secondFormula[0] != null && ((byte[])secondFormula[0]).Length > 0)
+                    {
+                        secondFormulaLength = (short)((byte[])secondFormula[0]).Length;
+                        if (secondFormula.Count == 2 && secondFormula[1] != null && ((byte[])secondFormula[1]).Length > 0)
+                        {
+                            secondFormulaLength += (short)((byte[])secondFormula[1]).Length;
+                        }
+                    }
+                    recordLength += (short)((int)firstFormulaLength + (int)secondFormulaLength);
+                    record.dyb = BiffRec.CF;
+                    record.b = recordLength;
+                    fu.a(record, stream);
+                    fu.a((byte)(op == 0 ? 2 : 1), stream);
+                    fu.a((byte)op, stream);
+                    fu.a(firstFormulaLength, stream);
+                    fu.a(secondFormulaLength, stream);
+                    fu.a(flags, stream);
+                    fu.a((short)2, stream);
+                    if (hasFont)
+                    {
+                        byte[] buffer = new byte[64];
+                        int fontOptions = 0;
+                        int modifiedFlags = 154;
+                        float fontSize = 0f;
+                        int fontHeight = 0;
+                        bool isRegular = false;
+                        bool isBold = false;
+                        bool underlineSet = false;
+                        bool isUnderline = false;
+                        if (format.UseFontStyle)
+                        {
+                            isRegular = format.IsRegularFontStyleSet;
+                            isBold = format.IsBoldFontStyleSet;
+                            underlineSet = format.IsUnderlineFontStyleSet || format.IsNoUnderlineFontStyleSet;
+                            isUnderline = format.IsUnderlineFontStyleSet;
+                            if (format.IsItalicFontStyleSet || isBold || (isRegular && isSpreadWin != false))
+                            {
+                                modifiedFlags &= ~(1 << 1);
+                                if (format.IsItalicFontStyleSet)
+                                {
+                                    fontOptions |= 1 << 1;
+                                }
+                            }
+                            if (format.IsStrikeoutFontStyleSet || format.IsNoStrikeoutFontStyle)
+                            {
+                                modifiedFlags &= ~(1 << 7);
+                                if (format.IsStrikeoutFontStyleSet)
+                                {
+                                    fontOptions |= 1 << 7;
+                                }
+                                else
+                                {
+                                    fontOptions &= ~(1 << 7);
+                                }
+                            }
+                        }
+                        else
+                        {
+                            if (format.Font == null)
+                            {
+                                bool useDefaultFont = false;
+                                ebq.ExcelGetFontInfo(ref useDefaultFont);
+                                byte charSet = 1;
+                                bool verticalFont = false;
+                                string fontName;
+                                if (useDefaultFont)
+                                {
+                                    int lcid = CultureInfo.CurrentCulture.LCID;
+                                    if ((lcid & 0xFF) == 9)
+                                    {
+                                        fontName = ebp.GetString("DefaultFontNameUS");
+                                        fontSize = 8.5f;
+                                    }
+                                    else if ((lcid & 0xFF) == 17)
+                                    {
+                                        fontName = ebp.GetString("DefaultFontNameJapan");
+                                        fontSize = 10.5f;
+                                    }
+                                    else
+                                    {
+                                        fontSize = 8.5f;
+                                        fontName = ebp.GetString("DefaultFontNameUS");
+                                    }
+                                }
+                                else
+                                {
+                                    Font defaultFont = Control.DefaultFont;
+                                    fontName = defaultFont.FontFamily.GetName(CultureInfo.CurrentCulture.LCID);
+                                    fontSize = defaultFont.SizeInPoints;
+                                    charSet = defaultFont.GdiCharSet;
+                                    verticalFont = defaultFont.GdiVerticalFont;
+                                }
+                                format.Font = new Font(fontName, fontSize, FontStyle.Regular, GraphicsUnit.Point, charSet, verticalFont);
+                            }
+                            if (format.Font.Italic)
+                            {
+                                fontOptions |= 1 << 1;
+                                modifiedFlags &= ~(1 << 1);
+                            }
+                            if (format.Font.Bold)
+                            {
+                                modifiedFlags &= ~(1 << 1);
+                                isBold = true;
+                                isRegular = false;
+                            }
+                            else
+                            {
+                                isBold = false;
+                                isRegular = true;
+                            }
+                            underlineSet = true;
+                            if (format.Font.Underline)
+                            {
+                                isUnderline = true;
+                            }
+                            else
+                            {
+                                isUnderline = false;
+                            }
+                            if (format.Font.Strikeout)
+                            {
+                                fontOptions |= 1 << 7;
+                                modifiedFlags &= ~(1 << 7);
+                            }
+                            fontSize = format.Font.Size;
+                            fontHeight = (int)format.Font.SizeInPoints * 20;
+                        }
+                        fu.a(buffer, stream);
+                        if (fontSize <= float.Epsilon)
+                        {
+                            fu.a(-1, stream);
+                        }
+                        else
+                        {
+                            fu.a(fontHeight, stream);
+                        }
+                        fu.a(fontOptions, stream);
+                        if (isSpreadWin)
+                        {
+                            fu.a((short)(isBold ? 700 : isRegular || format.IsItalicFontStyleSet ? 400 : 65535), stream);
+                        }
+                        else
+                        {
+                            fu.a((short)(isBold ? 700 : isRegular ? 400 : 0), stream);
+                        }
+                        fu.a((short)0, stream);
+                        fu.a((byte)(isUnderline ? 1 : 0), stream);
+                        buffer = new byte[3];
+                        fu.a(buffer, stream);
+                        int colorIndex = gd.a(ref eci, ecl, eck, ref ecj, format.ForeColor, -1);
+                        fu.a(colorIndex, stream);
+                        fu.a(0, stream);
+                        fu.a(modifiedFlags, stream);
+                        fu.a(1, stream);
+                        fu.a(underlineSet ? 0 : 1, stream);
+                        if (isSpreadWin)
+                        {
+                            fu.a(isBold || isRegular || format.IsItalicFontStyleSet ? 0 : 1, stream);
+                            buffer = new byte[12];
+                        }
+                        else
+                        {
+                            buffer = new byte[16];
+                        }
+                        fu.a(buffer, stream);
+                        fu.a((short)1, stream);
+                    }
+                    if (hasBorder)
+                    {
+                        int borderStyleBits = borderStyles[0] + (borderStyles[2] << 4) + (borderStyles[1] << 8) + (borderStyles[3] << 12);
+                        int borderColorBits = gd.a(ref eci, ecl, eck, ref ecj, borderColors[0], 0) + (gd.a(ref eci, ecl, eck, ref ecj, borderColors[2], 0) << 7) + (gd.a(ref eci, ecl, eck, ref ecj, borderColors[1], 0) << 16) + (gd.a(ref eci, ecl, eck, ref ecj, borderColors[3], 0) << 23);
+                        fu.a((ushort)borderStyleBits, stream);
+                        fu.a(borderColorBits, stream);
+                        fu.a((short)0, stream);
+                    }
+                    if (hasPattern)
+                    {
+                        fu.a((ushort)(pattern << 10), stream);
+                        if (pattern == 0)
+                        {
+                            fu.a((ushort)(0x4000 | (gd.a(ref eci, ecl, eck, ref ecj, format.BackForeColor, 0) << 7)), stream);
+                        }
+                        else
+                        {
+                            fu.a((short)gd.a(ref eci, ecl, eck, ref ecj, format.BackForeColor, 0), stream);
+                        }
+                    }
+                    if (firstFormula != null && firstFormula[0] != null && ((byte[])firstFormula[0]).Length > 0)
+                    {
+                        fu.a((byte[])firstFormula[0], stream);
+                        if (firstFormula.Count == 2 && firstFormula[1] != null && ((byte[])firstFormula[1]).Length > 0)
+                        {
+                            fu.a((byte[])firstFormula[1], stream);
+                        }
+                        if (secondFormula != null && secondFormula[0] != null && ((byte[])secondFormula[0]).Length > 0)
+                        {
+                            fu.a((byte[])secondFormula[0], stream);
+                            if (secondFormula.Count == 2 && secondFormula[1] != null && ((byte[])secondFormula[1]).Length > 0)
+                            {
+                                fu.a((byte[])secondFormula[1], stream);
+                            }
+                        }
+                    }
+                }
+            }
+            return true;
+        }
+
+        internal bool b(g1 record)
+        {
+            ebv.a(record);
+            BiffRec recordType = record.dyb;
+
+            if (recordType == BiffRec.WINDOW1)
+            {
+                c(record);
+            }
+            return true;
+        }
+
+        internal void a(g1 record, bool value)
+        {
+            ebv.a(record);
+            if (value)
+            {
+                ebv.a((short)0);
+            }
+            else
+            {
+                ebv.a((short)2);
+            }
+        }
+
+        internal bool a(g1 record, object stream)
+        {
+            BiffRec recordType = record.dyb;
+
+            if (recordType == BiffRec.EOF)
+            {
+                if (stream != null)
+                {
+                    fu.a(record, (MemoryStream)stream);
+                }
+                else
+                {
+                    ebv.a(record);
+                }
+            }
+            else if (recordType == BiffRec.BOF)
+            {
+                a(record, (MemoryStream)stream);
+            }
+            return true;
+        }
+
+        internal bool a(g1 record, object font, object color)
+        {
+            BiffRec recordType = record.dyb;
+
+            if (recordType == BiffRec.FONT)
+            {
+                a(record, (Font)font, (Color)color);
+            }
+            return true;
+        }
+
+        internal bool a(g1 record, object first, object second, object third)
+        {
+            BiffRec recordType = record.dyb;
+            if (recordType == BiffRec.BUNDLESHEET)
+            {
+                a(record, (int)first, (MemoryStream)second, (bool)third);
+            }
+            else if (recordType == BiffRec.DIMENSIONS)
+            {
+                a(record, (MemoryStream)first, (short)second, (int)third);
+            }
+            else if (recordType == BiffRec.DEFAULTROWHEIGHT)
+            {
+                a(record, (MemoryStream)first, (short)second, (ExcelSaveFlags)third);
+            }
+            return true;
+        }
+
+        internal bool m(g1 record, MemoryStream stream, short sheet)
+        {
+            BiffRec recordType = record.dyb;
+            if (recordType == BiffRec.CALCCOUNT)
+            {
+                ad(record, stream, sheet);
+            }
+            else if (recordType == BiffRec.CALCMODE)
+            {
+                x(record, stream, sheet);
+            }
+            else if (recordType == BiffRec.REFMODE)
+            {
+                q(record, stream, sheet);
+            }
+            else if (recordType == BiffRec.DELTA)
+            {
+                u(record, stream, sheet);
+            }
+            else if (recordType == BiffRec.ITERATION)
+            {
+                l(record, stream, sheet);
+            }
+            else if (recordType == BiffRec.PROTECT)
+            {
+                e(record, stream, sheet);
+            }
+            else if (recordType == BiffRec.HEADER)
+            {
+                r(record, stream, sheet);
+            }
+            else if (recordType == BiffRec.FOOTER)
+            {
+                w(record, stream, sheet);
+            }
+            else if (recordType == BiffRec.VERTICALPAGEBREAKS)
+            {
+                o(record, stream, sheet);
+            }
+            else if (recordType == BiffRec.HORIZONTALPAGEBREAKS)
+            {
+                c(record, stream, sheet);
+            }
+            else if (recordType == BiffRec.LEFTMARGIN)
+            {
+                b(record, stream, sheet);
+            }
+            else if (recordType == BiffRec.RIGHTMARGIN)
+            {
+                ab(record, stream, sheet);
+            }
+            else if (recordType == BiffRec.TOPMARGIN)
+            {
+                j(record, stream, sheet);
+            }
+            else if (recordType == BiffRec.BOTTOMMARGIN)
+            {
+                n(record, stream, sheet);
+            }
+            else if (recordType == BiffRec.PRINTHEADERS)
+            {
+                aa(record, stream, sheet);
+            }
+            else if (recordType == BiffRec.PRINTGRIDLINES)
+            {
+                p(record, stream, sheet);
+            }
+            else if (recordType == BiffRec.PANE)
+            {
+                a(record, stream, sheet);
+            }
+            else if (recordType == BiffRec.DEFCOLWIDTH)
+            {
+                y(record, stream, sheet);
+            }
+            else if (recordType == BiffRec.SAVERECALC)
+            {
+                d(record, stream, sheet);
+            }
+            else if (recordType == BiffRec.OBJPROTECT)
+            {
+                s(record, stream, sheet);
+            }
+            else if (recordType == BiffRec.GUTS)
+            {
+                ac(record, stream, sheet);
+            }
+            else if (recordType == BiffRec.WSBOOL)
+            {
+                t(record, stream, sheet);
+            }
+            else if (recordType == BiffRec.HCENTER)
+            {
+                z(record, stream, sheet);
+            }
+            else if (recordType == BiffRec.VCENTER)
+            {
+                k(record, stream, sheet);
+            }
+            else if (recordType == BiffRec.SCL)
+            {
+                i(record, stream, sheet);
+            }
+            else if (recordType == BiffRec.SETUP)
+            {
+                g(record, stream, sheet);
+            }
+            else if (recordType == BiffRec.INDEX)
+            {
+                h(record, stream, sheet);
+            }
+            else if (recordType == BiffRec.MERGECELLS)
+            {
+                f(record, stream, sheet);
+            }
+            else if (recordType == BiffRec.WINDOW2)
+            {
+                v(record, stream, sheet);
+            }
+            return true;
+        }
+
+        internal bool a(g1 record, MemoryStream stream)
+        {
+            record.dyb = BiffRec.BOF;
+            record.b = 16;
+            if (stream == null)
+            {
+                ebv.a(record);
+                ebv.a((ushort)1536);
+                ebv.a((ushort)5);
+                ebv.a((ushort)8124);
+                ebv.a((ushort)1997);
+                ebv.a(32961);
+                ebv.a(518);
+            }
+            else
+            {
+                fu.a(record, stream);
+                fu.a((ushort)1536, stream);
+                fu.a((ushort)16, stream);
+                fu.a((ushort)8124, stream);
+                fu.a((ushort)1997, stream);
+                fu.a(32961, stream);
+                fu.a(518, stream);
+            }
+            return true;
+        }
+
+        internal bool a(g1 record)
+        {
+            ebv.a(record);
+            ebv.a((ushort)1);
+            ebv.a((ushort)1);
+            ebv.a((ushort)1);
+            ebv.a(new byte[48]);
+            return true;
+        }
+
+        internal bool ad(g1 record, MemoryStream stream, short sheet)
+        {
+            short calcCount = 0;
+            ebq.ExcelGetCalcCount(sheet, ref calcCount);
+            fu.a(record, stream);
+            fu.a(calcCount, stream);
+            return true;
+        }
+
+        internal bool x(g1 record, MemoryStream stream, short sheet)
+        {
+            short calcMode = 0;
+            ebq.ExcelGetCalcMode(sheet, ref calcMode);
+            fu.a(record, stream);
+            fu.a(calcMode, stream);
+            return true;
+        }
+
+        internal bool u(g1 record, MemoryStream stream, short sheet)
+        {
+            double delta = 0;
+            ebq.ExcelGetDelta(sheet, ref delta);
+            fu.a(record, stream);
+            fu.a(delta, stream);
+            return true;
+        }
+
+        internal bool a(g1 record, Font font, Color color)
+        {
+            Font baseFont;
+            string fontName;
+            float pointSize;
+            byte charSet;
+            ushort options;
+            bool isBold;
+            bool isUnderline;
+            bool useDefaultFont = false;
+            ebq.ExcelGetFontInfo(ref useDefaultFont);
+            if (font != null)
+            {
+                options = (ushort)((font.Italic ? 2 : 0) | (font.Strikeout ? 8 : 0));
+                isBold = font.Bold;
+                isUnderline = font.Underline;
+                pointSize = font.SizeInPoints;
+                fontName = font.FontFamily.GetName(CultureInfo.CurrentCulture.LCID);
+                charSet = font.GdiCharSet;
+                baseFont = font;
+            }
+            else
+            {
+                charSet = 1;
+                bool verticalFont = false;
+                if (useDefaultFont)
+                {
+                    int lcid = CultureInfo.CurrentCulture.LCID;
+                    if ((lcid & 0xFF) == 9)
+                    {
+                        fontName = ebp.GetString("DefaultFontNameUS");
+                        pointSize = 8.5f;
+                    }
+                    else if ((lcid & 0xFF) == 17)
+                    {
+                        fontName = ebp.GetString("DefaultFontNameJapan");
+                        pointSize = 10.5f;
+                    }
+                    else
+                    {
+                        pointSize = 8.5f;
+                        fontName = ebp.GetString("DefaultFontNameUS");
+                    }
+                }
+                else
+                {
+                    Font defaultFont = Control.DefaultFont;
+                    fontName = defaultFont.FontFamily.GetName(CultureInfo.CurrentCulture.LCID);
+                    pointSize = defaultFont.SizeInPoints;
+                    charSet = defaultFont.GdiCharSet;
+                    verticalFont = defaultFont.GdiVerticalFont;
+                }
+                options = 0;
+                isBold = false;
+                isUnderline = false;
+                baseFont = new Font(fontName, pointSize, FontStyle.Regular, GraphicsUnit.Point, charSet, verticalFont);
+            }
+            if (ecb == -1)
+            {
+                if (!useDefaultFont)
+                {
+                    StringFormat format = StringFormat.GenericTypographic;
+                    format.FormatFlags |= StringFormatFlags.MeasureTrailingSpaces;
+                    FontStyle style = FontStyle.Regular;
+                    if (baseFont.Bold)
+                    {
+                        style |= FontStyle.Bold;
+                    }
+                    if (baseFont.Italic)
+                    {
+                        style |= FontStyle.Italic;
+                    }
+                    if (baseFont.Underline)
+                    {
+                        style |= FontStyle.Underline;
+                    }
+                    if (baseFont.Strikeout)
+                    {
+                        style |= FontStyle.Strikeout;
+                    }
+                    Font measureFont = new Font(baseFont.Name, baseFont.Size, style, GraphicsUnit.Point, charSet);
+                    SizeF measured = this.a(measureFont, format);
+                    if (baseFont.GdiCharSet == 128 || baseFont.GdiCharSet == 129 || baseFont.GdiCharSet == 134 || baseFont.GdiCharSet == 136)
+                    {
+                        ecb = (short)(Math.Ceiling((double)measured.Width));
+                    }
+                    else
+                    {
+                        ecb = (short)(Math.Round((double)measured.Width));
+                    }
+                }
+                else
+                {
+                    StringFormat format = StringFormat.GenericTypographic;
+                    format.FormatFlags |= StringFormatFlags.MeasureTrailingSpaces;
+                    FontStyle style = FontStyle.Regular;
+                    if (baseFont.Bold)
+                    {
+                        style |= FontStyle.Bold;
+                    }
+                    if (baseFont.Italic)
+                    {
+                        style |= FontStyle.Italic;
+                    }
+
+                    if (baseFont.Underline)
+                    {
+                        style |= FontStyle.Underline;
+                    }
+                    if (baseFont.Strikeout)
+                    {
+                        style |= FontStyle.Strikeout;
+                    }
+                    Font measureFont = new Font(baseFont.Name, baseFont.Size, style, GraphicsUnit.Point, charSet);
+                    SizeF measured = this.a(measureFont, format);
+                    if (baseFont.GdiCharSet == 128 || baseFont.GdiCharSet == 129 || baseFont.GdiCharSet == 134 || baseFont.GdiCharSet == 136)
+                    {
+                        ecb = (short)(Math.Ceiling((double)measured.Width));
+                    }
+                    else
+                    {
+                        ecb = (short)(Math.Round((double)measured.Width));
+                    }
+                }
+            }
+            record.b += (short)(2 + fontName.Length * 2);
+            ebv.a(record);
+            float height = pointSize * 20;
+            if (height > 65535)
+            {
+                height = 65535f;
+            }
+            ebv.a((ushort)height);
+            ebv.a(options);
+            if (color.IsEmpty)
+            {
+                ebv.a((ushort)32767);
+            }
+            else
+            {
+                ebv.a((ushort)gd.a(ref eci, ecl, eck, ref ecj, color, 32767));
+            }
+            ebv.a((ushort)(isBold ? 700 : 400));
+            ebv.a((ushort)0);
+            ebv.a((byte)(isUnderline ? 1 : 0));
+            ebv.a((byte)0);
+            ebv.a(charSet);
+            ebv.a((byte)0);
+            a(fontName, true, true, false, false, (MemoryStream)null, (short)1);
+            return true;
+        }
+
+        internal SizeF a(Font font, StringFormat format)
+        {
+            SizeF size = SizeF.Empty;
+            if (!av)
+            {
+                try
+                {
+                    SecurityPermission permission = new SecurityPermission(SecurityPermissionFlag.UnmanagedCode);
+                    permission.Demand();
+                    Bitmap bitmap = new Bitmap(1, 1);
+                    Graphics graphics = Graphics.FromImage(bitmap);
+                    graphics.TextRenderingHint = TextRenderingHint.AntiAliasGridFit;
+                    size = graphics.MeasureString("0", font, 999, format);
+                    graphics.Dispose();
+                    return size;
+                }
+                catch
+                {
+                    av = true;
+                }
+            }
+            size = new SizeF(a(font.Size), a(font.Height));
+            return size;
+        }
+
+        public static float a(float pixels)
+        {
+            int screenDpi = 96;
+            int pointsPerInch = 72;
+            return (pixels * pointsPerInch) / screenDpi;
+        }
+
+        internal bool h(g1 record, MemoryStream stream, short sheet)
+        {
+            if (stream == null)
+            {
+                return false;
+            }
+            fu.a(record, stream);
+            fu.a(0, stream);
+            fu.a(0, stream);
+            fu.a(0, stream);
+            fu.a(0, stream);
+            return true;
+        }
+
+        internal bool l(g1 record, MemoryStream stream, short sheet)
+        {
+            short iteration = 0;
+            ebq.ExcelGetIteration(sheet, ref iteration);
+            fu.a(record, stream);
+            fu.a(iteration, stream);
+            return true;
+        }
+
+        internal bool a(g1 record, MemoryStream stream, short sheet, ExcelSaveFlags saveFlags)
+        {
+            short options = 1;
+            if ((saveFlags & ExcelSaveFlags.AutoRowHeight) == ExcelSaveFlags.AutoRowHeight)
+            {
+                options = 0;
+            }
+            if (stream == null)
+            {
+                return false;
+            }
+            ebq.ExcelGetDefaultRowHeight(sheet, ref ebz);
+            fu.a(record, stream);
+            fu.a(options, stream);
+            fu.a(ebz, stream);
+            return true;
+        }
+
+        internal bool y(g1 record, MemoryStream stream, short sheet)
+        {
+            short width = 0;
+            if (stream == null)
+            {
+                return false;
+            }
+            ebq.ExcelGetDefColWidth(sheet, ref width);
+            ae = width;
+            fu.a(record, stream);
+            fu.a(width, stream);
+            return true;
+        }
+
+        internal bool a(g1 record, MemoryStream stream, short sheet, int lastRow)
+        {
+            int columnCount = 0;
+            int rowCount = 0;
+            if (stream == null)
+            {
+                return false;
+            }
+            ebq.ExcelGetDimensions(sheet, ref columnCount, ref rowCount);
+            if (columnCount > 256)
+            {
+                columnCount = 256;
+            }
+            fu.a(record, stream);
+            fu.a(0, stream);
+            fu.a(lastRow, stream);
+            fu.a((short)0, stream);
+            fu.a((short)columnCount, stream);
+            fu.a((short)0, stream);
+            return true;
+        }
+
+        internal bool w(g1 record, MemoryStream stream, short sheet)
+        {
+            MemoryStream content = new MemoryStream();
+            StringBuilder text = new StringBuilder();
+            ebq.ExcelGetFooter(sheet, text);
+            if (text != null && text.Length > 0)
+            {
+                a(text.ToString(), false, false, false, false, content, (short)2);
+                record.b = (short)(content.Length);
+                fu.a(record, stream);
+                fu.a(content, stream);
+            }
+            return true;
+        }
+
+        internal bool r(g1 record, MemoryStream stream, short sheet)
+        {
+            MemoryStream content = new MemoryStream();
+            StringBuilder text = new StringBuilder();
+            ebq.ExcelGetHeader(sheet, text);
+            if (text != null && text.Length > 0)
+            {
+                a(text.ToString(), false, false, false, false, content, (short)2);
+                record.b = (short)(content.Length);
+                fu.a(record, stream);
+                fu.a(content, stream);
+            }
+            return true;
+        }
+    }
+}

@@ -1,0 +1,632 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using FarPoint.Excel;
+using FarPoint.Excel.EntityClassLibrary.DrawingML;
+
+internal partial class bmf
+{
+    private static CT_TextBody a(TextVerticalType verticalType, int rotation)
+    {
+        CT_TextBody ct_TextBody = new CT_TextBody();
+        ct_TextBody.bodyPr = new CT_TextBodyProperties();
+        ct_TextBody.bodyPr.rot = rotation * ExcelXMLHelpers.caj;
+        ct_TextBody.bodyPr.vert = ExcelXMLHelpers.a(verticalType);
+        ExcelXMLHelpers.a(ct_TextBody.bodyPr);
+        ct_TextBody.lstStyle = new CT_TextListStyle();
+        ct_TextBody.p = new CT_TextParagraph[]
+        {
+            new CT_TextParagraph()
+        };
+        ct_TextBody.p[0].endParaRPr = new CT_TextCharacterProperties();
+        ct_TextBody.p[0].pPr = new CT_TextParagraphProperties();
+        ct_TextBody.p[0].pPr.defRPr = new CT_TextCharacterProperties();
+        return ct_TextBody;
+    }
+
+    private static object a(IExcelChart chart, Dictionary<dj, c> axes, bool crossBetween)
+    {
+        if (axes != null)
+        {
+            foreach (KeyValuePair<dj, c> keyValuePair in axes)
+            {
+                dj key = keyValuePair.Key;
+                c value = keyValuePair.Value;
+                if (key != null && key is bs)
+                {
+                    bs axis = key as bs;
+                    CT_ValAx ct_ValAx = new CT_ValAx();
+                    ct_ValAx.axId = a(axis.t(), true);
+                    bool isCrossBetween = axis.p();
+                    if (chart != null && !chart.SupportCrossAxis())
+                    {
+                        isCrossBetween = crossBetween;
+                    }
+                    a(ct_ValAx, axis, AxisType.ValueAxis, isCrossBetween);
+                    a(ct_ValAx, axis.n());
+                    if (value != null)
+                    {
+                        ct_ValAx.title = a(chart, value, true);
+                    }
+                    ct_ValAx.delete = new CT_Boolean();
+                    ct_ValAx.delete.val = !key.b();
+                    return ct_ValAx;
+                }
+            }
+        }
+        return null;
+    }
+
+    private static void a(CT_ValAx valueAxis, bs axis, AxisType axisType, bool crossBetween)
+    {
+        valueAxis.scaling = new CT_Scaling();
+        valueAxis.scaling.orientation = new CT_Orientation();
+        valueAxis.scaling.orientation.val = (axis.w() ? ST_Orientation.maxMin : ST_Orientation.minMax);
+        if (!axis.a())
+        {
+            valueAxis.scaling.max = new CT_Double();
+            valueAxis.scaling.max.val = axis.h();
+        }
+        if (!axis.c())
+        {
+            valueAxis.scaling.min = new CT_Double();
+            valueAxis.scaling.min.val = axis.q();
+        }
+        if (axis.m())
+        {
+            valueAxis.scaling.logBase = new CT_LogBase();
+            valueAxis.scaling.logBase.val = axis.e();
+        }
+        if (!axis.x())
+        {
+            valueAxis.majorUnit = new CT_AxisUnit();
+            valueAxis.majorUnit.val = axis.f();
+        }
+        if (!axis.j())
+        {
+            valueAxis.minorUnit = new CT_AxisUnit();
+            valueAxis.minorUnit.val = axis.s();
+        }
+        valueAxis.axPos = new CT_AxPos();
+        if (axisType == AxisType.CategoryAxis)
+        {
+            valueAxis.axPos.val = ST_AxPos.b;
+            if (axis.w())
+            {
+                if (axis.r() != AxisLocation.AtMaximum)
+                {
+                    valueAxis.axPos.val = ST_AxPos.t;
+                }
+            }
+            else if (axis.r() == AxisLocation.AtMaximum)
+            {
+                valueAxis.axPos.val = ST_AxPos.t;
+            }
+            valueAxis.crossAx = a(axis.t(), true);
+        }
+        else if (axisType == AxisType.ValueAxis)
+        {
+            valueAxis.axPos.val = ST_AxPos.l;
+            if (axis.w())
+            {
+                if (axis.r() != AxisLocation.AtMaximum)
+                {
+                    valueAxis.axPos.val = ST_AxPos.r;
+                }
+            }
+            else if (axis.r() == AxisLocation.AtMaximum)
+            {
+                valueAxis.axPos.val = ST_AxPos.r;
+            }
+            valueAxis.crossAx = a(axis.t(), false);
+        }
+        switch (axis.r())
+        {
+            case AxisLocation.Auto:
+            case AxisLocation.AtMaximum:
+                {
+                    CT_Crosses ct_Crosses = new CT_Crosses();
+                    ct_Crosses.val = ((axis.r() == AxisLocation.AtMaximum) ? ST_Crosses.max : ST_Crosses.autoZero);
+                    valueAxis.Item = ct_Crosses;
+                    break;
+                }
+            case AxisLocation.Custom:
+                {
+                    CT_Double ct_Double = new CT_Double();
+                    ct_Double.val = axis.i();
+                    valueAxis.Item = ct_Double;
+                    break;
+                }
+        }
+        valueAxis.crossBetween = new CT_CrossBetween();
+        valueAxis.crossBetween.val = (crossBetween ? ST_CrossBetween.between : ST_CrossBetween.midCat);
+        if (axis.l() != 1.0 && axis.l() > 0.0)
+        {
+            valueAxis.dispUnits = a(axis.l());
+        }
+        valueAxis.numFmt = new CT_NumFmt();
+        valueAxis.numFmt.sourceLinkedSpecified = true;
+        if (string.IsNullOrEmpty(axis.y()))
+        {
+            valueAxis.numFmt.sourceLinked = true;
+            valueAxis.numFmt.formatCode = "General";
+            return;
+        }
+        valueAxis.numFmt.sourceLinked = false;
+        valueAxis.numFmt.formatCode = axis.y();
+    }
+
+    private static CT_DispUnits a(double displayUnit)
+    {
+        CT_DispUnits dispUnits = new CT_DispUnits();
+        CT_BuiltInUnit builtInUnit = new CT_BuiltInUnit();
+        if (displayUnit == 100.0)
+        {
+            builtInUnit.val = ST_BuiltInUnit.hundreds;
+        }
+        else if (displayUnit == 1000.0)
+        {
+            builtInUnit.val = ST_BuiltInUnit.thousands;
+        }
+        else if (displayUnit == 10000.0)
+        {
+            builtInUnit.val = ST_BuiltInUnit.tenThousands;
+        }
+        else if (displayUnit == 100000.0)
+        {
+            builtInUnit.val = ST_BuiltInUnit.hundredThousands;
+        }
+        else if (displayUnit == 1e6)
+        {
+            builtInUnit.val = ST_BuiltInUnit.millions;
+        }
+        else if (displayUnit == 1e7)
+        {
+            builtInUnit.val = ST_BuiltInUnit.tenMillions;
+        }
+        else if (displayUnit == 1e8)
+        {
+            builtInUnit.val = ST_BuiltInUnit.hundredMillions;
+        }
+        else if (displayUnit == 1e9)
+        {
+            builtInUnit.val = ST_BuiltInUnit.billions;
+        }
+        else if (displayUnit == 1e12)
+        {
+            builtInUnit.val = ST_BuiltInUnit.trillions;
+        }
+        else
+        {
+            CT_Double customUnit = new CT_Double();
+            customUnit.val = displayUnit;
+            dispUnits.Item = customUnit;
+            return dispUnits;
+        }
+        dispUnits.Item = builtInUnit;
+        return dispUnits;
+    }
+
+    private static void a(CT_ValAx valueAxis, cy format)
+    {
+        if (format != null)
+        {
+            CT_TickMark majorTickMark;
+            CT_TickMark minorTickMark;
+            CT_TickLblPos tickLblPos;
+            a(format, out majorTickMark, out minorTickMark, out tickLblPos);
+            valueAxis.majorTickMark = majorTickMark;
+            valueAxis.minorTickMark = minorTickMark;
+            valueAxis.tickLblPos = tickLblPos;
+            if (format.h() != null)
+            {
+                valueAxis.spPr = new CT_ShapeProperties();
+                a(format.h(), valueAxis.spPr);
+            }
+            if (format.a() != null && format.a().a())
+            {
+                valueAxis.majorGridlines = new CT_ChartLines();
+                if (format.a().c() != null)
+                {
+                    valueAxis.majorGridlines.spPr = new CT_ShapeProperties();
+                    a(format.a(), valueAxis.majorGridlines.spPr);
+                }
+            }
+            if (format.l() != null && format.l().a())
+            {
+                valueAxis.minorGridlines = new CT_ChartLines();
+                if (format.l().c() != null)
+                {
+                    valueAxis.minorGridlines.spPr = new CT_ShapeProperties();
+                    a(format.l(), valueAxis.minorGridlines.spPr);
+                }
+            }
+            if (format.g() != null)
+            {
+                valueAxis.txPr = a(format.g(), format.b(), format.c(), format.k());
+            }
+        }
+    }
+
+    private static dj a(IExcelChartWriter writer, short sheetIndex, int chartIndex, int axisIndex, PlotAreaType plotAreaType)
+    {
+        bs result = null;
+        if (writer != null)
+        {
+            if (plotAreaType == PlotAreaType.PiePlotArea)
+            {
+                return result;
+            }
+            result = new bs();
+            result.j(false);
+            result.a(axisIndex);
+            bool visible;
+            writer.ExcelGetAxisVisible(sheetIndex, chartIndex, plotAreaType, AxisType.ValueAxis, axisIndex, out visible);
+            result.f(visible);
+            bool scaleFlag1;
+            double scaleValue1;
+            bool scaleFlag2;
+            double scaleValue2;
+            bool scaleFlag3;
+            double scaleValue3;
+            bool scaleFlag4;
+            double scaleValue4;
+            bool scaleFlag5;
+            double scaleValue5;
+            writer.ExcelGetYAxisScale(sheetIndex, chartIndex, axisIndex, plotAreaType, out scaleFlag1, out scaleValue1, out scaleFlag2, out scaleValue2, out scaleFlag3, out scaleValue3, out scaleFlag4, out scaleValue4, out scaleFlag5, out scaleValue5);
+            result.k(scaleFlag1);
+            result.b(scaleValue1);
+            result.b(scaleFlag2);
+            result.f(scaleValue2);
+            result.i(scaleFlag3);
+            result.h(scaleValue3);
+            result.e(scaleFlag4);
+            result.d(scaleValue4);
+            result.h(scaleFlag5);
+            result.a(scaleValue5);
+            double yValue1;
+            bool yFlag1;
+            double yValue2;
+            bool yFlag2;
+            AxisLocation location;
+            IExcelChartWriter2 excelChartWriter = writer as IExcelChartWriter2;
+            if (excelChartWriter != null)
+            {
+                double extraValue;
+                bool extraFlag;
+                excelChartWriter.ExcelGetYAxisScale(sheetIndex, chartIndex, axisIndex, plotAreaType, AxisType.ValueAxis, out yValue1, out yFlag1, out yValue2, out yFlag2, out location, out extraValue, out extraFlag);
+                result.c(extraValue);
+                result.c(extraFlag);
+            }
+            else
+            {
+                writer.ExcelGetYAxisScale(sheetIndex, chartIndex, axisIndex, plotAreaType, AxisType.ValueAxis, out yValue1, out yFlag1, out yValue2, out yFlag2, out location);
+            }
+            result.g(yValue1);
+            result.g(yFlag1);
+            result.e(yValue2);
+            result.a(yFlag2);
+            result.a(location);
+            int labelFormatIndex;
+            string labelFormat;
+            writer.ExcelGetAxisLabelFormat(sheetIndex, chartIndex, plotAreaType, AxisType.ValueAxis, axisIndex, false, out labelFormatIndex, out labelFormat);
+            result.c(labelFormatIndex);
+            result.a(labelFormat);
+            result.a(d(writer, plotAreaType, AxisType.ValueAxis, sheetIndex, chartIndex, axisIndex));
+        }
+        return result;
+    }
+
+    private static cy d(IExcelChartWriter writer, PlotAreaType plotAreaType, AxisType axisType, short sheetIndex, int chartIndex, int axisIndex)
+    {
+        cy result = null;
+        if (writer != null)
+        {
+            if (plotAreaType == PlotAreaType.PiePlotArea)
+            {
+                return result;
+            }
+            result = new cy();
+            bool tickSetting1;
+            bool tickSetting2;
+            bool tickSetting3;
+            writer.ExcelGetAxisTick(sheetIndex, chartIndex, plotAreaType, axisType, axisIndex, out tickSetting1, out tickSetting2, out tickSetting3);
+            result.c(tickSetting1);
+            result.b(tickSetting2);
+            result.d(tickSetting3);
+            Color foreColor;
+            Font font;
+            TextVerticalType textVerticalType = TextVerticalType.horz;
+            int rotation = 0;
+            if (writer is IExcelChartWriter2)
+            {
+                ((IExcelChartWriter2)writer).ExcelGetAxisLabel(sheetIndex, chartIndex, plotAreaType, axisType, axisIndex, out font, out foreColor, out textVerticalType, out rotation);
+            }
+            else
+            {
+                writer.ExcelGetAxisLabel(sheetIndex, chartIndex, plotAreaType, axisType, axisIndex, out font, out foreColor);
+            }
+            result.a(font);
+            result.a(foreColor);
+            result.a(textVerticalType);
+            result.a(a(rotation, textVerticalType));
+            result.d(a(writer, plotAreaType, axisType, sheetIndex, chartIndex, axisIndex));
+            result.c(b(writer, plotAreaType, axisType, sheetIndex, chartIndex, axisIndex));
+            result.a(c(writer, plotAreaType, axisType, sheetIndex, chartIndex, axisIndex));
+        }
+        return result;
+    }
+
+    private static c8 c(IExcelChartWriter writer, PlotAreaType plotAreaType, AxisType axisType, short sheetIndex, int chartIndex, int axisIndex)
+    {
+        c8 result = null;
+        if (writer != null)
+        {
+            result = new c8();
+            BorderLine borderLine;
+            bool visible;
+            writer.ExcelGetAxisMinorGridLine(sheetIndex, chartIndex, plotAreaType, axisType, axisIndex, out borderLine, out visible);
+            result.a(visible);
+            result.a(borderLine);
+        }
+        return result;
+    }
+
+    private static c8 b(IExcelChartWriter writer, PlotAreaType plotAreaType, AxisType axisType, short sheetIndex, int chartIndex, int axisIndex)
+    {
+        c8 result = null;
+        if (writer != null)
+        {
+            result = new c8();
+            BorderLine borderLine;
+            bool visible;
+            writer.ExcelGetAxisMajorGridLine(sheetIndex, chartIndex, plotAreaType, axisType, axisIndex, out borderLine, out visible);
+            result.a(visible);
+            result.a(borderLine);
+        }
+        return result;
+    }
+
+    private static c8 a(IExcelChartWriter writer, PlotAreaType plotAreaType, AxisType axisType, short sheetIndex, int chartIndex, int axisIndex)
+    {
+        c8 result = null;
+        if (writer != null)
+        {
+            result = new c8();
+            BorderLine borderLine;
+            bool visible;
+            writer.ExcelGetAxisLine(sheetIndex, chartIndex, plotAreaType, axisType, axisIndex, out borderLine, out visible);
+            result.a(visible);
+            result.a(borderLine);
+        }
+        return result;
+    }
+
+    private static c a(IExcelChartWriter writer, short sheetIndex, int chartIndex, AxisType axisType, int axisIndex)
+    {
+        c title = null;
+        if (writer != null)
+        {
+            float x = 0f;
+            float y = 0f;
+            TextVerticalType textVerticalType = TextVerticalType.horz;
+            int rotation = 0;
+            string text;
+            Font font;
+            Color color;
+            bool visible;
+            if (writer is IExcelChartWriter2)
+            {
+                ((IExcelChartWriter2)writer).ExcelGetAxisTitle(sheetIndex, chartIndex, axisType, axisIndex, out text, out font, out color, out visible, out textVerticalType, out rotation);
+            }
+            else if (writer is IExcelChartWriter3)
+            {
+                ((IExcelChartWriter3)writer).ExcelGetAxisTitle(sheetIndex, chartIndex, axisType, axisIndex, out text, out font, out color, out visible, out x, out y, true);
+            }
+            else
+            {
+                writer.ExcelGetAxisTitle(sheetIndex, chartIndex, axisType, axisIndex, out text, out font, out color, out visible);
+            }
+            if (visible && !string.IsNullOrEmpty(text))
+            {
+                title = new c();
+                title.a(new Pattern());
+                title.b(text);
+                title.a(font);
+                title.a(color);
+                title.a(textVerticalType);
+                title.a(a(rotation, textVerticalType));
+                if (x != 0f && y != 0f)
+                {
+                    title.a(new ap());
+                    title.t().a(new PointF(x, y));
+                }
+            }
+        }
+        return title;
+    }
+
+    private static dj b(IExcelChartWriter writer, short sheetIndex, int chartIndex, int axisIndex, PlotAreaType plotAreaType, SeriesType seriesType)
+    {
+        dj axis = null;
+        if (writer != null)
+        {
+            if (plotAreaType == PlotAreaType.PiePlotArea)
+            {
+                return axis;
+            }
+            bool isValueScaled = false;
+            if (plotAreaType == PlotAreaType.XYPlotArea || (plotAreaType == PlotAreaType.XYZPlotArea && seriesType != SeriesType.Surface && seriesType != SeriesType.SurfaceWireFrame))
+            {
+                isValueScaled = true;
+                axis = new bs();
+            }
+            else
+            {
+                axis = new dp();
+            }
+            bool catAxisFlag1 = false;
+            bool catAxisFlag2 = true;
+            if (writer is IExcelChartWriter2)
+            {
+                ((IExcelChartWriter2)writer).ExcelCheckCatAxisType(sheetIndex, chartIndex, plotAreaType, AxisType.CategoryAxis, axisIndex, out catAxisFlag1, out catAxisFlag2);
+            }
+            axis.d(catAxisFlag1);
+            axis.j(catAxisFlag2);
+            bool visible;
+            writer.ExcelGetAxisVisible(sheetIndex, chartIndex, plotAreaType, AxisType.CategoryAxis, axisIndex, out visible);
+            axis.a(visible);
+            bool scaleFlag1;
+            double scaleValue1;
+            bool scaleFlag2;
+            double scaleValue2;
+            bool scaleFlag3;
+            double scaleValue3;
+            bool scaleFlag4;
+            double scaleValue4;
+            bool scaleFlag5;
+            double scaleValue5;
+            writer.ExcelGetAxisScale(sheetIndex, chartIndex, axisIndex, plotAreaType, AxisType.CategoryAxis, out scaleFlag1, out scaleValue1, out scaleFlag2, out scaleValue2, out scaleFlag3, out scaleValue3, out scaleFlag4, out scaleValue4, out scaleFlag5, out scaleValue5);
+            axis.e(scaleFlag1);
+            axis.a(scaleValue1);
+            axis.f(scaleFlag2);
+            axis.b(scaleValue2);
+            axis.h(scaleFlag3);
+            axis.d(scaleValue3);
+            axis.g(scaleFlag4);
+            axis.c(scaleValue4);
+            axis.i(scaleFlag5);
+            axis.e(scaleValue5);
+            int labelFormatIndex;
+            string labelFormat;
+            if (writer is IExcelChartWriter2)
+            {
+                ((IExcelChartWriter2)writer).ExcelGetAxisLabelFormat(sheetIndex, chartIndex, plotAreaType, AxisType.CategoryAxis, axisIndex, false, out labelFormatIndex, out labelFormat, catAxisFlag1);
+            }
+            else
+            {
+                writer.ExcelGetAxisLabelFormat(sheetIndex, chartIndex, plotAreaType, AxisType.CategoryAxis, axisIndex, false, out labelFormatIndex, out labelFormat);
+            }
+            axis.b(labelFormatIndex);
+            axis.a(labelFormat);
+            if (isValueScaled && axis is bs)
+            {
+                double yValue1;
+                bool yFlag1;
+                double yValue2;
+                bool yFlag2;
+                AxisLocation location;
+                if (writer is IExcelChartWriter2)
+                {
+                    double extraValue;
+                    bool extraFlag;
+                    ((IExcelChartWriter2)writer).ExcelGetYAxisScale(sheetIndex, chartIndex, axisIndex, plotAreaType, AxisType.CategoryAxis, out yValue1, out yFlag1, out yValue2, out yFlag2, out location, out extraValue, out extraFlag);
+                    axis.f(extraValue);
+                    axis.c(extraFlag);
+                }
+                else
+                {
+                    writer.ExcelGetYAxisScale(sheetIndex, chartIndex, axisIndex, plotAreaType, AxisType.CategoryAxis, out yValue1, out yFlag1, out yValue2, out yFlag2, out location);
+                }
+                ((bs)axis).g(yValue1);
+                ((bs)axis).g(yFlag1);
+                ((bs)axis).e(yValue2);
+                axis.b(yFlag2);
+                axis.a(location);
+            }
+            else
+            {
+                bool crossFlag1;
+                bool crossFlag2;
+                AxisLocation location;
+                if (writer is IExcelChartWriter2)
+                {
+                    double extraValue;
+                    ((IExcelChartWriter2)writer).ExcelGetAxisScale(sheetIndex, chartIndex, axisIndex, plotAreaType, AxisType.CategoryAxis, out crossFlag1, out crossFlag2, out location, out extraValue);
+                    axis.f(extraValue);
+                }
+                else
+                {
+                    writer.ExcelGetAxisScale(sheetIndex, chartIndex, axisIndex, plotAreaType, AxisType.CategoryAxis, out crossFlag1, out crossFlag2, out location);
+                }
+                axis.b(crossFlag1);
+                IExcelChart excelChart = writer as IExcelChart;
+                if (excelChart != null && !excelChart.SupportCrossAxis())
+                {
+                    axis.c(crossFlag2);
+                }
+                axis.a(location);
+                if (plotAreaType == PlotAreaType.YPlotArea)
+                {
+                    short offset;
+                    writer.ExcelGetAxisOffset(sheetIndex, chartIndex, axisIndex, plotAreaType, AxisType.CategoryAxis, out offset);
+                    (axis as dp).a(offset);
+                }
+            }
+            axis.a(d(writer, plotAreaType, AxisType.CategoryAxis, sheetIndex, chartIndex, axisIndex));
+        }
+        return axis;
+    }
+
+    private static object a(IExcelChartWriter writer, short sheetIndex, int chartIndex, SeriesType seriesType)
+    {
+        PlotAreaType plotAreaType = c();
+        ah seriesAxis = a(writer, sheetIndex, chartIndex, 0, plotAreaType, seriesType);
+        c seriesAxisTitle = a(writer, sheetIndex, chartIndex, AxisType.SeriesAxis, 0);
+        if (seriesAxis != null)
+        {
+            CT_SerAx ct_SerAx = new CT_SerAx();
+            ct_SerAx.axId = a(0);
+            ct_SerAx.scaling = new CT_Scaling();
+            ct_SerAx.scaling.orientation = new CT_Orientation();
+            ct_SerAx.scaling.orientation.val = (seriesAxis.m() ? ST_Orientation.maxMin : ST_Orientation.minMax);
+            ct_SerAx.axPos = new CT_AxPos();
+            CT_Crosses ct_Crosses = new CT_Crosses();
+            if (seriesAxis.o() == AxisLocation.AtMaximum)
+            {
+                ct_SerAx.axPos.val = ST_AxPos.t;
+                ct_Crosses.val = ST_Crosses.max;
+            }
+            else
+            {
+                ct_SerAx.axPos.val = ST_AxPos.b;
+                ct_Crosses.val = ST_Crosses.autoZero;
+            }
+            ct_SerAx.Item = ct_Crosses;
+            ct_SerAx.crossAx = a(0, true);
+            ct_SerAx.tickMarkSkip = new CT_Skip();
+            if (!seriesAxis.t() && seriesAxis.e() >= 1.0)
+            {
+                ct_SerAx.tickMarkSkip.val = (uint)Math.Min(31999.0, seriesAxis.e());
+            }
+            else
+            {
+                ct_SerAx.tickMarkSkip.val = 1u;
+            }
+            if (!seriesAxis.f() && seriesAxis.l() >= 1.0)
+            {
+                ct_SerAx.tickLblSkip = new CT_Skip();
+                ct_SerAx.tickLblSkip.val = (uint)Math.Min(255.0, seriesAxis.l());
+            }
+            else if (!seriesAxis.t() && seriesAxis.e() >= 1.0)
+            {
+                ct_SerAx.tickLblSkip = new CT_Skip();
+                ct_SerAx.tickLblSkip.val = (uint)Math.Min(255.0, seriesAxis.e());
+            }
+            a(ct_SerAx, seriesAxis.k());
+            if (seriesAxisTitle != null)
+            {
+                ct_SerAx.title = a(writer as IExcelChart, seriesAxisTitle, false);
+            }
+            ct_SerAx.delete = new CT_Boolean();
+            ct_SerAx.delete.val = !seriesAxis.j();
+            if (!string.IsNullOrEmpty(seriesAxis.u()))
+            {
+                ct_SerAx.numFmt = new CT_NumFmt();
+                ct_SerAx.numFmt.formatCode = seriesAxis.u();
+            }
+            return ct_SerAx;
+        }
+        return null;
+    }
+}

@@ -1,0 +1,12 @@
+using FarPoint.Win.Spread.CellType;
+
+namespace FarPoint.Com.Excel
+{
+    internal class CustomCellType: CellType
+    {
+        protected override bool LoadInternal(byte[] buf, int off)
+        {
+            return true;
+        }
+    }
+}

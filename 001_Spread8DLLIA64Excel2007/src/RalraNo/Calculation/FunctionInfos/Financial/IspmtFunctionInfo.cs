@@ -1,0 +1,36 @@
+namespace FarPoint.CalcEngine {
+	using System;
+
+	[Serializable]
+	[fz("Ispmt")]
+	[FpCategory("Financial")]
+	public class IspmtFunctionInfo : FunctionInfo {
+		public override string Name {
+			get {
+				return "ISPMT";
+			}
+		}
+		public override int MinArgs {
+			get {
+				return 4;
+			}
+		}
+		public override int MaxArgs {
+			get {
+				return 4;
+			}
+		}
+		public override object Evaluate(object[] args) {
+            double rate = CalcConvert.ToDouble(args[0]);
+            int period = CalcConvert.ToInt(args[1]);
+            int periods = CalcConvert.ToInt(args[2]);
+            double presentValue = CalcConvert.ToDouble(args[3]);
+            if (periods == 0)
+            {
+                return CalcError.DivideByZero;
+            }
+            return CalcConvert.a(presentValue * rate * ((((double)period) / ((double)periods)) - 1.0));
+
+		}
+	}
+}

@@ -1,0 +1,51 @@
+namespace FarPoint.CalcEngine {
+	using System;
+
+	[Serializable]
+	[FpCategory("Financial")]
+	[fz("Received")]
+	public class ReceivedFunctionInfo : FunctionInfo {
+		public override string Name {
+			get {
+				return "RECEIVED";
+			}
+		}
+		public override int MinArgs {
+			get {
+				return 4;
+			}
+		}
+		public override int MaxArgs {
+			get {
+				return 5;
+			}
+		}
+		public override bool AcceptsMissingArgument(int i) {
+            return (i == 4);
+		}
+		public override object Evaluate(object[] args) {
+            DateTime date = CalcConvert.ToDateTime(args[0]);
+            DateTime maturity = CalcConvert.ToDateTime(args[1]);
+            double investment = CalcConvert.ToDouble(args[2]);
+            double discount = CalcConvert.ToDouble(args[3]);
+            int basis = e4.a(args, 4) ? CalcConvert.ToInt(args[4]) : 0;
+            if ((DateTime.Compare(date, maturity) >= 0) || (((investment <= 0.0) || (discount <= 0.0)) || ((basis < 0) || (basis > 4))))
+            {
+                return CalcError.Number;
+            }
+            double days = fk.e(date, maturity, basis);
+            double yearDays = fk.a(date, basis);
+            if ((days <= 0.0) || (yearDays <= 0.0))
+            {
+                return CalcError.Number;
+            }
+            double num = 1.0 - ((discount * days) / yearDays);
+            if (num <= 0.0)
+            {
+                return CalcError.Number;
+            }
+            return (investment / num);
+
+		}
+	}
+}

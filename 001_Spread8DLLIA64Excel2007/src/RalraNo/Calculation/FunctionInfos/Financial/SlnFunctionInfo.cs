@@ -1,0 +1,35 @@
+namespace FarPoint.CalcEngine {
+	using System;
+
+	[Serializable]
+	[FpCategory("Financial")]
+	[fz("Sln")]
+	public class SlnFunctionInfo : FunctionInfo {
+		public override string Name {
+			get {
+				return "SLN";
+			}
+		}
+		public override int MinArgs {
+			get {
+				return 3;
+			}
+		}
+		public override int MaxArgs {
+			get {
+				return 3;
+			}
+		}
+		public override object Evaluate(object[] args) {
+            double cost = CalcConvert.ToDouble(args[0]);
+            double salvage = CalcConvert.ToDouble(args[1]);
+            int life = CalcConvert.ToInt(args[2]);
+            if (life == 0)
+            {
+                return CalcError.DivideByZero;
+            }
+            return ((cost - salvage) / ((double)life));
+
+		}
+	}
+}

@@ -1,0 +1,35 @@
+namespace FarPoint.CalcEngine {
+	using System;
+
+	[Serializable]
+	[FpCategory("Financial")]
+	[fz("Syd")]
+	public class SydFunctionInfo : FunctionInfo {
+		public override string Name {
+			get {
+				return "SYD";
+			}
+		}
+		public override int MinArgs {
+			get {
+				return 4;
+			}
+		}
+		public override int MaxArgs {
+			get {
+				return 4;
+			}
+		}
+		public override object Evaluate(object[] args) {
+            double cost = CalcConvert.ToDouble(args[0]);
+            double salvage = CalcConvert.ToDouble(args[1]);
+            int life = CalcConvert.ToInt(args[2]);
+            int period = CalcConvert.ToInt(args[3]);
+            if ((salvage < 0.0) || ((life < 1) || ((period <= 0) || (period > life))))
+            {
+                return CalcError.Number;
+            }
+            return ((((cost - salvage) * (life - period + 1)) * 2.0) / ((double) (life * (life + 1))));
+        }	
+	}
+}

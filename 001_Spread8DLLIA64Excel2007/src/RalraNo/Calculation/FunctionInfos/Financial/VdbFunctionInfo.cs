@@ -1,0 +1,163 @@
+namespace FarPoint.CalcEngine {
+	using System;
+
+	[Serializable]
+	[FpCategory("Financial")]
+	[fz("Vdb")]
+	public class VdbFunctionInfo : FunctionInfo {
+		public override string Name {
+			get {
+				return "VDB";
+			}
+		}
+		public override int MinArgs {
+			get {
+				return 5;
+			}
+		}
+		public override int MaxArgs {
+			get {
+				return 7;
+			}
+		}
+		public override bool AcceptsMissingArgument(int i) {
+            return ((i == 5) || (i == 6));
+		}
+        internal double DecliningBalance(double cost, double salvage, double life, double period, double factor)
+        {
+            double rate = factor / life;
+            double previous = 0.0;
+            if (rate >= 1.0)
+            {
+                rate = 1.0;
+                if (period == 1.0)
+                {
+                    previous = cost;
+                }
+            }
+            else
+            {
+                previous = cost * Math.Pow((double) (1.0 - rate), (double) (period - 1.0));
+            }
+            double current = cost * Math.Pow((double) (1.0 - rate), period);
+            if (current < salvage)
+            {
+                previous -= salvage;
+            }
+            else
+            {
+                previous -= current;
+            }
+            if (previous < 0.0)
+            {
+                previous = 0.0;
+            }
+            return previous;
+        }
+
+        internal double SwitchingDepreciation(double cost, double salvage, double life, double remainingLife, double end, double factor)
+        {
+            double total = 0.0;
+            double endCeiling = Math.Ceiling(end);
+            int lastPeriod = (int) endCeiling;
+            int period = 1;
+            double remaining = cost - salvage;
+            bool switched = false;
+            double straightLine = 0.0;
+            for (period = 1; period <= lastPeriod; period++)
+            {
+                double amount;
+                double declining;
+                if (!switched)
+                {
+                    declining = this.DecliningBalance(cost, salvage, life, (double) period, factor);
+                    straightLine = remaining / (remainingLife - (period - 1));
+                    if (straightLine > declining)
+                    {
+                        amount = straightLine;
+                        switched = true;
+                    }
+                    else
+                    {
+                        amount = declining;
+                        remaining -= declining;
+                    }
+                }
+                else
+                {
+                    amount = straightLine;
+                }
+                if (period == lastPeriod)
+                {
+                    amount *= (end + 1.0) - endCeiling;
+                }
+                total += amount;
+            }
+            return total;
+        }
+
+        private double VariableDecliningBalance(double cost, double salvage, double life, double start, double end, double factor, bool noSwitch)
+        {
+            double startFloor = Math.Floor(start);
+            double endCeiling = Math.Ceiling(end);
+            int firstPeriod = (int) startFloor;
+            int lastPeriod = (int) endCeiling;
+            double result = 0.0;
+            if (noSwitch)
+            {
+                for (int i = firstPeriod + 1; i <= lastPeriod; i++)
+                {
+                    double amount = this.DecliningBalance(cost, salvage, life, (double) i, factor);
+                    if (i == (firstPeriod + 1))
+                    {
+                        amount *= Math.Min(end, startFloor + 1.0) - start;
+                    }
+                    else if (i == lastPeriod)
+                    {
+                        amount *= (end + 1.0) - endCeiling;
+                    }
+                    result += amount;
+                }
+                return result;
+            }
+            double remainingLife = life;
+            if ((start != Math.Floor(start)) && (factor > 1.0))
+            {
+                if (start >= (life / 2.0))
+                {
+                    double excess = start - (life / 2.0);
+                    start = life / 2.0;
+                    end -= excess;
+                    remainingLife += 1.0;
+                }
+            }
+            cost -= this.SwitchingDepreciation(cost, salvage, life, remainingLife, start, factor);
+            result = this.SwitchingDepreciation(cost, salvage, life, life - start, end - start, factor);
+            return result;
+        }
+
+		public override object Evaluate(object[] args) {
+            double cost = CalcConvert.ToDouble(args[0]);
+            double salvage = CalcConvert.ToDouble(args[1]);
+            int life = CalcConvert.ToInt(args[2]);
+            double start = CalcConvert.ToDouble(args[3]);
+            double end = CalcConvert.ToDouble(args[4]);
+            double factor = e4.a(args, 5) ? CalcConvert.ToDouble(args[5]) : 2.0;
+            bool noSwitch = e4.a(args, 6) ? CalcConvert.ToBool(args[6]) : false;
+            if ((cost < 0.0) || ((salvage < 0.0) || ((life < 0) || ((start < 0.0) || (end < 0.0)))))
+            {
+                return CalcError.Number;
+            }
+            if (end < start)
+            {
+                return CalcError.Number;
+            }
+            if ((cost < salvage) && ((start == 0.0) && (end == 1.0)))
+            {
+                return cost - salvage;
+            }
+            return this.VariableDecliningBalance(cost, salvage, (double)life, start, end, factor, noSwitch);
+
+		}
+	}
+}

@@ -1,0 +1,37 @@
+namespace FarPoint.CalcEngine {
+	using System;
+
+    [Serializable]
+    [fz("CountBlank")]
+    [FpCategory("Information")]
+	public class CountBlankFunctionInfo : FunctionInfo {
+		public override string Name {
+			get {
+				return "COUNTBLANK";
+			}
+		}
+		public override int MinArgs {
+			get {
+				return 1;
+			}
+		}
+		public override int MaxArgs {
+			get {
+				return 1;
+			}
+		}
+		public override object Evaluate(object[] args) {
+            int index;
+            int count = 0;
+            int length = fd.c(args[0]);
+            for (index = 0; index < length;index ++)
+            {
+                if (fd.b(args[0], index) == null)
+                {
+                    count++;
+                }
+            }
+            return (double) count;
+		}
+	}
+}

@@ -1,0 +1,32 @@
+namespace FarPoint.CalcEngine {
+	using System;
+
+    [Serializable]
+    [fz("IsNumber")]
+    [FpCategory("Information")]
+	public class IsNumberFunctionInfo : FunctionInfo {
+		public override string Name {
+			get {
+				return "ISNUMBER";
+			}
+		}
+		public override int MinArgs {
+			get {
+				return 1;
+			}
+		}
+		public override int MaxArgs {
+			get {
+				return 1;
+			}
+		}
+		public override bool AcceptsError(int i) {
+			return true;
+		}
+        public override object Evaluate(object[] args)
+        {
+            object value = args[0];
+            return CalcConvert.IsNumber(value);
+        }
+	}
+}

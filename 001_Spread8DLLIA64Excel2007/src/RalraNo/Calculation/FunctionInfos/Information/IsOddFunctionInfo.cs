@@ -1,0 +1,28 @@
+namespace FarPoint.CalcEngine {
+	using System;
+
+    [Serializable]
+    [fz("IsOdd")]
+    [FpCategory("Information")]
+	public class IsOddFunctionInfo : FunctionInfo {
+		public override string Name {
+			get {
+				return "ISODD";
+			}
+		}
+		public override int MinArgs {
+			get {
+				return 1;
+			}
+		}
+		public override int MaxArgs {
+			get {
+				return 1;
+			}
+		}
+		public override object Evaluate(object[] args) {
+            double number = CalcConvert.ToDouble(args[0]);
+            return ((a0.b(Math.Abs(number)) % 2.0) != 0.0);
+		}
+	}
+}

@@ -1,0 +1,510 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using FarPoint.Excel;
+
+internal partial class gv
+{
+    /// <summary>
+    /// Grab sheet protection features pass it off to ibiff write
+    /// </summary>
+    private void e(MemoryStream stream, short sheetIndex)
+    {
+        if (this.ebq is IProtectionSupport)
+        {
+            byte[] password = null;
+            bool isProtected = false;
+            bool objects = false;
+            bool scenarios = false;
+            bool formatCells = false;
+            bool formatColumns = false;
+            bool formatRows = false;
+            bool insertColumns = false;
+            bool insertRows = false;
+            bool insertHyperlinks = false;
+            bool deleteColumns = false;
+            bool deleteRows = false;
+            bool selectLockedCells = false;
+            bool sort = false;
+            bool autoFilter = false;
+            bool pivotTables = false;
+            bool selectUnlockedCells = false;
+
+            if (((IProtectionSupport)this.ebq).ExcelGetSheetViewProtection(
+                sheetIndex, ref password, ref isProtected,
+                ref objects, ref scenarios, ref formatCells,
+                ref formatColumns, ref formatRows, ref insertColumns,
+                ref insertRows, ref insertHyperlinks, ref deleteColumns,
+                ref deleteRows, ref selectLockedCells, ref sort,
+                ref autoFilter, ref pivotTables, ref selectUnlockedCells))
+            {
+                g1 record = new g1();
+
+                record.dyb = BiffRec.PROTECT;
+                record.b = 2;
+
+                if (!this.e(record, stream, sheetIndex))
+                {
+                    return;
+                }
+
+                if (scenarios)
+                {
+                    record.dyb = BiffRec.SCENPROTECT;
+                    fu.a(record, stream);
+                    fu.a((short)1, stream);
+                }
+
+                if (objects)//write out protect objects
+                {
+                    record.dyb = BiffRec.OBJPROTECT;
+                    this.s(record, stream, sheetIndex);
+                }
+
+                if (password != null)
+                {
+                    short passwordValue = BitConverter.ToInt16(gd.b(password), 0);
+                    if (passwordValue != 0)
+                    {
+                        record.dyb = BiffRec.PASSWORD;
+                        fu.a(record, stream);
+                        fu.a(passwordValue, stream);
+                    }
+                }
+
+                //enhanced protection
+                FeatHdr featureHeader = new FeatHdr();
+                featureHeader.frtHeader = new FrtHeader();
+                featureHeader.frtHeader.rt = 2151;
+                featureHeader.frtHeader.grbitFrt = new FrtFlags();
+                featureHeader.cbHdrData = 0xffffffff;
+                featureHeader.isf = SharedFeatureType.ISFPROTECTION;
+
+                EnhancedProtection protection =  new EnhancedProtection();
+                protection.iprotAutoFilter = !autoFilter;
+                protection.iprotDeleteColumns = !deleteColumns;
+                protection.iprotDeleteRows = !deleteRows;
+                protection.iprotFormatCells = !formatCells;
+                protection.iprotFormatColumns = !formatColumns;
+                protection.iprotFormatRows = !formatRows;
+                protection.iprotInsertColumns = !insertColumns;
+                protection.iprotInsertHyperlinks = !insertHyperlinks;
+                protection.iprotInsertRows = !insertRows;
+                protection.iprotObjects = !objects;
+                protection.iprotPivotTables = !pivotTables;
+                protection.iprotScenarios = !scenarios;
+                protection.iprotSelLockedCells = !selectLockedCells;
+                protection.iprotSelUnlockedCells = !selectUnlockedCells;
+                protection.iprotSort = !sort;
+                featureHeader.rgbHdrData = protection;
+
+                this.aw.Add(sheetIndex, featureHeader);
+            }
+        }
+    }
+
+    private void c(short sheetIndex, MemoryStream stream)
+    {
+        if (this.ebq is IProtectionSupport)
+        {
+            FeatHdr header;
+
+            if ((header = this.aw[sheetIndex] as FeatHdr) != null)
+            {
+                g1 record = new g1();
+                record.dyb = BiffRec.FEATHDR;
+                record.b = (short)header.Size;
+                fu.a(record, stream);
+                BinaryWriter writer = new BinaryWriter(stream);
+                header.Write(writer);
+
+                this.aw.Remove(sheetIndex);
+            }
+        }
+    }
+
+    private void a(af target)
+    {
+        if (this.n() != null)
+        {
+            List<IBiff8Structure> structures = bmb.a(target, this.n().c());
+            foreach (IBiff8Structure structure in structures)
+            {
+                this.ebv.a(structure);
+            }
+        }
+    }
+
+    private void a(short sheetIndex, af target, MemoryStream stream)
+    {
+        bq sheet = this.b(sheetIndex);
+        if (sheet != null)
+        {
+            if (this.n() != null && sheetIndex < this.n().b().Count)
+            {
+                List<IBiff8Structure> structures = bmb.a(target, sheet.c());
+                foreach (IBiff8Structure structure in structures)
+                {
+                    fu.a(structure, stream);
+                }
+            }
+        }
+    }
+
+    private void a(IList fonts, IList fontColors)
+    {
+        if (this.n() == null)
+        {
+            return;
+        }
+
+        List<IBiff8Structure> textRuns = new List<IBiff8Structure>();
+        for (int index = 0, count = (this.n() != null) ? this.n().b().Count : 0; index < count; index++)
+        {
+            var sheet = this.n().b()[index] as p;
+            if (sheet != null)
+            {
+                var children = sheet.c();
+                for (int childIndex = 0, childCount = children.Count; childIndex < childCount; childIndex++)
+                {
+                    var runs = children[childIndex] as TxORuns;
+                    if (runs != null)
+                    {
+                        textRuns.Add(runs);
+                    }
+                }
+            }
+        }
+
+        for (int runsIndex = 0, runsCount = textRuns.Count; runsIndex < runsCount; runsIndex++)
+        {
+            TxORuns txoRuns = textRuns[runsIndex] as TxORuns;
+            if (txoRuns != null)
+            {
+                Run[] runArray = txoRuns.rgTxoRuns;
+                if (runArray != null)
+                {
+                    for (int runIndex = 0, runCount = runArray.Length; runIndex < runCount; runIndex++)
+                    {
+                        Run run = runArray[runIndex];
+                        int fontIndex = a(run.Font, run.FontColor, fonts, fontColors);// find if this font color exist
+                        if (fontIndex == -1)
+                        {
+                            fonts.Add(run.Font);
+                            fontColors.Add(run.FontColor);
+                            fontIndex = fonts.Count - 1;
+                        }
+                        if (fontIndex <= 4)
+                        {
+                            run.ifnt = (ushort)fontIndex;
+                        }
+                        else
+                        {
+                            run.ifnt = (ushort)(fontIndex + 1);//insert empty font id4 for #font 5 to 1.
+                        }
+                    }
+                }
+            }
+        }
+
+        for (int sheetIndex = 0; sheetIndex < this.eca; sheetIndex++)
+        {
+            dn[] drawings = this.c((short)sheetIndex);
+            //Font info for charts
+            for (int drawingIndex = 0, drawingCount = drawings.Length; drawingIndex < drawingCount; drawingIndex++)
+            {
+                TxORuns chartRuns = drawings[drawingIndex].b();
+                if (chartRuns != null)
+                {
+                    Run[] chartRunArray = chartRuns.rgTxoRuns;
+                    if (chartRunArray != null)
+                    {
+                        for (int runIndex = 0, runCount = chartRunArray.Length; runIndex < runCount; runIndex++)
+                        {
+                            Run run = chartRunArray[runIndex];
+                            int fontIndex = a(run.Font, run.FontColor, fonts, fontColors);// find if this font color exist
+                            if (fontIndex == -1)
+                            {
+                                fonts.Add(run.Font);
+                                fontColors.Add(run.FontColor);
+                                fontIndex = fonts.Count - 1;
+                            }
+                            if (fontIndex <= 4)
+                            {
+                                run.ifnt = (ushort)fontIndex;
+                            }
+                            else
+                            {
+                                run.ifnt = (ushort)(fontIndex + 1);//insert empty font id4 for #font 5 to 1.
+                            }
+                        }
+                    }
+                }
+            }
+        }
+    }
+
+    private static List<IBiff8Structure> a(b8 parent, BiffRec recordType)
+    {
+        List<IBiff8Structure> result = new List<IBiff8Structure>();
+        for (int index = 0; parent != null; index++)
+        {
+            if (index >= parent.b().Count)
+            {
+                break;
+            }
+
+            result.AddRange(a(parent.b()[index], recordType));
+        }
+        return result;
+    }
+
+    private static List<IBiff8Structure> a(i container, BiffRec recordType)
+    {
+        List<IBiff8Structure> result = global::d.b(container.c(), recordType);
+        List<IBiff8Structure> nested = global::d.b(container.c(), typeof(x));
+        for (int index = 0; index < nested.Count; index++)
+        {
+            result.AddRange(global::d.b(((i)nested[index]).c(), recordType));
+        }
+        return result;
+    }
+
+    /// <summary>
+    /// Purpose is to find whether the font is exist in the table or not
+    /// </summary>
+    private static int a(System.Drawing.Font font, System.Drawing.Color color, IList fonts, IList colors)
+    {
+        for (int index = 0; index < fonts.Count; index++)
+        {
+            if ((font == null && fonts[index] == null || font != null && font.Equals(fonts[index])) && color.Equals(colors[index]))
+            {
+                return index;
+            }
+        }
+        return -1;
+    }
+
+    private bq b(short sheetIndex)
+    {
+        if (this.n() != null)
+        {
+            if (this.ap.ContainsKey(sheetIndex))
+            {
+                return this.n().b()[this.ap[sheetIndex]] as bq;
+            }
+
+            bool hidden = false;
+            string sheetName = this.ebq.ExcelGetSheetInfo(sheetIndex, ref hidden);
+
+            List<IBiff8Structure> boundSheets = global::d.b(this.n().c(), BiffRec.BOUNDSHEET);
+
+            for (int index = 0; sheetName != null && index < boundSheets.Count; index++)
+            {
+                if (sheetName.Equals(((BoundSheet8)boundSheets[index]).stName.Text) && !this.ap.ContainsValue(index))
+                {
+                    this.ap.Add(sheetIndex, index);
+                    return this.n().b()[index] as bq;
+                }
+            }
+        }
+        return null;
+    }
+
+    private List<short> a(List<short> indices)
+    {
+        if (this.al != null && this.al.Count != 0)
+        {
+            for (int insertedIndex = 0; insertedIndex < this.al.Count; insertedIndex++)
+            {
+                for (int index = 0; index < indices.Count; index++)
+                {
+                    if (indices[index] >= 0 && indices[index] >= this.al[insertedIndex])
+                    {
+                        indices[index] = (short)(indices[index] + 1);
+                    }
+                }
+            }
+        }
+
+        return indices;
+    }
+
+    private short a(short index)
+    {
+        if (this.al != null && this.al.Count != 0)
+        {
+            if (index < 0)
+            {
+                return index;
+            }
+
+            for (int insertedIndex = 0; insertedIndex < this.al.Count; insertedIndex++)
+            {
+                if (index >= this.al[insertedIndex])
+                {
+                    index++;
+                }
+            }
+        }
+
+        return index;
+    }
+    private class bmy
+    {
+        public ushort ezw;
+        public ushort b;
+        public ushort c;
+        public bool e;
+        public bool g;
+        public bool h;
+        public bool i;
+        public bool j;
+        public byte k;
+        public bool l;
+        public ushort d = 0xff;
+        public short f = 0x000f;
+
+        public bool a(bmy other)
+        {
+            if (this.d == other.d)
+            {
+                if (this.e == other.e && this.f == other.f)
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+    }
+    internal class bmz : IComparer
+    {
+
+        public int Compare(object x, object y)
+        {
+            var left = (bmy)x;
+            var right = (bmy)y;
+            if (left.ezw > right.ezw)
+            {
+                return 1;
+            }
+            else if (left.ezw < right.ezw)
+            {
+                return -1;
+            }
+            return 0;
+        }
+    }
+
+    internal enum bmx
+    {
+        a = 0,
+        b = 1,
+        c = 2,
+        d = 3,
+        e = 4,
+        f = 5,
+        g = 6,
+        h = 7,
+        i = 8,
+        j = 9,
+        k = 10,
+        l = 11,
+        m = 12,
+        n = 13,
+        o = 14,
+        p = 15,
+        q = 16,
+        r = 17,
+        s = 18,
+        t = 19,
+        u = 20,
+        v = 21,
+        w = 22,
+        x = 23,
+
+        y = 25,
+        z = 26,
+        aa = 27,
+        ab = 28,
+        ac = 29,
+        ad = 30,
+        ae = 31,
+        af = 32,
+        ag = 33,
+        ah = 34,
+        ai = 35,
+        aj = 36,
+        ak = 37,
+        al = 38,
+        am = 39,
+        an = 40,
+        ao = 41,
+        ap = 42,
+        aq = 43,
+        ar = 44,
+        @as = 45,
+        at = 46,
+        au = 47,
+        av = 57,
+        aw = 58,
+        ax = 59,
+        ay = 60,
+        az = 61,
+        a0 = 64,
+        a1 = 65,
+        a2 = 66,
+        a3 = 67,
+        a4 = 68,
+        a5 = 69,
+        a6 = 70,
+        a7 = 71,
+        a8 = 72,
+        a9 = 73,
+        ba = 74,
+        bb = 75,
+        bc = 76,
+        bd = 77,
+        be = 78,
+        bf = 79,
+
+        bg = 88,
+        bh = 89,
+        bi = 90,
+        bj = 91,
+        bk = 92,
+        bl = 93,
+
+        bm = 96,
+        bn = 97,
+        bo = 98,
+        bp = 99,
+        bq = 100,
+        br = 101,
+        bs = 102,
+        bt = 103,
+        bu = 104,
+        bv = 105,
+        bw = 106,
+        bx = 107,
+        by = 108,
+        bz = 109,
+        b0 = 110,
+        b1 = 111,
+
+        b2 = 120,
+        b3 = 121,
+        b4 = 122,
+        b5 = 123,
+        b6 = 124,
+        b7 = 125,
+    }
+
+    internal enum bna
+    {
+        a = 0,
+        b = 1,
+        c = 2,
+    }
+}

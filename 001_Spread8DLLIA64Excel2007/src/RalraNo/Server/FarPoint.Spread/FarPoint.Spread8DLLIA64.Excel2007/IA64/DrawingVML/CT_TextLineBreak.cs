@@ -1,0 +1,23 @@
+using System.Xml.Serialization;
+
+namespace FarPoint.Excel.EntityClassLibrary.DrawingVML
+{
+	/// <summary>
+	/// Line Break
+	/// </summary>
+	[XmlType(Namespace="http://schemas.openxmlformats.org/drawingml/2006/main")]
+	[System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.1432")]
+	[System.SerializableAttribute()]
+	[System.Diagnostics.DebuggerStepThroughAttribute()]
+	[System.ComponentModel.DesignerCategoryAttribute("code")]
+	[System.CLSCompliant(false)]
+	public class CT_TextLineBreak {
+
+		/// <remarks/>
+		public CT_TextCharacterProperties rPr
+		{
+			get;
+			set;
+		}
+	}
+}

@@ -1,0 +1,1166 @@
+using System;
+using System.Text;
+using System.IO;
+using System.Collections;
+using System.Collections.Generic;
+using FarPoint.Excel;
+
+internal class k : IDisposable
+{
+
+	private ISupportedProduct product;
+	private q header = new q();
+	private fr entries = new fr();
+	private ay fatSectors = new ay();
+	private ay fat = new ay();
+	private ay miniFat = new ay();
+	private List<int> removedIds = new List<int>();
+	private string rootName = etc;
+	public k(ISupportedProduct A_0)
+	{
+		de d = new de();
+		d.a(etc);
+		d.a(a8.f132a);
+		d.e(de.etk);
+		d.a(System.DateTime.Now);
+		d.b(System.DateTime.Now);
+		d.a(de.etk);
+		d.b(de.etk);
+		d.e(de.etk);
+		d.a(global::h.d);
+        d.c(eta);
+        d.d(0);
+		d.a((Stream)null);
+		entries.Add(d);
+		product = A_0;
+	}
+	public bool e(string A_0)
+	{
+		return c(A_0, rootName);
+	}
+	public bool c(string A_0, string A_1)
+	{
+        int n = -1;
+        int i = 0;
+        while (i < entries.c())
+        {
+            if (entries.a(i).m().ToUpper().StartsWith((A_1.ToUpper()[0]).ToString()))
+            {
+                if (entries.a(i).o() == global::h.b || entries.a(i).o() == global::h.d)
+                {
+                    n = i;
+                    break;
+                }
+            }
+            i++;
+        }
+
+		if (n == -1)
+		{
+			return false;
+		}
+		if (a(A_0, A_1))
+		{
+			return false;
+		}
+		de d = new de();
+		d.a(A_0);
+		d.a(global::h.b);
+        d.a(a8.f132a);
+		d.e(de.etk);
+		d.a(System.DateTime.Now);
+		d.b(System.DateTime.Now);
+		d.c(0);
+		d.d(0);
+		entries.Add(d);
+		int m = entries.c() - 1;
+		if (entries.a(n).j() == de.etk)
+		{
+			d.a(de.etk);
+			d.b(de.etk);
+			entries.a(n).e(m);
+		}
+		else
+		{
+            List<int> deIdList = new List<int>();
+			deIdList.Add(entries.a(n).j());
+			deIdList.Add(m);
+			CollectSiblings(entries.a(n).j(), deIdList);
+			entries.a(n).e(((int) deIdList[(-1 + deIdList.Count) / 2]));
+			ResetSiblings(deIdList);
+			BuildTree((-1 + deIdList.Count) / 2, 0, -1 + deIdList.Count, deIdList);
+		}
+		return true;
+	}
+	public bool a(string A_0, string A_1)
+	{
+        int n = -1;
+        int i = 0;
+        while (i < entries.c())
+        {
+            if (entries.a(i).m().ToUpper().StartsWith((A_1.ToUpper()[0]).ToString()))
+            {
+                if (entries.a(i).o() == global::h.b || entries.a(i).o() == global::h.d)
+                {
+                    n = i;
+                    break;
+                }
+            }
+            i++;
+        }
+
+		if (n == -1)
+		{
+			return false;
+		}
+		if (entries.a(n).j() == de.etk)
+		{
+			return false;
+		}
+        List<int> list = new List<int>();
+		list.Add(entries.a(n).j());
+		CollectSiblings(entries.a(n).j(), list);
+        {
+            for (int j = 0; j < list.Count; j++)
+            {
+                if ((entries.a(((int) list[j])).m().ToUpper().StartsWith(A_0.ToUpper())) && entries.a(((int) list[j])).o() == global::h.b)
+                {
+                    return true;
+                }
+            }
+        }
+
+		return false;
+	}
+	public bool d(string A_0, string A_1)
+	{
+        int n = -1;
+        int i = 0;
+        while (i < entries.c())
+        {
+            if (entries.a(i).m().ToUpper().StartsWith((A_1.ToUpper()[0]).ToString()))
+            {
+                if (entries.a(i).o() == global::h.b || entries.a(i).o() == global::h.d)
+                {
+                    n = i;
+                    break;
+                }
+            }
+            i++;
+        }
+
+		if (n == -1)
+		{
+			return false;
+		}
+		if (entries.a(n).j() == de.etk)
+		{
+			return false;
+		}
+
+        int found = -1;
+        List<int> deIdList = new List<int>();
+		deIdList.Add(entries.a(n).j());
+		CollectSiblings(entries.a(n).j(), deIdList);
+        {
+            for (int j = 0; j < deIdList.Count; j++)
+            {
+                if ((entries.a(((int) deIdList[j])).m().ToUpper().StartsWith(A_0.ToUpper())) && entries.a(((int) deIdList[j])).o() == global::h.b)
+                {
+                    found = ((int)deIdList[j]);
+                    deIdList.RemoveAt(j);
+                    break;
+                }
+            }
+        }
+
+		if (found == -1)
+		{
+			return false;
+		}
+		if (deIdList.Count == 0)
+		{
+			entries.a(n).e(de.etk);
+		}
+		else
+		{
+			entries.a(n).e(((int) deIdList[(-1 + deIdList.Count) / 2]));
+			ResetSiblings(deIdList);
+			BuildTree((-1 + deIdList.Count) / 2, 0, -1 + deIdList.Count, deIdList);
+		}
+		ClearRemovals();
+		MarkForRemoval(found);
+		ApplyRemovals();
+		return true;
+	}
+	public bool a(string A_0, Stream A_1)
+	{
+		return a(A_0, A_1, rootName);
+	}
+	public bool a(string A_0, Stream A_1, string A_2)
+	{
+        int n = -1;
+        int i = 0;
+        while (i < entries.c())
+        {
+            if (entries.a(i).m().ToUpper().StartsWith((A_2.ToUpper()[0]).ToString()))
+            {
+                if (entries.a(i).o() == global::h.b || entries.a(i).o() == global::h.d)
+                {
+                    n = i;
+                    break;
+                }
+            }
+            i++;
+        }
+
+		if (n == -1)
+		{
+			return false;
+		}
+		if (this.f(A_0, A_2))
+		{
+			this.b(A_0).a(A_1);
+			return true;
+		}
+		de d = new de();
+		d.a(A_0);
+		d.a(global::h.c);
+		d.a(a8.f132a);
+		d.e(de.etk);
+		d.a(System.DateTime.Now);
+		d.b(System.DateTime.Now);
+		d.c(0);
+		d.d(0);
+		d.a(A_1);
+		entries.Add(d);
+		int m = entries.c() - 1;
+		if (entries.a(n).j() == de.etk)
+		{
+			d.a(de.etk);
+			d.b(de.etk);
+			entries.a(n).e(m);
+		}
+		else
+		{
+            List<int> deIdList = new List<int>();
+			deIdList.Add(entries.a(n).j());
+			deIdList.Add(m);
+			CollectSiblings(entries.a(n).j(), deIdList);
+            entries.a(n).e(((int)deIdList[(-1 + deIdList.Count) / 2]));
+			ResetSiblings(deIdList);
+			BuildTree((-1 + deIdList.Count) / 2, 0, -1 + deIdList.Count, deIdList);
+		}
+		return true;
+	}
+	public bool f(string A_0, string A_1)
+	{
+        int n = -1;
+        int i = 0;
+        while (i < entries.c())
+        {
+            if (entries.a(i).m().ToUpper().StartsWith((A_1.ToUpper()[0]).ToString()))
+            {
+                if (entries.a(i).o() == global::h.b || entries.a(i).o() == global::h.d)
+                {
+                    n = i;
+                    break;
+                }
+            }
+            i++;
+        }
+
+		if (n == -1)
+		{
+			return false;
+		}
+		if (entries.a(n).j() == de.etk)
+		{
+			return false;
+		}
+        List<int> list = new List<int>();
+		list.Add(entries.a(n).j());
+		CollectSiblings(entries.a(n).j(), list);
+		for (int j = 0; j < list.Count; j++)
+        {
+            if ((A_0.ToUpper() == bm.t.ToUpper()) || (A_0.ToUpper() == bm.ad.ToUpper()))
+            {
+                if (entries.a(((int) list[j])).m().ToUpper().Contains(bm.ad.ToUpper()) && entries.a(((int) list[j])).o() == global::h.c)
+                {
+                    return true;
+                }
+            }
+            if ((entries.a(((int) list[j])).m().ToUpper().StartsWith(A_0.ToUpper())) && entries.a(((int) list[j])).o() == global::h.c)
+            {
+                return true;
+            }
+        }
+		return false;
+	}
+	public bool e(string A_0, string A_1)
+	{
+        int n = -1;
+        int i = 0;
+        while (i < entries.c())
+        {
+            if (entries.a(i).m().ToUpper().StartsWith((A_1.ToUpper()[0]).ToString()))
+            {
+                if (entries.a(i).o() == global::h.b || entries.a(i).o() == global::h.d)
+                {
+                    n = i;
+                    break;
+                }
+            }
+            i++;
+        }
+		if (n == -1)
+		{
+			return false;
+		}
+		if (entries.a(n).j() == de.etk)
+		{
+			return false;
+		}
+
+        int found = -1;
+        List<int> deIdList = new List<int>();
+		deIdList.Add(entries.a(n).j());
+		CollectSiblings(entries.a(n).j(), deIdList);
+        {
+            for (int j = 0; j < deIdList.Count; j++)
+            {
+                if ((A_0.ToUpper() == bm.t.ToUpper()) || (A_0.ToUpper() == bm.ad.ToUpper()))
+                {
+                    if (entries.a(((int) deIdList[j])).m().ToUpper().Contains(bm.ad) && entries.a(((int) deIdList[j])).o() == global::h.c)
+                    {
+                        found = ((int) deIdList[j]);
+                        deIdList.RemoveAt(j);
+                        break;
+                    }
+                }
+                if ((entries.a(((int) deIdList[j])).m().ToUpper().StartsWith(A_0.ToUpper())) && entries.a(((int) deIdList[j])).o() == global::h.c)
+                {
+                    found = ((int) deIdList[j]);
+                    deIdList.RemoveAt(j);
+                    break;
+                }
+            }
+        }
+
+		if (found == -1)
+		{
+			return false;
+		}
+		if (deIdList.Count == 0)
+		{
+			entries.a(n).e(de.etk);
+		}
+		else
+		{
+            entries.a(n).e(((int)deIdList[(-1 + deIdList.Count) / 2]));
+			ResetSiblings(deIdList);
+			BuildTree((-1 + deIdList.Count) / 2, 0, -1 + deIdList.Count, deIdList);
+		}
+		ClearRemovals();
+		MarkForRemoval(found);
+		ApplyRemovals();
+		return true;
+	}
+	public Stream f(string A_0)
+	{
+		return b(A_0, rootName);
+	}
+	public Stream b(string A_0, string A_1)
+	{
+        int n = -1;
+        int i = 0;
+        while (i < entries.c())
+        {
+            if (entries.a(i).m().ToUpper().StartsWith((A_1.ToUpper()[0]).ToString()))
+            {
+                if (entries.a(i).o() == global::h.b || entries.a(i).o() == global::h.d)
+                {
+                    n = i;
+                    break;
+                }
+            }
+            i++;
+        }
+
+		if (n == -1)
+		{
+			return null;
+		}
+		if (entries.a(n).j() == de.etk)
+		{
+			return null;
+		}
+        List<int> list = new List<int>();
+		list.Add(entries.a(n).j());
+		CollectSiblings(entries.a(n).j(), list);
+        {
+            for (int j = 0; j < list.Count; j++)
+            {
+                if ((A_0.ToUpper() == bm.t.ToUpper()) || (A_0.ToUpper() == bm.ad.ToUpper()))
+                {
+                    if (entries.a(((int) list[j])).m().ToUpper().Contains(bm.ad.ToUpper()) && entries.a(((int) list[j])).o() == global::h.c)
+                    {
+                        return entries.a(((int) list[j])).i();
+                    }
+                }
+                if ((entries.a(((int) list[j])).m().ToUpper().StartsWith(A_0.ToUpper())) && entries.a(((int) list[j])).o() == global::h.c)
+                {
+                    return entries.a(((int) list[j])).i();
+                }
+            }
+        }
+
+		return null;
+	}
+	public string g(string A_0)
+	{
+		for (int i = 0; i < entries.c(); i++)
+		{
+			if (entries.a(i).j() == de.etk)
+			{
+				continue;
+			}
+            List<int> list = new List<int>();
+			list.Add(entries.a(i).j());
+			CollectSiblings(entries.a(i).j(), list);
+			for (int j = 0; j < list.Count; j++)
+            {
+                if (entries.a((int)list[j]).m().ToUpper().StartsWith(A_0.ToUpper()))
+                {
+                    return entries.a(i).m();
+                }
+            }
+		}
+		return null;
+	}
+	public string[] c(string A_0)
+	{
+        int n = -1;
+        int i = 0;
+        while (i < entries.c())
+        {
+            if (entries.a(i).m().ToUpper().StartsWith(A_0.ToUpper()))
+            {
+                if (entries.a(i).o() == global::h.b || entries.a(i).o() == global::h.d)
+                {
+                    n = i;
+                    break;
+                }
+            }
+            i++;
+        }
+
+		if (n == -1)
+		{
+			return null;
+		}
+		if (entries.a(n).j() == de.etk)
+		{
+			return null;
+		}
+        List<int> deIdList = new List<int>();
+        List<string> list = new List<string>();
+		deIdList.Add(entries.a(n).j());
+		CollectSiblings(entries.a(n).j(), deIdList);
+        {
+            for (int j = 0; j < deIdList.Count; j++)
+            {
+                if (entries.a(((int)deIdList[j])).o() == global::h.c)
+                {
+                    list.Add(entries.a(((int)deIdList[j])).m());
+                }
+            }
+        }
+
+		return list.ToArray();
+	}
+	public string[] d(string A_0)
+	{
+        int n = -1;
+        int i = 0;
+        while (i < entries.c())
+        {
+            if (entries.a(i).m().ToUpper().StartsWith(A_0.ToUpper()))
+            {
+                if (entries.a(i).o() == global::h.b || entries.a(i).o() == global::h.d)
+                {
+                    n = i;
+                    break;
+                }
+            }
+            i++;
+        }
+
+		if (n == -1)
+		{
+			return null;
+		}
+		if (entries.a(n).j() == de.etk)
+		{
+			return null;
+		}
+        List<int> deIdList = new List<int>();
+        List<string> list = new List<string>();
+		deIdList.Add(entries.a(n).j());
+		CollectSiblings(entries.a(n).j(), deIdList);
+        {
+            for (int j = 0; j < deIdList.Count; j++)
+            {
+                if (entries.a(((int) deIdList[j])).o() == global::h.b)
+                {
+                    list.Add(entries.a(((int)deIdList[j])).m());
+                }
+            }
+        }
+		return list.ToArray();
+	}
+	public de b(string A_0)
+	{
+		de d = entries.b(A_0);
+		return d;
+	}
+	public void a(de A_0)
+	{
+		if (entries.c(A_0.m()))
+		{
+			entries.e(A_0.m());
+		}
+		entries.Add(A_0);
+	}
+	public bool c(Stream A_0)
+	{
+		BinaryReader reader = null;
+		try
+		{
+            reader = new BinaryReader(A_0, System.Text.Encoding.Unicode);
+			if (!HasSignature(reader))
+			{
+				return false;
+			}
+			ReadHeader(reader);
+			ReadAllocationTables(reader);
+			ReadDirectory(reader);
+		}
+		catch (Exception)
+		{
+			return false;
+		}
+		return true;
+	}
+    public bool b(Stream A_0)
+    {
+        BinaryWriter writer = null;
+        try
+        {
+            writer = new BinaryWriter(A_0, System.Text.Encoding.Unicode);
+            PrepareLayout();
+            WriteFile(writer);
+        }
+        catch (Exception)
+        {
+            return false;
+        }
+        return true;
+    }
+	public k j()
+	{
+		k copy = new k(product);
+		copy.fatSectors = fatSectors.c();
+		copy.entries = entries.e();
+		copy.fat = fat.c();
+		copy.header = header.g();
+		copy.miniFat = this.miniFat.c();
+		copy.removedIds = new List<int>();
+		return copy;
+	}
+	public static bool a(string A_0)
+	{
+		FileStream file = File.Open(A_0, FileMode.Open, FileAccess.Read);
+		bool result = a((Stream)file);
+		file.Close();
+		return result;
+	}
+	public static bool a(Stream A_0)
+	{
+		BinaryReader reader = new BinaryReader(A_0);
+		ulong signature = reader.ReadUInt64();
+		bool result = false;
+		if (signature == est)
+		{
+			result = true;
+		}
+		reader.BaseStream.Seek(0, SeekOrigin.Begin);
+		return result;
+	}
+	private bool HasSignature(BinaryReader A_0)
+	{
+		A_0.BaseStream.Seek(0, SeekOrigin.Begin);
+		return A_0.ReadUInt64() == est;
+	}
+	private void ReadHeader(BinaryReader A_0)
+	{
+		A_0.BaseStream.Seek(0, SeekOrigin.Begin);
+		header.a(A_0);
+		esu = header.c();
+		esv = header.i();
+	}
+	private void ReadAllocationTables(BinaryReader A_0)
+	{
+		fatSectors.a((IEnumerable<int>)header.j());
+		int remaining = header.e() - (header.j()).Length;
+		int sector = header.d();
+		int perSector = (esu - 4) / 4;
+		while (remaining > 0)
+		{
+			SeekSector(sector, A_0);
+			fatSectors.a(A_0, System.Math.Min(perSector, remaining));
+			remaining = remaining - (System.Math.Min(perSector, remaining));
+			if (remaining <= 0)
+			{
+				continue;
+			}
+			sector = A_0.ReadInt32();
+		}
+		for (int index = 0; index < fatSectors.b(); index++)
+		{
+			SeekSector(fatSectors.b(index), A_0);
+			fat.a(A_0, esu / 4);
+		}
+        List <int> list = fat.a(header.a());
+        foreach (int index in list)
+        {
+            SeekSector(index, A_0);
+            this.miniFat.a(A_0, esu / 4);
+        }
+    }
+    private void ReadDirectory(BinaryReader A_0)
+    {
+        entries.Clear();
+        int start = header.f();
+        List<int> list = fat.a(start);
+
+        foreach (int index in list)
+        {
+            SeekSector(index, A_0);
+            entries.a(A_0, Convert.ToInt32((long)esu / (long)esw));
+        }
+
+        if (entries.a((int)0).m().ToUpper() == etc.Replace(" ", "").ToUpper())
+        {
+            entries.a(0).a(etc);
+        }
+        if (!entries.a(0).m().ToUpper().StartsWith(etc.ToUpper()[0].ToString()))
+        {
+            throw new Exception(dy.a.GetString("PriraLio.InputStreamIsNotAValidCompoundFileStream"));
+        }
+        rootName = entries.a(0).m();
+
+        for (int index1 = 1; index1 < entries.c(); index1++)
+        {
+            if (entries.a(index1).o() == global::h.c)
+            {
+                entries.a(index1).a(ReadEntryStream(entries.a(index1), A_0));
+            }
+        }
+    }
+
+    private Stream ReadEntryStream(de A_0, BinaryReader A_1)
+	{
+        if (A_0 == null) { return null; }
+		if (A_0.g() < header.h())
+		{
+			return ReadMiniStream(A_0.e(), A_0.g(), A_1);
+		}
+		return ReadStandardStream(A_0.e(), A_0.g(), A_1);
+	}
+	private Stream ReadStandardStream(int A_0, int A_1, BinaryReader A_2)
+	{
+        List<int> intList = fat.a(A_0);
+        List<SectorRun> runList = GetRuns(intList);
+		MemoryStream memoryStream = null;
+		try
+		{
+			memoryStream = new MemoryStream();
+			for (int index = 0; index < runList.Count; index++)
+			{
+				SeekSector(runList[index].Start, A_2);
+				int length = Convert.ToInt32( esu * runList[index].Count);
+				if (index == runList.Count - 1 && A_1 % esu != 0)
+				{
+					length = length - (esu - (A_1 % esu));
+				}
+				length = System.Math.Min(length, Convert.ToInt32(A_2.BaseStream.Length - A_2.BaseStream.Position));
+                memoryStream.Write(A_2.ReadBytes(length), 0, length);
+			}
+			memoryStream.Seek(0, SeekOrigin.Begin);
+			return memoryStream;
+		}
+		catch (Exception)
+		{
+			if (memoryStream != null)
+			{
+				memoryStream.Close();
+			}
+		}
+		return null;
+	}
+	private Stream ReadMiniStream(int A_0, int A_1, BinaryReader A_2)
+	{
+		MemoryStream memoryStream = null;
+		try
+		{
+            List<int> intList = this.miniFat.a(A_0);
+			memoryStream = new MemoryStream();
+			for (int index = 0; index < intList.Count; index++)
+            {
+                SeekMiniSector(Convert.ToInt32(intList[index]), A_2);
+				int length = esv;
+				if (index == intList.Count - 1 && A_1 % esv != 0)
+				{
+					length = A_1 % esv;
+				}
+				memoryStream.Write(A_2.ReadBytes(length), 0, length);
+			}
+			memoryStream.Seek(0, SeekOrigin.Begin);
+			return memoryStream;
+		}
+		catch (Exception)
+		{
+			if (memoryStream != null)
+			{
+				memoryStream.Close();
+			}
+		}
+		return null;
+	}
+    private List<SectorRun> GetRuns(List<int> A_0)
+    {
+        SectorRun run = new SectorRun(0, 0);
+        List<SectorRun> runList = new List<SectorRun>();
+        for (int i = 0; i < A_0.Count; i++)
+        {
+            if (run.Count == 0)
+            {
+                run.Start = A_0[i];
+                run.Count = 1;
+            }
+            else
+            {
+                if (A_0[i] == run.Count + run.Start)
+                {
+                    run.Count = run.Count + 1;
+                }
+                else
+                {
+                    runList.Add(run);
+                    run.Count = 0;
+                    i--;
+                }
+            }
+        }
+        runList.Add(run);
+        return runList;
+    }
+	private void PrepareLayout()
+	{
+		de d = entries.a(0);
+		if (!d.p())
+		{
+			throw new Exception(dy.a.GetString("PriraLio.InvalidRootEntry"));
+		}
+		if (d.o() != global::h.d || d.d() != de.etk || d.f() != de.etk)
+		{
+			throw new System.ArgumentException(dy.a.GetString("PriraLio.InvalidRootEntryProperties"));
+		}
+		if (entries.c() > 1 && d.j() == de.etk)
+		{
+			throw new Exception(dy.a.GetString("PriraLio.InvalidChildIDOfRootEntry"));
+		}
+		PadDirectory();
+		fatSectors = new ay();
+		fat = new ay();
+		miniFat = new ay();
+		int directorySectors = (int) (System.Math.Ceiling((double) entries.c() * (double) esw / (double) esu));
+		int dataSectors = CountStandardSectors() + directorySectors;
+		int miniStreamSectors = (int) (System.Math.Ceiling((double) CountMiniSectors() / (double) (esu / esv)));
+		int total = dataSectors + miniStreamSectors;
+		int fatEntriesPerSector = esu / 4;
+		int miniFatEntriesPerSector = esu / 4;
+		int difatEntriesPerSector = (esu - 4) / 4;
+		int fatSectorCount = (int) (System.Math.Ceiling((double) total / (double) fatEntriesPerSector));
+		int difatSectorCount = (int) (System.Math.Ceiling((double) System.Math.Max(0, fatSectorCount - q.esj) / (double) difatEntriesPerSector));
+		int miniFatSectorCount = (int) (System.Math.Ceiling((double) CountMiniSectors() / (double) miniFatEntriesPerSector));
+		int newTotal = dataSectors + miniStreamSectors + fatSectorCount + difatSectorCount + miniFatSectorCount;
+		while (newTotal != total)
+		{
+			total = newTotal;
+			fatSectorCount = (int) System.Math.Ceiling((double) total / (double) fatEntriesPerSector);
+			difatSectorCount = (int) System.Math.Ceiling((double) System.Math.Max(0, fatSectorCount - q.esj) / (double) difatEntriesPerSector);
+			newTotal = dataSectors + miniStreamSectors + fatSectorCount + difatSectorCount + miniFatSectorCount;
+		}
+		AllocateStreams();
+		int miniFatStart = eta;
+		if (miniStreamSectors > 0)
+		{
+			int miniStreamStart = fat.a(miniStreamSectors, bg.a);
+			d.c(miniStreamStart);
+			d.d(CountMiniSectors() * esv);
+			miniFatStart = fat.a(miniFatSectorCount, bg.a);
+		}
+		int directoryStart = fat.a(directorySectors, bg.a);
+		int fatStart = fat.a(fatSectorCount, bg.b);
+		int difatStart = fat.a(difatSectorCount, bg.c);
+		for (int index = fatStart; index < fatStart + fatSectorCount; index++)
+		{
+			fatSectors.c(index);
+		}
+		header = new q();
+		header.b(miniFatStart);
+		header.c(miniFatSectorCount);
+		header.e(directoryStart);
+		header.d(fatSectors.b());
+		header.f(difatSectorCount);
+		header.a((difatSectorCount > 0 ? difatStart : eta));
+		if (difatSectorCount > 0)
+		{
+			header.a(new int[q.esj]);
+			for (int index = 0; index < header.j().Length; index++)
+			{
+				header.j()[index] = fatSectors.b(index);
+			}
+		}
+		else
+		{
+			header.a(fatSectors.a());
+		}
+	}
+	private void PadDirectory()
+	{
+		int num = esu / esw;
+		if (entries.c() % num != 0)
+		{
+			int missing = num - (entries.c() % num);
+			for (int index = 0; index < missing; index++)
+			{
+				de d = entries.d("");
+				d.a(de.etk);
+				d.b(de.etk);
+				d.e(de.etk);
+				d.a(global::h.a);
+			}
+		}
+	}
+	private int CountStandardSectors()
+	{
+		int num = 0;
+		for (int index = 0; index < entries.c(); index++)
+		{
+			de d = entries.a(index);
+			if (!d.p())
+			{
+				num = num + d.n();
+			}
+		}
+		return num;
+	}
+	private int CountMiniSectors()
+	{
+		int num = 0;
+		for (int index = 0; index < entries.c(); index++)
+		{
+			de d = entries.a(index);
+			if (!d.p())
+			{
+				num = num + d.c();
+			}
+		}
+		return num;
+	}
+	private void AllocateStreams()
+	{
+		for (int index = 0; index < entries.c(); index++)
+		{
+			de d = entries.a(index);
+			if (d.p())
+			{
+				continue;
+			}
+			if (d.o() == global::h.c && d.a())
+			{
+                int num = d.c();
+				d.c(miniFat.a(num, bg.a));
+                d.d((int)d.i().Length);
+            }
+			else if (d.o() == global::h.c)
+			{
+				int num = d.n();
+				d.c(fat.a(num, bg.a));
+				d.d((int)d.i().Length);
+			}
+		}
+	}
+	void System.IDisposable.Dispose()
+	{
+        bool flag = product != null && this.product.Product == SupportedProduct.SpreadWin;
+        if (flag && entries != null && entries.c() > 0)
+        {
+            foreach (de current in entries)
+            {
+                flag = current.i() != null;
+                if (flag)
+                {
+                    current.i().Close();
+                }
+            }
+        }
+    }
+    private void WriteFile(BinaryWriter A_0)
+    {
+        header.a(A_0);
+        bool flag = false;
+        if (product != null)
+        {
+            flag = product.Product == SupportedProduct.SpreadWin;
+        }
+
+        int i = 0;
+        while (i < entries.c())
+        {
+            de d = entries.a(i);
+            if (d.o() == global::h.c)
+            {
+                if (d.e() != eta)
+                {
+                    if (d.a())
+                    {
+                        SeekMiniSector(d.e(), A_0);
+                    }
+                    else
+                    {
+                        SeekSector(d.e(), A_0);
+                    }
+                    if (flag || !(d.i() is MemoryStream))
+                    {
+                        aw.a(d.i(), A_0.BaseStream);
+                    }
+                    else
+                    {
+                        ((MemoryStream)d.i()).WriteTo(A_0.BaseStream);
+                    }
+                }
+            }
+            i++;
+        }
+        SeekSector(header.f(), A_0);
+        for (i = 0; i < entries.c(); i++)
+        {
+            entries.a(i).a(A_0);
+        }
+        if (header.a() != eta)
+        {
+            SeekSector(header.a(), A_0);
+            miniFat.a(A_0, 0, miniFat.b());
+        }
+        int n = 0;
+        for (int index = 0; index < fatSectors.b(); index++)
+        {
+            SeekSector(fatSectors.b(index), A_0);
+            int perSector = esu / 4;
+            fat.a(A_0, n, perSector);
+            n += perSector;
+        }
+        n = q.esj;
+        int startPosition = header.d();
+        while (n < header.e())
+        {
+            SeekSector(startPosition, A_0);
+            int perDifatSector = (esu - 4) / 4;
+            fatSectors.a(A_0, n, perDifatSector);
+            n += perDifatSector;
+            if (n < header.e())
+            {
+                startPosition++;
+                A_0.Write(startPosition);
+            }
+            else
+            {
+                A_0.Write(etb);
+            }
+        }
+        A_0.Flush();
+    }
+    private void SeekSector(int A_0, BinaryReader A_1)
+	{
+		long position = q.esi + (long)esu * (long)A_0;
+		A_1.BaseStream.Seek(position, SeekOrigin.Begin);
+	}
+	private void SeekSector(int A_0, BinaryWriter A_1)
+	{
+		long position = q.esi + (long)esu * (long)A_0;
+		A_1.BaseStream.Seek(position, SeekOrigin.Begin);
+	}
+	private void SeekMiniSector(int A_0, BinaryReader A_1)
+	{
+		int num = esu / esv;
+		int index = (int) System.Math.Floor((float) A_0 / (float) num);
+        List<int> list = fat.a(entries.a(0).e());
+		SeekSector(list[index], A_1);
+		long offset = (long) (A_0 % num * esv);
+		A_1.BaseStream.Seek(offset, SeekOrigin.Current);
+	}
+	private void SeekMiniSector(int A_0, BinaryWriter A_1)
+	{
+		int num = esu / esv;
+		int index = (int) System.Math.Floor((float) A_0 / (float) num);
+        List<int> list = fat.a(entries.a(0).e());
+        SeekSector(list[index], A_1);
+		long offset = (long) (A_0 % num * esv);
+		A_1.BaseStream.Seek(offset, SeekOrigin.Current);
+	}
+	private void CollectSiblings(int A_0, List<int> A_1)
+	{
+		if (entries.a(A_0).d() != de.etk)
+		{
+			A_1.Add(entries.a(A_0).d());
+            CollectSiblings(entries.a(A_0).d(), A_1);
+		}
+		if (entries.a(A_0).f() != de.etk)
+		{
+			A_1.Add(entries.a(A_0).f());
+			CollectSiblings(entries.a(A_0).f(), A_1);
+		}
+	}
+	private void BuildTree(int A_0, int A_1, int A_2, List<int> A_3)
+	{
+		if (A_1 >= A_2)
+		{
+			return;
+		}
+		int num = (int) A_3[A_0];
+		if (A_1 != A_0)
+		{
+			int left = A_1 + (A_0 - A_1) / 2;
+			entries.a(num).a((int)A_3[left]);
+			BuildTree(left, A_1, A_0 - 1, A_3);
+		}
+		if (A_0 != A_2)
+		{
+			int right = A_0 + 1 + (A_2 - A_0) / 2;
+			entries.a(num).b((int)A_3[right]);
+			BuildTree(right, A_0 + 1, A_2, A_3);
+		}
+	}
+	private void ResetSiblings(List<int> A_0)
+	{
+		for (int index = 0; index < A_0.Count; index++)
+		{
+			entries.a(((int) A_0[index])).a(de.etk);
+			entries.a(((int) A_0[index])).b(de.etk);
+		}
+	}
+	private void MarkForRemoval(int A_0)
+	{
+		de d = entries.a(A_0);
+		if (d.o() == global::h.d || d.o() == global::h.b)
+		{
+			if (entries.a(A_0).j() != de.etk)
+			{
+                List<int> deIdList = new List<int>();
+				deIdList.Add(entries.a(A_0).j());
+                CollectSiblings(entries.a(A_0).j(), deIdList);
+                for (int index = 0; index < deIdList.Count; index++)
+                {
+					MarkForRemoval((int)deIdList[index]);
+				}
+			}
+		}
+		removedIds.Add(A_0);
+	}
+	private void ClearRemovals()
+	{
+		removedIds.Clear();
+	}
+	private void ApplyRemovals()
+	{
+		for (int index = 0; index < removedIds.Count; index++)
+		{
+			int num = (int) removedIds[index];
+			entries.b(num);
+			for (int index1 = 0; index1 < entries.c(); index1++)
+			{
+				if (entries.a(index1).d() > num)
+				{
+					entries.a(index1).a(entries.a(index1).d() - 1);
+				}
+				if (entries.a(index1).f() > num)
+				{
+					entries.a(index1).b(entries.a(index1).f() - 1);
+				}
+				if (entries.a(index1).j() > num)
+				{
+					entries.a(index1).e(entries.a(index1).j() - 1);
+				}
+			}
+			for (int j = index + 1; j < removedIds.Count; j++)
+            {
+                if ((int) removedIds[j] > num)
+				{
+                    removedIds[j] = (int) removedIds[j] - 1;
+				}
+			}
+		}
+		removedIds.Clear();
+	}
+	internal q eti()
+	{
+		return header;
+	}
+	internal fr m()
+	{
+		return entries;
+	}
+	internal ay i()
+	{
+		return fatSectors;
+	}
+	internal ay l()
+	{
+		return fat;
+	}
+	internal ay h()
+	{
+		return miniFat;
+	}
+	internal string o()
+	{
+		return rootName;
+	}
+
+    public static ulong est = 16220472316735377360ul;
+    public static int esu = 512;
+    public static int esv = 64;
+    public static int esw = 128;
+    public static int esx = -6;
+    public static int esy = -4;
+    public static int esz = -3;
+    public static int eta = -2;
+    public static int etb = -1;
+    public static string etc = "Root Entry";
+    public static int etd = 4096;
+
+	private struct SectorRun
+	{
+		public int Start;
+		public int Count;
+		public SectorRun(int A_0, int A_1)
+		{
+			Start = A_0;  // 1st sector
+			Count = A_1;  // occupied sector count
+		}
+	}
+}

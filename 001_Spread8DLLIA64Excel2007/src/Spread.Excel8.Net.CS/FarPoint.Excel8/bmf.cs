@@ -1,0 +1,634 @@
+using System;
+using System.Collections.Generic;
+using FarPoint.Excel;
+using FarPoint.Excel.EntityClassLibrary.DrawingML;
+
+partial class bmf
+{
+    static void a(CT_BarChart barChart, List<SeriesCache> seriesList)
+    {
+        barChart.barDir = new CT_BarDir();
+
+        if (seriesList != null)
+        {
+            List<CT_BarSer> serList = new List<CT_BarSer>();
+
+            bool vertical = false;
+            foreach (SeriesCache sc in seriesList)
+            {
+                if (sc != null)
+                {
+                    barChart.varyColors = new CT_Boolean();
+                    barChart.varyColors.val = sc.VaryColors;
+                    if (sc.IsFirstSeries)
+                    {
+                        barChart.gapWidth = new CT_GapAmount();
+                        a(barChart.gapWidth, sc.GapWidth);
+                        barChart.overlap = new CT_Overlap();
+                        a(barChart.overlap, sc.PcOverlap);
+                    }
+                    CT_BarSer ser = h(sc);
+                    if (ser != null)
+                        serList.Add(ser);
+                    vertical = sc.Vertical;
+                }
+            }
+
+            barChart.barDir.val = (vertical ? ST_BarDir.col : ST_BarDir.bar);
+
+            if (serList.Count > 0)
+                barChart.ser = serList.ToArray();
+        }
+    }
+
+    static CT_BarGrouping f(SeriesType seriesType)
+    {
+        CT_BarGrouping grouping = new CT_BarGrouping();
+        if (seriesType == SeriesType.ClusteredBar)
+            grouping.val = ST_BarGrouping.clustered;
+        else if (seriesType == SeriesType.StackedBar)
+            grouping.val = ST_BarGrouping.stacked;
+        else if (seriesType == SeriesType.StackedBar100)
+            grouping.val = ST_BarGrouping.percentStacked;
+        else grouping.val = ST_BarGrouping.standard;
+        return grouping;
+    }
+
+    static void a(CT_Overlap overlap, float value)
+    {
+        if (overlap != null && value >= -1)
+            overlap.val = (sbyte)Math.Round(value * 100);
+    }
+
+    static void b(CT_GapAmount gapAmount, float value)
+    {
+        if (gapAmount != null && value >= 0)
+            gapAmount.val = (ushort)Math.Round(value * 100);
+    }
+
+    static void a(CT_GapAmount gapAmount, float value)
+    {
+        if (gapAmount != null && value >= 0)
+            gapAmount.val = (ushort)Math.Round(value * 100);
+    }
+
+    static CT_BarSer h(SeriesCache series)
+    {
+        if (series == null) return null;
+
+        CT_BarSer ser = new CT_BarSer();
+        ser.idx = b(series.SeriesIndex);
+        ser.order = b(series.SeriesIndex);
+
+        if (!String.IsNullOrEmpty(series.SeriesName) || !String.IsNullOrEmpty(series.SeriesNameFormula))
+            ser.tx = b(series.SeriesName, series.SeriesNameFormula);
+
+        if (!String.IsNullOrEmpty(series.CategotyFormula))
+            ser.cat = a(series.CategotyFormula, series.CategoryValueList);
+        else ser.cat = b(series.CategoryValueList);
+
+        if (!String.IsNullOrEmpty(series.ValueFormula))
+            ser.val = a(series.ValueFormula, series.ValueList, series.NumberFormat);
+        else ser.val = b(series.ValueList, series.NumberFormat);
+
+        if (series.Show3D && series.BarShape != BarShape.Box)
+            ser.shape = a(series.BarShape);
+
+        if (series.SeriesPattern != null)
+        {
+            ser.spPr = new CT_ShapeProperties();
+            a(ser.spPr, series.SeriesPattern);
+
+            if (series.Show3D)
+            {
+                ser.spPr.sp3d = new CT_Shape3D();
+                ser.spPr.sp3d.prstMaterial = ST_PresetMaterialType.legacyMatte;
+            }
+
+            ser.invertIfNegative = new CT_Boolean();
+            ser.invertIfNegative.val = series.SeriesPattern.FInvertNeg;
+        }
+
+        ser.dLbls = a(series.ShowCatogryNameOnLabels, series.ShowSeriesNameOnLabels, series.ShowValuesOnLabels, series.LabelSeparator, series.SeriesType, series.LabelTextDirection, series.LabelTextRotationAngle, series.LabelNumberFormat);
+
+        if (series.DataPointPattern != null && series.DataPointPattern.Count > 0)
+        {
+            ser.dPt = a(series.DataPointPattern);
+        }
+        return ser;
+    }
+
+    static CT_Shape a(BarShape barShape)
+    {
+        CT_Shape shape = new CT_Shape();
+        switch (barShape)
+        {
+            case BarShape.FullCone:
+                shape.val = ST_Shape.cone;
+                break;
+            case BarShape.Box:
+                shape.val = ST_Shape.box;
+                break;
+            case BarShape.FullPyramid:
+                shape.val = ST_Shape.pyramid;
+                break;
+            case BarShape.PartialPyramid:
+                shape.val = ST_Shape.pyramidToMax;
+                break;
+            case BarShape.Cylinder:
+                shape.val = ST_Shape.cylinder;
+                break;
+            case BarShape.PartialCone:
+                shape.val = ST_Shape.coneToMax;
+                break;
+            default:
+                shape.val = ST_Shape.box;
+                break;
+        }
+        return shape;
+    }
+
+    static void d(bool is3D, int axisId, SeriesType seriesType, List<object> charts, List<SeriesCache> seriesList)
+    {
+        if (is3D)
+        {
+            //Line 3D
+            if (seriesType == SeriesType.Line)
+            {
+                CT_Line3DChart chart = new CT_Line3DChart();
+                chart.grouping = e(seriesType);
+                chart.axId = d(axisId);
+
+                a(chart, seriesList);
+
+                charts.Add(chart);
+                return;
+            }
+        }
+        //Line
+        CT_LineChart chart2 = new CT_LineChart();
+        chart2.grouping = e(seriesType);
+        chart2.axId = c(axisId);
+
+        a(chart2, seriesList);
+
+        charts.Add(chart2);
+    }
+
+    static CT_Grouping e(SeriesType seriesType)
+    {
+        CT_Grouping grouping = new CT_Grouping();
+        if (seriesType == SeriesType.Line)
+            grouping.val = ST_Grouping.standard;
+        else if (seriesType == SeriesType.StackedLine)
+            grouping.val = ST_Grouping.stacked;
+        else if (seriesType == SeriesType.StackedLine100)
+            grouping.val = ST_Grouping.percentStacked;
+        return grouping;
+    }
+
+    static void a(CT_Line3DChart chart, List<SeriesCache> seriesList)
+    {
+        if (seriesList != null && seriesList.Count > 0)
+        {
+            BorderLine bl = null;
+            bool dropLine = false;
+
+            CT_LineSer ser;
+            List<CT_LineSer> serList = new List<CT_LineSer>();
+
+            float gd = -1;
+            int si = seriesList[0].SeriesIndex;
+
+            foreach (SeriesCache sc in seriesList)
+            {
+                if (sc != null)
+                {
+                    chart.varyColors = new CT_Boolean();
+                    chart.varyColors.val = sc.VaryColors;
+
+                    if (sc.SeriesIndex <= si)
+                    {
+                        bl = sc.DropLineBorder;
+                        dropLine = sc.DropLine;
+                        gd = sc.GapDepth;
+                        si = sc.SeriesIndex;
+                    }
+
+                    ser = g(sc);
+                    if (ser != null)
+                        serList.Add(ser);
+                }
+            }
+
+            if (gd >= 0)
+            {
+                chart.gapDepth = new CT_GapAmount();
+                b(chart.gapDepth, gd);
+            }
+
+            if (dropLine)
+            {
+                chart.dropLines = new CT_ChartLines();
+                chart.dropLines.spPr = new CT_ShapeProperties();
+                if (bl != null)
+                    a(chart.dropLines.spPr, bl);
+            }
+
+            chart.ser = serList.ToArray();
+        }
+    }
+
+    static void a(CT_LineChart chart, List<SeriesCache> seriesList)
+    {
+        if (seriesList != null && seriesList.Count > 0)
+        {
+            chart.marker = new CT_Boolean();
+            chart.marker.val = true;
+
+            BorderLine bl = null;
+            bool dropLine = false;
+            int si = seriesList[0].SeriesIndex;
+
+            CT_LineSer ser;
+
+            List<CT_LineSer> serList = new List<CT_LineSer>();
+            
+            foreach (SeriesCache sc in seriesList)
+            {
+                if (sc != null)
+                {
+                    chart.varyColors = new CT_Boolean();
+                    chart.varyColors.val = sc.VaryColors;
+                
+                    if (sc.SeriesIndex <= si)
+                    {
+                        bl = sc.DropLineBorder;
+                        dropLine = sc.DropLine;
+                        si = sc.SeriesIndex;
+                    }
+
+                    ser = g(sc);
+                    if (ser != null)
+                        serList.Add(ser);
+                }
+            }
+
+            if (dropLine)
+            {
+                chart.dropLines = new CT_ChartLines();
+                chart.dropLines.spPr = new CT_ShapeProperties();
+                if (bl != null)
+                    a(chart.dropLines.spPr, bl);
+            }
+
+            chart.ser = serList.ToArray();
+        }
+    }
+
+    static CT_LineSer g(SeriesCache series)
+    {
+        if (series == null) return null;
+
+        CT_LineSer ser = new CT_LineSer();
+        ser.idx = b(series.SeriesIndex);
+        ser.order = b(series.SeriesIndex);
+
+        if (series.SeriesPattern != null)
+        {
+            ser.smooth = new CT_Boolean();
+            ser.smooth.val = series.SeriesPattern.SmoothLine;
+        }
+
+        if (!String.IsNullOrEmpty(series.SeriesName) || !String.IsNullOrEmpty(series.SeriesNameFormula))
+            ser.tx = b(series.SeriesName, series.SeriesNameFormula);
+
+        if (!String.IsNullOrEmpty(series.CategotyFormula))
+            ser.cat = a(series.CategotyFormula, series.CategoryValueList);
+        else ser.cat = b(series.CategoryValueList);
+
+        if (!String.IsNullOrEmpty(series.ValueFormula))
+            ser.val = a(series.ValueFormula, series.ValueList, series.NumberFormat);
+        else ser.val = b(series.ValueList, series.NumberFormat);
+
+        ser.spPr = new CT_ShapeProperties();
+        a(ser.spPr, series.SeriesPattern);
+
+        ser.marker = a(series.SeriesPattern.LineMarker, series.SeriesPattern.MarkSize);
+        if (ser.marker != null)
+        {
+            ser.marker.spPr = new CT_ShapeProperties();
+            a(ser.marker.spPr, series.SeriesPattern.MarkerBorder);
+            a(ser.marker.spPr, series.SeriesPattern.MarkerFill);
+        }
+        else if (series.SeriesPattern.MarkerBorder != null || series.SeriesPattern.MarkerFill != null)
+        {
+            ser.marker = new CT_Marker();
+            ser.marker.spPr = new CT_ShapeProperties();
+            a(ser.marker.spPr, series.SeriesPattern.MarkerBorder);
+            a(ser.marker.spPr, series.SeriesPattern.MarkerFill);
+        }
+        if (series.SeriesPattern.SmoothLine)
+        {
+            ser.smooth = new CT_Boolean();
+            ser.smooth.val = true;
+        }
+
+        ser.dLbls = a(series.ShowCatogryNameOnLabels, series.ShowSeriesNameOnLabels, series.ShowValuesOnLabels, series.LabelSeparator, series.SeriesType, series.LabelTextDirection, series.LabelTextRotationAngle, series.LabelNumberFormat);
+
+        if (series.DataPointPattern != null)
+        {
+            ser.dPt = a(series.DataPointPattern);
+        }
+        return ser;
+    }
+
+    static void c(bool is3D, int axisId, List<object> charts, List<SeriesCache> seriesList)
+    {
+        if (is3D)
+        {
+            //Pie3D
+            CT_Pie3DChart chart = new CT_Pie3DChart();
+            a(chart, seriesList);
+
+            charts.Add(chart);
+            return;
+        }
+
+        //Pie
+        CT_PieChart chart2 = new CT_PieChart();
+        a(chart2, seriesList);
+        charts.Add(chart2);
+    }
+
+    static void a(CT_Pie3DChart chart, List<SeriesCache> seriesList)
+    {
+        if (seriesList != null)
+        {
+            CT_PieSer ser;
+            List<CT_PieSer> serList = new List<CT_PieSer>();
+
+            foreach (SeriesCache sc in seriesList)
+            {
+                if (sc != null)
+                {
+                    chart.varyColors = new CT_Boolean();
+                    chart.varyColors.val = sc.VaryColors;
+
+                    ser = f(sc);
+                    if (ser != null)
+                        serList.Add(ser);
+                }
+            }
+            chart.ser = serList.ToArray();
+        }
+    }
+
+    static void a(CT_PieChart chart, List<SeriesCache> seriesList)
+    {
+        if (seriesList != null)
+        {
+            CT_PieSer ser;
+            List<CT_PieSer> serList = new List<CT_PieSer>();
+            float ga = 0;
+
+            foreach (SeriesCache sc in seriesList)
+            {
+                if (sc != null)
+                {
+                    chart.varyColors = new CT_Boolean();
+                    chart.varyColors.val = sc.VaryColors;
+
+                    if (sc.SeriesPattern.StartAngle > ga)
+                    {
+                        ga = sc.SeriesPattern.StartAngle;
+                    }
+
+                    ser = f(sc);
+                    if (ser != null)
+                        serList.Add(ser);
+                }
+            }
+
+            if (ga > 0)
+            {
+                chart.firstSliceAng = new CT_FirstSliceAng();
+                chart.firstSliceAng.val = (ushort)Math.Round(ga);
+            }
+            chart.ser = serList.ToArray();
+        }
+    }
+
+    static CT_PieSer f(SeriesCache series)
+    {
+        if (series == null) return null;
+
+        CT_PieSer ser = new CT_PieSer();
+        ser.spPr = new CT_ShapeProperties();
+        a(ser.spPr, series.SeriesPattern);
+
+        ser.idx = b(series.SeriesIndex);
+        ser.order = b(series.SeriesIndex);
+
+        if (!String.IsNullOrEmpty(series.SeriesName) || !String.IsNullOrEmpty(series.SeriesNameFormula))
+            ser.tx = b(series.SeriesName, series.SeriesNameFormula);
+
+        if (!String.IsNullOrEmpty(series.CategotyFormula))
+            ser.cat = a(series.CategotyFormula, series.CategoryValueList);
+        else ser.cat = b(series.CategoryValueList);
+
+        if (!String.IsNullOrEmpty(series.ValueFormula))
+            ser.val = a(series.ValueFormula, series.ValueList, series.NumberFormat);
+        else ser.val = b(series.ValueList, series.NumberFormat);
+
+        if (series.SeriesPattern.PieExplode > 0)
+        {
+            ser.explosion = new CT_UnsignedInt();
+            ser.explosion.val = (uint)Math.Round(series.SeriesPattern.PieExplode * 100);
+        }   
+
+        ser.dLbls = a(series.ShowCatogryNameOnLabels, series.ShowSeriesNameOnLabels, series.ShowValuesOnLabels, series.LabelSeparator, series.SeriesType, series.LabelTextDirection, series.LabelTextRotationAngle, series.LabelNumberFormat);
+
+        if (series.DataPointPattern != null && series.DataPointPattern.Count > 0)
+        {
+            ser.dPt = a(series.DataPointPattern);
+        }
+
+        return ser;
+    }
+
+    static void b(bool is3D, int axisId, List<object> charts, List<SeriesCache> seriesList)
+    {
+        CT_DoughnutChart chart = new CT_DoughnutChart();
+        a(chart, seriesList);
+
+        charts.Add(chart);
+    }
+
+    static void a(CT_DoughnutChart chart, List<SeriesCache> seriesList)
+    {
+        if (seriesList != null)
+        {
+            CT_PieSer ser;
+            List<CT_PieSer> serList = new List<CT_PieSer>();
+
+            float ga = 0;
+            float holeSize = 0;
+            foreach (SeriesCache sc in seriesList)
+            {
+                if (sc != null)
+                {
+                    chart.varyColors = new CT_Boolean();
+                    chart.varyColors.val = sc.VaryColors;
+
+                    if (sc.SeriesPattern.StartAngle > ga)
+                    {
+                        ga = sc.SeriesPattern.StartAngle;
+                    }
+                    if (sc.SeriesPattern.PieHoleSize > holeSize)
+                    {
+                        holeSize = sc.SeriesPattern.PieHoleSize;
+                    }
+
+                    ser = f(sc);   
+                    if (ser != null)
+                        serList.Add(ser);
+                }
+            }
+
+            if (ga > 0)
+            {
+                chart.firstSliceAng = new CT_FirstSliceAng();
+                chart.firstSliceAng.val = (ushort)Math.Round(ga);
+            }
+
+            if (holeSize > 0)
+            {
+                chart.holeSize = new CT_HoleSize();
+                chart.holeSize.val = (byte)(Math.Round(holeSize * 100) > 10 ? (Math.Round(holeSize * 100) >= 90 ? 90 : Math.Round(holeSize * 100)) : 10);
+            }
+
+            chart.ser = serList.ToArray();
+        }
+    }
+
+    static void c(bool is3D, int axisId, SeriesType seriesType, List<object> charts, List<SeriesCache> seriesList)
+    {
+        if (is3D)
+        {
+            //Area 3D
+            CT_Area3DChart chart = new CT_Area3DChart();
+            chart.grouping = d(seriesType);
+            chart.axId = d(axisId);
+
+            a(chart, seriesList);
+
+            charts.Add(chart);
+            return;
+        }
+        //Area
+        CT_AreaChart chart2 = new CT_AreaChart();
+        chart2.grouping = d(seriesType);
+        chart2.axId = c(axisId);
+
+        a(chart2, seriesList);
+
+        charts.Add(chart2);
+    }
+
+    static void a(CT_Area3DChart chart, List<SeriesCache> seriesList)
+    {
+        if (seriesList != null && seriesList.Count > 0)
+        {
+            CT_AreaSer ser;
+
+            List<CT_AreaSer> serList = new List<CT_AreaSer>();
+            bool dropLine = false;
+
+            BorderLine bl = null;
+            float gd = -1;
+            int si = seriesList[0].SeriesIndex; 
+
+            foreach (SeriesCache sc in seriesList)
+            {
+                if (sc != null)
+                {
+                    chart.varyColors = new CT_Boolean();
+                    chart.varyColors.val = sc.VaryColors;
+
+                    if (sc.SeriesIndex <= si)
+                    {
+                        dropLine = sc.DropLine;
+                        bl = sc.DropLineBorder;
+                        gd = sc.GapDepth;
+                        si = sc.SeriesIndex;
+                    }
+
+                    ser = e(sc);
+                    if (ser != null)
+                        serList.Add(ser);
+                }
+            }
+
+            if (gd >= 0)
+            {
+                chart.gapDepth = new CT_GapAmount();
+                b(chart.gapDepth, gd);
+            }
+           
+            if (dropLine)
+            {
+                chart.dropLines = new CT_ChartLines();
+                chart.dropLines.spPr = new CT_ShapeProperties();
+                if (bl != null)
+                    a(chart.dropLines.spPr, bl);
+            }
+
+            chart.ser = serList.ToArray();
+        }
+    }
+
+    static void a(CT_AreaChart chart, List<SeriesCache> seriesList)
+    {
+        if (seriesList != null && seriesList.Count > 0)
+        {
+            CT_AreaSer ser;
+
+            List<CT_AreaSer> serList = new List<CT_AreaSer>();
+            bool dropLine = false;
+            BorderLine bl = null;
+            int si = seriesList[0].SeriesIndex;
+
+            foreach (SeriesCache sc in seriesList)
+            {
+                if (sc != null)
+                {
+                    chart.varyColors = new CT_Boolean();
+                    chart.varyColors.val = sc.VaryColors;
+
+                    if (sc.SeriesIndex <= si)
+                    {
+                        dropLine = sc.DropLine;
+                        bl = sc.DropLineBorder;
+                        si = Math.Min(si, sc.SeriesIndex);
+                    }
+
+                    ser = e(sc);
+                    if (ser != null)
+                        serList.Add(ser);
+                }
+            }
+
+            //dropLines
+            if (dropLine)
+            {
+                chart.dropLines = new CT_ChartLines();
+                chart.dropLines.spPr = new CT_ShapeProperties();
+                if (bl != null)
+                    a(chart.dropLines.spPr, bl);
+            }
+
+            chart.ser = serList.ToArray();
+        }
+    }
+}

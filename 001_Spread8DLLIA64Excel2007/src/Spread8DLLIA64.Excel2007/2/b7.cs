@@ -1,0 +1,6 @@
+namespace FarPoint.Excel
+{
+    internal class MacroSheetBlock : RecordBlock
+    {
+    }
+}

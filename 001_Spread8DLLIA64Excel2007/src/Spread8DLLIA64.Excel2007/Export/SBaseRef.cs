@@ -1,0 +1,43 @@
+using System;
+using System.IO;
+using System.Drawing;
+
+namespace FarPoint.Excel
+{
+    [System.CLSCompliant(false)]
+    public class SBaseRef : IBiff8Structure
+    {
+        private Ref8U msbaseref;//8 bytes
+
+public Ref8U Ref
+{
+get { return msbaseref; }
+set { msbaseref = value; }
+}
+
+
+
+        public void Read(System.IO.BinaryReader reader)
+        {
+            msbaseref = new Ref8U();
+            msbaseref.Read(reader);
+        }
+
+        public void Write(System.IO.BinaryWriter writer)
+        {
+            if (msbaseref!=null)
+            msbaseref.Write(writer);
+        }
+
+        public BiffRec Type
+        {
+            get { return BiffRec.SBASEREF; }
+        }
+
+        public int Size
+        {
+            get { return new Ref8U().Size; }
+        }
+
+    }
+}

@@ -1,0 +1,10 @@
+using FarPoint.Excel.Native;
+
+namespace FarPoint.Excel
+{
+    public interface IExcelChart
+    {
+        bool SupportCrossAxis();
+        void AdjustAxisLocation(short sheetIndex, int chartIndex);
+    }
+}

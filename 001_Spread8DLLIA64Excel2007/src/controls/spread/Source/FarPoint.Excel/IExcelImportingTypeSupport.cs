@@ -1,0 +1,14 @@
+using System;
+
+namespace FarPoint.Excel
+{
+    [CLSCompliant(false)]
+    public interface IExcelImportingTypeSupport:IExcelXml
+    {
+        bool IsImportingWorksheet
+        {
+            get;
+        }
+  
+    }
+}

@@ -1,0 +1,537 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Windows.Forms;
+using System.Reflection;
+namespace FarPoint.Excel
+{
+	partial class DrawingShape
+	{
+		private static dn[] BuildShapes(IList<OfficeArtSpContainer> shapes, IList<IBiff8Structure> records, IList<int> objIndices, IList<IBiff8Structure> textRecords)
+		{
+			List<dn> result = new List<dn>();
+			if (shapes != null && shapes.Count != 0)
+			{
+				int textIndex = 0;
+				for (int i = 0; i < shapes.Count; i++)
+				{
+					if (IsOleOrControl(shapes[i], records[objIndices[i]] as OBJ))
+					{
+						dn item = new dn();
+						item.a((OfficeArtSpContainer) shapes[i].Clone());
+						int objIndex = objIndices[i];
+						if (objIndex < records.Count && records[objIndex] is OBJ)
+						{
+							item.a(records[objIndex] as OBJ);
+						}
+						if (shapes[i].clientTextbox != null)
+						{
+							if (textIndex < textRecords.Count && textRecords[textIndex] is TXO)
+							{
+								item.a(textRecords[textIndex] as TXO);
+								textIndex++;
+							}
+							if (textIndex < textRecords.Count && textRecords[textIndex] is TXO_Continue1)
+							{
+								item.a(textRecords[textIndex] as TXO_Continue1);
+								textIndex++;
+							}
+							if (textIndex < textRecords.Count && textRecords[textIndex] is TxORuns)
+							{
+								item.a(textRecords[textIndex] as TxORuns);
+								textIndex++;
+							}
+                        }
+						result.Add(item);
+                        continue;
+					}
+					if (shapes[i].clientTextbox != null)
+					{
+						if (textIndex < textRecords.Count && textRecords[textIndex] is TXO)
+						{
+							textIndex++;
+						}
+						if (textIndex < textRecords.Count && textRecords[textIndex] is TXO_Continue1)
+						{
+							textIndex++;
+						}
+						if (textIndex < textRecords.Count && textRecords[textIndex] is TxORuns)
+						{
+							textIndex++;
+						}
+                    }
+                }
+			}
+			return result.ToArray();
+		}
+
+		private static bool IsOleOrControl(OfficeArtSpContainer shape, OBJ obj)
+		{
+			if (obj.cmo.ot == 5)
+			{
+				return false;
+			}
+			if (!(shape.shapeProp == null))
+			{
+				if (shape.shapeProp.fOleShape)
+				{
+					return true;
+				}
+				if (shape.shapeProp.ShapeType == ShapeType.HOST_CONTROL)
+				{
+					return true;
+				}
+			}
+			return false;
+		}
+
+		private static void FlattenGroup(OfficeArtSpgrContainer group, ICollection<OfficeArtSpContainer> shapes, bool newAnchor)
+		{
+			List<int> arrangeIdx = new List<int>();
+			FlattenGroup(group, -1d, -1d, -1d, -1d, -1d, -1d, -1d, -1d, shapes, arrangeIdx, newAnchor);
+		}
+
+		private static void FlattenGroup(OfficeArtSpgrContainer group, double left, double right, double top, double bottom, double leftOffset, double rightOffset, double topOffset, double bottomOffset, ICollection<OfficeArtSpContainer> shapes, ICollection<int> order, bool newAnchor)
+		{
+			OfficeArtSpContainer firstSpContainer = group.GetFirstSpContainer();
+			OfficeArtFSPGR shapeGroup = firstSpContainer.shapeGroup;
+			IOfficeDrawingStructure[] rgfb = group.rgfb;
+            if (rgfb == null || rgfb.Length == 0)
+            {
+                return;
+            }
+			for (int i = 1; i < rgfb.Length; i++)
+			{
+				if (rgfb[i] is OfficeArtSpContainer)
+				{
+					order.Add(order.Count);
+					OfficeArtSpContainer shape = (OfficeArtSpContainer) rgfb[i];
+					if (shape.childAnchor != null)
+					{
+						shape.shapeProp.fChild = false;
+						OfficeArtClientAnchorSheet anchor = new OfficeArtClientAnchorSheet();
+						anchor.rh = new OfficeArtRecordHeader();
+						anchor.rh.recInstance = 0;
+						anchor.rh.recLen = (uint)(anchor.Size - 8);
+						anchor.rh.recType = anchor.OfficeDrawingType;
+						anchor.rh.recVer = 0;
+						double xFrom = (double) (shape.childAnchor.xLeft - shapeGroup.xLeft) / (double) (shapeGroup.xRight - shapeGroup.xLeft);
+						double xTo = (double) (shape.childAnchor.xRight - shapeGroup.xLeft) / (double) (shapeGroup.xRight - shapeGroup.xLeft);
+						double yFrom = (double) (shape.childAnchor.yTop - shapeGroup.yTop) / (double) (shapeGroup.yBottom - shapeGroup.yTop);
+						double yTo = (double) (shape.childAnchor.yBottom - shapeGroup.yTop) / (double) (shapeGroup.yBottom - shapeGroup.yTop);
+						if (firstSpContainer.clientAnchor != null)
+						{
+							OfficeArtClientAnchorSheet groupAnchor = (OfficeArtClientAnchorSheet) firstSpContainer.clientAnchor;
+							if (newAnchor)
+							{
+								anchor.Left_New = groupAnchor.Left_New;
+								anchor.LeftOffset = xFrom * (groupAnchor.Right_New - groupAnchor.Left_New);
+								anchor.Right_New = groupAnchor.Left_New;
+								anchor.RightOffSet = xTo * (groupAnchor.Right_New - groupAnchor.Left_New);
+								anchor.Top_New = groupAnchor.Top_New;
+								anchor.TopOffset = yFrom * (groupAnchor.Bottom_New - groupAnchor.Top_New);
+								anchor.Bottom_New = groupAnchor.Top_New;
+								anchor.BottomOffset = yTo * (groupAnchor.Bottom_New - groupAnchor.Top_New);
+							}
+							else
+							{
+								anchor.Left = groupAnchor.Left + xFrom * (groupAnchor.Right - groupAnchor.Left);
+								anchor.Right = groupAnchor.Left + xTo * (groupAnchor.Right - groupAnchor.Left);
+								anchor.Top = groupAnchor.Top + yFrom * (groupAnchor.Bottom - groupAnchor.Top);
+								anchor.Bottom = groupAnchor.Top + yTo * (groupAnchor.Bottom - groupAnchor.Top);
+							}
+						}
+						else if (newAnchor)
+						{
+							anchor.Left_New = (int) left;
+							anchor.LeftOffset = xFrom * (right - left);
+							anchor.Right_New = (int) right;
+							anchor.RightOffSet = xTo * (right - left);
+							anchor.Top_New = (int) top;
+							anchor.TopOffset = yFrom * (bottom - top);
+							anchor.Bottom_New = (int) bottom;
+							anchor.BottomOffset = yTo * (bottom - top);
+						}
+						else
+						{
+							anchor.Left = left + xFrom * (right - left);
+							anchor.Right = left + xTo * (right - left);
+							anchor.Top = top + yFrom * (bottom - top);
+							anchor.Bottom = top + yTo * (bottom - top);
+						}
+						anchor.Anchor = AnchorProperties.MOVE_AND_SIZE_WITH_CELLS;
+						shape.ClientAnchorType = ClientAnchorType.Sheet;
+						shape.clientAnchor = anchor;
+						shape.childAnchor = null;
+						shape.rh.recLen = (uint)(shape.Size - 8);
+					}
+					shapes.Add((OfficeArtSpContainer) rgfb[i]);
+				}
+				else if (rgfb[i] is OfficeArtSpgrContainer)
+				{
+					order.Add(-1);
+					double childLeftOffset = -1d;
+					double childRightOffset = -1d;
+					double childTopOffset = -1d;
+					double childBottomOffset = -1d;
+					double childLeft = -1d;
+					double childRight = -1d;
+					double childTop = -1d;
+					double childBottom = -1d;
+					if (firstSpContainer.clientAnchor != null)
+					{
+						if (newAnchor)
+						{
+							childLeft = ((OfficeArtClientAnchorSheet)firstSpContainer.clientAnchor).Left_New;
+							childRight = ((OfficeArtClientAnchorSheet)firstSpContainer.clientAnchor).Right_New;
+							childTop = ((OfficeArtClientAnchorSheet)firstSpContainer.clientAnchor).Top_New;
+							childBottom = ((OfficeArtClientAnchorSheet)firstSpContainer.clientAnchor).Bottom_New;
+						}
+						else
+						{
+							childLeft = ((OfficeArtClientAnchorSheet)firstSpContainer.clientAnchor).Left;
+							childRight = ((OfficeArtClientAnchorSheet)firstSpContainer.clientAnchor).Right;
+							childTop = ((OfficeArtClientAnchorSheet)firstSpContainer.clientAnchor).Top;
+							childBottom = ((OfficeArtClientAnchorSheet)firstSpContainer.clientAnchor).Bottom;
+						}
+					}
+					else if (firstSpContainer.childAnchor != null)
+					{
+						double groupXFrom = (double) (firstSpContainer.childAnchor.xLeft - shapeGroup.xLeft) / (double) (shapeGroup.xRight - shapeGroup.xLeft);
+						double groupXTo = (double) (firstSpContainer.childAnchor.xRight - shapeGroup.xLeft) / (double) (shapeGroup.xRight - shapeGroup.xLeft);
+						double groupYFrom = (double) (firstSpContainer.childAnchor.yTop - shapeGroup.yTop) / (double) (shapeGroup.yBottom - shapeGroup.yTop);
+						double groupYTo = (double) (firstSpContainer.childAnchor.yBottom - shapeGroup.yTop) / (double) (shapeGroup.yBottom - shapeGroup.yTop);
+						if (newAnchor)
+						{
+							childLeft = left;
+							childLeftOffset = groupXFrom * (right + rightOffset - (left + leftOffset));
+							childRight = left;
+							childRightOffset = groupXTo * (right + rightOffset - (left + leftOffset));
+							childTop = top;
+							childTopOffset = groupYFrom * (bottom + bottomOffset - (top + topOffset));
+							childBottom = top;
+							childBottomOffset = groupYTo * (bottom + bottomOffset - (top + topOffset));
+						}
+						else
+						{
+							childLeft = left + groupXFrom * (right - left);
+							childRight = left + groupXTo * (right - left);
+							childTop = top + groupYFrom * (bottom - top);
+							childBottom = top + groupYTo * (bottom - top);
+						}
+					}
+					FlattenGroup((OfficeArtSpgrContainer) rgfb[i], (int) childLeft, (int) childRight, (int) childTop, (int) childBottom, childLeftOffset, childRightOffset, childTopOffset, childBottomOffset, shapes, order, newAnchor);
+				}
+			}
+		}
+
+		private OfficeArtDggContainer MergeBlipStore(OfficeArtDggContainer target)
+		{
+			OfficeArtDggContainer dgg = l();
+			if (dgg == null)
+			{
+				return target;
+			}
+			if (target == null)
+			{
+				return dgg;
+			}
+			for (int i = 0; i < eca; i++)
+			{
+				dn[] shapes = c((short) i);
+				for (int j = 0; j < shapes.Length; j++)
+				{
+					if (shapes[j].d().shapePrimaryOptions.fopt.HasProperty(OfficeArtFOPTEOPID.PIC_BLIP_ID))
+					{
+						int blipId = shapes[j].d().shapePrimaryOptions.fopt.GetProperty(OfficeArtFOPTEOPID.PIC_BLIP_ID).Value;
+                        IOfficeDrawingStructure[] fileBlock = dgg.blipStore.GetFileBlock(blipId);
+						if (fileBlock != null && fileBlock.Length == 2)
+						{
+							if (target.blipStore == null)
+							{
+                                target.blipStore = new OfficeArtBStoreContainer();
+								target.blipStore.rh = new OfficeArtRecordHeader();
+								target.blipStore.rh.recType = target.blipStore.OfficeDrawingType;
+								target.blipStore.rh.recVer = 15;
+							}
+							target.blipStore.AddFileBlock(fileBlock[0]);
+							target.blipStore.AddFileBlock(fileBlock[1]);
+							shapes[j].d().shapePrimaryOptions.fopt.SetProperty(OfficeArtFOPTEOPID.PIC_BLIP_ID, target.blipStore.BlipCount, true);
+							shapes[j].d().shapePrimaryOptions.rh.recInstance = (ushort) shapes[j].d().shapePrimaryOptions.fopt.rgfopte.Length;
+							shapes[j].d().shapePrimaryOptions.rh.recLen = (uint) (shapes[j].d().shapePrimaryOptions.Size - 8);
+							target.blipStore.rh.recInstance = (ushort) target.blipStore.BlipCount;
+							target.blipStore.rh.recLen = (uint) (target.blipStore.Size - 8);
+						}
+					}
+					if (shapes[j].d().shapePrimaryOptions.fopt.HasProperty(OfficeArtFOPTEOPID.BLIP_ID))
+					{
+						int blipId = shapes[j].d().shapePrimaryOptions.fopt.GetProperty(OfficeArtFOPTEOPID.BLIP_ID).Value;
+                        IOfficeDrawingStructure[] fileBlock = dgg.blipStore.GetFileBlock(blipId);
+						if (fileBlock != null && fileBlock.Length == 2)
+						{
+							if (target.blipStore == null)
+							{
+                                target.blipStore = new OfficeArtBStoreContainer();
+								target.blipStore.rh = new OfficeArtRecordHeader();
+								target.blipStore.rh.recType = target.blipStore.OfficeDrawingType;
+								target.blipStore.rh.recVer = 15;
+							}
+							target.blipStore.AddFileBlock(fileBlock[0]);
+							target.blipStore.AddFileBlock(fileBlock[1]);
+							shapes[j].d().shapePrimaryOptions.fopt.SetProperty(OfficeArtFOPTEOPID.BLIP_ID, target.blipStore.BlipCount, true);
+							shapes[j].d().shapePrimaryOptions.rh.recInstance = (ushort) shapes[j].d().shapePrimaryOptions.fopt.rgfopte.Length;
+							shapes[j].d().shapePrimaryOptions.rh.recLen = (uint) (shapes[j].d().shapePrimaryOptions.Size - 8);
+							target.blipStore.rh.recInstance = (ushort) target.blipStore.BlipCount;
+							target.blipStore.rh.recLen = (uint) (target.blipStore.Size - 8);
+						}
+					}
+					an.Add(shapes[j].a());
+				}
+			}
+			target.rh.recLen = (uint) (target.Size - 8);
+			return target;
+		}
+
+		internal bool WriteExternSheet(ref MemoryStream stream)
+		{
+			new g1();
+			ArrayList sheetNames = new ArrayList();
+			List<short> sheetIndices = null;
+            List<SupBookBiff8Structure> supBooks = new List<SupBookBiff8Structure>();
+            ebq.ExcelGetNames(null, null, sheetNames, false);
+			ExternSheet externSheet = new ExternSheet();
+			stream = new MemoryStream();
+			if (sheetNames.Count > 0)
+			{
+				sheetIndices = a((IEnumerable) sheetNames);
+				for (int i = 0; sheetIndices != null && i < sheetIndices.Count; i++)
+				{
+					externSheet.AddXti(a(0, sheetIndices[i], sheetIndices[i]));
+                }
+                supBooks.Add(h());
+            }
+			CollectFormulaReferences(new List<Lbl>(), supBooks, new List<ExternName>(), externSheet);
+			if (supBooks.Count > 0)
+			{
+				for (int i = 0; i < supBooks.Count; i++)
+				{
+					fu.a(supBooks[i], stream);
+				}
+			}
+			if (externSheet.rgXTI != null)
+			{
+				fu.a(externSheet, stream);
+			}
+			return true;
+		}
+
+		internal bool WriteNames(ref MemoryStream stream)
+		{
+			new g1();
+			ArrayList externNames = new ArrayList();
+			ArrayList names = new ArrayList();
+			ArrayList nameValues = new ArrayList();
+            ArrayList sheetRefs = new ArrayList();
+			List<short> nameScopes = new List<short>();
+			bool hasNames = false;
+            ebq.ExcelGetExternNames(externNames);
+            bool hasExternNames = a(externNames);
+			if (ebq is IExcelBiffWrite2)
+			{
+				((IExcelBiffWrite2) ebq).ExcelGetNames(names, nameValues, sheetRefs, hasExternNames, nameScopes);
+			}
+			else
+			{
+				ebq.ExcelGetNames(names, nameValues, sheetRefs, hasExternNames);
+				for (int i = 0; i < names.Count; i++)
+				{
+					nameScopes.Add(-1);
+				}
+			}
+			List<Lbl> labels = a(names, nameValues, nameScopes);
+			List<SupBookBiff8Structure> supBooks = new List<SupBookBiff8Structure>();
+			List<ExternName> externNameRecords = new List<ExternName>();
+			ExternSheet externSheet = new ExternSheet();
+			if (!ecf)
+			{
+				List<Lbl> builtInLabels;
+				if (((ISupportedProduct) ebq).Product == SupportedProduct.SpreadWeb)
+				{
+					builtInLabels = b(sheetRefs);
+				}
+				else
+				{
+					builtInLabels = b();
+				}
+				if (builtInLabels.Count > 0)
+				{
+					for (int i = 0; i < labels.Count; i++)
+					{
+						if (builtInLabels.Count == 0)
+						{
+							break;
+						}
+						if (labels[i].Name.rgb[0] == 7)
+						{
+							for (int j = 0; j < builtInLabels.Count; j++)
+							{
+								if (builtInLabels[j].itab == labels[i].itab)
+								{
+                                    labels[i] = builtInLabels[j];
+									builtInLabels.RemoveAt(j);
+									break;
+								}
+							}
+						}
+					}
+				}
+				if (builtInLabels.Count > 0)
+				{
+					labels.AddRange(builtInLabels);
+				}
+			}
+			if (names.Count > 0 || sheetRefs.Count > 0)
+			{
+				hasNames = true;
+			}
+			if (n() != null)
+			{
+				List<IBiff8Structure> existingNames = global::d.b(n().c(), BiffRec._NAME);
+                foreach (IBiff8Structure current in existingNames)
+				{
+					Lbl lbl = current as Lbl;
+					if (lbl.rgce == null || lbl.rgce.Length == 0)
+					{
+						Lbl copy = lbl.Clone() as Lbl;
+						if (copy != null)
+						{
+							copy.itab = (ushort) (a((short) (copy.itab - 1)) + 1);
+							labels.Add(copy);
+						}
+					}
+				}
+			}
+			if (hasNames || hasExternNames)
+			{
+				List<short> sheetIndices = null;
+				short localBook = 0;
+				short addInBook = 0;
+				if (hasExternNames && hasNames)
+				{
+					supBooks.Add(h());
+					supBooks.Add(a((IList) externNames));
+					externNameRecords.AddRange(b((IList) externNames));
+                    addInBook = 1;
+					localBook = 0;
+				}
+				else if (hasExternNames)
+				{
+					supBooks.Add(a((IList) externNames));
+					externNameRecords.AddRange(b((IList) externNames));
+					supBooks.Add(h());
+                    addInBook = 0;
+					localBook = 1;
+				}
+				else
+				{
+					supBooks.Add(h());
+				}
+				if (hasNames)
+				{
+					sheetIndices = a((IEnumerable) sheetRefs);
+				}
+				if (hasExternNames)
+				{
+					externSheet.AddXti(a((ushort) addInBook, -2, -2));
+                    if (sheetIndices == null)
+					{
+						externSheet.AddXti(a((ushort) localBook, 0, 0));
+					}
+				}
+				if (hasNames)
+				{
+					for (int i = 0; sheetIndices != null && i < sheetIndices.Count; i++)
+					{
+						externSheet.AddXti(a((ushort) localBook, sheetIndices[i], sheetIndices[i]));
+					}
+				}
+			}
+			CollectFormulaReferences(labels, supBooks, externNameRecords, externSheet);
+			MemoryStream memoryStream;
+			if (ebq is ISupportedProduct && ((ISupportedProduct) ebq).Product == SupportedProduct.SpreadWin)
+			{
+				memoryStream = new aw();
+			}
+			else
+			{
+				memoryStream = new MemoryStream();
+			}
+			if (supBooks.Count > 0)
+			{
+				for (int i = 0; i < supBooks.Count; i++)
+				{
+					fu.a(supBooks[i], memoryStream);
+					if (supBooks[i].cch == 14849 || (supBooks[i].virtPath != null && supBooks[i].virtPath.Text == "EUROTOOL.XLA"))
+					{
+						for (int j = 0; j < externNameRecords.Count; j++)
+						{
+							fu.a(externNameRecords[j], memoryStream);
+						}
+					}
+                }
+            }
+			if (externSheet.rgXTI != null)
+			{
+				fu.a(externSheet, memoryStream);
+			}
+			for (int i = 0; labels != null && i < labels.Count; i++)
+			{
+				fu.a(labels[i], memoryStream);
+			}
+			stream = memoryStream;
+			return true;
+		}
+
+		private void CollectFormulaReferences(List<Lbl> labels, List<SupBookBiff8Structure> supBooks, List<ExternName> externNames, ExternSheet externSheet)
+		{
+			if (n() == null)
+			{
+				return;
+			}
+			for (int i = 0; i < n().b().Count; i++)
+			{
+				if (n().a()[i] == c1.b)
+				{
+					for (int j = 0; n().b()[i].c() != null && j < n().b()[i].c().Count; j++)
+					{
+						if (n().b()[i].c()[j] is OBJ)
+						{
+							OBJ obj = (OBJ) n().b()[i].c()[j];
+							if (obj.macro != null && obj.macro.fmla != null && obj.macro.fmla.fmla != null)
+							{
+								a(obj.macro.fmla.fmla, labels, supBooks, externNames, externSheet);
+							}
+							if (obj.list != null && obj.list.fmla != null && obj.list.fmla.fmla != null)
+							{
+								a(obj.list.fmla.fmla, labels, supBooks, externNames, externSheet);
+							}
+						}
+					}
+				}
+			}
+			dn[] shapes;
+			for (int i = 0; i < eca; i++)
+			{
+				shapes = c((short) i);
+				for (int j = 0; j < shapes.Length; j++)
+				{
+					if (shapes[j].a().macro != null && shapes[j].a().macro.fmla != null && shapes[j].a().macro.fmla.fmla != null)
+					{
+						a(shapes[j].a().macro.fmla.fmla, labels, supBooks, externNames, externSheet);
+					}
+				}
+			}
+		}
+	}
+}

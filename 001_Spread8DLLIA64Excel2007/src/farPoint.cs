@@ -1,0 +1,396 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using FarPoint.Excel;
+using FarPoint.Excel.EntityClassLibrary.DrawingML;
+using FarPoint.Excel.EntityClassLibrary.Package;
+
+internal class PackageRelationships
+{
+    public static m ReadRelationships(bi package)
+    {
+        m root = new m(string.Empty, string.Empty);
+        LoadRelationships(root, package);
+        return root;
+    }
+
+    private static void LoadRelationships(m part, bi package)
+    {
+        LoadRelationships(part, package, new HashSet<string>(StringComparer.OrdinalIgnoreCase));
+    }
+
+    private static void LoadRelationships(m part, bi package, HashSet<string> loading)
+    {
+        if (part == null)
+            return;
+        string partPath = part.b() ?? string.Empty;
+        if (!loading.Add(partPath))
+            return;
+        try
+        {
+            var relationships = a2.a(part.b(), package);
+            if (relationships != null)
+            {
+                foreach (string id in relationships.Keys)
+                {
+                    var target = (string[]) relationships[id];
+                    if (target.Length < 2)
+                        return;
+                    string targetPath = target[0];
+                    if (targetPath.IndexOf('/') != 0 && !IsExternalUri(targetPath))
+                        targetPath = (part.b() == null || part.b().Length == 0 ? "\\" : Path.GetDirectoryName(part.b()) + "\\") + target[0].Replace('/', '\\');
+                    string normalizedPath = NormalizePath(targetPath);
+                    var child = new m(normalizedPath, target[1]);
+                    if (!IsExternalUri(normalizedPath))
+                        LoadRelationships(child, package, loading);
+                    if (part.d().Contains(id))
+                        part.d()[id] = child;
+                    else
+                        part.d().Add(id, child);
+                }
+            }
+        }
+        finally
+        {
+            loading.Remove(partPath);
+        }
+    }
+
+    private static bool IsExternalUri(string path)
+    {
+        if (string.IsNullOrEmpty(path))
+            return false;
+        if (path.StartsWith("file:///", StringComparison.InvariantCultureIgnoreCase))
+            return true;
+        if (path.StartsWith("http://", StringComparison.InvariantCultureIgnoreCase))
+            return true;
+        return false;
+    }
+
+    public static string NormalizePath(string path)
+    {
+        if (string.IsNullOrEmpty(path))
+            return path;
+        if (path.IndexOf("..") >= 0)
+        {
+            var segments = path.Split("\\/".ToCharArray());
+            var kept = new ArrayList();
+            for (int i = 0; i < (int) segments.Length; i++)
+            {
+                if (segments[i] != "..")
+                {
+                    kept.Add(segments[i]);
+                }
+                else if (kept.Count > 0)
+                {
+                    kept.RemoveAt(kept.Count - 1);
+                }
+            }
+            path = string.Empty;
+            foreach (string segment in kept)
+            {
+                if (string.IsNullOrEmpty(segment))
+                    continue;
+                path = string.Concat(path, "\\", segment);
+            }
+        }
+        return path;
+    }
+
+    public static bool WriteRelationships(m part, go.bne writer)
+    {
+        if (part == null || writer == null)
+            return false;
+        bool result = true;
+        SaveRelationships(part, writer);
+        return result;
+    }
+
+    private static void SaveRelationships(m part, go.bne writer)
+    {
+        if (part == null || part.d() == null || part.d().Count == 0 || writer == null)
+            return;
+        string directoryName = string.IsNullOrEmpty(part.b()) ? string.Empty : Path.GetDirectoryName(part.b());
+        string fileName = string.IsNullOrEmpty(part.b()) ? string.Empty : Path.GetFileName(part.b());
+        var targets = new Hashtable();
+        foreach (string id in part.d().Keys)
+        {
+            var item = part.d()[id] as m;
+            if (item != null)
+            {
+                var target = new string[2];
+                string relativePath = item.b();
+                if (!string.IsNullOrEmpty(directoryName) && System.IO.Path.GetDirectoryName(relativePath).StartsWith(directoryName))
+                    relativePath = relativePath.Remove(0, directoryName.Length + 1);
+                relativePath = relativePath.Replace('\\', '/');
+                if (relativePath == "/xl/workbook.xml")
+                {
+                    while (relativePath.Length > 0 && relativePath[0] == '/')
+                        relativePath = relativePath.Remove(0, 1);
+                }
+                target[0] = relativePath;
+                target[1] = item.c();
+                if (targets.Contains(id))
+                    targets[id] = target;
+                else
+                    targets.Add(id, target);
+            }
+            SaveRelationships(item, writer);
+        }
+        var cTRelationship = a2.a(targets);
+        if (cTRelationship != null)
+            writer.a(directoryName + "\\_rels\\" + fileName + ".rels", FarPoint.Excel.ExcelXMLHelpers.CreateStreamFromObject(cTRelationship, typeof(CT_Relationships)));
+    }
+}
+
+internal class DrawingPartHelper
+{
+    private const int MaxColumns = 16384;
+    private const int MaxRows = 1048576;
+
+    public static bool ReadDrawing(IExcelRead reader, CT_OfficeStyleSheet styleSheet, short sheet, m drawingPart, bi package, FarPoint.Excel.ExcelOpenFlags openFlags)
+    {
+        CT_Drawing1 drawing = package.b<CT_Drawing1>(drawingPart.b());
+        var images = drawingPart.a("http://schemas.openxmlformats.org/officeDocument/2006/relationships/image");
+        var bne = package.a();
+        if (reader is IOptimizedExcel2)
+        {
+            var blipTable = new Hashtable();
+            for (int i = 0; images != null && i < (int) images.Length; i++)
+            {
+                var blip = new FarPoint.Excel.Blip()
+                {
+                    Id = drawingPart.b(images[i].b()),
+                    Name = Path.GetFileName(images[i].b())
+                };
+                var stream = bne.a(images[i].b(), true, true);
+                blip.Stream = stream;
+                blipTable.Add(blip.Id, blip);
+            }
+            ((IOptimizedExcel2)reader).ExcelSetShapeBlips(sheet, styleSheet, drawing, blipTable);
+        }
+        else
+        {
+            var blips = new List<FarPoint.Excel.Blip>();
+            for (int i = 0; images != null && i < (int) images.Length; i++)
+            {
+                var blip = new FarPoint.Excel.Blip()
+                {
+                    Id = drawingPart.b(images[i].b()),
+                    Name = Path.GetFileName(images[i].b()),
+                    Stream = bne.d(images[i].b())
+                };
+                blips.Add(blip);
+            }
+            reader.ExcelSetShapes(sheet, styleSheet, drawing, blips);
+        }
+        var charts = drawingPart.a("http://schemas.openxmlformats.org/officeDocument/2006/relationships/chart");
+        if (charts != null && charts.Length != 0)
+        {
+            int chartIndex = 0;
+            for (int i = 0; i < (int) charts.Length; i++)
+            {
+                var m = charts[i];
+                string str = drawingPart.b(charts[i].b());
+                string empty = string.Empty;
+                bool flag;
+                object obj;
+                FindChartAnchor(drawing, str, ref empty, out flag, out obj);
+                bool imported = bmf.a(reader, m, sheet, chartIndex, empty, flag, str, obj, styleSheet, package, new Rectangle());
+                if (imported)
+                    chartIndex++;
+                else
+                    reader.ExcelChartReader.AddImportChartWaring(false, empty, sheet, i);
+            }
+        }
+        if ((openFlags & FarPoint.Excel.ExcelOpenFlags.DocumentCachingOnly) == FarPoint.Excel.ExcelOpenFlags.DocumentCachingOnly && drawingPart != null)
+        {
+            bne.c(drawingPart.b());
+            if (drawing != null && (drawing.absoluteAnchor != null || drawing.oneCellAnchor != null || drawing.twoCellAnchor != null))
+                bne.a(drawingPart.b(), FarPoint.Excel.ExcelXMLHelpers.CreateStreamFromObject(drawing, drawing.GetType()));
+        }
+        return true;
+    }
+
+    private static bool FindChartName(object shape, string chartId, ref string name)
+    {
+        if (shape is CT_GraphicalObjectFrame)
+        {
+            var cTGraphicalObjectFrame = shape as CT_GraphicalObjectFrame;
+            bool flag = FrameReferencesChart(cTGraphicalObjectFrame, chartId);
+            if (flag && cTGraphicalObjectFrame.nvGraphicFramePr != null && cTGraphicalObjectFrame.nvGraphicFramePr.cNvPr != null)
+            {
+                name = cTGraphicalObjectFrame.nvGraphicFramePr.cNvPr.name;
+                return true;
+            }
+        }
+        else if (shape is CT_GroupShape)
+        {
+            var cTGroupShape = shape as CT_GroupShape;
+            for (int i = 0; i < (int) cTGroupShape.Items.Length; i++)
+            {
+                object item = cTGroupShape.Items[i];
+                bool found = FindChartName(item, chartId, ref name);
+                if (found)
+                    return true;
+            }
+        }
+        else if (shape is CT_GroupShape1)
+        {
+            var cTGroupShape1 = shape as CT_GroupShape1;
+            for (int j = 0; j < (int) cTGroupShape1.Items.Length; j++)
+            {
+                object obj = cTGroupShape1.Items[j];
+                bool found = FindChartName(obj, chartId, ref name);
+                if (found)
+                    return true;
+            }
+        }
+        return false;
+    }
+
+    private static void FindChartAnchor(CT_Drawing1 drawing, string chartId, ref string name, out bool isGroup, out object anchor)
+    {
+        bool flag = false;
+        isGroup = false;
+        anchor = null;
+        if (drawing.twoCellAnchor != null)
+        {
+            foreach (var cTTwoCellAnchor in drawing.twoCellAnchor)
+            {
+                if (cTTwoCellAnchor.Item == null)
+                    continue;
+                flag = FindChartName(cTTwoCellAnchor.Item, chartId, ref name);
+                if (!flag)
+                    continue;
+                anchor = cTTwoCellAnchor;
+                return;
+            }
+        }
+        else if (drawing.absoluteAnchor != null)
+        {
+            var cTAbsoluteAnchorArray = drawing.absoluteAnchor;
+            int num = 0;
+            while (num < (int) cTAbsoluteAnchorArray.Length)
+            {
+                var cTAbsoluteAnchor = cTAbsoluteAnchorArray[num];
+                if (cTAbsoluteAnchor.Item == null)
+                {
+                    num++;
+                }
+                else
+                {
+                    flag = FindChartName(cTAbsoluteAnchor.Item, chartId, ref name);
+                    if (!flag)
+                    {
+                        num++;
+                    }
+                    else
+                    {
+                        anchor = cTAbsoluteAnchor;
+                        return;
+                    }
+                }
+            }
+        }
+    }
+
+    private static bool FrameReferencesChart(CT_GraphicalObjectFrame frame, string chartId)
+    {
+        if (frame != null && frame.graphic != null && frame.graphic.graphicData != null && frame.graphic.graphicData.uri == "http://schemas.openxmlformats.org/drawingml/2006/chart")
+        {
+            var anys = frame.graphic.graphicData.Any;
+            for (int i = 0; i < (int) anys.Length; i++)
+            {
+                var xmlElement = anys[i];
+                if (xmlElement.HasAttributes)
+                {
+                    for (int j = 0; j < xmlElement.Attributes.Count; j++)
+                    {
+                        if (xmlElement.Attributes[j].Value.Equals(chartId))
+                            return true;
+                    }
+                }
+            }
+        }
+        return false;
+    }
+
+    public static CT_Drawing1 BuildDrawing(IExcelWrite writer, short sheet, List<FarPoint.Excel.Blip> blips, List<FarPoint.Excel.BlipChart> blipCharts)
+    {
+        var cTAbsoluteAnchors = new List<CT_AbsoluteAnchor>();
+        var cTOneCellAnchors = new List<CT_OneCellAnchor>();
+        var cTTwoCellAnchors = new List<CT_TwoCellAnchor>();
+        writer.ExcelGetShapes(sheet, cTAbsoluteAnchors, cTOneCellAnchors, cTTwoCellAnchors, blips);
+        if (writer.ExcelChartWriter != null)
+        {
+            int num = writer.ExcelChartWriter.ExcelGetChartCount(sheet);
+            for (int i = 0; i < num; i++)
+            {
+                writer.ExcelChartWriter.ExcelGetChartAnchor(sheet, i, out string name, out CT_TwoCellAnchor cTTwoCellAnchor);
+                if (cTTwoCellAnchor != null)
+                {
+                    var blipChart = new FarPoint.Excel.BlipChart()
+                    {
+                        Name = name
+                    };
+                    var cTChartSpace = bmf.b(writer, sheet, i);
+                    blipChart.ChartSpace = cTChartSpace;
+                    if (cTTwoCellAnchor.Item is CT_GraphicalObjectFrame)
+                    {
+                        var item = cTTwoCellAnchor.Item as CT_GraphicalObjectFrame;
+                        item.graphic = new CT_GraphicalObject()
+                        {
+                            graphicData = new CT_GraphicalObjectData()
+                            {
+                                uri = "http://schemas.openxmlformats.org/drawingml/2006/chart"
+                            }
+                        };
+                        blipChart.GraphicalObject = item.graphic;
+                    }
+                    blipCharts.Add(blipChart);
+                    cTTwoCellAnchors.Add(cTTwoCellAnchor);
+                }
+            }
+        }
+        RemoveOutOfRangeAnchors(cTAbsoluteAnchors, cTOneCellAnchors, cTTwoCellAnchors);
+        if (cTAbsoluteAnchors.Count == 0 && cTOneCellAnchors.Count == 0 && cTTwoCellAnchors.Count == 0)
+            return null;
+        var cTDrawing1 = new CT_Drawing1();
+        if (cTAbsoluteAnchors.Count > 0)
+            cTDrawing1.absoluteAnchor = cTAbsoluteAnchors.ToArray();
+        if (cTOneCellAnchors.Count > 0)
+            cTDrawing1.oneCellAnchor = cTOneCellAnchors.ToArray();
+        if (cTTwoCellAnchors.Count > 0)
+            cTDrawing1.twoCellAnchor = cTTwoCellAnchors.ToArray();
+        return cTDrawing1;
+    }
+
+    private static void RemoveOutOfRangeAnchors(List<CT_AbsoluteAnchor> absoluteAnchors, List<CT_OneCellAnchor> oneCellAnchors, List<CT_TwoCellAnchor> twoCellAnchors)
+    {
+        int num = 0;
+        while (oneCellAnchors != null && num < oneCellAnchors.Count)
+        {
+            if (oneCellAnchors[num].from.row > MaxRows || oneCellAnchors[num].@from.col > MaxColumns)
+            {
+                oneCellAnchors.RemoveAt(num);
+            }
+            else
+            {
+                num++;
+            }
+        }
+        int num1 = 0;
+        while (twoCellAnchors != null && num1 < twoCellAnchors.Count)
+        {
+            if (twoCellAnchors[num1].from.row > MaxRows)
+                twoCellAnchors.RemoveAt(num1);
+            else if (twoCellAnchors[num1].@from.col > MaxColumns)
+                twoCellAnchors.RemoveAt(num1);
+            else
+                num1++;
+        }
+    }
+}

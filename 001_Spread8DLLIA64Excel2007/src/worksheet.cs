@@ -1,0 +1,689 @@
+using System;
+using System.Globalization;
+using FarPoint.Excel;
+
+internal partial class gv {
+        internal bool WriteCells(short sheetIndex, System.IO.MemoryStream stream, System.Collections.ArrayList rows, System.Collections.ArrayList columns, ExcelSaveFlags flags) {
+            System.Collections.ArrayList cells = new System.Collections.ArrayList();
+            System.Collections.ArrayList values = new System.Collections.ArrayList();
+            System.Collections.ArrayList formulas = new System.Collections.ArrayList();
+            System.Collections.ArrayList styles = new System.Collections.ArrayList();
+            g1 header = new g1();
+            int cellCount = 0;
+            short options = 0;
+            bmy row = null;
+            bmy column = null;
+            int rowCount = rows.Count;
+            short columnCount = (short) columns.Count;
+            short groupStart = 0;
+            bmy group = null;
+            bmy defaultColumn = null;
+            short errorCode = 0;
+            int maxCol = 0;
+
+            bool isSpreadWin = this.ebq is ISupportedProduct && ((ISupportedProduct)this.ebq).Product == SupportedProduct.SpreadWin;
+            if (isSpreadWin)
+            {
+                ebq.ExcelGetCellInfo(sheetIndex, cells, null, null, null);
+            }
+            else 
+            {
+                ebq.ExcelGetCellInfo(sheetIndex, cells, values, formulas, styles);
+            }
+            cellCount = cells.Count;
+            for (int i = 0; i < cells.Count; i++) {
+                TriCoord coord = (TriCoord) cells[i];
+                if (coord.Col > maxCol) 
+				{
+                    maxCol = coord.Col;
+                }
+            }
+			
+            for (int i = 0; i < rows.Count; i++) {
+                bmy rowInfo = (bmy) rows[i];
+                if (rowInfo.c < maxCol + 1) 
+				{
+                    rowInfo.c = (ushort) (maxCol + 1);
+                }
+            }
+            if (!this.ecf) {
+                if (columnCount > 0 && ((bmy) columns[0]).i) {
+                    defaultColumn = (bmy) columns[0];
+                    columns.RemoveAt(0);
+                    columnCount--;
+                }
+                for (int i = 1; i < columnCount; i++) {
+                    group = (bmy) columns[groupStart];
+                    column = (bmy) columns[i];
+                    if (column.i) {
+                        defaultColumn = (bmy) columns[i];
+                        columns.RemoveAt(i);
+                        columnCount--;
+                        i--;
+                    } else if (group.c + 1 == column.ezw && group.e == column.e && group.f == column.f && group.d == column.d && group.k == column.k && group.l == column.l) {
+                        group.c = column.c;
+                        if (group.c == 255) {
+                            group.c++;
+                            columns.RemoveRange(i, columns.Count - i);
+                            columnCount = (short) columns.Count;
+                            break;
+                        } else {
+                            columns.RemoveAt(i);
+                            i--;
+                            columnCount--;
+                        }
+                    } else {
+                        groupStart = (short) i;
+                    }
+                }
+                if (defaultColumn != null) {
+                    int nextCol = 0;
+                    for (int i = 0; i < columnCount; i++) {
+                        bmy current = (bmy) columns[i];
+                        if (current.ezw > nextCol) {
+                            bmy gapColumn = new bmy();
+                            gapColumn.ezw = (ushort) nextCol;
+                            gapColumn.c = (ushort) (current.ezw - 1);
+                            gapColumn.e = defaultColumn.e;
+                            gapColumn.d = defaultColumn.d;
+                            gapColumn.f = defaultColumn.f;
+                            gapColumn.k = defaultColumn.k;
+                            gapColumn.j = defaultColumn.j;
+                            columns.Insert(i, (System.Object) gapColumn);
+                            columnCount++;
+                        }
+                        nextCol = current.c + 1;
+                    }
+                    if (nextCol != 255) {
+                        bmy tailColumn = new bmy();
+                        tailColumn.ezw = (ushort) nextCol;
+                        tailColumn.c = 256;
+                        tailColumn.e = defaultColumn.e;
+                        tailColumn.d = defaultColumn.d;
+                        tailColumn.f = defaultColumn.f;
+                        tailColumn.k = defaultColumn.k;
+                        tailColumn.j = defaultColumn.j;
+                        columns.Add((System.Object) tailColumn);
+                        columnCount++;
+                    }
+                }
+                for (int i = 0; i < columnCount; i++) {
+                    if (((bmy) columns[i]).f == -1) {
+                        ((bmy) columns[i]).f = 15;
+                    } else {
+                        ((bmy) columns[i]).f += 21;
+                    }
+                }
+                for (int i = 0; i < columnCount; i++) {
+                    column = (bmy) columns[i];
+                    if ((!column.e && !column.l)) {
+                        options = 0;
+                    } else {
+                        options = 1;
+                    }
+                    short widthInChars = (short) (column.d / this.ecb);
+                    if (widthInChars != this.ae) {
+                        options = (short) (options | 2);
+                    }
+                    options = (short) (options | ((ushort) (column.k << 8)));
+                    options = (short) (options | ((ushort) ((column.j ? 16 : 0) << 8)));
+                    header.dyb = BiffRec.COLINFO;
+                    header.b = 12;
+                    fu.a(header, stream);
+                    fu.a(column.ezw, stream);
+                    fu.a(column.c, stream);
+                    fu.a((ushort) (column.d * 256 / this.ecb), stream);
+                    fu.a(column.f, stream);
+                    fu.a(options, stream);
+                    fu.a((short) 2, stream);
+                }
+            }
+            for (int i = 0; i < rowCount; i++) {
+                row = (bmy) rows[i];
+                if (!this.ecf) {
+                    if (row.f == -1) {
+                        row.f = 15;
+                    } else {
+                        row.f += 21;
+                    }
+                } else {
+                    row.f = 15;
+                    row.e = false;
+                }
+            }
+            int rowIndex = 0;
+            for (int i = 0; i < cellCount; i++) {
+                TriCoord cell = (TriCoord) cells[i];
+                bool found = true;
+                int insertAt = -1;
+                if (cell.Col >= 0 && cell.Row >= 0) {
+                    rowCount = rows.Count;
+                    if (rowCount == 0) {
+                        found = false;
+                    } else if (cell.Row != ((bmy) rows[rowIndex]).ezw) {
+                        if (cell.Row < ((bmy) rows[rowIndex]).ezw) {
+                            rowIndex = 0;
+                        }
+                        while (rowIndex < rowCount && cell.Row > ((bmy) rows[rowIndex]).ezw) {
+                            rowIndex++;
+                        }
+                        if (rowIndex == rowCount) {
+                            found = false;
+                        } else if (cell.Row < ((bmy) rows[rowIndex]).ezw) {
+                            found = false;
+                            insertAt = rowIndex;
+                        }
+                    }
+                    if (found) {
+                        if ((((bmy) rows[rowIndex]).b > cell.Col)) {
+                            ((bmy) rows[rowIndex]).b = (ushort) (cell.Col);
+                        } else if (((bmy) rows[rowIndex]).c < cell.Col + 1) {
+                            ((bmy) rows[rowIndex]).c = (ushort) (cell.Col + 1);
+                        }
+                    } else {
+                        row = new bmy();
+                        row.ezw = (ushort) (cell.Row);
+                        row.b = (ushort) (cell.Col);
+                        row.c = (ushort) (cell.Col + 1);
+                        row.d = (ushort) this.ebz;
+                        row.h = true;
+                        row.g = true;
+                        if (insertAt == -1) {
+                            rows.Add((System.Object) row);
+                        } else {
+                            rows.Insert(insertAt, (System.Object) row);
+                        }
+                    }
+                }
+            }
+            header.dyb = BiffRec.DIMENSIONS;
+            header.b = 14;
+            int lastRow = 0;
+            if (rows.Count > 0) {
+                lastRow = ((bmy) rows[rows.Count - 1]).ezw + 1;
+            }
+            this.a(header, (System.Object) stream, (System.Object) sheetIndex, (System.Object) lastRow);
+            rowCount = rows.Count;
+            for (int i = 0; i < rowCount; i++) {
+                row = (bmy) rows[i];
+                header.dyb = BiffRec.ROW;
+                header.b = 16;
+                fu.a(header, stream);
+                if (row.e) {
+                    if (!this.ecf || isSpreadWin) {
+                        if ((flags & ExcelSaveFlags.AutoRowHeight) == ExcelSaveFlags.AutoRowHeight) {
+                            options = 0;
+                        } else {
+                            options = 64;
+                        }
+                    } 
+                    if (!isSpreadWin) {
+                        options = (short) (options | 288);
+                    }
+                    if (!this.ecf) {
+                        options = (short) (options | row.k);
+                        options = (short) (options | (row.j ? 16 : 0));
+                        options = (short) (options | ((row.l || row.e) ? 32 : 0));
+                        options = (short) (options | 256);
+                    }
+
+                    fu.a(row.ezw, stream);
+                    fu.a(row.b, stream);
+                    fu.a(row.c, stream);
+                    fu.a(row.d, stream);
+                    fu.a((ushort) 0, stream);
+                    fu.a((ushort) 0, stream);
+                    if (row.f != 15 && !row.h) {
+                        options = (short) (options | 128);
+                    }
+                    if (row.g) {
+                        options = (short) (options | 256);
+                    }
+                } else if (!this.ecf) {
+                    if ((flags & ExcelSaveFlags.AutoRowHeight) == ExcelSaveFlags.AutoRowHeight) {
+                        options = 0;
+                    } else {
+                        options = 64;
+                    }
+                    options = (short) (options | row.k);
+                    options = (short) (options | (row.j ? 16 : 0));
+                    options = (short) (options | (row.l ? 32 : 0));
+                    options = (short) (options | 256);
+                    fu.a(row.ezw, stream);
+                    fu.a(row.b, stream);
+                    fu.a(row.c, stream);
+                    fu.a(row.d, stream);
+                    fu.a((ushort) 0, stream);
+                    fu.a((ushort) 0, stream);
+                    if (row.f != 15 && !row.h) {
+                        options = (short) (options | 128);
+                    }
+                    if (row.g) {
+                        options = (short) (options | 256);
+                    }
+                } else {
+                    fu.a(row.ezw, stream);
+                    fu.a(row.b, stream);
+                    fu.a(row.c, stream);
+                    fu.a(this.ebz, stream);
+                    fu.a((ushort) 0, stream);
+                    fu.a((ushort) 0, stream);
+                    options = 0;
+                    row.f = 15;
+                }
+                fu.a(options, stream);
+                fu.a(row.f, stream);
+            }
+            bool writeFormulas = !((flags & ExcelSaveFlags.NoFormulas) == ExcelSaveFlags.NoFormulas);
+            for (int i = 0; i < cellCount; i++) {
+                if (((TriCoord) cells[i]).Row >= 0 && ((TriCoord) cells[i]).Col >= 0) {
+                    TriCoordCellData cellData = cells[i] as TriCoordCellData;
+                    bool useCellData = isSpreadWin && cellData != null;
+                    System.Object value = useCellData ? cellData.Value : values[i];
+                    short style = useCellData ? cellData.StyleIndex : styles[i] != null ? (short) styles[i] : (short) -1;
+                    System.Object formula = useCellData ? cellData.Formula : formulas[i];
+                    if (style == -1) {
+                        style = 15;
+                    } else {
+                        style += 21;
+                    }
+                    try {
+                        if (writeFormulas && formula != null) {
+                            bool needsString = false;
+                            System.Collections.ArrayList parsed = (System.Collections.ArrayList) ebq.ExcelGetCellFormula(sheetIndex, ((TriCoord) cells[i]).Row, ((TriCoord) cells[i]).Col, formula);
+                            header.dyb = BiffRec.FORMULA2;
+                            header.b = (short) (22 + ((byte[]) parsed[0]).Length);
+                            if (parsed.Count > 1) {
+                                header.b += (short) ((byte[]) parsed[1]).Length;
+                            }
+                            fu.a(header, stream);
+                            fu.a((ushort) ((TriCoord) cells[i]).Row, stream);
+                            fu.a((ushort) ((TriCoord) cells[i]).Col, stream);
+                            if (!this.ecf) {
+                                fu.a((ushort) style, stream);
+                            } else {
+                                fu.a((ushort) 15, stream);
+                            }
+                            if (value != null) {
+                                if (value is System.Boolean) {
+                                    fu.a((byte) 1, stream);
+                                    fu.a((byte) 0, stream);
+                                    fu.a((byte) ((bool) value ? 1 : 0), stream);
+                                    fu.a((byte) 0, stream);
+                                    fu.a((byte) 0, stream);
+                                    fu.a((byte) 0, stream);
+                                    fu.a((ushort) 65535, stream);
+                                } else if (value is System.String) {
+                                    if (((string) value).Length > 0) {
+                                        needsString = true;
+                                        fu.a((byte) 0, stream);
+                                        fu.a((byte) 0, stream);
+                                        fu.a((byte) 0, stream);
+                                        fu.a((byte) 0, stream);
+                                        fu.a((byte) 0, stream);
+                                        fu.a((byte) 0, stream);
+                                        fu.a((ushort) 65535, stream);
+                                    } else {
+                                        fu.a((byte) 3, stream);
+                                        fu.a((byte) 0, stream);
+                                        fu.a((byte) 0, stream);
+                                        fu.a((byte) 0, stream);
+                                        fu.a((byte) 0, stream);
+                                        fu.a((byte) 0, stream);
+                                        fu.a((ushort) 65535, stream);
+                                    }
+                                } else if (ebq.ExcelIsCalcError(value, ref errorCode)) {
+                                    if (errorCode != 255) {
+                                        fu.a((byte) 2, stream);
+                                        fu.a((byte) 0, stream);
+                                        fu.a((byte) errorCode, stream);
+                                        fu.a((byte) 0, stream);
+                                        fu.a((byte) 0, stream);
+                                        fu.a((byte) 0, stream);
+                                        fu.a((ushort) 65535, stream);
+                                    } else {
+                                        needsString = true;
+                                        fu.a((byte) 0, stream);
+                                        fu.a((byte) 0, stream);
+                                        fu.a((byte) 0, stream);
+                                        fu.a((byte) 0, stream);
+                                        fu.a((byte) 0, stream);
+                                        fu.a((byte) 0, stream);
+                                        fu.a((ushort) 65535, stream);
+                                    }
+                                } else if (value is System.DateTime) {
+                                    System.DateTime date = (System.DateTime) value;
+                                    double oaDate = 0;
+                                    try {
+                                        oaDate = date.ToOADate();
+                                    } catch {
+                                    }
+                                    fu.a(oaDate, stream);
+                                } else if (value is TimeSpan) {
+                                    System.DateTime baseDate = new System.DateTime(1899, 12, 30);
+                                    System.TimeSpan span = (System.TimeSpan) value;
+                                    double spanValue = 0;
+                                    if (span.Ticks >= 0) {
+                                        baseDate = baseDate.Add((System.TimeSpan) value);
+                                        spanValue = baseDate.ToOADate();
+                                    }
+                                    fu.a(spanValue, stream);
+                                } else {
+                                    double number = 0;
+                                    if (value is System.Double) {
+                                        number = (double) value;
+                                    } else {
+                                        try {
+                                            number = System.Convert.ToDouble(value, (System.IFormatProvider) System.Globalization.CultureInfo.InvariantCulture);
+                                        }
+                                        catch (System.Exception ex) {
+                                            throw new ExcelException("BiffWriter.ProcessCells", ex);
+                                        }
+                                    }
+                                    fu.a(number, stream);
+                                }
+                            } else {
+                                needsString = true;
+                                fu.a((byte) 0, stream);
+                                fu.a((byte) 0, stream);
+                                fu.a((byte) 0, stream);
+                                fu.a((byte) 0, stream);
+                                fu.a((byte) 0, stream);
+                                fu.a((byte) 0, stream);
+                                fu.a((ushort) 65535, stream);
+                            }
+                            options = 0;
+                            fu.a(options, stream);
+                            fu.a(0u, stream);
+                            fu.a((ushort) ((byte[]) parsed[0]).Length, stream);
+                            fu.a((byte[]) parsed[0], stream);
+                            if (parsed.Count > 1 && ((byte[]) parsed[1]).Length > 0) {
+                                fu.a((byte[]) parsed[1], stream);
+                            }
+                            if (needsString) {
+                                System.IO.MemoryStream stringStream = new System.IO.MemoryStream();
+                                bool richText = false;
+                                header.dyb = BiffRec.STRING;
+                                this.a((string) value, false, richText, false, false, stringStream, (short) 2);
+                                header.b = (short) stringStream.Length;
+                                fu.a(header, stream);
+                                fu.a(stringStream, stream);
+                                stringStream.Close();
+                            }
+                        } else if (value == null) {
+                            header.dyb = BiffRec.BLANK;
+                            header.b = 6;
+                            fu.a(header, stream);
+                            fu.a((ushort) ((TriCoord) cells[i]).Row, stream);
+                            fu.a((ushort) ((TriCoord) cells[i]).Col, stream);
+                            fu.a((ushort) style, stream);
+                        } else if (value is System.String) {
+                            header.dyb = BiffRec.LABELSST;
+                            header.b = 10;
+                            fu.a(header, stream);
+                            fu.a((ushort) ((TriCoord) cells[i]).Row, stream);
+                            fu.a((ushort) ((TriCoord) cells[i]).Col, stream);
+                            fu.a((ushort) style, stream);
+                            fu.a(this.a((string) value), stream);
+                        } else if (value is byte || value is double || value is float || value is int || value is long || value is short || value is decimal || value is System.DateTime || value is System.TimeSpan) {
+                            if (value is System.DateTime) {
+                                DateTime dateValue = (DateTime) value;
+                                try {
+                                    value = dateValue.ToOADate();
+                                } catch {
+                                    value = dateValue.ToShortDateString();
+                                    header.dyb = BiffRec.LABELSST;
+                                    header.b = 10;
+                                    fu.a(header, stream);
+                                    fu.a((ushort) ((TriCoord) cells[i]).Row, stream);
+                                    fu.a((ushort) ((TriCoord) cells[i]).Col, stream);
+                                    fu.a((ushort) style, stream);
+                                    fu.a(this.a((string) value), stream);
+                                    continue;
+                                }
+                            }
+                            if (value is TimeSpan) {
+                                DateTime timeBase = new System.DateTime(1899, 12, 30);
+                                TimeSpan timeValue = (TimeSpan) value;
+                                if (timeValue.Ticks >= 0) {
+                                    timeBase = timeBase.Add((System.TimeSpan) value);
+                                    value = timeBase.ToOADate();
+                                }
+                            }
+                            double numberValue = (double) Convert.ToDouble(value, CultureInfo.InvariantCulture);
+                            header.dyb = BiffRec.NUMBER;
+                            header.b = 14;
+                            fu.a(header, stream);
+                            fu.a((ushort) ((TriCoord) cells[i]).Row, stream);
+                            fu.a((ushort) ((TriCoord) cells[i]).Col, stream);
+                            fu.a((ushort) style, stream);
+                            fu.a((double) numberValue, stream);
+                        } else if (value is bool) {
+                            byte boolByte = (byte) ((bool) value ? 1 : 0);
+                            header.dyb = BiffRec.BOOLERR;
+                            header.b = 8;
+                            fu.a(header, stream);
+                            fu.a((ushort) ((TriCoord) cells[i]).Row, stream);
+                            fu.a((ushort) ((TriCoord) cells[i]).Col, stream);
+                            fu.a((ushort) style, stream);
+                            fu.a((byte) boolByte, stream);
+                            fu.a((byte) 0, stream);
+                        } else if (ebq.ExcelIsCalcError(value, ref errorCode)) {
+                            header.dyb = BiffRec.BOOLERR;
+                            header.b = 8;
+                            fu.a(header, stream);
+                            fu.a((ushort) ((TriCoord) cells[i]).Row, stream);
+                            fu.a((ushort) ((TriCoord) cells[i]).Col, stream);
+                            fu.a((ushort) style, stream);
+                            fu.a((byte) errorCode, stream);
+                            fu.a((byte) 1, stream);
+                        } else {
+                            header.dyb = BiffRec.BLANK;
+                            header.b = 6;
+                            fu.a(header, stream);
+                            fu.a((ushort) ((TriCoord) cells[i]).Row, stream);
+                            fu.a((ushort) ((TriCoord) cells[i]).Col, stream);
+                            fu.a((ushort) style, stream);
+                        }
+                    } catch (System.SystemException error) {
+                        throw new ExcelException("BiffWriter.ProcessCells", error);
+                    }
+                }
+            }
+            cells.Clear();
+            values.Clear();
+            styles.Clear();
+            rows.Clear();
+            columns.Clear();
+            return true;
+        }
+        internal bool WriteSelections(short sheetIndex, System.IO.MemoryStream stream) {
+            g1 header = new g1();
+            System.Collections.ArrayList ranges = new System.Collections.ArrayList();
+            System.Drawing.Point activeCell = new System.Drawing.Point(0, 0);
+            byte pane = 3;
+            short activeRange = 0;
+            short index = 0;
+            short rangeCount = 1;
+            bool outOfRange = false;
+            for (int paneIndex = 3; paneIndex >= 0; paneIndex--) {
+                pane = (byte) paneIndex;
+                ranges.Clear();
+                if (!ebq.ExcelGetSelectionList(sheetIndex, ranges, ref activeCell, ref pane)) {
+                    continue;
+                }
+                if (activeCell.X > 255 || activeCell.Y > 65535) {
+                    outOfRange = true;
+                }
+                activeCell.X = System.Math.Max(0, activeCell.X);
+                activeCell.Y = System.Math.Max(0, activeCell.Y);
+                header.dyb = BiffRec.SELECTION;
+                header.b = (short) (9 + 6 * System.Math.Max(1, ranges.Count));
+                fu.a(header, stream);
+                fu.a(pane, stream);
+                rangeCount = (short) ranges.Count;
+                if (rangeCount == 0) {
+                    System.Drawing.Rectangle single = new System.Drawing.Rectangle(activeCell.X, activeCell.Y, 1, 1);
+                    ranges.Add((System.Object) single);
+                    rangeCount = 1;
+                    activeRange = 0;
+                } else {
+                    {
+                        for (index = 0; index < rangeCount; index++) {
+                            System.Drawing.Rectangle candidate = (System.Drawing.Rectangle) ranges[index];
+                            if (candidate.X == -1 || candidate.Width == -1) {
+                                candidate.X = 0;
+                                candidate.Width = 256;
+                            }
+                            if (candidate.Y == -1 || candidate.Height == -1) {
+                                candidate.Y = 0;
+                                candidate.Height = 65536;
+                            }
+                            if (activeCell.X >= candidate.X && activeCell.X <= (candidate.X + candidate.Width - 1) && activeCell.Y >= candidate.Y && activeCell.Y <= (candidate.Y + candidate.Height - 1)) {
+                                activeRange = index;
+                                break;
+                            }
+                        }
+                    }
+                }
+                if (outOfRange) {
+                    activeCell.X = activeCell.Y = 0;
+                }
+                fu.a((ushort) activeCell.Y, stream);
+                fu.a((ushort) activeCell.X, stream);
+                fu.a((ushort) activeRange, stream);
+                fu.a((ushort) (rangeCount), stream);
+                for (index = 0; index < rangeCount; index++) {
+                    System.Drawing.Rectangle range = (System.Drawing.Rectangle) ranges[index];
+                    if (range.X == -1 || range.Width == -1) {
+                        range.X = -1;
+                        range.Width = -1;
+                    }
+                    if (range.Y == -1 || range.Height == -1) {
+                        range.Y = -1;
+                        range.Height = -1;
+                    }
+                    if (range.Y == -1 || range.Y > 65535) {
+                        fu.a((ushort) 0, stream);
+                        fu.a((ushort) 16383, stream);
+                    } else {
+                        if ((range.Y + range.Height - 1) > 65535) {
+                            fu.a((ushort) 0, stream);
+                            fu.a((ushort) 16383, stream);
+                        } else {
+                            fu.a((ushort) range.Y, stream);
+                            fu.a((ushort) (range.Y + range.Height - 1), stream);
+                        }
+                    }
+                    if (range.X == -1 || range.X > 255 || range.Width == -1 || (range.X + range.Width - 1) > 255) {
+                        fu.a((byte) 0, stream);
+                        fu.a((byte) 255, stream);
+                    } else {
+                        fu.a((byte) range.X, stream);
+                        fu.a((byte) (range.X + range.Width - 1), stream);
+                    }
+                }
+            }
+            return true;
+        }
+        private void MergeDuplicateRanges(ref int[] rowBounds, ref int[] colBounds, ref System.Collections.ArrayList[] firstLists, ref System.Collections.ArrayList[] secondLists, ref System.Collections.ArrayList[] thirdLists, ref System.Collections.ArrayList[] fourthLists) {
+            System.Collections.Generic.List<int> rowList = new System.Collections.Generic.List<int>(rowBounds);
+            System.Collections.Generic.List<int> colList = new System.Collections.Generic.List<int>(colBounds);
+            System.Collections.Generic.List<System.Collections.ArrayList> first = new System.Collections.Generic.List<System.Collections.ArrayList>(firstLists);
+            System.Collections.Generic.List<System.Collections.ArrayList> second = new System.Collections.Generic.List<System.Collections.ArrayList>(secondLists);
+            System.Collections.Generic.List<System.Collections.ArrayList> third = new System.Collections.Generic.List<System.Collections.ArrayList>(thirdLists);
+            System.Collections.Generic.List<System.Collections.ArrayList> fourth = new System.Collections.Generic.List<System.Collections.ArrayList>(fourthLists);
+            int count = firstLists.Length;
+            for (int i = 0; i < count; i++) {
+                for (int j = count - 1; j > i; j--) {
+                    if (rowList[2 * i] != rowList[2 * j] || rowList[2 * i + 1] != rowList[2 * j + 1] || colList[2 * i] != colList[2 * j] || colList[2 * i + 1] != colList[2 * j + 1]) {
+                        continue;
+                    }
+                    if (first[i].Count >= 3) {
+                        break;
+                    }
+                    first[i].AddRange(first[j]);
+                    first.RemoveAt(j);
+                    second[i].AddRange(second[j]);
+                    second.RemoveAt(j);
+                    third[i].AddRange(third[j]);
+                    third.RemoveAt(j);
+                    fourth[i].AddRange(fourth[j]);
+                    fourth.RemoveAt(j);
+                    rowList.RemoveAt(2 * j);
+                    rowList.RemoveAt(2 * j);
+                    colList.RemoveAt(2 * j);
+                    colList.RemoveAt(2 * j);
+                    count--;
+                }
+            }
+            rowBounds = rowList.ToArray();
+            colBounds = colList.ToArray();
+            firstLists = first.ToArray();
+            secondLists = second.ToArray();
+            thirdLists = third.ToArray();
+            fourthLists = fourth.ToArray();
+        }
+        private void ExpandRanges(ref int[] rowBounds, ref int[] colBounds, ref System.Collections.ArrayList[] firstLists, ref System.Collections.ArrayList[] secondLists, ref System.Collections.ArrayList[] thirdLists, ref System.Collections.ArrayList[] fourthLists) {
+            System.Collections.Generic.List<int> rowList = new System.Collections.Generic.List<int>();
+            System.Collections.Generic.List<int> colList = new System.Collections.Generic.List<int>();
+            System.Collections.Generic.List<System.Collections.ArrayList> first = new System.Collections.Generic.List<System.Collections.ArrayList>();
+            System.Collections.Generic.List<System.Collections.ArrayList> second = new System.Collections.Generic.List<System.Collections.ArrayList>();
+            System.Collections.Generic.List<System.Collections.ArrayList> third = new System.Collections.Generic.List<System.Collections.ArrayList>();
+            System.Collections.Generic.List<System.Collections.ArrayList> fourth = new System.Collections.Generic.List<System.Collections.ArrayList>();
+            int count = firstLists.Length;
+            for (int i = 0; i < count; i++) {
+                int rowStart = rowBounds[2 * i];
+                int rowEnd = rowBounds[2 * i + 1];
+                int colStart = colBounds[2 * i];
+                int colEnd = colBounds[2 * i + 1];
+                if (rowStart != rowEnd || colStart != colEnd) {
+                    System.Collections.ArrayList firstList = firstLists[i];
+                    System.Collections.ArrayList secondList = secondLists[i];
+                    System.Collections.ArrayList thirdList = thirdLists[i];
+                    System.Collections.ArrayList fourthList = fourthLists[i];
+                    if (rowStart != -1 && rowEnd != -1 && colStart != -1 && colEnd != -1) {
+                        for (int r = rowStart; r <= rowEnd; r++) {
+                            for (int c = colStart; c <= colEnd; c++) {
+                                rowList.Add(r);
+                                rowList.Add(r);
+                                colList.Add(c);
+                                colList.Add(c);
+                                first.Add((System.Collections.ArrayList) firstList.Clone());
+                                second.Add((System.Collections.ArrayList) secondList.Clone());
+                                third.Add((System.Collections.ArrayList) thirdList.Clone());
+                                fourth.Add((System.Collections.ArrayList) fourthList.Clone());
+                            }
+                        }
+                        continue;
+                    }
+                    if (rowStart == -1) {
+                        rowStart = 0;
+                    }
+                    if (rowEnd == -1) {
+                        rowEnd = 65535;
+                    }
+                    if (colStart == -1) {
+                        colStart = 0;
+                    }
+                    if (colEnd == -1) {
+                        colEnd = 255;
+                    }
+                }
+                rowList.Add(rowStart);
+                rowList.Add(rowEnd);
+                colList.Add(colStart);
+                colList.Add(colEnd);
+                first.Add(firstLists[i]);
+                second.Add(secondLists[i]);
+                third.Add(thirdLists[i]);
+                fourth.Add(fourthLists[i]);
+            }
+            rowBounds = rowList.ToArray();
+            colBounds = colList.ToArray();
+            firstLists = first.ToArray();
+            secondLists = second.ToArray();
+            thirdLists = third.ToArray();
+            fourthLists = fourth.ToArray();
+        }
+    }
