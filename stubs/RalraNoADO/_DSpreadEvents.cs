@@ -1,0 +1,100 @@
+// Stand-in for the Spread ActiveX control's COM interop assembly (the RalraNoADO type library, imported by tlbimp).
+// It declares only what the AxralraNo wrapper (003_AxInteropRalraNoADO) uses.
+namespace RalraNoADO
+{
+    /// <summary>The control's event (source) interface.</summary>
+    public interface _DSpreadEvents
+    {
+        void ScriptKeyUp(ref object keyCode, short shift);
+        void SheetChanging(short oldSheet, short newSheet, ref object cancel);
+        void SheetChanged(short oldSheet, short newSheet);
+        void TabScrolling(short oldLeftSheet, short newLeftSheet);
+        void TabScrolled(short oldLeftSheet, short newLeftSheet);
+        void BeforeEditMode(int col, int row, RalraNoADO.BeforeEditModeActionConstants userAction, ref object cursorPos, ref object cancel);
+        void DataLoaded();
+        void BeforeScrollTip(bool isVertical, int index, ref string text, ref object width);
+        void BeforeColMove(int col, int col2, int colDest, ref object cancel);
+        void BeforeRowMove(int row, int row2, int rowDest, ref object cancel);
+        void CircularFormula(short sheet, int col, int row);
+        void CTCancelEditing(string name, object editorControl, short sheet, int col, int row);
+        void CTCreateEditorControl(string name, int style, int ctrlId, ref object editorControl);
+        void CTCreateRendererControl(string name, int style, int ctrlId, ref object rendererControl);
+        void CTGetEditorValue(string name, object editorControl, short sheet, int col, int row, ref object value);
+        void CTInitializeControl(string name, object ctrl, short sheet, int col, int row, RalraNoADO.CTAppearance appearance);
+        void CTIsReservedKey(string name, object rendererControl, short sheet, int col, int row, short keyCode, short shift, ref bool isReserved);
+        void CTIsReservedLocation(string name, object rendererControl, short sheet, int col, int row, int x, int y, int cellLeft, int cellTop, int cellRight, int cellBottom, RalraNoADO.CTAppearance appearance, object value, ref int reservedCursorId);
+        void CTIsValid(string name, object editorControl, object value, ref bool isValid);
+        void CTGetPreferredSize(string name, object rendererControl, short sheet, int col, int row, int hDC, int cellLeft, int cellTop, int cellRight, int cellBottom, RalraNoADO.CTAppearance appearance, object value, ref int preferredWidth, ref int preferredHeight);
+        void CTGetReservedCursor(string name, object rendererControl, int reservedCursorId, ref object reservedCursor);
+        void CTPaintCell(string name, object rendererControl, short sheet, int col, int row, object value, int hDC, int cellLeft, int cellTop, int cellRight, int cellBottom, RalraNoADO.CTAppearance appearance, bool isSelected, bool isLocked, ref bool handled);
+        void CTSetValue(string name, object ctrl, short sheet, int col, int row, object value, ref bool handled);
+        void CTStartEditing(string name, object editorControl, short sheet, int col, int row, int msg, int wParam, int lParam, bool selectAll, bool autoClipboard, ref bool handled);
+        void CTStopEditing(string name, object editorControl, short sheet, int col, int row, ref bool cancel);
+        void CTStringFormat(string name, object rendererControl, object value, int style, ref string formatted);
+        void CTStringUnformat(string name, object rendererControl, string formatted, int style, ref object value);
+        void OLECompleteDrag(ref int effect);
+        void OLEDragDrop(ref RalraNoADO.fpDataObject data, ref int effect, ref short button, ref short shift, ref float x, ref float y);
+        void OLEDragOver(ref RalraNoADO.fpDataObject data, ref int effect, ref short button, ref short shift, ref float x, ref float y, ref short state);
+        void OLEGiveFeedback(ref int effect, ref bool defaultCursors);
+        void OLESetData(ref RalraNoADO.fpDataObject data, ref short dataFormat);
+        void OLEStartDrag(ref RalraNoADO.fpDataObject data, ref int allowedEffects);
+        void BeforeUserSort(int col, RalraNoADO.BeforeUserSortStateConstants state, ref RalraNoADO.BeforeUserSortDefaultActionConstants defaultAction);
+        void AfterUserSort(int col);
+        void KeyDown(ref short keyCode, short shift);
+        void KeyPress(ref short keyAscii);
+        void KeyUp(ref short keyCode, short shift);
+        void MouseDown(short button, short shift, int x, int y);
+        void MouseMove(short button, short shift, int x, int y);
+        void MouseUp(short button, short shift, int x, int y);
+        void ScriptCustomFunction(string functionName, short parameterCnt, int col, int row, ref object status);
+        void ScriptDataFill(int col, int row, short dataType, short fGetData, ref object cancel);
+        void ScriptDragDropBlock(int col, int row, int col2, int row2, int newCol, int newRow, int newCol2, int newRow2, bool overwrite, ref object action, ref object dataOnly, ref object cancel);
+        void ScriptLeaveCell(int col, int row, int newCol, int newRow, ref object cancel);
+        void ScriptLeaveRow(int row, bool rowWasLast, bool rowChanged, bool allCellsHaveData, int newRow, int newRowIsLast, ref object cancel);
+        void ScriptPrintAbort(ref object abort);
+        void ScriptQueryAdvance(bool advanceNext, ref object cancel);
+        void ScriptQueryData(int row, int rowsNeeded, ref object rowsLoaded, short direction, ref object atTop, ref object atBottom);
+        void ScriptPrintMsgBox(string text, int printID, bool openMsgBox, ref object processed);
+        void ScriptTextTipFetch(int col, int row, ref object multiLine, ref object tipWidth, ref object tipText, ref object showTip);
+        void ScriptOLECompleteDrag(ref object effect);
+        void ScriptOLEDragDrop(ref object data, ref object effect, ref object button, ref object shift, ref object x, ref object y);
+        void ScriptOLEDragOver(ref object data, ref object effect, ref object button, ref object shift, ref object x, ref object y, ref object state);
+        void ScriptOLEGiveFeedback(ref object effect, ref object defaultCursors);
+        void ScriptOLEStartDrag(ref object data, ref object allowedEffects);
+        void ScriptBeforeUserSort(int col, int state, ref object defaultAction);
+        void ScriptKeyDown(ref object keyCode, short shift);
+        void ScriptKeyPress(ref object keyAscii);
+        void Advance(bool advanceNext);
+        void BlockSelected(int blockCol, int blockRow, int blockCol2, int blockRow2);
+        void ButtonClicked(int col, int row, short buttonDown);
+        void Change(int col, int row);
+        void Click(int col, int row);
+        void ColWidthChange(int col1, int col2);
+        void CustomFunction(string functionName, short parameterCnt, int col, int row, ref RalraNoADO.ValueStatusConstants status);
+        void DataColConfig(int col, string dataField, short dataType);
+        void DataFill(int col, int row, short dataType, short fGetData, ref short cancel);
+        void DblClick(int col, int row);
+        void DragDropBlock(int col, int row, int col2, int row2, int newCol, int newRow, int newCol2, int newRow2, bool overwrite, ref short action, ref bool dataOnly, ref bool cancel);
+        void DrawItem(int col, int row, int hDC, int left, int top, int right, int bottom, int style);
+        void EditError(int col, int row, short editError);
+        void EditMode(int col, int row, short mode, bool changeMade);
+        void EnterRow(int row, int rowIsLast);
+        void LeaveCell(int col, int row, int newCol, int newRow, ref bool cancel);
+        void LeaveRow(int row, bool rowWasLast, bool rowChanged, bool allCellsHaveData, int newRow, int newRowIsLast, ref bool cancel);
+        void PrintAbort(ref bool abort);
+        void QueryAdvance(bool advanceNext, ref bool cancel);
+        void QueryData(int row, int rowsNeeded, ref int rowsLoaded, short direction, ref bool atTop, ref bool atBottom);
+        void RightClick(short clickType, int col, int row, int mouseX, int mouseY);
+        void RowHeightChange(int row1, int row2);
+        void SelChange(int blockCol, int blockRow, int blockCol2, int blockRow2, int curCol, int curRow);
+        void TopLeftChange(int oldLeft, int oldTop, int newLeft, int newTop);
+        void UserFormulaEntered(int col, int row);
+        void VirtualClearData(int row, int rowsBeingCleared);
+        void PrintMsgBox(string text, int printID, bool openMsgBox, ref bool processed);
+        void ComboCloseUp(int col, int row, short selChange);
+        void ComboDropDown(int col, int row);
+        void ComboSelChange(int col, int row);
+        void TextTipFetch(int col, int row, ref RalraNoADO.TextTipFetchMultilineConstants multiLine, ref int tipWidth, ref string tipText, ref bool showTip);
+        void EditChange(int col, int row);
+    }
+}
