@@ -1,286 +1,102 @@
 namespace AxRalraNoADO {
 
-    /// <summary>Represents the method that handles the ScriptKeyUp event.</summary>
     public delegate void _DSpreadEvents_ScriptKeyUpEventHandler(object sender, _DSpreadEvents_ScriptKeyUpEvent e);
-
-    /// <summary>Represents the method that handles the SheetChanging event.</summary>
     public delegate void _DSpreadEvents_SheetChangingEventHandler(object sender, _DSpreadEvents_SheetChangingEvent e);
-
-    /// <summary>Represents the method that handles the SheetChanged event.</summary>
     public delegate void _DSpreadEvents_SheetChangedEventHandler(object sender, _DSpreadEvents_SheetChangedEvent e);
-
-    /// <summary>Represents the method that handles the TabScrolling event.</summary>
     public delegate void _DSpreadEvents_TabScrollingEventHandler(object sender, _DSpreadEvents_TabScrollingEvent e);
-
-    /// <summary>Represents the method that handles the TabScrolled event.</summary>
     public delegate void _DSpreadEvents_TabScrolledEventHandler(object sender, _DSpreadEvents_TabScrolledEvent e);
-
-    /// <summary>Represents the method that handles the BeforeEditMode event.</summary>
     public delegate void _DSpreadEvents_BeforeEditModeEventHandler(object sender, _DSpreadEvents_BeforeEditModeEvent e);
-
-    /// <summary>Represents the method that handles the BeforeScrollTip event.</summary>
     public delegate void _DSpreadEvents_BeforeScrollTipEventHandler(object sender, _DSpreadEvents_BeforeScrollTipEvent e);
-
-    /// <summary>Represents the method that handles the BeforeColMove event.</summary>
     public delegate void _DSpreadEvents_BeforeColMoveEventHandler(object sender, _DSpreadEvents_BeforeColMoveEvent e);
-
-    /// <summary>Represents the method that handles the BeforeRowMove event.</summary>
     public delegate void _DSpreadEvents_BeforeRowMoveEventHandler(object sender, _DSpreadEvents_BeforeRowMoveEvent e);
-
-    /// <summary>Represents the method that handles the CircularFormula event.</summary>
     public delegate void _DSpreadEvents_CircularFormulaEventHandler(object sender, _DSpreadEvents_CircularFormulaEvent e);
-
-    /// <summary>Represents the method that handles the CTCancelEditing event.</summary>
     public delegate void _DSpreadEvents_CTCancelEditingEventHandler(object sender, _DSpreadEvents_CTCancelEditingEvent e);
-
-    /// <summary>Represents the method that handles the CTCreateEditorControl event.</summary>
     public delegate void _DSpreadEvents_CTCreateEditorControlEventHandler(object sender, _DSpreadEvents_CTCreateEditorControlEvent e);
-
-    /// <summary>Represents the method that handles the CTCreateRendererControl event.</summary>
     public delegate void _DSpreadEvents_CTCreateRendererControlEventHandler(object sender, _DSpreadEvents_CTCreateRendererControlEvent e);
-
-    /// <summary>Represents the method that handles the CTGetEditorValue event.</summary>
     public delegate void _DSpreadEvents_CTGetEditorValueEventHandler(object sender, _DSpreadEvents_CTGetEditorValueEvent e);
-
-    /// <summary>Represents the method that handles the CTInitializeControl event.</summary>
     public delegate void _DSpreadEvents_CTInitializeControlEventHandler(object sender, _DSpreadEvents_CTInitializeControlEvent e);
-
-    /// <summary>Represents the method that handles the CTIsReservedKey event.</summary>
     public delegate void _DSpreadEvents_CTIsReservedKeyEventHandler(object sender, _DSpreadEvents_CTIsReservedKeyEvent e);
-
-    /// <summary>Represents the method that handles the CTIsReservedLocation event.</summary>
     public delegate void _DSpreadEvents_CTIsReservedLocationEventHandler(object sender, _DSpreadEvents_CTIsReservedLocationEvent e);
-
-    /// <summary>Represents the method that handles the CTIsValid event.</summary>
     public delegate void _DSpreadEvents_CTIsValidEventHandler(object sender, _DSpreadEvents_CTIsValidEvent e);
-
-    /// <summary>Represents the method that handles the CTGetPreferredSize event.</summary>
     public delegate void _DSpreadEvents_CTGetPreferredSizeEventHandler(object sender, _DSpreadEvents_CTGetPreferredSizeEvent e);
-
-    /// <summary>Represents the method that handles the CTGetReservedCursor event.</summary>
     public delegate void _DSpreadEvents_CTGetReservedCursorEventHandler(object sender, _DSpreadEvents_CTGetReservedCursorEvent e);
-
-    /// <summary>Represents the method that handles the CTPaintCell event.</summary>
     public delegate void _DSpreadEvents_CTPaintCellEventHandler(object sender, _DSpreadEvents_CTPaintCellEvent e);
-
-    /// <summary>Represents the method that handles the CTSetValue event.</summary>
     public delegate void _DSpreadEvents_CTSetValueEventHandler(object sender, _DSpreadEvents_CTSetValueEvent e);
-
-    /// <summary>Represents the method that handles the CTStartEditing event.</summary>
     public delegate void _DSpreadEvents_CTStartEditingEventHandler(object sender, _DSpreadEvents_CTStartEditingEvent e);
-
-    /// <summary>Represents the method that handles the CTStopEditing event.</summary>
     public delegate void _DSpreadEvents_CTStopEditingEventHandler(object sender, _DSpreadEvents_CTStopEditingEvent e);
-
-    /// <summary>Represents the method that handles the CTStringFormat event.</summary>
     public delegate void _DSpreadEvents_CTStringFormatEventHandler(object sender, _DSpreadEvents_CTStringFormatEvent e);
-
-    /// <summary>Represents the method that handles the CTStringUnformat event.</summary>
     public delegate void _DSpreadEvents_CTStringUnformatEventHandler(object sender, _DSpreadEvents_CTStringUnformatEvent e);
-
-    /// <summary>Represents the method that handles the OLECompleteDrag event.</summary>
     public delegate void _DSpreadEvents_OLECompleteDragEventHandler(object sender, _DSpreadEvents_OLECompleteDragEvent e);
-
-    /// <summary>Represents the method that handles the OLEDragDrop event.</summary>
     public delegate void _DSpreadEvents_OLEDragDropEventHandler(object sender, _DSpreadEvents_OLEDragDropEvent e);
-
-    /// <summary>Represents the method that handles the OLEDragOver event.</summary>
     public delegate void _DSpreadEvents_OLEDragOverEventHandler(object sender, _DSpreadEvents_OLEDragOverEvent e);
-
-    /// <summary>Represents the method that handles the OLEGiveFeedback event.</summary>
     public delegate void _DSpreadEvents_OLEGiveFeedbackEventHandler(object sender, _DSpreadEvents_OLEGiveFeedbackEvent e);
-
-    /// <summary>Represents the method that handles the OLESetData event.</summary>
     public delegate void _DSpreadEvents_OLESetDataEventHandler(object sender, _DSpreadEvents_OLESetDataEvent e);
-
-    /// <summary>Represents the method that handles the OLEStartDrag event.</summary>
     public delegate void _DSpreadEvents_OLEStartDragEventHandler(object sender, _DSpreadEvents_OLEStartDragEvent e);
-
-    /// <summary>Represents the method that handles the BeforeUserSort event.</summary>
     public delegate void _DSpreadEvents_BeforeUserSortEventHandler(object sender, _DSpreadEvents_BeforeUserSortEvent e);
-
-    /// <summary>Represents the method that handles the AfterUserSort event.</summary>
     public delegate void _DSpreadEvents_AfterUserSortEventHandler(object sender, _DSpreadEvents_AfterUserSortEvent e);
-
-    /// <summary>Represents the method that handles the KeyDown event.</summary>
     public delegate void _DSpreadEvents_KeyDownEventHandler(object sender, _DSpreadEvents_KeyDownEvent e);
-
-    /// <summary>Represents the method that handles the KeyPress event.</summary>
     public delegate void _DSpreadEvents_KeyPressEventHandler(object sender, _DSpreadEvents_KeyPressEvent e);
-
-    /// <summary>Represents the method that handles the KeyUp event.</summary>
     public delegate void _DSpreadEvents_KeyUpEventHandler(object sender, _DSpreadEvents_KeyUpEvent e);
-
-    /// <summary>Represents the method that handles the MouseDown event.</summary>
     public delegate void _DSpreadEvents_MouseDownEventHandler(object sender, _DSpreadEvents_MouseDownEvent e);
-
-    /// <summary>Represents the method that handles the MouseMove event.</summary>
     public delegate void _DSpreadEvents_MouseMoveEventHandler(object sender, _DSpreadEvents_MouseMoveEvent e);
-
-    /// <summary>Represents the method that handles the MouseUp event.</summary>
     public delegate void _DSpreadEvents_MouseUpEventHandler(object sender, _DSpreadEvents_MouseUpEvent e);
-
-    /// <summary>Represents the method that handles the ScriptCustomFunction event.</summary>
     public delegate void _DSpreadEvents_ScriptCustomFunctionEventHandler(object sender, _DSpreadEvents_ScriptCustomFunctionEvent e);
-
-    /// <summary>Represents the method that handles the ScriptDataFill event.</summary>
     public delegate void _DSpreadEvents_ScriptDataFillEventHandler(object sender, _DSpreadEvents_ScriptDataFillEvent e);
-
-    /// <summary>Represents the method that handles the ScriptDragDropBlock event.</summary>
     public delegate void _DSpreadEvents_ScriptDragDropBlockEventHandler(object sender, _DSpreadEvents_ScriptDragDropBlockEvent e);
-
-    /// <summary>Represents the method that handles the ScriptLeaveCell event.</summary>
     public delegate void _DSpreadEvents_ScriptLeaveCellEventHandler(object sender, _DSpreadEvents_ScriptLeaveCellEvent e);
-
-    /// <summary>Represents the method that handles the ScriptLeaveRow event.</summary>
     public delegate void _DSpreadEvents_ScriptLeaveRowEventHandler(object sender, _DSpreadEvents_ScriptLeaveRowEvent e);
-
-    /// <summary>Represents the method that handles the ScriptPrintAbort event.</summary>
     public delegate void _DSpreadEvents_ScriptPrintAbortEventHandler(object sender, _DSpreadEvents_ScriptPrintAbortEvent e);
-
-    /// <summary>Represents the method that handles the ScriptQueryAdvance event.</summary>
     public delegate void _DSpreadEvents_ScriptQueryAdvanceEventHandler(object sender, _DSpreadEvents_ScriptQueryAdvanceEvent e);
-
-    /// <summary>Represents the method that handles the ScriptQueryData event.</summary>
     public delegate void _DSpreadEvents_ScriptQueryDataEventHandler(object sender, _DSpreadEvents_ScriptQueryDataEvent e);
-
-    /// <summary>Represents the method that handles the ScriptPrintMsgBox event.</summary>
     public delegate void _DSpreadEvents_ScriptPrintMsgBoxEventHandler(object sender, _DSpreadEvents_ScriptPrintMsgBoxEvent e);
-
-    /// <summary>Represents the method that handles the ScriptTextTipFetch event.</summary>
     public delegate void _DSpreadEvents_ScriptTextTipFetchEventHandler(object sender, _DSpreadEvents_ScriptTextTipFetchEvent e);
-
-    /// <summary>Represents the method that handles the ScriptOLECompleteDrag event.</summary>
     public delegate void _DSpreadEvents_ScriptOLECompleteDragEventHandler(object sender, _DSpreadEvents_ScriptOLECompleteDragEvent e);
-
-    /// <summary>Represents the method that handles the ScriptOLEDragDrop event.</summary>
     public delegate void _DSpreadEvents_ScriptOLEDragDropEventHandler(object sender, _DSpreadEvents_ScriptOLEDragDropEvent e);
-
-    /// <summary>Represents the method that handles the ScriptOLEDragOver event.</summary>
     public delegate void _DSpreadEvents_ScriptOLEDragOverEventHandler(object sender, _DSpreadEvents_ScriptOLEDragOverEvent e);
-
-    /// <summary>Represents the method that handles the ScriptOLEGiveFeedback event.</summary>
     public delegate void _DSpreadEvents_ScriptOLEGiveFeedbackEventHandler(object sender, _DSpreadEvents_ScriptOLEGiveFeedbackEvent e);
-
-    /// <summary>Represents the method that handles the ScriptOLEStartDrag event.</summary>
     public delegate void _DSpreadEvents_ScriptOLEStartDragEventHandler(object sender, _DSpreadEvents_ScriptOLEStartDragEvent e);
-
-    /// <summary>Represents the method that handles the ScriptBeforeUserSort event.</summary>
     public delegate void _DSpreadEvents_ScriptBeforeUserSortEventHandler(object sender, _DSpreadEvents_ScriptBeforeUserSortEvent e);
-
-    /// <summary>Represents the method that handles the ScriptKeyDown event.</summary>
     public delegate void _DSpreadEvents_ScriptKeyDownEventHandler(object sender, _DSpreadEvents_ScriptKeyDownEvent e);
-
-    /// <summary>Represents the method that handles the ScriptKeyPress event.</summary>
     public delegate void _DSpreadEvents_ScriptKeyPressEventHandler(object sender, _DSpreadEvents_ScriptKeyPressEvent e);
-
-    /// <summary>Represents the method that handles the Advance event.</summary>
     public delegate void _DSpreadEvents_AdvanceEventHandler(object sender, _DSpreadEvents_AdvanceEvent e);
-
-    /// <summary>Represents the method that handles the BlockSelected event.</summary>
     public delegate void _DSpreadEvents_BlockSelectedEventHandler(object sender, _DSpreadEvents_BlockSelectedEvent e);
-
-    /// <summary>Represents the method that handles the ButtonClicked event.</summary>
     public delegate void _DSpreadEvents_ButtonClickedEventHandler(object sender, _DSpreadEvents_ButtonClickedEvent e);
-
-    /// <summary>Represents the method that handles the Change event.</summary>
     public delegate void _DSpreadEvents_ChangeEventHandler(object sender, _DSpreadEvents_ChangeEvent e);
-
-    /// <summary>Represents the method that handles the Click event.</summary>
     public delegate void _DSpreadEvents_ClickEventHandler(object sender, _DSpreadEvents_ClickEvent e);
-
-    /// <summary>Represents the method that handles the ColWidthChange event.</summary>
     public delegate void _DSpreadEvents_ColWidthChangeEventHandler(object sender, _DSpreadEvents_ColWidthChangeEvent e);
-
-    /// <summary>Represents the method that handles the CustomFunction event.</summary>
     public delegate void _DSpreadEvents_CustomFunctionEventHandler(object sender, _DSpreadEvents_CustomFunctionEvent e);
-
-    /// <summary>Represents the method that handles the DataColConfig event.</summary>
     public delegate void _DSpreadEvents_DataColConfigEventHandler(object sender, _DSpreadEvents_DataColConfigEvent e);
-
-    /// <summary>Represents the method that handles the DataFill event.</summary>
     public delegate void _DSpreadEvents_DataFillEventHandler(object sender, _DSpreadEvents_DataFillEvent e);
-
-    /// <summary>Represents the method that handles the DblClick event.</summary>
     public delegate void _DSpreadEvents_DblClickEventHandler(object sender, _DSpreadEvents_DblClickEvent e);
-
-    /// <summary>Represents the method that handles the DragDropBlock event.</summary>
     public delegate void _DSpreadEvents_DragDropBlockEventHandler(object sender, _DSpreadEvents_DragDropBlockEvent e);
-
-    /// <summary>Represents the method that handles the DrawItem event.</summary>
     public delegate void _DSpreadEvents_DrawItemEventHandler(object sender, _DSpreadEvents_DrawItemEvent e);
-
-    /// <summary>Represents the method that handles the EditError event.</summary>
     public delegate void _DSpreadEvents_EditErrorEventHandler(object sender, _DSpreadEvents_EditErrorEvent e);
-
-    /// <summary>Represents the method that handles the EditMode event.</summary>
     public delegate void _DSpreadEvents_EditModeEventHandler(object sender, _DSpreadEvents_EditModeEvent e);
-
-    /// <summary>Represents the method that handles the EnterRow event.</summary>
     public delegate void _DSpreadEvents_EnterRowEventHandler(object sender, _DSpreadEvents_EnterRowEvent e);
-
-    /// <summary>Represents the method that handles the LeaveCell event.</summary>
     public delegate void _DSpreadEvents_LeaveCellEventHandler(object sender, _DSpreadEvents_LeaveCellEvent e);
-
-    /// <summary>Represents the method that handles the LeaveRow event.</summary>
     public delegate void _DSpreadEvents_LeaveRowEventHandler(object sender, _DSpreadEvents_LeaveRowEvent e);
-
-    /// <summary>Represents the method that handles the PrintAbort event.</summary>
     public delegate void _DSpreadEvents_PrintAbortEventHandler(object sender, _DSpreadEvents_PrintAbortEvent e);
-
-    /// <summary>Represents the method that handles the QueryAdvance event.</summary>
     public delegate void _DSpreadEvents_QueryAdvanceEventHandler(object sender, _DSpreadEvents_QueryAdvanceEvent e);
-
-    /// <summary>Represents the method that handles the QueryData event.</summary>
     public delegate void _DSpreadEvents_QueryDataEventHandler(object sender, _DSpreadEvents_QueryDataEvent e);
-
-    /// <summary>Represents the method that handles the RightClick event.</summary>
     public delegate void _DSpreadEvents_RightClickEventHandler(object sender, _DSpreadEvents_RightClickEvent e);
-
-    /// <summary>Represents the method that handles the RowHeightChange event.</summary>
     public delegate void _DSpreadEvents_RowHeightChangeEventHandler(object sender, _DSpreadEvents_RowHeightChangeEvent e);
-
-    /// <summary>Represents the method that handles the SelChange event.</summary>
     public delegate void _DSpreadEvents_SelChangeEventHandler(object sender, _DSpreadEvents_SelChangeEvent e);
-
-    /// <summary>Represents the method that handles the TopLeftChange event.</summary>
     public delegate void _DSpreadEvents_TopLeftChangeEventHandler(object sender, _DSpreadEvents_TopLeftChangeEvent e);
-
-    /// <summary>Represents the method that handles the UserFormulaEntered event.</summary>
     public delegate void _DSpreadEvents_UserFormulaEnteredEventHandler(object sender, _DSpreadEvents_UserFormulaEnteredEvent e);
-
-    /// <summary>Represents the method that handles the VirtualClearData event.</summary>
     public delegate void _DSpreadEvents_VirtualClearDataEventHandler(object sender, _DSpreadEvents_VirtualClearDataEvent e);
-
-    /// <summary>Represents the method that handles the PrintMsgBox event.</summary>
     public delegate void _DSpreadEvents_PrintMsgBoxEventHandler(object sender, _DSpreadEvents_PrintMsgBoxEvent e);
-
-    /// <summary>Represents the method that handles the ComboCloseUp event.</summary>
     public delegate void _DSpreadEvents_ComboCloseUpEventHandler(object sender, _DSpreadEvents_ComboCloseUpEvent e);
-
-    /// <summary>Represents the method that handles the ComboDropDown event.</summary>
     public delegate void _DSpreadEvents_ComboDropDownEventHandler(object sender, _DSpreadEvents_ComboDropDownEvent e);
-
-    /// <summary>Represents the method that handles the ComboSelChange event.</summary>
     public delegate void _DSpreadEvents_ComboSelChangeEventHandler(object sender, _DSpreadEvents_ComboSelChangeEvent e);
-
-    /// <summary>Represents the method that handles the TextTipFetch event.</summary>
     public delegate void _DSpreadEvents_TextTipFetchEventHandler(object sender, _DSpreadEvents_TextTipFetchEvent e);
-
-    /// <summary>Represents the method that handles the EditChange event.</summary>
     public delegate void _DSpreadEvents_EditChangeEventHandler(object sender, _DSpreadEvents_EditChangeEvent e);
 
-    /// <summary>
-    /// This class contains the event parameters for the CTCreateRendererControl event.
-    /// </summary>
+    /// <summary>The parameters of the CTCreateRendererControl event.</summary>
     public class _DSpreadEvents_CTCreateRendererControlEvent {
         public string name;
         public int style;
         public int ctrlId;
         public object rendererControl;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_CTCreateRendererControlEvent class.
-        /// </summary>
         public _DSpreadEvents_CTCreateRendererControlEvent(string name, int style, int ctrlId, object rendererControl) {
             this.name = name;
             this.style = style;
@@ -289,9 +105,7 @@ namespace AxRalraNoADO {
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the CTGetEditorValue event.
-    /// </summary>
+    /// <summary>The parameters of the CTGetEditorValue event.</summary>
     public class _DSpreadEvents_CTGetEditorValueEvent {
         public string name;
         public object editorControl;
@@ -299,9 +113,6 @@ namespace AxRalraNoADO {
         public int col;
         public int row;
         public object value;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_CTGetEditorValueEvent class.
-        /// </summary>
         public _DSpreadEvents_CTGetEditorValueEvent(string name, object editorControl, short sheet, int col, int row, object value) {
             this.name = name;
             this.editorControl = editorControl;
@@ -312,9 +123,7 @@ namespace AxRalraNoADO {
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the CTInitializeControl event.
-    /// </summary>
+    /// <summary>The parameters of the CTInitializeControl event.</summary>
     public class _DSpreadEvents_CTInitializeControlEvent {
         public string name;
         public object ctrl;
@@ -322,9 +131,6 @@ namespace AxRalraNoADO {
         public int col;
         public int row;
         public RalraNoADO.CTAppearance appearance;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_CTInitializeControlEvent class.
-        /// </summary>
         public _DSpreadEvents_CTInitializeControlEvent(string name, object ctrl, short sheet, int col, int row, RalraNoADO.CTAppearance appearance) {
             this.name = name;
             this.ctrl = ctrl;
@@ -335,9 +141,7 @@ namespace AxRalraNoADO {
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the CTIsReservedKey event.
-    /// </summary>
+    /// <summary>The parameters of the CTIsReservedKey event.</summary>
     public class _DSpreadEvents_CTIsReservedKeyEvent {
         public string name;
         public object rendererControl;
@@ -347,9 +151,6 @@ namespace AxRalraNoADO {
         public short keyCode;
         public short shift;
         public bool isReserved;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_CTIsReservedKeyEvent class.
-        /// </summary>
         public _DSpreadEvents_CTIsReservedKeyEvent(string name, object rendererControl, short sheet, int col, int row, short keyCode, short shift, bool isReserved) {
             this.name = name;
             this.rendererControl = rendererControl;
@@ -362,9 +163,7 @@ namespace AxRalraNoADO {
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the CTIsReservedLocation event.
-    /// </summary>
+    /// <summary>The parameters of the CTIsReservedLocation event.</summary>
     public class _DSpreadEvents_CTIsReservedLocationEvent {
         public string name;
         public object rendererControl;
@@ -380,9 +179,6 @@ namespace AxRalraNoADO {
         public RalraNoADO.CTAppearance appearance;
         public object value;
         public int reservedCursorId;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_CTIsReservedLocationEvent class.
-        /// </summary>
         public _DSpreadEvents_CTIsReservedLocationEvent(string name, object rendererControl, short sheet, int col, int row, int x, int y, int cellLeft, int cellTop, int cellRight, int cellBottom, RalraNoADO.CTAppearance appearance, object value, int reservedCursorId) {
             this.name = name;
             this.rendererControl = rendererControl;
@@ -401,17 +197,12 @@ namespace AxRalraNoADO {
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the CTIsValid event.
-    /// </summary>
+    /// <summary>The parameters of the CTIsValid event.</summary>
     public class _DSpreadEvents_CTIsValidEvent {
         public string name;
         public object editorControl;
         public object value;
         public bool isValid;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_CTIsValidEvent class.
-        /// </summary>
         public _DSpreadEvents_CTIsValidEvent(string name, object editorControl, object value, bool isValid) {
             this.name = name;
             this.editorControl = editorControl;
@@ -420,9 +211,7 @@ namespace AxRalraNoADO {
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the CTGetPreferredSize event.
-    /// </summary>
+    /// <summary>The parameters of the CTGetPreferredSize event.</summary>
     public class _DSpreadEvents_CTGetPreferredSizeEvent {
         public string name;
         public object rendererControl;
@@ -438,9 +227,6 @@ namespace AxRalraNoADO {
         public object value;
         public int preferredWidth;
         public int preferredHeight;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_CTGetPreferredSizeEvent class.
-        /// </summary>
         public _DSpreadEvents_CTGetPreferredSizeEvent(string name, object rendererControl, short sheet, int col, int row, int hDC, int cellLeft, int cellTop, int cellRight, int cellBottom, RalraNoADO.CTAppearance appearance, object value, int preferredWidth, int preferredHeight) {
             this.name = name;
             this.rendererControl = rendererControl;
@@ -459,17 +245,12 @@ namespace AxRalraNoADO {
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the CTGetReservedCursor event.
-    /// </summary>
+    /// <summary>The parameters of the CTGetReservedCursor event.</summary>
     public class _DSpreadEvents_CTGetReservedCursorEvent {
         public string name;
         public object rendererControl;
         public int reservedCursorId;
         public object reservedCursor;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_CTGetReservedCursorEvent class.
-        /// </summary>
         public _DSpreadEvents_CTGetReservedCursorEvent(string name, object rendererControl, int reservedCursorId, object reservedCursor) {
             this.name = name;
             this.rendererControl = rendererControl;
@@ -478,9 +259,7 @@ namespace AxRalraNoADO {
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the CTPaintCell event.
-    /// </summary>
+    /// <summary>The parameters of the CTPaintCell event.</summary>
     public class _DSpreadEvents_CTPaintCellEvent {
         public string name;
         public object rendererControl;
@@ -497,9 +276,6 @@ namespace AxRalraNoADO {
         public bool isSelected;
         public bool isLocked;
         public bool handled;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_CTPaintCellEvent class.
-        /// </summary>
         public _DSpreadEvents_CTPaintCellEvent(string name, object rendererControl, short sheet, int col, int row, object value, int hDC, int cellLeft, int cellTop, int cellRight, int cellBottom, RalraNoADO.CTAppearance appearance, bool isSelected, bool isLocked, bool handled) {
             this.name = name;
             this.rendererControl = rendererControl;
@@ -519,9 +295,7 @@ namespace AxRalraNoADO {
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the CTSetValue event.
-    /// </summary>
+    /// <summary>The parameters of the CTSetValue event.</summary>
     public class _DSpreadEvents_CTSetValueEvent {
         public string name;
         public object ctrl;
@@ -530,9 +304,6 @@ namespace AxRalraNoADO {
         public int row;
         public object value;
         public bool handled;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_CTSetValueEvent class.
-        /// </summary>
         public _DSpreadEvents_CTSetValueEvent(string name, object ctrl, short sheet, int col, int row, object value, bool handled) {
             this.name = name;
             this.ctrl = ctrl;
@@ -544,9 +315,7 @@ namespace AxRalraNoADO {
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the CTStartEditing event.
-    /// </summary>
+    /// <summary>The parameters of the CTStartEditing event.</summary>
     public class _DSpreadEvents_CTStartEditingEvent {
         public string name;
         public object editorControl;
@@ -559,9 +328,6 @@ namespace AxRalraNoADO {
         public bool selectAll;
         public bool autoClipboard;
         public bool handled;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_CTStartEditingEvent class.
-        /// </summary>
         public _DSpreadEvents_CTStartEditingEvent(string name, object editorControl, short sheet, int col, int row, int msg, int wParam, int lParam, bool selectAll, bool autoClipboard, bool handled) {
             this.name = name;
             this.editorControl = editorControl;
@@ -577,9 +343,7 @@ namespace AxRalraNoADO {
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the CTStopEditing event.
-    /// </summary>
+    /// <summary>The parameters of the CTStopEditing event.</summary>
     public class _DSpreadEvents_CTStopEditingEvent {
         public string name;
         public object editorControl;
@@ -587,9 +351,6 @@ namespace AxRalraNoADO {
         public int col;
         public int row;
         public bool cancel;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_CTStopEditingEvent class.
-        /// </summary>
         public _DSpreadEvents_CTStopEditingEvent(string name, object editorControl, short sheet, int col, int row, bool cancel) {
             this.name = name;
             this.editorControl = editorControl;
@@ -600,18 +361,13 @@ namespace AxRalraNoADO {
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the CTStringFormat event.
-    /// </summary>
+    /// <summary>The parameters of the CTStringFormat event.</summary>
     public class _DSpreadEvents_CTStringFormatEvent {
         public string name;
         public object rendererControl;
         public object value;
         public int style;
         public string formatted;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_CTStringFormatEvent class.
-        /// </summary>
         public _DSpreadEvents_CTStringFormatEvent(string name, object rendererControl, object value, int style, string formatted) {
             this.name = name;
             this.rendererControl = rendererControl;
@@ -621,18 +377,13 @@ namespace AxRalraNoADO {
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the CTStringUnformat event.
-    /// </summary>
+    /// <summary>The parameters of the CTStringUnformat event.</summary>
     public class _DSpreadEvents_CTStringUnformatEvent {
         public string name;
         public object rendererControl;
         public string formatted;
         public int style;
         public object value;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_CTStringUnformatEvent class.
-        /// </summary>
         public _DSpreadEvents_CTStringUnformatEvent(string name, object rendererControl, string formatted, int style, object value) {
             this.name = name;
             this.rendererControl = rendererControl;
@@ -642,22 +393,15 @@ namespace AxRalraNoADO {
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the OLECompleteDrag event.
-    /// </summary>
+    /// <summary>The parameters of the OLECompleteDrag event.</summary>
     public class _DSpreadEvents_OLECompleteDragEvent {
         public int effect;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_OLECompleteDragEvent class.
-        /// </summary>
         public _DSpreadEvents_OLECompleteDragEvent(int effect) {
             this.effect = effect;
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the OLEDragDrop event.
-    /// </summary>
+    /// <summary>The parameters of the OLEDragDrop event.</summary>
     public class _DSpreadEvents_OLEDragDropEvent {
         public RalraNoADO.fpDataObject data;
         public int effect;
@@ -665,9 +409,6 @@ namespace AxRalraNoADO {
         public short shift;
         public float x;
         public float y;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_OLEDragDropEvent class.
-        /// </summary>
         public _DSpreadEvents_OLEDragDropEvent(RalraNoADO.fpDataObject data, int effect, short button, short shift, float x, float y) {
             this.data = data;
             this.effect = effect;
@@ -678,9 +419,7 @@ namespace AxRalraNoADO {
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the OLEDragOver event.
-    /// </summary>
+    /// <summary>The parameters of the OLEDragOver event.</summary>
     public class _DSpreadEvents_OLEDragOverEvent {
         public RalraNoADO.fpDataObject data;
         public int effect;
@@ -689,9 +428,6 @@ namespace AxRalraNoADO {
         public float x;
         public float y;
         public short state;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_OLEDragOverEvent class.
-        /// </summary>
         public _DSpreadEvents_OLEDragOverEvent(RalraNoADO.fpDataObject data, int effect, short button, short shift, float x, float y, short state) {
             this.data = data;
             this.effect = effect;
@@ -703,61 +439,41 @@ namespace AxRalraNoADO {
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the OLEGiveFeedback event.
-    /// </summary>
+    /// <summary>The parameters of the OLEGiveFeedback event.</summary>
     public class _DSpreadEvents_OLEGiveFeedbackEvent {
         public int effect;
         public bool defaultCursors;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_OLEGiveFeedbackEvent class.
-        /// </summary>
         public _DSpreadEvents_OLEGiveFeedbackEvent(int effect, bool defaultCursors) {
             this.effect = effect;
             this.defaultCursors = defaultCursors;
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the OLESetData event.
-    /// </summary>
+    /// <summary>The parameters of the OLESetData event.</summary>
     public class _DSpreadEvents_OLESetDataEvent {
         public RalraNoADO.fpDataObject data;
         public short dataFormat;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_OLESetDataEvent class.
-        /// </summary>
         public _DSpreadEvents_OLESetDataEvent(RalraNoADO.fpDataObject data, short dataFormat) {
             this.data = data;
             this.dataFormat = dataFormat;
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the OLEStartDrag event.
-    /// </summary>
+    /// <summary>The parameters of the OLEStartDrag event.</summary>
     public class _DSpreadEvents_OLEStartDragEvent {
         public RalraNoADO.fpDataObject data;
         public int allowedEffects;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_OLEStartDragEvent class.
-        /// </summary>
         public _DSpreadEvents_OLEStartDragEvent(RalraNoADO.fpDataObject data, int allowedEffects) {
             this.data = data;
             this.allowedEffects = allowedEffects;
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the BeforeUserSort event.
-    /// </summary>
+    /// <summary>The parameters of the BeforeUserSort event.</summary>
     public class _DSpreadEvents_BeforeUserSortEvent {
         public int col;
         public RalraNoADO.BeforeUserSortStateConstants state;
         public RalraNoADO.BeforeUserSortDefaultActionConstants defaultAction;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_BeforeUserSortEvent class.
-        /// </summary>
         public _DSpreadEvents_BeforeUserSortEvent(int col, RalraNoADO.BeforeUserSortStateConstants state, RalraNoADO.BeforeUserSortDefaultActionConstants defaultAction) {
             this.col = col;
             this.state = state;
@@ -765,73 +481,48 @@ namespace AxRalraNoADO {
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the AfterUserSort event.
-    /// </summary>
+    /// <summary>The parameters of the AfterUserSort event.</summary>
     public class _DSpreadEvents_AfterUserSortEvent {
         public int col;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_AfterUserSortEvent class.
-        /// </summary>
         public _DSpreadEvents_AfterUserSortEvent(int col) {
             this.col = col;
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the KeyDown event.
-    /// </summary>
+    /// <summary>The parameters of the KeyDown event.</summary>
     public class _DSpreadEvents_KeyDownEvent {
         public short keyCode;
         public short shift;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_KeyDownEvent class.
-        /// </summary>
         public _DSpreadEvents_KeyDownEvent(short keyCode, short shift) {
             this.keyCode = keyCode;
             this.shift = shift;
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the KeyPress event.
-    /// </summary>
+    /// <summary>The parameters of the KeyPress event.</summary>
     public class _DSpreadEvents_KeyPressEvent {
         public short keyAscii;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_KeyPressEvent class.
-        /// </summary>
         public _DSpreadEvents_KeyPressEvent(short keyAscii) {
             this.keyAscii = keyAscii;
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the KeyUp event.
-    /// </summary>
+    /// <summary>The parameters of the KeyUp event.</summary>
     public class _DSpreadEvents_KeyUpEvent {
         public short keyCode;
         public short shift;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_KeyUpEvent class.
-        /// </summary>
         public _DSpreadEvents_KeyUpEvent(short keyCode, short shift) {
             this.keyCode = keyCode;
             this.shift = shift;
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the MouseDown event.
-    /// </summary>
+    /// <summary>The parameters of the MouseDown event.</summary>
     public class _DSpreadEvents_MouseDownEvent {
         public short button;
         public short shift;
         public int x;
         public int y;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_MouseDownEvent class.
-        /// </summary>
         public _DSpreadEvents_MouseDownEvent(short button, short shift, int x, int y) {
             this.button = button;
             this.shift = shift;
@@ -840,17 +531,12 @@ namespace AxRalraNoADO {
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the MouseMove event.
-    /// </summary>
+    /// <summary>The parameters of the MouseMove event.</summary>
     public class _DSpreadEvents_MouseMoveEvent {
         public short button;
         public short shift;
         public int x;
         public int y;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_MouseMoveEvent class.
-        /// </summary>
         public _DSpreadEvents_MouseMoveEvent(short button, short shift, int x, int y) {
             this.button = button;
             this.shift = shift;
@@ -859,17 +545,12 @@ namespace AxRalraNoADO {
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the MouseUp event.
-    /// </summary>
+    /// <summary>The parameters of the MouseUp event.</summary>
     public class _DSpreadEvents_MouseUpEvent {
         public short button;
         public short shift;
         public int x;
         public int y;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_MouseUpEvent class.
-        /// </summary>
         public _DSpreadEvents_MouseUpEvent(short button, short shift, int x, int y) {
             this.button = button;
             this.shift = shift;
@@ -878,18 +559,13 @@ namespace AxRalraNoADO {
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the ScriptCustomFunction event.
-    /// </summary>
+    /// <summary>The parameters of the ScriptCustomFunction event.</summary>
     public class _DSpreadEvents_ScriptCustomFunctionEvent {
         public string functionName;
         public short parameterCnt;
         public int col;
         public int row;
         public object status;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_ScriptCustomFunctionEvent class.
-        /// </summary>
         public _DSpreadEvents_ScriptCustomFunctionEvent(string functionName, short parameterCnt, int col, int row, object status) {
             this.functionName = functionName;
             this.parameterCnt = parameterCnt;
@@ -899,18 +575,13 @@ namespace AxRalraNoADO {
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the ScriptDataFill event.
-    /// </summary>
+    /// <summary>The parameters of the ScriptDataFill event.</summary>
     public class _DSpreadEvents_ScriptDataFillEvent {
         public int col;
         public int row;
         public short dataType;
         public short fGetData;
         public object cancel;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_ScriptDataFillEvent class.
-        /// </summary>
         public _DSpreadEvents_ScriptDataFillEvent(int col, int row, short dataType, short fGetData, object cancel) {
             this.col = col;
             this.row = row;
@@ -920,9 +591,7 @@ namespace AxRalraNoADO {
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the ScriptDragDropBlock event.
-    /// </summary>
+    /// <summary>The parameters of the ScriptDragDropBlock event.</summary>
     public class _DSpreadEvents_ScriptDragDropBlockEvent {
         public int col;
         public int row;
@@ -936,9 +605,6 @@ namespace AxRalraNoADO {
         public object action;
         public object dataOnly;
         public object cancel;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_ScriptDragDropBlockEvent class.
-        /// </summary>
         public _DSpreadEvents_ScriptDragDropBlockEvent(int col, int row, int col2, int row2, int newCol, int newRow, int newCol2, int newRow2, bool overwrite, object action, object dataOnly, object cancel) {
             this.col = col;
             this.row = row;
@@ -955,18 +621,13 @@ namespace AxRalraNoADO {
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the ScriptLeaveCell event.
-    /// </summary>
+    /// <summary>The parameters of the ScriptLeaveCell event.</summary>
     public class _DSpreadEvents_ScriptLeaveCellEvent {
         public int col;
         public int row;
         public int newCol;
         public int newRow;
         public object cancel;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_ScriptLeaveCellEvent class.
-        /// </summary>
         public _DSpreadEvents_ScriptLeaveCellEvent(int col, int row, int newCol, int newRow, object cancel) {
             this.col = col;
             this.row = row;
@@ -976,9 +637,7 @@ namespace AxRalraNoADO {
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the ScriptLeaveRow event.
-    /// </summary>
+    /// <summary>The parameters of the ScriptLeaveRow event.</summary>
     public class _DSpreadEvents_ScriptLeaveRowEvent {
         public int row;
         public bool rowWasLast;
@@ -987,9 +646,6 @@ namespace AxRalraNoADO {
         public int newRow;
         public int newRowIsLast;
         public object cancel;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_ScriptLeaveRowEvent class.
-        /// </summary>
         public _DSpreadEvents_ScriptLeaveRowEvent(int row, bool rowWasLast, bool rowChanged, bool allCellsHaveData, int newRow, int newRowIsLast, object cancel) {
             this.row = row;
             this.rowWasLast = rowWasLast;
@@ -1001,37 +657,25 @@ namespace AxRalraNoADO {
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the ScriptPrintAbort event.
-    /// </summary>
+    /// <summary>The parameters of the ScriptPrintAbort event.</summary>
     public class _DSpreadEvents_ScriptPrintAbortEvent {
         public object abort;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_ScriptPrintAbortEvent class.
-        /// </summary>
         public _DSpreadEvents_ScriptPrintAbortEvent(object abort) {
             this.abort = abort;
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the ScriptQueryAdvance event.
-    /// </summary>
+    /// <summary>The parameters of the ScriptQueryAdvance event.</summary>
     public class _DSpreadEvents_ScriptQueryAdvanceEvent {
         public bool advanceNext;
         public object cancel;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_ScriptQueryAdvanceEvent class.
-        /// </summary>
         public _DSpreadEvents_ScriptQueryAdvanceEvent(bool advanceNext, object cancel) {
             this.advanceNext = advanceNext;
             this.cancel = cancel;
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the ScriptQueryData event.
-    /// </summary>
+    /// <summary>The parameters of the ScriptQueryData event.</summary>
     public class _DSpreadEvents_ScriptQueryDataEvent {
         public int row;
         public int rowsNeeded;
@@ -1039,9 +683,6 @@ namespace AxRalraNoADO {
         public short direction;
         public object atTop;
         public object atBottom;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_ScriptQueryDataEvent class.
-        /// </summary>
         public _DSpreadEvents_ScriptQueryDataEvent(int row, int rowsNeeded, object rowsLoaded, short direction, object atTop, object atBottom) {
             this.row = row;
             this.rowsNeeded = rowsNeeded;
@@ -1052,17 +693,12 @@ namespace AxRalraNoADO {
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the ScriptPrintMsgBox event.
-    /// </summary>
+    /// <summary>The parameters of the ScriptPrintMsgBox event.</summary>
     public class _DSpreadEvents_ScriptPrintMsgBoxEvent {
         public string text;
         public int printID;
         public bool openMsgBox;
         public object processed;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_ScriptPrintMsgBoxEvent class.
-        /// </summary>
         public _DSpreadEvents_ScriptPrintMsgBoxEvent(string text, int printID, bool openMsgBox, object processed) {
             this.text = text;
             this.printID = printID;
@@ -1071,9 +707,7 @@ namespace AxRalraNoADO {
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the ScriptTextTipFetch event.
-    /// </summary>
+    /// <summary>The parameters of the ScriptTextTipFetch event.</summary>
     public class _DSpreadEvents_ScriptTextTipFetchEvent {
         public int col;
         public int row;
@@ -1081,9 +715,6 @@ namespace AxRalraNoADO {
         public object tipWidth;
         public object tipText;
         public object showTip;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_ScriptTextTipFetchEvent class.
-        /// </summary>
         public _DSpreadEvents_ScriptTextTipFetchEvent(int col, int row, object multiLine, object tipWidth, object tipText, object showTip) {
             this.col = col;
             this.row = row;
@@ -1094,22 +725,15 @@ namespace AxRalraNoADO {
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the ScriptOLECompleteDrag event.
-    /// </summary>
+    /// <summary>The parameters of the ScriptOLECompleteDrag event.</summary>
     public class _DSpreadEvents_ScriptOLECompleteDragEvent {
         public object effect;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_ScriptOLECompleteDragEvent class.
-        /// </summary>
         public _DSpreadEvents_ScriptOLECompleteDragEvent(object effect) {
             this.effect = effect;
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the ScriptOLEDragDrop event.
-    /// </summary>
+    /// <summary>The parameters of the ScriptOLEDragDrop event.</summary>
     public class _DSpreadEvents_ScriptOLEDragDropEvent {
         public object data;
         public object effect;
@@ -1117,9 +741,6 @@ namespace AxRalraNoADO {
         public object shift;
         public object x;
         public object y;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_ScriptOLEDragDropEvent class.
-        /// </summary>
         public _DSpreadEvents_ScriptOLEDragDropEvent(object data, object effect, object button, object shift, object x, object y) {
             this.data = data;
             this.effect = effect;
@@ -1130,9 +751,7 @@ namespace AxRalraNoADO {
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the ScriptOLEDragOver event.
-    /// </summary>
+    /// <summary>The parameters of the ScriptOLEDragOver event.</summary>
     public class _DSpreadEvents_ScriptOLEDragOverEvent {
         public object data;
         public object effect;
@@ -1141,9 +760,6 @@ namespace AxRalraNoADO {
         public object x;
         public object y;
         public object state;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_ScriptOLEDragOverEvent class.
-        /// </summary>
         public _DSpreadEvents_ScriptOLEDragOverEvent(object data, object effect, object button, object shift, object x, object y, object state) {
             this.data = data;
             this.effect = effect;
@@ -1155,46 +771,31 @@ namespace AxRalraNoADO {
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the ScriptOLEGiveFeedback event.
-    /// </summary>
+    /// <summary>The parameters of the ScriptOLEGiveFeedback event.</summary>
     public class _DSpreadEvents_ScriptOLEGiveFeedbackEvent {
         public object effect;
         public object defaultCursors;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_ScriptOLEGiveFeedbackEvent class.
-        /// </summary>
         public _DSpreadEvents_ScriptOLEGiveFeedbackEvent(object effect, object defaultCursors) {
             this.effect = effect;
             this.defaultCursors = defaultCursors;
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the ScriptOLEStartDrag event.
-    /// </summary>
+    /// <summary>The parameters of the ScriptOLEStartDrag event.</summary>
     public class _DSpreadEvents_ScriptOLEStartDragEvent {
         public object data;
         public object allowedEffects;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_ScriptOLEStartDragEvent class.
-        /// </summary>
         public _DSpreadEvents_ScriptOLEStartDragEvent(object data, object allowedEffects) {
             this.data = data;
             this.allowedEffects = allowedEffects;
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the ScriptBeforeUserSort event.
-    /// </summary>
+    /// <summary>The parameters of the ScriptBeforeUserSort event.</summary>
     public class _DSpreadEvents_ScriptBeforeUserSortEvent {
         public int col;
         public int state;
         public object defaultAction;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_ScriptBeforeUserSortEvent class.
-        /// </summary>
         public _DSpreadEvents_ScriptBeforeUserSortEvent(int col, int state, object defaultAction) {
             this.col = col;
             this.state = state;
@@ -1202,58 +803,38 @@ namespace AxRalraNoADO {
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the ScriptKeyDown event.
-    /// </summary>
+    /// <summary>The parameters of the ScriptKeyDown event.</summary>
     public class _DSpreadEvents_ScriptKeyDownEvent {
         public object keyCode;
         public short shift;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_ScriptKeyDownEvent class.
-        /// </summary>
         public _DSpreadEvents_ScriptKeyDownEvent(object keyCode, short shift) {
             this.keyCode = keyCode;
             this.shift = shift;
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the ScriptKeyPress event.
-    /// </summary>
+    /// <summary>The parameters of the ScriptKeyPress event.</summary>
     public class _DSpreadEvents_ScriptKeyPressEvent {
         public object keyAscii;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_ScriptKeyPressEvent class.
-        /// </summary>
         public _DSpreadEvents_ScriptKeyPressEvent(object keyAscii) {
             this.keyAscii = keyAscii;
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the Advance event.
-    /// </summary>
+    /// <summary>The parameters of the Advance event.</summary>
     public class _DSpreadEvents_AdvanceEvent {
         public bool advanceNext;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_AdvanceEvent class.
-        /// </summary>
         public _DSpreadEvents_AdvanceEvent(bool advanceNext) {
             this.advanceNext = advanceNext;
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the BlockSelected event.
-    /// </summary>
+    /// <summary>The parameters of the BlockSelected event.</summary>
     public class _DSpreadEvents_BlockSelectedEvent {
         public int blockCol;
         public int blockRow;
         public int blockCol2;
         public int blockRow2;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_BlockSelectedEvent class.
-        /// </summary>
         public _DSpreadEvents_BlockSelectedEvent(int blockCol, int blockRow, int blockCol2, int blockRow2) {
             this.blockCol = blockCol;
             this.blockRow = blockRow;
@@ -1262,16 +843,11 @@ namespace AxRalraNoADO {
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the ButtonClicked event.
-    /// </summary>
+    /// <summary>The parameters of the ButtonClicked event.</summary>
     public class _DSpreadEvents_ButtonClickedEvent {
         public int col;
         public int row;
         public short buttonDown;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_ButtonClickedEvent class.
-        /// </summary>
         public _DSpreadEvents_ButtonClickedEvent(int col, int row, short buttonDown) {
             this.col = col;
             this.row = row;
@@ -1279,63 +855,43 @@ namespace AxRalraNoADO {
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the Change event.
-    /// </summary>
+    /// <summary>The parameters of the Change event.</summary>
     public class _DSpreadEvents_ChangeEvent {
         public int col;
         public int row;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_ChangeEvent class.
-        /// </summary>
         public _DSpreadEvents_ChangeEvent(int col, int row) {
             this.col = col;
             this.row = row;
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the Click event.
-    /// </summary>
+    /// <summary>The parameters of the Click event.</summary>
     public class _DSpreadEvents_ClickEvent {
         public int col;
         public int row;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_ClickEvent class.
-        /// </summary>
         public _DSpreadEvents_ClickEvent(int col, int row) {
             this.col = col;
             this.row = row;
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the ColWidthChange event.
-    /// </summary>
+    /// <summary>The parameters of the ColWidthChange event.</summary>
     public class _DSpreadEvents_ColWidthChangeEvent {
         public int col1;
         public int col2;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_ColWidthChangeEvent class.
-        /// </summary>
         public _DSpreadEvents_ColWidthChangeEvent(int col1, int col2) {
             this.col1 = col1;
             this.col2 = col2;
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the CustomFunction event.
-    /// </summary>
+    /// <summary>The parameters of the CustomFunction event.</summary>
     public class _DSpreadEvents_CustomFunctionEvent {
         public string functionName;
         public short parameterCnt;
         public int col;
         public int row;
         public RalraNoADO.ValueStatusConstants status;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_CustomFunctionEvent class.
-        /// </summary>
         public _DSpreadEvents_CustomFunctionEvent(string functionName, short parameterCnt, int col, int row, RalraNoADO.ValueStatusConstants status) {
             this.functionName = functionName;
             this.parameterCnt = parameterCnt;
@@ -1345,16 +901,11 @@ namespace AxRalraNoADO {
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the DataColConfig event.
-    /// </summary>
+    /// <summary>The parameters of the DataColConfig event.</summary>
     public class _DSpreadEvents_DataColConfigEvent {
         public int col;
         public string dataField;
         public short dataType;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_DataColConfigEvent class.
-        /// </summary>
         public _DSpreadEvents_DataColConfigEvent(int col, string dataField, short dataType) {
             this.col = col;
             this.dataField = dataField;
@@ -1362,18 +913,13 @@ namespace AxRalraNoADO {
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the DataFill event.
-    /// </summary>
+    /// <summary>The parameters of the DataFill event.</summary>
     public class _DSpreadEvents_DataFillEvent {
         public int col;
         public int row;
         public short dataType;
         public short fGetData;
         public short cancel;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_DataFillEvent class.
-        /// </summary>
         public _DSpreadEvents_DataFillEvent(int col, int row, short dataType, short fGetData, short cancel) {
             this.col = col;
             this.row = row;
@@ -1383,24 +929,17 @@ namespace AxRalraNoADO {
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the DblClick event.
-    /// </summary>
+    /// <summary>The parameters of the DblClick event.</summary>
     public class _DSpreadEvents_DblClickEvent {
         public int col;
         public int row;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_DblClickEvent class.
-        /// </summary>
         public _DSpreadEvents_DblClickEvent(int col, int row) {
             this.col = col;
             this.row = row;
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the DragDropBlock event.
-    /// </summary>
+    /// <summary>The parameters of the DragDropBlock event.</summary>
     public class _DSpreadEvents_DragDropBlockEvent {
         public int col;
         public int row;
@@ -1414,9 +953,6 @@ namespace AxRalraNoADO {
         public short action;
         public bool dataOnly;
         public bool cancel;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_DragDropBlockEvent class.
-        /// </summary>
         public _DSpreadEvents_DragDropBlockEvent(int col, int row, int col2, int row2, int newCol, int newRow, int newCol2, int newRow2, bool overwrite, short action, bool dataOnly, bool cancel) {
             this.col = col;
             this.row = row;
@@ -1433,9 +969,7 @@ namespace AxRalraNoADO {
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the DrawItem event.
-    /// </summary>
+    /// <summary>The parameters of the DrawItem event.</summary>
     public class _DSpreadEvents_DrawItemEvent {
         public int col;
         public int row;
@@ -1445,9 +979,6 @@ namespace AxRalraNoADO {
         public int right;
         public int bottom;
         public int style;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_DrawItemEvent class.
-        /// </summary>
         public _DSpreadEvents_DrawItemEvent(int col, int row, int hDC, int left, int top, int right, int bottom, int style) {
             this.col = col;
             this.row = row;
@@ -1460,16 +991,11 @@ namespace AxRalraNoADO {
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the EditError event.
-    /// </summary>
+    /// <summary>The parameters of the EditError event.</summary>
     public class _DSpreadEvents_EditErrorEvent {
         public int col;
         public int row;
         public short editError;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_EditErrorEvent class.
-        /// </summary>
         public _DSpreadEvents_EditErrorEvent(int col, int row, short editError) {
             this.col = col;
             this.row = row;
@@ -1477,17 +1003,12 @@ namespace AxRalraNoADO {
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the EditMode event.
-    /// </summary>
+    /// <summary>The parameters of the EditMode event.</summary>
     public class _DSpreadEvents_EditModeEvent {
         public int col;
         public int row;
         public short mode;
         public bool changeMade;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_EditModeEvent class.
-        /// </summary>
         public _DSpreadEvents_EditModeEvent(int col, int row, short mode, bool changeMade) {
             this.col = col;
             this.row = row;
@@ -1496,33 +1017,23 @@ namespace AxRalraNoADO {
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the EnterRow event.
-    /// </summary>
+    /// <summary>The parameters of the EnterRow event.</summary>
     public class _DSpreadEvents_EnterRowEvent {
         public int row;
         public int rowIsLast;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_EnterRowEvent class.
-        /// </summary>
         public _DSpreadEvents_EnterRowEvent(int row, int rowIsLast) {
             this.row = row;
             this.rowIsLast = rowIsLast;
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the LeaveCell event.
-    /// </summary>
+    /// <summary>The parameters of the LeaveCell event.</summary>
     public class _DSpreadEvents_LeaveCellEvent {
         public int col;
         public int row;
         public int newCol;
         public int newRow;
         public bool cancel;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_LeaveCellEvent class.
-        /// </summary>
         public _DSpreadEvents_LeaveCellEvent(int col, int row, int newCol, int newRow, bool cancel) {
             this.col = col;
             this.row = row;
@@ -1532,9 +1043,7 @@ namespace AxRalraNoADO {
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the LeaveRow event.
-    /// </summary>
+    /// <summary>The parameters of the LeaveRow event.</summary>
     public class _DSpreadEvents_LeaveRowEvent {
         public int row;
         public bool rowWasLast;
@@ -1543,9 +1052,6 @@ namespace AxRalraNoADO {
         public int newRow;
         public int newRowIsLast;
         public bool cancel;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_LeaveRowEvent class.
-        /// </summary>
         public _DSpreadEvents_LeaveRowEvent(int row, bool rowWasLast, bool rowChanged, bool allCellsHaveData, int newRow, int newRowIsLast, bool cancel) {
             this.row = row;
             this.rowWasLast = rowWasLast;
@@ -1557,37 +1063,25 @@ namespace AxRalraNoADO {
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the PrintAbort event.
-    /// </summary>
+    /// <summary>The parameters of the PrintAbort event.</summary>
     public class _DSpreadEvents_PrintAbortEvent {
         public bool abort;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_PrintAbortEvent class.
-        /// </summary>
         public _DSpreadEvents_PrintAbortEvent(bool abort) {
             this.abort = abort;
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the QueryAdvance event.
-    /// </summary>
+    /// <summary>The parameters of the QueryAdvance event.</summary>
     public class _DSpreadEvents_QueryAdvanceEvent {
         public bool advanceNext;
         public bool cancel;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_QueryAdvanceEvent class.
-        /// </summary>
         public _DSpreadEvents_QueryAdvanceEvent(bool advanceNext, bool cancel) {
             this.advanceNext = advanceNext;
             this.cancel = cancel;
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the QueryData event.
-    /// </summary>
+    /// <summary>The parameters of the QueryData event.</summary>
     public class _DSpreadEvents_QueryDataEvent {
         public int row;
         public int rowsNeeded;
@@ -1595,9 +1089,6 @@ namespace AxRalraNoADO {
         public short direction;
         public bool atTop;
         public bool atBottom;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_QueryDataEvent class.
-        /// </summary>
         public _DSpreadEvents_QueryDataEvent(int row, int rowsNeeded, int rowsLoaded, short direction, bool atTop, bool atBottom) {
             this.row = row;
             this.rowsNeeded = rowsNeeded;
@@ -1608,18 +1099,13 @@ namespace AxRalraNoADO {
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the RightClick event.
-    /// </summary>
+    /// <summary>The parameters of the RightClick event.</summary>
     public class _DSpreadEvents_RightClickEvent {
         public short clickType;
         public int col;
         public int row;
         public int mouseX;
         public int mouseY;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_RightClickEvent class.
-        /// </summary>
         public _DSpreadEvents_RightClickEvent(short clickType, int col, int row, int mouseX, int mouseY) {
             this.clickType = clickType;
             this.col = col;
@@ -1629,24 +1115,17 @@ namespace AxRalraNoADO {
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the RowHeightChange event.
-    /// </summary>
+    /// <summary>The parameters of the RowHeightChange event.</summary>
     public class _DSpreadEvents_RowHeightChangeEvent {
         public int row1;
         public int row2;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_RowHeightChangeEvent class.
-        /// </summary>
         public _DSpreadEvents_RowHeightChangeEvent(int row1, int row2) {
             this.row1 = row1;
             this.row2 = row2;
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the SelChange event.
-    /// </summary>
+    /// <summary>The parameters of the SelChange event.</summary>
     public class _DSpreadEvents_SelChangeEvent {
         public int blockCol;
         public int blockRow;
@@ -1654,9 +1133,6 @@ namespace AxRalraNoADO {
         public int blockRow2;
         public int curCol;
         public int curRow;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_SelChangeEvent class.
-        /// </summary>
         public _DSpreadEvents_SelChangeEvent(int blockCol, int blockRow, int blockCol2, int blockRow2, int curCol, int curRow) {
             this.blockCol = blockCol;
             this.blockRow = blockRow;
@@ -1667,17 +1143,12 @@ namespace AxRalraNoADO {
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the TopLeftChange event.
-    /// </summary>
+    /// <summary>The parameters of the TopLeftChange event.</summary>
     public class _DSpreadEvents_TopLeftChangeEvent {
         public int oldLeft;
         public int oldTop;
         public int newLeft;
         public int newTop;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_TopLeftChangeEvent class.
-        /// </summary>
         public _DSpreadEvents_TopLeftChangeEvent(int oldLeft, int oldTop, int newLeft, int newTop) {
             this.oldLeft = oldLeft;
             this.oldTop = oldTop;
@@ -1686,47 +1157,32 @@ namespace AxRalraNoADO {
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the UserFormulaEntered event.
-    /// </summary>
+    /// <summary>The parameters of the UserFormulaEntered event.</summary>
     public class _DSpreadEvents_UserFormulaEnteredEvent {
         public int col;
         public int row;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_UserFormulaEnteredEvent class.
-        /// </summary>
         public _DSpreadEvents_UserFormulaEnteredEvent(int col, int row) {
             this.col = col;
             this.row = row;
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the VirtualClearData event.
-    /// </summary>
+    /// <summary>The parameters of the VirtualClearData event.</summary>
     public class _DSpreadEvents_VirtualClearDataEvent {
         public int row;
         public int rowsBeingCleared;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_VirtualClearDataEvent class.
-        /// </summary>
         public _DSpreadEvents_VirtualClearDataEvent(int row, int rowsBeingCleared) {
             this.row = row;
             this.rowsBeingCleared = rowsBeingCleared;
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the PrintMsgBox event.
-    /// </summary>
+    /// <summary>The parameters of the PrintMsgBox event.</summary>
     public class _DSpreadEvents_PrintMsgBoxEvent {
         public string text;
         public int printID;
         public bool openMsgBox;
         public bool processed;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_PrintMsgBoxEvent class.
-        /// </summary>
         public _DSpreadEvents_PrintMsgBoxEvent(string text, int printID, bool openMsgBox, bool processed) {
             this.text = text;
             this.printID = printID;
@@ -1735,16 +1191,11 @@ namespace AxRalraNoADO {
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the ComboCloseUp event.
-    /// </summary>
+    /// <summary>The parameters of the ComboCloseUp event.</summary>
     public class _DSpreadEvents_ComboCloseUpEvent {
         public int col;
         public int row;
         public short selChange;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_ComboCloseUpEvent class.
-        /// </summary>
         public _DSpreadEvents_ComboCloseUpEvent(int col, int row, short selChange) {
             this.col = col;
             this.row = row;
@@ -1752,39 +1203,27 @@ namespace AxRalraNoADO {
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the ComboDropDown event.
-    /// </summary>
+    /// <summary>The parameters of the ComboDropDown event.</summary>
     public class _DSpreadEvents_ComboDropDownEvent {
         public int col;
         public int row;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_ComboDropDownEvent class.
-        /// </summary>
         public _DSpreadEvents_ComboDropDownEvent(int col, int row) {
             this.col = col;
             this.row = row;
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the ComboSelChange event.
-    /// </summary>
+    /// <summary>The parameters of the ComboSelChange event.</summary>
     public class _DSpreadEvents_ComboSelChangeEvent {
         public int col;
         public int row;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_ComboSelChangeEvent class.
-        /// </summary>
         public _DSpreadEvents_ComboSelChangeEvent(int col, int row) {
             this.col = col;
             this.row = row;
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the TextTipFetch event.
-    /// </summary>
+    /// <summary>The parameters of the TextTipFetch event.</summary>
     public class _DSpreadEvents_TextTipFetchEvent {
         public int col;
         public int row;
@@ -1792,9 +1231,6 @@ namespace AxRalraNoADO {
         public int tipWidth;
         public string tipText;
         public bool showTip;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_TextTipFetchEvent class.
-        /// </summary>
         public _DSpreadEvents_TextTipFetchEvent(int col, int row, RalraNoADO.TextTipFetchMultilineConstants multiLine, int tipWidth, string tipText, bool showTip) {
             this.col = col;
             this.row = row;
@@ -1805,15 +1241,10 @@ namespace AxRalraNoADO {
         }
     }
 
-    /// <summary>
-    /// This class contains the event parameters for the EditChange event.
-    /// </summary>
+    /// <summary>The parameters of the EditChange event.</summary>
     public class _DSpreadEvents_EditChangeEvent {
         public int col;
         public int row;
-        /// <summary>
-        /// Initialize a new instance of the _DSpreadEvents_EditChangeEvent class.
-        /// </summary>
         public _DSpreadEvents_EditChangeEvent(int col, int row) {
             this.col = col;
             this.row = row;
