@@ -1,0 +1,35 @@
+using System.IO;
+using FarPoint.Excel;
+
+/// <summary>
+/// BIFF8 record header (MS-XLS 2.1.4): record type and body length, 2 bytes each, little-endian.
+/// </summary>
+internal class g1
+{
+    internal BiffRec dyb;
+    internal short b;
+
+    internal void a(byte[] buffer)
+    {
+        this.a(buffer, 0);
+    }
+
+    internal int a(byte[] buffer, int offset)
+    {
+        this.dyb = (BiffRec) (short) (buffer[offset] | (buffer[offset + 1] << 8));
+        this.b = (short) (buffer[offset + 2] | (buffer[offset + 3] << 8));
+        return offset + 4;
+    }
+
+    internal void a(BinaryReader reader)
+    {
+        this.dyb = (BiffRec) reader.ReadInt16();
+        this.b = reader.ReadInt16();
+    }
+
+    internal void a(BinaryWriter writer)
+    {
+        writer.Write((short) this.dyb);
+        writer.Write(this.b);
+    }
+}
