@@ -39,7 +39,7 @@ namespace FarPoint.Excel
             reader.ReadUInt32();
             this.RgceVar = reader.ReadBytes(num);
             BinaryReader reader2 = new BinaryReader(new MemoryStream(this.RgceVar));
-            this.rgce = cq.a(reader2, false, num);
+            this.rgce = PtgSerializer.ReadTokens(reader2, false, num);
         }
 
         public void Write(BinaryWriter writer)
