@@ -23,7 +23,7 @@ public class ExcelFileHandler
   internal IExcelWrite xmlWriter;
   private bool isEncrypted;
   private k compoundFile;
-  private b8 biffCache;
+  private SubstreamContainer biffCache;
   private go.bne packageCache;
   private bi packageParts;
   private string cachedFileName;
@@ -444,7 +444,7 @@ public class ExcelFileHandler
     private void ClearBiffCache()
     {
       this.compoundFile = (k) null;
-      this.biffCache = (b8) null;
+      this.biffCache = (SubstreamContainer) null;
     }
 
     private void ClearOpenXmlCache()

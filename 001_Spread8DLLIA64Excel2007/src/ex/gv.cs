@@ -397,7 +397,7 @@ namespace FarPoint.Excel
 			}
 			if (n() != null)
 			{
-				List<IBiff8Structure> existingNames = global::d.b(n().c(), BiffRec._NAME);
+				List<IBiff8Structure> existingNames = BiffRecordFinder.FindAll(n().GetRecords(), BiffRec._NAME);
                 foreach (IBiff8Structure current in existingNames)
 				{
 					Lbl lbl = current as Lbl;
@@ -499,15 +499,15 @@ namespace FarPoint.Excel
 			{
 				return;
 			}
-			for (int i = 0; i < n().b().Count; i++)
+			for (int i = 0; i < n().GetBlocks().Count; i++)
 			{
-				if (n().a()[i] == c1.b)
+				if (n().GetItems()[i] == c1.b)
 				{
-					for (int j = 0; n().b()[i].c() != null && j < n().b()[i].c().Count; j++)
+					for (int j = 0; n().GetBlocks()[i].GetRecords() != null && j < n().GetBlocks()[i].GetRecords().Count; j++)
 					{
-						if (n().b()[i].c()[j] is OBJ)
+						if (n().GetBlocks()[i].GetRecords()[j] is OBJ)
 						{
-							OBJ obj = (OBJ) n().b()[i].c()[j];
+							OBJ obj = (OBJ) n().GetBlocks()[i].GetRecords()[j];
 							if (obj.macro != null && obj.macro.fmla != null && obj.macro.fmla.fmla != null)
 							{
 								a(obj.macro.fmla.fmla, labels, supBooks, externNames, externSheet);

@@ -87,9 +87,9 @@ internal partial class gv
         if( sheetIndex == 65535 ) {
             return;
         }
-        List<IBiff8Structure> sourceExternSheets = global::d.b(this.n().c(), BiffRec.EXTERNSHEET);
+        List<IBiff8Structure> sourceExternSheets = BiffRecordFinder.FindAll(this.n().GetRecords(), BiffRec.EXTERNSHEET);
         ExternSheet sourceExternSheet = sourceExternSheets[0] as ExternSheet;
-        List<IBiff8Structure> sourceSupBooks = global::d.b(this.n().c(), BiffRec.SUPBOOK);
+        List<IBiff8Structure> sourceSupBooks = BiffRecordFinder.FindAll(this.n().GetRecords(), BiffRec.SUPBOOK);
         if( sourceExternSheet == null ) {
             return;
         }

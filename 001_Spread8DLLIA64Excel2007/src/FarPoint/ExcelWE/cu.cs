@@ -258,7 +258,7 @@ namespace FarPoint.Excel
             workingStream.Seek(0, SeekOrigin.Begin);
             BinaryReader reader = new BinaryReader(workingStream);
             int outCount = 0;
-            G1 header = new G1();
+            g1 header = new g1();
 
             byte[] buf = new byte[100];
             while (outCount <= 24)
@@ -266,8 +266,8 @@ namespace FarPoint.Excel
 
                 workingStream.Read(buf, 0, 4);
                 outCount += 4;
-                header.SetData(buf);
-                if (header.ID == BiffRec.FILEPASS && reader.ReadInt16() == 1) 
+                header.a(buf);
+                if (header.dyb == BiffRec.FILEPASS && reader.ReadInt16() == 1) 
                 {
                     int vermain = reader.ReadInt16();
                     int vermajor = reader.ReadInt16();
@@ -279,17 +279,17 @@ namespace FarPoint.Excel
                     }
                 }
 
-                workingStream.Seek(header.Size, SeekOrigin.Current);
-                outCount += header.Size;
+                workingStream.Seek(header.b, SeekOrigin.Current);
+                outCount += header.b;
 
             }
             workingStream.Seek(0, SeekOrigin.Begin);
             return true;
         }
 
-        public bool HasPassword(G1 header) 
+        public bool HasPassword(g1 header) 
         {
-            if (header.ID == BiffRec.BOF)
+            if (header.dyb == BiffRec.BOF)
             {
                 return true;
             }
@@ -365,7 +365,7 @@ namespace FarPoint.Excel
 
             byte[] inBytes = new byte[maxBytesToCopy];
             int count = 0;
-            G1 g1 = new G1();
+            g1 g1 = new g1();
             int headSize = 4;
 
             try
@@ -373,37 +373,37 @@ namespace FarPoint.Excel
                 while (count < (int)encryptedInPut.Length)
                 {
                     encryptedInPut.Read(inBytes, 0, headSize);
-                    g1.SetData(inBytes);
+                    g1.a(inBytes);
                     count += headSize;
                     newStream.Seek(headSize, SeekOrigin.Current);
 
-                    if (g1.ID == BiffRec.FILEPASS)
+                    if (g1.dyb == BiffRec.FILEPASS)
                     {
-                        encryptedInPut.Read(inBytes, headSize, g1.Size);
+                        encryptedInPut.Read(inBytes, headSize, g1.b);
                         // if has password,copy the new password
                         Array.Copy(salt, 0, inBytes, headSize + 6, 16);
                         Array.Copy(encryptedVerifier, 0, inBytes, headSize + 22, 16);
                         Array.Copy(encryptedVerifierHash, 0, inBytes, headSize + 38, 16);
                     }
-                    else if (g1.ID == BiffRec.BUNDLESHEET)
+                    else if (g1.dyb == BiffRec.BUNDLESHEET)
                     {
                         encryptedInPut.Read(inBytes, (int)headSize, 4);
                         newStream.Seek(4, SeekOrigin.Current);
-                        newStream.Read(inBytes, (int)headSize + 4, g1.Size - 4);
+                        newStream.Read(inBytes, (int)headSize + 4, g1.b - 4);
                     }
                     else if (HasPassword(g1))
                     {
-                        encryptedInPut.Read(inBytes, (int)headSize, g1.Size);
+                        encryptedInPut.Read(inBytes, (int)headSize, g1.b);
                     }
                     else
                     {
-                        newStream.Read(inBytes, (int)headSize, g1.Size);
+                        newStream.Read(inBytes, (int)headSize, g1.b);
                     }
-                    count += g1.Size;
+                    count += g1.b;
                     encryptedInPut.Seek(count, SeekOrigin.Begin);
                     newStream.Seek(count, SeekOrigin.Begin);
 
-                    newOutPut.Write(inBytes, 0, g1.Size + headSize);
+                    newOutPut.Write(inBytes, 0, g1.b + headSize);
 
                 }
             }

@@ -124,11 +124,11 @@ internal partial class gv
         }
     }
 
-    private void a(af target)
+    private void a(PivotDataType target)
     {
         if (this.n() != null)
         {
-            List<IBiff8Structure> structures = bmb.a(target, this.n().c());
+            List<IBiff8Structure> structures = PivotRecordHelper.GetPivotRecords(target, this.n().GetRecords());
             foreach (IBiff8Structure structure in structures)
             {
                 this.ebv.a(structure);
@@ -136,14 +136,14 @@ internal partial class gv
         }
     }
 
-    private void a(short sheetIndex, af target, MemoryStream stream)
+    private void a(short sheetIndex, PivotDataType target, MemoryStream stream)
     {
-        bq sheet = this.b(sheetIndex);
+        WorkbookBlock sheet = this.b(sheetIndex);
         if (sheet != null)
         {
-            if (this.n() != null && sheetIndex < this.n().b().Count)
+            if (this.n() != null && sheetIndex < this.n().GetBlocks().Count)
             {
-                List<IBiff8Structure> structures = bmb.a(target, sheet.c());
+                List<IBiff8Structure> structures = PivotRecordHelper.GetPivotRecords(target, sheet.GetRecords());
                 foreach (IBiff8Structure structure in structures)
                 {
                     fu.a(structure, stream);
@@ -160,12 +160,12 @@ internal partial class gv
         }
 
         List<IBiff8Structure> textRuns = new List<IBiff8Structure>();
-        for (int index = 0, count = (this.n() != null) ? this.n().b().Count : 0; index < count; index++)
+        for (int index = 0, count = (this.n() != null) ? this.n().GetBlocks().Count : 0; index < count; index++)
         {
-            var sheet = this.n().b()[index] as p;
+            var sheet = this.n().GetBlocks()[index] as WorksheetBlock;
             if (sheet != null)
             {
-                var children = sheet.c();
+                var children = sheet.GetRecords();
                 for (int childIndex = 0, childCount = children.Count; childIndex < childCount; childIndex++)
                 {
                     var runs = children[childIndex] as TxORuns;
@@ -245,28 +245,28 @@ internal partial class gv
         }
     }
 
-    private static List<IBiff8Structure> a(b8 parent, BiffRec recordType)
+    private static List<IBiff8Structure> a(SubstreamContainer parent, BiffRec recordType)
     {
         List<IBiff8Structure> result = new List<IBiff8Structure>();
         for (int index = 0; parent != null; index++)
         {
-            if (index >= parent.b().Count)
+            if (index >= parent.GetBlocks().Count)
             {
                 break;
             }
 
-            result.AddRange(a(parent.b()[index], recordType));
+            result.AddRange(a(parent.GetBlocks()[index], recordType));
         }
         return result;
     }
 
-    private static List<IBiff8Structure> a(i container, BiffRec recordType)
+    private static List<IBiff8Structure> a(RecordBlock container, BiffRec recordType)
     {
-        List<IBiff8Structure> result = global::d.b(container.c(), recordType);
-        List<IBiff8Structure> nested = global::d.b(container.c(), typeof(x));
+        List<IBiff8Structure> result = BiffRecordFinder.FindAll(container.GetRecords(), recordType);
+        List<IBiff8Structure> nested = BiffRecordFinder.FindAll(container.GetRecords(), typeof(ChartSheetBlock));
         for (int index = 0; index < nested.Count; index++)
         {
-            result.AddRange(global::d.b(((i)nested[index]).c(), recordType));
+            result.AddRange(BiffRecordFinder.FindAll(((RecordBlock)nested[index]).GetRecords(), recordType));
         }
         return result;
     }
@@ -286,26 +286,26 @@ internal partial class gv
         return -1;
     }
 
-    private bq b(short sheetIndex)
+    private WorkbookBlock b(short sheetIndex)
     {
         if (this.n() != null)
         {
             if (this.ap.ContainsKey(sheetIndex))
             {
-                return this.n().b()[this.ap[sheetIndex]] as bq;
+                return this.n().GetBlocks()[this.ap[sheetIndex]] as WorkbookBlock;
             }
 
             bool hidden = false;
             string sheetName = this.ebq.ExcelGetSheetInfo(sheetIndex, ref hidden);
 
-            List<IBiff8Structure> boundSheets = global::d.b(this.n().c(), BiffRec.BOUNDSHEET);
+            List<IBiff8Structure> boundSheets = BiffRecordFinder.FindAll(this.n().GetRecords(), BiffRec.BOUNDSHEET);
 
             for (int index = 0; sheetName != null && index < boundSheets.Count; index++)
             {
                 if (sheetName.Equals(((BoundSheet8)boundSheets[index]).stName.Text) && !this.ap.ContainsValue(index))
                 {
                     this.ap.Add(sheetIndex, index);
-                    return this.n().b()[index] as bq;
+                    return this.n().GetBlocks()[index] as WorkbookBlock;
                 }
             }
         }

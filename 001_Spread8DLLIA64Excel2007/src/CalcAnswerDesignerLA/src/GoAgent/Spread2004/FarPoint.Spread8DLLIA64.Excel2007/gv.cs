@@ -393,9 +393,9 @@ internal partial class gv
         {
             int index = 0;
             int visibleCount = 0;
-            while ((visibleCount <= activeTab) && (index < this.n().b().Count))
+            while ((visibleCount <= activeTab) && (index < this.n().GetBlocks().Count))
             {
-                if ((int) this.n().a()[index] == 0)
+                if ((int) this.n().GetItems()[index] == 0)
                 {
                     visibleCount++;
                 }
