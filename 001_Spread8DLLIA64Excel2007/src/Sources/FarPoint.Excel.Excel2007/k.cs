@@ -9,11 +9,11 @@ internal class k : IDisposable
 {
 
 	private ISupportedProduct product;
-	private q header = new q();
+	private MapHeader header = new MapHeader();
 	private fr entries = new fr();
-	private ay fatSectors = new ay();
-	private ay fat = new ay();
-	private ay miniFat = new ay();
+	private PackageRelationshipsList fatSectors = new PackageRelationshipsList();
+	private PackageRelationshipsList fat = new PackageRelationshipsList();
+	private PackageRelationshipsList miniFat = new PackageRelationshipsList();
 	private List<int> removedIds = new List<int>();
 	private string rootName = etc;
 	public k(ISupportedProduct A_0)
@@ -570,11 +570,11 @@ internal class k : IDisposable
 	public k j()
 	{
 		k copy = new k(product);
-		copy.fatSectors = fatSectors.c();
+		copy.fatSectors = fatSectors.myClone();
 		copy.entries = entries.e();
-		copy.fat = fat.c();
-		copy.header = header.g();
-		copy.miniFat = this.miniFat.c();
+		copy.fat = fat.myClone();
+		copy.header = header.myClone();
+		copy.miniFat = this.miniFat.myClone();
 		copy.removedIds = new List<int>();
 		return copy;
 	}
@@ -605,20 +605,20 @@ internal class k : IDisposable
 	private void ReadHeader(BinaryReader A_0)
 	{
 		A_0.BaseStream.Seek(0, SeekOrigin.Begin);
-		header.a(A_0);
-		esu = header.c();
-		esv = header.i();
+		header.ReadFromStream(A_0);
+		esu = header.SectorSize;
+		esv = header.MiniSectorSize;
 	}
 	private void ReadAllocationTables(BinaryReader A_0)
 	{
-		fatSectors.a((IEnumerable<int>)header.j());
-		int remaining = header.e() - (header.j()).Length;
-		int sector = header.d();
+		fatSectors.AddRange((IEnumerable<int>)header.Difat);
+		int remaining = header.FatSectorCount - (header.Difat).Length;
+		int sector = header.FirstDifatSector;
 		int perSector = (esu - 4) / 4;
 		while (remaining > 0)
 		{
 			SeekSector(sector, A_0);
-			fatSectors.a(A_0, System.Math.Min(perSector, remaining));
+			fatSectors.CustomPropertiesFromBinaryStream(A_0, System.Math.Min(perSector, remaining));
 			remaining = remaining - (System.Math.Min(perSector, remaining));
 			if (remaining <= 0)
 			{
@@ -626,23 +626,23 @@ internal class k : IDisposable
 			}
 			sector = A_0.ReadInt32();
 		}
-		for (int index = 0; index < fatSectors.b(); index++)
+		for (int index = 0; index < fatSectors.Count; index++)
 		{
-			SeekSector(fatSectors.b(index), A_0);
-			fat.a(A_0, esu / 4);
+			SeekSector(fatSectors[index], A_0);
+			fat.CustomPropertiesFromBinaryStream(A_0, esu / 4);
 		}
-        List <int> list = fat.a(header.a());
+        List <int> list = fat.GetRelChainFromRoot(header.FirstMiniFatSector);
         foreach (int index in list)
         {
             SeekSector(index, A_0);
-            this.miniFat.a(A_0, esu / 4);
+            this.miniFat.CustomPropertiesFromBinaryStream(A_0, esu / 4);
         }
     }
     private void ReadDirectory(BinaryReader A_0)
     {
         entries.Clear();
-        int start = header.f();
-        List<int> list = fat.a(start);
+        int start = header.FirstDirectorySector;
+        List<int> list = fat.GetRelChainFromRoot(start);
 
         foreach (int index in list)
         {
@@ -672,7 +672,7 @@ internal class k : IDisposable
     private Stream ReadEntryStream(de A_0, BinaryReader A_1)
 	{
         if (A_0 == null) { return null; }
-		if (A_0.g() < header.h())
+		if (A_0.g() < header.MiniStreamCutoff)
 		{
 			return ReadMiniStream(A_0.e(), A_0.g(), A_1);
 		}
@@ -680,7 +680,7 @@ internal class k : IDisposable
 	}
 	private Stream ReadStandardStream(int A_0, int A_1, BinaryReader A_2)
 	{
-        List<int> intList = fat.a(A_0);
+        List<int> intList = fat.GetRelChainFromRoot(A_0);
         List<SectorRun> runList = GetRuns(intList);
 		MemoryStream memoryStream = null;
 		try
@@ -714,7 +714,7 @@ internal class k : IDisposable
 		MemoryStream memoryStream = null;
 		try
 		{
-            List<int> intList = this.miniFat.a(A_0);
+            List<int> intList = this.miniFat.GetRelChainFromRoot(A_0);
 			memoryStream = new MemoryStream();
 			for (int index = 0; index < intList.Count; index++)
             {
@@ -782,9 +782,9 @@ internal class k : IDisposable
 			throw new Exception(dy.a.GetString("PriraLio.InvalidChildIDOfRootEntry"));
 		}
 		PadDirectory();
-		fatSectors = new ay();
-		fat = new ay();
-		miniFat = new ay();
+		fatSectors = new PackageRelationshipsList();
+		fat = new PackageRelationshipsList();
+		miniFat = new PackageRelationshipsList();
 		int directorySectors = (int) (System.Math.Ceiling((double) entries.c() * (double) esw / (double) esu));
 		int dataSectors = CountStandardSectors() + directorySectors;
 		int miniStreamSectors = (int) (System.Math.Ceiling((double) CountMiniSectors() / (double) (esu / esv)));
@@ -793,50 +793,50 @@ internal class k : IDisposable
 		int miniFatEntriesPerSector = esu / 4;
 		int difatEntriesPerSector = (esu - 4) / 4;
 		int fatSectorCount = (int) (System.Math.Ceiling((double) total / (double) fatEntriesPerSector));
-		int difatSectorCount = (int) (System.Math.Ceiling((double) System.Math.Max(0, fatSectorCount - q.esj) / (double) difatEntriesPerSector));
+		int difatSectorCount = (int) (System.Math.Ceiling((double) System.Math.Max(0, fatSectorCount - MapHeader.ENTRY_KEYS_NUM) / (double) difatEntriesPerSector));
 		int miniFatSectorCount = (int) (System.Math.Ceiling((double) CountMiniSectors() / (double) miniFatEntriesPerSector));
 		int newTotal = dataSectors + miniStreamSectors + fatSectorCount + difatSectorCount + miniFatSectorCount;
 		while (newTotal != total)
 		{
 			total = newTotal;
 			fatSectorCount = (int) System.Math.Ceiling((double) total / (double) fatEntriesPerSector);
-			difatSectorCount = (int) System.Math.Ceiling((double) System.Math.Max(0, fatSectorCount - q.esj) / (double) difatEntriesPerSector);
+			difatSectorCount = (int) System.Math.Ceiling((double) System.Math.Max(0, fatSectorCount - MapHeader.ENTRY_KEYS_NUM) / (double) difatEntriesPerSector);
 			newTotal = dataSectors + miniStreamSectors + fatSectorCount + difatSectorCount + miniFatSectorCount;
 		}
 		AllocateStreams();
 		int miniFatStart = eta;
 		if (miniStreamSectors > 0)
 		{
-			int miniStreamStart = fat.a(miniStreamSectors, bg.a);
+			int miniStreamStart = fat.Add(miniStreamSectors, bg.a);
 			d.c(miniStreamStart);
 			d.d(CountMiniSectors() * esv);
-			miniFatStart = fat.a(miniFatSectorCount, bg.a);
+			miniFatStart = fat.Add(miniFatSectorCount, bg.a);
 		}
-		int directoryStart = fat.a(directorySectors, bg.a);
-		int fatStart = fat.a(fatSectorCount, bg.b);
-		int difatStart = fat.a(difatSectorCount, bg.c);
+		int directoryStart = fat.Add(directorySectors, bg.a);
+		int fatStart = fat.Add(fatSectorCount, bg.b);
+		int difatStart = fat.Add(difatSectorCount, bg.c);
 		for (int index = fatStart; index < fatStart + fatSectorCount; index++)
 		{
-			fatSectors.c(index);
+			fatSectors.Add(index);
 		}
-		header = new q();
-		header.b(miniFatStart);
-		header.c(miniFatSectorCount);
-		header.e(directoryStart);
-		header.d(fatSectors.b());
-		header.f(difatSectorCount);
-		header.a((difatSectorCount > 0 ? difatStart : eta));
+		header = new MapHeader();
+		header.FirstMiniFatSector = miniFatStart;
+		header.MiniFatSectorCount = miniFatSectorCount;
+		header.FirstDirectorySector = directoryStart;
+		header.FatSectorCount = fatSectors.Count;
+		header.DifatSectorCount = difatSectorCount;
+		header.FirstDifatSector = (difatSectorCount > 0 ? difatStart : eta);
 		if (difatSectorCount > 0)
 		{
-			header.a(new int[q.esj]);
-			for (int index = 0; index < header.j().Length; index++)
+			header.Difat = new int[MapHeader.ENTRY_KEYS_NUM];
+			for (int index = 0; index < header.Difat.Length; index++)
 			{
-				header.j()[index] = fatSectors.b(index);
+				header.Difat[index] = fatSectors[index];
 			}
 		}
 		else
 		{
-			header.a(fatSectors.a());
+			header.Difat = fatSectors.GetValue();
 		}
 	}
 	private void PadDirectory()
@@ -893,13 +893,13 @@ internal class k : IDisposable
 			if (d.o() == global::h.c && d.a())
 			{
                 int num = d.c();
-				d.c(miniFat.a(num, bg.a));
+				d.c(miniFat.Add(num, bg.a));
                 d.d((int)d.i().Length);
             }
 			else if (d.o() == global::h.c)
 			{
 				int num = d.n();
-				d.c(fat.a(num, bg.a));
+				d.c(fat.Add(num, bg.a));
 				d.d((int)d.i().Length);
 			}
 		}
@@ -921,7 +921,7 @@ internal class k : IDisposable
     }
     private void WriteFile(BinaryWriter A_0)
     {
-        header.a(A_0);
+        header.WriteToStream(A_0);
         bool flag = false;
         if (product != null)
         {
@@ -956,33 +956,33 @@ internal class k : IDisposable
             }
             i++;
         }
-        SeekSector(header.f(), A_0);
+        SeekSector(header.FirstDirectorySector, A_0);
         for (i = 0; i < entries.c(); i++)
         {
             entries.a(i).a(A_0);
         }
-        if (header.a() != eta)
+        if (header.FirstMiniFatSector != eta)
         {
-            SeekSector(header.a(), A_0);
-            miniFat.a(A_0, 0, miniFat.b());
+            SeekSector(header.FirstMiniFatSector, A_0);
+            miniFat.AddToBinaryStreamFrom(A_0, 0, miniFat.Count);
         }
         int n = 0;
-        for (int index = 0; index < fatSectors.b(); index++)
+        for (int index = 0; index < fatSectors.Count; index++)
         {
-            SeekSector(fatSectors.b(index), A_0);
+            SeekSector(fatSectors[index], A_0);
             int perSector = esu / 4;
-            fat.a(A_0, n, perSector);
+            fat.AddToBinaryStreamFrom(A_0, n, perSector);
             n += perSector;
         }
-        n = q.esj;
-        int startPosition = header.d();
-        while (n < header.e())
+        n = MapHeader.ENTRY_KEYS_NUM;
+        int startPosition = header.FirstDifatSector;
+        while (n < header.FatSectorCount)
         {
             SeekSector(startPosition, A_0);
             int perDifatSector = (esu - 4) / 4;
-            fatSectors.a(A_0, n, perDifatSector);
+            fatSectors.AddToBinaryStreamFrom(A_0, n, perDifatSector);
             n += perDifatSector;
-            if (n < header.e())
+            if (n < header.FatSectorCount)
             {
                 startPosition++;
                 A_0.Write(startPosition);
@@ -996,19 +996,19 @@ internal class k : IDisposable
     }
     private void SeekSector(int A_0, BinaryReader A_1)
 	{
-		long position = q.esi + (long)esu * (long)A_0;
+		long position = MapHeader.SECTOR_SIZE + (long)esu * (long)A_0;
 		A_1.BaseStream.Seek(position, SeekOrigin.Begin);
 	}
 	private void SeekSector(int A_0, BinaryWriter A_1)
 	{
-		long position = q.esi + (long)esu * (long)A_0;
+		long position = MapHeader.SECTOR_SIZE + (long)esu * (long)A_0;
 		A_1.BaseStream.Seek(position, SeekOrigin.Begin);
 	}
 	private void SeekMiniSector(int A_0, BinaryReader A_1)
 	{
 		int num = esu / esv;
 		int index = (int) System.Math.Floor((float) A_0 / (float) num);
-        List<int> list = fat.a(entries.a(0).e());
+        List<int> list = fat.GetRelChainFromRoot(entries.a(0).e());
 		SeekSector(list[index], A_1);
 		long offset = (long) (A_0 % num * esv);
 		A_1.BaseStream.Seek(offset, SeekOrigin.Current);
@@ -1017,7 +1017,7 @@ internal class k : IDisposable
 	{
 		int num = esu / esv;
 		int index = (int) System.Math.Floor((float) A_0 / (float) num);
-        List<int> list = fat.a(entries.a(0).e());
+        List<int> list = fat.GetRelChainFromRoot(entries.a(0).e());
         SeekSector(list[index], A_1);
 		long offset = (long) (A_0 % num * esv);
 		A_1.BaseStream.Seek(offset, SeekOrigin.Current);
@@ -1116,7 +1116,7 @@ internal class k : IDisposable
 		}
 		removedIds.Clear();
 	}
-	internal q eti()
+	internal MapHeader eti()
 	{
 		return header;
 	}
@@ -1124,15 +1124,15 @@ internal class k : IDisposable
 	{
 		return entries;
 	}
-	internal ay i()
+	internal PackageRelationshipsList i()
 	{
 		return fatSectors;
 	}
-	internal ay l()
+	internal PackageRelationshipsList l()
 	{
 		return fat;
 	}
-	internal ay h()
+	internal PackageRelationshipsList h()
 	{
 		return miniFat;
 	}

@@ -28,7 +28,7 @@ namespace FarPoint.Excel
         {
             System.Collections.Generic.List<int> list = new System.Collections.Generic.List<int>();
             int i = start;
-            while (i > KDTree.FreePointer || i <= KDTree.MaxRegular)
+            while (i > k.etb || i <= k.esx)
             {
                 if (i < 0 || i >= this.el.Count || list.Count >= this.el.Count)
                 {
@@ -40,34 +40,34 @@ namespace FarPoint.Excel
             return list;
         }
 
-        public int Add(int count, PackageRelationship kind)
+        public int Add(int count, bg kind)
         {
             if (count == 0)
             {
-                return KDTree.EndOfChain;
+                return k.eta;
             }
             int start = this.el.Count;
             int i;
-            if (kind == PackageRelationship.Left)
+            if (kind == bg.a)
             {
                 for (i = 0; i < count - 1; i++)
                 {
                     this.el.Add(this.el.Count + 1);
                 }
-                this.el.Add(KDTree.EndOfChain);
+                this.el.Add(k.eta);
             }
-            else if (kind == PackageRelationship.Equal)
+            else if (kind == bg.b)
             {
                 for (i = 0; i < count; i++)
                 {
-                    this.el.Add(KDTree.FatPointer);
+                    this.el.Add(k.esz);
                 }
             }
-            else if (kind == PackageRelationship.Right)
+            else if (kind == bg.c)
             {
                 for (i = 0; i < count; i++)
                 {
-                    this.el.Add(KDTree.DifatPointer);
+                    this.el.Add(k.esy);
                 }
             }
             return start;
@@ -114,7 +114,7 @@ namespace FarPoint.Excel
                 {
                     for (int j = i; j < count; j++)
                     {
-                        bw.Write(KDTree.FreePointer);
+                        bw.Write(k.etb);
                     }
                     return;
                 }

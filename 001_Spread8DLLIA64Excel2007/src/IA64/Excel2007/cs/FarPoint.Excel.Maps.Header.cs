@@ -10,7 +10,7 @@ namespace FarPoint.Excel
         public static int SECTOR_SIZE = 512;
         public static int ENTRY_KEYS_NUM = 109;
 
-        private ulong _signature = KDTree.Signature;
+        private ulong _signature = k.est;
         private int _classId1;
         private int _classId2;
         private int _classId3;
@@ -27,9 +27,9 @@ namespace FarPoint.Excel
         private int _firstDirectorySector;
         private int _transactionSignature;
         private int _miniStreamCutoff = 4096;
-        private int _firstMiniFatSector = KDTree.EndOfChain;
+        private int _firstMiniFatSector = k.eta;
         private int _miniFatSectorCount;
-        private int _firstDifatSector = KDTree.EndOfChain;
+        private int _firstDifatSector = k.eta;
         public int difatSectorCount;
         public int[] difat = new int[0];
 
@@ -92,7 +92,7 @@ namespace FarPoint.Excel
 
             if (this._majorVersion > 3u)
             {
-                throw new Exception(string.Format(ExcelResources.Manager.GetString("PriraLio.CompressionVersionNotSupported"), this._majorVersion));
+                throw new Exception(string.Format(dy.a.GetString("PriraLio.CompressionVersionNotSupported"), this._majorVersion));
             }
             this._byteOrder = br.ReadUInt16();
             this._sectorShift = br.ReadInt16();

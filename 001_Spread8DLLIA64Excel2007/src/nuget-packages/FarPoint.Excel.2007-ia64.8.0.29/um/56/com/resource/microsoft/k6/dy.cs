@@ -3,10 +3,7 @@ using FarPoint.Localization;
 #pragma warning disable 1591
 #pragma warning disable 1592
 
-namespace FarPoint.Excel
-{
-    internal static class ResStrings 
+    internal static class dy 
     {
-        public static LocalizationResourceManager R = new LocalizationResourceManager("ExceptionStrings", typeof(ResStrings).Assembly);
+        public static LocalizationResourceManager a = new LocalizationResourceManager("ExceptionStrings", typeof(dy).Assembly);
     }
-}

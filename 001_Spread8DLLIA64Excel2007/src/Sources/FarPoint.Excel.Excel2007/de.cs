@@ -1,0 +1,195 @@
+using System;
+using System.IO;
+using System.Text;
+
+// Compound file directory entry (MS-CFB 2.6), 128 bytes on disk.
+internal class de
+{
+	public static int etk = -1;
+
+	private string name = string.Empty;
+	private global::h type = global::h.a;
+	private a8 color = a8.f132a;
+	private int left = etk;
+	private int right = etk;
+	private int child = etk;
+	private byte[] clsid = new byte[16];
+	private int stateBits;
+	private DateTime created = DateTime.MinValue;
+	private DateTime modified = DateTime.MinValue;
+	private int startSector;
+	private int size;
+	private Stream data;
+
+	public void a(string A_0)
+	{
+		name = A_0;
+	}
+	public string m()
+	{
+		return name;
+	}
+	public void a(a8 A_0)
+	{
+		color = A_0;
+	}
+	public void a(global::h A_0)
+	{
+		type = A_0;
+	}
+	public global::h o()
+	{
+		return type;
+	}
+	public void a(int A_0)
+	{
+		left = A_0;
+	}
+	public int d()
+	{
+		return left;
+	}
+	public void b(int A_0)
+	{
+		right = A_0;
+	}
+	public int f()
+	{
+		return right;
+	}
+	public void e(int A_0)
+	{
+		child = A_0;
+	}
+	public int j()
+	{
+		return child;
+	}
+	public void a(DateTime A_0)
+	{
+		created = A_0;
+	}
+	public void b(DateTime A_0)
+	{
+		modified = A_0;
+	}
+	public void c(int A_0)
+	{
+		startSector = A_0;
+	}
+	public int e()
+	{
+		return startSector;
+	}
+	public void d(int A_0)
+	{
+		size = A_0;
+	}
+	public int g()
+	{
+		return size;
+	}
+	public void a(Stream A_0)
+	{
+		data = A_0;
+	}
+	public Stream i()
+	{
+		return data;
+	}
+	// A stream below the cutoff lives in the mini stream.
+	public bool a()
+	{
+		return DataLength() < k.etd;
+	}
+	// Root, storages and unused entries own no sectors of their own.
+	public bool p()
+	{
+		return type != global::h.c;
+	}
+	public int n()
+	{
+		if (a())
+		{
+			return 0;
+		}
+		return (int)((DataLength() + k.esu - 1) / k.esu);
+	}
+	public int c()
+	{
+		if (!a())
+		{
+			return 0;
+		}
+		return (int)((DataLength() + k.esv - 1) / k.esv);
+	}
+	private long DataLength()
+	{
+		return data == null ? 0 : data.Length;
+	}
+	public de Clone()
+	{
+		de copy = (de)MemberwiseClone();
+		copy.clsid = (byte[])clsid.Clone();
+		return copy;
+	}
+	public void a(BinaryReader A_0)
+	{
+		byte[] nameBytes = A_0.ReadBytes(64);
+		int nameLength = A_0.ReadUInt16();
+		name = nameLength >= 2 ? Encoding.Unicode.GetString(nameBytes, 0, Math.Min(nameLength, 64) - 2) : string.Empty;
+		type = (global::h)A_0.ReadByte();
+		color = (a8)A_0.ReadByte();
+		left = A_0.ReadInt32();
+		right = A_0.ReadInt32();
+		child = A_0.ReadInt32();
+		clsid = A_0.ReadBytes(16);
+		stateBits = A_0.ReadInt32();
+		created = FromFileTime(A_0.ReadInt64());
+		modified = FromFileTime(A_0.ReadInt64());
+		startSector = A_0.ReadInt32();
+		size = A_0.ReadInt32();
+		A_0.ReadInt32();
+	}
+	public void a(BinaryWriter A_0)
+	{
+		byte[] nameBytes = new byte[64];
+		int nameLength = 0;
+		if (name.Length > 0)
+		{
+			string text = name.Length > 31 ? name.Substring(0, 31) : name;
+			nameLength = Encoding.Unicode.GetBytes(text, 0, text.Length, nameBytes, 0) + 2;
+		}
+		A_0.Write(nameBytes);
+		A_0.Write((ushort)nameLength);
+		A_0.Write((byte)type);
+		A_0.Write((byte)color);
+		A_0.Write(left);
+		A_0.Write(right);
+		A_0.Write(child);
+		A_0.Write(clsid);
+		A_0.Write(stateBits);
+		// MS-CFB: stream objects carry no times, the root no creation time.
+		A_0.Write(type == global::h.b ? ToFileTime(created) : 0L);
+		A_0.Write(type == global::h.b || type == global::h.d ? ToFileTime(modified) : 0L);
+		A_0.Write(type == global::h.a ? 0 : startSector);
+		A_0.Write(type == global::h.a ? 0 : size);
+		A_0.Write(0);
+	}
+	private static DateTime FromFileTime(long A_0)
+	{
+		if (A_0 <= 0 || A_0 > DateTime.MaxValue.ToFileTimeUtc())
+		{
+			return DateTime.MinValue;
+		}
+		return DateTime.FromFileTime(A_0);
+	}
+	private static long ToFileTime(DateTime A_0)
+	{
+		if (A_0 <= new DateTime(1601, 1, 2))
+		{
+			return 0L;
+		}
+		return A_0.ToFileTimeUtc();
+	}
+}

@@ -1,0 +1,6 @@
+namespace FarPoint.Excel
+{
+    public interface IExcelRead : IExcelBiffRead, IExcelXml
+    {
+    }
+}

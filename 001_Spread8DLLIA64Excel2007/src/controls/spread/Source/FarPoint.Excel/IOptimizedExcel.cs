@@ -1,0 +1,7 @@
+namespace FarPoint.Excel
+{
+    public interface IOptimizedExcel
+    {
+        void Stop(int sheet);
+    }
+}

@@ -1,0 +1,7 @@
+namespace FarPoint.Excel
+{
+    public interface ISupportMultiThreading
+    {
+        bool MultiThreading { get; set; }
+    }
+}
