@@ -6,6 +6,8 @@ namespace FarPoint.Excel
 	[CLSCompliant(false)]
 	public class OfficeArtRecordHeader : IOfficeDrawingStructure, IBiff8StructureOptimizedSupport
 	{
+		public const int SIZE = 8;
+
 		#region fields
 		private byte _recVer;
 		private ushort _recInstance;

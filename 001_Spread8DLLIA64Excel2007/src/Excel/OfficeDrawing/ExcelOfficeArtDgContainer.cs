@@ -200,25 +200,25 @@ namespace FarPoint.Excel
             rh = new OfficeArtRecordHeader();
             rh.Read(reader);
 
-            if (bj.a(OfficeArtRecordType.Drawing, reader))
+            if (OfficeArtHelper.PeekRecordType(OfficeArtRecordType.Drawing, reader))
             {
                 drawingData = new OfficeArtFDG();
                 drawingData.Read(reader);
             }
 
-            if (bj.a(OfficeArtRecordType.RegroupItem, reader))
+            if (OfficeArtHelper.PeekRecordType(OfficeArtRecordType.RegroupItem, reader))
             {
                 regroupItems = new OfficeArtFRITContainer();
                 regroupItems.Read(reader);
             }
 
-            if (bj.a(OfficeArtRecordType.ShapeGroupContainer, reader))
+            if (OfficeArtHelper.PeekRecordType(OfficeArtRecordType.ShapeGroupContainer, reader))
             {
                 groupShape = new OfficeArtSpgrContainer(AnChorType);
                 groupShape.Read(reader);
             }
 
-            if (bj.a(OfficeArtRecordType.ShapeContainer, reader))
+            if (OfficeArtHelper.PeekRecordType(OfficeArtRecordType.ShapeContainer, reader))
             {
                 shape = new OfficeArtSpContainer(AnChorType);
                 shape.Read(reader);
@@ -227,14 +227,14 @@ namespace FarPoint.Excel
             List<IOfficeDrawingStructure> list = new List<IOfficeDrawingStructure>();
             while (true)
             {
-                while (bj.a(OfficeArtRecordType.ShapeContainer, reader))
+                while (OfficeArtHelper.PeekRecordType(OfficeArtRecordType.ShapeContainer, reader))
                 {
                     OfficeArtSpContainer sp = new OfficeArtSpContainer(AnChorType);
                     sp.Read(reader);
                     list.Add(sp);
                 }
 
-                if (!bj.a(OfficeArtRecordType.ShapeGroupContainer, reader))
+                if (!OfficeArtHelper.PeekRecordType(OfficeArtRecordType.ShapeGroupContainer, reader))
                     break;
 
                 OfficeArtSpgrContainer spgr = new OfficeArtSpgrContainer(AnChorType);
@@ -245,7 +245,7 @@ namespace FarPoint.Excel
             if (list.Count > 0)
                 deletedShapes = list.ToArray();
 
-            if (bj.a(OfficeArtRecordType.SolverContainer, reader))
+            if (OfficeArtHelper.PeekRecordType(OfficeArtRecordType.SolverContainer, reader))
             {
                 solvers = new OfficeArtSolverContainer();
                 solvers.Read(reader);
@@ -257,25 +257,25 @@ namespace FarPoint.Excel
             rh = new OfficeArtRecordHeader();
             offset = rh.Read(buffer, offset);
 
-            if (bj.a(OfficeArtRecordType.Drawing, buffer, offset))
+            if (OfficeArtHelper.PeekRecordType(OfficeArtRecordType.Drawing, buffer, offset))
             {
                 drawingData = new OfficeArtFDG();
                 offset = drawingData.a(buffer, offset);
             }
 
-            if (bj.a(OfficeArtRecordType.RegroupItem, buffer, offset))
+            if (OfficeArtHelper.PeekRecordType(OfficeArtRecordType.RegroupItem, buffer, offset))
             {
                 regroupItems = new OfficeArtFRITContainer();
                 offset = regroupItems.a(buffer, offset);
             }
 
-            if (bj.a(OfficeArtRecordType.ShapeGroupContainer, buffer, offset))
+            if (OfficeArtHelper.PeekRecordType(OfficeArtRecordType.ShapeGroupContainer, buffer, offset))
             {
                 groupShape = new OfficeArtSpgrContainer(AnChorType);
                 offset = groupShape.Read(buffer, offset);
             }
 
-            if (bj.a(OfficeArtRecordType.ShapeContainer, buffer, offset))
+            if (OfficeArtHelper.PeekRecordType(OfficeArtRecordType.ShapeContainer, buffer, offset))
             {
                 shape = new OfficeArtSpContainer(AnChorType);
                 offset = shape.Read(buffer, offset);
@@ -284,14 +284,14 @@ namespace FarPoint.Excel
             List<IOfficeDrawingStructure> list = new List<IOfficeDrawingStructure>();
             while (true)
             {
-                while (bj.a(OfficeArtRecordType.ShapeContainer, buffer, offset))
+                while (OfficeArtHelper.PeekRecordType(OfficeArtRecordType.ShapeContainer, buffer, offset))
                 {
                     OfficeArtSpContainer sp = new OfficeArtSpContainer(AnChorType);
                     offset = sp.Read(buffer, offset);
                     list.Add(sp);
                 }
 
-                if (!bj.a(OfficeArtRecordType.ShapeGroupContainer, buffer, offset))
+                if (!OfficeArtHelper.PeekRecordType(OfficeArtRecordType.ShapeGroupContainer, buffer, offset))
                     break;
 
                 OfficeArtSpgrContainer spgr = new OfficeArtSpgrContainer(AnChorType);
@@ -302,7 +302,7 @@ namespace FarPoint.Excel
             if (list.Count > 0)
                 deletedShapes = list.ToArray();
 
-            if (bj.a(OfficeArtRecordType.SolverContainer, buffer, offset))
+            if (OfficeArtHelper.PeekRecordType(OfficeArtRecordType.SolverContainer, buffer, offset))
             {
                 solvers = new OfficeArtSolverContainer();
                 offset = solvers.Read(buffer, offset);

@@ -140,14 +140,14 @@ namespace FarPoint.Excel
             long totalLength = 8;
             while (totalLength < rh.recLen)
             {
-                if (bj.a(OfficeArtRecordType.ShapeGroupContainer, reader))
+                if (OfficeArtHelper.PeekRecordType(OfficeArtRecordType.ShapeGroupContainer, reader))
                 {
                     OfficeArtSpgrContainer spgr = new OfficeArtSpgrContainer(AnchorType);
                     spgr.Read(reader);
                     list.Add(spgr);
                     totalLength += spgr.Size;
                 }
-                else if (bj.a(OfficeArtRecordType.ShapeContainer, reader))
+                else if (OfficeArtHelper.PeekRecordType(OfficeArtRecordType.ShapeContainer, reader))
                 {
                     OfficeArtSpContainer sp = new OfficeArtSpContainer(AnchorType);
                     sp.Read(reader);
@@ -176,14 +176,14 @@ namespace FarPoint.Excel
             long totalLength = 8;
             while (totalLength < rh.recLen)
             {
-                if (bj.a(OfficeArtRecordType.ShapeGroupContainer, buffer, offset))
+                if (OfficeArtHelper.PeekRecordType(OfficeArtRecordType.ShapeGroupContainer, buffer, offset))
                 {
                     OfficeArtSpgrContainer spgr = new OfficeArtSpgrContainer(AnchorType);
                     offset = spgr.Read(buffer, offset);
                     list.Add(spgr);
                     totalLength += spgr.Size;
                 }
-                else if (bj.a(OfficeArtRecordType.ShapeContainer, buffer, offset))
+                else if (OfficeArtHelper.PeekRecordType(OfficeArtRecordType.ShapeContainer, buffer, offset))
                 {
                     OfficeArtSpContainer sp = new OfficeArtSpContainer(AnchorType);
                     offset = sp.Read(buffer, offset);

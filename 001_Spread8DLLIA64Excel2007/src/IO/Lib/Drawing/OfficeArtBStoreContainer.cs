@@ -256,47 +256,47 @@ namespace FarPoint.Excel
       while (true)
       {
         IOfficeDrawingStructure record = null;
-        if (OfficeArtRecordHelper.IsNextRecord(OfficeArtRecordType.BlipStoreEntry, reader))
+        if (OfficeArtHelper.PeekRecordType(OfficeArtRecordType.BlipStoreEntry, reader))
         {
           record = new OfficeArtFBSE();
           record.Read(reader);
         }
-        else if (OfficeArtRecordHelper.IsNextRecord(OfficeArtRecordType.BlipEMF, reader))
+        else if (OfficeArtHelper.PeekRecordType(OfficeArtRecordType.BlipEMF, reader))
         {
           record = new OfficeArtBlipEMF();
           record.Read(reader);
         }
-        else if (OfficeArtRecordHelper.IsNextRecord(OfficeArtRecordType.BlipWMF, reader))
+        else if (OfficeArtHelper.PeekRecordType(OfficeArtRecordType.BlipWMF, reader))
         {
           record = new OfficeArtBlipWMF();
           record.Read(reader);
         }
-        else if (OfficeArtRecordHelper.IsNextRecord(OfficeArtRecordType.BlipPICT, reader))
+        else if (OfficeArtHelper.PeekRecordType(OfficeArtRecordType.BlipPICT, reader))
         {
           record = new OfficeArtBlipPICT();
           record.Read(reader);
         }
-        else if (OfficeArtRecordHelper.IsNextRecord(OfficeArtRecordType.BlipJPEG, reader))
+        else if (OfficeArtHelper.PeekRecordType(OfficeArtRecordType.BlipJPEG, reader))
         {
           record = new OfficeArtBlipJPEG();
           record.Read(reader);
         }
-        else if (OfficeArtRecordHelper.IsNextRecord(OfficeArtRecordType.BlipCMYKJPEG, reader))
+        else if (OfficeArtHelper.PeekRecordType(OfficeArtRecordType.BlipCMYKJPEG, reader))
         {
           record = new OfficeArtBlipCMYKJPEG();
           record.Read(reader);
         }
-        else if (OfficeArtRecordHelper.IsNextRecord(OfficeArtRecordType.BlipPNG, reader))
+        else if (OfficeArtHelper.PeekRecordType(OfficeArtRecordType.BlipPNG, reader))
         {
           record = new OfficeArtBlipPNG();
           record.Read(reader);
         }
-        else if (OfficeArtRecordHelper.IsNextRecord(OfficeArtRecordType.BlipDIB, reader))
+        else if (OfficeArtHelper.PeekRecordType(OfficeArtRecordType.BlipDIB, reader))
         {
           record = new OfficeArtBlipDIB();
           record.Read(reader);
         }
-        else if (OfficeArtRecordHelper.IsNextRecord(OfficeArtRecordType.BlipTIFF, reader))
+        else if (OfficeArtHelper.PeekRecordType(OfficeArtRecordType.BlipTIFF, reader))
         {
           record = new OfficeArtBlipTIFF();
           record.Read(reader);
@@ -317,47 +317,47 @@ namespace FarPoint.Excel
       while (true)
       {
         IBiff8StructureOptimizedSupport record = null;
-        if (OfficeArtRecordHelper.IsNextRecord(OfficeArtRecordType.BlipStoreEntry, buffer, offset))
+        if (OfficeArtHelper.PeekRecordType(OfficeArtRecordType.BlipStoreEntry, buffer, offset))
         {
           record = new OfficeArtFBSE();
           offset = record.Read(buffer, offset);
         }
-        else if (OfficeArtRecordHelper.IsNextRecord(OfficeArtRecordType.BlipEMF, buffer, offset))
+        else if (OfficeArtHelper.PeekRecordType(OfficeArtRecordType.BlipEMF, buffer, offset))
         {
           record = new OfficeArtBlipEMF();
           offset = record.Read(buffer, offset);
         }
-        else if (OfficeArtRecordHelper.IsNextRecord(OfficeArtRecordType.BlipWMF, buffer, offset))
+        else if (OfficeArtHelper.PeekRecordType(OfficeArtRecordType.BlipWMF, buffer, offset))
         {
           record = new OfficeArtBlipWMF();
           offset = record.Read(buffer, offset);
         }
-        else if (OfficeArtRecordHelper.IsNextRecord(OfficeArtRecordType.BlipPICT, buffer, offset))
+        else if (OfficeArtHelper.PeekRecordType(OfficeArtRecordType.BlipPICT, buffer, offset))
         {
           record = new OfficeArtBlipPICT();
           offset = record.Read(buffer, offset);
         }
-        else if (OfficeArtRecordHelper.IsNextRecord(OfficeArtRecordType.BlipJPEG, buffer, offset))
+        else if (OfficeArtHelper.PeekRecordType(OfficeArtRecordType.BlipJPEG, buffer, offset))
         {
           record = new OfficeArtBlipJPEG();
           offset = record.Read(buffer, offset);
         }
-        else if (OfficeArtRecordHelper.IsNextRecord(OfficeArtRecordType.BlipCMYKJPEG, buffer, offset))
+        else if (OfficeArtHelper.PeekRecordType(OfficeArtRecordType.BlipCMYKJPEG, buffer, offset))
         {
           record = new OfficeArtBlipCMYKJPEG();
           offset = record.Read(buffer, offset);
         }
-        else if (OfficeArtRecordHelper.IsNextRecord(OfficeArtRecordType.BlipPNG, buffer, offset))
+        else if (OfficeArtHelper.PeekRecordType(OfficeArtRecordType.BlipPNG, buffer, offset))
         {
           record = new OfficeArtBlipPNG();
           offset = record.Read(buffer, offset);
         }
-        else if (OfficeArtRecordHelper.IsNextRecord(OfficeArtRecordType.BlipDIB, buffer, offset))
+        else if (OfficeArtHelper.PeekRecordType(OfficeArtRecordType.BlipDIB, buffer, offset))
         {
           record = new OfficeArtBlipDIB();
           offset = record.Read(buffer, offset);
         }
-        else if (OfficeArtRecordHelper.IsNextRecord(OfficeArtRecordType.BlipTIFF, buffer, offset))
+        else if (OfficeArtHelper.PeekRecordType(OfficeArtRecordType.BlipTIFF, buffer, offset))
         {
           record = new OfficeArtBlipTIFF();
           offset = record.Read(buffer, offset);

@@ -70,15 +70,15 @@ namespace FarPoint.Excel
 			rgfb = new IOfficeDrawingStructure[(int)rh.recInstance];
 			for(int i=0;i<rgfb.Length;i++)
 			{
-				if (OfficeArtRecordHeader.Equals(OfficeArtRecordType.ConnectorRule,reader))
+				if (OfficeArtHelper.PeekRecordType(OfficeArtRecordType.ConnectorRule,reader))
 				{
 					rgfb[i] = new OfficeArtFConnectorRule();					
 				}
-				else if (OfficeArtRecordHeader.Equals(OfficeArtRecordType.ArcRule,reader))
+				else if (OfficeArtHelper.PeekRecordType(OfficeArtRecordType.ArcRule,reader))
 				{
 					rgfb[i] = new OfficeArtFArcRule();					
 				}
-				else if (OfficeArtRecordHeader.Equals(OfficeArtRecordType.CalloutRule,reader))
+				else if (OfficeArtHelper.PeekRecordType(OfficeArtRecordType.CalloutRule,reader))
 				{
 					rgfb[i] = new OfficeArtFCalloutRule();					
 				}
@@ -109,15 +109,15 @@ namespace FarPoint.Excel
 			rgfb = new IOfficeDrawingStructure[(int)rh.recInstance];
 			for(int i=0;i<rgfb.Length;i++)
 			{
-				if (OfficeArtRecordHeader.Equals(OfficeArtRecordType.ConnectorRule,buffer,offset))
+				if (OfficeArtHelper.PeekRecordType(OfficeArtRecordType.ConnectorRule,buffer,offset))
 				{
 					rgfb[i] = new OfficeArtFConnectorRule();					
 				}
-				else if (OfficeArtRecordHeader.Equals(OfficeArtRecordType.ArcRule,buffer,offset))
+				else if (OfficeArtHelper.PeekRecordType(OfficeArtRecordType.ArcRule,buffer,offset))
 				{
 					rgfb[i] = new OfficeArtFArcRule();					
 				}
-				else if (OfficeArtRecordHeader.Equals(OfficeArtRecordType.CalloutRule,buffer,offset))
+				else if (OfficeArtHelper.PeekRecordType(OfficeArtRecordType.CalloutRule,buffer,offset))
 				{
 					rgfb[i] = new OfficeArtFCalloutRule();					
 				}

@@ -286,56 +286,56 @@ namespace FarPoint.Excel
 			rh.Read(reader);
 			int offset = 0;
 
-			if ( rh.recLen > offset && OfficeArtRecordHeader.Equals( OfficeArtRecordType.ShapeGroup, reader ) )
+			if ( rh.recLen > offset && OfficeArtHelper.PeekRecordType( OfficeArtRecordType.ShapeGroup, reader ) )
 			{
 				shapeGroup = new OfficeArtFSPGR();
 				shapeGroup.Read( reader );
 				offset += shapeGroup.Size;
 			}
 
-			if ( rh.recLen > offset && OfficeArtRecordHeader.Equals( OfficeArtRecordType.ShapeProp, reader ) )
+			if ( rh.recLen > offset && OfficeArtHelper.PeekRecordType( OfficeArtRecordType.ShapeProp, reader ) )
 			{
 				shapeProp = new OfficeArtFSP();
 				shapeProp.Read( reader );
 				offset += shapeProp.Size;
 			}
 
-			if ( rh.recLen > offset && OfficeArtRecordHeader.Equals( OfficeArtRecordType.DeletedPsl, reader ) )
+			if ( rh.recLen > offset && OfficeArtHelper.PeekRecordType( OfficeArtRecordType.DeletedPsl, reader ) )
 			{
 				deletedShape = new OfficeArtFPSPL();
 				deletedShape.Read( reader );
 				offset += deletedShape.Size;
 			}
 
-			if ( rh.recLen > offset && OfficeArtRecordHeader.Equals( OfficeArtRecordType.OPT, reader ) )
+			if ( rh.recLen > offset && OfficeArtHelper.PeekRecordType( OfficeArtRecordType.OPT, reader ) )
 			{
 				shapePrimaryOptions = new OfficeArtFOPT();
 				shapePrimaryOptions.Read( reader );
 				offset += shapePrimaryOptions.Size;
 			}
 
-			if ( rh.recLen > offset && OfficeArtRecordHeader.Equals( OfficeArtRecordType.Secondary, reader ) )
+			if ( rh.recLen > offset && OfficeArtHelper.PeekRecordType( OfficeArtRecordType.Secondary, reader ) )
 			{
 				shapeSecondaryOptions1 = new OfficeArtSecondaryFOPT();
 				shapeSecondaryOptions1.Read( reader );
 				offset += shapeSecondaryOptions1.Size;
 			}
 
-			if ( rh.recLen > offset && OfficeArtRecordHeader.Equals( OfficeArtRecordType.Tertiary, reader ) )
+			if ( rh.recLen > offset && OfficeArtHelper.PeekRecordType( OfficeArtRecordType.Tertiary, reader ) )
 			{
 				shapeTertiaryOptions1 = new OfficeArtTertiaryFOPT();
 				shapeTertiaryOptions1.Read( reader );
 				offset += shapeTertiaryOptions1.Size;
 			}
 
-			if ( rh.recLen > offset && OfficeArtRecordHeader.Equals( OfficeArtRecordType.ChildAnchor, reader ) )
+			if ( rh.recLen > offset && OfficeArtHelper.PeekRecordType( OfficeArtRecordType.ChildAnchor, reader ) )
 			{
 				childAnchor = new OfficeArtChildAnchor();
 				childAnchor.Read( reader );
 				offset += childAnchor.Size;
 			}
 
-			if ( rh.recLen > offset && OfficeArtRecordHeader.Equals( OfficeArtRecordType.ClientAnchor, reader ) )
+			if ( rh.recLen > offset && OfficeArtHelper.PeekRecordType( OfficeArtRecordType.ClientAnchor, reader ) )
 			{
 				switch(ClientAnchorType)
 				{
@@ -355,28 +355,28 @@ namespace FarPoint.Excel
 				offset += clientAnchor.Size;
 			}
 
-			if ( rh.recLen > offset && ( OfficeArtRecordHeader.Equals( OfficeArtRecordType.ClientData, reader ) ) )
+			if ( rh.recLen > offset && ( OfficeArtHelper.PeekRecordType( OfficeArtRecordType.ClientData, reader ) ) )
 			{
 				clientData = new OfficeArtClientData();
 				clientData.Read( reader );
 				offset += clientData.Size;
 			}
 
-			if ( rh.recLen > offset && OfficeArtRecordHeader.Equals( OfficeArtRecordType.ClientTextbox, reader ) )
+			if ( rh.recLen > offset && OfficeArtHelper.PeekRecordType( OfficeArtRecordType.ClientTextbox, reader ) )
 			{
 				clientTextbox = new OfficeArtClientTextbox();
 				clientTextbox.Read( reader );
 				offset += clientTextbox.Size;
 			}
 
-			if ( rh.recLen > offset && OfficeArtRecordHeader.Equals( OfficeArtRecordType.Secondary, reader ) )
+			if ( rh.recLen > offset && OfficeArtHelper.PeekRecordType( OfficeArtRecordType.Secondary, reader ) )
 			{
 				shapeSecondaryOptions2 = new OfficeArtSecondaryFOPT();
 				shapeSecondaryOptions2.Read( reader );
 				offset += shapeSecondaryOptions2.Size;
 			}
 
-			if ( rh.recLen > offset && OfficeArtRecordHeader.Equals( OfficeArtRecordType.Tertiary, reader ) )
+			if ( rh.recLen > offset && OfficeArtHelper.PeekRecordType( OfficeArtRecordType.Tertiary, reader ) )
 			{
 				shapeTertiaryOptions2 = new OfficeArtTertiaryFOPT();
 				shapeTertiaryOptions2.Read( reader );
@@ -400,56 +400,56 @@ namespace FarPoint.Excel
 			offset = rh.Read( buffer, offset );
 			int bytes = 0;
 
-			if ( rh.recLen > bytes && OfficeArtRecordHeader.Equals( OfficeArtRecordType.ShapeGroup, buffer, offset ) )
+			if ( rh.recLen > bytes && OfficeArtHelper.PeekRecordType( OfficeArtRecordType.ShapeGroup, buffer, offset ) )
 			{
 				shapeGroup = new OfficeArtFSPGR();
 				offset = shapeGroup.Read( buffer, offset );
 				bytes += shapeGroup.Size;
 			}
 
-			if ( rh.recLen > bytes && OfficeArtRecordHeader.Equals( OfficeArtRecordType.ShapeProp, buffer, offset ) )
+			if ( rh.recLen > bytes && OfficeArtHelper.PeekRecordType( OfficeArtRecordType.ShapeProp, buffer, offset ) )
 			{
 				shapeProp = new OfficeArtFSP();
 				offset = shapeProp.Read( buffer, offset );
 				bytes += shapeProp.Size;
 			}
 
-			if ( rh.recLen > bytes && OfficeArtRecordHeader.Equals( OfficeArtRecordType.DeletedPsl, buffer, offset ) )
+			if ( rh.recLen > bytes && OfficeArtHelper.PeekRecordType( OfficeArtRecordType.DeletedPsl, buffer, offset ) )
 			{
 				deletedShape = new OfficeArtFPSPL();
 				offset = deletedShape.Read( buffer, offset );
 				bytes += deletedShape.Size;
 			}
 
-			if ( rh.recLen > bytes && OfficeArtRecordHeader.Equals( OfficeArtRecordType.OPT, buffer, offset ) )
+			if ( rh.recLen > bytes && OfficeArtHelper.PeekRecordType( OfficeArtRecordType.OPT, buffer, offset ) )
 			{
 				shapePrimaryOptions = new OfficeArtFOPT();
 				offset = shapePrimaryOptions.Read( buffer, offset );
 				bytes += shapePrimaryOptions.Size;
 			}
 
-			if ( rh.recLen > bytes && OfficeArtRecordHeader.Equals( OfficeArtRecordType.Secondary, buffer, offset ) )
+			if ( rh.recLen > bytes && OfficeArtHelper.PeekRecordType( OfficeArtRecordType.Secondary, buffer, offset ) )
 			{
 				shapeSecondaryOptions1 = new OfficeArtSecondaryFOPT();
 				offset = shapeSecondaryOptions1.Read( buffer, offset );
 				bytes += shapeSecondaryOptions1.Size;
 			}
 
-			if ( rh.recLen > bytes && OfficeArtRecordHeader.Equals( OfficeArtRecordType.Tertiary, buffer, offset ) )
+			if ( rh.recLen > bytes && OfficeArtHelper.PeekRecordType( OfficeArtRecordType.Tertiary, buffer, offset ) )
 			{
 				shapeTertiaryOptions1 = new OfficeArtTertiaryFOPT();
 				offset = shapeTertiaryOptions1.Read( buffer, offset );
 				bytes += shapeTertiaryOptions1.Size;
 			}
 
-			if ( rh.recLen > bytes && OfficeArtRecordHeader.Equals( OfficeArtRecordType.ChildAnchor, buffer, offset ) )
+			if ( rh.recLen > bytes && OfficeArtHelper.PeekRecordType( OfficeArtRecordType.ChildAnchor, buffer, offset ) )
 			{
 				childAnchor = new OfficeArtChildAnchor();
 				offset = childAnchor.Read( buffer, offset );
 				bytes += childAnchor.Size;
 			}
 
-			if ( rh.recLen > bytes && OfficeArtRecordHeader.Equals( OfficeArtRecordType.ClientAnchor, buffer, offset ) )
+			if ( rh.recLen > bytes && OfficeArtHelper.PeekRecordType( OfficeArtRecordType.ClientAnchor, buffer, offset ) )
 			{
 				switch ( ClientAnchorType )
 				{
@@ -469,28 +469,28 @@ namespace FarPoint.Excel
 				bytes += clientAnchor.Size;
 			}
 
-			if ( rh.recLen > bytes && ( OfficeArtRecordHeader.Equals( OfficeArtRecordType.ClientData, buffer, offset ) ) )
+			if ( rh.recLen > bytes && ( OfficeArtHelper.PeekRecordType( OfficeArtRecordType.ClientData, buffer, offset ) ) )
 			{
 				clientData = new OfficeArtClientData();
 				offset = clientData.Read( buffer, offset );
 				bytes += clientData.Size;
 			}
 
-			if ( rh.recLen > bytes && OfficeArtRecordHeader.Equals( OfficeArtRecordType.ClientTextbox, buffer, offset ) )
+			if ( rh.recLen > bytes && OfficeArtHelper.PeekRecordType( OfficeArtRecordType.ClientTextbox, buffer, offset ) )
 			{
 				clientTextbox = new OfficeArtClientTextbox();
 				offset = clientTextbox.Read( buffer, offset );
 				bytes += clientTextbox.Size;
 			}
 
-			if ( rh.recLen > bytes && OfficeArtRecordHeader.Equals( OfficeArtRecordType.Secondary, buffer, offset ) )
+			if ( rh.recLen > bytes && OfficeArtHelper.PeekRecordType( OfficeArtRecordType.Secondary, buffer, offset ) )
 			{
 				shapeSecondaryOptions2 = new OfficeArtSecondaryFOPT();
 				offset = shapeSecondaryOptions2.Read( buffer, offset );
 				bytes += shapeSecondaryOptions2.Size;
 			}
 
-			if ( rh.recLen > bytes && OfficeArtRecordHeader.Equals( OfficeArtRecordType.Tertiary, buffer, offset ) )
+			if ( rh.recLen > bytes && OfficeArtHelper.PeekRecordType( OfficeArtRecordType.Tertiary, buffer, offset ) )
 			{
 				shapeTertiaryOptions2 = new OfficeArtTertiaryFOPT();
 				offset = shapeTertiaryOptions2.Read( buffer, offset );

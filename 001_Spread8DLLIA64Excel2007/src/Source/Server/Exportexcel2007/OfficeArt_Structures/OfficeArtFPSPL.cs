@@ -52,7 +52,7 @@ namespace FarPoint.Excel
             spid = spidAndFLast & 0x7FFFFFFF;
             fLast = ( spidAndFLast & 0x80000000 ) == 0x80000000;
         }
-        internal int _Read(byte[] buffer, int offset)
+        internal int Read(byte[] buffer, int offset)
         {
             this.rh = new OfficeArtRecordHeader();
             offset = this.rh.Read(buffer, offset);

@@ -144,7 +144,7 @@ namespace FarPoint.Excel
             // reserved.
             reader.ReadUInt16();
         }
-        internal int _Read(byte[] buffer, int offset)
+        internal int Read(byte[] buffer, int offset)
         {
             this.rh = new OfficeArtRecordHeader();
             offset = this.rh.Read(buffer, offset);
