@@ -9,28 +9,28 @@ using FarPoint.Excel.EntityClassLibrary.Package;
 
 internal class PackageRelationships
 {
-    public static m ReadRelationships(bi package)
+    public static PartItem ReadRelationships(bi package)
     {
-        m root = new m(string.Empty, string.Empty);
+        PartItem root = new PartItem(string.Empty, string.Empty);
         LoadRelationships(root, package);
         return root;
     }
 
-    private static void LoadRelationships(m part, bi package)
+    private static void LoadRelationships(PartItem part, bi package)
     {
         LoadRelationships(part, package, new HashSet<string>(StringComparer.OrdinalIgnoreCase));
     }
 
-    private static void LoadRelationships(m part, bi package, HashSet<string> loading)
+    private static void LoadRelationships(PartItem part, bi package, HashSet<string> loading)
     {
         if (part == null)
             return;
-        string partPath = part.b() ?? string.Empty;
+        string partPath = part.PartName ?? string.Empty;
         if (!loading.Add(partPath))
             return;
         try
         {
-            var relationships = a2.a(part.b(), package);
+            var relationships = a2.a(part.PartName, package);
             if (relationships != null)
             {
                 foreach (string id in relationships.Keys)
@@ -40,15 +40,15 @@ internal class PackageRelationships
                         return;
                     string targetPath = target[0];
                     if (targetPath.IndexOf('/') != 0 && !IsExternalUri(targetPath))
-                        targetPath = (part.b() == null || part.b().Length == 0 ? "\\" : Path.GetDirectoryName(part.b()) + "\\") + target[0].Replace('/', '\\');
+                        targetPath = (part.PartName == null || part.PartName.Length == 0 ? "\\" : Path.GetDirectoryName(part.PartName) + "\\") + target[0].Replace('/', '\\');
                     string normalizedPath = NormalizePath(targetPath);
-                    var child = new m(normalizedPath, target[1]);
+                    var child = new PartItem(normalizedPath, target[1]);
                     if (!IsExternalUri(normalizedPath))
                         LoadRelationships(child, package, loading);
-                    if (part.d().Contains(id))
-                        part.d()[id] = child;
+                    if (part.Parts.Contains(id))
+                        part.Parts[id] = child;
                     else
-                        part.d().Add(id, child);
+                        part.Parts.Add(id, child);
                 }
             }
         }
@@ -99,7 +99,7 @@ internal class PackageRelationships
         return path;
     }
 
-    public static bool WriteRelationships(m part, go.bne writer)
+    public static bool WriteRelationships(PartItem part, go.bne writer)
     {
         if (part == null || writer == null)
             return false;
@@ -108,20 +108,20 @@ internal class PackageRelationships
         return result;
     }
 
-    private static void SaveRelationships(m part, go.bne writer)
+    private static void SaveRelationships(PartItem part, go.bne writer)
     {
-        if (part == null || part.d() == null || part.d().Count == 0 || writer == null)
+        if (part == null || part.Parts == null || part.Parts.Count == 0 || writer == null)
             return;
-        string directoryName = string.IsNullOrEmpty(part.b()) ? string.Empty : Path.GetDirectoryName(part.b());
-        string fileName = string.IsNullOrEmpty(part.b()) ? string.Empty : Path.GetFileName(part.b());
+        string directoryName = string.IsNullOrEmpty(part.PartName) ? string.Empty : Path.GetDirectoryName(part.PartName);
+        string fileName = string.IsNullOrEmpty(part.PartName) ? string.Empty : Path.GetFileName(part.PartName);
         var targets = new Hashtable();
-        foreach (string id in part.d().Keys)
+        foreach (string id in part.Parts.Keys)
         {
-            var item = part.d()[id] as m;
+            var item = part.Parts[id] as PartItem;
             if (item != null)
             {
                 var target = new string[2];
-                string relativePath = item.b();
+                string relativePath = item.PartName;
                 if (!string.IsNullOrEmpty(directoryName) && System.IO.Path.GetDirectoryName(relativePath).StartsWith(directoryName))
                     relativePath = relativePath.Remove(0, directoryName.Length + 1);
                 relativePath = relativePath.Replace('\\', '/');
@@ -131,7 +131,7 @@ internal class PackageRelationships
                         relativePath = relativePath.Remove(0, 1);
                 }
                 target[0] = relativePath;
-                target[1] = item.c();
+                target[1] = item.ContentType;
                 if (targets.Contains(id))
                     targets[id] = target;
                 else
@@ -150,10 +150,10 @@ internal class DrawingPartHelper
     private const int MaxColumns = 16384;
     private const int MaxRows = 1048576;
 
-    public static bool ReadDrawing(IExcelRead reader, CT_OfficeStyleSheet styleSheet, short sheet, m drawingPart, bi package, FarPoint.Excel.ExcelOpenFlags openFlags)
+    public static bool ReadDrawing(IExcelRead reader, CT_OfficeStyleSheet styleSheet, short sheet, PartItem drawingPart, bi package, FarPoint.Excel.ExcelOpenFlags openFlags)
     {
-        CT_Drawing1 drawing = package.b<CT_Drawing1>(drawingPart.b());
-        var images = drawingPart.a("http://schemas.openxmlformats.org/officeDocument/2006/relationships/image");
+        CT_Drawing1 drawing = package.b<CT_Drawing1>(drawingPart.PartName);
+        var images = drawingPart.GetByContentType("http://schemas.openxmlformats.org/officeDocument/2006/relationships/image");
         var bne = package.a();
         if (reader is IOptimizedExcel2)
         {
@@ -162,10 +162,10 @@ internal class DrawingPartHelper
             {
                 var blip = new FarPoint.Excel.Blip()
                 {
-                    Id = drawingPart.b(images[i].b()),
-                    Name = Path.GetFileName(images[i].b())
+                    Id = drawingPart.GetId(images[i].PartName),
+                    Name = Path.GetFileName(images[i].PartName)
                 };
-                var stream = bne.a(images[i].b(), true, true);
+                var stream = bne.a(images[i].PartName, true, true);
                 blip.Stream = stream;
                 blipTable.Add(blip.Id, blip);
             }
@@ -178,22 +178,22 @@ internal class DrawingPartHelper
             {
                 var blip = new FarPoint.Excel.Blip()
                 {
-                    Id = drawingPart.b(images[i].b()),
-                    Name = Path.GetFileName(images[i].b()),
-                    Stream = bne.d(images[i].b())
+                    Id = drawingPart.GetId(images[i].PartName),
+                    Name = Path.GetFileName(images[i].PartName),
+                    Stream = bne.d(images[i].PartName)
                 };
                 blips.Add(blip);
             }
             reader.ExcelSetShapes(sheet, styleSheet, drawing, blips);
         }
-        var charts = drawingPart.a("http://schemas.openxmlformats.org/officeDocument/2006/relationships/chart");
+        var charts = drawingPart.GetByContentType("http://schemas.openxmlformats.org/officeDocument/2006/relationships/chart");
         if (charts != null && charts.Length != 0)
         {
             int chartIndex = 0;
             for (int i = 0; i < (int) charts.Length; i++)
             {
                 var m = charts[i];
-                string str = drawingPart.b(charts[i].b());
+                string str = drawingPart.GetId(charts[i].PartName);
                 string empty = string.Empty;
                 bool flag;
                 object obj;
@@ -207,9 +207,9 @@ internal class DrawingPartHelper
         }
         if ((openFlags & FarPoint.Excel.ExcelOpenFlags.DocumentCachingOnly) == FarPoint.Excel.ExcelOpenFlags.DocumentCachingOnly && drawingPart != null)
         {
-            bne.c(drawingPart.b());
+            bne.c(drawingPart.PartName);
             if (drawing != null && (drawing.absoluteAnchor != null || drawing.oneCellAnchor != null || drawing.twoCellAnchor != null))
-                bne.a(drawingPart.b(), FarPoint.Excel.ExcelXMLHelpers.CreateStreamFromObject(drawing, drawing.GetType()));
+                bne.a(drawingPart.PartName, FarPoint.Excel.ExcelXMLHelpers.CreateStreamFromObject(drawing, drawing.GetType()));
         }
         return true;
     }

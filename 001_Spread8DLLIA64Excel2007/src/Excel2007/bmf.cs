@@ -415,12 +415,12 @@ namespace FarPoint.Excel
             return ST_PresetLineDashVal.dash;
         }
 
-        public static bool a(IExcelRead A_0, m A_1, Int16 A_2, int A_3, string A_4, bool A_5, string A_6, Object A_7, CT_OfficeStyleSheet A_8, bi A_9, Rectangle A_10)
+        public static bool a(IExcelRead A_0, PartItem A_1, Int16 A_2, int A_3, string A_4, bool A_5, string A_6, Object A_7, CT_OfficeStyleSheet A_8, bi A_9, Rectangle A_10)
         {
             bool pbRM = false;
             if (A_0 == null || A_1 == null)
                 return false;
-            CT_ChartSpace ctChartSpace = A_9.b<CT_ChartSpace>(A_1.b());
+            CT_ChartSpace ctChartSpace = A_9.b<CT_ChartSpace>(A_1.PartName);
             if (ctChartSpace != null)
             {
                 CT_Chart ctChart = ctChartSpace.chart;
@@ -464,7 +464,7 @@ namespace FarPoint.Excel
                         a(A_0.ExcelChartReader, A_2, A_3, ctChart.plotVisOnly, ctChart.dispBlanksAs);
                         if (ctChartSpace.userShapes != null)
                         {
-                            m userShapesPart = A_1.d(ctChartSpace.userShapes.id);
+                            PartItem userShapesPart = A_1.GetById(ctChartSpace.userShapes.id);
                             if (userShapesPart != null)
                             {
                                 c5.a(A_0, A_8, A_2, A_3, userShapesPart, A_9, A_10);
@@ -473,7 +473,7 @@ namespace FarPoint.Excel
                     }
                 }
             }
-            A_9.a().c(A_1.b());
+            A_9.a().c(A_1.PartName);
             return pbRM;
         }
 

@@ -544,16 +544,16 @@ public class ExcelFileHandler
             password = DefaultPassword;
           if ((this.biffReader is IProtectionSupport || password != null && password.Length > 0) && this.IsBiffEncrypted(workbookStream))
           {
-            cu decryptor = new cu(this.biffWriter as ISupportedProduct);
+            Standard97 decryptor = new Standard97(this.biffWriter as ISupportedProduct);
             MemoryStream decryptedStream = (MemoryStream) null;
-            decryptor.b(password, workbookStream);
-            decryptor.d(decryptor.a(password, 0));
-            if (decryptor.b())
-              decryptedStream = decryptor.c(password, workbookStream);
+            decryptor.CheckPrtPassword(password, workbookStream);
+            decryptor.RC4 = decryptor.GetEncryptKey(password, 0);
+            if (decryptor.Check())
+              decryptedStream = decryptor.DecryptWithoutPassword(password, workbookStream);
             else
               status = dm.f;
             if (decryptedStream != null && decryptedStream.Length == workbookStream.Length)
-              workbookStream = decryptor.a(workbookStream, (Stream) decryptedStream);
+              workbookStream = decryptor.Copy2PrintPassword(workbookStream, decryptedStream);
           }
           if (status == dm.a)
           {
@@ -651,13 +651,13 @@ public class ExcelFileHandler
       {
         if (this.biffReader is IProtectionSupport && string.IsNullOrEmpty(password))
           password = DefaultPassword;
-        cu cuVar = new cu(this.biffWriter as ISupportedProduct);
+        Standard97 cuVar = new Standard97(this.biffWriter as ISupportedProduct);
         MemoryStream memoryStream1 = (MemoryStream) null;
-        cuVar.b(password, 0);
-        if (cuVar.b())
-          memoryStream1 = cuVar.d(password, (Stream) memoryStream);
+        cuVar.SetPassword(password, 0);
+        if (cuVar.Check())
+          memoryStream1 = cuVar.Encrypt(password, (Stream) memoryStream);
         if (memoryStream1 != null && memoryStream1.Length == memoryStream.Length)
-          memoryStream = cuVar.a((Stream) memoryStream, (Stream) memoryStream1);
+          memoryStream = cuVar.Copy2PrintPassword((Stream) memoryStream, memoryStream1);
       }
       bool flag = true;
       k kVar = (k) null;
@@ -721,13 +721,13 @@ public class ExcelFileHandler
         {
           if (this.biffReader is IProtectionSupport && string.IsNullOrEmpty(password))
             password = DefaultPassword;
-          cu cuVar = new cu(this.biffWriter as ISupportedProduct);
+          Standard97 cuVar = new Standard97(this.biffWriter as ISupportedProduct);
           MemoryStream memoryStream1 = (MemoryStream) null;
-          cuVar.b(password, 0);
-          if (cuVar.b())
-            memoryStream1 = cuVar.d(password, (Stream) memoryStream);
+          cuVar.SetPassword(password, 0);
+          if (cuVar.Check())
+            memoryStream1 = cuVar.Encrypt(password, (Stream) memoryStream);
           if (memoryStream1 != null && memoryStream1.Length == memoryStream.Length)
-            memoryStream = cuVar.a((Stream) memoryStream, (Stream) memoryStream1);
+            memoryStream = cuVar.Copy2PrintPassword((Stream) memoryStream, memoryStream1);
         }
         k kVar = (k) null;
         if (this.compoundFile == null || (saveFlags & ExcelSaveFlags.DocumentCaching) != ExcelSaveFlags.DocumentCaching)

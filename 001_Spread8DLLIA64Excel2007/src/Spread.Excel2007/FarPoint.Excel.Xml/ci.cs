@@ -4,7 +4,7 @@ using FarPoint.Excel.EntityClassLibrary.DrawingML;
 
 internal class ChartsheetXmlReader
 {
-    internal static bool ReadChartsheet(IExcelRead reader, CT_Chartsheet chartsheet, CT_Stylesheet styleSheet, CT_OfficeStyleSheet officeStyleSheet, short sheetIndex, m part, ref bool isSelected, ExcelOpenFlags flags)
+    internal static bool ReadChartsheet(IExcelRead reader, CT_Chartsheet chartsheet, CT_Stylesheet styleSheet, CT_OfficeStyleSheet officeStyleSheet, short sheetIndex, PartItem part, ref bool isSelected, ExcelOpenFlags flags)
     {
         double headerMargin;
         double footerMargin;
@@ -37,7 +37,7 @@ internal class ChartsheetXmlReader
         return true;
     }
 
-    internal static bool ReadChartsheetDrawing(IExcelRead reader, CT_Chartsheet chartsheet, CT_OfficeStyleSheet officeStyleSheet, short sheetIndex, m part, bi context, ExcelOpenFlags flags)
+    internal static bool ReadChartsheetDrawing(IExcelRead reader, CT_Chartsheet chartsheet, CT_OfficeStyleSheet officeStyleSheet, short sheetIndex, PartItem part, bi context, ExcelOpenFlags flags)
     {
         if ((part == null) || (chartsheet == null))
         {
@@ -45,7 +45,7 @@ internal class ChartsheetXmlReader
         }
         if (((flags & ExcelOpenFlags.DataOnly) != ExcelOpenFlags.DataOnly) && (chartsheet.drawing != null))
         {
-            m drawingPart = part.d(chartsheet.drawing.id);
+            PartItem drawingPart = part.GetById(chartsheet.drawing.id);
             if (drawingPart != null)
             {
                 ba.a(reader, officeStyleSheet, sheetIndex, drawingPart, context, flags);

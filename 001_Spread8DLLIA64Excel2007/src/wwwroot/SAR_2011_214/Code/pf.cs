@@ -14,17 +14,17 @@ namespace FarPoint.Excel
     internal class ChartShapeReader
     {
         public static bool ReadCharts(IExcelRead parser, CT_OfficeStyleSheet styledefforColor, 
-            short row, int sheet, m relSup, bi packageReader, Rectangle viewableBounds)
+            short row, int sheet, PartItem relSup, bi packageReader, Rectangle viewableBounds)
         {
-            CT_Drawing drawing = packageReader.b<CT_Drawing>(relSup.b());
-            m[] relItems = relSup.a("http://schemas.openxmlformats.org/officeDocument/2006/relationships/chart");
+            CT_Drawing drawing = packageReader.b<CT_Drawing>(relSup.PartName);
+            PartItem[] relItems = relSup.GetByContentType("http://schemas.openxmlformats.org/officeDocument/2006/relationships/chart");
             
             if(relItems != null)
             {
                 for(int i = 0; i < relItems.Length; i++)
                 {
-                    m rel = relItems[i];
-                    string legacyReId = relSup.b(relItems[i].b());
+                    PartItem rel = relItems[i];
+                    string legacyReId = relSup.GetId(relItems[i].PartName);
 
                     string shapeName = string.Empty;
                     object shape;
