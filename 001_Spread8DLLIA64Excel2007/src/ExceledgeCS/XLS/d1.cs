@@ -2175,8 +2175,8 @@ internal partial class d1 : n
         Chart chart = new Chart();
         if (!(size.IsEmpty))
         {
-            chart.dx = bp.a(size.Width);
-            chart.dy = bp.a(size.Height);
+            chart.dx = FixedPointConverter.ToFixed(size.Width);
+            chart.dy = FixedPointConverter.ToFixed(size.Height);
         }
         else
         {

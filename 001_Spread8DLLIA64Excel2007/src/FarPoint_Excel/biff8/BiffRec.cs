@@ -25,6 +25,7 @@ namespace FarPoint.Excel
         HORIZONTALPAGEBREAKS = 0x001B,
         NOTE = 0x001C,
         SELECTION = 0x001D,
+        EXTERNNAME = 0x0023,
         LEFTMARGIN = 0x0026,
         RIGHTMARGIN = 0x0027,
         TOPMARGIN = 0x0028,

@@ -636,18 +636,18 @@ internal class SheetDrawingReader
                 byte[] complexData = vertices.ComplexData;
                 if (complexData != null)
                 {
-                    int pointCount = gq.a(complexData[0], complexData[1]);
-                    int elementSize = gq.a(complexData[4], complexData[5]);
+                    int pointCount = LittleEndianConverter.ToInt(complexData[0], complexData[1]);
+                    int elementSize = LittleEndianConverter.ToInt(complexData[4], complexData[5]);
                     if (8 == elementSize && 6 + pointCount * elementSize == complexData.Length)
                     {
                         System.Drawing.Point[] array = new System.Drawing.Point[pointCount];
                         int offset = 6;
                         for (int i = 0; i < pointCount; i++)
                         {
-                            int x = gq.a(complexData[offset], complexData[offset + 1],
+                            int x = LittleEndianConverter.ToInt(complexData[offset], complexData[offset + 1],
                                 complexData[offset + 2], complexData[offset + 3]);
                             offset += 4;
-                            int y = gq.a(complexData[offset], complexData[offset + 1],
+                            int y = LittleEndianConverter.ToInt(complexData[offset], complexData[offset + 1],
                                 complexData[offset + 2], complexData[offset + 3]);
                             offset += 4;
                             array[i] = new System.Drawing.Point(x, y);
@@ -660,9 +660,9 @@ internal class SheetDrawingReader
                         int offset2 = 6;
                         for (int j = 0; j < pointCount; j++)
                         {
-                            int x2 = gq.a(complexData[offset2], complexData[offset2 + 1]);
+                            int x2 = LittleEndianConverter.ToInt(complexData[offset2], complexData[offset2 + 1]);
                             offset2 += 2;
-                            int y2 = gq.a(complexData[offset2], complexData[offset2 + 1]);
+                            int y2 = LittleEndianConverter.ToInt(complexData[offset2], complexData[offset2 + 1]);
                             offset2 += 2;
                             array2[j] = new System.Drawing.Point(x2, y2);
                         }
