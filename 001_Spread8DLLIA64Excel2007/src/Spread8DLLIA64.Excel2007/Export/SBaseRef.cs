@@ -7,9 +7,9 @@ namespace FarPoint.Excel
     [System.CLSCompliant(false)]
     public class SBaseRef : IBiff8Structure
     {
-        private Ref8U msbaseref;//8 bytes
+        private Ref8 msbaseref;//8 bytes
 
-public Ref8U Ref
+public Ref8 Ref
 {
 get { return msbaseref; }
 set { msbaseref = value; }
@@ -19,7 +19,7 @@ set { msbaseref = value; }
 
         public void Read(System.IO.BinaryReader reader)
         {
-            msbaseref = new Ref8U();
+            msbaseref = new Ref8();
             msbaseref.Read(reader);
         }
 
@@ -36,7 +36,7 @@ set { msbaseref = value; }
 
         public int Size
         {
-            get { return new Ref8U().Size; }
+            get { return new Ref8().Size; }
         }
 
     }

@@ -5,7 +5,6 @@ using System.IO;
 namespace FarPoint.Excel
 {
 	using System.Drawing;
-	using Trace = FarPoint.ViewTrace;
 	using bf = System.Text.StringBuilder;
 
     [CLSCompliant(false)]

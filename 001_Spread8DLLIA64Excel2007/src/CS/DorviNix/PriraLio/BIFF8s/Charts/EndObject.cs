@@ -118,7 +118,7 @@ namespace FarPoint.Excel
 			this.frtHeaderOldRecord = new FrtHeaderOld();
 
 			//Read FrtHeaderOld
-			offset = frtHeaderOldRecord.Read(buffer, offset);
+			offset = frtHeaderOldRecord.ReadFromBuffer(buffer, offset);
 
 			// read iObjectKind
 			this.iObjectKindRecord = (ObjectKind)((ushort)(buffer[offset++] | buffer[offset++]<<8));

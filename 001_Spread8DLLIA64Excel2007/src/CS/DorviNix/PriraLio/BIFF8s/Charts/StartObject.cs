@@ -108,7 +108,7 @@ namespace FarPoint.Excel
 			// init FrtHeaderOld object
 			this.frtHeaderOldRecord = new FrtHeaderOld();
 			//Read FrtHeaderOld object
-			offset = frtHeaderOldRecord.Read(buffer, offset);
+			offset = frtHeaderOldRecord.ReadFromBuffer(buffer, offset);
 			
 			// read iObjectKind
 			this.iObjectKindRecord = (ObjectKind)((ushort)(buffer[offset++] | buffer[offset++]<<8));
