@@ -4,7 +4,8 @@ using System.IO;
 namespace FarPoint.Excel
 {
     /// <summary>
-    /// EXTERNNAME record body (MS-XLS 2.4.105): a name in the workbook of the preceding SUPBOOK record.
+    /// EXTERNNAME record body (MS-XLS 2.4.105): a name in the workbook of the preceding SUPBOOK record. The body is
+    /// read and written as an ExternDocName, the form of names of external workbooks and of add-in functions.
     /// </summary>
     [CLSCompliant(false)]
     public class ExternName : IBiff8Structure
