@@ -4,7 +4,7 @@ namespace FarPoint.Excel
     using System.Runtime.CompilerServices;
     using System.Windows.Forms;
 
-    internal class ChartColor
+    internal class ForeColorHolder
     {
         private const uint BF_COLOR_FLAG = 0xff000000;
         private const int BF_COLOR_FLAG_BITWIDE = 0x18;
@@ -17,7 +17,7 @@ namespace FarPoint.Excel
         private ac _colorType;
         private System.Drawing.Color _color;
 
-        public ChartColor(System.Drawing.Color value)
+        public ForeColorHolder(System.Drawing.Color value)
         {
             this._color = value;
             this._colorType = ac.a;

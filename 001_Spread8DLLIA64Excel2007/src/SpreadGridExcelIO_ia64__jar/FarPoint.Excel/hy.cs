@@ -141,7 +141,7 @@ internal class SheetDrawingReader
             }
             shapes[shapeIndex].Font = (System.Drawing.Font) drawingGroup.c()[fontIndex];
             int colorIndex = (short) drawingGroup.d()[fontIndex];
-            shapes[shapeIndex].ForeColorStruct.a(gd.a(colorIndex, 255, drawingGroup.f()));
+            shapes[shapeIndex].ForeColorStruct.SetColor(gd.a(colorIndex, 255, drawingGroup.f()));
         }
     }
 
@@ -344,7 +344,7 @@ internal class SheetDrawingReader
                 options.GetProperty((OfficeArtFOPTEOPID) 511);
             if (lineFlags != null && lineFlags.Value == 524288)
             {
-                excelShape.LineColorStruct.a(@do.eom);
+                excelShape.LineColorStruct.SetColor(@do.eom);
                 excelShape.IsLinePropertiesSet = true;
             }
             else
@@ -353,8 +353,8 @@ internal class SheetDrawingReader
                     options.GetProperty((OfficeArtFOPTEOPID) 448);
                 if (lineColor != null)
                 {
-                    excelShape.LineColorStruct.a(lineColor.Value);
-                    excelShape.LineColorStruct.a(drawingGroup.f());
+                    excelShape.LineColorStruct.SetValue(lineColor.Value);
+                    excelShape.LineColorStruct.Resolve(drawingGroup.f());
                     excelShape.IsLinePropertiesSet = true;
                 }
             }
@@ -369,28 +369,28 @@ internal class SheetDrawingReader
                 options.GetProperty((OfficeArtFOPTEOPID) 462);
             if (lineDashing != null)
             {
-                excelShape.ExcelLineDashing = (g) lineDashing.Value;
+                excelShape.ExcelLineDashing = (ShapeLineStyle) lineDashing.Value;
                 excelShape.IsLinePropertiesSet = true;
             }
             OfficeArtRGFOPTE.Property lineStartCap =
                 options.GetProperty((OfficeArtFOPTEOPID) 464);
             if (lineStartCap != null)
             {
-                excelShape.ExcelStartCap = (bmc) lineStartCap.Value;
+                excelShape.ExcelStartCap = (CMLAnchorType) lineStartCap.Value;
                 excelShape.IsLinePropertiesSet = true;
             }
             OfficeArtRGFOPTE.Property lineEndCap =
                 options.GetProperty((OfficeArtFOPTEOPID) 465);
             if (lineEndCap != null)
             {
-                excelShape.ExcelEndCap = (bmc) lineEndCap.Value;
+                excelShape.ExcelEndCap = (CMLAnchorType) lineEndCap.Value;
                 excelShape.IsLinePropertiesSet = true;
             }
             OfficeArtRGFOPTE.Property fillFlags =
                 options.GetProperty((OfficeArtFOPTEOPID) 447);
             if (fillFlags != null && (fillFlags.Value & 0x10) == 0)
             {
-                excelShape.FillColorStruct.a(@do.eom);
+                excelShape.FillColorStruct.SetColor(@do.eom);
             }
             else
             {
@@ -398,8 +398,8 @@ internal class SheetDrawingReader
                 options.GetProperty((OfficeArtFOPTEOPID) 385);
                 if (fillColor != null)
                 {
-                    excelShape.FillColorStruct.a(fillColor.Value);
-                    excelShape.FillColorStruct.a(drawingGroup.f());
+                    excelShape.FillColorStruct.SetValue(fillColor.Value);
+                    excelShape.FillColorStruct.Resolve(drawingGroup.f());
                 }
             }
             OfficeArtRGFOPTE.Property fillOpacity =
@@ -412,8 +412,8 @@ internal class SheetDrawingReader
                 options.GetProperty((OfficeArtFOPTEOPID) 387);
             if (fillBackColor != null)
             {
-                excelShape.FillBackColorStruct.a(fillBackColor.Value);
-                excelShape.FillBackColorStruct.a(drawingGroup.f(), excelShape.FillColorStruct.b());
+                excelShape.FillBackColorStruct.SetValue(fillBackColor.Value);
+                excelShape.FillBackColorStruct.Resolve(drawingGroup.f(), excelShape.FillColorStruct.GetColor());
             }
             OfficeArtRGFOPTE.Property fillBackOpacity =
                 options.GetProperty((OfficeArtFOPTEOPID) 388);
@@ -540,8 +540,8 @@ internal class SheetDrawingReader
                     options.GetProperty((OfficeArtFOPTEOPID) 513);
                 if (shadowColor != null)
                 {
-                    excelShape.ShadowColorStruct.a(shadowColor.Value);
-                    excelShape.ShadowColorStruct.a(drawingGroup.f());
+                    excelShape.ShadowColorStruct.SetValue(shadowColor.Value);
+                    excelShape.ShadowColorStruct.Resolve(drawingGroup.f());
                 }
             }
 

@@ -199,15 +199,15 @@ namespace FarPoint.Excel
                 fopt.SetProperty(OfficeArtFOPTEOPID.FillType, (int)shapes[i].FillType);
                 if (-1 == shapes[i].BlipId || shapes[i] is ExcelPictShape)
                 { 
-                    if (Util.a(ExcelShape.DEFAULT_FILL_COLOR) != Util.a(shapes[i].FillColorStruct.b()))
-                        fopt.SetProperty(OfficeArtFOPTEOPID.FillColor, shapes[i].FillColorStruct.a());
+                    if (Util.a(ExcelShape.DEFAULT_FILL_COLOR) != Util.a(shapes[i].FillColorStruct.GetColor()))
+                        fopt.SetProperty(OfficeArtFOPTEOPID.FillColor, shapes[i].FillColorStruct.ToRgb());
                 }
                 if (65535 != shapes[i].FillOpacity)
                     fopt.SetProperty(OfficeArtFOPTEOPID.FillOpacity, shapes[i].FillOpacity);
                 if (-1 == shapes[i].BlipId || shapes[i] is ExcelPictShape)
                 { 
-                    if (Util.a(ExcelShape.DEFAULT_FILL_BACK_COLOR) != Util.a(shapes[i].FillBackColorStruct.b()))
-                        fopt.SetProperty(OfficeArtFOPTEOPID.FillBackColor, shapes[i].FillBackColorStruct.a());
+                    if (Util.a(ExcelShape.DEFAULT_FILL_BACK_COLOR) != Util.a(shapes[i].FillBackColorStruct.GetColor()))
+                        fopt.SetProperty(OfficeArtFOPTEOPID.FillBackColor, shapes[i].FillBackColorStruct.ToRgb());
                 }
                 if (65535 != shapes[i].FillBackOpacity)
                     fopt.SetProperty(OfficeArtFOPTEOPID.FillBackOpacity, shapes[i].FillBackOpacity);
@@ -246,7 +246,7 @@ namespace FarPoint.Excel
                     fopt.SetProperty(OfficeArtFOPTEOPID.FillToBottom, shapes[i].FillToBottom);
              
                 if ((this.excelShapes[i].Image == null || shapes[i] is ExcelPictShape)
-                    && Util.a(this.excelShapes[i].FillColorStruct.b()) == Util.a(Util.DEFAULT_EXCEL_BG))
+                    && Util.a(this.excelShapes[i].FillColorStruct.GetColor()) == Util.a(Util.DEFAULT_EXCEL_BG))
                 {
                     fopt.SetProperty(OfficeArtFOPTEOPID.FillStyleBooleanProperties, 0x100000);
                 }
@@ -255,27 +255,27 @@ namespace FarPoint.Excel
                     fopt.SetProperty(OfficeArtFOPTEOPID.FillStyleBooleanProperties, 0x100010);
                 }
                        
-                if (Util.a(ExcelShape.DEFAULT_LINE_COLOR) != Util.a(shapes[i].LineColorStruct.b()))
+                if (Util.a(ExcelShape.DEFAULT_LINE_COLOR) != Util.a(shapes[i].LineColorStruct.GetColor()))
                 {
-                    fopt.SetProperty(OfficeArtFOPTEOPID.LineColor, shapes[i].LineColorStruct.a());
+                    fopt.SetProperty(OfficeArtFOPTEOPID.LineColor, shapes[i].LineColorStruct.ToRgb());
                 }
                 if (9525 != shapes[i].LineWidthEMU)
                 {
                     fopt.SetProperty(OfficeArtFOPTEOPID.LineWidth, shapes[i].LineWidthEMU);
                 }
-                if (shapes[i].ExcelLineDashing != ExcelLineDash.SOLID)
+                if (shapes[i].ExcelLineDashing != ShapeLineStyle.msolineSolid)
                 {
                     fopt.SetProperty(OfficeArtFOPTEOPID.LineDashing, (int)shapes[i].ExcelLineDashing);
                 }
-                if (shapes[i].ExcelStartCap != ExcelLineCap.FLAT)
+                if (shapes[i].ExcelStartCap != CMLAnchorType.None)
                 {
                     fopt.SetProperty(OfficeArtFOPTEOPID.LineStartCap, (int)shapes[i].ExcelStartCap);
                 }
-                if (shapes[i].ExcelEndCap != ExcelLineCap.FLAT)
+                if (shapes[i].ExcelEndCap != CMLAnchorType.None)
                 {
                     fopt.SetProperty(OfficeArtFOPTEOPID.LineEndCap, (int)shapes[i].ExcelEndCap);
                 }
-                if (Util.a(this.excelShapes[i].LineColorStruct.b()) == Util.a(Util.DEFAULT_EXCEL_BG) || shapes[i].LineWidthEMU == 0)
+                if (Util.a(this.excelShapes[i].LineColorStruct.GetColor()) == Util.a(Util.DEFAULT_EXCEL_BG) || shapes[i].LineWidthEMU == 0)
                 {
                     fopt.SetProperty(OfficeArtFOPTEOPID.LineStyleBooleanProperties, 0x80000);
                 }
@@ -299,13 +299,13 @@ namespace FarPoint.Excel
                 
                 if (shapes[i].ShadowOn)//If Shadow is On
                 {
-                    if (shapes[i].ShadowType != ExcelShadowType.OUTER)
+                    if (shapes[i].ShadowType != MsoShadowType.OUTER)
                     {
                         fopt.SetProperty(OfficeArtFOPTEOPID.ShadowType, (int)shapes[i].ShadowType);
                     }
-                    if (Util.a(ExcelShape.DEFAULT_SHADOW_COLOR) != Util.a(shapes[i].ShadowColorStruct.b()))
+                    if (Util.a(ExcelShape.DEFAULT_SHADOW_COLOR) != Util.a(shapes[i].ShadowColorStruct.GetColor()))
                     {
-                        fopt.SetProperty(OfficeArtFOPTEOPID.ShadowColor, shapes[i].ShadowColorStruct.a());
+                        fopt.SetProperty(OfficeArtFOPTEOPID.ShadowColor, shapes[i].ShadowColorStruct.ToRgb());
                     }
                     if (65535 != shapes[i].ShadowOpacity)
                     {
@@ -525,7 +525,7 @@ namespace FarPoint.Excel
             {
                 if (bFont)
                     break;
-                if (((null == shape.Font && null == fonts[i]) || (null != shape.Font && shape.Font.Equals(fonts[i]))) && (Util.a(shape.ForeColorStruct.b()) == Util.a(colors[i])))
+                if (((null == shape.Font && null == fonts[i]) || (null != shape.Font && shape.Font.Equals(fonts[i]))) && (Util.a(shape.ForeColorStruct.GetColor()) == Util.a(colors[i])))
                 {
                     ifnt = (short)i;
                     bFont = true;

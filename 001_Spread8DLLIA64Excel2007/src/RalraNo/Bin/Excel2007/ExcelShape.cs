@@ -419,11 +419,11 @@ namespace FarPoint.Excel
         {
             get
             {
-                return f_ForeColor.Color;
+                return f_ForeColor.GetColor();
             }
             set
             {
-                f_ForeColor.Color = value;
+                f_ForeColor.SetColor(value);
             }
         }
 
@@ -441,11 +441,11 @@ namespace FarPoint.Excel
         {
             get
             {
-                return f_FillColor.Color;
+                return f_FillColor.GetColor();
             }
             set
             {
-                f_FillColor.Color = value;
+                f_FillColor.SetColor(value);
             }
         }
 
@@ -463,11 +463,11 @@ namespace FarPoint.Excel
         {
             get
             {
-                return fillBackColorHolder.Color;
+                return fillBackColorHolder.GetColor();
             }
             set
             {
-                fillBackColorHolder.Color = value;
+                fillBackColorHolder.SetColor(value);
             }
         }
 
@@ -485,11 +485,11 @@ namespace FarPoint.Excel
         {
             get
             {
-                return f_LineColor.Color;
+                return f_LineColor.GetColor();
             }
             set
             {
-                f_LineColor.Color = value;
+                f_LineColor.SetColor(value);
             }
         }
 
@@ -507,11 +507,11 @@ namespace FarPoint.Excel
         {
             get
             {
-                return f_ShadowColor.Color;
+                return f_ShadowColor.GetColor();
             }
             set
             {
-                f_ShadowColor.Color = value;
+                f_ShadowColor.SetColor(value);
             }
         }
 

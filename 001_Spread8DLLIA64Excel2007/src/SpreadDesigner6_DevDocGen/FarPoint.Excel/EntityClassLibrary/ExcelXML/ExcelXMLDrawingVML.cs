@@ -743,9 +743,9 @@ namespace FarPoint.Excel
                     shadow.type = ST_ShadowType.single;
                 }
 
-                if (ExcelShape.DEFAULT_SHADOW_COLOR != shape.ShadowColorStruct.ToColor())
+                if (ExcelShape.DEFAULT_SHADOW_COLOR != shape.ShadowColorStruct.GetColor())
                 {
-                    shadow.color = GetColor(shape.ShadowColorStruct.ToColor());
+                    shadow.color = GetColor(shape.ShadowColorStruct.GetColor());
                 }
                 if (65535 != shape.ShadowOpacity)
                 {
