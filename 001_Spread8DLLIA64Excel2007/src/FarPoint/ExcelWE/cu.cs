@@ -289,7 +289,7 @@ namespace FarPoint.Excel
 
         public bool HasPassword(g1 header) 
         {
-            if (header.dyb == BiffRec.BOF)
+            if (header.dyb == BiffRec.BOF || header.dyb == (BiffRec)0x00E1) // InterfaceHdr is not encrypted either (MS-XLS 2.2.10)
             {
                 return true;
             }
