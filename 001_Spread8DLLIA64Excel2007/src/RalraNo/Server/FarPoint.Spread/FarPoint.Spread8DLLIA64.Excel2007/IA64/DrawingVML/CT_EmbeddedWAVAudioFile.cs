@@ -1,6 +1,6 @@
 using System.Xml.Serialization;
 
-namespace FarPoint.Excel.EntityClassLibrary.DrawingVML
+namespace FarPoint.Excel.EntityClassLibrary.DrawingML
 {
 	/// <remarks/>
 	[XmlType(Namespace="http://schemas.openxmlformats.org/drawingml/2006/main")]

@@ -1,6 +1,6 @@
 using System.Xml.Serialization;
 
-namespace FarPoint.Excel.EntityClassLibrary.DrawingVML
+namespace FarPoint.Excel.EntityClassLibrary.DrawingML
 {
 	/// <summary>
 	/// Regular Text Run

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.CodeDom.Compiler;
 using System;
 
-namespace FarPoint.Excel.EntityClassLibrary.DrawingVML {
+namespace FarPoint.Excel.EntityClassLibrary.DrawingML {
 	/// <summary>
 	/// Text Field
 	/// </summary>

@@ -1,0 +1,23 @@
+using System;
+using System.Xml;
+using System.Xml.Serialization;
+
+namespace FarPoint.Excel.EntityClassLibrary.DrawingML
+{
+    [Serializable, CLSCompliant(false), XmlType(Namespace="http://schemas.openxmlformats.org/drawingml/2006/spreadsheetDrawing")]
+    public class CT_AbsoluteAnchor
+    {
+        [XmlElement("pos")]
+        public CT_Point2D pos { get; set; }
+        [XmlElement("ext")]
+        public CT_PositiveSize2D ext { get; set; }
+        [XmlElement("sp", typeof(CT_Shape1))]
+        [XmlElement("grpSp", typeof(CT_GroupShape1))]
+        [XmlElement("graphicFrame", typeof(CT_GraphicalObjectFrame))]
+        [XmlElement("cxnSp", typeof(CT_Connector1))]
+        [XmlElement("pic", typeof(CT_Picture1))]
+        public object Item { get; set; }
+        [XmlElement("clientData")]
+        public CT_AnchorClientData clientData { get; set; }
+    }
+}

@@ -1,0 +1,15 @@
+using System;
+using System.Xml;
+using System.Xml.Serialization;
+
+namespace FarPoint.Excel.EntityClassLibrary.DrawingML
+{
+    [Serializable, CLSCompliant(false), XmlType(Namespace="http://schemas.openxmlformats.org/drawingml/2006/main")]
+    public class CT_Transform2D
+    {
+        [XmlAnyElement]
+        public XmlElement[] any { get; set; }
+        [XmlAnyAttribute]
+        public XmlAttribute[] anyattr { get; set; }
+    }
+}
