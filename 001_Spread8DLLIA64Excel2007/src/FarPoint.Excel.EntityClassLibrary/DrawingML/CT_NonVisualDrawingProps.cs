@@ -7,10 +7,6 @@ namespace FarPoint.Excel.EntityClassLibrary.DrawingML
     [Serializable, CLSCompliant(false), XmlType(Namespace="http://schemas.openxmlformats.org/drawingml/2006/main")]
     public class CT_NonVisualDrawingProps
     {
-        public CT_NonVisualDrawingProps()
-        {
-            this.hidden = false;
-        }
         [XmlAnyElement]
         public XmlElement[] any { get; set; }
         [XmlAttribute("id")]

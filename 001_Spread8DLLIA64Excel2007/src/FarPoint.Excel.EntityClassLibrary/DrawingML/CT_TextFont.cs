@@ -9,7 +9,6 @@ namespace FarPoint.Excel.EntityClassLibrary.DrawingML
     {
         public CT_TextFont()
         {
-            this.pitchFamily = (sbyte)0;
             this.charset = (sbyte)1;
         }
         [XmlAttribute("typeface")]
@@ -17,10 +16,10 @@ namespace FarPoint.Excel.EntityClassLibrary.DrawingML
         [XmlAttribute("panose", DataType="hexBinary")]
         public byte[] panose { get; set; }
         [XmlAttribute("pitchFamily")]
-        [System.ComponentModel.DefaultValue((sbyte)0)]
+        [System.ComponentModel.DefaultValue(typeof(sbyte), "0")]
         public sbyte pitchFamily { get; set; }
         [XmlAttribute("charset")]
-        [System.ComponentModel.DefaultValue((sbyte)1)]
+        [System.ComponentModel.DefaultValue(typeof(sbyte), "1")]
         public sbyte charset { get; set; }
     }
 }

@@ -1,6 +1,7 @@
 using FarPoint.Excel;
 using FarPoint.Excel.EntityClassLibrary.SpreadsheetML;
 using FarPoint.Excel.EntityClassLibrary.DrawingML;
+using ST_Orientation = FarPoint.Excel.EntityClassLibrary.SpreadsheetML.ST_Orientation;
 
 internal class ChartsheetXmlReader
 {

@@ -8,6 +8,7 @@ using System.Xml;
 using System.Security.Permissions;
 using FarPoint.Excel.EntityClassLibrary.SpreadsheetML;
 using FarPoint.Excel.EntityClassLibrary.DrawingML;
+using CT_Drawing = FarPoint.Excel.EntityClassLibrary.DrawingML.CT_Drawing;
 
 namespace FarPoint.Excel
 {

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Collections;
 using FarPoint.Excel.EntityClassLibrary.SpreadsheetML;
 using DML = FarPoint.Excel.EntityClassLibrary.DrawingML;
-using DSEntities = FarPoint.Excel.EntityClassLibrary.DrawingML.Spreadsheet;
 using SM = FarPoint.Excel.EntityClassLibrary.SpreadsheetML;
 
 namespace FarPoint.Excel

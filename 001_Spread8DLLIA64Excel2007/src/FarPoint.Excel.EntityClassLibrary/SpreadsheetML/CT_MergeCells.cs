@@ -1,0 +1,17 @@
+using System;
+using System.Xml;
+using System.Xml.Serialization;
+
+namespace FarPoint.Excel.EntityClassLibrary.SpreadsheetML
+{
+    [Serializable, CLSCompliant(false), XmlType(Namespace="http://schemas.openxmlformats.org/spreadsheetml/2006/main")]
+    public class CT_MergeCells
+    {
+        [XmlElement("mergeCell")]
+        public CT_MergeCell[] mergeCell { get; set; }
+        [XmlAttribute("count")]
+        public uint count { get; set; }
+        [XmlIgnore]
+        public bool countSpecified { get; set; }
+    }
+}

@@ -1,0 +1,21 @@
+using System;
+using System.Xml;
+using System.Xml.Serialization;
+
+namespace FarPoint.Excel.EntityClassLibrary.SpreadsheetML
+{
+    [Serializable, CLSCompliant(false), XmlType(Namespace="http://schemas.openxmlformats.org/spreadsheetml/2006/main")]
+    public class CT_PageBreak
+    {
+        [XmlElement("brk")]
+        public CT_Break[] brk { get; set; }
+        [XmlAttribute("count")]
+        public uint count { get; set; }
+        [XmlIgnore]
+        public bool countSpecified { get; set; }
+        [XmlAttribute("manualBreakCount")]
+        public uint manualBreakCount { get; set; }
+        [XmlIgnore]
+        public bool manualBreakCountSpecified { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+using System.Xml;
+using System.Xml.Serialization;
+
+namespace FarPoint.Excel.EntityClassLibrary.SpreadsheetML
+{
+    [Serializable, CLSCompliant(false), XmlType(Namespace="http://schemas.openxmlformats.org/spreadsheetml/2006/main")]
+    public class CT_RgbColor
+    {
+        [XmlAttribute("rgb", DataType="hexBinary")]
+        public byte[] rgb { get; set; }
+    }
+}

@@ -1,0 +1,14 @@
+using System;
+using System.Xml;
+using System.Xml.Serialization;
+
+namespace FarPoint.Excel.EntityClassLibrary.SpreadsheetML
+{
+    [Serializable, XmlType(Namespace="http://schemas.openxmlformats.org/spreadsheetml/2006/main")]
+    public enum ST_Objects
+    {
+        all,
+        placeholders,
+        none
+    }
+}
