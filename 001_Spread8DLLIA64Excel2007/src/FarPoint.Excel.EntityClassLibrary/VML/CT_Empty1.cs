@@ -1,0 +1,11 @@
+using System;
+using System.Xml;
+using System.Xml.Serialization;
+
+namespace FarPoint.Excel.EntityClassLibrary.DrawingVML
+{
+    [Serializable, CLSCompliant(false), XmlType(TypeName="CT_Empty", Namespace="urn:schemas-microsoft-com:office:powerpoint")]
+    public class CT_Empty1
+    {
+    }
+}

@@ -1,0 +1,15 @@
+using System;
+using System.Xml;
+using System.Xml.Serialization;
+
+namespace FarPoint.Excel.EntityClassLibrary.DrawingVML
+{
+    [Serializable, XmlType(Namespace="urn:schemas-microsoft-com:office:office")]
+    public enum ST_ConnectType
+    {
+        none,
+        rect,
+        segments,
+        custom
+    }
+}

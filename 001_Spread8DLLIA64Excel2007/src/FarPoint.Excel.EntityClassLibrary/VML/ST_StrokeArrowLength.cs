@@ -1,0 +1,14 @@
+using System;
+using System.Xml;
+using System.Xml.Serialization;
+
+namespace FarPoint.Excel.EntityClassLibrary.DrawingVML
+{
+    [Serializable, XmlType(Namespace="urn:schemas-microsoft-com:vml")]
+    public enum ST_StrokeArrowLength
+    {
+        [XmlEnum("short")] @short,
+        medium,
+        [XmlEnum("long")] @long
+    }
+}

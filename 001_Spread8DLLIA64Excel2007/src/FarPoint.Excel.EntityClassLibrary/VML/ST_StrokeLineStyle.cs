@@ -1,0 +1,16 @@
+using System;
+using System.Xml;
+using System.Xml.Serialization;
+
+namespace FarPoint.Excel.EntityClassLibrary.DrawingVML
+{
+    [Serializable, XmlType(Namespace="urn:schemas-microsoft-com:vml")]
+    public enum ST_StrokeLineStyle
+    {
+        single,
+        thinThin,
+        thinThick,
+        thickThin,
+        thickBetweenThin
+    }
+}
