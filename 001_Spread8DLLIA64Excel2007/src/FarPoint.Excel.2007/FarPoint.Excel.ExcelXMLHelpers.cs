@@ -2842,11 +2842,11 @@ namespace FarPoint.Excel
         public static object CreateObjectFromFile(string filename, Type type)
         {
             object obj = null;
-            XmlSerializerAdapter xsa = (XmlSerializerAdapterCreator.GetSerializerAdapter(type) as
-                 XmlSerializerAdapter);
+            XmlSerializerExt2 xsa = (XmlSerializerCollection.GetXmlSerializer(type) as
+                 XmlSerializerExt2);
             if (xsa != null)
             {
-                obj = xsa.DeserializeFromFile(filename);
+                obj = xsa.Deserialize(filename);
             }
             return obj;
         }
@@ -2869,7 +2869,7 @@ namespace FarPoint.Excel
                 if(stream.CanRead)
                 {
                     object obj = null;
-                    SerializerAdapter xsa = XmlSerializerAdapterCreator.GetSerializerAdapter(type, isTest);
+                    ISerializerExt xsa = XmlSerializerCollection.GetXmlSerializer(type, isTest);
                     if (xsa != null)
                     {
                         obj = xsa.Deserialize(stream);
@@ -2895,10 +2895,10 @@ namespace FarPoint.Excel
             if (obj != null)
             {
                 System.IO.Stream sa = null;
-                SerializerAdapter xsa = XmlSerializerAdapterCreator.GetSerializerAdapter(type);
+                ISerializerExt xsa = XmlSerializerCollection.GetXmlSerializer(type);
                 if (xsa != null)
                 {
-                    sa = new ObjectMemoryStream();
+                    sa = new System.IO.MemoryStream();
                     xsa.Serialize(sa, obj);
                     sa.Seek(0, System.IO.SeekOrigin.Begin);
                 }
@@ -2916,7 +2916,7 @@ namespace FarPoint.Excel
         public static void WriteObjectToStream(object obj, Type type, System.IO.Stream stream)
         {
             if (obj == null) return;
-            SerializerAdapter xsa = XmlSerializerAdapterCreator.GetSerializerAdapter(type);
+            ISerializerExt xsa = XmlSerializerCollection.GetXmlSerializer(type);
             if (xsa != null)
             {
                 xsa.Serialize(stream, obj);

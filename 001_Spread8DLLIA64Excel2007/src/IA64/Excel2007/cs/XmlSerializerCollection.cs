@@ -37,11 +37,7 @@ namespace FarPoint.Excel
                         pType == typeof(FarPoint.Excel.EntityClassLibrary.DrawingML.CT_OfficeStyleSheet) ||
 
                         pType == typeof(FarPoint.Excel.EntityClassLibrary.Package.CT_Types) ||
-                        pType == typeof(FarPoint.Excel.EntityClassLibrary.Package.CT_Relationships) ||
-
-                        pType == typeof(FarPoint.Excel.EntityClassLibrary.SpreadsheetML.CT_PivotCacheDefinition) ||
-                        pType == typeof(FarPoint.Excel.EntityClassLibrary.SpreadsheetML.CT_PivotCacheRecords) ||
-                        pType == typeof(FarPoint.Excel.EntityClassLibrary.SpreadsheetML.CT_pivotTableDefinition)
+                        pType == typeof(FarPoint.Excel.EntityClassLibrary.Package.CT_Relationships)
                         )
                     {
                         serializer = new XmlSerializerExt2(pType);

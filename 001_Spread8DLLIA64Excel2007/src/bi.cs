@@ -1,0 +1,46 @@
+using System;
+using System.IO;
+
+namespace FarPoint.Excel
+{
+    /// <summary>
+    /// Reads the parts of a package and deserializes them into entity classes through
+    /// <see cref="XmlSerializerCollection"/>.
+    /// </summary>
+    internal class bi
+    {
+        private readonly GrapeCity.Office.Package.bne package;
+
+        public bi(GrapeCity.Office.Package.bne package)
+        {
+            this.package = package;
+        }
+
+        /// <summary>The package read.</summary>
+        public GrapeCity.Office.Package.bne a()
+        {
+            return this.package;
+        }
+
+        /// <summary>The part deserialized as <typeparamref name="T"/>; default when it is missing or not one.</summary>
+        public T b<T>(string name) where T : class
+        {
+            return this.a(name, typeof(T), false) as T;
+        }
+
+        /// <summary>The part deserialized as <paramref name="type"/>; null when it is missing or not one.</summary>
+        /// <param name="threadSafe">Several threads load parts at once (<see cref="ObjectLoadWorker"/>).</param>
+        public object a(string name, Type type, bool threadSafe)
+        {
+            if (this.package == null || type == null)
+                return null;
+            using (Stream data = this.package.a(name, true, threadSafe))
+            {
+                if (data == null)
+                    return null;
+                ISerializerExt serializer = XmlSerializerCollection.GetXmlSerializer(type, threadSafe);
+                return serializer == null ? null : serializer.Deserialize(data);
+            }
+        }
+    }
+}
