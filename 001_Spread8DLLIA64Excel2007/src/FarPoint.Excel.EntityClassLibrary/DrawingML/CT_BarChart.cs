@@ -1,0 +1,29 @@
+using System;
+using System.Xml;
+using System.Xml.Serialization;
+
+namespace FarPoint.Excel.EntityClassLibrary.DrawingML
+{
+    [Serializable, CLSCompliant(false), XmlType(Namespace="http://schemas.openxmlformats.org/drawingml/2006/chart")]
+    public class CT_BarChart
+    {
+        [XmlElement("barDir")]
+        public CT_BarDir barDir { get; set; }
+        [XmlElement("grouping")]
+        public CT_BarGrouping grouping { get; set; }
+        [XmlElement("varyColors")]
+        public CT_Boolean varyColors { get; set; }
+        [XmlElement("ser")]
+        public CT_BarSer[] ser { get; set; }
+        [XmlElement("dLbls")]
+        public CT_DLbls dLbls { get; set; }
+        [XmlElement("gapWidth")]
+        public CT_GapAmount gapWidth { get; set; }
+        [XmlElement("overlap")]
+        public CT_Overlap overlap { get; set; }
+        [XmlElement("serLines")]
+        public CT_ChartLines[] serLines { get; set; }
+        [XmlElement("axId")]
+        public CT_UnsignedInt[] axId { get; set; }
+    }
+}

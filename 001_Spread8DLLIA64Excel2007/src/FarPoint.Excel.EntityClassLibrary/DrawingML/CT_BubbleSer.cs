@@ -1,0 +1,35 @@
+using System;
+using System.Xml;
+using System.Xml.Serialization;
+
+namespace FarPoint.Excel.EntityClassLibrary.DrawingML
+{
+    [Serializable, CLSCompliant(false), XmlType(Namespace="http://schemas.openxmlformats.org/drawingml/2006/chart")]
+    public class CT_BubbleSer
+    {
+        [XmlElement("idx")]
+        public CT_UnsignedInt idx { get; set; }
+        [XmlElement("order")]
+        public CT_UnsignedInt order { get; set; }
+        [XmlElement("tx")]
+        public CT_SerTx tx { get; set; }
+        [XmlElement("spPr")]
+        public CT_ShapeProperties spPr { get; set; }
+        [XmlElement("invertIfNegative")]
+        public CT_Boolean invertIfNegative { get; set; }
+        [XmlElement("dPt")]
+        public CT_DPt[] dPt { get; set; }
+        [XmlElement("dLbls")]
+        public CT_DLbls dLbls { get; set; }
+        [XmlAnyElement]
+        public XmlElement[] any { get; set; }
+        [XmlElement("xVal")]
+        public CT_AxDataSource xVal { get; set; }
+        [XmlElement("yVal")]
+        public CT_NumDataSource yVal { get; set; }
+        [XmlElement("bubbleSize")]
+        public CT_NumDataSource bubbleSize { get; set; }
+        [XmlElement("bubble3D")]
+        public CT_Boolean bubble3D { get; set; }
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+using System.Xml;
+using System.Xml.Serialization;
+
+namespace FarPoint.Excel.EntityClassLibrary.DrawingML
+{
+    [Serializable, CLSCompliant(false), XmlType(Namespace="http://schemas.openxmlformats.org/drawingml/2006/chart")]
+    public class CT_HPercent
+    {
+        public CT_HPercent()
+        {
+            this.val = (ushort)100;
+        }
+        [XmlAttribute("val")]
+        [System.ComponentModel.DefaultValue(typeof(ushort), "100")]
+        public ushort val { get; set; }
+    }
+}

@@ -1,0 +1,15 @@
+using System;
+using System.Xml;
+using System.Xml.Serialization;
+
+namespace FarPoint.Excel.EntityClassLibrary.DrawingML
+{
+    [Serializable, CLSCompliant(false), XmlType(Namespace="http://schemas.openxmlformats.org/drawingml/2006/chart")]
+    public class CT_NumRef
+    {
+        [XmlElement("f")]
+        public string f { get; set; }
+        [XmlElement("numCache")]
+        public CT_NumData numCache { get; set; }
+    }
+}

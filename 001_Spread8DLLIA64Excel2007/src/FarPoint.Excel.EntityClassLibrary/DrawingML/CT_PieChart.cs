@@ -1,0 +1,19 @@
+using System;
+using System.Xml;
+using System.Xml.Serialization;
+
+namespace FarPoint.Excel.EntityClassLibrary.DrawingML
+{
+    [Serializable, CLSCompliant(false), XmlType(Namespace="http://schemas.openxmlformats.org/drawingml/2006/chart")]
+    public class CT_PieChart
+    {
+        [XmlElement("varyColors")]
+        public CT_Boolean varyColors { get; set; }
+        [XmlElement("ser")]
+        public CT_PieSer[] ser { get; set; }
+        [XmlElement("dLbls")]
+        public CT_DLbls dLbls { get; set; }
+        [XmlElement("firstSliceAng")]
+        public CT_FirstSliceAng firstSliceAng { get; set; }
+    }
+}

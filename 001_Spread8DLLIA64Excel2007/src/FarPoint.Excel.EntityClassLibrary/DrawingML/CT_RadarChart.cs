@@ -1,0 +1,21 @@
+using System;
+using System.Xml;
+using System.Xml.Serialization;
+
+namespace FarPoint.Excel.EntityClassLibrary.DrawingML
+{
+    [Serializable, CLSCompliant(false), XmlType(Namespace="http://schemas.openxmlformats.org/drawingml/2006/chart")]
+    public class CT_RadarChart
+    {
+        [XmlElement("radarStyle")]
+        public CT_RadarStyle radarStyle { get; set; }
+        [XmlElement("varyColors")]
+        public CT_Boolean varyColors { get; set; }
+        [XmlElement("ser")]
+        public CT_RadarSer[] ser { get; set; }
+        [XmlElement("dLbls")]
+        public CT_DLbls dLbls { get; set; }
+        [XmlElement("axId")]
+        public CT_UnsignedInt[] axId { get; set; }
+    }
+}

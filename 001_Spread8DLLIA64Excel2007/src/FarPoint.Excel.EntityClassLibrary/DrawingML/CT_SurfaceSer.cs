@@ -1,0 +1,23 @@
+using System;
+using System.Xml;
+using System.Xml.Serialization;
+
+namespace FarPoint.Excel.EntityClassLibrary.DrawingML
+{
+    [Serializable, CLSCompliant(false), XmlType(Namespace="http://schemas.openxmlformats.org/drawingml/2006/chart")]
+    public class CT_SurfaceSer
+    {
+        [XmlElement("idx")]
+        public CT_UnsignedInt idx { get; set; }
+        [XmlElement("order")]
+        public CT_UnsignedInt order { get; set; }
+        [XmlElement("tx")]
+        public CT_SerTx tx { get; set; }
+        [XmlElement("spPr")]
+        public CT_ShapeProperties spPr { get; set; }
+        [XmlElement("cat")]
+        public CT_AxDataSource cat { get; set; }
+        [XmlElement("val")]
+        public CT_NumDataSource val { get; set; }
+    }
+}

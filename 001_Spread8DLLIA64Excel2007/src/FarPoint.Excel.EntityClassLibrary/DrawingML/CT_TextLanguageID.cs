@@ -1,0 +1,13 @@
+using System;
+using System.Xml;
+using System.Xml.Serialization;
+
+namespace FarPoint.Excel.EntityClassLibrary.DrawingML
+{
+    [Serializable, CLSCompliant(false), XmlType(Namespace="http://schemas.openxmlformats.org/drawingml/2006/chart")]
+    public class CT_TextLanguageID
+    {
+        [XmlAttribute("val")]
+        public string val { get; set; }
+    }
+}

@@ -1,0 +1,14 @@
+using System;
+using System.Xml;
+using System.Xml.Serialization;
+
+namespace FarPoint.Excel.EntityClassLibrary.DrawingML
+{
+    [Serializable, CLSCompliant(false), XmlType(Namespace="http://schemas.openxmlformats.org/drawingml/2006/chart")]
+    public class CT_Tx
+    {
+        [XmlElement("strRef", typeof(CT_StrRef))]
+        [XmlElement("rich", typeof(CT_TextBody))]
+        public object Item { get; set; }
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+using System.Xml;
+using System.Xml.Serialization;
+
+namespace FarPoint.Excel.EntityClassLibrary.DrawingML
+{
+    [Serializable, XmlType(Namespace="http://schemas.openxmlformats.org/drawingml/2006/chart")]
+    public enum ST_Shape
+    {
+        cone,
+        coneToMax,
+        box,
+        cylinder,
+        pyramid,
+        pyramidToMax
+    }
+}
