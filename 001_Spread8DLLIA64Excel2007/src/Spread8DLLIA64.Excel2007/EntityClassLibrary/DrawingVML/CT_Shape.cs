@@ -131,7 +131,7 @@ namespace FarPoint.Excel.EntityClassLibrary.DrawingVML {
             }
         }
         
-        [System.Xml.Serialization.XmlAttributeAttribute()]
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool insetmodeSpecified {
             get {
                 return this.insetmodeSpecifiedField;
