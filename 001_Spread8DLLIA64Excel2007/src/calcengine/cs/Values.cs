@@ -808,7 +808,7 @@ namespace FarPoint.CalcEngine
             CalcReference reference = value as CalcReference;
             if (reference != null)
             {
-                return new CalcArrayFromReference(reference);
+                return new ReferenceArray(reference);
             }
             CalcError error = value as CalcError;
             if (error != null)
@@ -816,7 +816,7 @@ namespace FarPoint.CalcEngine
                 throw new InvalidCastException();
             }
             
-            return new CalcSingleValueArray(value);
+            return new SingleValueArray(value);
         }
     }
 

@@ -3,7 +3,7 @@ namespace FarPoint.CalcEngine
     /// <summary>
     /// Contains array wrappers for single values and references.
     /// </summary>
-    public sealed class CalcConvert
+    public sealed partial class CalcConvert
     {
         #region inner class
         internal class SingleValueArray : CalcArray

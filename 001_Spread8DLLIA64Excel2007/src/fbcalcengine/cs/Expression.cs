@@ -206,7 +206,7 @@ namespace FarPoint.CalcEngine
                 throw new ArgumentNullException();
             }
 
-            this.value = new ConstantCalcArray(values);
+            this.value = new ClonedObjectArray(values);
         }
         
         // Properties

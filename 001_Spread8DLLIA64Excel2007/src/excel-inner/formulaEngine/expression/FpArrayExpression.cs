@@ -5,8 +5,7 @@ namespace FarPoint.CalcEngine
 	/// <summary>
 	/// Expression for an array.
 	/// </summary>
-	[Serializable()]
-	public class ArrayExpression : ConstantExpression
+	public partial class ArrayExpression : ConstantExpression
 	{
 		private class ClonedObjectArray : CalcArray
 		{

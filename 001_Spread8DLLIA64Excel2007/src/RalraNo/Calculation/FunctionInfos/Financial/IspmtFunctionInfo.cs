@@ -2,7 +2,7 @@ namespace FarPoint.CalcEngine {
 	using System;
 
 	[Serializable]
-	[fz("Ispmt")]
+	[ExcelFunction("Ispmt")]
 	[FpCategory("Financial")]
 	public class IspmtFunctionInfo : FunctionInfo {
 		public override string Name {
@@ -29,7 +29,7 @@ namespace FarPoint.CalcEngine {
             {
                 return CalcError.DivideByZero;
             }
-            return CalcConvert.a(presentValue * rate * ((((double)period) / ((double)periods)) - 1.0));
+            return CalcConvert.ConvertNaNorInfinityToError(presentValue * rate * ((((double)period) / ((double)periods)) - 1.0));
 
 		}
 	}

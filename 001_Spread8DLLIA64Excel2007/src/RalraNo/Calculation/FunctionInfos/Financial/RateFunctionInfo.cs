@@ -1,9 +1,10 @@
 namespace FarPoint.CalcEngine {
 	using System;
+	using FarPoint.CalcEngine.Functions;
 
 	[Serializable]
 	[FpCategory("Financial")]
-	[fz("Rate")]
+	[ExcelFunction("Rate")]
 	public class RateFunctionInfo : FunctionInfo {
 		public override string Name {
 			get {
@@ -69,7 +70,7 @@ namespace FarPoint.CalcEngine {
                 {
                     return false;
                 }
-                if (fk.a(guess, value, ref state))
+                if (FinancialMath.UpdateSearch(guess, value, ref state))
                 {
                     return true;
                 }
@@ -133,7 +134,7 @@ namespace FarPoint.CalcEngine {
             {
                 return false;
             }
-            if (!fk.a(rate, value, ref state))
+            if (!FinancialMath.UpdateSearch(rate, value, ref state))
             {
                 return false;
             }
@@ -162,7 +163,7 @@ namespace FarPoint.CalcEngine {
                     }
                     if (value == 0.0)
                     {
-                        fk.a(rate, value, ref state);
+                        FinancialMath.UpdateSearch(rate, value, ref state);
                         return true;
                     }
                     double root = Math.Sqrt((value * value) - (state.f * state.i));
@@ -219,7 +220,7 @@ namespace FarPoint.CalcEngine {
                 {
                     continue;
                 }
-                if (fk.a(rate, value, ref state))
+                if (FinancialMath.UpdateSearch(rate, value, ref state))
                 {
                     return true;
                 }
@@ -264,7 +265,7 @@ namespace FarPoint.CalcEngine {
             state.h = 0.0;
             state.i = 0.0;
             state.j = 0.0;
-            fk.a(ref state);
+            FinancialMath.InitializeSearch(ref state);
             state.a = Math.Max(state.a, -Math.Pow(1.7976931348623157E+298, 1.0 / periods) + 1.0);
             state.b = Math.Min(state.b, Math.Pow(1.7976931348623157E+298, 1.0 / periods) - 1.0);
             RateArguments arguments = new RateArguments();

@@ -3,7 +3,7 @@ namespace FarPoint.CalcEngine {
 
 	[Serializable]
 	[FpCategory("Financial")]
-	[fz("Received")]
+	[ExcelFunction("Received")]
 	public class ReceivedFunctionInfo : FunctionInfo {
 		public override string Name {
 			get {
@@ -33,8 +33,8 @@ namespace FarPoint.CalcEngine {
             {
                 return CalcError.Number;
             }
-            double days = fk.e(date, maturity, basis);
-            double yearDays = fk.a(date, basis);
+            double days = FinancialMath.DaysBetween(date, maturity, basis);
+            double yearDays = FinancialMath.DaysInYear(date, basis);
             if ((days <= 0.0) || (yearDays <= 0.0))
             {
                 return CalcError.Number;

@@ -3,7 +3,7 @@ namespace FarPoint.CalcEngine {
 
 	[Serializable]
 	[FpCategory("Financial")]
-	[fz("Sln")]
+	[ExcelFunction("Sln")]
 	public class SlnFunctionInfo : FunctionInfo {
 		public override string Name {
 			get {

@@ -3,7 +3,7 @@ namespace FarPoint.CalcEngine {
 
 	[Serializable]
 	[FpCategory("Financial")]
-	[fz("Syd")]
+	[ExcelFunction("Syd")]
 	public class SydFunctionInfo : FunctionInfo {
 		public override string Name {
 			get {

@@ -2,7 +2,7 @@ namespace FarPoint.CalcEngine {
 	using System;
 
 	[Serializable]
-	[fz("TBillEq")]
+	[ExcelFunction("TBillEq")]
 	[FpCategory("Financial")]
 	public class TBillEqFunctionInfo : FunctionInfo {
 		public override string Name {
@@ -63,7 +63,7 @@ namespace FarPoint.CalcEngine {
             {
                 return CalcError.Number;
             }
-            return CalcConvert.a(numerator / d);
+            return CalcConvert.ConvertNaNorInfinityToError(numerator / d);
         }
 	}
 }

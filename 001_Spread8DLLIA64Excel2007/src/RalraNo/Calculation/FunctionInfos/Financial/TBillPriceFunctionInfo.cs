@@ -2,7 +2,7 @@ namespace FarPoint.CalcEngine {
 	using System;
 
 	[Serializable]
-	[fz("TBillPrice")]
+	[ExcelFunction("TBillPrice")]
 	[FpCategory("Financial")]
 	public class TBillPriceFunctionInfo : FunctionInfo {
 		public override string Name {

@@ -2,7 +2,7 @@ namespace FarPoint.CalcEngine {
 	using System;
 
 	[Serializable]
-	[fz("TBillYield")]
+	[ExcelFunction("TBillYield")]
 	[FpCategory("Financial")]
 	public class TBillYieldFunctionInfo : FunctionInfo {
 		public override string Name {

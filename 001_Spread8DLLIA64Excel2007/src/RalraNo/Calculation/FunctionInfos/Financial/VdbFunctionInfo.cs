@@ -3,7 +3,7 @@ namespace FarPoint.CalcEngine {
 
 	[Serializable]
 	[FpCategory("Financial")]
-	[fz("Vdb")]
+	[ExcelFunction("Vdb")]
 	public class VdbFunctionInfo : FunctionInfo {
 		public override string Name {
 			get {

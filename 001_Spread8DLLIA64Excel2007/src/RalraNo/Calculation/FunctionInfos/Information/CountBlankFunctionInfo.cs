@@ -2,7 +2,7 @@ namespace FarPoint.CalcEngine {
 	using System;
 
     [Serializable]
-    [fz("CountBlank")]
+    [ExcelFunction("CountBlank")]
     [FpCategory("Information")]
 	public class CountBlankFunctionInfo : FunctionInfo {
 		public override string Name {
@@ -23,10 +23,10 @@ namespace FarPoint.CalcEngine {
 		public override object Evaluate(object[] args) {
             int index;
             int count = 0;
-            int length = fd.c(args[0]);
+            int length = CalcHelper.GetCount(args[0]);
             for (index = 0; index < length;index ++)
             {
-                if (fd.b(args[0], index) == null)
+                if (CalcHelper.GetValueAt(args[0], index) == null)
                 {
                     count++;
                 }

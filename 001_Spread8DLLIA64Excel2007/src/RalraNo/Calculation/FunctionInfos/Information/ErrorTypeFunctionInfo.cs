@@ -2,12 +2,12 @@ namespace FarPoint.CalcEngine {
 	using System;
 
     [Serializable]
-    [fz("ErrorType")]
+    [ExcelFunction("ErrorType")]
     [FpCategory("Information")]
 	public class ErrorTypeFunctionInfo : FunctionInfo {
 		public override string Name {
 			get {
-				return "ERRORTYPE";
+				return "ERROR.TYPE";
 			}
 		}
 		public override int MinArgs {

@@ -2,7 +2,7 @@ namespace FarPoint.CalcEngine {
 	using System;
 
     [Serializable]
-    [fz("IsBlank")]
+    [ExcelFunction("IsBlank")]
     [FpCategory("Information")]
 	public class IsBlankFunctionInfo : FunctionInfo {
 		public override string Name {

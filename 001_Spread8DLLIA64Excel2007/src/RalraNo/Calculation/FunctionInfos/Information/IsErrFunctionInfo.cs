@@ -2,7 +2,7 @@ namespace FarPoint.CalcEngine {
 	using System;
 
     [Serializable]
-    [fz("IsErr")]
+    [ExcelFunction("IsErr")]
     [FpCategory("Information")]
 	public class IsErrFunctionInfo : FunctionInfo {
 		public override string Name {

@@ -3,7 +3,7 @@ namespace FarPoint.CalcEngine
     using System;
 
     [Serializable]
-    [fz("IsError"), FpCategory("Information")]
+    [ExcelFunction("IsError"), FpCategory("Information")]
     public class IsErrorFunctionInfo : FunctionInfo
     {
         public override object Evaluate(object[] args)

@@ -2,7 +2,7 @@ namespace FarPoint.CalcEngine {
 	using System;
 
     [Serializable]
-    [fz("IsEven")]
+    [ExcelFunction("IsEven")]
     [FpCategory("Information")]
 	public class IsEvenFunctionInfo : FunctionInfo {
 		public override string Name {

@@ -2,7 +2,7 @@ namespace FarPoint.CalcEngine {
 	using System;
 
     [Serializable]
-    [fz("IsLogical")]
+    [ExcelFunction("IsLogical")]
     [FpCategory("Information")]
 	public class IsLogicalFunctionInfo : FunctionInfo {
 		public override string Name {

@@ -2,7 +2,7 @@ namespace FarPoint.CalcEngine {
 	using System;
 
     [Serializable]
-    [fz("IsNA")]
+    [ExcelFunction("IsNA")]
     [FpCategory("Information")]
 	public class IsNAFunctionInfo : FunctionInfo {
 		public override string Name {

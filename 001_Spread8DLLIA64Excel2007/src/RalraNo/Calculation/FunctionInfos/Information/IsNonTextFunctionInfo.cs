@@ -2,7 +2,7 @@ namespace FarPoint.CalcEngine {
 	using System;
 
     [Serializable]
-    [fz("IsNonText")]
+    [ExcelFunction("IsNonText")]
     [FpCategory("Information")]
 	public class IsNonTextFunctionInfo : FunctionInfo {
 		public override string Name {

@@ -2,7 +2,7 @@ namespace FarPoint.CalcEngine {
 	using System;
 
     [Serializable]
-    [fz("IsNumber")]
+    [ExcelFunction("IsNumber")]
     [FpCategory("Information")]
 	public class IsNumberFunctionInfo : FunctionInfo {
 		public override string Name {

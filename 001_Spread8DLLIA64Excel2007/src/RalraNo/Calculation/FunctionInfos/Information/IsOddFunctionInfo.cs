@@ -2,7 +2,7 @@ namespace FarPoint.CalcEngine {
 	using System;
 
     [Serializable]
-    [fz("IsOdd")]
+    [ExcelFunction("IsOdd")]
     [FpCategory("Information")]
 	public class IsOddFunctionInfo : FunctionInfo {
 		public override string Name {
