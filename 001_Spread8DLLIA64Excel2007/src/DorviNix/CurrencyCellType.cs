@@ -137,7 +137,7 @@ namespace FarPoint.Com.Excel
 			double max = _max ?? MAX_CURRENCY;
 			bool showSeparator = _showSeparator ?? false;
 			bool showCurrencySymbol = _showCurrencySymbol ?? false;
-			LeadingZero leadingZero = _leadingZero ?? Excel.LeadingZero.Intl;
+			LeadingZero leadingZero = _leadingZero ?? FarPoint.Com.Excel.LeadingZero.Intl;
 			CurrencyNegStyle negStyle = _negStyle ?? CurrencyNegStyle.Intl;
 			CurrencyPosStyle posStyle = _posStyle ?? CurrencyPosStyle.Intl;
 			bool spin = _spin ?? false;

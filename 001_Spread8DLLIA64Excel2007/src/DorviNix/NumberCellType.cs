@@ -123,7 +123,7 @@ namespace FarPoint.Com.Excel
 			double min = _min ?? MIN_NUMBER;
 			double max = _max ?? MAX_NUMBER;
 			bool showSeparator = _showSeparator ?? false;
-			LeadingZero leadingZero = _leadingZero ?? Excel.LeadingZero.Intl;
+			LeadingZero leadingZero = _leadingZero ?? FarPoint.Com.Excel.LeadingZero.Intl;
 			NumberNegStyle negStyle = _negStyle ?? NumberNegStyle.Intl;
 			bool spin = _spin ?? false;
 			bool spinWrap = _spinWrap ?? false;

@@ -113,7 +113,7 @@ namespace FarPoint.Com.Excel
 			int precision = _precision ?? 0;
 			double min = _min ?? MIN_PERCENT;
 			double max = _max ?? MAX_PERCENT;
-			LeadingZero leadingZero = _leadingZero ?? Excel.LeadingZero.Intl;
+			LeadingZero leadingZero = _leadingZero ?? FarPoint.Com.Excel.LeadingZero.Intl;
 			PercentNegStyle negStyle = _negStyle ?? PercentNegStyle.Intl;
 			bool spin = _spin ?? false;
 			bool spinWrap = _spinWrap ?? false;

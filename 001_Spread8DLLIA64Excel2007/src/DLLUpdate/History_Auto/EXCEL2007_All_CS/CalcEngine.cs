@@ -228,6 +228,7 @@ namespace FarPoint.Com.Excel
 		Lower = 0,
 		NoCase = 1,
 		Upper = 2,
+		NoCaseRestrict = NoCase,
 	}
 
     internal enum EditCharSet : short
@@ -239,6 +240,7 @@ namespace FarPoint.Com.Excel
 		KNJOnly = 4,
 		KNJOnlyIME = 5,
 		AllCharIME = 6,
+		ExcludeNumber = Any,
 	}
 
     [Flags()]
@@ -371,6 +373,10 @@ namespace FarPoint.Com.Excel
 		Intl,
 		No,
 		Yes,
+		AnyThing = Intl,
+		Always = No,
+		Available = Yes,
+		EmptyWhenZero = Yes,
 	}
 
     internal static class NativeMethods

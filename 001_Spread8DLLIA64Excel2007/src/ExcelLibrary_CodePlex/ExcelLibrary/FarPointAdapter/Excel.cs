@@ -59,7 +59,8 @@ namespace FarPoint.Com.Excel
         {
             _spread = new SpreadAdapter(ctl.hWnd);
 
-            using (Graphics g = Graphics.FromHwnd(IntPtr.Zero))
+            using (Bitmap b = new Bitmap(1, 1))
+            using (Graphics g = Graphics.FromImage(b))
             {
                 _dpiX = g.DpiX;
                 _dpiY = g.DpiY;
@@ -1915,7 +1916,7 @@ namespace FarPoint.Com.Excel
             {
                 styleInfo.Border = new Border();
 
-                Border border = xmlStyle.Border;
+                FarPoint.Excel.Border border = xmlStyle.Border;
                 if (border.Left.IsSet)
                 {
                     styleInfo.Border.LeftColor = border.Left.Color;

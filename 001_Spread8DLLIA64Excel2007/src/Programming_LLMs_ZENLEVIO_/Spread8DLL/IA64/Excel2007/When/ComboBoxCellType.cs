@@ -1,4 +1,3 @@
-using FarPoint.Win.Spread.CellType;
 
 namespace FarPoint.Com.Excel
 {

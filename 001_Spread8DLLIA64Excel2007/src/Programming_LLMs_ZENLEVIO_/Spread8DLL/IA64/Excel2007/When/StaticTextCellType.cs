@@ -1,5 +1,4 @@
 using System;
-using FarPoint.Win.Spread.CellType;
 
 namespace FarPoint.Com.Excel
 {

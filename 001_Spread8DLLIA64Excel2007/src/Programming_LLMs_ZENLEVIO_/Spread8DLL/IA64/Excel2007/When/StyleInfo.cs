@@ -1,8 +1,6 @@
 using System;
 using System.Drawing;
 using Microsoft.Win32;
-using FarPoint.Win.Spread;
-using FarPoint.Win;
 
 
 

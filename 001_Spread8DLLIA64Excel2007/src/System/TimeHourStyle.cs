@@ -1,0 +1,8 @@
+namespace FarPoint.Com.Excel
+{
+    internal enum TimeHourStyle : int
+    {
+        Hour12 = 0,
+        Hour24 = 1,
+    }
+}
