@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 
 namespace FarPoint.CalcEngine
 {
@@ -277,6 +278,181 @@ namespace FarPoint.CalcEngine
         internal static CalcError CollectNumbers(object[] args, List<double> list, bool allValues)
         {
             return CollectNumbers(args, 0, list, allValues, false);
+        }
+
+        /// <summary>
+        /// The random number source of RAND and RANDBETWEEN.
+        /// </summary>
+        internal static readonly Random Random = new Random();
+
+        /// <summary>
+        /// Collects the numbers of all arguments (see <see cref="CollectNumbers(object[], int, List{double}, bool, bool)"/>)
+        /// and applies an aggregate to them; a NaN or infinite result is #NUM!.
+        /// </summary>
+        internal static object Aggregate(object[] args, bool allValues, Func<List<double>, object> aggregate)
+        {
+            List<double> list = new List<double>();
+            CalcError error = CollectNumbers(args, list, allValues);
+            object result = error ?? aggregate(list);
+            return result is double ? CalcConvert.ConvertNaNorInfinityToError((double)result) : result;
+        }
+
+        /// <summary>
+        /// The mean of the values; #DIV/0! when there is none.
+        /// </summary>
+        internal static object Average(List<double> values)
+        {
+            return values.Count == 0 ? (object)CalcError.DivideByZero : values.Average();
+        }
+
+        /// <summary>
+        /// The product start * (start + step) * ... up to end (1 when start exceeds end): factorials.
+        /// </summary>
+        internal static double Product(double start, double end, double step)
+        {
+            double product = 1.0;
+            for (double i = start; i <= end && !double.IsInfinity(product); i += step)
+            {
+                product *= i;
+            }
+            return product;
+        }
+
+        /// <summary>
+        /// The greatest common divisor of two whole numbers.
+        /// </summary>
+        internal static double Gcd(double a, double b)
+        {
+            while (b != 0.0)
+            {
+                double remainder = a % b;
+                a = b;
+                b = remainder;
+            }
+            return a;
+        }
+
+        /// <summary>
+        /// (a + b + ...)! / (a! b! ...) of whole numbers, as a product of binomial coefficients.
+        /// </summary>
+        internal static double Multinomial(List<double> values)
+        {
+            double total = 0.0;
+            double result = 1.0;
+            foreach (double value in values)
+            {
+                total += Math.Truncate(value);
+                result *= (double)Combin(total, Math.Truncate(value));
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Sums a function of the deviations of the values from their mean.
+        /// </summary>
+        internal static double SumDeviations(List<double> values, Func<double, double> term)
+        {
+            double mean = values.Average();
+            return values.Sum(x => term(x - mean));
+        }
+
+        /// <summary>
+        /// The variance of the values, of a sample (n - 1) or of the population (n); #DIV/0! when too few.
+        /// </summary>
+        internal static object Variance(List<double> values, bool sample)
+        {
+            int n = values.Count - (sample ? 1 : 0);
+            if (n <= 0)
+            {
+                return CalcError.DivideByZero;
+            }
+            return SumDeviations(values, x => x * x) / n;
+        }
+
+        /// <summary>
+        /// The number of combinations of k items out of n (both whole); #NUM! unless 0 &lt;= k &lt;= n.
+        /// </summary>
+        internal static object Combin(double n, double k)
+        {
+            if (n < 0.0 || k < 0.0 || n < k)
+            {
+                return CalcError.Number;
+            }
+            double result = 1.0;
+            for (double i = 1.0; i <= Math.Min(k, n - k); i++)
+            {
+                result = result * (n - i + 1.0) / i;
+            }
+            return Math.Round(result);
+        }
+
+        /// <summary>
+        /// Rounds a number to a multiple of another with the given rounding of the quotient (a quotient within
+        /// 1E-12 of a whole number counts as whole, as Excel's 15 digits do).
+        /// </summary>
+        internal static double Multiple(double value, double multiple, Func<double, double> rounding)
+        {
+            double quotient = value / multiple;
+            double whole = Math.Round(quotient);
+            return rounding(Math.Abs(quotient - whole) <= Math.Abs(quotient) * 1E-12 ? whole : quotient) * multiple;
+        }
+
+        /// <summary>
+        /// Rounds to a number of digits (negative: left of the point) on Excel's 15 significant digits:
+        /// mode 0 rounds half away from zero, -1 toward zero, 1 away from zero.
+        /// </summary>
+        internal static double Round(double value, double digits, int mode)
+        {
+            int places = (int)Math.Max(-28.0, Math.Min(28.0, Math.Truncate(digits)));
+            if (Math.Abs(value) * Math.Pow(10.0, places) >= 1E27)
+            {
+                return value;
+            }
+            decimal scale = 1M;
+            for (int i = 0; i < Math.Abs(places); i++)
+            {
+                scale *= 10M;
+            }
+            decimal scaled = places >= 0 ? (decimal)value * scale : (decimal)value / scale;
+            decimal whole = Math.Truncate(scaled);
+            if (mode == 0)
+            {
+                whole = Math.Round(scaled, MidpointRounding.AwayFromZero);
+            }
+            else if (mode > 0 && whole != scaled)
+            {
+                whole += Math.Sign(scaled);
+            }
+            return (double)(places >= 0 ? whole / scale : whole * scale);
+        }
+
+        /// <summary>
+        /// Sums a function of the pairs of two arrays of the same size (SUMX2MY2 and the like), over the pairs
+        /// where both are numbers; #N/A when the sizes differ.
+        /// </summary>
+        internal static object SumPairs(object[] args, Func<double, double, double> term)
+        {
+            if (GetCount(args[0]) != GetCount(args[1]))
+            {
+                return CalcError.NotAvailable;
+            }
+            double sum = 0.0;
+            for (int i = 0; i < GetCount(args[0]); i++)
+            {
+                object x = GetValueAt(args[0], i);
+                object y = GetValueAt(args[1], i);
+                double a = 0.0;
+                double b = 0.0;
+                if (x is CalcError || y is CalcError)
+                {
+                    return x is CalcError ? x : y;
+                }
+                if (CalcConvert.TryConvert(x, ref a) && CalcConvert.TryConvert(y, ref b))
+                {
+                    sum += term(a, b);
+                }
+            }
+            return CalcConvert.ConvertNaNorInfinityToError(sum);
         }
 
         /// <summary>

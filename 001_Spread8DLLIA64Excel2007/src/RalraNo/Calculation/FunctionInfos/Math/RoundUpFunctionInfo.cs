@@ -1,0 +1,27 @@
+namespace FarPoint.CalcEngine {
+	using System;
+
+	[Serializable]
+	[ExcelFunction("RoundUp")]
+	[FpCategory("Mathematical")]
+	public class RoundUpFunctionInfo : FunctionInfo {
+		public override string Name {
+			get {
+				return "ROUNDUP";
+			}
+		}
+		public override int MinArgs {
+			get {
+				return 2;
+			}
+		}
+		public override int MaxArgs {
+			get {
+				return 2;
+			}
+		}
+		public override object Evaluate(object[] args) {
+            return CalcHelper.Number(args, x => CalcHelper.Round(x[0], x[1], 1), 0.0, 0.0);
+		}
+	}
+}

@@ -1,0 +1,207 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
+using FarPoint.CalcEngine;
+using Xunit;
+
+// FarPoint.CalcEngine: the formula parser (text <-> expression) and Evaluate of the operators and functions.
+public class CalcEngineTests
+{
+    static readonly Assembly Library = typeof(FunctionInfo).Assembly;
+    static readonly object Parser = Activator.CreateInstance(Library.GetType("FarPoint.Com.Excel.Parser"), true);
+
+    // Parse as the adapter does (Excel.cs ExcelSetCellFormula), with one sheet "My Sheet" known.
+    static Expression Parse(string formula, bool r1c1 = false)
+    {
+        IList sheets = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(Library.GetType("FarPoint.Com.Excel.INameSupport")));
+        sheets.Add(Activator.CreateInstance(Library.GetType("FarPoint.Com.Excel.Excel+SheetName"), BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, new object[] { "My Sheet" }, null));
+        try
+        {
+            return (Expression)Parser.GetType().GetMethod("Parse").Invoke(Parser, new object[] { formula, 0, 0, r1c1, new Dictionary<string, FunctionInfo>(), new Dictionary<string, string>(), sheets });
+        }
+        catch (TargetInvocationException e)
+        {
+            throw e.InnerException;
+        }
+    }
+
+    static string Unparse(Expression expression, bool r1c1 = false)
+    {
+        return (string)Parser.GetType().GetMethod("Unparse").Invoke(Parser, new object[] { expression, 0, 0, r1c1 });
+    }
+
+    // A1:B3 of the sheet the test formulas refer to.
+    static readonly object[,] Cells = { { 1.0, "x" }, { 2.0, true }, { 3.0, null } };
+
+    class Range : CalcReference
+    {
+        readonly ReferenceExpression e;
+        public Range(ReferenceExpression e) { this.e = e; }
+        public override int Row { get { return e.Row; } }
+        public override int Column { get { return e.Column; } }
+        public override int RowCount { get { return e.RowCount; } }
+        public override int ColumnCount { get { return e.ColumnCount; } }
+        public override object GetValue(int row, int column) { return row < 3 && column < 2 ? Cells[row, column] : null; }
+        public override bool IsSubtotal(int row, int column) { return false; }
+        public override CalcReference GetSource() { return this; }
+    }
+
+    // Evaluates a parsed formula the way FunctionInfo's contract describes: ranges go to the arguments that accept
+    // references, other references become their value, and an error argument not accepted is the result.
+    static object Evaluate(Expression expression)
+    {
+        if (expression is ParenthesesExpression) return Evaluate(((ParenthesesExpression)expression).Arg);
+        if (expression is ConstantExpression) return expression.GetType().GetProperty("Value").GetValue(expression, null);
+        if (expression is ReferenceExpression) return new Range((ReferenceExpression)expression);
+        UnaryOperatorExpression unary = expression as UnaryOperatorExpression;
+        if (unary != null) return unary.Operator.Evaluate(Evaluate(unary.Arg));
+        BinaryOperatorExpression binary = expression as BinaryOperatorExpression;
+        if (binary != null) return binary.Operator.Evaluate(Evaluate(binary.Arg0), Evaluate(binary.Arg1));
+        FunctionExpression call = (FunctionExpression)expression;
+        // IFERROR, SUMIFS and a few more are not in the parser's list: they parse as undefined names.
+        FunctionInfo function = call.Function ?? (FunctionInfo)typeof(FunctionInfo).GetField(call.FunctionName + "Function", BindingFlags.Public | BindingFlags.Static | BindingFlags.IgnoreCase).GetValue(null);
+        object[] args = new object[call.ArgCount];
+        for (int i = 0; i < args.Length; i++)
+        {
+            args[i] = Evaluate(call.GetArg(i));
+            Range range = args[i] as Range;
+            if (range != null && !function.AcceptsReference(i)) args[i] = range.RowCount == 1 && range.ColumnCount == 1 ? range.GetValue(range.Row, range.Column) : CalcError.Value;
+            if (args[i] is CalcError && !function.AcceptsError(i)) return args[i];
+        }
+        return function.Evaluate(args);
+    }
+
+    static object Calc(string formula)
+    {
+        object result = Evaluate(Parse(formula));
+        return result is double ? Math.Round((double)result, 9) : result is CalcError ? result.ToString() : result;
+    }
+
+    [Theory]
+    [InlineData("SUM(A1:B3,$C$2,-4)", "SUM(A1:B3,$C$2,-4)", false)]
+    [InlineData("IF(A1>=0,ROUND(A2,2),\"a \"\"b\"\"\")&{1,-2;\"x\",TRUE}", "IF(A1>=0,ROUND(A2,2),\"a \"\"b\"\"\")&{1,-2;\"x\",TRUE}", false)]
+    [InlineData("'My Sheet'!A1:B2 + 1E3", "'My Sheet'!A1:B2+1000", false)]
+    [InlineData("A1*5%", "A1*(5/100)", false)]
+    [InlineData("A1|B1|#N/A", "OR(A1,B1,#N/A)", false)]
+    [InlineData("SUM(R[-1]C:R[1]C[2],R1C1)", "SUM(R[-1]C:R[1]C[2],R1C1)", true)]
+    public void ParseThenUnparseRoundTrips(string formula, string expected, bool r1c1)
+    {
+        Assert.Equal(expected, Unparse(Parse(formula, r1c1), r1c1));
+    }
+
+    [Theory]
+    [InlineData("ROUND(1)")]
+    [InlineData("PI(1)")]
+    [InlineData("A1 @ 2")]
+    [InlineData("SUM(1,2")]
+    public void WrongArgumentCountOrBadTokenRaisesParseException(string formula)
+    {
+        Exception e = Record.Exception(() => Parse(formula));
+        Assert.Equal("ParseException", e.GetType().Name);
+    }
+
+    [Theory]
+    [InlineData("1+\"2\"*3", 7.0)]
+    [InlineData("-2^2", 4.0)]
+    [InlineData("2^-1", 0.5)]
+    [InlineData("0^0", "#NUM!")]
+    [InlineData("1/0", "#DIV/0!")]
+    [InlineData("\"a\"+1", "#VALUE!")]
+    [InlineData("#N/A+1", "#N/A")]
+    [InlineData("1&TRUE&B3&0.1", "1TRUE0.1")]
+    [InlineData("\"abc\"=\"ABC\"", true)]
+    [InlineData("\"z\"<TRUE", true)]
+    [InlineData("1E+300<\"1\"", true)]
+    [InlineData("B3=0", true)]
+    [InlineData("0.1+0.2=0.3", true)]
+    [InlineData("50%", 0.5)]
+    public void OperatorsFollowExcel(string formula, object expected)
+    {
+        Assert.Equal(expected, Calc(formula));
+    }
+
+    [Theory]
+    [InlineData("SUM(A1:B3,\"4\",TRUE)", 11.0)]
+    [InlineData("SUM(A1:A3,\"x\")", "#VALUE!")]
+    [InlineData("AVERAGE(A1:B3)", 2.0)]
+    [InlineData("AVERAGE(B1:B3)", "#DIV/0!")]
+    [InlineData("MAXA(A1:B3)", 3.0)]
+    [InlineData("MINA(A1:B3)", 0.0)]
+    [InlineData("PRODUCT(A1:A3,2)", 12.0)]
+    [InlineData("SUMPRODUCT(A1:A3,A1:A3)", 14.0)]
+    [InlineData("SUMIF(A1:A3,\">1\")", 5.0)]
+    [InlineData("SUMIF(B1:B2,\"X*\",A1:A2)", 1.0)]
+    [InlineData("SUMIFS(A1:A3,A1:A3,\"<>2\",A1:A3,\">=1\")", 4.0)]
+    [InlineData("SUBTOTAL(109,A1:B3)", 6.0)]
+    [InlineData("SUBTOTAL(3,A1:B3)", 5.0)]
+    [InlineData("ROUND(2.675,2)", 2.68)]
+    [InlineData("ROUND(-1250,-2)", -1300.0)]
+    [InlineData("ROUNDUP(3.2,)", 4.0)]
+    [InlineData("TRUNC(-8.9)", -8.0)]
+    [InlineData("LOG(8,2)", 3.0)]
+    [InlineData("LOG(100)", 2.0)]
+    [InlineData("LOG(0)", "#NUM!")]
+    [InlineData("SQRT(-1)", "#NUM!")]
+    [InlineData("MOD(-3,2)", 1.0)]
+    [InlineData("MOD(1,0)", "#DIV/0!")]
+    [InlineData("CEILING(2.1,0.1)", 2.1)]
+    [InlineData("CEILING(-2.5,2)", "#NUM!")]
+    [InlineData("FLOOR(-2.5,-2)", -2.0)]
+    [InlineData("MROUND(10,3)", 9.0)]
+    [InlineData("EVEN(-1)", -2.0)]
+    [InlineData("ODD(0)", 1.0)]
+    [InlineData("FACT(5)", 120.0)]
+    [InlineData("FACTDOUBLE(7)", 105.0)]
+    [InlineData("COMBIN(8,2)", 28.0)]
+    [InlineData("GCD(24,36)", 12.0)]
+    [InlineData("LCM(4,6,10)", 60.0)]
+    [InlineData("MULTINOMIAL(2,3,4)", 1260.0)]
+    [InlineData("ATAN2(0,0)", "#DIV/0!")]
+    [InlineData("ROMAN(499)", "CDXCIX")]
+    [InlineData("ROMAN(499,4)", "ID")]
+    [InlineData("ROMAN(4000)", "#VALUE!")]
+    [InlineData("SERIESSUM(2,0,1,{1,2,3})", 17.0)]
+    [InlineData("SUMX2MY2({2,3},{1,2})", 8.0)]
+    [InlineData("SUMXMY2({2,3},{1})", "#N/A")]
+    [InlineData("GEOMEAN(2,8)", 4.0)]
+    [InlineData("AVEDEV(2,4,6)", 1.333333333)]
+    [InlineData("DELTA(5)", 0.0)]
+    [InlineData("ABS(B1)", "#VALUE!")]
+    [InlineData("ABS(#DIV/0!)", "#DIV/0!")]
+    public void MathFunctionsFollowExcel(string formula, object expected)
+    {
+        Assert.Equal(expected, Calc(formula));
+    }
+
+    [Theory]
+    [InlineData("IF(A1>1,\"big\")", false)]
+    [InlineData("IF(A1,\"yes\",1/0)", "yes")]
+    [InlineData("IF(A1<2,,2)", 0.0)]
+    [InlineData("IF(\"maybe\",1,2)", "#VALUE!")]
+    [InlineData("IFERROR(1/0,\"none\")", "none")]
+    [InlineData("AND(A1:B3)", true)]
+    [InlineData("AND(TRUE,0)", false)]
+    [InlineData("OR(B1)", "#VALUE!")]
+    [InlineData("NOT(\"false\")", true)]
+    [InlineData("OR(#N/A,TRUE)", "#N/A")]
+    public void LogicalFunctionsFollowExcel(string formula, object expected)
+    {
+        Assert.Equal(expected, Calc(formula));
+    }
+
+    [Fact]
+    public void MMultMultipliesAndChecksSizes()
+    {
+        CalcArray product = (CalcArray)Evaluate(Parse("MMULT({1,2;3,4},{5;6})"));
+        Assert.Equal(new object[] { 17.0, 39.0 }, new[] { product.GetValue(0, 0), product.GetValue(1, 0) });
+        Assert.Equal("#VALUE!", Calc("MMULT({1,2},{1,2})"));
+    }
+
+    [Fact]
+    public void FunctionsHaveExcelsNamesAndArgumentCounts()
+    {
+        Assert.Equal(new object[] { "SUMIFS", 3, 255, "ERROR.TYPE", "IF", 2, 3 }, new object[] { FunctionInfo.SumIfsFunction.Name, FunctionInfo.SumIfsFunction.MinArgs, FunctionInfo.SumIfsFunction.MaxArgs, FunctionInfo.ErrorTypeFunction.Name, FunctionInfo.IfFunction.Name, FunctionInfo.IfFunction.MinArgs, FunctionInfo.IfFunction.MaxArgs });
+        Assert.True(FunctionInfo.RandFunction.IsVolatile());
+    }
+}
