@@ -190,6 +190,30 @@ public class CalcEngineTests
         Assert.Equal(expected, Calc(formula));
     }
 
+    [Theory]
+    [InlineData("COUNT(A1:B3,\"2\",TRUE,\"x\")", 5.0)]
+    [InlineData("COUNTIF(A1:B3,\">=2\")", 2.0)]
+    [InlineData("AVERAGEA(A1:B3)", 1.4)]
+    [InlineData("STDEV({1345,1301,1368,1322,1310,1370,1318,1350,1303,1299})", 27.46391572)]
+    [InlineData("MEDIAN({1,2,3,4,5,6})", 3.5)]
+    [InlineData("PERCENTRANK({13,12,11,8,4,3,2,1,1,1},5)", 0.583)]
+    [InlineData("RANK(3.5,{7,3.5,3.5,1,2},1)", 3.0)]
+    [InlineData("RANK(4,{7,3.5})", "#N/A")]
+    [InlineData("NORMSINV(0.908789)", 1.333334673)]
+    [InlineData("CHIDIST(18.307,10)", 0.050000589)]
+    [InlineData("TDIST(1.96,60,2)", 0.05464493)]
+    [InlineData("BINOMDIST(6,10,0.5,FALSE)", 0.205078125)]
+    [InlineData("GAMMADIST(10.00001131,9,2,TRUE)", 0.068094004)]
+    [InlineData("BETADIST(2,8,10,1,3)", 0.685470581)]
+    [InlineData("FORECAST(30,{6,7,9,15,21},{20,28,31,38,40})", 10.607253086)]
+    [InlineData("NORMSINV(1)", "#NUM!")]
+    [InlineData("CORREL({1,2},{1,2,3})", "#N/A")]
+    [InlineData("AVERAGEIF(A1:A3,\">5\")", "#DIV/0!")]
+    public void StatisticalFunctionsFollowExcel(string formula, object expected)
+    {
+        Assert.Equal(expected, Calc(formula));
+    }
+
     [Fact]
     public void MMultMultipliesAndChecksSizes()
     {

@@ -152,11 +152,19 @@ namespace FarPoint.CalcEngine
         /// </summary>
         internal static CalcError ToNumbers(object[] args, double[] values)
         {
+            return ToNumbers(args, values, 0);
+        }
+
+        /// <summary>
+        /// Converts the arguments from <paramref name="start"/> on to numbers in place of the given values (see above).
+        /// </summary>
+        internal static CalcError ToNumbers(object[] args, double[] values, int start)
+        {
             for (int i = 0; i < values.Length; i++)
             {
-                if (e4.a(args, i))
+                if (e4.a(args, start + i))
                 {
-                    CalcError error = ToNumber(args[i], out values[i]);
+                    CalcError error = ToNumber(args[start + i], out values[i]);
                     if (error != null)
                     {
                         return error;
@@ -427,32 +435,169 @@ namespace FarPoint.CalcEngine
         }
 
         /// <summary>
-        /// Sums a function of the pairs of two arrays of the same size (SUMX2MY2 and the like), over the pairs
-        /// where both are numbers; #N/A when the sizes differ.
+        /// Collects the pairs of two arrays or ranges of the same size where both values are numbers; #N/A when the
+        /// sizes differ, and an error in either propagates.
         /// </summary>
-        internal static object SumPairs(object[] args, Func<double, double, double> term)
+        internal static CalcError CollectPairs(object first, object second, List<double> xs, List<double> ys)
         {
-            if (GetCount(args[0]) != GetCount(args[1]))
+            if (GetCount(first) != GetCount(second))
             {
                 return CalcError.NotAvailable;
             }
-            double sum = 0.0;
-            for (int i = 0; i < GetCount(args[0]); i++)
+            for (int i = 0; i < GetCount(first); i++)
             {
-                object x = GetValueAt(args[0], i);
-                object y = GetValueAt(args[1], i);
+                object x = GetValueAt(first, i);
+                object y = GetValueAt(second, i);
                 double a = 0.0;
                 double b = 0.0;
                 if (x is CalcError || y is CalcError)
                 {
-                    return x is CalcError ? x : y;
+                    return (CalcError)(x is CalcError ? x : y);
                 }
                 if (CalcConvert.TryConvert(x, ref a) && CalcConvert.TryConvert(y, ref b))
                 {
-                    sum += term(a, b);
+                    xs.Add(a);
+                    ys.Add(b);
                 }
             }
-            return CalcConvert.ConvertNaNorInfinityToError(sum);
+            return null;
+        }
+
+        /// <summary>
+        /// The sum of the products of the deviations of two lists of the same length from their means (Sxy).
+        /// </summary>
+        internal static double Deviations(List<double> xs, List<double> ys)
+        {
+            if (xs.Count == 0)
+            {
+                return 0.0;
+            }
+            double xMean = xs.Average();
+            double yMean = ys.Average();
+            return xs.Select((x, i) => (x - xMean) * (ys[i] - yMean)).Sum();
+        }
+
+        /// <summary>
+        /// Applies a function to the number pairs of the first two arguments (see <see cref="CollectPairs"/>);
+        /// a NaN or infinite result is #NUM!.
+        /// </summary>
+        internal static object Pairs(object[] args, Func<List<double>, List<double>, object> function)
+        {
+            List<double> xs = new List<double>();
+            List<double> ys = new List<double>();
+            object result = (object)CollectPairs(args[0], args[1], xs, ys) ?? function(xs, ys);
+            return result is double ? CalcConvert.ConvertNaNorInfinityToError((double)result) : result;
+        }
+
+        /// <summary>
+        /// Sums a function of the number pairs of two arrays of the same size (SUMX2MY2 and the like).
+        /// </summary>
+        internal static object SumPairs(object[] args, Func<double, double, double> term)
+        {
+            return Pairs(args, (xs, ys) => xs.Select((x, i) => term(x, ys[i])).Sum());
+        }
+
+        /// <summary>
+        /// The values at the positions where each range of <paramref name="pairs"/> (range, criteria, range,
+        /// criteria, ...) meets its criteria, taken from <paramref name="values"/> at the row and column of the
+        /// first range. A range of another size than the first (or, with <paramref name="sameSize"/>, values of
+        /// another size) is #VALUE!.
+        /// </summary>
+        internal static CalcError Matches(object values, object[] pairs, bool sameSize, List<object> matched)
+        {
+            int rows = GetRowCount(pairs[0]);
+            int columns = GetColumnCount(pairs[0]);
+            Criteria[] criteria = new Criteria[pairs.Length / 2];
+            for (int k = 0; k < criteria.Length; k++)
+            {
+                if (GetRowCount(pairs[2 * k]) != rows || GetColumnCount(pairs[2 * k]) != columns)
+                {
+                    return CalcError.Value;
+                }
+                criteria[k] = Criteria.Parse(pairs[2 * k + 1]);
+            }
+            if (sameSize && (GetRowCount(values) != rows || GetColumnCount(values) != columns))
+            {
+                return CalcError.Value;
+            }
+            for (int row = 0; row < rows; row++)
+            {
+                for (int column = 0; column < columns; column++)
+                {
+                    int k = 0;
+                    while (k < criteria.Length && criteria[k].Match(GetValueFromArray(pairs[2 * k], row, column)))
+                    {
+                        k++;
+                    }
+                    if (k == criteria.Length)
+                    {
+                        matched.Add(GetValueFromArray(values, row, column));
+                    }
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Applies an aggregate to the numbers among the matched values (see <see cref="Matches"/>); an error
+        /// among them propagates.
+        /// </summary>
+        internal static object AggregateMatches(object values, object[] pairs, bool sameSize, Func<List<double>, object> aggregate)
+        {
+            List<object> matched = new List<object>();
+            CalcError error = Matches(values, pairs, sameSize, matched);
+            object[] cells = matched.ToArray();
+            List<double> numbers = new List<double>();
+            object result = error ?? CollectNumbers(new object[] { ToArray(cells) }, numbers, false) ?? aggregate(numbers);
+            return result is double ? CalcConvert.ConvertNaNorInfinityToError((double)result) : result;
+        }
+
+        private static CalcArray ToArray(object[] values)
+        {
+            object[,] array = new object[1, values.Length];
+            for (int i = 0; i < values.Length; i++)
+            {
+                array[0, i] = values[i];
+            }
+            return new ValueArray(array);
+        }
+
+        /// <summary>
+        /// A function result: a NaN or infinite number is #NUM!.
+        /// </summary>
+        internal static object Result(object value)
+        {
+            return value is double ? CalcConvert.ConvertNaNorInfinityToError((double)value) : value;
+        }
+
+        /// <summary>
+        /// The k-th percentile (0..1) of the values, interpolated between the closest ranks as Excel's PERCENTILE.
+        /// </summary>
+        internal static double Percentile(List<double> values, double k)
+        {
+            List<double> sorted = values.OrderBy(x => x).ToList();
+            double position = k * (sorted.Count - 1);
+            int index = (int)Math.Floor(position);
+            return index + 1 < sorted.Count ? sorted[index] + (position - index) * (sorted[index + 1] - sorted[index]) : sorted[index];
+        }
+
+        /// <summary>
+        /// The rank of x among the sorted values as a fraction (PERCENTRANK), interpolated between two values and
+        /// truncated to the given significant digits; #N/A outside the values.
+        /// </summary>
+        internal static object PercentRank(List<double> sorted, double x, double significance)
+        {
+            if (sorted.Count == 0 || significance < 1.0)
+            {
+                return CalcError.Number;
+            }
+            if (x < sorted[0] || x > sorted[sorted.Count - 1])
+            {
+                return CalcError.NotAvailable;
+            }
+            int less = sorted.Count(a => a < x);
+            double rank = sorted.Count == 1 ? 1.0 : sorted[less] == x ? less / (sorted.Count - 1.0) : (less - 1 + (x - sorted[less - 1]) / (sorted[less] - sorted[less - 1])) / (sorted.Count - 1.0);
+            return Round(rank, Math.Truncate(significance), -1);
         }
 
         /// <summary>

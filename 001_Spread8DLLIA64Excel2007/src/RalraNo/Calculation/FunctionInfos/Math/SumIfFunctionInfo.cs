@@ -1,5 +1,6 @@
 namespace FarPoint.CalcEngine {
 	using System;
+	using System.Linq;
 
 	[Serializable]
 	[ExcelFunction("SumIf")]
@@ -27,26 +28,7 @@ namespace FarPoint.CalcEngine {
             return i == 2;
 		}
 		public override object Evaluate(object[] args) {
-            Criteria criteria = Criteria.Parse(args[1]);
-            object sumRange = e4.a(args, 2) ? args[2] : args[0];
-            double sum = 0.0;
-            for (int row = 0; row < CalcHelper.GetRowCount(args[0]); row++)
-            {
-                for (int column = 0; column < CalcHelper.GetColumnCount(args[0]); column++)
-                {
-                    object value = CalcHelper.GetValueFromArray(sumRange, row, column);
-                    double number = 0.0;
-                    if (criteria.Match(CalcHelper.GetValueFromArray(args[0], row, column)) && (value is CalcError || CalcConvert.TryConvert(value, ref number)))
-                    {
-                        if (value is CalcError)
-                        {
-                            return value;
-                        }
-                        sum += number;
-                    }
-                }
-            }
-            return CalcConvert.ConvertNaNorInfinityToError(sum);
+            return CalcHelper.AggregateMatches(e4.a(args, 2) ? args[2] : args[0], new object[] { args[0], args[1] }, false, v => v.Sum());
 		}
 	}
 }

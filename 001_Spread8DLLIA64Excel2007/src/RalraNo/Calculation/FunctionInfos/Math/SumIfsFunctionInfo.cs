@@ -1,5 +1,6 @@
 namespace FarPoint.CalcEngine {
 	using System;
+	using System.Linq;
 
 	[Serializable]
 	[ExcelFunction("SumIfs")]
@@ -28,27 +29,7 @@ namespace FarPoint.CalcEngine {
             {
                 return CalcError.Value;
             }
-            double sum = 0.0;
-            for (int i = 0; i < CalcHelper.GetCount(args[0]); i++)
-            {
-                bool match = true;
-                for (int k = 1; k < args.Length; k += 2)
-                {
-                    if (CalcHelper.GetRowCount(args[k]) != CalcHelper.GetRowCount(args[0]) || CalcHelper.GetColumnCount(args[k]) != CalcHelper.GetColumnCount(args[0]))
-                    {
-                        return CalcError.Value;
-                    }
-                    match = match && Criteria.Parse(args[k + 1]).Match(CalcHelper.GetValueAt(args[k], i));
-                }
-                object value = CalcHelper.GetValueAt(args[0], i);
-                double number = 0.0;
-                if (match && value is CalcError)
-                {
-                    return value;
-                }
-                sum += match && CalcConvert.TryConvert(value, ref number) ? number : 0.0;
-            }
-            return CalcConvert.ConvertNaNorInfinityToError(sum);
+            return CalcHelper.AggregateMatches(args[0], args.Skip(1).ToArray(), true, v => v.Sum());
 		}
 	}
 }

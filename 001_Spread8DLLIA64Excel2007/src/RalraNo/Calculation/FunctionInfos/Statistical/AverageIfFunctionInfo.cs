@@ -1,0 +1,33 @@
+namespace FarPoint.CalcEngine {
+	using System;
+
+	[Serializable]
+	[ExcelFunction("AverageIf")]
+	[FpCategory("Statistical")]
+	public class AverageIfFunctionInfo : FunctionInfo {
+		public override string Name {
+			get {
+				return "AVERAGEIF";
+			}
+		}
+		public override int MinArgs {
+			get {
+				return 2;
+			}
+		}
+		public override int MaxArgs {
+			get {
+				return 3;
+			}
+		}
+		public override bool AcceptsReference(int i) {
+            return i != 1;
+		}
+		public override bool AcceptsMissingArgument(int i) {
+            return i == 2;
+		}
+		public override object Evaluate(object[] args) {
+            return CalcHelper.AggregateMatches(e4.a(args, 2) ? args[2] : args[0], new object[] { args[0], args[1] }, false, CalcHelper.Average);
+		}
+	}
+}
