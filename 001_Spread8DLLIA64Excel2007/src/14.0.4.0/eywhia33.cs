@@ -384,7 +384,7 @@ internal class FinancialMath
     switch (basis)
     {
       case 0:
-        return (int) new FarPoint.CalcEngine.Days360FunctionInfo().Evaluate(new object[] { startDate, endDate });
+        return FarPoint.CalcEngine.CalcConvert.ToInt(new FarPoint.CalcEngine.Days360FunctionInfo().Evaluate(new object[] { startDate, endDate }));
       case 1:
       case 2:
       case 3:

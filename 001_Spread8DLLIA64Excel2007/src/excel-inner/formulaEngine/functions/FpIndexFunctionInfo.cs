@@ -9,6 +9,64 @@ namespace FarPoint.CalcEngine
 	[ExcelFunction("Index"), FpCategory("LookupandReference")]
 	public class IndexFunctionInfo : FunctionInfo
 	{
+		public override string Name { get { return "INDEX"; } }
+		public override int MinArgs { get { return 2; } }
+		public override int MaxArgs { get { return 4; } }
+
+		public override bool AcceptsReference(int i)
+		{
+			return i == 0;
+		}
+
+		public override bool AcceptsMissingArgument(int i)
+		{
+			return i >= 1;
+		}
+
+		public override object Evaluate(object[] args)
+		{
+			object error = FunctionHelper.Error(args);
+			if (error != null)
+			{
+				return error;
+			}
+			try
+			{
+				int rows = CalcHelper.GetRowCount(args[0]);
+				int columns = CalcHelper.GetColumnCount(args[0]);
+				int row = e4.a(args, 1) ? FunctionHelper.ToInt(args[1]) : 0;
+				int column = e4.a(args, 2) ? FunctionHelper.ToInt(args[2]) : 0;
+				if (e4.a(args, 3) && FunctionHelper.ToInt(args[3]) != 1)
+				{
+					return CalcError.Reference;
+				}
+				if (rows == 1 && !e4.a(args, 2))
+				{
+					column = row;
+					row = 1;
+				}
+				row = row == 0 && rows == 1 ? 1 : row;
+				column = column == 0 && columns == 1 ? 1 : column;
+				if (row < 0 || column < 0)
+				{
+					return CalcError.Value;
+				}
+				if (row > rows || column > columns)
+				{
+					return CalcError.Reference;
+				}
+				if (row > 0 && column > 0)
+				{
+					return CalcHelper.GetValueFromArray(args[0], row - 1, column - 1);
+				}
+				return new IndexArray(args[0], Math.Max(row - 1, 0), Math.Max(column - 1, 0), row == 0 ? rows : 1, column == 0 ? columns : 1);
+			}
+			catch (InvalidCastException)
+			{
+				return CalcError.Value;
+			}
+		}
+
 		private class IndexArray : CalcArray
 		{
 			private object array;

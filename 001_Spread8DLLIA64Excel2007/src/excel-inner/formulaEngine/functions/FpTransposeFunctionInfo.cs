@@ -12,6 +12,19 @@ namespace FarPoint.CalcEngine
 	[ExcelFunction("Transpose"), FpCategory("LookupandReference")]
 	public class TransposeFunctionInfo : FunctionInfo
 	{
+		public override string Name { get { return "TRANSPOSE"; } }
+		public override int MinArgs { get { return 1; } }
+		public override int MaxArgs { get { return 1; } }
+
+		public override object Evaluate(object[] args)
+		{
+			if (args[0] is CalcError)
+			{
+				return args[0];
+			}
+			return new TransposedArray(args[0]);
+		}
+
 		private class TransposedArray : CalcArray
 		{
 			private object array;
@@ -25,7 +38,7 @@ namespace FarPoint.CalcEngine
 			{
 				get
 				{
-					return CalcHelper.GetRowCount(array);
+					return CalcHelper.GetColumnCount(array);
 				}
 			}
 
@@ -33,7 +46,7 @@ namespace FarPoint.CalcEngine
 			{
 				get
 				{
-                    return CalcHelper.GetColumnCount(array);
+                    return CalcHelper.GetRowCount(array);
 				}
 			}
 

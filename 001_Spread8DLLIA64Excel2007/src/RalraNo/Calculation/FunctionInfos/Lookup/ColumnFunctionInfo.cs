@@ -1,0 +1,31 @@
+namespace FarPoint.CalcEngine {
+	using System;
+
+	[Serializable]
+	[ExcelFunction("Column")]
+	[FpCategory("LookupandReference")]
+	public class ColumnFunctionInfo : FunctionInfo {
+		public override string Name { get { return "COLUMN"; } }
+		public override int MinArgs { get { return 0; } }
+		public override int MaxArgs { get { return 1; } }
+		public override bool AcceptsReference(int i) {
+			return true;
+		}
+		public override bool AcceptsMissingArgument(int i) {
+			return true;
+		}
+		public override bool IsContextSensitive {
+			get { return true; }
+		}
+		public override object Evaluate(object[] args) {
+			return Evaluate(args, null);
+		}
+		public override object Evaluate(object[] args, object context) {
+			CalcReference reference = (e4.a(args, 0) ? args[0] : context) as CalcReference;
+			if (reference == null) {
+				return e4.a(args, 0) && args[0] is CalcError ? args[0] : CalcError.Value;
+			}
+			return (double)(reference.Column + 1);
+		}
+	}
+}

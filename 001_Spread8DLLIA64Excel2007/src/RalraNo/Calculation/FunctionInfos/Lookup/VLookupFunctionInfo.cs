@@ -1,0 +1,21 @@
+namespace FarPoint.CalcEngine {
+	using System;
+
+	[Serializable]
+	[ExcelFunction("VLookup")]
+	[FpCategory("LookupandReference")]
+	public class VLookupFunctionInfo : FunctionInfo {
+		public override string Name { get { return "VLOOKUP"; } }
+		public override int MinArgs { get { return 3; } }
+		public override int MaxArgs { get { return 4; } }
+		public override bool AcceptsReference(int i) {
+			return i == 1;
+		}
+		public override bool AcceptsMissingArgument(int i) {
+			return i == 3;
+		}
+		public override object Evaluate(object[] args) {
+			return LookupHelper.TableLookup(args, false);
+		}
+	}
+}

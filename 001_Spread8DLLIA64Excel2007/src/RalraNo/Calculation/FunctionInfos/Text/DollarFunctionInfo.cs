@@ -1,0 +1,28 @@
+namespace FarPoint.CalcEngine {
+	using System;
+
+	[Serializable]
+	[ExcelFunction("Dollar")]
+	[FpCategory("Text")]
+	public class DollarFunctionInfo : FunctionInfo {
+		public override string Name { get { return "DOLLAR"; } }
+		public override int MinArgs { get { return 1; } }
+		public override int MaxArgs { get { return 2; } }
+		public override bool AcceptsMissingArgument(int i) {
+			return i == 1;
+		}
+		public override object Evaluate(object[] args) {
+			object error = FunctionHelper.Error(args);
+			if (error != null) {
+				return error;
+			}
+			try {
+				int decimals = e4.a(args, 1) ? FunctionHelper.ToInt(args[1]) : 2;
+				double number = FunctionHelper.Round(FunctionHelper.ToDouble(args[0]), decimals);
+				return number.ToString("C" + Math.Max(decimals, 0), System.Globalization.CultureInfo.CurrentCulture);
+			} catch (InvalidCastException) {
+				return CalcError.Value;
+			}
+		}
+	}
+}

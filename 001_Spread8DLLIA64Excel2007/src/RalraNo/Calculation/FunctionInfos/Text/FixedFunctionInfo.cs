@@ -1,0 +1,29 @@
+namespace FarPoint.CalcEngine {
+	using System;
+
+	[Serializable]
+	[ExcelFunction("Fixed")]
+	[FpCategory("Text")]
+	public class FixedFunctionInfo : FunctionInfo {
+		public override string Name { get { return "FIXED"; } }
+		public override int MinArgs { get { return 1; } }
+		public override int MaxArgs { get { return 3; } }
+		public override bool AcceptsMissingArgument(int i) {
+			return i >= 1;
+		}
+		public override object Evaluate(object[] args) {
+			object error = FunctionHelper.Error(args);
+			if (error != null) {
+				return error;
+			}
+			try {
+				int decimals = e4.a(args, 1) ? FunctionHelper.ToInt(args[1]) : 2;
+				bool noCommas = e4.a(args, 2) && FunctionHelper.ToBool(args[2]);
+				double number = FunctionHelper.Round(FunctionHelper.ToDouble(args[0]), decimals);
+				return number.ToString((noCommas ? "F" : "N") + Math.Max(decimals, 0), System.Globalization.CultureInfo.CurrentCulture);
+			} catch (InvalidCastException) {
+				return CalcError.Value;
+			}
+		}
+	}
+}

@@ -1,0 +1,32 @@
+namespace FarPoint.CalcEngine {
+	using System;
+
+	[Serializable]
+	[ExcelFunction("Left")]
+	[FpCategory("Text")]
+	public class LeftFunctionInfo : FunctionInfo {
+		public override string Name { get { return "LEFT"; } }
+		public override int MinArgs { get { return 1; } }
+		public override int MaxArgs { get { return 2; } }
+		public override bool AcceptsMissingArgument(int i) {
+			return i == 1;
+		}
+		public override object Evaluate(object[] args) {
+			object error = FunctionHelper.Error(args);
+			if (error != null) {
+				return error;
+			}
+			try {
+				string text = FunctionHelper.ToText(args[0]);
+				int count = e4.a(args, 1) ? FunctionHelper.ToInt(args[1]) : 1;
+				if (count < 0) {
+					return CalcError.Value;
+				}
+				count = Math.Min(count, text.Length);
+				return text.Substring(0, count);
+			} catch (InvalidCastException) {
+				return CalcError.Value;
+			}
+		}
+	}
+}

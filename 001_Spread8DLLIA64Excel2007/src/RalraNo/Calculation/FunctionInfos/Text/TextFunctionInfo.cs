@@ -1,0 +1,105 @@
+namespace FarPoint.CalcEngine {
+	using System;
+
+	[Serializable]
+	[ExcelFunction("Text")]
+	[FpCategory("Text")]
+	public class TextFunctionInfo : FunctionInfo {
+		public override string Name { get { return "TEXT"; } }
+		public override int MinArgs { get { return 2; } }
+		public override int MaxArgs { get { return 2; } }
+		public override object Evaluate(object[] args) {
+			object error = FunctionHelper.Error(args);
+			if (error != null) {
+				return error;
+			}
+			try {
+				string format = FunctionHelper.ToText(args[1]);
+				double number;
+				try {
+					number = FunctionHelper.ToDouble(args[0]);
+				} catch (InvalidCastException) {
+					return args[0];
+				}
+				if (string.Equals(format, "General", StringComparison.OrdinalIgnoreCase)) {
+					return FunctionHelper.ToText(number);
+				}
+				bool isDate;
+				string netFormat = ToNetFormat(format, out isDate);
+				if (!isDate) {
+					return number.ToString(netFormat, System.Globalization.CultureInfo.CurrentCulture);
+				}
+				if (number < 0.0) {
+					return CalcError.Value;
+				}
+				return DateTime.FromOADate(number).ToString(netFormat.Length == 1 ? "%" + netFormat : netFormat, System.Globalization.CultureInfo.CurrentCulture);
+			} catch (InvalidCastException) {
+				return CalcError.Value;
+			} catch (ArgumentException) {
+				return CalcError.Value;
+			}
+		}
+
+		// Translates an Excel number format to a .NET custom format: the number codes are the same; brackets,
+		// padding and fill are dropped; date and time codes are renamed (m is minutes after h or before s).
+		private static string ToNetFormat(string format, out bool isDate) {
+			System.Text.StringBuilder number = new System.Text.StringBuilder();
+			System.Text.StringBuilder date = new System.Text.StringBuilder();
+			isDate = false;
+			bool twelveHours = false;
+			char last = ' ';
+			for (int i = 0; i < format.Length; i++) {
+				char c = format[i];
+				char lower = char.ToLowerInvariant(c);
+				int end = i;
+				if (c == '"') {
+					end = format.IndexOf('"', i + 1);
+					end = end < 0 ? format.Length - 1 : end;
+					number.Append(format, i, end - i + 1);
+					date.Append(format, i, end - i + 1);
+				} else if (c == '\\' || c == '_' || c == '*') {
+					end = Math.Min(i + 1, format.Length - 1);
+					string literal = c == '*' ? "" : c == '_' ? " " : "\\" + format[end];
+					number.Append(literal);
+					date.Append(literal);
+				} else if (c == '[') {
+					end = format.IndexOf(']', i);
+					end = end < 0 ? format.Length - 1 : end;
+				} else if (string.Compare(format, i, "AM/PM", 0, 5, StringComparison.OrdinalIgnoreCase) == 0 || string.Compare(format, i, "A/P", 0, 3, StringComparison.OrdinalIgnoreCase) == 0) {
+					end = i + (char.ToUpperInvariant(format[i + 1]) == 'M' ? 4 : 2);
+					date.Append(end - i == 4 ? "tt" : "t");
+					isDate = twelveHours = true;
+				} else if ("ymdhs".IndexOf(lower) >= 0) {
+					while (end + 1 < format.Length && char.ToLowerInvariant(format[end + 1]) == lower) {
+						end++;
+					}
+					int count = end - i + 1;
+					if (lower == 'm' && count <= 2 && (last == 'h' || NextCode(format, end + 1) == 's')) {
+						lower = 'n';
+					}
+					date.Append(lower == 'y' ? (count <= 2 ? "yy" : "yyyy") : lower == 'm' ? new string('M', Math.Min(count, 4)) : lower == 'n' ? new string('m', count) : lower == 'd' ? new string('d', Math.Min(count, 4)) : new string(lower == 'h' ? 'H' : 's', Math.Min(count, 2)));
+					last = lower;
+					isDate = true;
+				} else {
+					number.Append(c == '?' ? '#' : c);
+					date.Append(c == '0' && last == 's' ? "f" : c == ' ' || c == '.' ? c.ToString() : "\\" + c);
+				}
+				i = end;
+			}
+			if (twelveHours) {
+				date.Replace('H', 'h');
+			}
+			return isDate ? date.ToString() : number.ToString();
+		}
+
+		private static char NextCode(string format, int start) {
+			for (int i = start; i < format.Length; i++) {
+				char c = char.ToLowerInvariant(format[i]);
+				if ("ymdhs".IndexOf(c) >= 0) {
+					return c;
+				}
+			}
+			return ' ';
+		}
+	}
+}
