@@ -21,13 +21,13 @@ namespace FarPoint.CalcEngine {
 				} catch (InvalidCastException) {
 					return args[0];
 				}
-				if (string.Equals(format, "General", StringComparison.OrdinalIgnoreCase)) {
+				if (string.Equals(format, "General", StringComparison.OrdinalIgnoreCase) || format.Trim() == "@") {
 					return FunctionHelper.ToText(number);
 				}
 				bool isDate;
-				string netFormat = ToNetFormat(format, out isDate);
+				string netFormat = ToNetFormat(format, number, out isDate);
 				if (!isDate) {
-					return number.ToString(netFormat, System.Globalization.CultureInfo.CurrentCulture);
+					return format.IndexOf('/') > 0 && format.IndexOf('"') < 0 ? Fraction(number, format) : number.ToString(netFormat, System.Globalization.CultureInfo.CurrentCulture);
 				}
 				if (number < 0.0) {
 					return CalcError.Value;
@@ -41,8 +41,9 @@ namespace FarPoint.CalcEngine {
 		}
 
 		// Translates an Excel number format to a .NET custom format: the number codes are the same; brackets,
-		// padding and fill are dropped; date and time codes are renamed (m is minutes after h or before s).
-		private static string ToNetFormat(string format, out bool isDate) {
+		// padding and fill are dropped; date and time codes are renamed (m is minutes after h or before s);
+		// elapsed time ([h], [mm], [ss]) is written out from the number.
+		private static string ToNetFormat(string format, double value, out bool isDate) {
 			System.Text.StringBuilder number = new System.Text.StringBuilder();
 			System.Text.StringBuilder date = new System.Text.StringBuilder();
 			isDate = false;
@@ -65,6 +66,13 @@ namespace FarPoint.CalcEngine {
 				} else if (c == '[') {
 					end = format.IndexOf(']', i);
 					end = end < 0 ? format.Length - 1 : end;
+					string code = format.Substring(i + 1, Math.Max(end - i - 1, 0)).ToLowerInvariant();
+					if (code.Length > 0 && "hms".IndexOf(code[0]) >= 0 && code.Trim(code[0]).Length == 0) {
+						double elapsed = Math.Floor(value * (code[0] == 'h' ? 24.0 : code[0] == 'm' ? 1440.0 : 86400.0) + 1E-9);
+						date.Append('"').Append(elapsed.ToString(new string('0', code.Length))).Append('"');
+						last = code[0] == 'm' ? 'n' : code[0];
+						isDate = true;
+					}
 				} else if (string.Compare(format, i, "AM/PM", 0, 5, StringComparison.OrdinalIgnoreCase) == 0 || string.Compare(format, i, "A/P", 0, 3, StringComparison.OrdinalIgnoreCase) == 0) {
 					end = i + (char.ToUpperInvariant(format[i + 1]) == 'M' ? 4 : 2);
 					date.Append(end - i == 4 ? "tt" : "t");
@@ -90,6 +98,45 @@ namespace FarPoint.CalcEngine {
 				date.Replace('H', 'h');
 			}
 			return isDate ? date.ToString() : number.ToString();
+		}
+
+		// Excel's fraction formats ("# ?/?", "?/8"): the whole part if the format has one, then the closest
+		// fraction with at most as many denominator digits as the format has, or the format's fixed denominator.
+		private static string Fraction(double number, string format) {
+			int slash = format.IndexOf('/');
+			int length = slash + 1;
+			while (length < format.Length && "#?0123456789".IndexOf(format[length]) >= 0) {
+				length++;
+			}
+			string digits = format.Substring(slash + 1, length - slash - 1);
+			bool whole = format.Substring(0, slash).Trim().IndexOf(' ') > 0;
+			double value = Math.Abs(number);
+			double integer = whole ? Math.Floor(value) : 0.0;
+			double fraction = value - integer;
+			int numerator = 0;
+			int denominator;
+			if (int.TryParse(digits, out denominator) && denominator > 0) {
+				numerator = (int)Math.Round(fraction * denominator, MidpointRounding.AwayFromZero);
+			} else {
+				double best = 2.0;
+				for (int d = 1; d < Math.Pow(10.0, Math.Max(digits.Length, 1)); d++) {
+					int n = (int)Math.Round(fraction * d, MidpointRounding.AwayFromZero);
+					if (Math.Abs(fraction - (double)n / d) < best - 1E-12) {
+						best = Math.Abs(fraction - (double)n / d);
+						numerator = n;
+						denominator = d;
+					}
+				}
+			}
+			if (whole && numerator == denominator) {
+				integer++;
+				numerator = 0;
+			}
+			string sign = number < 0.0 ? "-" : "";
+			if (whole && numerator == 0) {
+				return sign + integer;
+			}
+			return sign + (integer > 0.0 ? integer + " " : "") + numerator + "/" + denominator;
 		}
 
 		private static char NextCode(string format, int start) {
