@@ -72,6 +72,7 @@ public class CalcFunctionTests
     [InlineData("SEARCH", 8.0, "m?rg*", "Profit Margin")]
     [InlineData("SUBSTITUTE", "Quarter 1, 2012", "Quarter 1, 2011", "1", "2", 3.0)]
     [InlineData("SUBSTITUTE", "Cost Data", "Sales Data", "Sales", "Cost")]
+    [InlineData("SUBSTITUTE", "aaa", "aaa", "aa", "b", 2.0)]
     [InlineData("REPLACE", "abcde*k", "abcdefghijk", 6.0, 5.0, "*")]
     [InlineData("PROPER", "This Is A Title 2-Way", "this is a TITLE 2-way")]
     [InlineData("TRIM", "First Quarter Earnings", " First Quarter   Earnings ")]
@@ -136,6 +137,18 @@ public class CalcFunctionTests
     public void ScalarArguments(string name, object expected, params object[] args)
     {
         Assert.Equal(expected, Eval(name, args));
+    }
+
+    [Theory]
+    [InlineData("INDEX", 2, 4)]
+    [InlineData("OFFSET", 3, 5)]
+    [InlineData("TRANSPOSE", 1, 1)]
+    [InlineData("ROW", 0, 1)]
+    [InlineData("CHOOSE", 2, 255)]
+    [InlineData("SUBSTITUTE", 3, 4)]
+    public void ExcelArity(string name, int min, int max)
+    {
+        Assert.Equal(new[] { min, max }, new[] { Functions[name].MinArgs, Functions[name].MaxArgs });
     }
 
     [Fact]

@@ -22,7 +22,7 @@ namespace FarPoint.CalcEngine {
 			int rows = CalcHelper.GetRowCount(args[1]);
 			int columns = CalcHelper.GetColumnCount(args[1]);
 			bool inRow = e4.a(args, 2) ? rows == 1 : columns > rows;
-			int found = LookupHelper.Find(args[0], args[1], 0, inRow, inRow ? columns : rows, 1);
+			int found = LookupHelper.Find(args[0], args[1], inRow, inRow ? columns : rows, 1);
 			if (found < 0) {
 				return CalcError.NotAvailable;
 			}

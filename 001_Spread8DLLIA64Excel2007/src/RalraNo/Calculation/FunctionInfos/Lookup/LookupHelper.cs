@@ -19,16 +19,16 @@ namespace FarPoint.CalcEngine {
 		}
 
 		/// <summary>
-		/// Returns the zero-based position of value among the count items of one row (inRow) or column (line) of
+		/// Returns the zero-based position of value among the count items of the first row (inRow) or column of
 		/// array, or -1. matchType 0 finds the first equal item; 1 the last item not greater than value in an
 		/// ascending run; -1 the last item not less than value in a descending run.
 		/// </summary>
-		internal static int Find(object value, object array, int line, bool inRow, int count, int matchType) {
+		internal static int Find(object value, object array, bool inRow, int count, int matchType) {
 			int rank = Rank(value);
 			Regex pattern = matchType == 0 && rank == 1 ? FunctionHelper.Wildcard((string)value, true) : null;
 			int found = -1;
 			for (int i = 0; i < count && rank >= 0; i++) {
-				object item = inRow ? CalcHelper.GetValueFromArray(array, line, i) : CalcHelper.GetValueFromArray(array, i, line);
+				object item = inRow ? CalcHelper.GetValueFromArray(array, 0, i) : CalcHelper.GetValueFromArray(array, i, 0);
 				if (Rank(item) != rank) {
 					continue;
 				}
@@ -65,7 +65,7 @@ namespace FarPoint.CalcEngine {
 				if (index > lines) {
 					return CalcError.Reference;
 				}
-				int found = Find(args[0], args[1], 0, inRow, count, approximate ? 1 : 0);
+				int found = Find(args[0], args[1], inRow, count, approximate ? 1 : 0);
 				if (found < 0) {
 					return CalcError.NotAvailable;
 				}

@@ -26,7 +26,7 @@ namespace FarPoint.CalcEngine {
 				if (rows > 1 && columns > 1) {
 					return CalcError.NotAvailable;
 				}
-				int found = LookupHelper.Find(args[0], args[1], 0, rows == 1, Math.Max(rows, columns), type);
+				int found = LookupHelper.Find(args[0], args[1], rows == 1, Math.Max(rows, columns), type);
 				return found < 0 ? (object)CalcError.NotAvailable : (double)(found + 1);
 			} catch (InvalidCastException) {
 				return CalcError.Value;

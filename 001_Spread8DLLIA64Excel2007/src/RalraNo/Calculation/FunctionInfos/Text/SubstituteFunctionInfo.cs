@@ -20,20 +20,17 @@ namespace FarPoint.CalcEngine {
 				string text = FunctionHelper.ToText(args[0]);
 				string oldText = FunctionHelper.ToText(args[1]);
 				string newText = FunctionHelper.ToText(args[2]);
-				if (!e4.a(args, 3)) {
-					return oldText.Length == 0 ? text : text.Replace(oldText, newText);
-				}
-				int instance = FunctionHelper.ToInt(args[3]);
-				if (instance < 1) {
+				int instance = e4.a(args, 3) ? FunctionHelper.ToInt(args[3]) : 0;
+				if (e4.a(args, 3) && instance < 1) {
 					return CalcError.Value;
 				}
-				int index = -1;
-				while (oldText.Length > 0 && instance-- > 0 && (index = text.IndexOf(oldText, index + 1, StringComparison.Ordinal)) >= 0) {
+				if (oldText.Length == 0 || instance == 0) {
+					return oldText.Length == 0 ? text : text.Replace(oldText, newText);
 				}
-				if (oldText.Length == 0 || index < 0) {
-					return text;
+				int index = -oldText.Length;
+				while (instance-- > 0 && (index = text.IndexOf(oldText, index + oldText.Length, StringComparison.Ordinal)) >= 0) {
 				}
-				return text.Substring(0, index) + newText + text.Substring(index + oldText.Length);
+				return index < 0 ? text : text.Substring(0, index) + newText + text.Substring(index + oldText.Length);
 			} catch (InvalidCastException) {
 				return CalcError.Value;
 			}
