@@ -27,14 +27,14 @@ namespace FarPoint.CalcEngine {
 				return CalcError.NotAvailable;
 			}
 			if (!e4.a(args, 2)) {
-				return inRow ? CalcHelper.GetValueFromArray(args[1], rows - 1, found) : CalcHelper.GetValueFromArray(args[1], found, columns - 1);
+				return (inRow ? CalcHelper.GetValueFromArray(args[1], rows - 1, found) : CalcHelper.GetValueFromArray(args[1], found, columns - 1)) ?? 0.0;
 			}
 			rows = CalcHelper.GetRowCount(args[2]);
 			columns = CalcHelper.GetColumnCount(args[2]);
 			if (found >= Math.Max(rows, columns)) {
 				return CalcError.NotAvailable;
 			}
-			return rows == 1 ? CalcHelper.GetValueFromArray(args[2], 0, found) : CalcHelper.GetValueFromArray(args[2], found, 0);
+			return (rows == 1 ? CalcHelper.GetValueFromArray(args[2], 0, found) : CalcHelper.GetValueFromArray(args[2], found, 0)) ?? 0.0;
 		}
 	}
 }

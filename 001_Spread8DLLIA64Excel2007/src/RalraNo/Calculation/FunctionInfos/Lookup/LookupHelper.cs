@@ -47,7 +47,7 @@ namespace FarPoint.CalcEngine {
 
 		/// <summary>
 		/// HLOOKUP (inRow) and VLOOKUP: looks value up in the first row or column of table and returns the item
-		/// index (1-based) rows down or columns across.
+		/// index (1-based) rows down or columns across; a blank there gives 0, as in Excel.
 		/// </summary>
 		internal static object TableLookup(object[] args, bool inRow) {
 			CalcError error = FunctionHelper.Error(args);
@@ -69,7 +69,7 @@ namespace FarPoint.CalcEngine {
 				if (found < 0) {
 					return CalcError.NotAvailable;
 				}
-				return inRow ? CalcHelper.GetValueFromArray(args[1], index - 1, found) : CalcHelper.GetValueFromArray(args[1], found, index - 1);
+				return (inRow ? CalcHelper.GetValueFromArray(args[1], index - 1, found) : CalcHelper.GetValueFromArray(args[1], found, index - 1)) ?? 0.0;
 			} catch (InvalidCastException) {
 				return CalcError.Value;
 			}

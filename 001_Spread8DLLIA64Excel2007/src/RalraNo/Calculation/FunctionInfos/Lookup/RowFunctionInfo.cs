@@ -20,6 +20,7 @@ namespace FarPoint.CalcEngine {
 		public override object Evaluate(object[] args) {
 			return Evaluate(args, null);
 		}
+		// Without an argument ROW() is that of the cell holding the formula: the context, as a CalcReference.
 		public override object Evaluate(object[] args, object context) {
 			CalcReference reference = (e4.a(args, 0) ? args[0] : context) as CalcReference;
 			if (reference == null) {
