@@ -11,13 +11,6 @@ namespace FarPoint.CalcEngine {
 			return value is string ? 1 : value is bool ? 2 : CalcConvert.IsNumber(value) ? 0 : -1;
 		}
 
-		private static int Compare(object x, object y) {
-			if (x is string) {
-				return string.Compare((string)x, (string)y, StringComparison.CurrentCultureIgnoreCase);
-			}
-			return x is bool ? ((bool)x).CompareTo((bool)y) : FunctionHelper.ToDouble(x).CompareTo(FunctionHelper.ToDouble(y));
-		}
-
 		/// <summary>
 		/// Returns the zero-based position of value among the count items of the first row (inRow) or column of
 		/// array, or -1. matchType 0 finds the first equal item; 1 the last item not greater than value in an
@@ -32,7 +25,7 @@ namespace FarPoint.CalcEngine {
 				if (Rank(item) != rank) {
 					continue;
 				}
-				int compare = pattern != null ? (pattern.IsMatch((string)item) ? 0 : 1) : Compare(item, value);
+				int compare = pattern != null ? (pattern.IsMatch((string)item) ? 0 : 1) : CalcHelper.Compare(item, value);
 				if (matchType == 0 ? compare == 0 : compare * matchType <= 0) {
 					found = i;
 					if (matchType == 0) {

@@ -18,7 +18,7 @@ namespace FarPoint.CalcEngine {
 			}
 			try {
 				int decimals = e4.a(args, 1) ? FunctionHelper.ToInt(args[1]) : 2;
-				double number = FunctionHelper.Round(FunctionHelper.ToDouble(args[0]), decimals);
+				double number = CalcHelper.Round(FunctionHelper.ToDouble(args[0]), decimals, 0);
 				return number.ToString("C" + Math.Max(decimals, 0), System.Globalization.CultureInfo.CurrentCulture);
 			} catch (InvalidCastException) {
 				return CalcError.Value;
