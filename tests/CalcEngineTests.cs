@@ -6,7 +6,7 @@ using FarPoint.CalcEngine;
 using Xunit;
 
 // FarPoint.CalcEngine: the formula parser (text <-> expression) and Evaluate of the operators and functions.
-public class CalcEngineTests
+public partial class CalcEngineTests
 {
     static readonly Assembly Library = typeof(FunctionInfo).Assembly;
     static readonly object Parser = Activator.CreateInstance(Library.GetType("FarPoint.Com.Excel.Parser"), true);

@@ -1,189 +1,138 @@
-using System;
-using System.Collections.Generic;
 using System.Globalization;
-using System.Reflection;
 using System.Threading;
 using FarPoint.CalcEngine;
 using Xunit;
 
-// The text, date and time, information and lookup functions against Excel's results. A number is a double, a
-// text starting with '#' an error, "~" a missing argument.
-public class CalcFunctionTests
+// The text, date and time, information and lookup functions against Excel's results, parsed and evaluated as in
+// CalcEngineTests (A1:B3 holds 1, "x"; 2, TRUE; 3, empty). Dates are serials: 39448 is 1 Jan 2008.
+public partial class CalcEngineTests
 {
-    static readonly Dictionary<string, FunctionInfo> Functions = new Dictionary<string, FunctionInfo>();
-
-    static CalcFunctionTests()
+    [Theory]
+    [InlineData("LEFT(\"Sale Price\",4)", "Sale")]
+    [InlineData("LEFT(\"Sweden\")", "S")]
+    [InlineData("RIGHT(B1&\"yz\",2)", "yz")]
+    [InlineData("MID(\"Fluid Flow\",7,20)", "Flow")]
+    [InlineData("MID(\"Fluid Flow\",0,1)", "#VALUE!")]
+    [InlineData("LEN(#N/A)", "#N/A")]
+    [InlineData("FIND(\"M\",\"Miriam McGovern\",3)", 8.0)]
+    [InlineData("FIND(\"m\",\"MIRIAM\")", "#VALUE!")]
+    [InlineData("SEARCH(\"m?rg*\",\"Profit Margin\")", 8.0)]
+    [InlineData("SUBSTITUTE(\"Quarter 1, 2011\",\"1\",\"2\",3)", "Quarter 1, 2012")]
+    [InlineData("SUBSTITUTE(\"aaa\",\"aa\",\"b\",2)", "aaa")]
+    [InlineData("REPLACE(\"abcdefghijk\",6,5,\"*\")", "abcde*k")]
+    [InlineData("PROPER(\"this is a TITLE 2-way\")", "This Is A Title 2-Way")]
+    [InlineData("TRIM(\" First Quarter   Earnings \")", "First Quarter Earnings")]
+    [InlineData("REPT(\"*-\",3)", "*-*-*-")]
+    [InlineData("CONCATENATE(\"a\",0.5,B2)", "a0.5TRUE")]
+    [InlineData("CHAR(65)&CODE(\"Alphabet\")", "A65")]
+    [InlineData("CHAR(0)", "#VALUE!")]
+    [InlineData("EXACT(\"word\",\"Word\")", false)]
+    [InlineData("FIXED(1234.567,1)", "1,234.6")]
+    [InlineData("FIXED(-1234.567,-1,TRUE)", "-1230")]
+    [InlineData("TEXT(1234.567,\"$#,##0.00\")", "$1,234.57")]
+    [InlineData("TEXT(0.285,\"0.0%\")", "28.5%")]
+    [InlineData("TEXT(39448.75,\"yyyy-mm-dd h:mm AM/PM\")", "2008-01-01 6:00 PM")]
+    [InlineData("TEXT(1.75,\"[h]:mm\")", "42:00")]
+    [InlineData("TEXT(39448.75,\"# ?/?\")", "39448 3/4")]
+    [InlineData("VALUE(\"50%\")", 0.5)]
+    [InlineData("VALUE(\"abc\")", "#VALUE!")]
+    [InlineData("T(A1)&T(B1)", "x")]
+    public void TextFunctionsFollowExcel(string formula, object expected)
     {
-        foreach (FieldInfo field in typeof(FunctionInfo).GetFields(BindingFlags.Public | BindingFlags.Static))
-        {
-            FunctionInfo function = (FunctionInfo)field.GetValue(null);
-            Functions[function.Name] = function;
-        }
-    }
-
-    public CalcFunctionTests()
-    {
-        Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
-    }
-
-    // A sheet region whose cell (row, column) holds cells[row, column], as the engine's references address cells.
-    class Sheet : CalcReference
-    {
-        readonly object[,] cells;
-        readonly int row, column, rows, columns;
-        public Sheet(object[,] cells, int row, int column, int rows, int columns)
-        {
-            this.cells = cells; this.row = row; this.column = column; this.rows = rows; this.columns = columns;
-        }
-        public override int Row { get { return row; } }
-        public override int Column { get { return column; } }
-        public override int RowCount { get { return rows; } }
-        public override int ColumnCount { get { return columns; } }
-        public override object GetValue(int r, int c) { return cells[r, c]; }
-        public override bool IsSubtotal(int r, int c) { return false; }
-        public override CalcReference GetSource() { return this; }
-    }
-
-    static object Arg(object value)
-    {
-        CalcError error;
-        string text = value as string;
-        if (text == "~") return new CalcMissingArgument();
-        return text != null && CalcError.TryParse(text, out error) ? error : value;
-    }
-
-    static object Eval(string name, params object[] args)
-    {
-        FunctionInfo function = Functions[name];
-        Assert.InRange(args.Length, function.MinArgs, function.MaxArgs);
-        object result = function.Evaluate(Array.ConvertAll(args, Arg));
-        return result is double ? Math.Round((double)result, 8) : result is CalcError ? result.ToString() : result;
+        Assert.Equal(expected, Calc(formula));
     }
 
     [Theory]
-    [InlineData("LEFT", "Sale", "Sale Price", 4.0)]
-    [InlineData("LEFT", "S", "Sweden")]
-    [InlineData("RIGHT", "Number", "Stock Number", 6.0)]
-    [InlineData("MID", "Flow", "Fluid Flow", 7.0, 20.0)]
-    [InlineData("MID", "#VALUE!", "Fluid Flow", 0.0, 1.0)]
-    [InlineData("LEN", "#N/A", "#N/A")]
-    [InlineData("FIND", 8.0, "M", "Miriam McGovern", 3.0)]
-    [InlineData("FIND", "#VALUE!", "m", "MIRIAM")]
-    [InlineData("SEARCH", 8.0, "m?rg*", "Profit Margin")]
-    [InlineData("SUBSTITUTE", "Quarter 1, 2012", "Quarter 1, 2011", "1", "2", 3.0)]
-    [InlineData("SUBSTITUTE", "Cost Data", "Sales Data", "Sales", "Cost")]
-    [InlineData("SUBSTITUTE", "aaa", "aaa", "aa", "b", 2.0)]
-    [InlineData("REPLACE", "abcde*k", "abcdefghijk", 6.0, 5.0, "*")]
-    [InlineData("PROPER", "This Is A Title 2-Way", "this is a TITLE 2-way")]
-    [InlineData("TRIM", "First Quarter Earnings", " First Quarter   Earnings ")]
-    [InlineData("REPT", "*-*-*-", "*-", 3.0)]
-    [InlineData("CONCATENATE", "a0.5TRUE", "a", 0.5, true)]
-    [InlineData("CHAR", "A", 65.0)]
-    [InlineData("CHAR", "#VALUE!", 0.0)]
-    [InlineData("CODE", 65.0, "Alphabet")]
-    [InlineData("EXACT", false, "word", "Word")]
-    [InlineData("FIXED", "1,234.6", 1234.567, 1.0)]
-    [InlineData("FIXED", "-1230", -1234.567, -1.0, true)]
-    [InlineData("DOLLAR", "($1,234.57)", -1234.567, "~")]
-    [InlineData("TEXT", "$1,234.57", 1234.567, "$#,##0.00")]
-    [InlineData("TEXT", "28.5%", 0.285, "0.0%")]
-    [InlineData("TEXT", "2008-01-01 6:00 PM", 39448.75, "yyyy-mm-dd h:mm AM/PM")]
-    [InlineData("VALUE", 1000.0, "$1,000")]
-    [InlineData("VALUE", 0.5, "50%")]
-    [InlineData("VALUE", "#VALUE!", "abc")]
-    [InlineData("DATE", 39448.0, 2008.0, 1.0, 1.0)]
-    [InlineData("DATE", 39846.0, 2008.0, 14.0, 2.0)]
-    [InlineData("DATE", 39449.0, 108.0, 1.0, 2.0)]
-    [InlineData("DATE", "#NUM!", -1.0, 1.0, 1.0)]
-    [InlineData("YEAR", 2008.0, 39448.0)]
-    [InlineData("MONTH", 4.0, "2011-04-15")]
-    [InlineData("DAY", "#NUM!", -1.0)]
-    [InlineData("HOUR", 18.0, 0.75)]
-    [InlineData("MINUTE", 45.0, "12:45:00 PM")]
-    [InlineData("TIME", 0.125, 27.0, 0.0, 0.0)]
-    [InlineData("TIME", "#NUM!", -1.0, 0.0, 0.0)]
-    [InlineData("DATEVALUE", 39682.0, "2008-08-22")]
-    [InlineData("DATEVALUE", "#VALUE!", 1.0)]
-    [InlineData("TIMEVALUE", 0.1, "2:24 AM")]
-    [InlineData("DATEDIF", 2.0, 36892.0, 37622.0, "Y")]
-    [InlineData("DATEDIF", 75.0, 37043.0, 37483.0, "YD")]
-    [InlineData("DATEDIF", 14.0, 37043.0, 37483.0, "MD")]
-    [InlineData("DATEDIF", "#NUM!", 37622.0, 36892.0, "D")]
-    [InlineData("DAYS360", 330.0, 40573.0, 40908.0)]
-    [InlineData("DAYS360", 32.0, 40602.0, 40633.0, true)]
-    [InlineData("EDATE", 40602.0, 40574.0, 1.0)]
-    [InlineData("EOMONTH", 40482.0, 40574.0, -3.0)]
-    [InlineData("WEEKDAY", 5.0, 39492.0)]
-    [InlineData("WEEKDAY", 3.0, 39492.0, 3.0)]
-    [InlineData("WEEKDAY", "#NUM!", 39492.0, 4.0)]
-    [InlineData("WEEKNUM", 11.0, 40977.0, 2.0)]
-    [InlineData("NETWORKDAYS", 110.0, 41183.0, 41334.0)]
-    [InlineData("WORKDAY", 39933.0, 39722.0, 151.0)]
-    [InlineData("YEARFRAC", 0.58055556, 40909.0, 41120.0)]
-    [InlineData("YEARFRAC", 0.57650273, 40909.0, 41120.0, 1.0)]
-    [InlineData("ISTEXT", true, "x")]
-    [InlineData("N", 1.0, true)]
-    [InlineData("N", 0.0, "7")]
-    [InlineData("TYPE", 16.0, "#DIV/0!")]
-    [InlineData("NA", "#N/A")]
-    [InlineData("ERROR.TYPE", 4.0, "#REF!")]
-    [InlineData("CHOOSE", "b", 2.0, "a", "b", "c")]
-    [InlineData("CHOOSE", "#VALUE!", 4.0, "a", "b", "c")]
-    [InlineData("ADDRESS", "$C$2", 2.0, 3.0)]
-    [InlineData("ADDRESS", "C$2", 2.0, 3.0, 2.0)]
-    [InlineData("ADDRESS", "R2C[3]", 2.0, 3.0, 2.0, false)]
-    [InlineData("ADDRESS", "'EXCEL SHEET'!R2C3", 2.0, 3.0, 1.0, false, "EXCEL SHEET")]
-    [InlineData("ADDRESS", "#VALUE!", 0.0, 1.0)]
-    public void ScalarArguments(string name, object expected, params object[] args)
+    [InlineData("DATE(2008,14,2)", 39846.0)]
+    [InlineData("DATE(108,1,2)", 39449.0)]
+    [InlineData("DATE(-1,1,1)", "#NUM!")]
+    [InlineData("YEAR(39448)+MONTH(\"2011-04-15\")", 2012.0)]
+    [InlineData("DAY(-1)", "#NUM!")]
+    [InlineData("HOUR(0.75)+MINUTE(\"12:45:00 PM\")+SECOND(TIME(1,2,3))", 66.0)]
+    [InlineData("TIME(27,0,0)", 0.125)]
+    [InlineData("TIME(-1,0,0)", "#NUM!")]
+    [InlineData("DATEVALUE(\"2008-08-22\")", 39682.0)]
+    [InlineData("DATEVALUE(1)", "#VALUE!")]
+    [InlineData("TIMEVALUE(\"2:24 AM\")", 0.1)]
+    [InlineData("DATEDIF(DATE(2001,1,1),DATE(2003,1,1),\"Y\")", 2.0)]
+    [InlineData("DATEDIF(DATE(2001,6,1),DATE(2002,8,15),\"YD\")", 75.0)]
+    [InlineData("DATEDIF(DATE(2001,6,1),DATE(2002,8,15),\"MD\")", 14.0)]
+    [InlineData("DATEDIF(DATE(2003,1,1),DATE(2001,1,1),\"D\")", "#NUM!")]
+    [InlineData("DAYS360(DATE(2011,1,30),DATE(2011,12,31))", 330.0)]
+    [InlineData("DAYS360(DATE(2011,2,28),DATE(2011,3,31),TRUE)", 32.0)]
+    [InlineData("EDATE(DATE(2011,1,31),1)", 40602.0)]
+    [InlineData("EOMONTH(DATE(2011,1,31),-3)", 40482.0)]
+    [InlineData("WEEKDAY(DATE(2008,2,14))", 5.0)]
+    [InlineData("WEEKDAY(DATE(2008,2,14),3)", 3.0)]
+    [InlineData("WEEKDAY(DATE(2008,2,14),4)", "#NUM!")]
+    [InlineData("WEEKNUM(DATE(2012,3,9),2)", 11.0)]
+    [InlineData("NETWORKDAYS(DATE(2012,10,1),DATE(2013,3,1))", 110.0)]
+    [InlineData("NETWORKDAYS(DATE(2012,10,1),DATE(2013,3,1),{41235,41247})", 108.0)]
+    [InlineData("WORKDAY(DATE(2008,10,1),151,{39778,39786,39834})", 39938.0)]
+    [InlineData("YEARFRAC(DATE(2012,1,1),DATE(2012,7,30))", 0.580555556)]
+    [InlineData("YEARFRAC(DATE(2012,1,1),DATE(2012,7,30),1)", 0.576502732)]
+    public void DateFunctionsFollowExcel(string formula, object expected)
     {
-        Assert.Equal(expected, Eval(name, args));
+        Assert.Equal(expected, Calc(formula));
     }
 
     [Theory]
-    [InlineData("INDEX", 2, 4)]
-    [InlineData("OFFSET", 3, 5)]
-    [InlineData("TRANSPOSE", 1, 1)]
-    [InlineData("ROW", 0, 1)]
-    [InlineData("CHOOSE", 2, 255)]
-    [InlineData("SUBSTITUTE", 3, 4)]
-    public void ExcelArity(string name, int min, int max)
+    [InlineData("ISTEXT(B1)", true)]
+    [InlineData("ISREF(A1)", true)]
+    [InlineData("ISREF(1)", false)]
+    [InlineData("N(B2)+N(\"7\")", 1.0)]
+    [InlineData("TYPE(\"x\")+TYPE(1/0)+TYPE({1,2})", 82.0)]
+    [InlineData("NA()", "#N/A")]
+    [InlineData("ERROR.TYPE(#REF!)", 4.0)]
+    [InlineData("COUNTBLANK(A1:B3)", 1.0)]
+    [InlineData("CHOOSE(2,\"a\",\"b\",\"c\")", "b")]
+    [InlineData("CHOOSE(4,\"a\",\"b\",\"c\")", "#VALUE!")]
+    [InlineData("SUM(CHOOSE(1,A1:A3,B1:B3))", 6.0)]
+    [InlineData("ADDRESS(2,3)&ADDRESS(2,3,2)", "$C$2C$2")]
+    [InlineData("ADDRESS(2,3,2,FALSE)", "R2C[3]")]
+    [InlineData("ADDRESS(2,3,1,FALSE,\"EXCEL SHEET\")", "'EXCEL SHEET'!R2C3")]
+    [InlineData("ADDRESS(0,1)", "#VALUE!")]
+    [InlineData("VLOOKUP(\"b*\",{\"apple\",10;\"banana\",20;\"cherry\",30},2,FALSE)", 20.0)]
+    [InlineData("VLOOKUP(2.5,A1:B3,2)", true)]
+    [InlineData("VLOOKUP(3,A1:B3,2,FALSE)", 0.0)]
+    [InlineData("VLOOKUP(\"kiwi\",{\"a\",1},2,FALSE)", "#N/A")]
+    [InlineData("VLOOKUP(1,A1:B3,3,FALSE)", "#REF!")]
+    [InlineData("VLOOKUP(1,A1:B3,0)", "#VALUE!")]
+    [InlineData("HLOOKUP(\"X\",B1:B3,2,FALSE)", true)]
+    [InlineData("MATCH(2,A1:A3,0)", 2.0)]
+    [InlineData("MATCH(2.5,A1:A3)", 2.0)]
+    [InlineData("MATCH(0,A1:A3)", "#N/A")]
+    [InlineData("LOOKUP(2.5,A1:A3,B1:B3)", true)]
+    [InlineData("LOOKUP(3,{1,2,3;\"a\",\"b\",\"c\"})", "c")]
+    [InlineData("INDEX(A1:B3,2,2)", true)]
+    [InlineData("INDEX(A1:A3,3)", 3.0)]
+    [InlineData("INDEX(A1:B3,4,1)", "#REF!")]
+    [InlineData("SUM(INDEX(A1:B3,0,1))", 6.0)]
+    [InlineData("ROWS(A1:B3)*10+COLUMNS(A1:B3)", 32.0)]
+    [InlineData("ROW(A2:B3)*10+COLUMN(B3)", 22.0)]
+    [InlineData("SUM(OFFSET(A3,0,0,-2,1))", 5.0)]
+    [InlineData("OFFSET(A1,-1,0)", "#REF!")]
+    [InlineData("INDEX(TRANSPOSE({1,2;3,4}),1,2)&INDEX(TRANSPOSE(A1:B3),2,1)", "3x")]
+    public void InformationAndLookupFunctionsFollowExcel(string formula, object expected)
     {
-        Assert.Equal(new[] { min, max }, new[] { Functions[name].MinArgs, Functions[name].MaxArgs });
+        Assert.Equal(expected, Calc(formula));
     }
 
     [Fact]
-    public void RangeArguments()
+    public void ContextVolatilityAndCulture()
     {
-        object[,] cells = {
-            { "Name", "Qty", "Price" },
-            { "apple", 10.0, 1.5 },
-            { "banana", 20.0, 0.25 },
-            { "cherry", 30.0, 3.0 },
-            { 41235.0, 41247.0, 41295.0 } };
-        Sheet table = new Sheet(cells, 0, 0, 4, 3), qty = new Sheet(cells, 1, 1, 3, 1), names = new Sheet(cells, 1, 0, 3, 1);
-        Assert.Equal(0.25, Eval("VLOOKUP", "banana", table, 3.0, false));
-        Assert.Equal(20.0, Eval("VLOOKUP", "b*", table, 2.0, false));
-        Assert.Equal("#N/A", Eval("VLOOKUP", "kiwi", table, 2.0, false));
-        Assert.Equal("#REF!", Eval("VLOOKUP", "apple", table, 4.0, false));
-        Assert.Equal(20.0, Eval("HLOOKUP", "QTY", table, 3.0, false));
-        Assert.Equal(2.0, Eval("MATCH", 25.0, qty));
-        Assert.Equal("#N/A", Eval("MATCH", 5.0, qty));
-        Assert.Equal("banana", Eval("LOOKUP", 25.0, qty, names));
-        Assert.Equal(20.0, Eval("INDEX", table, 3.0, 2.0));
-        Assert.Equal(20.0, Eval("INDEX", qty, 2.0));
-        Assert.Equal("#REF!", Eval("INDEX", table, 5.0, 1.0));
-        CalcArray column = (CalcArray)Functions["INDEX"].Evaluate(new object[] { table, 0.0, 2.0 });
-        Assert.Equal(new object[] { 4, 1, 30.0 }, new object[] { column.RowCount, column.ColumnCount, column.GetValue(3, 0) });
-        CalcReference offset = (CalcReference)Functions["OFFSET"].Evaluate(new object[] { table, 1.0, 1.0, 3.0, new CalcMissingArgument() });
-        Assert.Equal(new object[] { 1, 1, 3, 3 }, new object[] { offset.Row, offset.Column, offset.RowCount, offset.ColumnCount });
-        Assert.Equal("#REF!", Eval("OFFSET", table, -1.0, 0.0));
-        Assert.Equal(2.0, Eval("ROW", names));
-        Assert.Equal(2.0, Functions["COLUMN"].Evaluate(new object[0], qty));
-        Assert.Equal(3.0, Eval("COLUMNS", table));
-        Assert.True(Functions["OFFSET"].IsVolatile() && Functions["ROW"].IsContextSensitive);
-        Assert.Equal(true, Eval("ISREF", table));
-        Assert.Equal(108.0, Eval("NETWORKDAYS", 41183.0, 41334.0, new Sheet(cells, 4, 0, 1, 2)));
-        CalcArray transposed = (CalcArray)Functions["TRANSPOSE"].Evaluate(new object[] { new ArrayExpression(new object[,] { { 1.0, 2.0, 3.0 }, { 4.0, 5.0, 6.0 } }).ArrayValue });
-        Assert.Equal(new object[] { 3, 2, 6.0 }, new object[] { transposed.RowCount, transposed.ColumnCount, transposed.GetValue(2, 1) });
+        Assert.Equal(3.0, FunctionInfo.RowFunction.Evaluate(new object[0], new Range((ReferenceExpression)Parse("B3"))));
+        Assert.True(FunctionInfo.OffsetFunction.IsVolatile() && FunctionInfo.TodayFunction.IsVolatile() && FunctionInfo.ColumnFunction.IsContextSensitive);
+        CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+        Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+        try
+        {
+            Assert.Equal("($1,234.57)", Calc("DOLLAR(-1234.567)"));
+            Assert.Equal(1000.0, Calc("VALUE(\"$1,000\")"));
+        }
+        finally
+        {
+            Thread.CurrentThread.CurrentCulture = culture;
+        }
     }
 }

@@ -16,6 +16,11 @@ namespace FarPoint.CalcEngine
 		public override int MinArgs { get { return 1; } }
 		public override int MaxArgs { get { return 1; } }
 
+		public override bool AcceptsReference(int i)
+		{
+			return true;
+		}
+
 		public override object Evaluate(object[] args)
 		{
 			if (args[0] is CalcError)

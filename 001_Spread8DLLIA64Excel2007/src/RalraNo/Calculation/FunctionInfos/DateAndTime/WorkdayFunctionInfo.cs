@@ -8,6 +8,9 @@ namespace FarPoint.CalcEngine {
 		public override string Name { get { return "WORKDAY"; } }
 		public override int MinArgs { get { return 2; } }
 		public override int MaxArgs { get { return 3; } }
+		public override bool AcceptsReference(int i) {
+			return i == 2;
+		}
 		public override bool AcceptsMissingArgument(int i) {
 			return i >= 2;
 		}

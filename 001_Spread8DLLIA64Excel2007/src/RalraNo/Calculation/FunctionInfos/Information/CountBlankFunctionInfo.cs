@@ -20,6 +20,9 @@ namespace FarPoint.CalcEngine {
 				return 1;
 			}
 		}
+		public override bool AcceptsReference(int i) {
+			return true;
+		}
 		public override object Evaluate(object[] args) {
             int index;
             int count = 0;
