@@ -18,8 +18,11 @@ namespace FarPoint.CalcEngine {
 			}
 			try {
 				int decimals = e4.a(args, 1) ? FunctionHelper.ToInt(args[1]) : 2;
+				if (decimals > 127) {
+					return CalcError.Value;
+				}
 				double number = CalcHelper.Round(FunctionHelper.ToDouble(args[0]), decimals, 0);
-				return number.ToString("C" + Math.Max(decimals, 0), System.Globalization.CultureInfo.CurrentCulture);
+				return number.ToString("C" + Math.Min(Math.Max(decimals, 0), 99), System.Globalization.CultureInfo.CurrentCulture);
 			} catch (InvalidCastException) {
 				return CalcError.Value;
 			}

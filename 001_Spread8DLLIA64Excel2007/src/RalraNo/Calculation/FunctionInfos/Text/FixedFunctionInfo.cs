@@ -19,8 +19,11 @@ namespace FarPoint.CalcEngine {
 			try {
 				int decimals = e4.a(args, 1) ? FunctionHelper.ToInt(args[1]) : 2;
 				bool noCommas = e4.a(args, 2) && FunctionHelper.ToBool(args[2]);
+				if (decimals > 127) {
+					return CalcError.Value;
+				}
 				double number = CalcHelper.Round(FunctionHelper.ToDouble(args[0]), decimals, 0);
-				return number.ToString((noCommas ? "F" : "N") + Math.Max(decimals, 0), System.Globalization.CultureInfo.CurrentCulture);
+				return number.ToString((noCommas ? "F" : "N") + Math.Min(Math.Max(decimals, 0), 99), System.Globalization.CultureInfo.CurrentCulture);
 			} catch (InvalidCastException) {
 				return CalcError.Value;
 			}

@@ -37,6 +37,8 @@ namespace FarPoint.CalcEngine {
 				return CalcError.Value;
 			} catch (ArgumentException) {
 				return CalcError.Value;
+			} catch (FormatException) {
+				return CalcError.Value;
 			}
 		}
 
