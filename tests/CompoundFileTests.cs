@@ -1,0 +1,78 @@
+using System;
+using System.IO;
+using FarPoint.Excel;
+using Xunit;
+
+public class CompoundFileTests
+{
+    static MemoryStream Data(int length, int seed)
+    {
+        byte[] bytes = new byte[length];
+        for (int i = 0; i < length; i++)
+            bytes[i] = (byte) (i * 7 + seed);
+        return new MemoryStream(bytes);
+    }
+
+    static k Reread(k file)
+    {
+        MemoryStream image = new MemoryStream();
+        Assert.True(file.b(image));
+        k copy = new k(null);
+        image.Position = 0;
+        Assert.True(copy.c(image));
+        return copy;
+    }
+
+    [Fact]
+    public void WritesStreamsAndAStorageAndReadsThemBack()
+    {
+        k file = new k(null);
+        Assert.True(file.a(bm.t, Data(10000, 1)));     // standard sectors
+        Assert.True(file.a(bm.p, Data(100, 2)));       // mini stream
+        Assert.True(file.a(bm.d, new MemoryStream())); // empty
+        Assert.True(file.e("Storage"));
+        Assert.True(file.a("Inner", Data(5000, 3), "Storage"));
+
+        k copy = Reread(file);
+        Assert.Equal(Data(10000, 1).ToArray(), ((MemoryStream) copy.f(bm.t)).ToArray());
+        Assert.Equal(Data(100, 2).ToArray(), ((MemoryStream) copy.f(bm.p)).ToArray());
+        Assert.Equal(0, copy.f(bm.d).Length);
+        Assert.True(copy.a("Storage", copy.o()));
+        Assert.Equal(Data(5000, 3).ToArray(), ((MemoryStream) copy.b("Inner", "Storage")).ToArray());
+        Assert.Equal(new[] { "Storage" }, copy.d(copy.o()));
+
+        Assert.True(copy.d("Storage", copy.o()));       // a deleted storage takes its streams along
+        k afterDelete = Reread(copy);
+        Assert.False(afterDelete.a("Storage", afterDelete.o()));
+        Assert.Null(afterDelete.b("Inner", "Storage"));
+        Assert.Equal(10000, afterDelete.f(bm.t).Length);
+    }
+
+    [Fact]
+    public void FindsTheWorkbookStreamOfAnXlsFromLibreOffice()
+    {
+        string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "small.xls");
+        Assert.True(k.a(path));
+        k file = new k(null);
+        using (FileStream stream = File.OpenRead(path))
+            Assert.True(file.c(stream));
+        Assert.True(file.f(bm.t, file.o()));
+        Assert.True(file.f(bm.ad, file.o()));           // "Book" finds the Workbook stream too
+        BinaryReader workbook = new BinaryReader(file.f(bm.t));
+        Assert.Equal(0x0809, workbook.ReadUInt16());    // BOF
+        workbook.ReadUInt16();
+        Assert.Equal(0x0600, workbook.ReadUInt16());    // BIFF8
+
+        k copy = Reread(file.j());
+        Assert.Equal(((MemoryStream) file.f(bm.t)).ToArray(), ((MemoryStream) copy.f(bm.t)).ToArray());
+    }
+
+    [Fact]
+    public void RejectsWhatIsNoCompoundFile()
+    {
+        MemoryStream zip = new MemoryStream(new byte[] { 0x50, 0x4B, 3, 4, 0, 0, 0, 0, 0, 0, 0, 0 });
+        Assert.False(k.a(zip));
+        Assert.Equal(0, zip.Position);
+        Assert.False(new k(null).c(zip));
+    }
+}
