@@ -39,10 +39,6 @@ namespace FarPoint.Excel
 				input = File.Open(A_0, FileMode.Open, FileAccess.Read);
 				ownsStream = true;
 			}
-			if (input == null || A_3 == null)
-			{
-				return false;
-			}
 			try
 			{
 				if (!global::k.a(input))
@@ -93,10 +89,6 @@ namespace FarPoint.Excel
 		public static bool b(Stream A_0, out MemoryStream A_1, string A_2)
 		{
 			A_1 = null;
-			if (A_0 == null || A_2 == null)
-			{
-				return false;
-			}
 			byte[] plain = ReadAll(A_0);
 			byte[] secretKey = Random(32);
 			byte[] keySalt = Random(16);
