@@ -1,12 +1,15 @@
-namespace FarPoint.Excel
-{
-    /// <summary>
-    /// Text layout of a chart element: a() the vertical text kind, b() the indent.
-    /// </summary>
-    internal interface bk
-    {
-        TextVerticalType a();
+using FarPoint.Excel;
 
-        int b();
-    }
+/// <summary>
+/// Text layout of a chart element: the vertical text kind (a) and the indent or rotation (b).
+/// </summary>
+internal interface bk
+{
+    TextVerticalType a();
+
+    void a(TextVerticalType value);
+
+    int b();
+
+    void a(int value);
 }

@@ -31,6 +31,11 @@ namespace FarPoint.Excel
             return this.GetTextVerticalType();
         }
 
+        void bk.a(TextVerticalType value)
+        {
+            this.SetTextVerticalType(value);
+        }
+
         [SpecialName]
         public void SetTextVerticalType(TextVerticalType value)
         {
@@ -46,6 +51,11 @@ namespace FarPoint.Excel
         int bk.b()
         {
             return this.GetTextIndent();
+        }
+
+        void bk.a(int value)
+        {
+            this.SetTextIndent(value);
         }
 
         [SpecialName]
