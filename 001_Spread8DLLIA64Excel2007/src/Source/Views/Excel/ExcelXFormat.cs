@@ -4,7 +4,6 @@ using System.Drawing;
 
 namespace FarPoint.Excel
 {
-	using Trace = FarPoint.ViewTrace;
 
     /// <summary>
     /// <para> This class represents the XF structure as defined in the
