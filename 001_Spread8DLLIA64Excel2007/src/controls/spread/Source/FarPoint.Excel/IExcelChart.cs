@@ -1,4 +1,3 @@
-using FarPoint.Excel.Native;
 
 namespace FarPoint.Excel
 {
