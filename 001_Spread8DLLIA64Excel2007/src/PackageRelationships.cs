@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using FarPoint.Excel;
 using FarPoint.Excel.EntityClassLibrary.Package;
+using go = GrapeCity.Office.Package;
 
 internal class PackageRelationships
 {

@@ -6,6 +6,7 @@ using System.IO;
 using System.Resources;
 using System.Security.Permissions;
 using System.Threading;
+using go = GrapeCity.Office.Package;
 namespace FarPoint.Excel
 {
 public class ExcelFileHandler
