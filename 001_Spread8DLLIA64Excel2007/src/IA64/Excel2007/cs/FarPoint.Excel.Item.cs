@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace FarPoint.Excel
 {
-    internal class PartItem
+    internal class m
     {
         private string _PartName;
         private string _ContentType;
@@ -20,13 +20,26 @@ namespace FarPoint.Excel
             get { return _ContentType; }
         }
 
-        public PartItem(string partName, string contentType)
+        // the names the package readers call (PackageRelationships, DrawingPartHelper, the chart and VML readers)
+        public string b() { return this.PartName; }
+
+        public string c() { return this.ContentType; }
+
+        public Hashtable d() { return this.Parts; }
+
+        public m d(string id) { return this.GetById(id); }
+
+        public m[] a(string contentType) { return this.GetByContentType(contentType); }
+
+        public string b(string partName) { return this.GetId(partName); }
+
+        public m(string partName, string contentType)
         {
             _PartName = partName;
             _ContentType = contentType;
         }
 
-        public PartItem GetFirstByContentType(string contentType)
+        public m GetFirstByContentType(string contentType)
         {
             if (_Parts == null || _Parts.Count == 0)
                 return null;
@@ -34,7 +47,7 @@ namespace FarPoint.Excel
             if (string.IsNullOrEmpty(contentType))
                 return null;
 
-            foreach (PartItem i in _Parts.Values)
+            foreach (m i in _Parts.Values)
             {
                 if (i.ContentType.Equals(contentType, StringComparison.Ordinal))
                     return i;
@@ -42,12 +55,12 @@ namespace FarPoint.Excel
             return null;
         }
 
-        public PartItem GetById(string id)
+        public m GetById(string id)
         {
             if (_Parts == null || _Parts.Count == 0)
                 return null;
 
-            return _Parts[id] as PartItem;
+            return _Parts[id] as m;
         }
 
         public Hashtable Parts
@@ -60,7 +73,7 @@ namespace FarPoint.Excel
             }
         }
 
-        public string Add(PartItem item)
+        public string Add(m item)
         {
             if (item == null)
                 return string.Empty;
@@ -101,7 +114,7 @@ namespace FarPoint.Excel
             if (string.IsNullOrEmpty(name))
                 return false;
 
-            foreach (PartItem i in _Parts.Values)
+            foreach (m i in _Parts.Values)
             {
                 string str = i.PartName.Replace('/', '\\');
                 if (str.Equals(name))
@@ -111,7 +124,7 @@ namespace FarPoint.Excel
             
         }
 
-        public PartItem GetByPartName(string name)
+        public m GetByPartName(string name)
         {
             if (_Parts == null || _Parts.Count == 0)
                 return null;
@@ -119,7 +132,7 @@ namespace FarPoint.Excel
             if (string.IsNullOrEmpty(name))
                 return null;
 
-            foreach (PartItem i in _Parts.Values)
+            foreach (m i in _Parts.Values)
             {
                 string str = i.PartName.Replace('/', '\\');
                 if (str.Equals(name))
@@ -137,7 +150,7 @@ namespace FarPoint.Excel
                 return null;
             foreach (string key in _Parts.Keys)
             {
-                string str = ((PartItem)_Parts[key]).PartName.Replace('/', '\\');
+                string str = ((m)_Parts[key]).PartName.Replace('/', '\\');
                 partName = partName.Replace('/', '\\');
                 if (str.Equals(partName))
                     return key;
@@ -146,9 +159,9 @@ namespace FarPoint.Excel
         }
 
 
-        public PartItem [] GetByContentType(string contentType)
+        public m [] GetByContentType(string contentType)
         {
-            List<PartItem> list = new List<PartItem>();
+            List<m> list = new List<m>();
 
             if (_Parts == null || _Parts.Count == 0)
                 return null;
@@ -162,7 +175,7 @@ namespace FarPoint.Excel
             int length = keys.Count;
             for (int index = 0; index < length; index++)
             {
-                PartItem item = (PartItem)_Parts[keys[index]];
+                m item = (m)_Parts[keys[index]];
                 if (item.ContentType .Equals(contentType))
                 {
                     list.Add(item);
@@ -186,7 +199,7 @@ namespace FarPoint.Excel
 
             foreach (System.Collections.DictionaryEntry entry in _Parts)
             {
-                string str = ((PartItem)entry.Value).PartName.Replace('/', '\\');
+                string str = ((m)entry.Value).PartName.Replace('/', '\\');
                 if (str.Equals(partName))
                 {
                     list.Add(entry.Key);
