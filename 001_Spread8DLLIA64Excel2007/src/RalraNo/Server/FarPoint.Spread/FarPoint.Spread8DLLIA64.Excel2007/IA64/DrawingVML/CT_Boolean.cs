@@ -21,7 +21,6 @@ namespace FarPoint.Excel.EntityClassLibrary.DrawingML {
 
 		/// <remarks/>
 		[XmlAttribute()]
-		[System.ComponentModel.DefaultValueAttribute(false)]
 		public bool val
 		{
 			get;
