@@ -15,7 +15,7 @@ namespace GrapeCity.Office.Package
         private readonly Dictionary<string, Stream> parts = new Dictionary<string, Stream>(StringComparer.OrdinalIgnoreCase);
         private readonly List<string> order = new List<string>();
 
-        /// <summary>Reads every entry of the zip in <paramref name="zip"/> as a part.</summary>
+        /// <summary>Reads every entry of the zip in <paramref name="zip"/> as a part (ZipException: not a zip).</summary>
         public static bne Load(Stream zip)
         {
             var package = new bne();
