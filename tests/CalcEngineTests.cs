@@ -214,6 +214,27 @@ public partial class CalcEngineTests
         Assert.Equal(expected, Calc(formula));
     }
 
+    [Theory]
+    [InlineData("PMT(0.08/12,10,10000)", -1037.032089)]
+    [InlineData("PV(0.08/12,12*20,500,,0)", -59777.145851)]
+    [InlineData("NPV(0.1,-10000,3000,4200,6800)", 1188.443412)]
+    [InlineData("IRR({-70000,12000,15000},-0.1)", -0.443506941)]
+    [InlineData("CUMIPMT(0.09/12,30*12,125000,13,24,0)", -11135.232131)]
+    [InlineData("DB(1000000,100000,6,7,7)", 15845.098474)]
+    [InlineData("PRICE(DATE(2008,2,15),DATE(2017,11,15),0.0575,0.065,100,2,0)", 94.634362)]
+    [InlineData("DURATION(DATE(2008,1,1),DATE(2016,1,1),0.08,0.09,2,1)", 5.993775)]
+    [InlineData("XNPV(0.09,{-10000,2750,4250,3250,2750},{39448,39508,39751,39859,39904})", 2086.647602)]
+    [InlineData("EUROCONVERT(1,\"FRF\",\"DEM\",TRUE,3)", 0.29728616)]
+    [InlineData("DSUM({\"Tree\",\"Height\";\"Apple\",18;\"Pear\",12;\"Apple\",13},\"Height\",{\"Tree\";\"Apple\"})", 31.0)]
+    [InlineData("IRR({1,2})", "#NUM!")]
+    [InlineData("DISC(DATE(2008,1,1),DATE(2007,1,1),97,100)", "#NUM!")]
+    [InlineData("DGET({\"A\";1;2},\"A\",{\"A\";\">0\"})", "#NUM!")]
+    public void FinancialFunctionsFollowExcel(string formula, object expected)
+    {
+        object result = Calc(formula);
+        if (expected is double) Assert.Equal((double)expected, (double)result, 6); else Assert.Equal(expected, result);
+    }
+
     [Fact]
     public void MMultMultipliesAndChecksSizes()
     {
