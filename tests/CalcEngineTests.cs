@@ -235,6 +235,29 @@ public partial class CalcEngineTests
         if (expected is double) Assert.Equal((double)expected, (double)result, 6); else Assert.Equal(expected, result);
     }
 
+    [Theory]
+    [InlineData("BESSELJ(1.9,2)", 0.329925728)]
+    [InlineData("BESSELK(1.5,1)", 0.277387800)]
+    [InlineData("BESSELY(2.5,-1)", "#NUM!")]
+    [InlineData("BIN2DEC(1100100)", 100.0)]
+    [InlineData("HEX2DEC(\"FFFFFFFF5B\")", -165.0)]
+    [InlineData("DEC2BIN(-100)", "1110011100")]
+    [InlineData("DEC2OCT(58,3)", "072")]
+    [InlineData("DEC2BIN(9,3)", "#NUM!")]
+    [InlineData("BIN2DEC(\"12\")", "#NUM!")]
+    [InlineData("CONVERT(68,\"F\",\"C\")", 20.0)]
+    [InlineData("CONVERT(100,\"km\",\"mi\")", 62.137119224)]
+    [InlineData("CONVERT(2.5,\"ft\",\"sec\")", "#N/A")]
+    [InlineData("COMPLEX(3,4,\"j\")", "3+4j")]
+    [InlineData("IMDIV(\"-238+240i\",\"10+24i\")", "5+12i")]
+    [InlineData("IMSUB(\"13+4j\",\"5+3j\")", "8+j")]
+    [InlineData("IMPOWER(\"2+3i\",3)", "-46+9.00000000000001i")]
+    [InlineData("IMREAL(\"x\")", "#NUM!")]
+    public void EngineeringFunctionsFollowExcel(string formula, object expected)
+    {
+        Assert.Equal(expected, Calc(formula));
+    }
+
     [Fact]
     public void MMultMultipliesAndChecksSizes()
     {

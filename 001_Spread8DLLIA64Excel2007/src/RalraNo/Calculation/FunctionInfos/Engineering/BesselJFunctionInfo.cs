@@ -1,0 +1,27 @@
+namespace FarPoint.CalcEngine {
+	using System;
+
+	[Serializable]
+	[ExcelFunction("BesselJ")]
+	[FpCategory("Engineering")]
+	public class BesselJFunctionInfo : FunctionInfo {
+		public override string Name {
+			get {
+				return "BESSELJ";
+			}
+		}
+		public override int MinArgs {
+			get {
+				return 2;
+			}
+		}
+		public override int MaxArgs {
+			get {
+				return 2;
+			}
+		}
+		public override object Evaluate(object[] args) {
+            return CalcHelper.Number(args, x => Math.Truncate(x[1]) < 0.0 ? CalcError.Number : (object)EngineeringHelper.Bessel('J', x[0], (int)Math.Truncate(x[1])), 0.0, 0.0);
+		}
+	}
+}

@@ -1,0 +1,27 @@
+namespace FarPoint.CalcEngine {
+	using System;
+
+	[Serializable]
+	[ExcelFunction("ImLog10")]
+	[FpCategory("Engineering")]
+	public class ImLog10FunctionInfo : FunctionInfo {
+		public override string Name {
+			get {
+				return "IMLOG10";
+			}
+		}
+		public override int MinArgs {
+			get {
+				return 1;
+			}
+		}
+		public override int MaxArgs {
+			get {
+				return 1;
+			}
+		}
+		public override object Evaluate(object[] args) {
+            return EngineeringHelper.Complex(args, z => EngineeringHelper.Log(z[0], Math.Log(10.0)));
+		}
+	}
+}
