@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.ComponentModel;
-using FarPoint.Excel.Properties;
 
 namespace FarPoint.Excel
 {
