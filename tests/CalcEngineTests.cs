@@ -259,11 +259,22 @@ public partial class CalcEngineTests
     }
 
     [Fact]
-    public void MMultMultipliesAndChecksSizes()
+    public void ArrayFunctionsReturnArrays()
     {
         CalcArray product = (CalcArray)Evaluate(Parse("MMULT({1,2;3,4},{5;6})"));
         Assert.Equal(new object[] { 17.0, 39.0 }, new[] { product.GetValue(0, 0), product.GetValue(1, 0) });
         Assert.Equal("#VALUE!", Calc("MMULT({1,2},{1,2})"));
+        CalcArray inverse = (CalcArray)Evaluate(Parse("MINVERSE({4,-1;2,0})"));
+        Assert.Equal(new object[] { 0.0, 0.5, -1.0, 2.0 }, new[] { inverse.GetValue(0, 0), inverse.GetValue(0, 1), inverse.GetValue(1, 0), inverse.GetValue(1, 1) });
+        Assert.Equal("#NUM!", Calc("MINVERSE({1,2;2,4})"));
+        Assert.Equal(88.0, Calc("MDETERM({1,3,8,5;1,3,6,1;1,1,1,0;7,3,10,2})"));
+        CalcArray line = (CalcArray)Evaluate(Parse("LINEST({1,9,5,7},{0,4,2,3},,TRUE)"));
+        Assert.Equal(new object[] { 2.0, 1.0, 1.0, 2.0 }, new[] { Math.Round((double)line.GetValue(0, 0), 9), Math.Round((double)line.GetValue(0, 1), 9), line.GetValue(2, 0), line.GetValue(3, 1) });
+        CalcArray trend = (CalcArray)Evaluate(Parse("TREND({1,9,5,7},,{5})"));
+        Assert.Equal(9.0, Math.Round((double)trend.GetValue(0, 0), 9));
+        CalcArray bins = (CalcArray)Evaluate(Parse("FREQUENCY({79,85,78,85,50,81,95,88,97},{70,79,89})"));
+        Assert.Equal(new object[] { 1.0, 2.0, 4.0, 2.0 }, new[] { bins.GetValue(0, 0), bins.GetValue(1, 0), bins.GetValue(2, 0), bins.GetValue(3, 0) });
+        Assert.Equal(0.196015785, Calc("TTEST({3,4,5,8,9,1,2,4,5},{6,19,3,2,14,4,5,17,1},2,1)"));
     }
 
     [Fact]

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 
 namespace FarPoint.CalcEngine
 {
@@ -43,6 +45,69 @@ namespace FarPoint.CalcEngine
 			{
 				return values[row];
 			}
+		}
+
+		/// <summary>
+		/// Gets the name of the function.
+		/// </summary>
+		public override string Name
+		{
+			get
+			{
+				return "FREQUENCY";
+			}
+		}
+
+		/// <summary>
+		/// Gets the minimum number of arguments.
+		/// </summary>
+		public override int MinArgs
+		{
+			get
+			{
+				return 2;
+			}
+		}
+
+		/// <summary>
+		/// Gets the maximum number of arguments.
+		/// </summary>
+		public override int MaxArgs
+		{
+			get
+			{
+				return 2;
+			}
+		}
+
+		/// <summary>
+		/// The array arguments take ranges.
+		/// </summary>
+		public override bool AcceptsReference(int i)
+		{
+			return true;
+		}
+
+		/// <summary>
+		/// Counts the numbers of the data in each bin: above the next lower bin value and up to the bin value, with a
+		/// last count for the numbers above every bin.
+		/// </summary>
+		public override object Evaluate(object[] args)
+		{
+			List<double> data = new List<double>();
+			List<double> bins = new List<double>();
+			CalcError error = CalcHelper.CollectNumbers(new object[] { args[0] }, data, false) ?? CalcHelper.CollectNumbers(new object[] { args[1] }, bins, false);
+			if (error != null)
+			{
+				return error;
+			}
+			double[] counts = new double[bins.Count + 1];
+			foreach (double value in data)
+			{
+				int bin = Enumerable.Range(0, bins.Count).Where(i => bins[i] >= value).OrderBy(i => bins[i]).DefaultIfEmpty(bins.Count).First();
+				counts[bin]++;
+			}
+			return new FrequencyArray(counts);
 		}
 	}
 }

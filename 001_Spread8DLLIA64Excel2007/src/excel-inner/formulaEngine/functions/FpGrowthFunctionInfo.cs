@@ -74,5 +74,65 @@ namespace FarPoint.CalcEngine
                 return (double)(row * height + column + 1);
             }
 		}
+
+		/// <summary>
+		/// Gets the name of the function.
+		/// </summary>
+		public override string Name
+		{
+			get
+			{
+				return "GROWTH";
+			}
+		}
+
+		/// <summary>
+		/// Gets the minimum number of arguments.
+		/// </summary>
+		public override int MinArgs
+		{
+			get
+			{
+				return 1;
+			}
+		}
+
+		/// <summary>
+		/// Gets the maximum number of arguments.
+		/// </summary>
+		public override int MaxArgs
+		{
+			get
+			{
+				return 4;
+			}
+		}
+
+		/// <summary>
+		/// The array arguments take ranges.
+		/// </summary>
+		public override bool AcceptsReference(int i)
+		{
+			return i < 3;
+		}
+
+		/// <summary>
+		/// The optional arguments may be left empty.
+		/// </summary>
+		public override bool AcceptsMissingArgument(int i)
+		{
+			return i > 0;
+		}
+
+		/// <summary>
+		/// Returns the values of the least-squares line (GROWTH: exponential curve) through the known points at
+		/// the new x; known x default to 1, 2, 3, ..., new x to the known x.
+		/// </summary>
+		public override object Evaluate(object[] args)
+		{
+			double[,] values;
+			object error = MatrixMath.Trend(args, new GrowthSequenceArray(CalcHelper.GetRowCount(args[0]), CalcHelper.GetColumnCount(args[0])), true, out values);
+			return error ?? new KnownGrowthArray(values);
+		}
 	}
 }

@@ -75,5 +75,64 @@ namespace FarPoint.CalcEngine
                 return (double)(row * height + column + 1);
             }
 		}
+
+		/// <summary>
+		/// Gets the name of the function.
+		/// </summary>
+		public override string Name
+		{
+			get
+			{
+				return "LOGEST";
+			}
+		}
+
+		/// <summary>
+		/// Gets the minimum number of arguments.
+		/// </summary>
+		public override int MinArgs
+		{
+			get
+			{
+				return 1;
+			}
+		}
+
+		/// <summary>
+		/// Gets the maximum number of arguments.
+		/// </summary>
+		public override int MaxArgs
+		{
+			get
+			{
+				return 4;
+			}
+		}
+
+		/// <summary>
+		/// The array arguments take ranges.
+		/// </summary>
+		public override bool AcceptsReference(int i)
+		{
+			return i < 2;
+		}
+
+		/// <summary>
+		/// The optional arguments may be left empty.
+		/// </summary>
+		public override bool AcceptsMissingArgument(int i)
+		{
+			return i > 0;
+		}
+
+		/// <summary>
+		/// Returns the least-squares line (LOGEST: exponential curve) through the known points, with its
+		/// statistics when asked; known x default to 1, 2, 3, ...
+		/// </summary>
+		public override object Evaluate(object[] args)
+		{
+			object result = MatrixMath.Estimate(args, new LogEstSequenceArray(CalcHelper.GetRowCount(args[0]), CalcHelper.GetColumnCount(args[0])), true);
+			return result is object[,] ? new LogEstValuesArray((object[,])result) : result;
+		}
 	}
 }
