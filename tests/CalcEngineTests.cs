@@ -1,34 +1,29 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 using FarPoint.CalcEngine;
+using FarPoint.Com.Excel;
 using Xunit;
 
 // FarPoint.CalcEngine: the formula parser (text <-> expression) and Evaluate of the operators and functions.
 public partial class CalcEngineTests
 {
-    static readonly Assembly Library = typeof(FunctionInfo).Assembly;
-    static readonly object Parser = Activator.CreateInstance(Library.GetType("FarPoint.Com.Excel.Parser"), true);
+    static readonly Parser Parser = new Parser();
+
+    class SheetName : INameSupport
+    {
+        public string Name { get; set; }
+    }
 
     // Parse as the adapter does (Excel.cs ExcelSetCellFormula), with one sheet "My Sheet" known.
     static Expression Parse(string formula, bool r1c1 = false)
     {
-        IList sheets = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(Library.GetType("FarPoint.Com.Excel.INameSupport")));
-        sheets.Add(Activator.CreateInstance(Library.GetType("FarPoint.Com.Excel.Excel+SheetName"), BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, new object[] { "My Sheet" }, null));
-        try
-        {
-            return (Expression)Parser.GetType().GetMethod("Parse").Invoke(Parser, new object[] { formula, 0, 0, r1c1, new Dictionary<string, FunctionInfo>(), new Dictionary<string, string>(), sheets });
-        }
-        catch (TargetInvocationException e)
-        {
-            throw e.InnerException;
-        }
+        return Parser.Parse(formula, 0, 0, r1c1, new Dictionary<string, FunctionInfo>(), new Dictionary<string, string>(), new List<INameSupport> { new SheetName { Name = "My Sheet" } });
     }
 
     static string Unparse(Expression expression, bool r1c1 = false)
     {
-        return (string)Parser.GetType().GetMethod("Unparse").Invoke(Parser, new object[] { expression, 0, 0, r1c1 });
+        return Parser.Unparse(expression, 0, 0, r1c1);
     }
 
     // A1:B3 of the sheet the test formulas refer to.
@@ -97,8 +92,7 @@ public partial class CalcEngineTests
     [InlineData("SUM(1,2")]
     public void WrongArgumentCountOrBadTokenRaisesParseException(string formula)
     {
-        Exception e = Record.Exception(() => Parse(formula));
-        Assert.Equal("ParseException", e.GetType().Name);
+        Assert.Throws<ParseException>(() => Parse(formula));
     }
 
     [Theory]
