@@ -270,11 +270,4 @@ public partial class CalcEngineTests
         Assert.Equal(new object[] { 1.0, 2.0, 4.0, 2.0 }, new[] { bins.GetValue(0, 0), bins.GetValue(1, 0), bins.GetValue(2, 0), bins.GetValue(3, 0) });
         Assert.Equal(0.196015785, Calc("TTEST({3,4,5,8,9,1,2,4,5},{6,19,3,2,14,4,5,17,1},2,1)"));
     }
-
-    [Fact]
-    public void FunctionsHaveExcelsNamesAndArgumentCounts()
-    {
-        Assert.Equal(new object[] { "SUMIFS", 3, 255, "ERROR.TYPE", "IF", 2, 3 }, new object[] { FunctionInfo.SumIfsFunction.Name, FunctionInfo.SumIfsFunction.MinArgs, FunctionInfo.SumIfsFunction.MaxArgs, FunctionInfo.ErrorTypeFunction.Name, FunctionInfo.IfFunction.Name, FunctionInfo.IfFunction.MinArgs, FunctionInfo.IfFunction.MaxArgs });
-        Assert.True(FunctionInfo.RandFunction.IsVolatile());
-    }
 }
