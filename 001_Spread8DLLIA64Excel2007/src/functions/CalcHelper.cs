@@ -67,7 +67,8 @@ namespace FarPoint.CalcEngine
         }
 
         /// <summary>
-        /// Returns the value at a zero-based row and column of an array or reference (a single value is its own only element).
+        /// Returns the value at a zero-based row and column of an array or reference (a single value is its own only
+        /// element; beyond the end of an array, empty as beyond a range).
         /// </summary>
         internal static object GetValueFromArray(object value, int row, int column)
         {
@@ -77,7 +78,11 @@ namespace FarPoint.CalcEngine
                 return reference.GetValue(reference.Row + row, reference.Column + column);
             }
             CalcArray array = value as CalcArray;
-            return array != null ? array.GetValue(row, column) : value;
+            if (array == null)
+            {
+                return value;
+            }
+            return row < array.RowCount && column < array.ColumnCount ? array.GetValue(row, column) : null;
         }
 
         internal static int GetCount(object value)
