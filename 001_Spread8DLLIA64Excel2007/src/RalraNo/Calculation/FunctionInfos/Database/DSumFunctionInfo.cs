@@ -1,0 +1,21 @@
+namespace FarPoint.CalcEngine {
+	using System;
+	using System.Linq;
+
+	[Serializable]
+	[ExcelFunction("DSum")]
+	[FpCategory("Database")]
+	public class DSumFunctionInfo : FunctionInfo {
+		public override string Name { get { return "DSUM"; } }
+		public override int MinArgs { get { return 3; } }
+		public override int MaxArgs { get { return 3; } }
+		public override bool AcceptsReference(int i) {
+			return i != 1;
+		}
+		public override object Evaluate(object[] args) {
+			return CalcMath.Evaluate(args, () => {
+				return CalcMath.Numbers(CalcMath.Database(args)).Sum();
+			});
+		}
+	}
+}

@@ -1,0 +1,19 @@
+namespace FarPoint.CalcEngine {
+	using System;
+
+	[Serializable]
+	[ExcelFunction("BesselI")]
+	[FpCategory("Engineering")]
+	public class BesselIFunctionInfo : FunctionInfo {
+		public override string Name { get { return "BESSELI"; } }
+		public override int MinArgs { get { return 2; } }
+		public override int MaxArgs { get { return 2; } }
+		public override object Evaluate(object[] args) {
+			return CalcMath.Evaluate(args, () => {
+				double x = FunctionHelper.ToDouble(args[0]), n = Math.Truncate(FunctionHelper.ToDouble(args[1]));
+				CalcMath.Check(n >= 0.0 && n < int.MaxValue);
+				return CalcMath.BesselJ(x, (int)n, true);
+			});
+		}
+	}
+}

@@ -1,0 +1,20 @@
+namespace FarPoint.CalcEngine {
+	using System;
+
+	[Serializable]
+	[ExcelFunction("Bin2Hex")]
+	[FpCategory("Engineering")]
+	public class Bin2HexFunctionInfo : FunctionInfo {
+		public override string Name { get { return "BIN2HEX"; } }
+		public override int MinArgs { get { return 1; } }
+		public override int MaxArgs { get { return 2; } }
+		public override bool AcceptsMissingArgument(int i) {
+			return i >= 1;
+		}
+		public override object Evaluate(object[] args) {
+			return CalcMath.Evaluate(args, () => {
+				return CalcMath.ToBase(CalcMath.FromBase(args[0], 2), 16, args, 1);
+			});
+		}
+	}
+}

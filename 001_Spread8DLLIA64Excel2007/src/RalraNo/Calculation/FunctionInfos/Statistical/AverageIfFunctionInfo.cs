@@ -1,0 +1,26 @@
+namespace FarPoint.CalcEngine {
+	using System;
+	using System.Collections.Generic;
+
+	[Serializable]
+	[ExcelFunction("AverageIf")]
+	[FpCategory("Statistical")]
+	public class AverageIfFunctionInfo : FunctionInfo {
+		public override string Name { get { return "AVERAGEIF"; } }
+		public override int MinArgs { get { return 2; } }
+		public override int MaxArgs { get { return 3; } }
+		public override bool AcceptsReference(int i) {
+			return i != 1;
+		}
+		public override bool AcceptsMissingArgument(int i) {
+			return i >= 2;
+		}
+		public override object Evaluate(object[] args) {
+			return CalcMath.Evaluate(args, () => {
+				List<double> values = CalcMath.Numbers(CalcMath.Matching(new object[] { args[0], args[1] }, 0, e4.a(args, 2) ? args[2] : args[0]));
+				CalcMath.Check(values.Count > 0, CalcError.DivideByZero);
+				return CalcMath.Mean(values);
+			});
+		}
+	}
+}

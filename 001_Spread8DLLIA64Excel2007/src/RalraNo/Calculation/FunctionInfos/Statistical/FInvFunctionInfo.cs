@@ -1,0 +1,19 @@
+namespace FarPoint.CalcEngine {
+	using System;
+
+	[Serializable]
+	[ExcelFunction("FInv")]
+	[FpCategory("Statistical")]
+	public class FInvFunctionInfo : FunctionInfo {
+		public override string Name { get { return "FINV"; } }
+		public override int MinArgs { get { return 3; } }
+		public override int MaxArgs { get { return 3; } }
+		public override object Evaluate(object[] args) {
+			return CalcMath.Evaluate(args, () => {
+				double p = FunctionHelper.ToDouble(args[0]), df1 = Math.Truncate(FunctionHelper.ToDouble(args[1])), df2 = Math.Truncate(FunctionHelper.ToDouble(args[2]));
+				CalcMath.Check(p > 0.0 && p <= 1.0 && df1 >= 1.0 && df2 >= 1.0 && df1 < 1E10 && df2 < 1E10);
+				return CalcMath.Inverse(x => -CalcMath.FTail(x, df1, df2), -p, 0.0, 1.0);
+			});
+		}
+	}
+}

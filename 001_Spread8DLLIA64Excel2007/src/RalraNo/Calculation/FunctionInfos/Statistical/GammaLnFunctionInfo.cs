@@ -1,0 +1,19 @@
+namespace FarPoint.CalcEngine {
+	using System;
+
+	[Serializable]
+	[ExcelFunction("GammaLn")]
+	[FpCategory("Statistical")]
+	public class GammaLnFunctionInfo : FunctionInfo {
+		public override string Name { get { return "GAMMALN"; } }
+		public override int MinArgs { get { return 1; } }
+		public override int MaxArgs { get { return 1; } }
+		public override object Evaluate(object[] args) {
+			return CalcMath.Evaluate(args, () => {
+				double x = FunctionHelper.ToDouble(args[0]);
+				CalcMath.Check(x > 0.0);
+				return CalcMath.GammaLn(x);
+			});
+		}
+	}
+}
