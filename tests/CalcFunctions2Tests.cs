@@ -169,6 +169,12 @@ public class CalcFunctions2Tests
         Check(88.0, "MDETERM", new Grid(4, 1.0, 3.0, 8.0, 5.0, 1.0, 3.0, 6.0, 1.0, 1.0, 1.0, 1.0, 0.0, 7.0, 3.0, 10.0, 2.0));
         CalcArray line = (CalcArray)Functions["LINEST"].Evaluate(new object[] { Arg(new double[] { 1, 9, 5, 7 }), Arg(new double[] { 0, 4, 2, 3 }) });
         Assert.Equal(new object[] { 2.0, 1.0 }, new object[] { Math.Round((double)line.GetValue(0, 0), 9), Math.Round((double)line.GetValue(0, 1), 9) });
+        object[] building = { 2310.0, 2.0, 2.0, 20.0, 2333.0, 2.0, 2.0, 12.0, 2356.0, 3.0, 1.5, 33.0, 2379.0, 3.0, 2.0, 43.0, 2402.0, 2.0, 3.0, 53.0, 2425.0, 4.0, 2.0, 23.0,
+            2448.0, 2.0, 1.5, 99.0, 2471.0, 2.0, 2.0, 34.0, 2494.0, 3.0, 3.0, 23.0, 2517.0, 4.0, 4.0, 55.0, 2540.0, 2.0, 3.0, 22.0 };
+        CalcArray stats = (CalcArray)Functions["LINEST"].Evaluate(new object[] { Arg(new double[] { 142000, 144000, 151000, 150000, 139000, 169000, 126000, 142900, 163000, 169000, 149000 }), new Grid(4, building), true, true });
+        Assert.Equal(new object[] { -234.2371645, 12237.3616, 0.996747993, 459.7536742, 6.0, 5652135.316, "#N/A" },
+            new object[] { Math.Round((double)stats.GetValue(0, 0), 7), Math.Round((double)stats.GetValue(1, 4), 4), Math.Round((double)stats.GetValue(2, 0), 9),
+                Math.Round((double)stats.GetValue(3, 0), 7), stats.GetValue(3, 1), Math.Round((double)stats.GetValue(4, 1), 3), stats.GetValue(4, 2).ToString() });
         double[] months = { 11, 12, 13, 14, 15, 16 }, units = { 33100, 47300, 69000, 102000, 150000, 220000 };
         CalcArray growth = (CalcArray)Functions["GROWTH"].Evaluate(new object[] { Arg(units), Arg(months), Arg(new double[] { 17, 18 }) });
         Assert.Equal(new object[] { 320196.72, 468536.05 }, new object[] { Math.Round((double)growth.GetValue(0, 0), 2), Math.Round((double)growth.GetValue(1, 0), 2) });

@@ -205,9 +205,10 @@ namespace FarPoint.CalcEngine {
 			double x1 = guess == 0.0 ? 0.001 : guess * 1.01;
 			double f0 = f(x0);
 			double f1 = f(x1);
+			double scale = Math.Max(1.0, Math.Abs(f0));
 			for (int i = 0; i < 200; i++) {
 				if (Math.Abs(f1) < 1E-12 || Math.Abs(x1 - x0) < 1E-14 * Math.Max(1.0, Math.Abs(x1))) {
-					return Math.Abs(f1) < 1E-6 ? x1 : double.NaN;
+					return Math.Abs(f1) < 1E-6 * scale ? x1 : double.NaN;
 				}
 				if (Math.Sign(f0) != Math.Sign(f1) && !double.IsNaN(f0) && !double.IsNaN(f1)) {
 					double lower = x0;
@@ -493,7 +494,7 @@ namespace FarPoint.CalcEngine {
 			internal double R2, StandardError, F, SsReg, SsResid;
 			internal int Df;
 			internal bool Rows;
-			internal int Count;
+			internal bool Constant;
 
 			/// <summary>
 			/// Fits known y (a row or a column) against known x (same shape, or one variable per column or row).
@@ -571,7 +572,7 @@ namespace FarPoint.CalcEngine {
 					SsResid += (y[i] - estimate) * (y[i] - estimate);
 					SsReg += (estimate - meanY) * (estimate - meanY);
 				}
-				Count = n;
+				Constant = constant;
 				Df = n - k - (constant ? 1 : 0);
 				R2 = SsReg + SsResid == 0.0 ? 1.0 : SsReg / (SsReg + SsResid);
 				double variance = Df > 0 ? SsResid / Df : double.NaN;
@@ -638,7 +639,7 @@ namespace FarPoint.CalcEngine {
 				}
 				table[0, k] = log ? Math.Exp(Intercept) : Intercept;
 				if (statistics) {
-					table[1, k] = Result(InterceptError);
+					table[1, k] = Constant ? Result(InterceptError) : CalcError.NotAvailable;
 					table[2, 0] = R2;
 					table[2, 1] = Result(StandardError);
 					table[3, 0] = Result(F);

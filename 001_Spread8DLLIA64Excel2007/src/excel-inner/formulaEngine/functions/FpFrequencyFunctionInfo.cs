@@ -18,16 +18,21 @@ namespace FarPoint.CalcEngine
 		public override string Name { get { return "FREQUENCY"; } }
 		public override int MinArgs { get { return 2; } }
 		public override int MaxArgs { get { return 2; } }
-		public override bool AcceptsReference(int i) {
+		public override bool AcceptsReference(int i)
+		{
 			return true;
 		}
-		public override object Evaluate(object[] args) {
-			return CalcMath.Evaluate(args, () => {
+		public override object Evaluate(object[] args)
+		{
+			return CalcMath.Evaluate(args, () =>
+			{
 				List<double> data = CalcMath.Numbers(args[0]), bins = CalcMath.Numbers(args[1]);
 				double[] counts = new double[bins.Count + 1];
-				foreach (double x in data) {
+				foreach (double x in data)
+				{
 					int slot = bins.Count;
-					for (int i = 0; i < bins.Count; i++) {
+					for (int i = 0; i < bins.Count; i++)
+					{
 						slot = x <= bins[i] && (slot == bins.Count || bins[i] < bins[slot]) ? i : slot;
 					}
 					counts[slot]++;

@@ -16,23 +16,30 @@ namespace FarPoint.CalcEngine
 		public override string Name { get { return "TTEST"; } }
 		public override int MinArgs { get { return 4; } }
 		public override int MaxArgs { get { return 4; } }
-		public override bool AcceptsReference(int i) {
+		public override bool AcceptsReference(int i)
+		{
 			return i < 2;
 		}
-		public override object Evaluate(object[] args) {
-			return CalcMath.Evaluate(args, () => {
+		public override object Evaluate(object[] args)
+		{
+			return CalcMath.Evaluate(args, () =>
+			{
 				double tails = Math.Truncate(FunctionHelper.ToDouble(args[2])), type = Math.Truncate(FunctionHelper.ToDouble(args[3])), t, df;
 				CalcMath.Check((tails == 1.0 || tails == 2.0) && type >= 1.0 && type <= 3.0);
-				if (type == 1.0) {
+				if (type == 1.0)
+				{
 					List<double> x = new List<double>(), y = new List<double>();
 					CalcMath.Pairs(args[0], args[1], x, y);
 					List<double> d = x.ConvertAll(v => 0.0);
-					for (int i = 0; i < x.Count; i++) {
+					for (int i = 0; i < x.Count; i++)
+					{
 						d[i] = x[i] - y[i];
 					}
 					t = CalcMath.Mean(d) / Math.Sqrt(CalcMath.Variance(d, false) / d.Count);
 					df = d.Count - 1;
-				} else {
+				}
+				else
+				{
 					List<double> first = CalcMath.Numbers(args[0]), second = CalcMath.Numbers(args[1]);
 					double n1 = first.Count, n2 = second.Count, a = CalcMath.Variance(first, false) / n1, b = CalcMath.Variance(second, false) / n2;
 					double pooled = ((n1 - 1.0) * a * n1 + (n2 - 1.0) * b * n2) / (n1 + n2 - 2.0) * (1.0 / n1 + 1.0 / n2);

@@ -17,14 +17,18 @@ namespace FarPoint.CalcEngine
 		public override string Name { get { return "TREND"; } }
 		public override int MinArgs { get { return 1; } }
 		public override int MaxArgs { get { return 4; } }
-		public override bool AcceptsReference(int i) {
+		public override bool AcceptsReference(int i)
+		{
 			return i < 3;
 		}
-		public override bool AcceptsMissingArgument(int i) {
+		public override bool AcceptsMissingArgument(int i)
+		{
 			return i >= 1;
 		}
-		public override object Evaluate(object[] args) {
-			return CalcMath.Evaluate(args, () => {
+		public override object Evaluate(object[] args)
+		{
+			return CalcMath.Evaluate(args, () =>
+			{
 				object knownX = e4.a(args, 1) ? args[1] : new SequenceArray(CalcHelper.GetRowCount(args[0]), CalcHelper.GetColumnCount(args[0]));
 				CalcMath.Fit fit = new CalcMath.Fit(args[0], knownX, !e4.a(args, 3) || FunctionHelper.ToBool(args[3]), false);
 				return new KnownValuesArray(fit.Predict(e4.a(args, 2) ? args[2] : knownX, false));

@@ -24,7 +24,7 @@ namespace FarPoint.Excel
             string text = criterion as string;
             foreach (BinaryOperatorInfo info in new BinaryOperatorInfo[] { BinaryOperatorInfo.LessThanOrEqualOperator, BinaryOperatorInfo.GreaterThanOrEqualOperator, BinaryOperatorInfo.NotEqualOperator, BinaryOperatorInfo.EqualOperator, BinaryOperatorInfo.LessThanOperator, BinaryOperatorInfo.GreaterThanOperator })
             {
-                if (text != null && text.StartsWith(info.Name))
+                if (text != null && text.StartsWith(info.Name, System.StringComparison.Ordinal))
                 {
                     return new Criteria(info, ReadValue(text.Substring(info.Name.Length)));
                 }
