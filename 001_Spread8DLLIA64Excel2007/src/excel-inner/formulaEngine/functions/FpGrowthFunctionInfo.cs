@@ -12,26 +12,6 @@ namespace FarPoint.CalcEngine
 	[ExcelFunction("Growth"), FpCategory("Statistical")]
 	public class GrowthFunctionInfo : FunctionInfo
 	{
-		public override string Name { get { return "GROWTH"; } }
-		public override int MinArgs { get { return 1; } }
-		public override int MaxArgs { get { return 4; } }
-		public override bool AcceptsReference(int i)
-		{
-			return i < 3;
-		}
-		public override bool AcceptsMissingArgument(int i)
-		{
-			return i >= 1;
-		}
-		public override object Evaluate(object[] args)
-		{
-			return CalcMath.Evaluate(args, () =>
-			{
-				object knownX = e4.a(args, 1) ? args[1] : new GrowthSequenceArray(CalcHelper.GetRowCount(args[0]), CalcHelper.GetColumnCount(args[0]));
-				CalcMath.Fit fit = new CalcMath.Fit(args[0], knownX, !e4.a(args, 3) || FunctionHelper.ToBool(args[3]), true);
-				return new KnownGrowthArray(fit.Predict(e4.a(args, 2) ? args[2] : knownX, true));
-			});
-		}
 		private class KnownGrowthArray : CalcArray
 		{
 			private double[,] resultArray;
@@ -93,6 +73,66 @@ namespace FarPoint.CalcEngine
 			{
                 return (double)(row * height + column + 1);
             }
+		}
+
+		/// <summary>
+		/// Gets the name of the function.
+		/// </summary>
+		public override string Name
+		{
+			get
+			{
+				return "GROWTH";
+			}
+		}
+
+		/// <summary>
+		/// Gets the minimum number of arguments.
+		/// </summary>
+		public override int MinArgs
+		{
+			get
+			{
+				return 1;
+			}
+		}
+
+		/// <summary>
+		/// Gets the maximum number of arguments.
+		/// </summary>
+		public override int MaxArgs
+		{
+			get
+			{
+				return 4;
+			}
+		}
+
+		/// <summary>
+		/// The array arguments take ranges.
+		/// </summary>
+		public override bool AcceptsReference(int i)
+		{
+			return i < 3;
+		}
+
+		/// <summary>
+		/// The optional arguments may be left empty.
+		/// </summary>
+		public override bool AcceptsMissingArgument(int i)
+		{
+			return i > 0;
+		}
+
+		/// <summary>
+		/// Returns the values of the least-squares line (GROWTH: exponential curve) through the known points at
+		/// the new x; known x default to 1, 2, 3, ..., new x to the known x.
+		/// </summary>
+		public override object Evaluate(object[] args)
+		{
+			double[,] values;
+			object error = MatrixMath.Trend(args, new GrowthSequenceArray(CalcHelper.GetRowCount(args[0]), CalcHelper.GetColumnCount(args[0])), true, out values);
+			return error ?? new KnownGrowthArray(values);
 		}
 	}
 }

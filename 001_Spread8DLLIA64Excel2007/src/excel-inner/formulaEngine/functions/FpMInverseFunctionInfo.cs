@@ -12,25 +12,6 @@ namespace FarPoint.CalcEngine
 	[ExcelFunction("MInverse"), FpCategory("Mathematical")]
 	public class MInverseFunctionInfo : FunctionInfo
 	{
-		public override string Name { get { return "MINVERSE"; } }
-		public override int MinArgs { get { return 1; } }
-		public override int MaxArgs { get { return 1; } }
-		public override bool AcceptsReference(int i)
-		{
-			return true;
-		}
-		public override object Evaluate(object[] args)
-		{
-			return CalcMath.Evaluate(args, () =>
-			{
-				double[,] matrix = CalcMath.Matrix(args[0]);
-				CalcMath.Check(matrix.GetLength(0) == matrix.GetLength(1), CalcError.Value);
-				double determinant;
-				double[,] inverse = CalcMath.Invert(matrix, out determinant);
-				CalcMath.Check(inverse != null);
-				return new MInverseResultArray(inverse);
-			});
-		}
 		private class MInverseResultArray : CalcArray
 		{
 			private double[,] value;
@@ -60,6 +41,62 @@ namespace FarPoint.CalcEngine
 			{
 				return value[row,column];
 			}
+		}
+
+		/// <summary>
+		/// Gets the name of the function.
+		/// </summary>
+		public override string Name
+		{
+			get
+			{
+				return "MINVERSE";
+			}
+		}
+
+		/// <summary>
+		/// Gets the minimum number of arguments.
+		/// </summary>
+		public override int MinArgs
+		{
+			get
+			{
+				return 1;
+			}
+		}
+
+		/// <summary>
+		/// Gets the maximum number of arguments.
+		/// </summary>
+		public override int MaxArgs
+		{
+			get
+			{
+				return 1;
+			}
+		}
+
+		/// <summary>
+		/// The array arguments take ranges.
+		/// </summary>
+		public override bool AcceptsReference(int i)
+		{
+			return true;
+		}
+
+		/// <summary>
+		/// Returns the inverse of a square matrix; #VALUE! when it is not square or holds no number, #NUM! when singular.
+		/// </summary>
+		public override object Evaluate(object[] args)
+		{
+			double[,] matrix;
+			CalcError error = MatrixMath.ToMatrix(args[0], out matrix);
+			double[,] inverse = error == null && matrix.GetLength(0) == matrix.GetLength(1) ? MatrixMath.Inverse(matrix) : null;
+			if (inverse == null)
+			{
+				return error ?? (matrix.GetLength(0) != matrix.GetLength(1) ? CalcError.Value : CalcError.Number);
+			}
+			return new MInverseResultArray(inverse);
 		}
 	}
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace FarPoint.CalcEngine
 {
@@ -13,43 +14,6 @@ namespace FarPoint.CalcEngine
 	[ExcelFunction("TTest"), FpCategory("Statistical")]
 	public class TTestFunctionInfo : FunctionInfo
 	{
-		public override string Name { get { return "TTEST"; } }
-		public override int MinArgs { get { return 4; } }
-		public override int MaxArgs { get { return 4; } }
-		public override bool AcceptsReference(int i)
-		{
-			return i < 2;
-		}
-		public override object Evaluate(object[] args)
-		{
-			return CalcMath.Evaluate(args, () =>
-			{
-				double tails = Math.Truncate(FunctionHelper.ToDouble(args[2])), type = Math.Truncate(FunctionHelper.ToDouble(args[3])), t, df;
-				CalcMath.Check((tails == 1.0 || tails == 2.0) && type >= 1.0 && type <= 3.0);
-				if (type == 1.0)
-				{
-					List<double> x = new List<double>(), y = new List<double>();
-					CalcMath.Pairs(args[0], args[1], x, y);
-					List<double> d = x.ConvertAll(v => 0.0);
-					for (int i = 0; i < x.Count; i++)
-					{
-						d[i] = x[i] - y[i];
-					}
-					t = CalcMath.Mean(d) / Math.Sqrt(CalcMath.Variance(d, false) / d.Count);
-					df = d.Count - 1;
-				}
-				else
-				{
-					List<double> first = CalcMath.Numbers(args[0]), second = CalcMath.Numbers(args[1]);
-					double n1 = first.Count, n2 = second.Count, a = CalcMath.Variance(first, false) / n1, b = CalcMath.Variance(second, false) / n2;
-					double pooled = ((n1 - 1.0) * a * n1 + (n2 - 1.0) * b * n2) / (n1 + n2 - 2.0) * (1.0 / n1 + 1.0 / n2);
-					t = (CalcMath.Mean(first) - CalcMath.Mean(second)) / Math.Sqrt(type == 2.0 ? pooled : a + b);
-					df = type == 2.0 ? n1 + n2 - 2.0 : (a + b) * (a + b) / (a * a / (n1 - 1.0) + b * b / (n2 - 1.0));
-				}
-				CalcMath.Check(!double.IsNaN(t) && !double.IsInfinity(t), CalcError.DivideByZero);
-				return CalcMath.StudentTail(Math.Abs(t), df, (int)tails);
-			});
-		}
 		private class ValueRowArray : CalcArray
 		{
 			private object[] array;
@@ -79,6 +43,99 @@ namespace FarPoint.CalcEngine
 			{
 				return array[column];
 			}
+		}
+
+		/// <summary>
+		/// Gets the name of the function.
+		/// </summary>
+		public override string Name
+		{
+			get
+			{
+				return "TTEST";
+			}
+		}
+
+		/// <summary>
+		/// Gets the minimum number of arguments.
+		/// </summary>
+		public override int MinArgs
+		{
+			get
+			{
+				return 4;
+			}
+		}
+
+		/// <summary>
+		/// Gets the maximum number of arguments.
+		/// </summary>
+		public override int MaxArgs
+		{
+			get
+			{
+				return 4;
+			}
+		}
+
+		/// <summary>
+		/// The array arguments take ranges.
+		/// </summary>
+		public override bool AcceptsReference(int i)
+		{
+			return i < 2;
+		}
+
+		/// <summary>
+		/// Returns the probability of Student's t-test: paired (type 1, arrays of one size), two samples of equal
+		/// variance (2) or unequal variance (3, Welch's degrees of freedom), one or two tails.
+		/// </summary>
+		public override object Evaluate(object[] args)
+		{
+			List<double> first = new List<double>();
+			List<double> second = new List<double>();
+			double[] x = { 0.0, 0.0 };
+			CalcError error = CalcHelper.ToNumbers(args, x, 2);
+			int tails = (int)Math.Truncate(x[0]);
+			int type = (int)Math.Truncate(x[1]);
+			if (error == null && type == 1)
+			{
+				error = CalcHelper.CollectPairs(args[0], args[1], first, second);
+				first = first.Select((v, i) => v - second[i]).ToList();
+			}
+			else
+			{
+				error = error ?? CalcHelper.CollectNumbers(new object[] { args[0] }, first, false) ?? CalcHelper.CollectNumbers(new object[] { args[1] }, second, false);
+			}
+			if (error != null || (tails != 1 && tails != 2) || type < 1 || type > 3)
+			{
+				return error ?? CalcError.Number;
+			}
+			if (first.Count < 2 || (type != 1 && second.Count < 2))
+			{
+				return CalcError.DivideByZero;
+			}
+			double t;
+			double freedom;
+			double v1 = (double)CalcHelper.Variance(first, true) / first.Count;
+			if (type == 1)
+			{
+				t = first.Average() / Math.Sqrt(v1);
+				freedom = first.Count - 1.0;
+			}
+			else if (type == 2)
+			{
+				freedom = first.Count + second.Count - 2.0;
+				double pooled = ((first.Count - 1.0) * (double)CalcHelper.Variance(first, true) + (second.Count - 1.0) * (double)CalcHelper.Variance(second, true)) / freedom;
+				t = (first.Average() - second.Average()) / Math.Sqrt(pooled * (1.0 / first.Count + 1.0 / second.Count));
+			}
+			else
+			{
+				double v2 = (double)CalcHelper.Variance(second, true) / second.Count;
+				t = (first.Average() - second.Average()) / Math.Sqrt(v1 + v2);
+				freedom = (v1 + v2) * (v1 + v2) / (v1 * v1 / (first.Count - 1.0) + v2 * v2 / (second.Count - 1.0));
+			}
+			return CalcHelper.Result(tails * 0.5 * Distributions.BetaI(freedom / (freedom + t * t), freedom / 2.0, 0.5));
 		}
 	}
 }

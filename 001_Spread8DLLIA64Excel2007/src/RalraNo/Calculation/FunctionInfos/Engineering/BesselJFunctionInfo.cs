@@ -5,15 +5,23 @@ namespace FarPoint.CalcEngine {
 	[ExcelFunction("BesselJ")]
 	[FpCategory("Engineering")]
 	public class BesselJFunctionInfo : FunctionInfo {
-		public override string Name { get { return "BESSELJ"; } }
-		public override int MinArgs { get { return 2; } }
-		public override int MaxArgs { get { return 2; } }
+		public override string Name {
+			get {
+				return "BESSELJ";
+			}
+		}
+		public override int MinArgs {
+			get {
+				return 2;
+			}
+		}
+		public override int MaxArgs {
+			get {
+				return 2;
+			}
+		}
 		public override object Evaluate(object[] args) {
-			return CalcMath.Evaluate(args, () => {
-				double x = FunctionHelper.ToDouble(args[0]), n = Math.Truncate(FunctionHelper.ToDouble(args[1]));
-				CalcMath.Check(n >= 0.0 && n < int.MaxValue);
-				return CalcMath.BesselJ(x, (int)n, false);
-			});
+            return CalcHelper.Number(args, x => Math.Truncate(x[1]) < 0.0 ? CalcError.Number : (object)EngineeringHelper.Bessel('J', x[0], (int)Math.Truncate(x[1])), 0.0, 0.0);
 		}
 	}
 }

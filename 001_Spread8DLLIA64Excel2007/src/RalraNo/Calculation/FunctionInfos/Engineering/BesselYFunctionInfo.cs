@@ -5,16 +5,23 @@ namespace FarPoint.CalcEngine {
 	[ExcelFunction("BesselY")]
 	[FpCategory("Engineering")]
 	public class BesselYFunctionInfo : FunctionInfo {
-		public override string Name { get { return "BESSELY"; } }
-		public override int MinArgs { get { return 2; } }
-		public override int MaxArgs { get { return 2; } }
+		public override string Name {
+			get {
+				return "BESSELY";
+			}
+		}
+		public override int MinArgs {
+			get {
+				return 2;
+			}
+		}
+		public override int MaxArgs {
+			get {
+				return 2;
+			}
+		}
 		public override object Evaluate(object[] args) {
-			return CalcMath.Evaluate(args, () => {
-				double x = FunctionHelper.ToDouble(args[0]), n = Math.Truncate(FunctionHelper.ToDouble(args[1]));
-				CalcMath.Check(n >= 0.0 && n < int.MaxValue);
-				CalcMath.Check(x > 0.0);
-				return CalcMath.BesselY(x, (int)n);
-			});
+            return CalcHelper.Number(args, x => x[0] <= 0.0 || Math.Truncate(x[1]) < 0.0 ? CalcError.Number : (object)EngineeringHelper.Bessel('Y', x[0], (int)Math.Truncate(x[1])), 0.0, 0.0);
 		}
 	}
 }

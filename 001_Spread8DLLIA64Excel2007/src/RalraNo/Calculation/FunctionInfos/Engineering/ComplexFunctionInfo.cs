@@ -5,19 +5,33 @@ namespace FarPoint.CalcEngine {
 	[ExcelFunction("Complex")]
 	[FpCategory("Engineering")]
 	public class ComplexFunctionInfo : FunctionInfo {
-		public override string Name { get { return "COMPLEX"; } }
-		public override int MinArgs { get { return 2; } }
-		public override int MaxArgs { get { return 3; } }
+		public override string Name {
+			get {
+				return "COMPLEX";
+			}
+		}
+		public override int MinArgs {
+			get {
+				return 2;
+			}
+		}
+		public override int MaxArgs {
+			get {
+				return 3;
+			}
+		}
 		public override bool AcceptsMissingArgument(int i) {
-			return i >= 2;
+            return i == 2;
 		}
 		public override object Evaluate(object[] args) {
-			return CalcMath.Evaluate(args, () => {
-				string suffix = e4.a(args, 2) ? FunctionHelper.ToText(args[2]) : "i";
-				suffix = suffix.Length == 0 ? "i" : suffix;
-				CalcMath.Check(suffix == "i" || suffix == "j", CalcError.Value);
-				return ComplexConverter.ToResult(new ComplexNumber(FunctionHelper.ToDouble(args[0]), FunctionHelper.ToDouble(args[1])), suffix);
-			});
+            double[] x = { 0.0, 0.0 };
+            string suffix = "i";
+            CalcError error = CalcHelper.ToNumbers(args, x) ?? (e4.a(args, 2) ? CalcHelper.ToText(args[2], out suffix) : null);
+            if (error != null || (suffix != "i" && suffix != "j" && suffix.Length > 0))
+            {
+                return error ?? CalcError.Value;
+            }
+            return ComplexConverter.ToResult(new ComplexNumber(x[0], x[1]), suffix.Length == 0 ? "i" : suffix);
 		}
 	}
 }

@@ -5,16 +5,23 @@ namespace FarPoint.CalcEngine {
 	[ExcelFunction("ImArgument")]
 	[FpCategory("Engineering")]
 	public class ImArgumentFunctionInfo : FunctionInfo {
-		public override string Name { get { return "IMARGUMENT"; } }
-		public override int MinArgs { get { return 1; } }
-		public override int MaxArgs { get { return 1; } }
+		public override string Name {
+			get {
+				return "IMARGUMENT";
+			}
+		}
+		public override int MinArgs {
+			get {
+				return 1;
+			}
+		}
+		public override int MaxArgs {
+			get {
+				return 1;
+			}
+		}
 		public override object Evaluate(object[] args) {
-			return CalcMath.Evaluate(args, () => {
-				ComplexNumber z = CalcMath.Complex(args[0]);
-				double a = z.Real, b = z.Imaginary;
-				CalcMath.Check(a != 0.0 || b != 0.0, CalcError.DivideByZero);
-				return Math.Atan2(b, a);
-			});
+            return EngineeringHelper.Complex(args, z => z[0][0] == 0.0 && z[0][1] == 0.0 ? CalcError.DivideByZero : (object)Math.Atan2(z[0][1], z[0][0]));
 		}
 	}
 }

@@ -5,15 +5,23 @@ namespace FarPoint.CalcEngine {
 	[ExcelFunction("ImConjugate")]
 	[FpCategory("Engineering")]
 	public class ImConjugateFunctionInfo : FunctionInfo {
-		public override string Name { get { return "IMCONJUGATE"; } }
-		public override int MinArgs { get { return 1; } }
-		public override int MaxArgs { get { return 1; } }
+		public override string Name {
+			get {
+				return "IMCONJUGATE";
+			}
+		}
+		public override int MinArgs {
+			get {
+				return 1;
+			}
+		}
+		public override int MaxArgs {
+			get {
+				return 1;
+			}
+		}
 		public override object Evaluate(object[] args) {
-			return CalcMath.Evaluate(args, () => {
-				ComplexNumber z = CalcMath.Complex(args[0]);
-				double a = z.Real, b = z.Imaginary;
-				return CalcMath.Complex(a, -b, args);
-			});
+            return EngineeringHelper.Complex(args, z => new double[] { z[0][0], -z[0][1] });
 		}
 	}
 }

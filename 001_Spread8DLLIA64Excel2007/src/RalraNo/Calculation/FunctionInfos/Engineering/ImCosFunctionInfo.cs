@@ -5,15 +5,23 @@ namespace FarPoint.CalcEngine {
 	[ExcelFunction("ImCos")]
 	[FpCategory("Engineering")]
 	public class ImCosFunctionInfo : FunctionInfo {
-		public override string Name { get { return "IMCOS"; } }
-		public override int MinArgs { get { return 1; } }
-		public override int MaxArgs { get { return 1; } }
+		public override string Name {
+			get {
+				return "IMCOS";
+			}
+		}
+		public override int MinArgs {
+			get {
+				return 1;
+			}
+		}
+		public override int MaxArgs {
+			get {
+				return 1;
+			}
+		}
 		public override object Evaluate(object[] args) {
-			return CalcMath.Evaluate(args, () => {
-				ComplexNumber z = CalcMath.Complex(args[0]);
-				double a = z.Real, b = z.Imaginary;
-				return CalcMath.Complex(Math.Cos(a) * Math.Cosh(b), -Math.Sin(a) * Math.Sinh(b), args);
-			});
+            return EngineeringHelper.Complex(args, z => new double[] { Math.Cos(z[0][0]) * Math.Cosh(z[0][1]), -Math.Sin(z[0][0]) * Math.Sinh(z[0][1]) });
 		}
 	}
 }

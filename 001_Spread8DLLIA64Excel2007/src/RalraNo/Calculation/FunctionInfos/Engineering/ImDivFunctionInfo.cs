@@ -5,16 +5,23 @@ namespace FarPoint.CalcEngine {
 	[ExcelFunction("ImDiv")]
 	[FpCategory("Engineering")]
 	public class ImDivFunctionInfo : FunctionInfo {
-		public override string Name { get { return "IMDIV"; } }
-		public override int MinArgs { get { return 2; } }
-		public override int MaxArgs { get { return 2; } }
+		public override string Name {
+			get {
+				return "IMDIV";
+			}
+		}
+		public override int MinArgs {
+			get {
+				return 2;
+			}
+		}
+		public override int MaxArgs {
+			get {
+				return 2;
+			}
+		}
 		public override object Evaluate(object[] args) {
-			return CalcMath.Evaluate(args, () => {
-				ComplexNumber x = CalcMath.Complex(args[0]), y = CalcMath.Complex(args[1]);
-				double d = y.Real * y.Real + y.Imaginary * y.Imaginary;
-				CalcMath.Check(d != 0.0);
-				return CalcMath.Complex((x.Real * y.Real + x.Imaginary * y.Imaginary) / d, (x.Imaginary * y.Real - x.Real * y.Imaginary) / d, args);
-			});
+            return EngineeringHelper.Complex(args, z => z[1][0] == 0.0 && z[1][1] == 0.0 ? CalcError.Number : (object)new double[] { (z[0][0] * z[1][0] + z[0][1] * z[1][1]) / (z[1][0] * z[1][0] + z[1][1] * z[1][1]), (z[0][1] * z[1][0] - z[0][0] * z[1][1]) / (z[1][0] * z[1][0] + z[1][1] * z[1][1]) });
 		}
 	}
 }

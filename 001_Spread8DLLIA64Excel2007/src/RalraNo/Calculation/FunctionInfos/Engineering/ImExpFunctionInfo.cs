@@ -5,15 +5,23 @@ namespace FarPoint.CalcEngine {
 	[ExcelFunction("ImExp")]
 	[FpCategory("Engineering")]
 	public class ImExpFunctionInfo : FunctionInfo {
-		public override string Name { get { return "IMEXP"; } }
-		public override int MinArgs { get { return 1; } }
-		public override int MaxArgs { get { return 1; } }
+		public override string Name {
+			get {
+				return "IMEXP";
+			}
+		}
+		public override int MinArgs {
+			get {
+				return 1;
+			}
+		}
+		public override int MaxArgs {
+			get {
+				return 1;
+			}
+		}
 		public override object Evaluate(object[] args) {
-			return CalcMath.Evaluate(args, () => {
-				ComplexNumber z = CalcMath.Complex(args[0]);
-				double a = z.Real, b = z.Imaginary;
-				return CalcMath.Complex(Math.Exp(a) * Math.Cos(b), Math.Exp(a) * Math.Sin(b), args);
-			});
+            return EngineeringHelper.Complex(args, z => new double[] { Math.Exp(z[0][0]) * Math.Cos(z[0][1]), Math.Exp(z[0][0]) * Math.Sin(z[0][1]) });
 		}
 	}
 }

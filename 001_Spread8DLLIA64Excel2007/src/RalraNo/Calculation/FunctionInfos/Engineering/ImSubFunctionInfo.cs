@@ -5,14 +5,23 @@ namespace FarPoint.CalcEngine {
 	[ExcelFunction("ImSub")]
 	[FpCategory("Engineering")]
 	public class ImSubFunctionInfo : FunctionInfo {
-		public override string Name { get { return "IMSUB"; } }
-		public override int MinArgs { get { return 2; } }
-		public override int MaxArgs { get { return 2; } }
+		public override string Name {
+			get {
+				return "IMSUB";
+			}
+		}
+		public override int MinArgs {
+			get {
+				return 2;
+			}
+		}
+		public override int MaxArgs {
+			get {
+				return 2;
+			}
+		}
 		public override object Evaluate(object[] args) {
-			return CalcMath.Evaluate(args, () => {
-				ComplexNumber x = CalcMath.Complex(args[0]), y = CalcMath.Complex(args[1]);
-				return CalcMath.Complex(x.Real - y.Real, x.Imaginary - y.Imaginary, args);
-			});
+            return EngineeringHelper.Complex(args, z => new double[] { z[0][0] - z[1][0], z[0][1] - z[1][1] });
 		}
 	}
 }

@@ -5,22 +5,32 @@ namespace FarPoint.CalcEngine {
 	[ExcelFunction("AccrInt")]
 	[FpCategory("Financial")]
 	public class AccrIntFunctionInfo : FunctionInfo {
-		public override string Name { get { return "ACCRINT"; } }
-		public override int MinArgs { get { return 6; } }
-		public override int MaxArgs { get { return 8; } }
+		public override string Name {
+			get {
+				return "ACCRINT";
+			}
+		}
+		public override int MinArgs {
+			get {
+				return 6;
+			}
+		}
+		public override int MaxArgs {
+			get {
+				return 8;
+			}
+		}
 		public override bool AcceptsMissingArgument(int i) {
-			return i >= 6;
+            return i >= 6;
 		}
 		public override object Evaluate(object[] args) {
-			return CalcMath.Evaluate(args, () => {
-				DateTime issue = CalcMath.Date(args[0]), first = CalcMath.Date(args[1]), settlement = CalcMath.Date(args[2]);
-				double rate = FunctionHelper.ToDouble(args[3]), par = FunctionHelper.ToDouble(args[4]);
-				CalcMath.Frequency(args[5]);
-				int basis = CalcMath.Basis(args, 6);
-				CalcMath.Check(rate > 0.0 && par > 0.0 && issue < settlement);
-				bool fromIssue = !e4.a(args, 7) || FunctionHelper.ToBool(args[7]) || settlement <= first;
-				return par * rate * CalcMath.YearFraction(fromIssue ? issue : first, settlement, basis);
-			});
+            double[] x = { 0.0, 0.0, 0.0, 0.0, 1000.0, 0.0, 0.0, 1.0 };
+            CalcError error = CalcHelper.ToNumbers(args, x);
+            if (error != null || x[3] <= 0.0 || x[4] <= 0.0)
+            {
+                return error ?? CalcError.Number;
+            }
+            return FinancialHelper.Security(x[7] == 0.0 && x[2] > x[1] ? x[1] : x[0], x[2], x[5], x[6], (s, m, f, b) => x[4] * x[3] * FinancialHelper.YearFrac(s, m, b));
 		}
 	}
 }

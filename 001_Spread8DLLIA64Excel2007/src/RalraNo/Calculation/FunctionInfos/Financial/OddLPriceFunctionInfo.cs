@@ -5,20 +5,32 @@ namespace FarPoint.CalcEngine {
 	[ExcelFunction("OddLPrice")]
 	[FpCategory("Financial")]
 	public class OddLPriceFunctionInfo : FunctionInfo {
-		public override string Name { get { return "ODDLPRICE"; } }
-		public override int MinArgs { get { return 7; } }
-		public override int MaxArgs { get { return 8; } }
+		public override string Name {
+			get {
+				return "ODDLPRICE";
+			}
+		}
+		public override int MinArgs {
+			get {
+				return 7;
+			}
+		}
+		public override int MaxArgs {
+			get {
+				return 8;
+			}
+		}
 		public override bool AcceptsMissingArgument(int i) {
-			return i >= 7;
+            return i >= 7;
 		}
 		public override object Evaluate(object[] args) {
-			return CalcMath.Evaluate(args, () => {
-				DateTime settlement = CalcMath.Date(args[0]), maturity = CalcMath.Date(args[1]), last = CalcMath.Date(args[2]);
-				double rate = FunctionHelper.ToDouble(args[3]), value = FunctionHelper.ToDouble(args[4]), redemption = FunctionHelper.ToDouble(args[5]);
-				int frequency = CalcMath.Frequency(args[6]), basis = CalcMath.Basis(args, 7);
-				CalcMath.Check(last < settlement && settlement < maturity && rate >= 0.0 && value >= 0.0 && redemption > 0.0);
-				return CalcMath.OddLastPrice(settlement, maturity, last, rate, value, redemption, frequency, basis);
-			});
+            double[] x = { 0.0, 0.0, 0.0, 0.0, 0.0, 0.0, 0.0, 0.0 };
+            CalcError error = CalcHelper.ToNumbers(args, x);
+            if (error != null || x[3] < 0.0 || x[4] < 0.0 || x[5] <= 0.0 || !(Math.Truncate(x[2]) < Math.Truncate(x[0])))
+            {
+                return error ?? CalcError.Number;
+            }
+            return FinancialHelper.Security(x[0], x[1], x[6], x[7], (s, m, f, b) => (x[5] + FinancialHelper.YearFrac(DateTime.FromOADate(Math.Truncate(x[2])), m, b) * 100.0 * x[3]) / (FinancialHelper.YearFrac(s, m, b) * x[4] + 1.0) - FinancialHelper.YearFrac(DateTime.FromOADate(Math.Truncate(x[2])), s, b) * 100.0 * x[3]);
 		}
 	}
 }

@@ -22,19 +22,19 @@ namespace FarPoint.CalcEngine {
 			int rows = CalcHelper.GetRowCount(args[1]);
 			int columns = CalcHelper.GetColumnCount(args[1]);
 			bool inRow = e4.a(args, 2) ? rows == 1 : columns > rows;
-			int found = LookupHelper.Find(args[0], args[1], 0, inRow, inRow ? columns : rows, 1);
+			int found = LookupHelper.Find(args[0], args[1], inRow, inRow ? columns : rows, 1);
 			if (found < 0) {
 				return CalcError.NotAvailable;
 			}
 			if (!e4.a(args, 2)) {
-				return inRow ? CalcHelper.GetValueFromArray(args[1], rows - 1, found) : CalcHelper.GetValueFromArray(args[1], found, columns - 1);
+				return (inRow ? CalcHelper.GetValueFromArray(args[1], rows - 1, found) : CalcHelper.GetValueFromArray(args[1], found, columns - 1)) ?? 0.0;
 			}
 			rows = CalcHelper.GetRowCount(args[2]);
 			columns = CalcHelper.GetColumnCount(args[2]);
 			if (found >= Math.Max(rows, columns)) {
 				return CalcError.NotAvailable;
 			}
-			return rows == 1 ? CalcHelper.GetValueFromArray(args[2], 0, found) : CalcHelper.GetValueFromArray(args[2], found, 0);
+			return (rows == 1 ? CalcHelper.GetValueFromArray(args[2], 0, found) : CalcHelper.GetValueFromArray(args[2], found, 0)) ?? 0.0;
 		}
 	}
 }

@@ -1,26 +1,35 @@
 namespace FarPoint.CalcEngine {
 	using System;
-	using System.Collections.Generic;
+	using System.Linq;
 
 	[Serializable]
 	[ExcelFunction("AverageIfs")]
 	[FpCategory("Statistical")]
 	public class AverageIfsFunctionInfo : FunctionInfo {
-		public override string Name { get { return "AVERAGEIFS"; } }
-		public override int MinArgs { get { return 3; } }
-		public override int MaxArgs { get { return 255; } }
-		public override bool AcceptsReference(int i) {
-			return i % 2 == 0 || i == 1;
+		public override string Name {
+			get {
+				return "AVERAGEIFS";
+			}
 		}
-		public override bool AcceptsMissingArgument(int i) {
-			return false;
+		public override int MinArgs {
+			get {
+				return 3;
+			}
+		}
+		public override int MaxArgs {
+			get {
+				return 255;
+			}
+		}
+		public override bool AcceptsReference(int i) {
+            return i % 2 == 1 || i == 0;
 		}
 		public override object Evaluate(object[] args) {
-			return CalcMath.Evaluate(args, () => {
-				List<double> values = CalcMath.Numbers(CalcMath.Matching(args, 1, args[0]));
-				CalcMath.Check(values.Count > 0, CalcError.DivideByZero);
-				return CalcMath.Mean(values);
-			});
+            if (args.Length % 2 == 0)
+            {
+                return CalcError.Value;
+            }
+            return CalcHelper.AggregateMatches(args[0], args.Skip(1).ToArray(), true, CalcHelper.Average);
 		}
 	}
 }

@@ -1,23 +1,28 @@
 namespace FarPoint.CalcEngine {
 	using System;
+	using System.Linq;
 
 	[Serializable]
 	[ExcelFunction("BinomDist")]
 	[FpCategory("Statistical")]
 	public class BinomDistFunctionInfo : FunctionInfo {
-		public override string Name { get { return "BINOMDIST"; } }
-		public override int MinArgs { get { return 4; } }
-		public override int MaxArgs { get { return 4; } }
+		public override string Name {
+			get {
+				return "BINOMDIST";
+			}
+		}
+		public override int MinArgs {
+			get {
+				return 4;
+			}
+		}
+		public override int MaxArgs {
+			get {
+				return 4;
+			}
+		}
 		public override object Evaluate(object[] args) {
-			return CalcMath.Evaluate(args, () => {
-				double k = Math.Truncate(FunctionHelper.ToDouble(args[0])), n = Math.Truncate(FunctionHelper.ToDouble(args[1])), p = FunctionHelper.ToDouble(args[2]);
-				bool cumulative = FunctionHelper.ToBool(args[3]);
-				CalcMath.Check(k >= 0.0 && k <= n && p >= 0.0 && p <= 1.0);
-				if (!cumulative) {
-					return CalcMath.BinomialPmf(k, n, p);
-				}
-				return k == n ? 1.0 : CalcMath.BetaRegularized(1.0 - p, n - k, k + 1.0);
-			});
+            return CalcHelper.Number(args, x => Math.Truncate(x[0]) < 0.0 || Math.Truncate(x[0]) > Math.Truncate(x[1]) || x[2] < 0.0 || x[2] > 1.0 ? CalcError.Number : (object)Enumerable.Range(x[3] != 0.0 ? 0 : (int)Math.Truncate(x[0]), x[3] != 0.0 ? (int)Math.Truncate(x[0]) + 1 : 1).Sum(k => Distributions.Binomial(k, Math.Truncate(x[1]), x[2])), 0.0, 0.0, 0.0, 0.0);
 		}
 	}
 }

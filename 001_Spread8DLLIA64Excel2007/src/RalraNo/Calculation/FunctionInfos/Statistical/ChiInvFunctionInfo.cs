@@ -5,15 +5,23 @@ namespace FarPoint.CalcEngine {
 	[ExcelFunction("ChiInv")]
 	[FpCategory("Statistical")]
 	public class ChiInvFunctionInfo : FunctionInfo {
-		public override string Name { get { return "CHIINV"; } }
-		public override int MinArgs { get { return 2; } }
-		public override int MaxArgs { get { return 2; } }
+		public override string Name {
+			get {
+				return "CHIINV";
+			}
+		}
+		public override int MinArgs {
+			get {
+				return 2;
+			}
+		}
+		public override int MaxArgs {
+			get {
+				return 2;
+			}
+		}
 		public override object Evaluate(object[] args) {
-			return CalcMath.Evaluate(args, () => {
-				double p = FunctionHelper.ToDouble(args[0]), df = Math.Truncate(FunctionHelper.ToDouble(args[1]));
-				CalcMath.Check(p > 0.0 && p <= 1.0 && df >= 1.0 && df < 1E10);
-				return CalcMath.Inverse(x => -CalcMath.GammaRegularized(df / 2.0, x / 2.0, true), -p, 0.0, 1.0);
-			});
+            return CalcHelper.Number(args, x => x[0] <= 0.0 || x[0] > 1.0 || Math.Truncate(x[1]) < 1.0 || x[1] > 1E10 ? CalcError.Number : (object)Distributions.Inverse(t => -Distributions.GammaQ(Math.Truncate(x[1]) / 2.0, t / 2.0), -x[0], 0.0, Math.Truncate(x[1])), 0.0, 0.0);
 		}
 	}
 }

@@ -5,15 +5,23 @@ namespace FarPoint.CalcEngine {
 	[ExcelFunction("ExponDist")]
 	[FpCategory("Statistical")]
 	public class ExponDistFunctionInfo : FunctionInfo {
-		public override string Name { get { return "EXPONDIST"; } }
-		public override int MinArgs { get { return 3; } }
-		public override int MaxArgs { get { return 3; } }
+		public override string Name {
+			get {
+				return "EXPONDIST";
+			}
+		}
+		public override int MinArgs {
+			get {
+				return 3;
+			}
+		}
+		public override int MaxArgs {
+			get {
+				return 3;
+			}
+		}
 		public override object Evaluate(object[] args) {
-			return CalcMath.Evaluate(args, () => {
-				double x = FunctionHelper.ToDouble(args[0]), lambda = FunctionHelper.ToDouble(args[1]);
-				CalcMath.Check(x >= 0.0 && lambda > 0.0);
-				return FunctionHelper.ToBool(args[2]) ? 1.0 - Math.Exp(-lambda * x) : lambda * Math.Exp(-lambda * x);
-			});
+            return CalcHelper.Number(args, x => x[0] < 0.0 || x[1] <= 0.0 ? CalcError.Number : (object)(x[2] != 0.0 ? 1.0 - Math.Exp(-x[1] * x[0]) : x[1] * Math.Exp(-x[1] * x[0])), 0.0, 0.0, 0.0);
 		}
 	}
 }

@@ -5,15 +5,23 @@ namespace FarPoint.CalcEngine {
 	[ExcelFunction("LogNormDist")]
 	[FpCategory("Statistical")]
 	public class LogNormDistFunctionInfo : FunctionInfo {
-		public override string Name { get { return "LOGNORMDIST"; } }
-		public override int MinArgs { get { return 3; } }
-		public override int MaxArgs { get { return 3; } }
+		public override string Name {
+			get {
+				return "LOGNORMDIST";
+			}
+		}
+		public override int MinArgs {
+			get {
+				return 3;
+			}
+		}
+		public override int MaxArgs {
+			get {
+				return 3;
+			}
+		}
 		public override object Evaluate(object[] args) {
-			return CalcMath.Evaluate(args, () => {
-				double x = FunctionHelper.ToDouble(args[0]), mean = FunctionHelper.ToDouble(args[1]), sigma = FunctionHelper.ToDouble(args[2]);
-				CalcMath.Check(x > 0.0 && sigma > 0.0);
-				return CalcMath.NormalCdf((Math.Log(x) - mean) / sigma);
-			});
+            return CalcHelper.Number(args, x => x[0] <= 0.0 || x[2] <= 0.0 ? CalcError.Number : (object)Distributions.NormS((Math.Log(x[0]) - x[1]) / x[2]), 0.0, 0.0, 0.0);
 		}
 	}
 }

@@ -1,20 +1,31 @@
 namespace FarPoint.CalcEngine {
 	using System;
+	using System.Linq;
 
 	[Serializable]
 	[ExcelFunction("Median")]
 	[FpCategory("Statistical")]
 	public class MedianFunctionInfo : FunctionInfo {
-		public override string Name { get { return "MEDIAN"; } }
-		public override int MinArgs { get { return 1; } }
-		public override int MaxArgs { get { return 255; } }
+		public override string Name {
+			get {
+				return "MEDIAN";
+			}
+		}
+		public override int MinArgs {
+			get {
+				return 1;
+			}
+		}
+		public override int MaxArgs {
+			get {
+				return 255;
+			}
+		}
 		public override bool AcceptsReference(int i) {
-			return true;
+            return true;
 		}
 		public override object Evaluate(object[] args) {
-			return CalcMath.Evaluate(args, () => {
-				return CalcMath.Percentile(CalcMath.Numbers(args, 0, false), 0.5);
-			});
+            return CalcHelper.Aggregate(args, false, v => v.Count == 0 ? CalcError.Number : (object)CalcHelper.Percentile(v, 0.5));
 		}
 	}
 }

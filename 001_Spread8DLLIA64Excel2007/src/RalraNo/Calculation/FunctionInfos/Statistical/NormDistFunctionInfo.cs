@@ -5,16 +5,23 @@ namespace FarPoint.CalcEngine {
 	[ExcelFunction("NormDist")]
 	[FpCategory("Statistical")]
 	public class NormDistFunctionInfo : FunctionInfo {
-		public override string Name { get { return "NORMDIST"; } }
-		public override int MinArgs { get { return 4; } }
-		public override int MaxArgs { get { return 4; } }
+		public override string Name {
+			get {
+				return "NORMDIST";
+			}
+		}
+		public override int MinArgs {
+			get {
+				return 4;
+			}
+		}
+		public override int MaxArgs {
+			get {
+				return 4;
+			}
+		}
 		public override object Evaluate(object[] args) {
-			return CalcMath.Evaluate(args, () => {
-				double x = FunctionHelper.ToDouble(args[0]), mean = FunctionHelper.ToDouble(args[1]), sigma = FunctionHelper.ToDouble(args[2]);
-				CalcMath.Check(sigma > 0.0);
-				double z = (x - mean) / sigma;
-				return FunctionHelper.ToBool(args[3]) ? CalcMath.NormalCdf(z) : CalcMath.NormalPdf(z) / sigma;
-			});
+            return CalcHelper.Number(args, x => x[2] <= 0.0 ? CalcError.Number : (object)(x[3] != 0.0 ? Distributions.NormS((x[0] - x[1]) / x[2]) : Math.Exp(-(x[0] - x[1]) * (x[0] - x[1]) / (2.0 * x[2] * x[2])) / (x[2] * Math.Sqrt(2.0 * Math.PI))), 0.0, 0.0, 0.0, 0.0);
 		}
 	}
 }

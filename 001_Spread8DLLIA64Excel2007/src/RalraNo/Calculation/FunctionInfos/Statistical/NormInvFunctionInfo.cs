@@ -5,15 +5,23 @@ namespace FarPoint.CalcEngine {
 	[ExcelFunction("NormInv")]
 	[FpCategory("Statistical")]
 	public class NormInvFunctionInfo : FunctionInfo {
-		public override string Name { get { return "NORMINV"; } }
-		public override int MinArgs { get { return 3; } }
-		public override int MaxArgs { get { return 3; } }
+		public override string Name {
+			get {
+				return "NORMINV";
+			}
+		}
+		public override int MinArgs {
+			get {
+				return 3;
+			}
+		}
+		public override int MaxArgs {
+			get {
+				return 3;
+			}
+		}
 		public override object Evaluate(object[] args) {
-			return CalcMath.Evaluate(args, () => {
-				double p = FunctionHelper.ToDouble(args[0]), mean = FunctionHelper.ToDouble(args[1]), sigma = FunctionHelper.ToDouble(args[2]);
-				CalcMath.Check(p > 0.0 && p < 1.0 && sigma > 0.0);
-				return mean + sigma * CalcMath.NormalInverse(p);
-			});
+            return CalcHelper.Number(args, x => x[0] <= 0.0 || x[0] >= 1.0 || x[2] <= 0.0 ? CalcError.Number : (object)(x[1] + x[2] * Distributions.NormSInv(x[0])), 0.0, 0.0, 0.0);
 		}
 	}
 }

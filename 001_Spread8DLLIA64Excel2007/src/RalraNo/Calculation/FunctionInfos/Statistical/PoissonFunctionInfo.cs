@@ -5,18 +5,23 @@ namespace FarPoint.CalcEngine {
 	[ExcelFunction("Poisson")]
 	[FpCategory("Statistical")]
 	public class PoissonFunctionInfo : FunctionInfo {
-		public override string Name { get { return "POISSON"; } }
-		public override int MinArgs { get { return 3; } }
-		public override int MaxArgs { get { return 3; } }
+		public override string Name {
+			get {
+				return "POISSON";
+			}
+		}
+		public override int MinArgs {
+			get {
+				return 3;
+			}
+		}
+		public override int MaxArgs {
+			get {
+				return 3;
+			}
+		}
 		public override object Evaluate(object[] args) {
-			return CalcMath.Evaluate(args, () => {
-				double x = Math.Truncate(FunctionHelper.ToDouble(args[0])), mean = FunctionHelper.ToDouble(args[1]);
-				CalcMath.Check(x >= 0.0 && mean >= 0.0);
-				if (FunctionHelper.ToBool(args[2])) {
-					return CalcMath.GammaRegularized(x + 1.0, mean, true);
-				}
-				return mean == 0.0 ? (x == 0.0 ? 1.0 : 0.0) : Math.Exp(x * Math.Log(mean) - mean - CalcMath.GammaLn(x + 1.0));
-			});
+            return CalcHelper.Number(args, x => Math.Truncate(x[0]) < 0.0 || x[1] < 0.0 ? CalcError.Number : (object)(x[2] != 0.0 ? Distributions.GammaQ(Math.Truncate(x[0]) + 1.0, x[1]) : Math.Exp(Math.Truncate(x[0]) * Math.Log(x[1]) - x[1] - Distributions.GammaLn(Math.Truncate(x[0]) + 1.0))), 0.0, 0.0, 0.0);
 		}
 	}
 }

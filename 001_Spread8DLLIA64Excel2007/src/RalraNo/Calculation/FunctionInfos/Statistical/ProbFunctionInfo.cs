@@ -1,33 +1,37 @@
 namespace FarPoint.CalcEngine {
 	using System;
-	using System.Collections.Generic;
+	using System.Linq;
 
 	[Serializable]
 	[ExcelFunction("Prob")]
 	[FpCategory("Statistical")]
 	public class ProbFunctionInfo : FunctionInfo {
-		public override string Name { get { return "PROB"; } }
-		public override int MinArgs { get { return 3; } }
-		public override int MaxArgs { get { return 4; } }
+		public override string Name {
+			get {
+				return "PROB";
+			}
+		}
+		public override int MinArgs {
+			get {
+				return 3;
+			}
+		}
+		public override int MaxArgs {
+			get {
+				return 4;
+			}
+		}
 		public override bool AcceptsReference(int i) {
-			return i < 2;
+            return i < 2;
 		}
 		public override bool AcceptsMissingArgument(int i) {
-			return i >= 3;
+            return i == 3;
 		}
 		public override object Evaluate(object[] args) {
-			return CalcMath.Evaluate(args, () => {
-				List<double> x = new List<double>(), p = new List<double>();
-				CalcMath.Pairs(args[0], args[1], x, p);
-				double lower = FunctionHelper.ToDouble(args[2]), upper = (e4.a(args, 3) ? FunctionHelper.ToDouble(args[3]) : lower), sum = 0.0, total = 0.0;
-				for (int i = 0; i < x.Count; i++) {
-					CalcMath.Check(p[i] >= 0.0 && p[i] <= 1.0);
-					total += p[i];
-					sum += x[i] >= lower && x[i] <= upper ? p[i] : 0.0;
-				}
-				CalcMath.Check(Math.Abs(total - 1.0) < 1E-10);
-				return sum;
-			});
+            double[] limits = { 0.0, 0.0 };
+            CalcError error = CalcHelper.ToNumbers(args, limits, 2);
+            limits[1] = e4.a(args, 3) ? limits[1] : limits[0];
+            return error ?? CalcHelper.Pairs(args, (x, p) => p.Any(a => a < 0.0 || a > 1.0) || Math.Abs(p.Sum() - 1.0) > 1E-9 ? CalcError.Number : (object)p.Where((a, i) => x[i] >= limits[0] && x[i] <= limits[1]).Sum());
 		}
 	}
 }

@@ -1,28 +1,38 @@
 namespace FarPoint.CalcEngine {
 	using System;
 	using System.Collections.Generic;
+	using System.Linq;
 
 	[Serializable]
 	[ExcelFunction("Rank")]
 	[FpCategory("Statistical")]
 	public class RankFunctionInfo : FunctionInfo {
-		public override string Name { get { return "RANK"; } }
-		public override int MinArgs { get { return 2; } }
-		public override int MaxArgs { get { return 3; } }
+		public override string Name {
+			get {
+				return "RANK";
+			}
+		}
+		public override int MinArgs {
+			get {
+				return 2;
+			}
+		}
+		public override int MaxArgs {
+			get {
+				return 3;
+			}
+		}
 		public override bool AcceptsReference(int i) {
-			return i == 1;
+            return i == 1;
 		}
 		public override bool AcceptsMissingArgument(int i) {
-			return i >= 2;
+            return i == 2;
 		}
 		public override object Evaluate(object[] args) {
-			return CalcMath.Evaluate(args, () => {
-				double x = FunctionHelper.ToDouble(args[0]);
-				List<double> values = CalcMath.Numbers(args[1]);
-				CalcMath.Check(values.Contains(x), CalcError.NotAvailable);
-				bool ascending = e4.a(args, 2) && FunctionHelper.ToDouble(args[2]) != 0.0;
-				return 1.0 + values.FindAll(v => ascending ? v < x : v > x).Count;
-			});
+            List<double> v = new List<double>();
+            double[] x = { 0.0, 0.0 };
+            CalcError error = CalcHelper.CollectNumbers(new object[] { args[1] }, v, false) ?? CalcHelper.ToNumbers(new object[] { args[0], e4.a(args, 2) ? args[2] : null }, x);
+            return error ?? (!v.Contains(x[0]) ? CalcError.NotAvailable : (object)(1.0 + (x[1] == 0.0 ? v.Count(a => a > x[0]) : v.Count(a => a < x[0]))));
 		}
 	}
 }

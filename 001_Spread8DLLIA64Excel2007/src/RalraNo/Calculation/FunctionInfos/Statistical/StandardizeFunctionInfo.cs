@@ -5,15 +5,23 @@ namespace FarPoint.CalcEngine {
 	[ExcelFunction("Standardize")]
 	[FpCategory("Statistical")]
 	public class StandardizeFunctionInfo : FunctionInfo {
-		public override string Name { get { return "STANDARDIZE"; } }
-		public override int MinArgs { get { return 3; } }
-		public override int MaxArgs { get { return 3; } }
+		public override string Name {
+			get {
+				return "STANDARDIZE";
+			}
+		}
+		public override int MinArgs {
+			get {
+				return 3;
+			}
+		}
+		public override int MaxArgs {
+			get {
+				return 3;
+			}
+		}
 		public override object Evaluate(object[] args) {
-			return CalcMath.Evaluate(args, () => {
-				double x = FunctionHelper.ToDouble(args[0]), mean = FunctionHelper.ToDouble(args[1]), sigma = FunctionHelper.ToDouble(args[2]);
-				CalcMath.Check(sigma > 0.0);
-				return (x - mean) / sigma;
-			});
+            return CalcHelper.Number(args, x => x[2] <= 0.0 ? CalcError.Number : (object)((x[0] - x[1]) / x[2]), 0.0, 0.0, 0.0);
 		}
 	}
 }

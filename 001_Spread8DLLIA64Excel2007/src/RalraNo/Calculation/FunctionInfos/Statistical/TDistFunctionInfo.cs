@@ -5,15 +5,23 @@ namespace FarPoint.CalcEngine {
 	[ExcelFunction("TDist")]
 	[FpCategory("Statistical")]
 	public class TDistFunctionInfo : FunctionInfo {
-		public override string Name { get { return "TDIST"; } }
-		public override int MinArgs { get { return 3; } }
-		public override int MaxArgs { get { return 3; } }
+		public override string Name {
+			get {
+				return "TDIST";
+			}
+		}
+		public override int MinArgs {
+			get {
+				return 3;
+			}
+		}
+		public override int MaxArgs {
+			get {
+				return 3;
+			}
+		}
 		public override object Evaluate(object[] args) {
-			return CalcMath.Evaluate(args, () => {
-				double x = FunctionHelper.ToDouble(args[0]), df = Math.Truncate(FunctionHelper.ToDouble(args[1])), tails = Math.Truncate(FunctionHelper.ToDouble(args[2]));
-				CalcMath.Check(x >= 0.0 && df >= 1.0 && df < 1E10 && (tails == 1.0 || tails == 2.0));
-				return CalcMath.StudentTail(x, df, (int)tails);
-			});
+            return CalcHelper.Number(args, x => x[0] < 0.0 || Math.Truncate(x[1]) < 1.0 || (Math.Truncate(x[2]) != 1.0 && Math.Truncate(x[2]) != 2.0) ? CalcError.Number : (object)(Math.Truncate(x[2]) * 0.5 * Distributions.BetaI(Math.Truncate(x[1]) / (Math.Truncate(x[1]) + x[0] * x[0]), Math.Truncate(x[1]) / 2.0, 0.5)), 0.0, 0.0, 0.0);
 		}
 	}
 }

@@ -5,15 +5,23 @@ namespace FarPoint.CalcEngine {
 	[ExcelFunction("TInv")]
 	[FpCategory("Statistical")]
 	public class TInvFunctionInfo : FunctionInfo {
-		public override string Name { get { return "TINV"; } }
-		public override int MinArgs { get { return 2; } }
-		public override int MaxArgs { get { return 2; } }
+		public override string Name {
+			get {
+				return "TINV";
+			}
+		}
+		public override int MinArgs {
+			get {
+				return 2;
+			}
+		}
+		public override int MaxArgs {
+			get {
+				return 2;
+			}
+		}
 		public override object Evaluate(object[] args) {
-			return CalcMath.Evaluate(args, () => {
-				double p = FunctionHelper.ToDouble(args[0]), df = Math.Truncate(FunctionHelper.ToDouble(args[1]));
-				CalcMath.Check(p > 0.0 && p <= 1.0 && df >= 1.0 && df < 1E10);
-				return CalcMath.Inverse(t => -CalcMath.StudentTail(t, df, 2), -p, 0.0, 1.0);
-			});
+            return CalcHelper.Number(args, x => x[0] <= 0.0 || x[0] > 1.0 || Math.Truncate(x[1]) < 1.0 ? CalcError.Number : (object)Math.Sqrt(Math.Truncate(x[1]) * (1.0 / Distributions.Inverse(t => Distributions.BetaI(t, Math.Truncate(x[1]) / 2.0, 0.5), x[0], 0.0, 1.0) - 1.0)), 0.0, 0.0);
 		}
 	}
 }

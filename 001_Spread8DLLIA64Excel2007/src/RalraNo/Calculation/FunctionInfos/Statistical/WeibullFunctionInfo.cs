@@ -5,16 +5,23 @@ namespace FarPoint.CalcEngine {
 	[ExcelFunction("Weibull")]
 	[FpCategory("Statistical")]
 	public class WeibullFunctionInfo : FunctionInfo {
-		public override string Name { get { return "WEIBULL"; } }
-		public override int MinArgs { get { return 4; } }
-		public override int MaxArgs { get { return 4; } }
+		public override string Name {
+			get {
+				return "WEIBULL";
+			}
+		}
+		public override int MinArgs {
+			get {
+				return 4;
+			}
+		}
+		public override int MaxArgs {
+			get {
+				return 4;
+			}
+		}
 		public override object Evaluate(object[] args) {
-			return CalcMath.Evaluate(args, () => {
-				double x = FunctionHelper.ToDouble(args[0]), alpha = FunctionHelper.ToDouble(args[1]), beta = FunctionHelper.ToDouble(args[2]);
-				CalcMath.Check(x >= 0.0 && alpha > 0.0 && beta > 0.0);
-				double power = Math.Pow(x / beta, alpha);
-				return FunctionHelper.ToBool(args[3]) ? 1.0 - Math.Exp(-power) : alpha / beta * Math.Pow(x / beta, alpha - 1.0) * Math.Exp(-power);
-			});
+            return CalcHelper.Number(args, x => x[0] < 0.0 || x[1] <= 0.0 || x[2] <= 0.0 ? CalcError.Number : (object)(x[3] != 0.0 ? 1.0 - Math.Exp(-Math.Pow(x[0] / x[2], x[1])) : x[1] / Math.Pow(x[2], x[1]) * Math.Pow(x[0], x[1] - 1.0) * Math.Exp(-Math.Pow(x[0] / x[2], x[1]))), 0.0, 0.0, 0.0, 0.0);
 		}
 	}
 }
