@@ -28,7 +28,15 @@ namespace FarPoint.CalcEngine {
 		public override object Evaluate(object[] args) {
             List<double> rates = new List<double>();
             double principal;
-            CalcError error = CalcHelper.ToNumber(args[0], out principal) ?? CalcHelper.CollectNumbers(args, 1, rates, false, false);
+            CalcError error = CalcHelper.ToNumber(args[0], out principal);
+            for (int i = 0; error == null && i < CalcHelper.GetCount(args[1]); i++)
+            {
+                // numbers or blank cells; any other value is #VALUE!
+                object value = CalcHelper.GetValueAt(args[1], i);
+                double rate = 0.0;
+                error = value is string || value is bool ? CalcError.Value : CalcHelper.ToNumber(value, out rate);
+                rates.Add(rate);
+            }
             return error ?? CalcHelper.Result(rates.Aggregate(principal, (value, rate) => value * (1.0 + rate)));
 		}
 	}
