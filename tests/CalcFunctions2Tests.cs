@@ -143,6 +143,7 @@ public class CalcFunctions2Tests
         Check(0.8, "PROB", new double[] { 0, 1, 2, 3 }, new double[] { 0.2, 0.3, 0.1, 0.4 }, 1.0, 3.0);
         Check(2.0, "COUNTIF", new Grid(1, "apples", "oranges", "peaches", "Apples"), "apples");
         Check(2.0, "COUNTIF", new double[] { 32, 54, 75, 86 }, ">55");
+        Check(1.0, "COUNTIF", new double[] { 39448, 39449 }, ">1/1/2008");
         Check(1.0, "COUNTIFS", new double[] { 32, 54, 75, 86 }, ">55", new double[] { 1, 2, 3, 4 }, "<>3");
         Check(14000.0, "AVERAGEIF", new double[] { 7000, 14000, 21000, 28000 }, "<23000");
         Check("#DIV/0!", "AVERAGEIF", new double[] { 7000, 14000 }, "<0");

@@ -1,5 +1,4 @@
 using System;
-using System.Globalization;
 using System.Text.RegularExpressions;
 
 namespace FarPoint.CalcEngine
@@ -30,7 +29,7 @@ namespace FarPoint.CalcEngine
 
         /// <summary>
         /// Reads a criteria argument: a value means equality; text may start with an operator, and the rest is
-        /// read as a number, a logical value or an error if it is one.
+        /// read as a number (or a date), a logical value or an error if it is one.
         /// </summary>
         internal static Criteria Parse(object criteria)
         {
@@ -53,7 +52,7 @@ namespace FarPoint.CalcEngine
             double number;
             CalcError error;
             object value = text;
-            if (double.TryParse(text, NumberStyles.Any, CultureInfo.CurrentCulture, out number))
+            if (CalcHelper.ToNumber(text, out number) == null)
             {
                 value = number;
             }
