@@ -37,14 +37,17 @@ internal interface IAxisScale
 	bool LogScale { get; set; }
 }
 
-internal enum LegendPosition : int
+namespace FarPoint.Excel
+{
+public enum LegendPosition : int
 {
 	Bottom = 0,
-	Corner = 1,
+	TopRight = 1,
 	Left = 2,
 	Right = 3,
 	Top = 4,
 	None = 5,
+}
 }
 
 internal delegate void ProcessFileHandler(object sender, ScanEventArgs e);
