@@ -4,31 +4,32 @@ using System.Collections.Generic;
 using System.IO;
 using FarPoint.Excel;
 using FarPoint.Excel.EntityClassLibrary.Package;
+using go = GrapeCity.Office.Package;
 
 internal class PackageRelationships
 {
-    public static m ReadRelationships(bi package)
+    public static PartItem ReadRelationships(bi package)
     {
-        m root = new m(string.Empty, string.Empty);
+        PartItem root = new PartItem(string.Empty, string.Empty);
         LoadRelationships(root, package);
         return root;
     }
 
-    private static void LoadRelationships(m part, bi package)
+    private static void LoadRelationships(PartItem part, bi package)
     {
         LoadRelationships(part, package, new HashSet<string>(StringComparer.OrdinalIgnoreCase));
     }
 
-    private static void LoadRelationships(m part, bi package, HashSet<string> loading)
+    private static void LoadRelationships(PartItem part, bi package, HashSet<string> loading)
     {
         if (part == null)
             return;
-        string partPath = part.b() ?? string.Empty;
+        string partPath = part.PartName ?? string.Empty;
         if (!loading.Add(partPath))
             return;
         try
         {
-            var relationships = a2.a(part.b(), package);
+            var relationships = a2.a(part.PartName, package);
             if (relationships != null)
             {
                 foreach (string id in relationships.Keys)
@@ -38,15 +39,15 @@ internal class PackageRelationships
                         return;
                     string targetPath = target[0];
                     if (targetPath.IndexOf('/') != 0 && !IsExternalUri(targetPath))
-                        targetPath = (part.b() == null || part.b().Length == 0 ? "\\" : GetDirectoryName(part.b()) + "\\") + target[0].Replace('/', '\\');
+                        targetPath = (part.PartName == null || part.PartName.Length == 0 ? "\\" : GetDirectoryName(part.PartName) + "\\") + target[0].Replace('/', '\\');
                     string normalizedPath = NormalizePath(targetPath);
-                    var child = new m(normalizedPath, target[1]);
+                    var child = new PartItem(normalizedPath, target[1]);
                     if (!IsExternalUri(normalizedPath))
                         LoadRelationships(child, package, loading);
-                    if (part.d().Contains(id))
-                        part.d()[id] = child;
+                    if (part.Parts.Contains(id))
+                        part.Parts[id] = child;
                     else
-                        part.d().Add(id, child);
+                        part.Parts.Add(id, child);
                 }
             }
         }
@@ -97,7 +98,7 @@ internal class PackageRelationships
         return path;
     }
 
-    public static bool WriteRelationships(m part, go.bne writer)
+    public static bool WriteRelationships(PartItem part, go.bne writer)
     {
         if (part == null || writer == null)
             return false;
@@ -106,20 +107,20 @@ internal class PackageRelationships
         return result;
     }
 
-    private static void SaveRelationships(m part, go.bne writer)
+    private static void SaveRelationships(PartItem part, go.bne writer)
     {
-        if (part == null || part.d() == null || part.d().Count == 0 || writer == null)
+        if (part == null || part.Parts == null || part.Parts.Count == 0 || writer == null)
             return;
-        string directoryName = string.IsNullOrEmpty(part.b()) ? string.Empty : GetDirectoryName(part.b());
-        string fileName = string.IsNullOrEmpty(part.b()) ? string.Empty : GetFileName(part.b());
+        string directoryName = string.IsNullOrEmpty(part.PartName) ? string.Empty : GetDirectoryName(part.PartName);
+        string fileName = string.IsNullOrEmpty(part.PartName) ? string.Empty : GetFileName(part.PartName);
         var targets = new Hashtable();
-        foreach (string id in part.d().Keys)
+        foreach (string id in part.Parts.Keys)
         {
-            var item = part.d()[id] as m;
+            var item = part.Parts[id] as PartItem;
             if (item != null)
             {
                 var target = new string[2];
-                string relativePath = item.b();
+                string relativePath = item.PartName;
                 if (!string.IsNullOrEmpty(directoryName) && GetDirectoryName(relativePath).StartsWith(directoryName))
                     relativePath = relativePath.Remove(0, directoryName.Length + 1);
                 relativePath = relativePath.Replace('\\', '/');
@@ -129,7 +130,7 @@ internal class PackageRelationships
                         relativePath = relativePath.Remove(0, 1);
                 }
                 target[0] = relativePath;
-                target[1] = item.c();
+                target[1] = item.ContentType;
                 if (targets.Contains(id))
                     targets[id] = target;
                 else
