@@ -98,6 +98,7 @@ public class CalcFunctions2Tests
     [InlineData(0.055049, "NEGBINOMDIST", 10.0, 5.0, 0.25)]
     [InlineData(0.692952, "CONFIDENCE", 0.05, 2.5, 50.0)]
     [InlineData(970200.0, "PERMUT", 100.0, 3.0)]
+    [InlineData("#NUM!", "PERMUT", 0.0, 0.0)]
     [InlineData(1.333333, "STANDARDIZE", 42.0, 40.0, 1.5)]
     [InlineData(0.70792892, "ERF", 0.745)]
     [InlineData(0.15729921, "ERFC", 1.0)]

@@ -21,7 +21,7 @@ namespace FarPoint.CalcEngine {
 			}
 		}
 		public override object Evaluate(object[] args) {
-            return CalcHelper.Number(args, x => Math.Truncate(x[0]) < 0.0 || Math.Truncate(x[1]) < 0.0 || Math.Truncate(x[0]) < Math.Truncate(x[1]) ? CalcError.Number : (object)CalcHelper.Product(Math.Truncate(x[0]) - Math.Truncate(x[1]) + 1.0, Math.Truncate(x[0]), 1.0), 0.0, 0.0);
+            return CalcHelper.Number(args, x => Math.Truncate(x[0]) <= 0.0 || Math.Truncate(x[1]) < 0.0 || Math.Truncate(x[0]) < Math.Truncate(x[1]) ? CalcError.Number : (object)CalcHelper.Product(Math.Truncate(x[0]) - Math.Truncate(x[1]) + 1.0, Math.Truncate(x[0]), 1.0), 0.0, 0.0);
 		}
 	}
 }
