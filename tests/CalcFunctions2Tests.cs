@@ -272,6 +272,7 @@ public class CalcFunctions2Tests
     [InlineData("#NUM!", "BESSELY", -1.0, 1.0)]
     [InlineData(0.45359237, "CONVERT", 1.0, "lbm", "kg")]
     [InlineData(2.0, "CONVERT", 6.0, "tsp", "tbs")]
+    [InlineData(22.71741274, "CONVERT", 6.0, "gal", "l")]
     [InlineData(1000.0, "CONVERT", 1.0, "km", "m")]
     public void Engineering(object expected, string name, params object[] args)
     {
