@@ -12,10 +12,10 @@ internal class DrawingPartHelper
     private const int MaxColumns = 16384;
     private const int MaxRows = 1048576;
 
-    public static bool ReadDrawing(IExcelRead reader, CT_OfficeStyleSheet styleSheet, short sheet, m drawingPart, bi package, FarPoint.Excel.ExcelOpenFlags openFlags)
+    public static bool ReadDrawing(IExcelRead reader, CT_OfficeStyleSheet styleSheet, short sheet, PartItem drawingPart, bi package, FarPoint.Excel.ExcelOpenFlags openFlags)
     {
-        CT_Drawing1 drawing = package.b<CT_Drawing1>(drawingPart.b());
-        var images = drawingPart.a("http://schemas.openxmlformats.org/officeDocument/2006/relationships/image");
+        CT_Drawing1 drawing = package.b<CT_Drawing1>(drawingPart.PartName);
+        var images = drawingPart.GetByContentType("http://schemas.openxmlformats.org/officeDocument/2006/relationships/image");
         var bne = package.a();
         if (reader is IOptimizedExcel2)
         {
@@ -24,10 +24,10 @@ internal class DrawingPartHelper
             {
                 var blip = new FarPoint.Excel.Blip()
                 {
-                    Id = drawingPart.b(images[i].b()),
-                    Name = Path.GetFileName(images[i].b())
+                    Id = drawingPart.GetId(images[i].PartName),
+                    Name = Path.GetFileName(images[i].PartName)
                 };
-                var stream = bne.a(images[i].b(), true, true);
+                var stream = bne.a(images[i].PartName, true, true);
                 blip.Stream = stream;
                 blipTable.Add(blip.Id, blip);
             }
@@ -40,22 +40,22 @@ internal class DrawingPartHelper
             {
                 var blip = new FarPoint.Excel.Blip()
                 {
-                    Id = drawingPart.b(images[i].b()),
-                    Name = Path.GetFileName(images[i].b()),
-                    Stream = bne.d(images[i].b())
+                    Id = drawingPart.GetId(images[i].PartName),
+                    Name = Path.GetFileName(images[i].PartName),
+                    Stream = bne.d(images[i].PartName)
                 };
                 blips.Add(blip);
             }
             reader.ExcelSetShapes(sheet, styleSheet, drawing, blips);
         }
-        var charts = drawingPart.a("http://schemas.openxmlformats.org/officeDocument/2006/relationships/chart");
+        var charts = drawingPart.GetByContentType("http://schemas.openxmlformats.org/officeDocument/2006/relationships/chart");
         if (charts != null && charts.Length != 0)
         {
             int chartIndex = 0;
             for (int i = 0; i < (int) charts.Length; i++)
             {
                 var m = charts[i];
-                string str = drawingPart.b(charts[i].b());
+                string str = drawingPart.GetId(charts[i].PartName);
                 string empty = string.Empty;
                 bool flag;
                 object obj;
@@ -69,9 +69,9 @@ internal class DrawingPartHelper
         }
         if ((openFlags & FarPoint.Excel.ExcelOpenFlags.DocumentCachingOnly) == FarPoint.Excel.ExcelOpenFlags.DocumentCachingOnly && drawingPart != null)
         {
-            bne.c(drawingPart.b());
+            bne.c(drawingPart.PartName);
             if (drawing != null && (drawing.absoluteAnchor != null || drawing.oneCellAnchor != null || drawing.twoCellAnchor != null))
-                bne.a(drawingPart.b(), FarPoint.Excel.ExcelXMLHelpers.CreateStreamFromObject(drawing, drawing.GetType()));
+                bne.a(drawingPart.PartName, FarPoint.Excel.ExcelXMLHelpers.CreateStreamFromObject(drawing, drawing.GetType()));
         }
         return true;
     }
