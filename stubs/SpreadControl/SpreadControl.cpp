@@ -787,13 +787,13 @@ SS_EXPORT int32_t SSGetNextNonEmptyRow(HWND hWnd, int32_t row)
         if (r > row && r >= 1 && (next == -1 || r < next))
             next = r;
     };
-    for (auto it = sh.cells.upper_bound(RowCol(row, INT32_MAX)); it != sh.cells.end(); ++it)
+    for (auto it = sh.cells.upper_bound(RowCol(std::max(row, 0), INT32_MAX)); it != sh.cells.end(); ++it)
         if (it->first.second >= 1 && CellHolds(sh, it->first))
         {
             consider(it->first.first);
             break;
         }
-    for (auto it = sh.styles.upper_bound(RowCol(row, INT32_MAX)); it != sh.styles.end(); ++it)
+    for (auto it = sh.styles.upper_bound(RowCol(std::max(row, 0), INT32_MAX)); it != sh.styles.end(); ++it)
         if (it->first.second != 0 && it->second.IsSet())
         {
             consider(it->first.first);
