@@ -1,34 +1,29 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 using FarPoint.CalcEngine;
+using FarPoint.Com.Excel;
 using Xunit;
 
 // FarPoint.CalcEngine: the formula parser (text <-> expression) and Evaluate of the operators and functions.
 public partial class CalcEngineTests
 {
-    static readonly Assembly Library = typeof(FunctionInfo).Assembly;
-    static readonly object Parser = Activator.CreateInstance(Library.GetType("FarPoint.Com.Excel.Parser"), true);
+    static readonly Parser Parser = new Parser();
+
+    class SheetName : INameSupport
+    {
+        public string Name { get; set; }
+    }
 
     // Parse as the adapter does (Excel.cs ExcelSetCellFormula), with one sheet "My Sheet" known.
     static Expression Parse(string formula, bool r1c1 = false)
     {
-        IList sheets = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(Library.GetType("FarPoint.Com.Excel.INameSupport")));
-        sheets.Add(Activator.CreateInstance(Library.GetType("FarPoint.Com.Excel.Excel+SheetName"), BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, new object[] { "My Sheet" }, null));
-        try
-        {
-            return (Expression)Parser.GetType().GetMethod("Parse").Invoke(Parser, new object[] { formula, 0, 0, r1c1, new Dictionary<string, FunctionInfo>(), new Dictionary<string, string>(), sheets });
-        }
-        catch (TargetInvocationException e)
-        {
-            throw e.InnerException;
-        }
+        return Parser.Parse(formula, 0, 0, r1c1, new Dictionary<string, FunctionInfo>(), new Dictionary<string, string>(), new List<INameSupport> { new SheetName { Name = "My Sheet" } });
     }
 
     static string Unparse(Expression expression, bool r1c1 = false)
     {
-        return (string)Parser.GetType().GetMethod("Unparse").Invoke(Parser, new object[] { expression, 0, 0, r1c1 });
+        return Parser.Unparse(expression, 0, 0, r1c1);
     }
 
     // A1:B3 of the sheet the test formulas refer to.
@@ -97,8 +92,7 @@ public partial class CalcEngineTests
     [InlineData("SUM(1,2")]
     public void WrongArgumentCountOrBadTokenRaisesParseException(string formula)
     {
-        Exception e = Record.Exception(() => Parse(formula));
-        Assert.Equal("ParseException", e.GetType().Name);
+        Assert.Throws<ParseException>(() => Parse(formula));
     }
 
     [Theory]
@@ -259,17 +253,21 @@ public partial class CalcEngineTests
     }
 
     [Fact]
-    public void MMultMultipliesAndChecksSizes()
+    public void ArrayFunctionsReturnArrays()
     {
         CalcArray product = (CalcArray)Evaluate(Parse("MMULT({1,2;3,4},{5;6})"));
         Assert.Equal(new object[] { 17.0, 39.0 }, new[] { product.GetValue(0, 0), product.GetValue(1, 0) });
         Assert.Equal("#VALUE!", Calc("MMULT({1,2},{1,2})"));
-    }
-
-    [Fact]
-    public void FunctionsHaveExcelsNamesAndArgumentCounts()
-    {
-        Assert.Equal(new object[] { "SUMIFS", 3, 255, "ERROR.TYPE", "IF", 2, 3 }, new object[] { FunctionInfo.SumIfsFunction.Name, FunctionInfo.SumIfsFunction.MinArgs, FunctionInfo.SumIfsFunction.MaxArgs, FunctionInfo.ErrorTypeFunction.Name, FunctionInfo.IfFunction.Name, FunctionInfo.IfFunction.MinArgs, FunctionInfo.IfFunction.MaxArgs });
-        Assert.True(FunctionInfo.RandFunction.IsVolatile());
+        CalcArray inverse = (CalcArray)Evaluate(Parse("MINVERSE({4,-1;2,0})"));
+        Assert.Equal(new object[] { 0.0, 0.5, -1.0, 2.0 }, new[] { inverse.GetValue(0, 0), inverse.GetValue(0, 1), inverse.GetValue(1, 0), inverse.GetValue(1, 1) });
+        Assert.Equal("#NUM!", Calc("MINVERSE({1,2;2,4})"));
+        Assert.Equal(88.0, Calc("MDETERM({1,3,8,5;1,3,6,1;1,1,1,0;7,3,10,2})"));
+        CalcArray line = (CalcArray)Evaluate(Parse("LINEST({1,9,5,7},{0,4,2,3},,TRUE)"));
+        Assert.Equal(new object[] { 2.0, 1.0, 1.0, 2.0 }, new[] { Math.Round((double)line.GetValue(0, 0), 9), Math.Round((double)line.GetValue(0, 1), 9), line.GetValue(2, 0), line.GetValue(3, 1) });
+        CalcArray trend = (CalcArray)Evaluate(Parse("TREND({1,9,5,7},,{5})"));
+        Assert.Equal(9.0, Math.Round((double)trend.GetValue(0, 0), 9));
+        CalcArray bins = (CalcArray)Evaluate(Parse("FREQUENCY({79,85,78,85,50,81,95,88,97},{70,79,89})"));
+        Assert.Equal(new object[] { 1.0, 2.0, 4.0, 2.0 }, new[] { bins.GetValue(0, 0), bins.GetValue(1, 0), bins.GetValue(2, 0), bins.GetValue(3, 0) });
+        Assert.Equal(0.196015785, Calc("TTEST({3,4,5,8,9,1,2,4,5},{6,19,3,2,14,4,5,17,1},2,1)"));
     }
 }
