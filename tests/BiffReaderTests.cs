@@ -1,0 +1,129 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
+using FarPoint.Excel;
+using Xunit;
+
+// ez, the BIFF8 reader, over files LibreOffice wrote (reader.xls is data/reader.fods converted to "MS Excel 97").
+public class BiffReaderTests
+{
+    // An IExcelBiffRead that records each call as "Name(arg, arg, ...)" and answers true.
+    class Recorder : RealProxy
+    {
+        public readonly List<string> Calls = new List<string>();
+        public readonly List<IExcelXF> Xfs = new List<IExcelXF>();
+        public Recorder() : base(typeof(IExcelBiffRead)) { }
+
+        public override IMessage Invoke(IMessage msg)
+        {
+            IMethodCallMessage call = (IMethodCallMessage) msg;
+            if (call.MethodName == "ExcelSetXF")
+                Xfs.Add((IExcelXF) call.Args[0]);
+            Calls.Add(call.MethodName + "(" + string.Join(", ", call.Args.Select(Text)) + ")");
+            Type type = ((System.Reflection.MethodInfo) call.MethodBase).ReturnType;
+            return new ReturnMessage(type == typeof(bool) ? (object) true : null, null, 0, call.LogicalCallContext, call);
+        }
+
+        static string Text(object arg)
+        {
+            IEnumerable list = arg as IEnumerable;
+            if (arg is string || list == null)
+                return Convert.ToString(arg, System.Globalization.CultureInfo.InvariantCulture);
+            return "[" + string.Join(" ", list.Cast<object>().Select(Text)) + "]";
+        }
+
+        public IExcelBiffRead Reader { get { return (IExcelBiffRead) GetTransparentProxy(); } }
+        public bool Has(string call) { return Calls.Contains(call); }
+    }
+
+    static Stream Workbook(string file)
+    {
+        k storage = new k(null);
+        using (FileStream stream = File.OpenRead(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", file)))
+            Assert.True(storage.c(stream));
+        return storage.f(bm.t);
+    }
+
+    [Fact]
+    public void ReadsAllSheetsCellsFormulasStylesMergesPanesNamesAndNotes()
+    {
+        Recorder rec = new Recorder();
+        ez reader = new ez(rec.Reader, Workbook("reader.xls"));
+        Assert.True(reader.al());
+        Assert.Equal(dm.a, reader.a(ExcelOpenFlags.NoFlagsSet));
+
+        Assert.True(rec.Has("ExcelAddSheet(Sheet1, 0)") && rec.Has("ExcelAddSheet(Sheet2, 0)"));
+        Assert.True(rec.Has("ExcelSetCellValue(0, 0, 0, 1.5)"));          // RK / NUMBER
+        Assert.True(rec.Has("ExcelSetCellValue(0, 1, 0, hello)"));        // LABELSST from the SST
+        Assert.True(rec.Has("ExcelSetCellValue(0, 2, 0, True)"));         // BOOLERR
+        Assert.True(rec.Has("ExcelSetCellValue(0, 3, 0, 43832)"));        // the date 2020-01-02
+        Assert.True(rec.Has("ExcelSetCellValue(1, 0, 0, 2)"));
+        // FORMULA: the cached value, then the tokens as text (3-D reference through EXTERNSHEET, iftab names)
+        Assert.True(rec.Has("ExcelSetCellValue(0, 0, 1, 6.5)"));
+        Assert.True(rec.Has("ExcelSetCellFormula(0, 0, 1, SUM(A1,Sheet2!A1)+ROUND(2.5,0))"));
+        Assert.True(rec.Has("ExcelSetCellValue(0, 1, 1, #DIV/0!)") && rec.Has("ExcelSetCellFormula(0, 1, 1, 1/0)"));
+        Assert.True(rec.Has("ExcelSetCellFormula(0, 2, 1, IF(A3,\"yes\",\"no\"))"));
+        Assert.True(rec.Has("ExcelSetMergeCells(0, 0, 1, 2, 3)"));
+        Assert.True(rec.Has("ExcelSetSelection(0, 3, 0, 0, 1, [0], [0], [0], [0])"));
+        Assert.True(rec.Has("ExcelSetCellNote(0, 0, 0, False, a note)"));
+        Assert.True(rec.Has("ExcelSetCustomNames(-1, [[MyName Sheet1!$A$1:$A$2]])"));
+        Assert.Contains(rec.Calls, c => c.StartsWith("ExcelSetColInfo(0, 0, 0, "));
+        Assert.Contains(rec.Calls, c => c.StartsWith("ExcelSetRowInfo(0, 0, 0, "));
+
+        // XF through XFRecordFormat: a fill and a bold font, from the cells' XF indexes
+        string format = rec.Calls.First(c => c.StartsWith("ExcelSetCellFormat(0, 0, 0, "));
+        IExcelXF filled = rec.Xfs[int.Parse(format.Split(',')[3])];
+        Assert.Equal(System.Drawing.Color.FromArgb(255, 255, 0).ToArgb(), filled.BackForeColor.ToArgb());
+        format = rec.Calls.First(c => c.StartsWith("ExcelSetCellFormat(0, 1, 0, "));
+        Assert.True(rec.Xfs[int.Parse(format.Split(',')[3])].Font.Bold);
+        Assert.NotEmpty(reader.az().GetBlocks());
+    }
+
+    [Fact]
+    public void ReadsOneSheetOrTheSheetNamesOnly()
+    {
+        Recorder rec = new Recorder();
+        Assert.Equal(dm.a, new ez(rec.Reader, Workbook("reader.xls")).a(1, ExcelOpenFlags.NoFlagsSet));
+        Assert.Equal(new[] { "ExcelAddSheet(Sheet2, 0)" }, rec.Calls.Where(c => c.StartsWith("ExcelAddSheet")));
+        Assert.True(rec.Has("ExcelSetCellValue(0, 0, 0, 2)"));
+        Assert.DoesNotContain(rec.Calls, c => c.Contains("hello"));
+
+        rec = new Recorder();
+        ArrayList names = new ArrayList();
+        Assert.Equal(dm.a, new ez(rec.Reader, Workbook("reader.xls")).a(names));
+        Assert.Equal(new[] { "Sheet1", "Sheet2" }, names.Cast<string>());
+        Assert.DoesNotContain(rec.Calls, c => c.StartsWith("ExcelSetCell") || c.StartsWith("ExcelAddSheet"));
+    }
+
+    [Fact]
+    public void EncryptedStreamNeedsItsPasswordAndOtherStreamsAreNoBiff()
+    {
+        // not decrypted (no password): FILEPASS stops the reader
+        Assert.Equal(dm.e, new ez(new Recorder().Reader, Workbook("rc4_pw.xls")).a(ExcelOpenFlags.NoFlagsSet));
+
+        Stream encrypted = Workbook("rc4_pw.xls");
+        Standard97 rc4 = new Standard97(null);
+        rc4.CheckPrtPassword("pw", encrypted);
+        rc4.RC4 = rc4.GetEncryptKey("pw", 0);
+        Assert.True(rc4.Check());
+        Stream plain = rc4.Copy2PrintPassword(encrypted, rc4.DecryptWithoutPassword("pw", encrypted));
+        Recorder rec = new Recorder();
+        ez reader = new ez(rec.Reader, plain);
+        reader.b("pw");
+        Assert.Equal(dm.a, reader.a(ExcelOpenFlags.NoFlagsSet));
+        Assert.True(rec.Has("ExcelSetFilePass()"));
+        Assert.Contains(rec.Calls, c => c.Contains("secret"));
+        reader = new ez(rec.Reader, plain);
+        reader.b("wrong");
+        Assert.Equal(dm.f, reader.a(ExcelOpenFlags.NoFlagsSet));
+
+        Assert.False(new ez(rec.Reader, new MemoryStream(new byte[] { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10 })).al());
+        byte[] truncated = new byte[100];
+        Workbook("reader.xls").Read(truncated, 0, 100);
+        Assert.Throws<ExcelException>(() => new ez(rec.Reader, new MemoryStream(truncated)).a(ExcelOpenFlags.NoFlagsSet));
+    }
+}
