@@ -66,7 +66,11 @@ public class BiffReaderTests
         Assert.True(rec.Has("ExcelSetCellValue(0, 0, 1, 6.5)"));
         Assert.True(rec.Has("ExcelSetCellFormula(0, 0, 1, SUM(A1,Sheet2!A1)+ROUND(2.5,0))"));
         Assert.True(rec.Has("ExcelSetCellValue(0, 1, 1, #DIV/0!)") && rec.Has("ExcelSetCellFormula(0, 1, 1, 1/0)"));
+        Assert.True(rec.Has("ExcelSetCellValue(0, 2, 1, yes)"));          // STRING after FORMULA
         Assert.True(rec.Has("ExcelSetCellFormula(0, 2, 1, IF(A3,\"yes\",\"no\"))"));
+        Assert.True(rec.Has("ExcelSetCellFormula(0, 4, 1, SUM({1,2;3,4}))"));   // array constant
+        Assert.True(rec.Has("ExcelSetCellFormula(0, 5, 1, SUM(MyName))") && rec.Has("ExcelSetCellFormula(0, 6, 1, -A7%)"));
+        Assert.True(rec.Has("ExcelSetCellFormula(0, 4, 2, A5*2)") && rec.Has("ExcelSetCellFormula(0, 6, 2, A7*2)"));   // SHRFMLA
         Assert.True(rec.Has("ExcelSetMergeCells(0, 0, 1, 2, 3)"));
         Assert.True(rec.Has("ExcelSetSelection(0, 3, 0, 0, 1, [0], [0], [0], [0])"));
         Assert.True(rec.Has("ExcelSetCellNote(0, 0, 0, False, a note)"));

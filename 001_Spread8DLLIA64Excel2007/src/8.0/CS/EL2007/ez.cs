@@ -610,10 +610,11 @@ namespace FarPoint.Excel
                         reader.ExcelSetRefMode(index, r.ReadInt16());
                         break;
                     case BiffRec.NUMBER:
-                        Cell(index, rec.Type, r, dataOnly);
-                        break;
                     case RK:
-                        Cell(index, rec.Type, r, dataOnly);
+                    case BiffRec.BLANK:
+                    case BiffRec.LABELSST:
+                    case BiffRec.BOOLERR:
+                        Cell(index, rec.Type, rec.Data, dataOnly);
                         break;
                     case MULRK:
                     case MULBLANK:
@@ -626,19 +627,10 @@ namespace FarPoint.Excel
                             SetCell(index, row, col, ixf, dataOnly, value);
                         }
                         break;
-                    case BiffRec.BLANK:
-                        Cell(index, rec.Type, r, dataOnly);
-                        break;
-                    case BiffRec.LABELSST:
-                        Cell(index, rec.Type, r, dataOnly);
-                        break;
                     case BiffRec.LABEL:
                         LabelRecord label = new LabelRecord();
                         label.Read(R(rec.Data));
                         SetCell(index, label.Cell.rw, label.Cell.col, rec.Data[4] | (rec.Data[5] << 8), dataOnly, label.String.Text);
-                        break;
-                    case BiffRec.BOOLERR:
-                        Cell(index, rec.Type, r, dataOnly);
                         break;
                     case FORMULA:
                         ReadFormula(index, i, rec.Data, shared, dataOnly);
@@ -825,12 +817,11 @@ namespace FarPoint.Excel
         }
 
         /// <summary>A one-cell record: Cell (rw, col, ixfe), then a double (NUMBER), RK, isst (LABELSST), bBoolErr and fError (BOOLERR) or nothing (BLANK).</summary>
-        private void Cell(short index, BiffRec type, BinaryReader r, bool dataOnly)
+        private void Cell(short index, BiffRec type, byte[] data, bool dataOnly)
         {
+            BinaryReader r = R(data);
             Cell cell = new Cell();
             cell.Read(r);
-            r.BaseStream.Position = 4;
-            int ixf = r.ReadUInt16();
             object value = null;
             switch (type)
             {
@@ -848,7 +839,7 @@ namespace FarPoint.Excel
                     value = r.ReadByte() == 0 ? (object) (b != 0) : Error(b);
                     break;
             }
-            SetCell(index, cell.rw, cell.col, ixf, dataOnly, value);
+            SetCell(index, cell.rw, cell.col, data[4] | (data[5] << 8), dataOnly, value);
         }
 
         private void SetCell(short index, int row, int col, int ixf, bool dataOnly, object value)
