@@ -24,10 +24,10 @@ internal class SheetDrawingReader
     private List<FarPoint.Excel.ExcelShape> cameraShapes;
 
     private IExcelBiffRead biffReader;
-    private gj drawingGroup;
+    private DrawingGroupInfo drawingGroup;
     private IList<IBiff8Structure> sortedObjects;
 
-    public SheetDrawingReader(gj drawingGroup, IExcelBiffRead biffReader)
+    public SheetDrawingReader(DrawingGroupInfo drawingGroup, IExcelBiffRead biffReader)
     {
         this.drawingGroup = drawingGroup;
         this.biffReader = biffReader;
@@ -135,13 +135,13 @@ internal class SheetDrawingReader
             }
             int fontIndex = (int) fontIndexes[index];
             fontIndex = 4 < fontIndex ? fontIndex - 1 : fontIndex;
-            if (0 > fontIndex || fontIndex >= drawingGroup.c().Count)
+            if (0 > fontIndex || fontIndex >= drawingGroup.GetShapes().Count)
             {
                 continue;
             }
-            shapes[shapeIndex].Font = (System.Drawing.Font) drawingGroup.c()[fontIndex];
-            int colorIndex = (short) drawingGroup.d()[fontIndex];
-            shapes[shapeIndex].ForeColorStruct.SetColor(gd.a(colorIndex, 255, drawingGroup.f()));
+            shapes[shapeIndex].Font = (System.Drawing.Font) drawingGroup.GetShapes()[fontIndex];
+            int colorIndex = (short) drawingGroup.GetOpenDrawings()[fontIndex];
+            shapes[shapeIndex].ForeColorStruct.SetColor(gd.a(colorIndex, 255, drawingGroup.GetPalette()));
         }
     }
 
@@ -312,7 +312,7 @@ internal class SheetDrawingReader
                 excelShape.BlipId = blip.Value;
                 if (drawingGroup != null)
                 {
-                    excelShape.ImageData = drawingGroup.a(excelShape.BlipId);
+                    excelShape.ImageData = drawingGroup.GetImageData(excelShape.BlipId);
                 }
             }
             else
@@ -324,7 +324,7 @@ internal class SheetDrawingReader
                     excelShape.BlipId = pictureBlip.Value;
                     if (drawingGroup != null)
                     {
-                        excelShape.ImageData = drawingGroup.a(excelShape.BlipId);
+                        excelShape.ImageData = drawingGroup.GetImageData(excelShape.BlipId);
                     }
                 }
             }
@@ -354,7 +354,7 @@ internal class SheetDrawingReader
                 if (lineColor != null)
                 {
                     excelShape.LineColorStruct.SetValue(lineColor.Value);
-                    excelShape.LineColorStruct.Resolve(drawingGroup.f());
+                    excelShape.LineColorStruct.Resolve(drawingGroup.GetPalette());
                     excelShape.IsLinePropertiesSet = true;
                 }
             }
@@ -399,7 +399,7 @@ internal class SheetDrawingReader
                 if (fillColor != null)
                 {
                     excelShape.FillColorStruct.SetValue(fillColor.Value);
-                    excelShape.FillColorStruct.Resolve(drawingGroup.f());
+                    excelShape.FillColorStruct.Resolve(drawingGroup.GetPalette());
                 }
             }
             OfficeArtRGFOPTE.Property fillOpacity =
@@ -413,7 +413,7 @@ internal class SheetDrawingReader
             if (fillBackColor != null)
             {
                 excelShape.FillBackColorStruct.SetValue(fillBackColor.Value);
-                excelShape.FillBackColorStruct.Resolve(drawingGroup.f(), excelShape.FillColorStruct.GetColor());
+                excelShape.FillBackColorStruct.Resolve(drawingGroup.GetPalette(), excelShape.FillColorStruct.GetColor());
             }
             OfficeArtRGFOPTE.Property fillBackOpacity =
                 options.GetProperty((OfficeArtFOPTEOPID) 388);
@@ -541,7 +541,7 @@ internal class SheetDrawingReader
                 if (shadowColor != null)
                 {
                     excelShape.ShadowColorStruct.SetValue(shadowColor.Value);
-                    excelShape.ShadowColorStruct.Resolve(drawingGroup.f());
+                    excelShape.ShadowColorStruct.Resolve(drawingGroup.GetPalette());
                 }
             }
 
