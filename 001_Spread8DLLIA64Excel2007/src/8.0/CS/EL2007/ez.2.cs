@@ -241,7 +241,7 @@ namespace FarPoint.Excel
                         case 0x21:
                         case 0x22:
                             int argc = kind == 0x22 ? r.ReadByte() & 0x7F : -1;
-                            int tab = r.ReadUInt16() & 0x7FFF;
+                            int tab = r.ReadUInt16();
                             string name = tab < iftab.Length ? iftab[tab] : null;
                             if (argc < 0)
                             {

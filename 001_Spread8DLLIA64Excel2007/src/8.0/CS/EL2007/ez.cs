@@ -20,6 +20,7 @@ namespace FarPoint.Excel
         private const BiffRec MULBLANK = (BiffRec) 0x00BE;
         private const BiffRec SHRFMLA = (BiffRec) 0x04BC;
         private const BiffRec FORMULA = (BiffRec) 0x0006;
+        private const BiffRec TABLE = (BiffRec) 0x0236;
 
         /// <summary>The reader over the Workbook stream; XFRecordFormat reads an XF body through it.</summary>
         internal BinaryReader dzc;
@@ -229,6 +230,7 @@ namespace FarPoint.Excel
                 }
             }
             short xfIndex = 0;
+            cache.GetRecords().Add(new UndefinedBiff8Structure(records[0].Data.Length, records[0].Type, records[0].Data));
             for (int i = 1; i < records.Count; i++)
             {
                 Rec rec = records[i];
@@ -304,16 +306,39 @@ namespace FarPoint.Excel
                         break;
                     case BiffRec.SUPBOOK:
                         ReadSupBook(r);
+                        if (data)
+                        {
+                            reader.ExcelSetSupbook((short) (rec.Data[0] | (rec.Data[1] << 8)), rec.Data);
+                        }
                         break;
                     case BiffRec.EXTERNNAME:
                         r.ReadBytes(6);
-                        supBooks[supBooks.Count - 1].ExternNames.Add(ShortString(r));
+                        string externName = ShortString(r);
+                        supBooks[supBooks.Count - 1].ExternNames.Add(externName);
+                        if (data)
+                        {
+                            reader.ExcelSetExternName(externName);
+                        }
                         break;
                     case BiffRec.EXTERNSHEET:
                         int count = r.ReadUInt16();
                         for (int j = 0; j < count; j++)
                         {
-                            xti.Add(new int[] { r.ReadUInt16(), r.ReadInt16(), r.ReadInt16() });
+                            int[] item = new int[] { r.ReadUInt16(), r.ReadInt16(), r.ReadInt16() };
+                            xti.Add(item);
+                            SupBook book = item[0] < supBooks.Count ? supBooks[item[0]] : null;
+                            if (!data || book == null)
+                            {
+                                continue;
+                            }
+                            if (book.Self)
+                            {
+                                reader.ExcelSetExternSheet2((short) item[1], (short) item[2]);
+                            }
+                            else if (item[1] >= 0 && item[2] < book.SheetNames.Length)
+                            {
+                                reader.ExcelSetExternSheet2(book.Path, book.SheetNames[item[1]], book.SheetNames[item[2]]);
+                            }
                         }
                         break;
                     case BiffRec._NAME:
@@ -871,9 +896,11 @@ namespace FarPoint.Excel
                 {
                     case 0:
                         value = null;
-                        if (i + 1 < records.Count && records[i + 1].Type == BiffRec.STRING)
+                        // FORMULA, then SHRFMLA / ARRAY / TABLE, then STRING (MS-XLS 2.1.7.20.5)
+                        int next = i + 1 < records.Count && (records[i + 1].Type == SHRFMLA || records[i + 1].Type == ARRAY || records[i + 1].Type == TABLE) ? i + 2 : i + 1;
+                        if (next < records.Count && records[next].Type == BiffRec.STRING)
                         {
-                            BinaryReader s = R(records[i + 1].Data);
+                            BinaryReader s = R(records[next].Data);
                             XLUnicodeString text = new XLUnicodeString();
                             text.Read(s);
                             value = text.Text;
@@ -908,13 +935,26 @@ namespace FarPoint.Excel
                     byte[] copy = new byte[body.Length - at];
                     Array.Copy(body, at, copy, 0, copy.Length);
                     shared[key] = copy;
+                    int cceShared = copy[0] | (copy[1] << 8);
+                    byte[] rgce = new byte[cceShared], rgcb = new byte[copy.Length - 2 - cceShared];
+                    Array.Copy(copy, 2, rgce, 0, rgce.Length);
+                    Array.Copy(copy, 2 + cceShared, rgcb, 0, rgcb.Length);
+                    int rowFirst = body[0] | (body[1] << 8), rowLast = body[2] | (body[3] << 8);
+                    if (records[i + 1].Type == SHRFMLA)
+                    {
+                        reader.ExcelSetSharedFormula(index, rowFirst, rowLast, body[4], body[5], rgce, rgcb);
+                    }
+                    else
+                    {
+                        reader.ExcelSetArrayFormula(index, rowFirst, rowLast, body[4], body[5], rgce, rgcb);
+                    }
                 }
-                byte[] rgce;
-                if (!shared.TryGetValue(key, out rgce))
+                byte[] tokens;
+                if (!shared.TryGetValue(key, out tokens))
                 {
                     return;
                 }
-                formula = Formula(rgce, 2, rgce[0] | (rgce[1] << 8), row, col, true);
+                formula = Formula(tokens, 2, tokens[0] | (tokens[1] << 8), row, col, true);
             }
             else
             {
