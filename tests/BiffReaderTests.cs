@@ -125,9 +125,11 @@ public class BiffReaderTests
         reader.b("wrong");
         Assert.Equal(dm.f, reader.a(ExcelOpenFlags.NoFlagsSet));
 
+        // not BIFF, or cut inside a record: al() fails (ExcelFileHandler then throws BiffStreamError)
         Assert.False(new ez(rec.Reader, new MemoryStream(new byte[] { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10 })).al());
         byte[] truncated = new byte[100];
         Workbook("reader.xls").Read(truncated, 0, 100);
+        Assert.False(new ez(rec.Reader, new MemoryStream(truncated)).al());
         Assert.Throws<ExcelException>(() => new ez(rec.Reader, new MemoryStream(truncated)).a(ExcelOpenFlags.NoFlagsSet));
     }
 }

@@ -89,34 +89,34 @@ namespace FarPoint.Excel
             this.password = password;
         }
 
-        /// <summary>True when the stream starts with a BIFF8 BOF record.</summary>
+        /// <summary>True when the stream starts with a BIFF8 BOF record and its records end where it ends.</summary>
         internal bool al()
         {
-            try
+            records = new List<Rec>();
+            stream.Seek(0L, SeekOrigin.Begin);
+            g1 header = new g1();
+            while (stream.Position + 4 <= stream.Length)
             {
-                stream.Seek(0L, SeekOrigin.Begin);
-                if (stream.Length < 8)
-                {
-                    return false;
-                }
-                g1 header = new g1();
+                Rec rec = new Rec();
+                rec.Position = stream.Position;
                 header.a(dzc);
-                if (header.dyb != BiffRec.BOF || header.b < 8 || stream.Length < 4 + header.b)
+                rec.Type = header.dyb;
+                rec.Data = dzc.ReadBytes((ushort) header.b);
+                if (rec.Data.Length < (ushort) header.b)
                 {
+                    records = null;
                     return false;
                 }
-                BOF bof = new BOF();
-                bof.Read(dzc);
-                return bof.vers == (ushort) 0x0600;
+                records.Add(rec);
             }
-            catch (EndOfStreamException)
+            if (records.Count == 0 || records[0].Type != BiffRec.BOF || records[0].Data.Length < 16)
             {
+                records = null;
                 return false;
             }
-            finally
-            {
-                stream.Seek(0L, SeekOrigin.Begin);
-            }
+            BOF bof = new BOF();
+            bof.Read(R(records[0].Data));
+            return bof.vers == (ushort) 0x0600;
         }
 
         /// <summary>Reads all worksheets.</summary>
@@ -145,7 +145,10 @@ namespace FarPoint.Excel
 
         private dm a(int only, ExcelOpenFlags flags, ArrayList sheetNames)
         {
-            ReadRecords();
+            if (records == null && !al())
+            {
+                throw new ExcelException("Not a BIFF8 stream", ExcelExceptionCode.BiffStreamError);
+            }
             bool data = (flags & ExcelOpenFlags.DocumentCachingOnly) == 0;
             bool dataOnly = (flags & ExcelOpenFlags.DataOnly) != 0;
             dm status = ReadGlobals(data && sheetNames == null, dataOnly);
@@ -187,26 +190,6 @@ namespace FarPoint.Excel
                 ReadSheet(s, data && s.Index >= 0, dataOnly);
             }
             return dm.a;
-        }
-
-        private void ReadRecords()
-        {
-            records = new List<Rec>();
-            stream.Seek(0L, SeekOrigin.Begin);
-            g1 header = new g1();
-            while (stream.Position + 4 <= stream.Length)
-            {
-                Rec rec = new Rec();
-                rec.Position = stream.Position;
-                header.a(dzc);
-                rec.Type = header.dyb;
-                rec.Data = dzc.ReadBytes((ushort) header.b);
-                if (rec.Data.Length < (ushort) header.b)
-                {
-                    throw new ExcelException("BIFF record past the end of the stream", ExcelExceptionCode.BiffStreamError);
-                }
-                records.Add(rec);
-            }
         }
 
         private static BinaryReader R(byte[] data)
