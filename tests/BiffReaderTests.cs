@@ -87,6 +87,43 @@ public class BiffReaderTests
         Assert.NotEmpty(reader.az().GetBlocks());
     }
 
+    static void Record(BinaryWriter w, int type, params object[] fields)
+    {
+        MemoryStream body = new MemoryStream();
+        BinaryWriter b = new BinaryWriter(body);
+        foreach (object f in fields)
+            if (f is string) { b.Write((short) ((string) f).Length); b.Write((byte) 0); b.Write(System.Text.Encoding.ASCII.GetBytes((string) f)); }
+            else if (f is uint) b.Write((uint) f);
+            else if (f is byte[]) b.Write((byte[]) f);
+            else b.Write(Convert.ToInt16(f));
+        w.Write((short) type);
+        w.Write((short) body.Length);
+        w.Write(body.ToArray());
+    }
+
+    [Fact]
+    public void FrozenPaneOfWindow2AndLabel()
+    {
+        // globals: BOF, BOUNDSHEET (the sheet "Sheet 1" at 43), EOF; the sheet: BOF, WINDOW2 (frozen), PANE, LABEL, EOF
+        MemoryStream stream = new MemoryStream();
+        BinaryWriter w = new BinaryWriter(stream);
+        Record(w, 0x809, 0x600, 5, 0, 0, 0, 0, 0, 0);
+        Record(w, 0x85, 43u, 0, 7, System.Text.Encoding.ASCII.GetBytes("Sheet 1"));   // hsState, dt; cch, fHighByte
+        Record(w, 0x0A);
+        Assert.Equal(43, stream.Length);
+        Record(w, 0x809, 0x600, 0x10, 0, 0, 0, 0, 0, 0);
+        Record(w, 0x23E, 0x06 | 0x08, 2, 1, 64, 0, 0, 0, 0, 0);
+        Record(w, 0x41, 1, 2, 2, 1, 0);
+        Record(w, 0x204, 1, 2, 15, "text");
+        Record(w, 0x0A);
+        Recorder rec = new Recorder();
+        Assert.Equal(dm.a, new ez(rec.Reader, new MemoryStream(stream.ToArray())).a(ExcelOpenFlags.NoFlagsSet));
+        Assert.True(rec.Has("ExcelAddSheet(Sheet 1, 0)"));
+        Assert.True(rec.Has("ExcelSetPane(0, 1, 2, 2, 1, 0, True)") && rec.Has("ExcelSetTopLeft(0, 2, 1)"));
+        Assert.True(rec.Has("ExcelSetDisplayElements(0, False, False, True, True, False)"));
+        Assert.True(rec.Has("ExcelSetCellValue(0, 1, 2, text)"));
+    }
+
     [Fact]
     public void ReadsOneSheetOrTheSheetNamesOnly()
     {
