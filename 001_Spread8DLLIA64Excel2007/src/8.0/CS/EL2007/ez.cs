@@ -21,6 +21,7 @@ namespace FarPoint.Excel
         private const BiffRec SHRFMLA = (BiffRec) 0x04BC;
         private const BiffRec FORMULA = (BiffRec) 0x0006;
         private const BiffRec TABLE = (BiffRec) 0x0236;
+        private const BiffRec BOOKBOOL = (BiffRec) 0x00DA;
 
         /// <summary>The reader over the Workbook stream; XFRecordFormat reads an XF body through it.</summary>
         internal BinaryReader dzc;
@@ -326,6 +327,12 @@ namespace FarPoint.Excel
                         break;
                     case BiffRec._NAME:
                         ReadName(r);
+                        break;
+                    case BOOKBOOL:
+                        if (data)
+                        {
+                            reader.ExcelSetSaveExtLinks((r.ReadUInt16() & 1) == 0);
+                        }
                         break;
                     case BiffRec.PASSWORD:
                         if (data)
