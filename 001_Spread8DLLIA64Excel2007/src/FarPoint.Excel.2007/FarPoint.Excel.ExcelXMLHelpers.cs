@@ -548,7 +548,7 @@ namespace FarPoint.Excel
                 }
                 else
                 {
-                    r = ExcelIndexedColors.GetIndexedColor((int)ctColor.indexed);
+                    r = gd.a((int)ctColor.indexed);
                 }
             }
 
@@ -2448,25 +2448,25 @@ namespace FarPoint.Excel
             {
                 if (ctborder.right != null)
                 {
-                    border.Right = ExcelBorderHelper.GetBorderLine(ctborder.right, themeColors, indexedRgbColors, product);
+                    border.Right = ExcelXMLIO.GetXLSIOBorder(ctborder.right, themeColors, indexedRgbColors, product);
                     colors[2] = border.Right.Color;
                     styles[2] = border.Right.Style;
                 }
                 if (ctborder.left != null)
                 {
-                    border.Left = ExcelBorderHelper.GetBorderLine(ctborder.left, themeColors, indexedRgbColors, product);
+                    border.Left = ExcelXMLIO.GetXLSIOBorder(ctborder.left, themeColors, indexedRgbColors, product);
                     colors[0] = border.Left.Color;
                     styles[0] = border.Left.Style;
                 }
                 if (ctborder.top != null)
                 {
-                    border.Top = ExcelBorderHelper.GetBorderLine(ctborder.top, themeColors, indexedRgbColors, product);
+                    border.Top = ExcelXMLIO.GetXLSIOBorder(ctborder.top, themeColors, indexedRgbColors, product);
                     colors[1] = border.Top.Color;
                     styles[1] = border.Top.Style;
                 }
                 if (ctborder.bottom != null)
                 {
-                    border.Bottom = ExcelBorderHelper.GetBorderLine(ctborder.bottom, themeColors, indexedRgbColors, product);
+                    border.Bottom = ExcelXMLIO.GetXLSIOBorder(ctborder.bottom, themeColors, indexedRgbColors, product);
                     colors[3] = border.Bottom.Color;
                     styles[3] = border.Bottom.Style;
                 }
@@ -2765,7 +2765,7 @@ namespace FarPoint.Excel
 
             if (xf.BorderSet)
             {
-               FarPoint.Excel.EntityClassLibrary.SpreadsheetML.CT_Border ctborder = ExcelBorderHelper.GetCTBorderByXF(xf);
+               FarPoint.Excel.EntityClassLibrary.SpreadsheetML.CT_Border ctborder = ExcelXMLIO.GetCT_BorderFromStyle(xf);
                 dxf.border = ctborder;
             }
 
