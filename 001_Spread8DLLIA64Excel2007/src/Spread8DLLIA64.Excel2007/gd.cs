@@ -67,5 +67,83 @@ namespace FarPoint.Excel
             }
             return best;
         }
+
+        /// <summary>A copy of the default palette ([entry, r/g/b], 56 entries), for a workbook that may change it.</summary>
+        internal static byte[,] c()
+        {
+            byte[,] palette = new byte[defaultPalette.Length, 3];
+            for (int i = 0; i < defaultPalette.Length; i++)
+            {
+                palette[i, 0] = (byte) (defaultPalette[i] >> 16);
+                palette[i, 1] = (byte) (defaultPalette[i] >> 8);
+                palette[i, 2] = (byte) defaultPalette[i];
+            }
+            return palette;
+        }
+
+        /// <summary>
+        /// The index of a colour in a workbook palette, adding it when missing: an entry with the same RGB is used
+        /// (and marked used); otherwise the last entry not used yet takes the colour (changed is set, so the
+        /// PALETTE record is written); when all are used, the nearest entry. defaultIndex for no colour.
+        /// </summary>
+        internal static int a(ref int added, byte[,] palette, bool[] used, ref bool changed, Color color, int defaultIndex)
+        {
+            if (color.IsEmpty)
+            {
+                return defaultIndex;
+            }
+            int count = palette.GetLength(0);
+            for (int i = 0; i < count; i++)
+            {
+                if (palette[i, 0] == color.R && palette[i, 1] == color.G && palette[i, 2] == color.B)
+                {
+                    used[i] = true;
+                    return i + 8;
+                }
+            }
+            for (int i = count - 1 - added; i >= 0; i--)
+            {
+                if (!used[i])
+                {
+                    palette[i, 0] = color.R;
+                    palette[i, 1] = color.G;
+                    palette[i, 2] = color.B;
+                    used[i] = true;
+                    added = count - i;
+                    changed = true;
+                    return i + 8;
+                }
+            }
+            int best = defaultIndex;
+            int bestDistance = int.MaxValue;
+            for (int i = 0; i < count; i++)
+            {
+                int dr = palette[i, 0] - color.R;
+                int dg = palette[i, 1] - color.G;
+                int db = palette[i, 2] - color.B;
+                int distance = dr * dr + dg * dg + db * db;
+                if (distance < bestDistance)
+                {
+                    bestDistance = distance;
+                    best = i + 8;
+                }
+            }
+            return best;
+        }
+
+        /// <summary>The 16-bit password verifier of MS-XLS 2.2.9 over the password's bytes, little-endian; 0 for none.</summary>
+        internal static byte[] b(byte[] password)
+        {
+            int hash = 0;
+            if (password != null && password.Length > 0)
+            {
+                for (int i = password.Length - 1; i >= 0; i--)
+                {
+                    hash = (((hash >> 14) & 0x01) | ((hash << 1) & 0x7FFF)) ^ password[i];
+                }
+                hash = (((hash >> 14) & 0x01) | ((hash << 1) & 0x7FFF)) ^ password.Length ^ 0xCE4B;
+            }
+            return System.BitConverter.GetBytes((ushort) hash);
+        }
     }
 }

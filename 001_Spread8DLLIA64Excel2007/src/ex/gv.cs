@@ -4,9 +4,9 @@ using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using System.Reflection;
-namespace FarPoint.Excel
-{
-	partial class DrawingShape
+using FarPoint.Excel;
+
+	partial class gv
 	{
 		private static dn[] BuildShapes(IList<OfficeArtSpContainer> shapes, IList<IBiff8Structure> records, IList<int> objIndices, IList<IBiff8Structure> textRecords)
 		{
@@ -534,4 +534,3 @@ namespace FarPoint.Excel
 			}
 		}
 	}
-}

@@ -374,7 +374,7 @@ internal partial class gv
 
     private List<Lbl> b()
     {
-        return this.b(null);
+        return this.b((ArrayList)null);
     }
 
     private List<Lbl> b(ArrayList sheetOrder)

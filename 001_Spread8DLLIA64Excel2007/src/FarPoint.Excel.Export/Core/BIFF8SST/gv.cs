@@ -7,9 +7,8 @@ using System.IO;
 using System.Security.Permissions;
 using System.Text;
 using System.Windows.Forms;
+using FarPoint.Excel;
 
-namespace FarPoint.Excel
-{
     internal partial class gv
     {
         internal bool a(short sheet, MemoryStream stream)
@@ -23,10 +22,10 @@ namespace FarPoint.Excel
             ArrayList[] operators = null;
             int formatCount = 0;
             ebq.ExcelGetConditionalFormats(sheet, ref rowRanges, ref columnRanges, ref formats, ref firstFormulas, ref secondFormulas, ref operators);
-            if (!(ebq is IExcelBiffWrite3) || ((IExcelBiffWrite3)ebq).IsExistOldConditionalFormat(sheet))
+            if (formats != null && (!(ebq is IExcelBiffWrite3) || ((IExcelBiffWrite3)ebq).IsExistOldConditionalFormat(sheet)))
             {
-                this.a(ref rowRanges, ref columnRanges, ref formats, ref firstFormulas, ref secondFormulas, ref operators);
-                this.b(ref rowRanges, ref columnRanges, ref formats, ref firstFormulas, ref secondFormulas, ref operators);
+                this.ExpandRanges(ref rowRanges, ref columnRanges, ref formats, ref firstFormulas, ref secondFormulas, ref operators);
+                this.MergeDuplicateRanges(ref rowRanges, ref columnRanges, ref formats, ref firstFormulas, ref secondFormulas, ref operators);
             }
             if (formats != null)
             {
@@ -936,4 +935,3 @@ namespace FarPoint.Excel
             return true;
         }
     }
-}

@@ -1,0 +1,433 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Resources;
+using FarPoint.Excel;
+
+/// <summary>
+/// The BIFF8 workbook writer: the core of gv (state, constructor, driver). The record writers are in the other
+/// parts. It writes the Workbook stream of MS-XLS 2.1.7 onto the stream it is given: the globals substream, then
+/// one worksheet substream per sheet; the caller puts it into a compound file (and encrypts it after FILEPASS).
+/// </summary>
+internal partial class gv
+{
+    private IExcelBiffWrite ebq;
+    private BiffStreamWriter ebv;
+    private Stream ebu;
+    private ResourceManager ebp;
+    private ArrayList ebx = new ArrayList();
+    private Hashtable eby = new Hashtable();
+    private short ebz;
+    private short eca;
+    private short ecb = -1;
+    private bool ecf;
+    private int eci;
+    private bool ecj;
+    private bool[] eck;
+    private byte[,] ecl;
+    private SubstreamContainer ecc;
+    private bool ecd;
+    private bool ece;
+    private short ae;
+    private bool av;
+    private ExcelHelper au;
+    private Hashtable aw = new Hashtable();
+    private Dictionary<short, int> ap = new Dictionary<short, int>();
+    private List<short> al = new List<short>();
+    private List<OBJ> an = new List<OBJ>();
+
+    internal gv(IExcelBiffWrite writer, Stream stream)
+    {
+        this.ebq = writer;
+        this.ebu = stream;
+        this.ebv = new BiffStreamWriter(stream);
+        this.ebp = new FarPoint.Localization.LocalizationResourceManager("ExcelStrings", typeof(gv).Assembly);
+        this.ecl = gd.c();
+        this.eck = new bool[this.ecl.GetLength(0)];
+    }
+
+    /// <summary>The kept file has a VBA project: its CODENAME records are written again.</summary>
+    internal void a(bool hasVbaProject)
+    {
+        this.ecd = hasVbaProject;
+    }
+
+    /// <summary>The records kept from the file that was opened (DocumentCaching).</summary>
+    internal void a(SubstreamContainer cache)
+    {
+        this.ecc = cache;
+    }
+
+    internal SubstreamContainer n()
+    {
+        return this.ecc;
+    }
+
+    /// <summary>Writes a FILEPASS record (RC4) after the globals BOF, so that the stream gets encrypted.</summary>
+    internal void b(bool encrypt)
+    {
+        this.ece = encrypt;
+    }
+
+    /// <summary>Writes the workbook: the globals substream, then each sheet.</summary>
+    internal bool a(ExcelSaveFlags flags)
+    {
+        this.ecf = (flags & ExcelSaveFlags.DataOnly) == ExcelSaveFlags.DataOnly;
+        short sheetCount = 0;
+        this.ebq.ExcelGetSheetCount(ref sheetCount);
+        this.eca = sheetCount;
+        g1 header = new g1();
+        header.dyb = BiffRec.BOF;
+        this.a(header, (object) null);
+        if (this.ece)
+        {
+            header = new g1();
+            header.dyb = BiffRec.FILEPASS;
+            header.b = 54;
+            this.a(header);
+        }
+        if (this.ecd && this.ecc != null)
+        {
+            foreach (IBiff8Structure codeName in BiffRecordFinder.FindAll(this.ecc.GetRecords(), BiffRec.CODENAME))
+            {
+                this.ebv.a(codeName);
+            }
+        }
+        this.b(this.ebu);
+        header = new g1();
+        header.dyb = BiffRec.WINDOW1;
+        header.b = 18;
+        this.b(header);
+        this.c();
+
+        MemoryStream[] sheets = new MemoryStream[this.eca];
+        for (short sheet = 0; sheet < this.eca; sheet++)
+        {
+            sheets[sheet] = this.a(sheet, flags);
+        }
+        if (this.ecj)
+        {
+            header = new g1();
+            header.dyb = BiffRec.PALETTE;
+            header.b = (short) (2 + this.ecl.GetLength(0) * 4);
+            this.ebv.a(header);
+            this.ebv.a((short) this.ecl.GetLength(0));
+            for (int i = 0; i < this.ecl.GetLength(0); i++)
+            {
+                this.ebv.a(new byte[] { this.ecl[i, 0], this.ecl[i, 1], this.ecl[i, 2], 0 });
+            }
+        }
+        this.a(PivotDataType.Cache);
+
+        MemoryStream[] names = new MemoryStream[this.eca];
+        bool[] hidden = new bool[this.eca];
+        long boundSheetsLength = 0;
+        for (short sheet = 0; sheet < this.eca; sheet++)
+        {
+            string name = this.ebq.ExcelGetSheetInfo(sheet, ref hidden[sheet]);
+            names[sheet] = new MemoryStream();
+            this.a(name, false, false, false, false, names[sheet], (short) 1);
+            boundSheetsLength += 10 + names[sheet].Length;
+        }
+        MemoryStream nameRecords = new MemoryStream();
+        this.WriteNames(ref nameRecords);
+        if (nameRecords.Length == 0)
+        {
+            this.WriteExternSheet(ref nameRecords);
+        }
+        MemoryStream sharedStrings = null;
+        this.a(ref sharedStrings);
+        long position = this.ebu.Position + boundSheetsLength + nameRecords.Length + (sharedStrings == null ? 0 : sharedStrings.Length) + 4;
+        for (short sheet = 0; sheet < this.eca; sheet++)
+        {
+            header = new g1();
+            header.dyb = BiffRec.BOUNDSHEET;
+            header.b = 6;
+            this.a(header, (int) position, names[sheet], hidden[sheet]);
+            position += sheets[sheet].Length;
+        }
+        this.ebv.a(nameRecords);
+        if (sharedStrings != null)
+        {
+            this.ebv.a(sharedStrings);
+        }
+        header = new g1();
+        header.dyb = BiffRec.EOF;
+        this.a(header, (object) null);
+        for (short sheet = 0; sheet < this.eca; sheet++)
+        {
+            this.ebv.a(sheets[sheet]);
+        }
+        return true;
+    }
+
+    /// <summary>
+    /// The formatting records: FONT (one per font and colour of the formats), FORMAT (the formats' own number
+    /// formats, numbered from 164), XF (15 style XFs, the default cell XF 15, the built-in styles' XFs 16 to 20,
+    /// then one per format from 21 on, which is how the cell writer numbers them) and STYLE.
+    /// </summary>
+    private void c()
+    {
+        ArrayList formats = new ArrayList();
+        this.ebq.ExcelGetFormats(formats);
+        if (formats.Count == 0)
+        {
+            formats.Add(new ExcelXFormat());
+        }
+        ArrayList fonts = new ArrayList();
+        ArrayList fontColors = new ArrayList();
+        Hashtable formatIds = new Hashtable();
+        List<string> formatTexts = new List<string>();
+        foreach (IExcelXF format in formats)
+        {
+            int fontIndex = a(format.Font, format.ForeColor, fonts, fontColors);
+            if (fontIndex == -1)
+            {
+                fonts.Add(format.Font);
+                fontColors.Add(format.ForeColor);
+                fontIndex = fonts.Count - 1;
+            }
+            format.FontID = (short) fontIndex;
+            if (format.FormatID < 0)
+            {
+                if (format.Format == null)
+                {
+                    format.FormatID = 0;
+                }
+                else
+                {
+                    if (!formatIds.ContainsKey(format.Format))
+                    {
+                        formatIds.Add(format.Format, (short) (164 + formatTexts.Count));
+                        formatTexts.Add(format.Format);
+                    }
+                    format.FormatID = (short) formatIds[format.Format];
+                }
+            }
+        }
+        this.a((IList) fonts, (IList) fontColors);
+        for (int i = 0; i < fonts.Count; i++)
+        {
+            g1 header = new g1();
+            header.dyb = BiffRec.FONT;
+            header.b = 14;
+            this.a(header, (Font) fonts[i], (Color) fontColors[i]);
+        }
+        for (int i = 0; i < formatTexts.Count; i++)
+        {
+            this.a((short) (164 + i), formatTexts[i]);
+        }
+        IExcelXF normal = (IExcelXF) formats[0];
+        for (int i = 0; i < 15; i++)
+        {
+            this.a(normal, true);
+        }
+        this.a(normal, false);
+        foreach (short builtInFormat in new short[] { 43, 41, 44, 42, 9 })
+        {
+            ExcelXFormat style = new ExcelXFormat();
+            style.FontID = normal.FontID;
+            style.FormatID = builtInFormat;
+            style.Locked = true;
+            this.a(style, true);
+        }
+        for (int i = 1; i < formats.Count; i++)
+        {
+            this.a((IExcelXF) formats[i], false);
+        }
+        this.i();
+    }
+
+    /// <summary>One worksheet substream, in the record order of MS-XLS 2.1.7.20.5.</summary>
+    private MemoryStream a(short sheet, ExcelSaveFlags flags)
+    {
+        MemoryStream stream = new MemoryStream();
+        bool protection = this.ebq is IProtectionSupport;
+        g1 header = new g1();
+        header.dyb = BiffRec.BOF;
+        this.a(header, (object) stream);
+        this.a(BiffRec.INDEX, 16, stream, sheet);
+        this.a(BiffRec.CALCMODE, 2, stream, sheet);
+        this.a(BiffRec.CALCCOUNT, 2, stream, sheet);
+        this.a(BiffRec.REFMODE, 2, stream, sheet);
+        this.a(BiffRec.ITERATION, 2, stream, sheet);
+        this.a(BiffRec.DELTA, 8, stream, sheet);
+        this.a(BiffRec.SAVERECALC, 2, stream, sheet);
+        if (!this.ecf)
+        {
+            this.a(BiffRec.PRINTHEADERS, 2, stream, sheet);
+            this.a(BiffRec.PRINTGRIDLINES, 2, stream, sheet);
+        }
+        header = new g1();
+        header.dyb = BiffRec.DEFAULTROWHEIGHT;
+        header.b = 4;
+        this.a(header, (object) stream, (object) sheet, (object) flags);
+        this.a(BiffRec.WSBOOL, 2, stream, sheet);
+        if (!this.ecf)
+        {
+            this.a(BiffRec.HEADER, 0, stream, sheet);
+            this.a(BiffRec.FOOTER, 0, stream, sheet);
+            this.a(BiffRec.HCENTER, 2, stream, sheet);
+            this.a(BiffRec.VCENTER, 2, stream, sheet);
+            this.a(BiffRec.HORIZONTALPAGEBREAKS, 0, stream, sheet);
+            this.a(BiffRec.VERTICALPAGEBREAKS, 0, stream, sheet);
+            this.a(BiffRec.LEFTMARGIN, 8, stream, sheet);
+            this.a(BiffRec.TOPMARGIN, 8, stream, sheet);
+            this.a(BiffRec.RIGHTMARGIN, 8, stream, sheet);
+            this.a(BiffRec.BOTTOMMARGIN, 8, stream, sheet);
+            this.a(BiffRec.SETUP, 34, stream, sheet);
+            if (protection)
+            {
+                this.e(stream, sheet);
+            }
+            else
+            {
+                this.a(BiffRec.PROTECT, 2, stream, sheet);
+                this.a(BiffRec.OBJPROTECT, 2, stream, sheet);
+            }
+        }
+        this.a(BiffRec.DEFCOLWIDTH, 2, stream, sheet);
+        ArrayList rows = new ArrayList();
+        ArrayList columns = new ArrayList();
+        this.a(sheet, (ArrayList) null, rows);
+        this.a(sheet, columns, (ArrayList) null);
+        this.WriteCells(sheet, stream, rows, columns, flags);
+        this.a(BiffRec.GUTS, 8, stream, sheet);
+        this.a(sheet, PivotDataType.Definition, stream);
+        this.a(BiffRec.WINDOW2, 18, stream, sheet);
+        if (!this.ecf)
+        {
+            this.a(BiffRec.PANE, 10, stream, sheet);
+            this.a(BiffRec.SCL, 4, stream, sheet);
+            this.WriteSelections(sheet, stream);
+            this.a(BiffRec.MERGECELLS, 0, stream, sheet);
+        }
+        this.a(sheet, stream);
+        if (this.ecd)
+        {
+            WorkbookBlock block = this.b(sheet);
+            if (block != null)
+            {
+                foreach (IBiff8Structure codeName in BiffRecordFinder.FindAll(block.GetRecords(), BiffRec.CODENAME))
+                {
+                    fu.a(codeName, stream);
+                }
+            }
+        }
+        this.c(sheet, stream);
+        header = new g1();
+        header.dyb = BiffRec.EOF;
+        this.a(header, (object) stream);
+        return stream;
+    }
+
+    /// <summary>A record of the sheet writers' dispatch (m) with its fixed length.</summary>
+    private void a(BiffRec type, short length, MemoryStream stream, short sheet)
+    {
+        g1 header = new g1();
+        header.dyb = type;
+        header.b = length;
+        this.m(header, stream, sheet);
+    }
+
+    /// <summary>The drawing group (MSODRAWINGGROUP) kept from the opened file, or null.</summary>
+    private OfficeArtDggContainer l()
+    {
+        if (this.ecc == null)
+        {
+            return null;
+        }
+        MemoryStream data = new MemoryStream();
+        foreach (IBiff8Structure record in BiffRecordFinder.FindAll(this.ecc.GetRecords(), BiffRec.MSODRAWINGGROUP))
+        {
+            byte[] bytes = ((MsoDrawingGroup) record).rgChildRec;
+            if (bytes != null)
+            {
+                data.Write(bytes, 0, bytes.Length);
+            }
+        }
+        if (data.Length == 0)
+        {
+            return null;
+        }
+        data.Position = 0;
+        OfficeArtDggContainer container = new OfficeArtDggContainer();
+        container.Read(new BinaryReader(data));
+        return container;
+    }
+
+    /// <summary>
+    /// The OLE objects and controls kept from the opened file on a sheet: its MSODRAWING records read as one
+    /// drawing, groups flattened, each shape paired with its OBJ record (one per shape container, in order).
+    /// </summary>
+    private dn[] c(short sheet)
+    {
+        WorkbookBlock block = this.b(sheet);
+        if (block == null)
+        {
+            return new dn[0];
+        }
+        List<IBiff8Structure> records = block.GetRecords();
+        MemoryStream data = new MemoryStream();
+        List<int> objects = new List<int>();
+        List<IBiff8Structure> texts = new List<IBiff8Structure>();
+        for (int i = 0; i < records.Count; i++)
+        {
+            if (records[i] is MsoDrawing && ((MsoDrawing) records[i]).rgChildRec != null)
+            {
+                byte[] bytes = ((MsoDrawing) records[i]).rgChildRec;
+                data.Write(bytes, 0, bytes.Length);
+            }
+            else if (records[i] is OBJ)
+            {
+                objects.Add(i);
+            }
+            else if (records[i] is TXO || records[i] is TXO_Continue1 || records[i] is TxORuns)
+            {
+                texts.Add(records[i]);
+            }
+        }
+        if (data.Length == 0)
+        {
+            return new dn[0];
+        }
+        data.Position = 0;
+        OfficeArtDgContainer drawing = new OfficeArtDgContainer(ClientAnchorType.Sheet);
+        drawing.Read(new BinaryReader(data));
+        List<OfficeArtSpContainer> shapes = new List<OfficeArtSpContainer>();
+        List<int> shapeObjects = new List<int>();
+        int next = 0;
+        IOfficeDrawingStructure[] items = drawing.groupShape == null ? null : drawing.groupShape.rgfb;
+        for (int i = 1; items != null && i < items.Length && next < objects.Count; i++)
+        {
+            if (items[i] is OfficeArtSpContainer)
+            {
+                shapes.Add((OfficeArtSpContainer) items[i]);
+                shapeObjects.Add(objects[next++]);
+            }
+            else if (items[i] is OfficeArtSpgrContainer)
+            {
+                next++;
+                List<OfficeArtSpContainer> children = new List<OfficeArtSpContainer>();
+                List<int> order = new List<int>();
+                FlattenGroup((OfficeArtSpgrContainer) items[i], -1d, -1d, -1d, -1d, -1d, -1d, -1d, -1d, children, order, true);
+                int child = 0;
+                for (int j = 0; j < order.Count && next < objects.Count; j++)
+                {
+                    if (order[j] == -1)
+                    {
+                        next++;
+                    }
+                    else
+                    {
+                        shapes.Add(children[child++]);
+                        shapeObjects.Add(objects[next++]);
+                    }
+                }
+            }
+        }
+        return BuildShapes(shapes, records, shapeObjects, texts);
+    }
+}

@@ -1,0 +1,252 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Text;
+using FarPoint.CalcEngine;
+using FarPoint.Excel;
+using Xunit;
+
+// The BIFF8 writer gv: a workbook handed over through IExcelBiffWrite, written as the Workbook stream of a
+// compound file (as ExcelFileHandler.SaveBiff does), read back record by record.
+public class BiffWriterTests
+{
+    // Two sheets; on "Data": text, number, bool, date, error, a formula (=A2*2), a blank with a style, a merge,
+    // a bold red custom-format style, a column width and a row height; a name "Total" = Data!$A$2:$A$3.
+    class Book : IExcelBiffWrite, ISupportedProduct
+    {
+        static TriCoordCellData Cell(int row, int col, object value, short style = -1, object formula = null)
+        {
+            return new TriCoordCellData(0, row, col) { Value = value, StyleIndex = style, Formula = formula };
+        }
+        public SupportedProduct Product { get { return SupportedProduct.SpreadWin; } }
+        public bool ExcelGetSheetCount(ref short count) { count = 2; return true; }
+        public string ExcelGetSheetInfo(short sheet, ref bool hidden) { return sheet == 0 ? "Data" : "Other"; }
+        public bool ExcelGetFormats(ArrayList formats)
+        {
+            formats.Add(new ExcelXFormat { Font = new Font("Arial", 10f), Locked = true });
+            formats.Add(new ExcelXFormat { Font = new Font("Arial", 12f, FontStyle.Bold), ForeColor = Color.FromArgb(200, 10, 10), FormatID = -1, Format = "0.000", BackForeColor = Color.FromArgb(255, 1, 2, 3), Locked = true });
+            return true;
+        }
+        public bool ExcelGetCellInfo(short sheet, ArrayList coords, ArrayList values, ArrayList formulas, ArrayList styles)
+        {
+            if (sheet == 0)
+                coords.AddRange(new[] { Cell(0, 0, "Name"), Cell(1, 0, 42.5, 0), Cell(2, 0, true), Cell(3, 0, new DateTime(2020, 1, 2)),
+                    Cell(4, 0, CalcError.DivideByZero), Cell(5, 0, 85.0, -1, "A2*2"), Cell(6, 0, null, 0) });
+            else
+                coords.Add(Cell(0, 0, "Name"));
+            return true;
+        }
+        public ArrayList ExcelGetCellFormula(short sheet, int row, int col, object formula)
+        {   // PtgRef A2 (relative), PtgInt 2, PtgMul
+            return new ArrayList { new byte[] { 0x24, 1, 0, 0, 0xC0, 0x1E, 2, 0, 0x05 } };
+        }
+        public bool ExcelIsCalcError(object value, ref short error) { error = 7; return value is CalcError; }
+        public bool ExcelGetAxisInfo(short sheet, ArrayList index, ArrayList size, ArrayList hidden, ArrayList style, ArrayList formatted, ArrayList level, ArrayList zero, ArrayList collapsed, bool columns, ref int max)
+        {
+            index.Add(columns ? 1 : 0); size.Add(columns ? 150 : 400); hidden.Add(false); style.Add((short) -1);
+            return true;
+        }
+        public bool ExcelGetAxisInfo(short sheet, ArrayList index, ArrayList size, ArrayList hidden, ArrayList style, ArrayList formatted, bool columns, ref int max) { return false; }
+        public bool ExcelGetMergeCells(short sheet, ref int count, ArrayList r1, ArrayList r2, ArrayList c1, ArrayList c2)
+        {
+            if (sheet == 0) { count = 1; r1.Add(7); r2.Add(7); c1.Add(0); c2.Add(2); }
+            return true;
+        }
+        public bool ExcelGetNames(ArrayList names, ArrayList definitions, ArrayList sheets, bool externNames)
+        {
+            sheets.Add((short) 0);
+            if (names == null) return true;
+            names.Add("Total");  // PtgArea3d, XTI 0, rows 1-2, column 0 (absolute)
+            definitions.Add(new ArrayList { new byte[] { 0x3B, 0, 0, 1, 0, 2, 0, 0, 0, 0, 0 } });
+            return true;
+        }
+        public bool ExcelGetDefaultRowHeight(short sheet, ref short height) { height = 255; return true; }
+        public bool ExcelGetDefColWidth(short sheet, ref short width) { width = 8; return true; }
+        public bool ExcelGetTabs(ref bool show, ref int current, ref int first, ref int selected, ref int ratio) { current = 0; selected = 1; ratio = 600; return true; }
+        public bool ExcelGetDimensions(short sheet, ref int col, ref int row) { col = 3; row = 8; return true; }
+        public bool ExcelGetSelectionList(short sheet, ArrayList list, ref Point active, ref byte pane) { return pane == 3; }
+        public bool ExcelGetFontInfo(ref bool fromResource) { fromResource = false; return true; }
+        public IExcelChartWriter ExcelChartWriter { get { return null; } }
+        public void Finish() { }
+        public bool ExcelGetLeftMargin(short sheet, ref double margin) { return false; }
+        public bool ExcelGetTopMargin(short sheet, ref double margin) { return false; }
+        public bool ExcelGetRightMargin(short sheet, ref double margin) { return false; }
+        public bool ExcelGetBottomMargin(short sheet, ref double margin) { return false; }
+        public bool ExcelGetCalcMode(short sheet, ref short mode) { mode = 1; return true; }
+        public bool ExcelGetDelta(short sheet, ref double delta) { delta = 0.001; return true; }
+        public bool ExcelGetConditionalFormats(short sheet, ref int[] rows, ref int[] columns, ref ArrayList[] xfs, ref ArrayList[] first, ref ArrayList[] last, ref ArrayList[] ops) { return false; }
+        public ArrayList ExcelGetExternSheetInfo(ArrayList sheets) { return null; }
+        public bool ExcelGetDisplayElements(short sheet, ref bool formulas, ref bool zeros, ref bool grid, ref bool headers, ref bool rtl) { return true; }
+        public bool ExcelGetExternNames(ArrayList names) { return true; }
+        public bool ExcelGetFrozen(short sheet, ref int rows, ref int cols, ref int trailingRows, ref int trailingCols) { return true; }
+        public bool ExcelGetCalcCount(short sheet, ref short count) { count = 100; return true; }
+        public bool ExcelGetIteration(short sheet, ref short iteration) { return true; }
+        public bool ExcelGetFooter(short sheet, StringBuilder text) { return false; }
+        public bool ExcelGetHeader(short sheet, StringBuilder text) { text.Append("&CHead"); return true; }
+        public bool ExcelGetRowPageBreaks(short sheet, ArrayList breaks) { return false; }
+        public bool ExcelGetColumnPageBreaks(short sheet, ArrayList breaks) { return false; }
+        public bool ExcelGetPrintGridlines(short sheet, ref bool print) { return true; }
+        public bool ExcelGetPrintHeaders(short sheet, ref bool print) { return true; }
+        public bool ExcelGetHCenter(short sheet, ref bool center) { return true; }
+        public bool ExcelGetVCenter(short sheet, ref bool center) { return true; }
+        public bool ExcelGetPageSetup(short sheet, ref short paperSize, ref short scale, ref short pageStart, ref short fitWidth, ref short fitHeight, ref bool leftToRight, ref bool portrait, ref bool noPls, ref bool noColor, ref bool draft, ref bool notes, ref bool noOrient, ref bool usePage, ref bool endNotes, ref short res, ref short vertRes, ref double header, ref double footer, ref short copies, ref bool fitToPage) { scale = 100; copies = 1; return true; }
+        public bool ExcelGetPrintTitles(short sheet, ref int row, ref int column, ref int rowCount, ref int columnCount) { return true; }
+        public bool ExcelGetPane(short sheet, ref int x, ref int y, ref int top, ref int left, ref int pane) { return true; }
+        public bool ExcelGetProtect(short sheet, ref bool isProtected) { return true; }
+        public bool ExcelGetRefMode(short sheet, ref int mode) { mode = 1; return true; }
+        public Color ExcelGetRowColGridColor(short sheet) { return Color.Empty; }
+        public bool ExcelGetTopLeft(short sheet, ref int top, ref int left) { return true; }
+        public bool ExcelGetWindow(Rectangle rect, ref bool hidden, ref bool iconic) { return true; }
+        public bool ExcelGetScroll(ref bool h, ref bool v) { return true; }
+        public bool ExcelGetZoom(short sheet, ref float zoom) { return false; }
+        public void ExcelHasExternNames() { }
+        public void ExcelGetGutters(short sheet, ref int rowLevels, ref int columnLevels) { }
+        public void ExcelGetValidationData(int sheet, ArrayList texts, ArrayList rows, ArrayList columns, ArrayList editable) { }
+        public ExcelShape[] ExcelGetExcelShape(int sheet) { return null; }
+        public ExcelShape[] ExcelGetNoteAsShape(int sheet) { return null; }
+        public ExcelShape[] ExcelGetImageCellAsShape(int sheet) { return null; }
+        public bool ExcelGetSheetTabColor(short sheet, out Color color) { color = Color.Empty; return false; }
+        public List<ExcelChartShape> ExcelGetChartShape(int sheet) { return null; }
+        public bool ExcelGetDrawingObjectVisble() { return false; }
+        public void AddExportWarningMessage(short sheet, int row, int col, string message, ExcelWarningCode code) { }
+    }
+
+    // Writes the book as SaveBiff does and returns the Workbook stream read back from the compound file.
+    static byte[] Save(bool encrypt, string path = null)
+    {
+        MemoryStream workbook = new MemoryStream();
+        gv writer = new gv(new Book(), workbook);
+        writer.a(false);
+        writer.b(encrypt);
+        Assert.True(writer.a(ExcelSaveFlags.NoFlagsSet));
+        k file = new k(null);
+        Assert.True(file.a(bm.t, workbook));
+        MemoryStream image = new MemoryStream();
+        Assert.True(file.b(image));
+        if (path != null) File.WriteAllBytes(path, image.ToArray());
+        k copy = new k(null);
+        image.Position = 0;
+        Assert.True(copy.c(image));
+        return ((MemoryStream) copy.f(bm.t)).ToArray();
+    }
+
+    // (record type, body offset, body length) of each record from an offset up to its substream's EOF.
+    static List<Tuple<BiffRec, int, int>> Records(byte[] data, int offset)
+    {
+        var list = new List<Tuple<BiffRec, int, int>>();
+        BiffRec type;
+        do
+        {
+            type = (BiffRec) BitConverter.ToUInt16(data, offset);
+            int length = BitConverter.ToUInt16(data, offset + 2);
+            list.Add(Tuple.Create(type, offset + 4, length));
+            offset += 4 + length;
+        } while (type != BiffRec.EOF);
+        return list;
+    }
+
+    static BinaryReader Body(byte[] data, Tuple<BiffRec, int, int> record)
+    {
+        return new BinaryReader(new MemoryStream(data, record.Item2, record.Item3));
+    }
+
+    [Fact]
+    public void WritesTheGlobalsAndEachSheetInRecordOrder()
+    {
+        string path = Path.Combine(Path.GetTempPath(), "gv-test.xls");
+        byte[] data = Save(false, path);
+        var globals = Records(data, 0);
+        Assert.Equal(new[] { BiffRec.BOF, BiffRec.WINDOW1, BiffRec.FONT }, globals.GetRange(0, 3).ConvertAll(r => r.Item1).ToArray());
+        Assert.Equal(5, BitConverter.ToUInt16(data, globals[0].Item2 + 2));                   // BOF dt: globals
+        Assert.Equal(2, globals.FindAll(r => r.Item1 == BiffRec.FONT).Count);
+        Assert.Equal(22, globals.FindAll(r => r.Item1 == BiffRec.XF).Count);                   // 21 fixed + 1 style
+        var xf21 = Body(data, globals.FindAll(r => r.Item1 == BiffRec.XF)[21]);
+        Assert.Equal(new ushort[] { 1, 164 }, new[] { xf21.ReadUInt16(), xf21.ReadUInt16() }); // font 1, format 164
+        var format = Body(data, globals.Find(r => r.Item1 == BiffRec.NUMBERFORMAT));
+        Assert.Equal(164, format.ReadUInt16());
+        Assert.Equal("0.000", Encoding.ASCII.GetString(format.ReadBytes(format.ReadUInt16() + 1), 1, 5));
+        Assert.Equal(6, globals.FindAll(r => r.Item1 == BiffRec.STYLE).Count);
+        Assert.Contains(globals, r => r.Item1 == BiffRec.PALETTE);                           // the fill colour was added
+
+        var sheets = globals.FindAll(r => r.Item1 == BiffRec.BOUNDSHEET).ConvertAll(r => { var s = new BoundSheet8(); s.Read(Body(data, r)); return s; });
+        Assert.Equal(new[] { "Data", "Other" }, sheets.ConvertAll(s => s.stName.Text).ToArray());
+        var name = new Lbl();
+        name.Read(Body(data, globals.Find(r => r.Item1 == BiffRec._NAME)));
+        Assert.Equal("Total", name.Name.Text);
+        Assert.Equal(0x3B, name.rgce[0]);
+        var ext = Body(data, globals.Find(r => r.Item1 == BiffRec.EXTERNSHEET));
+        Assert.Equal(new ushort[] { 1, 0, 0, 0 }, new[] { ext.ReadUInt16(), ext.ReadUInt16(), ext.ReadUInt16(), ext.ReadUInt16() });
+
+        var sst = Body(data, globals.Find(r => r.Item1 == BiffRec.SST));
+        sst.ReadInt32();
+        Assert.Equal(1, sst.ReadInt32());                                                     // "Name", used on both sheets
+
+        var data1 = Records(data, (int) sheets[0].lbPlyPos);
+        var types = data1.ConvertAll(r => r.Item1);
+        Assert.Equal(16, BitConverter.ToUInt16(data, data1[0].Item2 + 2));                    // BOF dt: worksheet
+        Assert.True(types.IndexOf(BiffRec.DEFCOLWIDTH) < types.IndexOf(BiffRec.COLINFO));
+        Assert.True(types.IndexOf(BiffRec.DIMENSIONS) < types.IndexOf(BiffRec.ROW));
+        Assert.True(types.IndexOf(BiffRec.WINDOW2) < types.IndexOf(BiffRec.MERGECELLS));
+        Assert.Equal(new[] { BiffRec.LABELSST, BiffRec.NUMBER, BiffRec.BOOLERR, BiffRec.NUMBER, BiffRec.BOOLERR, BiffRec.FORMULA2, BiffRec.BLANK },
+            types.FindAll(t => t == BiffRec.LABELSST || t == BiffRec.NUMBER || t == BiffRec.BOOLERR || t == BiffRec.FORMULA2 || t == BiffRec.BLANK).ToArray());
+        var number = Body(data, data1.Find(r => r.Item1 == BiffRec.NUMBER));
+        Assert.Equal(new ushort[] { 1, 0, 21 }, new[] { number.ReadUInt16(), number.ReadUInt16(), number.ReadUInt16() });
+        Assert.Equal(42.5, number.ReadDouble());
+        var formula = Body(data, data1.Find(r => r.Item1 == BiffRec.FORMULA2));
+        formula.ReadBytes(6);
+        Assert.Equal(85.0, formula.ReadDouble());
+        var merge = Body(data, data1.Find(r => r.Item1 == BiffRec.MERGECELLS));
+        Assert.Equal(new ushort[] { 1, 7, 7, 0, 2 }, new[] { merge.ReadUInt16(), merge.ReadUInt16(), merge.ReadUInt16(), merge.ReadUInt16(), merge.ReadUInt16() });
+        Assert.Equal(BiffRec.BOF, Records(data, (int) sheets[1].lbPlyPos)[0].Item1);
+        Assert.Equal(data.Length, Records(data, (int) sheets[1].lbPlyPos).FindLast(r => true).Item2);
+    }
+
+    [Fact]
+    public void WritesFilepassAfterTheBofSoThatRc4EncryptsTheStream()
+    {
+        byte[] plain = Save(true);
+        var globals = Records(plain, 0);
+        Assert.Equal(BiffRec.FILEPASS, globals[1].Item1);
+        Assert.Equal(54, globals[1].Item3);
+        // ExcelFileHandler.SaveBiff's encryption, then OpenBiff's decryption
+        Standard97 rc4 = new Standard97(null);
+        rc4.SetPassword("pw", 0);
+        Assert.True(rc4.Check());
+        MemoryStream input = new MemoryStream(plain);
+        MemoryStream encrypted = rc4.Copy2PrintPassword(input, rc4.Encrypt("pw", input));
+        Assert.DoesNotContain("Total", Encoding.ASCII.GetString(encrypted.ToArray()));
+        Standard97 reader = new Standard97(null);
+        reader.CheckPrtPassword("pw", encrypted);
+        reader.RC4 = reader.GetEncryptKey("pw", 0);
+        Assert.True(reader.Check());
+        byte[] decrypted = reader.Copy2PrintPassword(encrypted, reader.DecryptWithoutPassword("pw", encrypted)).ToArray();
+        Assert.Equal(plain.Skip(78), decrypted.Skip(78));
+    }
+
+    [Fact]
+    public void LibreOfficeReadsTheValues()
+    {
+        if (!File.Exists("/usr/bin/soffice"))
+            return;
+        string dir = Path.Combine(Path.GetTempPath(), "gv-lo");
+        Directory.CreateDirectory(dir);
+        string xls = Path.Combine(dir, "book.xls");
+        Save(false, xls);
+        var run = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("soffice",
+            "--headless -env:UserInstallation=file://" + dir + "/profile --convert-to csv --outdir " + dir + " " + xls) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
+        run.StandardOutput.ReadToEnd();
+        Assert.True(run.WaitForExit(60000));
+        Assert.Equal(new[] { "Name", "42.5", "1", "43832", "#DIV/0!", "85" }, File.ReadAllLines(Path.Combine(dir, "book.csv")));
+    }
+
+    [Theory]
+    [InlineData("abcdefghij", 0xFEF1)]   // MS-XLS 2.2.9 / MS-OFFCRYPTO's example
+    [InlineData("", 0)]
+    public void HashesAPasswordAsMsXlsSays(string password, int hash)
+    {
+        Assert.Equal(hash, BitConverter.ToUInt16(gd.b(Encoding.ASCII.GetBytes(password)), 0));
+    }
+}
