@@ -156,8 +156,7 @@ public class BiffWriterTests
     [Fact]
     public void WritesTheGlobalsAndEachSheetInRecordOrder()
     {
-        string path = Path.Combine(Path.GetTempPath(), "gv-test.xls");
-        byte[] data = Save(false, path);
+        byte[] data = Save(false);
         var globals = Records(data, 0);
         Assert.Equal(new[] { BiffRec.BOF, BiffRec.WINDOW1, BiffRec.FONT }, globals.GetRange(0, 3).ConvertAll(r => r.Item1).ToArray());
         Assert.Equal(5, BitConverter.ToUInt16(data, globals[0].Item2 + 2));                   // BOF dt: globals
