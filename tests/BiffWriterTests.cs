@@ -226,6 +226,37 @@ public class BiffWriterTests
     }
 
     [Fact]
+    public void WritesAgainTheCodeNamesAndEmptyNamesKeptFromTheOpenedFile()
+    {
+        byte[] codeName = { 6, 0, 0, (byte) 'S', (byte) 'h', (byte) 'e', (byte) 'e', (byte) 't', (byte) '2' };
+        var cache = new SubstreamContainer();
+        var other = new BoundSheet8();
+        other.stName.Text = "Other";
+        var kept = new Lbl { fHidden = true, rgce = new byte[0], itab = 0 };
+        kept.Name.Text = "_kept";
+        kept.cch = (byte) kept.Name.cch;
+        cache.GetRecords().AddRange(new IBiff8Structure[] { other, kept, new UndefinedBiff8Structure(9, BiffRec.CODENAME, codeName) });
+        var block = new WorkbookBlock();
+        block.GetRecords().Add(new UndefinedBiff8Structure(9, BiffRec.CODENAME, codeName));
+        cache.GetBlocks().Add(block);                                  // the block of the sheet named "Other"
+        cache.SetItems(new List<c1> { c1.a });
+        MemoryStream workbook = new MemoryStream();
+        gv writer = new gv(new Book(), workbook);
+        writer.a(true);
+        writer.a(cache);
+        Assert.True(writer.a(ExcelSaveFlags.NoFlagsSet));
+        byte[] data = workbook.ToArray();
+        var globals = Records(data, 0);
+        Assert.Equal(BiffRec.CODENAME, globals[1].Item1);
+        var names = globals.FindAll(r => r.Item1 == BiffRec._NAME).ConvertAll(r => { var l = new Lbl(); l.Read(Body(data, r)); return l; });
+        Assert.Equal(new[] { "Total", "_kept" }, names.ConvertAll(l => l.Name.Text).ToArray());
+        Assert.True(names[1].fHidden);
+        var bound = globals.FindAll(r => r.Item1 == BiffRec.BOUNDSHEET).ConvertAll(r => { var b = new BoundSheet8(); b.Read(Body(data, r)); return (int) b.lbPlyPos; });
+        Assert.DoesNotContain(Records(data, bound[0]), r => r.Item1 == BiffRec.CODENAME);
+        Assert.Contains(Records(data, bound[1]), r => r.Item1 == BiffRec.CODENAME);
+    }
+
+    [Fact]
     public void LibreOfficeReadsTheValues()
     {
         if (!File.Exists("/usr/bin/soffice"))
