@@ -141,8 +141,8 @@ namespace FarPoint.Excel
             {
                 return null;
             }
-            Lbl name = names[index - 1];
-            return name.Builtin && name.Name.Length == 1 && name.Name[0] < builtinNames.Length ? builtinNames[name.Name[0]] : name.Name;
+            string name = names[index - 1].Name.Text;
+            return names[index - 1].fBuiltin && name.Length == 1 && name[0] < builtinNames.Length ? builtinNames[name[0]] : name;
         }
 
         private static string Number(double value)

@@ -60,15 +60,6 @@ namespace FarPoint.Excel
             public short Index = -1;
         }
 
-        private class Lbl
-        {
-            public string Name;
-            public int Itab;
-            public bool Hidden;
-            public bool Builtin;
-            public byte[] Rgce;
-        }
-
         private class SupBook
         {
             public bool Self;
@@ -214,11 +205,12 @@ namespace FarPoint.Excel
                 }
             }
             short xfIndex = 0;
-            cache.GetRecords().Add(new UndefinedBiff8Structure(records[0].Data.Length, records[0].Type, records[0].Data));
+            cache.GetRecords().Add(Keep(records[0]));
             for (int i = 1; i < records.Count; i++)
             {
                 Rec rec = records[i];
-                cache.GetRecords().Add(new UndefinedBiff8Structure(rec.Data.Length, rec.Type, rec.Data));
+                IBiff8Structure kept = Keep(rec);
+                cache.GetRecords().Add(kept);
                 BinaryReader r = R(rec.Data);
                 switch (rec.Type)
                 {
@@ -278,11 +270,12 @@ namespace FarPoint.Excel
                         xfIndex++;
                         break;
                     case BiffRec.BOUNDSHEET:
+                        BoundSheet8 bound = (BoundSheet8) kept;
                         Sheet sheet = new Sheet();
-                        sheet.Position = r.ReadUInt32();
-                        sheet.State = (byte) (r.ReadByte() & 3);
-                        sheet.Kind = r.ReadByte();
-                        sheet.Name = ShortString(r);
+                        sheet.Position = bound.lbPlyPos;
+                        sheet.State = (byte) (bound.hsState & 3);
+                        sheet.Kind = bound.dt;
+                        sheet.Name = bound.stName.Text;
                         sheets.Add(sheet);
                         break;
                     case BiffRec.SST:
@@ -326,7 +319,7 @@ namespace FarPoint.Excel
                         }
                         break;
                     case BiffRec._NAME:
-                        ReadName(r);
+                        names.Add((Lbl) kept);
                         break;
                     case BOOKBOOL:
                         if (data)
@@ -511,35 +504,18 @@ namespace FarPoint.Excel
             supBooks.Add(book);
         }
 
-        private void ReadName(BinaryReader r)
-        {
-            Lbl name = new Lbl();
-            int grbit = r.ReadUInt16();
-            name.Hidden = (grbit & 1) != 0;
-            name.Builtin = (grbit & 0x20) != 0;
-            r.ReadByte();
-            int cch = r.ReadByte();
-            int cce = r.ReadUInt16();
-            r.ReadUInt16();
-            name.Itab = r.ReadUInt16();
-            r.ReadBytes(4);
-            name.Name = Chars(r, cch, (r.ReadByte() & 1) != 0);
-            name.Rgce = r.ReadBytes(cce);
-            names.Add(name);
-        }
-
         /// <summary>The user's names, workbook names first (sheet -1), then each sheet's own: [name, formula text].</summary>
         private void SetNames()
         {
             SortedDictionary<int, ArrayList> lists = new SortedDictionary<int, ArrayList>();
             foreach (Lbl name in names)
             {
-                Sheet sheet = name.Itab > 0 && name.Itab <= sheets.Count ? sheets[name.Itab - 1] : null;
-                if (name.Builtin || name.Hidden || (name.Itab > 0 && (sheet == null || sheet.Index < 0)))
+                Sheet sheet = name.itab > 0 && name.itab <= sheets.Count ? sheets[name.itab - 1] : null;
+                if (name.fBuiltin || name.fHidden || (name.itab > 0 && (sheet == null || sheet.Index < 0)))
                 {
                     continue;
                 }
-                string formula = Formula(name.Rgce, 0, name.Rgce.Length, 0, 0, false);
+                string formula = Formula(name.rgce, 0, name.rgce.Length, 0, 0, false);
                 if (formula == null)
                 {
                     continue;
@@ -549,12 +525,81 @@ namespace FarPoint.Excel
                 {
                     lists[key] = new ArrayList();
                 }
-                lists[key].Add(new string[] { name.Name, formula });
+                lists[key].Add(new string[] { name.Name.Text, formula });
             }
             foreach (KeyValuePair<int, ArrayList> list in lists)
             {
                 reader.ExcelSetCustomNames((short) list.Key, list.Value);
             }
+        }
+
+        private int keptObjectType;
+        private int keptText;
+        private int keptRuns;
+
+        /// <summary>
+        /// A record as the cache keeps it: in the record class the BIFF8 writer looks for (BoundSheet8, Lbl, the
+        /// drawing records, OBJ, TXO with its text and runs in the CONTINUE records after it), else its bytes.
+        /// </summary>
+        private IBiff8Structure Keep(Rec rec)
+        {
+            IBiff8Structure record = null;
+            switch (rec.Type)
+            {
+                case BiffRec.BOUNDSHEET:
+                    record = new BoundSheet8();
+                    break;
+                case BiffRec._NAME:
+                    record = new Lbl();
+                    break;
+                case BiffRec.MSODRAWINGGROUP:
+                    record = new MsoDrawingGroup(rec.Data.Length);
+                    break;
+                case BiffRec.MSODRAWING:
+                    record = new MsoDrawing(rec.Data.Length);
+                    break;
+                case BiffRec.OBJ:
+                    record = new OBJ(rec.Data.Length);
+                    break;
+                case BiffRec.TXO:
+                    record = new TXO(keptObjectType);
+                    break;
+                case BiffRec.CONTINUE:
+                    if (keptText > 0)
+                    {
+                        record = new TXO_Continue1(keptText);
+                        keptText = 0;
+                    }
+                    else if (keptRuns > 0)
+                    {
+                        record = new TxORuns(rec.Data.Length);
+                        keptRuns = 0;
+                    }
+                    break;
+            }
+            if (record == null)
+            {
+                return new UndefinedBiff8Structure(rec.Data.Length, rec.Type, rec.Data);
+            }
+            try
+            {
+                record.Read(R(rec.Data));
+            }
+            catch (EndOfStreamException)
+            {
+                // a text that goes on in a further CONTINUE record, an object this reader's class doesn't know
+                return new UndefinedBiff8Structure(rec.Data.Length, rec.Type, rec.Data);
+            }
+            if (record is OBJ)
+            {
+                keptObjectType = ((OBJ) record).cmo.ot;
+            }
+            else if (record is TXO)
+            {
+                keptText = ((TXO) record).cchText;
+                keptRuns = ((TXO) record).cbRuns;
+            }
+            return record;
         }
 
         private int IndexAt(long position)
@@ -569,7 +614,7 @@ namespace FarPoint.Excel
             {
                 return;
             }
-            RecordBlock block = sheet.Kind == 0 ? new WorksheetBlock() : (sheet.Kind == 2 ? (RecordBlock) new ChartSheetBlock() : new RecordBlock());
+            WorkbookBlock block = new WorkbookBlock();
             cache.GetBlocks().Add(block);
             if (cache.GetItems() == null)
             {
@@ -586,20 +631,28 @@ namespace FarPoint.Excel
             bool frozen = false;
             int objId = -1;
             int depth = 0;
+            RecordBlock chart = null;
             for (int i = start; i < records.Count; i++)
             {
                 Rec rec = records[i];
-                block.GetRecords().Add(new UndefinedBiff8Structure(rec.Data.Length, rec.Type, rec.Data));
-                if (rec.Type == BiffRec.BOF)
+                IBiff8Structure kept = Keep(rec);
+                if (rec.Type == BiffRec.BOF && ++depth == 2)
                 {
-                    depth++;
+                    // an embedded chart's substream, kept as a block within the sheet's block
+                    chart = new ChartSheetBlock();
+                    block.GetRecords().Add(chart);
+                }
+                (chart ?? block).GetRecords().Add(kept);
+                if (rec.Type == BiffRec.EOF && --depth < 2)
+                {
+                    chart = null;
+                    if (depth == 0)
+                    {
+                        return;
+                    }
                     continue;
                 }
-                if (rec.Type == BiffRec.EOF && --depth == 0)
-                {
-                    return;
-                }
-                if (depth > 1 || !data)
+                if (rec.Type == BiffRec.BOF || depth > 1 || !data)
                 {
                     continue;
                 }
@@ -778,11 +831,9 @@ namespace FarPoint.Excel
                         reader.ExcelSetPassword(true, r.ReadUInt16());
                         break;
                     case BiffRec.OBJ:
-                        if (rec.Data.Length >= 8 && r.ReadUInt16() == 0x15)
+                        if (kept is OBJ)
                         {
-                            r.ReadUInt16();
-                            r.ReadUInt16();
-                            objId = r.ReadUInt16();
+                            objId = ((OBJ) kept).cmo.id;
                         }
                         break;
                     case BiffRec.TXO:
