@@ -84,7 +84,10 @@ public class BiffReaderTests
         Assert.Equal(System.Drawing.Color.FromArgb(255, 255, 0).ToArgb(), filled.BackForeColor.ToArgb());
         format = rec.Calls.First(c => c.StartsWith("ExcelSetCellFormat(0, 1, 0, "));
         Assert.True(rec.Xfs[int.Parse(format.Split(',')[3])].Font.Bold);
-        Assert.NotEmpty(reader.az().GetBlocks());
+        // the record cache for a save with DocumentCaching: a block per sheet, the records in the writer's classes
+        Assert.Equal(2, reader.az().GetBlocks().Count);
+        Assert.Contains(reader.az().GetRecords(), r => r is Lbl && ((Lbl) r).Name.Text == "MyName");
+        Assert.Contains(reader.az().GetBlocks()[0].GetRecords(), r => r is OBJ);
     }
 
     static void Record(BinaryWriter w, int type, params object[] fields)
