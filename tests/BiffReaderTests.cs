@@ -105,19 +105,24 @@ public class BiffReaderTests
     }
 
     [Fact]
-    public void FrozenPaneOfWindow2AndLabel()
+    public void HandWrittenRecordsSstContinuedFrozenPaneLabelAndRk()
     {
-        // globals: BOF, BOUNDSHEET (the sheet "Sheet 1" at 43), EOF; the sheet: BOF, WINDOW2 (frozen), PANE, LABEL, EOF
+        // globals: BOF, BOUNDSHEET (the sheet "Sheet 1" at 69), SST with a string going on in a CONTINUE, EOF
         MemoryStream stream = new MemoryStream();
         BinaryWriter w = new BinaryWriter(stream);
         Record(w, 0x809, 0x600, 5, 0, 0, 0, 0, 0, 0);
-        Record(w, 0x85, 43u, 0, 7, System.Text.Encoding.ASCII.GetBytes("Sheet 1"));   // hsState, dt; cch, fHighByte
+        Record(w, 0x85, 69u, 0, 7, System.Text.Encoding.ASCII.GetBytes("Sheet 1"));   // hsState, dt; cch, fHighByte
+        Record(w, 0xFC, 1u, 1u, new byte[] { 4, 0, 0, (byte) 'a', (byte) 'b' });      // cch 4, 8-bit "ab"
+        Record(w, 0x3C, new byte[] { 1, (byte) 'c', 0, (byte) 'd', 0 });              // a new fHighByte: UTF-16 "cd"
         Record(w, 0x0A);
-        Assert.Equal(43, stream.Length);
+        Assert.Equal(69, stream.Length);
+        // the sheet: BOF, WINDOW2 (frozen), PANE, LABEL, LABELSST, RK (an integer / 100), EOF
         Record(w, 0x809, 0x600, 0x10, 0, 0, 0, 0, 0, 0);
         Record(w, 0x23E, 0x06 | 0x08, 2, 1, 64, 0, 0, 0, 0, 0);
         Record(w, 0x41, 1, 2, 2, 1, 0);
         Record(w, 0x204, 1, 2, 15, "text");
+        Record(w, 0xFD, 3, 0, 15, 0u);
+        Record(w, 0x27E, 4, 0, 15, (123u << 2) | 3);
         Record(w, 0x0A);
         Recorder rec = new Recorder();
         Assert.Equal(dm.a, new ez(rec.Reader, new MemoryStream(stream.ToArray())).a(ExcelOpenFlags.NoFlagsSet));
@@ -125,6 +130,8 @@ public class BiffReaderTests
         Assert.True(rec.Has("ExcelSetPane(0, 1, 2, 2, 1, 0, True)") && rec.Has("ExcelSetTopLeft(0, 2, 1)"));
         Assert.True(rec.Has("ExcelSetDisplayElements(0, False, False, True, True, False)"));
         Assert.True(rec.Has("ExcelSetCellValue(0, 1, 2, text)"));
+        Assert.True(rec.Has("ExcelSetCellValue(0, 3, 0, abcd)"));
+        Assert.True(rec.Has("ExcelSetCellValue(0, 4, 0, 1.23)"));
     }
 
     [Fact]

@@ -19,7 +19,6 @@ namespace FarPoint.Excel
         private const BiffRec MULRK = (BiffRec) 0x00BD;
         private const BiffRec MULBLANK = (BiffRec) 0x00BE;
         private const BiffRec SHRFMLA = (BiffRec) 0x04BC;
-        private const BiffRec FORMULA = (BiffRec) 0x0006;
         private const BiffRec TABLE = (BiffRec) 0x0236;
         private const BiffRec BOOKBOOL = (BiffRec) 0x00DA;
 
@@ -42,7 +41,6 @@ namespace FarPoint.Excel
         private readonly List<Lbl> names = new List<Lbl>();
         private readonly List<SupBook> supBooks = new List<SupBook>();
         private readonly List<int[]> xti = new List<int[]>();
-        private bool date1904;
 
         private class Rec
         {
@@ -236,10 +234,9 @@ namespace FarPoint.Excel
                         }
                         break;
                     case DATEMODE:
-                        date1904 = r.ReadInt16() == 1;
                         if (data)
                         {
-                            reader.ExcelSet1904(date1904);
+                            reader.ExcelSet1904(r.ReadInt16() == 1);
                         }
                         break;
                     case BiffRec.WINDOW1:
@@ -700,7 +697,7 @@ namespace FarPoint.Excel
                         label.Read(R(rec.Data));
                         SetCell(index, label.Cell.rw, label.Cell.col, rec.Data[4] | (rec.Data[5] << 8), dataOnly, label.String.Text);
                         break;
-                    case FORMULA:
+                    case BiffRec.FORMULA2:
                         ReadFormula(index, i, rec.Data, shared, dataOnly);
                         break;
                     case BiffRec.ROW:
