@@ -101,8 +101,13 @@ namespace FarPoint.Excel
             return Ref(rowFirst, colFirst, offsets, baseRow, baseCol) + ":" + Ref(rowLast, colLast, offsets, baseRow, baseCol);
         }
 
+        /// <summary>A sheet name as a formula writes it: in quotes unless it is letters, digits, _ and . not starting with a digit.</summary>
         private static string SheetName(string name)
         {
+            if (name.Length == 0 || char.IsDigit(name[0]))
+            {
+                return "'" + name + "'";
+            }
             foreach (char c in name)
             {
                 if (!char.IsLetterOrDigit(c) && c != '_' && c != '.')
