@@ -75,8 +75,8 @@ public class BiffReaderTests
         Assert.True(rec.Has("ExcelSetSelection(0, 3, 0, 0, 1, [0], [0], [0], [0])"));
         Assert.True(rec.Has("ExcelSetCellNote(0, 0, 0, False, a note)"));
         Assert.True(rec.Has("ExcelSetCustomNames(-1, [[MyName Sheet1!$A$1:$A$2]])"));
-        Assert.Contains(rec.Calls, c => c.StartsWith("ExcelSetColInfo(0, 0, 0, "));
-        Assert.Contains(rec.Calls, c => c.StartsWith("ExcelSetRowInfo(0, 0, 0, "));
+        Assert.True(rec.Has("ExcelSetColInfo(0, 0, 0, 15, 3924, False, 0, False, False)"));          // 3 cm
+        Assert.True(rec.Has("ExcelSetRowInfo(0, 0, 0, 4, 15, 567, 0, False, False, True, False)"));    // 1 cm in twips
 
         // XF through XFRecordFormat: a fill and a bold font, from the cells' XF indexes
         string format = rec.Calls.First(c => c.StartsWith("ExcelSetCellFormat(0, 0, 0, "));
