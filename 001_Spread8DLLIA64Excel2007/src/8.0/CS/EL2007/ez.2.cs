@@ -161,6 +161,10 @@ namespace FarPoint.Excel
         /// </summary>
         private string Formula(byte[] data, int offset, int cce, int row, int col, bool offsets)
         {
+            if (offset + cce > data.Length)
+            {
+                return null;
+            }
             BinaryReader r = new BinaryReader(new MemoryStream(data, offset, data.Length - offset));
             BinaryReader extra = new BinaryReader(new MemoryStream(data, offset + cce, data.Length - offset - cce));
             Stack<string> stack = new Stack<string>();
@@ -252,7 +256,7 @@ namespace FarPoint.Excel
                             {
                                 argc = name == null ? -1 : FixedArgs(name);
                             }
-                            if (argc < 0 || (tab != 255 && string.IsNullOrEmpty(name)))
+                            if (argc < 0 || (tab != 255 && string.IsNullOrEmpty(name)) || (tab == 255 && argc == 0))
                             {
                                 return null;
                             }
