@@ -71,6 +71,7 @@ public class BiffReaderTests
         Assert.True(rec.Has("ExcelSetCellFormula(0, 4, 1, SUM({1,2;3,4}))"));   // array constant
         Assert.True(rec.Has("ExcelSetCellFormula(0, 5, 1, SUM(MyName))") && rec.Has("ExcelSetCellFormula(0, 6, 1, -A7%)"));
         Assert.True(rec.Has("ExcelSetCellFormula(0, 4, 2, A5*2)") && rec.Has("ExcelSetCellFormula(0, 6, 2, A7*2)"));   // SHRFMLA
+        Assert.True(rec.Has("ExcelSetCellFormula(0, 7, 0, EDATE(A4,1))"));   // an add-in function: its EXTERNNAME, then FuncVar 255
         Assert.True(rec.Has("ExcelSetMergeCells(0, 0, 1, 2, 3)"));
         Assert.True(rec.Has("ExcelSetSelection(0, 3, 0, 0, 1, [0], [0], [0], [0])"));
         Assert.True(rec.Has("ExcelSetCellNote(0, 0, 0, False, a note)"));
