@@ -49,7 +49,7 @@ public class BiffReaderTests
     }
 
     [Fact]
-    public void ReadsAllSheetsCellsFormulasStylesMergesPanesNamesAndNotes()
+    public void ReadsAllSheetsCellsFormulasStylesMergesNamesAndNotes()
     {
         Recorder rec = new Recorder();
         ez reader = new ez(rec.Reader, Workbook("reader.xls"));
