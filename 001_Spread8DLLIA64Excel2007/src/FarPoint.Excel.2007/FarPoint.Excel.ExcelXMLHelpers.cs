@@ -2797,7 +2797,7 @@ namespace FarPoint.Excel
             }
             string result = "\r\n";
             string cellValue = string.Empty;
-            if (!string.IsNullOrEmpty(ctRst.t.Value))
+            if (ctRst.t != null && !string.IsNullOrEmpty(ctRst.t.Value))
             {
                 cellValue += ctRst.t.Value;
             }
