@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Runtime.Remoting;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
 using System.Text;
@@ -10,14 +11,16 @@ using FarPoint.Excel;
 using Xunit;
 
 // tests/data/book.xlsx: saved by LibreOffice Calc from a small sheet ("Data": 1.5 in a 0.000 format, bold "text",
-// TRUE, 7 on red with a note, "boxed" with a blue border, =A1*2, a merge B2:C2, =B1&"!", a 1 cm high first row,
+// TRUE, 7 on red with a shown note, "boxed" with a blue border, =A1*2, a merge B2:C2, =B1&"!", a 1 cm high first row,
 // a 4 cm wide column A, the defined name Total; "Second": "two"); then, by hand, a frozen pane at B2 and A4:A5
 // turned into one shared formula (Calc writes neither).
 public class XlsxReaderTests
 {
-    // An IExcelRead that records every call (name and arguments) and answers true.
-    class Recorder : RealProxy
+    // An IExcelRead (and ISupportedProduct: SpreadWin, the default) that records every call and answers true.
+    class Recorder : RealProxy, IRemotingTypeInfo
     {
+        public string TypeName { get; set; }
+        public bool CanCastTo(Type type, object o) { return type == typeof(IExcelRead) || type == typeof(ISupportedProduct) || type.IsAssignableFrom(typeof(IExcelRead)); }
         public readonly List<KeyValuePair<string, object[]>> Calls = new List<KeyValuePair<string, object[]>>();
         public Recorder() : base(typeof(IExcelRead)) { }
 
@@ -94,7 +97,7 @@ public class XlsxReaderTests
         Assert.Equal("Total", ((ArrayList) custom[1])[0]);
         Assert.Equal("Data!$A$1:$A$2", ((ArrayList) custom[2])[0]);
         var note = r.Of("ExcelSetCellNote").Single();
-        Assert.Equal(new object[] { (short) 0, 0, 3 }, note.Take(3));
+        Assert.Equal(new object[] { (short) 0, 0, 3, true }, note.Take(4));
         Assert.Equal("a note", note[4]);
     }
 

@@ -42,9 +42,9 @@ namespace FarPoint.Excel
             bool dataOnly = (openFlags & ExcelOpenFlags.DataOnly) == ExcelOpenFlags.DataOnly;
 
             reader.ExcelXML();
+            DML.CT_OfficeStyleSheet theme = this.Part<DML.CT_OfficeStyleSheet>(workbookItem, "theme");
             if (!dataOnly)
             {
-                DML.CT_OfficeStyleSheet theme = this.Part<DML.CT_OfficeStyleSheet>(workbookItem, "theme");
                 CT_Stylesheet styles = this.Part<CT_Stylesheet>(workbookItem, "styles");
                 if (styles != null)
                     ExcelXMLIO.GetExcelXMLStyle(reader, styles, theme);
@@ -75,7 +75,7 @@ namespace FarPoint.Excel
                 CT_Worksheet worksheet = sheetItem == null ? null : this.parts.b<CT_Worksheet>(sheetItem.PartName);
                 if (worksheet == null)
                     continue;
-                this.ReadSheet(reader, sheet.Key, worksheet, sheetItem, sharedStrings, dataOnly);
+                this.ReadSheet(reader, sheet.Key, worksheet, sheetItem, sharedStrings, theme, openFlags);
             }
             reader.Finish();
             return true;
@@ -140,8 +140,9 @@ namespace FarPoint.Excel
                 reader.ExcelSetCustomNames(sheets, names, definitions);
         }
 
-        private void ReadSheet(IExcelRead reader, short sheet, CT_Worksheet worksheet, m sheetItem, CT_Sst sharedStrings, bool dataOnly)
+        private void ReadSheet(IExcelRead reader, short sheet, CT_Worksheet worksheet, m sheetItem, CT_Sst sharedStrings, DML.CT_OfficeStyleSheet theme, ExcelOpenFlags openFlags)
         {
+            bool dataOnly = (openFlags & ExcelOpenFlags.DataOnly) == ExcelOpenFlags.DataOnly;
             int rowCount, columnCount;
             Extent(worksheet, out rowCount, out columnCount);
             reader.ExcelSetDimensions(sheet, 0, rowCount, 0, (short) Math.Min(columnCount, short.MaxValue));
@@ -168,7 +169,7 @@ namespace FarPoint.Excel
             ReadPrinting(reader, sheet, worksheet);
             if (IsProtected(worksheet.sheetProtection))
                 reader.ExcelSetProtect(sheet, true);
-            this.ReadComments(reader, sheet, sheetItem);
+            this.ReadComments(reader, sheet, worksheet, sheetItem, theme, openFlags);
         }
 
         /// <summary>The rows and columns the sheet uses: its dimension, widened to every cell and merge in it.</summary>
@@ -471,17 +472,23 @@ namespace FarPoint.Excel
             return false;
         }
 
-        /// <summary>The comments of the sheet, as cell notes.</summary>
-        private void ReadComments(IExcelRead reader, short sheet, m sheetItem)
+        /// <summary>
+        /// The comments of the sheet, as cell notes; a note whose VML shape (legacy drawing) is visible stays shown.
+        /// </summary>
+        private void ReadComments(IExcelRead reader, short sheet, CT_Worksheet worksheet, m sheetItem, DML.CT_OfficeStyleSheet theme, ExcelOpenFlags openFlags)
         {
             Hashtable comments = CommentConverter.ParseComment(this.Part<CT_Comments>(sheetItem, "comments"));
             if (comments == null)
                 return;
+            var shown = new Hashtable();
+            m drawing = worksheet.legacyDrawing == null ? null : sheetItem.d(worksheet.legacyDrawing.id);
+            if (drawing != null)
+                ExcelXMLDrawingVML.ExcelOpen(reader, theme, sheet, drawing, this.parts, shown, new Hashtable(), openFlags);
             foreach (DictionaryEntry comment in comments)
             {
                 int row = 0, column = 0;
                 ExcelXMLHelpers.GetCellCoords((string) comment.Key, ref row, ref column);
-                reader.ExcelSetCellNote(sheet, row, column, false, (string) comment.Value);
+                reader.ExcelSetCellNote(sheet, row, column, shown[comment.Key] is bool && (bool) shown[comment.Key], (string) comment.Value);
             }
         }
     }

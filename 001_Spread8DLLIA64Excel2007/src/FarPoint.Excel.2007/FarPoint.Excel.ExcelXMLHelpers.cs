@@ -2990,5 +2990,129 @@ namespace FarPoint.Excel
         /// The excel angle multiple.
         /// </summary>
         internal static readonly int EXCEL_ANGLE_MULTIPLE = 60000;
+            #region VML values
+
+        /// <summary>A copy of a stream, from its start, positioned at 0.</summary>
+        internal static System.IO.Stream CopyStream(System.IO.Stream stream)
+        {
+            if (stream == null)
+            {
+                return null;
+            }
+            System.IO.MemoryStream copy = new System.IO.MemoryStream();
+            if (stream.CanSeek)
+            {
+                stream.Position = 0;
+            }
+            stream.CopyTo(copy);
+            if (stream.CanSeek)
+            {
+                stream.Position = 0;
+            }
+            copy.Position = 0;
+            return copy;
+        }
+
+        /// <summary>
+        /// A VML colour ("#RRGGBB", "#RGB" or a colour name, optionally followed by " [index]") with a VML opacity;
+        /// an empty colour is black.
+        /// </summary>
+        internal static Color GetColor(string vmlColor, string opacity)
+        {
+            Color color = Color.Black;
+            if (!string.IsNullOrEmpty(vmlColor))
+            {
+                string value = vmlColor.Trim();
+                int bracket = value.IndexOf('[');
+                if (bracket > 0)
+                {
+                    value = value.Substring(0, bracket).Trim();
+                }
+                if (value.StartsWith("#", StringComparison.Ordinal))
+                {
+                    string hex = value.Substring(1);
+                    if (hex.Length == 3)
+                    {
+                        hex = new string(new char[] { hex[0], hex[0], hex[1], hex[1], hex[2], hex[2] });
+                    }
+                    int rgb;
+                    if (hex.Length == 6 && int.TryParse(hex, System.Globalization.NumberStyles.HexNumber, System.Globalization.CultureInfo.InvariantCulture, out rgb))
+                    {
+                        color = Color.FromArgb(255, (rgb >> 16) & 0xff, (rgb >> 8) & 0xff, rgb & 0xff);
+                    }
+                }
+                else
+                {
+                    Color named = Color.FromName(value);
+                    if (named.IsKnownColor)
+                    {
+                        color = Color.FromArgb(255, named.R, named.G, named.B);
+                    }
+                }
+            }
+            if (!string.IsNullOrEmpty(opacity))
+            {
+                int alpha = (int)Math.Round(GetShadowOpacity(opacity) * 255.0 / 65536.0);
+                color = Color.FromArgb(Math.Max(0, Math.Min(255, alpha)), color);
+            }
+            return color;
+        }
+
+        /// <summary>A VML opacity ("50%", "0.5" or "32768f") as a 16.16 fixed-point fraction (65536 = opaque).</summary>
+        internal static int GetShadowOpacity(string opacity)
+        {
+            if (string.IsNullOrEmpty(opacity))
+            {
+                return 65536;
+            }
+            string value = opacity.Trim();
+            double number;
+            System.Globalization.CultureInfo invariant = System.Globalization.CultureInfo.InvariantCulture;
+            if (value.EndsWith("f", StringComparison.OrdinalIgnoreCase)
+                && double.TryParse(value.Substring(0, value.Length - 1), System.Globalization.NumberStyles.Float, invariant, out number))
+            {
+                return (int)number;
+            }
+            if (value.EndsWith("%", StringComparison.Ordinal)
+                && double.TryParse(value.Substring(0, value.Length - 1), System.Globalization.NumberStyles.Float, invariant, out number))
+            {
+                return (int)Math.Round(number / 100.0 * 65536.0);
+            }
+            if (double.TryParse(value, System.Globalization.NumberStyles.Float, invariant, out number))
+            {
+                return (int)Math.Round(number * 65536.0);
+            }
+            return 65536;
+        }
+
+        /// <summary>A VML length ("6pt", "-14pt", "0.1in", "2mm", "3px"; no unit: pixels) in EMUs.</summary>
+        internal static int GetEMU(string length)
+        {
+            if (string.IsNullOrEmpty(length))
+            {
+                return 0;
+            }
+            string value = length.Trim();
+            double emusPerUnit = 9525.0;
+            string[] units = new string[] { "pt", "in", "cm", "mm", "pc", "px", "emu" };
+            double[] emus = new double[] { 12700.0, 914400.0, 360000.0, 36000.0, 152400.0, 9525.0, 1.0 };
+            for (int i = 0; i < units.Length; i++)
+            {
+                if (value.EndsWith(units[i], StringComparison.OrdinalIgnoreCase))
+                {
+                    emusPerUnit = emus[i];
+                    value = value.Substring(0, value.Length - units[i].Length);
+                    break;
+                }
+            }
+            double number;
+            if (!double.TryParse(value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out number))
+            {
+                return 0;
+            }
+            return (int)Math.Round(number * emusPerUnit);
+        }
+
+        #endregion
     }
 }

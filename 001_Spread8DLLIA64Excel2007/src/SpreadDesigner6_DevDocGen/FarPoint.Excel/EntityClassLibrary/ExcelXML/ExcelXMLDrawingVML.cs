@@ -299,7 +299,7 @@ namespace FarPoint.Excel
                     fillOpacity = stroke2.opacity;
                     if (!string.IsNullOrEmpty(dashStyle))
                     {
-                        styleSpreadLineDashing = ExcelXMLHelpers.GetDashStyle(dashStyle);
+                        styleSpreadLineDashing = ExcelXMLHelpers.GetDashStyleByLineDashStyle(dashStyle);
                     }
                 }
                 #endregion
@@ -714,7 +714,7 @@ namespace FarPoint.Excel
 
                 if (flagToUseStrokeStyle)
                 {
-                    stroke.dashstyle = ExcelXMLHelpers.GetDashStyle(shape.SpreadLineDashing);
+                    stroke.dashstyle = ExcelXMLHelpers.GetLineDashStyleByDashStyle(shape.SpreadLineDashing);
                 }
                 shapeContentEleArray.Add(stroke);
             }
