@@ -112,6 +112,21 @@ public class XlsxReaderTests
     }
 
     [Fact]
+    public void AnEncryptedPackageIsReadFromTheDecryptedStream()
+    {
+        string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "standard_pw.xlsx");
+        Stream decrypted;
+        Assert.True(f7.a(file, null, out decrypted, "pw", null));
+        var handler = new es();
+        handler.a(true);
+        Assert.False(handler.a(new Recorder().GetTransparentProxy() as IExcelRead, file, null, -1, null, false, ExcelOpenFlags.NoFlagsSet));
+        var r = new Recorder();
+        Assert.True(handler.a((IExcelRead) r.GetTransparentProxy(), file, decrypted, -1, null, false, ExcelOpenFlags.NoFlagsSet));
+        Assert.NotEmpty(r.Of("ExcelAddSheet"));
+        Assert.NotNull(handler.c());
+    }
+
+    [Fact]
     public void TheProbeWantsAZipWithAWorkbook()
     {
         Assert.True(new es().a(null, Book, null, -1, null, true, ExcelOpenFlags.NoFlagsSet));

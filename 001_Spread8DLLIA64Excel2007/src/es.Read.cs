@@ -50,7 +50,7 @@ namespace FarPoint.Excel
                     ExcelXMLIO.GetExcelXMLStyle(reader, styles, theme);
             }
             CT_Sst sharedStrings = this.Part<CT_Sst>(workbookItem, "sharedStrings");
-            ReadWorkbookSettings(reader, workbook);
+            ReadWorkbookSettings(reader, workbook, excelSheetIndex);
 
             // the sheets first, so that names and formulas can refer to any of them
             var read = new List<KeyValuePair<short, CT_Sheet>>();
@@ -88,8 +88,11 @@ namespace FarPoint.Excel
             return part == null ? null : this.parts.b<T>(part.PartName);
         }
 
-        /// <summary>1904 dates, calculation (mode, iteration, reference style) and the first workbook view (tabs, scroll bars).</summary>
-        private static void ReadWorkbookSettings(IExcelRead reader, CT_Workbook workbook)
+        /// <summary>
+        /// 1904 dates, calculation (mode, iteration, reference style) and the first workbook view (tabs, scroll bars;
+        /// when one sheet is read, it is the active and first one).
+        /// </summary>
+        private static void ReadWorkbookSettings(IExcelRead reader, CT_Workbook workbook, int excelSheetIndex)
         {
             if (workbook.workbookPr != null)
                 reader.ExcelSet1904(workbook.workbookPr.date1904);
@@ -105,7 +108,8 @@ namespace FarPoint.Excel
             if (workbook.bookViews != null && workbook.bookViews.Length > 0)
             {
                 CT_BookView view = workbook.bookViews[0];
-                reader.ExcelSetTabs(view.showSheetTabs, (int) view.activeTab, (int) view.firstSheet, (int) view.activeTab, (int) view.tabRatio);
+                int active = excelSheetIndex == -1 ? (int) view.activeTab : 0;
+                reader.ExcelSetTabs(view.showSheetTabs, active, excelSheetIndex == -1 ? (int) view.firstSheet : 0, active, (int) view.tabRatio);
                 reader.ExcelSetScroll(view.showHorizontalScroll, view.showVerticalScroll);
             }
         }
@@ -286,7 +290,7 @@ namespace FarPoint.Excel
                 return;
             foreach (CT_Col column in columns)
             {
-                double width = column.widthSpecified && column.customWidth ? ColumnPixels(column.width) : -1;
+                double width = column.widthSpecified ? ColumnPixels(column.width) : -1;
                 reader.ExcelSetColInfo(sheet, (int) column.min - 1, (int) column.max - 1, (int) column.style, width, column.hidden, column.outlineLevel, column.collapsed, false);
             }
         }
@@ -301,7 +305,7 @@ namespace FarPoint.Excel
             {
                 rowIndex = row.rSpecified ? (int) row.r - 1 : rowIndex + 1;
                 int style = row.customFormat ? (int) row.s : -1;
-                double height = row.htSpecified && row.customHeight ? row.ht : -1;
+                double height = row.htSpecified && (row.customHeight || row.ht != defaultRowHeight) ? row.ht : -1;
                 if (style == -1 && height == -1 && !row.hidden && row.outlineLevel == 0)
                     continue;
                 reader.ExcelSetRowInfo(sheet, rowIndex, 0, 0, style, height, row.hidden, row.outlineLevel, row.collapsed);
