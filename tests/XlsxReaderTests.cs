@@ -42,8 +42,7 @@ public class XlsxReaderTests
     static Recorder Read(int excelSheet)
     {
         var recorder = new Recorder();
-        var names = new ArrayList();
-        Assert.True(new es().a((IExcelRead) recorder.GetTransparentProxy(), Book, null, excelSheet, names, false, ExcelOpenFlags.NoFlagsSet));
+        Assert.True(new es().a((IExcelRead) recorder.GetTransparentProxy(), Book, null, excelSheet, null, false, ExcelOpenFlags.NoFlagsSet));
         return recorder;
     }
 
@@ -109,6 +108,15 @@ public class XlsxReaderTests
         Assert.All(r.Of("ExcelSetCellValue"), a => Assert.Equal((short) 0, a[0]));
         Assert.Equal("two", r.Of("ExcelSetCellValue").Single()[3]);
         Assert.Empty(r.Of("ExcelSetCellNote"));
+
+        // a list of names asks for the names only; a sheet that is not there reads nothing
+        var names = new ArrayList();
+        var none = new Recorder();
+        Assert.True(new es().a((IExcelRead) none.GetTransparentProxy(), Book, null, -1, names, false, ExcelOpenFlags.NoFlagsSet));
+        Assert.Equal(new[] { "Data", "Second" }, names.Cast<string>());
+        Assert.Empty(none.Calls);
+        Assert.False(new es().a((IExcelRead) none.GetTransparentProxy(), Book, null, 2, null, false, ExcelOpenFlags.NoFlagsSet));
+        Assert.Empty(none.Calls);
     }
 
     [Fact]

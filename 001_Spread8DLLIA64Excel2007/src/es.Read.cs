@@ -18,7 +18,8 @@ namespace FarPoint.Excel
 
         /// <summary>
         /// Reads an .xlsx into <paramref name="reader"/>: every sheet, or only the Excel sheet
-        /// <paramref name="excelSheetIndex"/> (-1: all), which then becomes the reader's sheet 0. With
+        /// <paramref name="excelSheetIndex"/> (-1: all), which then becomes the reader's sheet 0. Given
+        /// <paramref name="sheetNames"/>, it only lists the names of the sheets there. With
         /// <paramref name="checkOnly"/> it only tells whether the source is a zip package with a workbook part.
         /// False: not an .xlsx. The reader's <see cref="IExcelBiffRead.Finish"/> ends a read.
         /// </summary>
@@ -31,10 +32,16 @@ namespace FarPoint.Excel
                 return false;
             if (checkOnly)
                 return true;
-            if (reader == null)
-                return false;
             CT_Workbook workbook = this.parts.b<CT_Workbook>(workbookPart);
             if (workbook == null || workbook.sheets == null)
+                return false;
+            if (sheetNames != null)
+            {
+                foreach (CT_Sheet sheet in workbook.sheets)
+                    sheetNames.Add(sheet.name);
+                return true;
+            }
+            if (reader == null || excelSheetIndex >= workbook.sheets.Length)
                 return false;
             m workbookItem = PackageRelationships.ReadRelationships(this.parts).GetByPartName(workbookPart);
             if (workbookItem == null)
@@ -62,8 +69,6 @@ namespace FarPoint.Excel
                 var target = (short) read.Count;
                 reader.ExcelAddSheet(sheet.name, (byte) sheet.state);
                 reader.ExcelSetVisible(target, sheet.state == ST_SheetState.visible);
-                if (sheetNames != null)
-                    sheetNames.Add(sheet.name);
                 read.Add(new KeyValuePair<short, CT_Sheet>(target, sheet));
             }
             if (read.Count == 0)
