@@ -12,7 +12,7 @@ using Xunit;
 
 // tests/data/book.xlsx: saved by LibreOffice Calc from a small sheet ("Data": 1.5 in a 0.000 format, bold "text",
 // TRUE, 7 on red with a shown note, "boxed" with a blue border, =A1*2, a merge B2:C2, =B1&"!", a 1 cm high first row,
-// a 4 cm wide column A, the defined name Total; "Second": "two"); then, by hand, a frozen pane at B2 and A4:A5
+// a 4 cm wide column A, the defined name Total; "Second": "two"; "Hidden", hidden: =1/0, a page break before row 2); then, by hand, a frozen pane at B2 and A4:A5
 // turned into one shared formula (Calc writes neither).
 public class XlsxReaderTests
 {
@@ -51,7 +51,9 @@ public class XlsxReaderTests
     {
         Recorder r = Read(-1);
         var names = r.Names().ToList();
-        Assert.Equal(new[] { "Data", "Second" }, r.Of("ExcelAddSheet").Select(a => (string) a[0]));
+        Assert.Equal(new[] { "Data", "Second", "Hidden" }, r.Of("ExcelAddSheet").Select(a => (string) a[0]));
+        Assert.Equal(new object[] { (byte) 0, (byte) 0, (byte) 1 }, r.Of("ExcelAddSheet").Select(a => a[1]));
+        Assert.Equal(new object[] { true, true, false }, r.Of("ExcelSetVisible").Select(a => a[1]));
         Assert.Equal("Finish", names.Last());
         // styles first; default sizes before columns and rows
         Assert.True(names.IndexOf("ExcelSetStyle") < names.IndexOf("ExcelAddSheet"));
@@ -66,6 +68,8 @@ public class XlsxReaderTests
         Assert.Equal("merged", values[(1, 1)]);
         Assert.Equal("text!", values[(2, 1)]);
         Assert.Contains(r.Of("ExcelSetCellValue"), a => (short) a[0] == 1 && (string) a[3] == "two");
+        Assert.Contains(r.Of("ExcelSetCellValue"), a => (short) a[0] == 2 && (string) a[3] == "#DIV/0!");
+        Assert.Equal(new[] { 1 }, (int[]) r.Of("ExcelSetRowPageBreaks").Single()[1]);
 
         // formulas, and the shared formula once with the cell that shares it
         var formulas = r.Of("ExcelSetCellFormula");
@@ -113,9 +117,9 @@ public class XlsxReaderTests
         var names = new ArrayList();
         var none = new Recorder();
         Assert.True(new es().a((IExcelRead) none.GetTransparentProxy(), Book, null, -1, names, false, ExcelOpenFlags.NoFlagsSet));
-        Assert.Equal(new[] { "Data", "Second" }, names.Cast<string>());
+        Assert.Equal(new[] { "Data", "Second", "Hidden" }, names.Cast<string>());
         Assert.Empty(none.Calls);
-        Assert.False(new es().a((IExcelRead) none.GetTransparentProxy(), Book, null, 2, null, false, ExcelOpenFlags.NoFlagsSet));
+        Assert.False(new es().a((IExcelRead) none.GetTransparentProxy(), Book, null, 3, null, false, ExcelOpenFlags.NoFlagsSet));
         Assert.Empty(none.Calls);
     }
 
