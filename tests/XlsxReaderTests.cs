@@ -11,9 +11,10 @@ using FarPoint.Excel;
 using Xunit;
 
 // tests/data/book.xlsx: saved by LibreOffice Calc from a small sheet ("Data": 1.5 in a 0.000 format, bold "text",
-// TRUE, 7 on red with a shown note, "boxed" with a blue border, =A1*2, a merge B2:C2, =B1&"!", a 1 cm high first row,
-// a 4 cm wide column A, the defined name Total; "Second": "two"; "Hidden", hidden: =1/0, a page break before row 2); then, by hand, a frozen pane at B2 and A4:A5
-// turned into one shared formula (Calc writes neither).
+// TRUE, 7 on a fill with a shown note, "boxed" with a blue border, =A1*2, a merge B2:C2, =B1&"!", a 1 cm high first row,
+// a 4 cm wide column A, the defined name Total; "Second": "two"; "Hidden", hidden: =1/0, a page break before row 2); then, by hand, a frozen pane at B2, A4:A5
+// turned into one shared formula (Calc writes neither), and the fill of D1 made Office 2007's theme colour
+// "Accent 1, lighter 40%" (4F81BD with tint 0.4: 95B3D7 as Excel shows it).
 public class XlsxReaderTests
 {
     // An IExcelRead (and ISupportedProduct: SpreadWin, the default) that records every call and answers true.
@@ -82,7 +83,8 @@ public class XlsxReaderTests
         var styles = r.Of("ExcelSetStyle").ToDictionary(a => (int) a[2], a => (ExcelXMLStyle) a[0]);
         int Xf(int row, int col) => (int) r.Of("ExcelSetCellFormat").Single(a => (short) a[0] == 0 && (int) a[1] == row && (int) a[2] == col)[3];
         Assert.True(styles[Xf(0, 1)].Font.Bold);
-        Assert.Equal(unchecked((int) 0xFFFF0000), styles[Xf(0, 3)].BackColor.ToArgb());
+        var fill = styles[Xf(0, 3)].BackColor;
+        Assert.True(Math.Abs(fill.R - 0x95) <= 1 && Math.Abs(fill.G - 0xB3) <= 1 && Math.Abs(fill.B - 0xD7) <= 1, fill.ToString());
         Assert.Equal(System.Drawing.Color.Blue.ToArgb(), styles[Xf(0, 4)].Border.Left.Color.ToArgb());
         Assert.Equal("0.000", styles[Xf(0, 0)].FormatCode);
 
