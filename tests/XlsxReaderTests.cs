@@ -14,7 +14,8 @@ using Xunit;
 // TRUE, 7 on a fill with a shown note, "boxed" with a blue border, =A1*2, a merge B2:C2, =B1&"!", a 1 cm high first row,
 // a 4 cm wide column A, the defined name Total; "Second": "two"; "Hidden", hidden: =1/0, a page break before row 2); then, by hand, a frozen pane at B2, A4:A5
 // turned into one shared formula (Calc writes neither), and the fill of D1 made Office 2007's theme colour
-// "Accent 1, lighter 40%" (4F81BD with tint 0.4: 95B3D7 as Excel shows it).
+// "Accent 1, lighter 40%" (4F81BD with tint 0.4: 95B3D7 as Excel shows it); a chart sheet "Chart" after "Data"
+// and a name "Local" of the sheet "Hidden".
 public class XlsxReaderTests
 {
     // An IExcelRead (and ISupportedProduct: SpreadWin, the default) that records every call and answers true.
@@ -99,7 +100,8 @@ public class XlsxReaderTests
         var pane = r.Of("ExcelSetPane").Single();
         Assert.Equal(new object[] { (short) 0, 1, 1, 1, 1, 0, true }, pane);
         var custom = r.Of("ExcelSetCustomNames").Single();
-        Assert.Equal("Total", ((ArrayList) custom[1])[0]);
+        Assert.Equal(new object[] { -1, 2 }, ((ArrayList) custom[0]).ToArray());
+        Assert.Equal(new object[] { "Total", "Local" }, ((ArrayList) custom[1]).ToArray());
         Assert.Equal("Data!$A$1:$A$2", ((ArrayList) custom[2])[0]);
         var note = r.Of("ExcelSetCellNote").Single();
         Assert.Equal(new object[] { (short) 0, 0, 3, true }, note.Take(4));
@@ -114,6 +116,7 @@ public class XlsxReaderTests
         Assert.All(r.Of("ExcelSetCellValue"), a => Assert.Equal((short) 0, a[0]));
         Assert.Equal("two", r.Of("ExcelSetCellValue").Single()[3]);
         Assert.Empty(r.Of("ExcelSetCellNote"));
+        Assert.Equal(new object[] { "Total" }, ((ArrayList) r.Of("ExcelSetCustomNames").Single()[1]).ToArray());
 
         // a list of names asks for the names only; a sheet that is not there reads nothing
         var names = new ArrayList();

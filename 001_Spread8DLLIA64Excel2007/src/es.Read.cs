@@ -33,18 +33,24 @@ namespace FarPoint.Excel
             if (checkOnly)
                 return true;
             CT_Workbook workbook = this.parts.b<CT_Workbook>(workbookPart);
-            if (workbook == null || workbook.sheets == null)
+            m workbookItem = PackageRelationships.ReadRelationships(this.parts).GetByPartName(workbookPart);
+            if (workbook == null || workbook.sheets == null || workbookItem == null)
                 return false;
+            // the worksheets (chart sheets and the like are left out, as the BIFF reader does)
+            var worksheets = new List<CT_Sheet>();
+            foreach (CT_Sheet sheet in workbook.sheets)
+            {
+                m sheetItem = workbookItem.d(sheet.id);
+                if (sheetItem != null && sheetItem.ContentType == RelationshipBase + "worksheet")
+                    worksheets.Add(sheet);
+            }
             if (sheetNames != null)
             {
-                foreach (CT_Sheet sheet in workbook.sheets)
+                foreach (CT_Sheet sheet in worksheets)
                     sheetNames.Add(sheet.name);
                 return true;
             }
-            if (reader == null || excelSheetIndex >= workbook.sheets.Length)
-                return false;
-            m workbookItem = PackageRelationships.ReadRelationships(this.parts).GetByPartName(workbookPart);
-            if (workbookItem == null)
+            if (reader == null || excelSheetIndex >= worksheets.Count)
                 return false;
             bool dataOnly = (openFlags & ExcelOpenFlags.DataOnly) == ExcelOpenFlags.DataOnly;
 
@@ -57,27 +63,30 @@ namespace FarPoint.Excel
                     ExcelXMLIO.GetExcelXMLStyle(reader, styles, theme);
             }
             CT_Sst sharedStrings = this.Part<CT_Sst>(workbookItem, "sharedStrings");
-            ReadWorkbookSettings(reader, workbook, excelSheetIndex);
 
-            // the sheets first, so that names and formulas can refer to any of them
+            // the reader's index of each sheet of the workbook read (-1: not read)
             var read = new List<KeyValuePair<short, CT_Sheet>>();
+            var targets = new int[workbook.sheets.Length];
             for (int i = 0; i < workbook.sheets.Length; i++)
             {
-                if (excelSheetIndex != -1 && i != excelSheetIndex)
-                    continue;
-                CT_Sheet sheet = workbook.sheets[i];
-                var target = (short) read.Count;
-                reader.ExcelAddSheet(sheet.name, (byte) sheet.state);
-                reader.ExcelSetVisible(target, sheet.state == ST_SheetState.visible);
-                read.Add(new KeyValuePair<short, CT_Sheet>(target, sheet));
+                int worksheet = worksheets.IndexOf(workbook.sheets[i]);
+                targets[i] = worksheet == -1 || (excelSheetIndex != -1 && worksheet != excelSheetIndex) ? -1 : read.Count;
+                if (targets[i] != -1)
+                    read.Add(new KeyValuePair<short, CT_Sheet>((short) targets[i], workbook.sheets[i]));
             }
-            if (read.Count == 0)
-                return false;
-            ReadDefinedNames(reader, workbook, excelSheetIndex);
+            ReadWorkbookSettings(reader, workbook, targets);
+
+            // the sheets first, so that names and formulas can refer to any of them
+            foreach (KeyValuePair<short, CT_Sheet> sheet in read)
+            {
+                reader.ExcelAddSheet(sheet.Value.name, (byte) sheet.Value.state);
+                reader.ExcelSetVisible(sheet.Key, sheet.Value.state == ST_SheetState.visible);
+            }
+            ReadDefinedNames(reader, workbook, targets);
             foreach (KeyValuePair<short, CT_Sheet> sheet in read)
             {
                 m sheetItem = workbookItem.d(sheet.Value.id);
-                CT_Worksheet worksheet = sheetItem == null ? null : this.parts.b<CT_Worksheet>(sheetItem.PartName);
+                CT_Worksheet worksheet = this.parts.b<CT_Worksheet>(sheetItem.PartName);
                 if (worksheet == null)
                     continue;
                 this.ReadSheet(reader, sheet.Key, worksheet, sheetItem, sharedStrings, theme, openFlags);
@@ -95,9 +104,9 @@ namespace FarPoint.Excel
 
         /// <summary>
         /// 1904 dates, calculation (mode, iteration, reference style) and the first workbook view (tabs, scroll bars;
-        /// when one sheet is read, it is the active and first one).
+        /// a sheet not read is not the active or first one).
         /// </summary>
-        private static void ReadWorkbookSettings(IExcelRead reader, CT_Workbook workbook, int excelSheetIndex)
+        private static void ReadWorkbookSettings(IExcelRead reader, CT_Workbook workbook, int[] targets)
         {
             if (workbook.workbookPr != null)
                 reader.ExcelSet1904(workbook.workbookPr.date1904);
@@ -113,17 +122,18 @@ namespace FarPoint.Excel
             if (workbook.bookViews != null && workbook.bookViews.Length > 0)
             {
                 CT_BookView view = workbook.bookViews[0];
-                int active = excelSheetIndex == -1 ? (int) view.activeTab : 0;
-                reader.ExcelSetTabs(view.showSheetTabs, active, excelSheetIndex == -1 ? (int) view.firstSheet : 0, active, (int) view.tabRatio);
+                int active = view.activeTab < targets.Length ? Math.Max(0, targets[view.activeTab]) : 0;
+                int first = view.firstSheet < targets.Length ? Math.Max(0, targets[view.firstSheet]) : 0;
+                reader.ExcelSetTabs(view.showSheetTabs, active, first, active, (int) view.tabRatio);
                 reader.ExcelSetScroll(view.showHorizontalScroll, view.showVerticalScroll);
             }
         }
 
         /// <summary>
         /// The defined names: three parallel lists (the sheet index, -1 for a workbook name; the name; its formula).
-        /// When one sheet is read, the names local to the other sheets are left out.
+        /// The names local to a sheet not read are left out.
         /// </summary>
-        private static void ReadDefinedNames(IExcelRead reader, CT_Workbook workbook, int excelSheetIndex)
+        private static void ReadDefinedNames(IExcelRead reader, CT_Workbook workbook, int[] targets)
         {
             if (workbook.definedNames == null || workbook.definedNames.Length == 0)
                 return;
@@ -134,12 +144,12 @@ namespace FarPoint.Excel
             {
                 if (name == null || string.IsNullOrEmpty(name.name))
                     continue;
-                int sheet = name.localSheetIdSpecified ? (int) name.localSheetId : -1;
-                if (excelSheetIndex != -1 && sheet != -1)
+                int sheet = -1;
+                if (name.localSheetIdSpecified)
                 {
-                    if (sheet != excelSheetIndex)
+                    sheet = name.localSheetId < targets.Length ? targets[name.localSheetId] : -1;
+                    if (sheet == -1)
                         continue;
-                    sheet = 0;
                 }
                 sheets.Add(sheet);
                 names.Add(name.name);
@@ -450,7 +460,7 @@ namespace FarPoint.Excel
                 bool fitToPage = worksheet.sheetPr != null && worksheet.sheetPr.pageSetUpPr != null && worksheet.sheetPr.pageSetUpPr.fitToPage;
                 byte notes = (byte) (setup.cellComments == ST_CellComments.none ? 0 : (setup.cellComments == ST_CellComments.asDisplayed ? 1 : 2));
                 reader.ExcelSetPageSetup(sheet, (short) setup.paperSize, (short) setup.scale, (short) setup.firstPageNumber, (short) setup.fitToWidth, (short) setup.fitToHeight,
-                    setup.pageOrder == ST_PageOrder.overThenDown, setup.orientation != ST_Orientation.landscape, setup.usePrinterDefaults, setup.blackAndWhite, setup.draft, notes,
+                    setup.pageOrder == ST_PageOrder.overThenDown, setup.orientation != ST_Orientation.landscape, !setup.usePrinterDefaults, setup.blackAndWhite, setup.draft, notes,
                     setup.orientation == ST_Orientation.@default, setup.useFirstPageNumber, (short) setup.horizontalDpi, (short) setup.verticalDpi,
                     margins == null ? 0.5 : margins.header, margins == null ? 0.5 : margins.footer, (short) setup.copies, fitToPage);
             }
