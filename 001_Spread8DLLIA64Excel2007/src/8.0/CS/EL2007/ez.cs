@@ -41,6 +41,8 @@ namespace FarPoint.Excel
         private readonly List<Lbl> names = new List<Lbl>();
         private readonly List<SupBook> supBooks = new List<SupBook>();
         private readonly List<int[]> xti = new List<int[]>();
+        /// <summary>WINDOW1's tab settings: fDspTabs, itabCur, itabFirst, ctabSel, wTabRatio.</summary>
+        private int[] tabs;
 
         private class Rec
         {
@@ -159,16 +161,25 @@ namespace FarPoint.Excel
             {
                 return dm.b;
             }
-            short next = 0;
+            List<Sheet> read = new List<Sheet>();
             for (int i = 0; i < worksheets.Count; i++)
             {
                 if (only == -1 || only == i)
                 {
-                    worksheets[i].Index = next++;
-                    if (data)
-                    {
-                        reader.ExcelAddSheet(worksheets[i].Name, worksheets[i].State);
-                    }
+                    worksheets[i].Index = (short) read.Count;
+                    read.Add(worksheets[i]);
+                }
+            }
+            if (data)
+            {
+                if (tabs != null)
+                {
+                    // WINDOW1 counts all sheets; the reader gets the sheets read (the one sheet read is the active one)
+                    reader.ExcelSetTabs(tabs[0] != 0, TabIndex(tabs[1]), TabIndex(tabs[2]), tabs[3], tabs[4]);
+                }
+                foreach (Sheet s in read)
+                {
+                    reader.ExcelAddSheet(s.Name, s.State);
                 }
             }
             if (data && !dataOnly)
@@ -180,6 +191,12 @@ namespace FarPoint.Excel
                 ReadSheet(s, data && s.Index >= 0, dataOnly);
             }
             return dm.a;
+        }
+
+        /// <summary>The index among the sheets read of a sheet of the BOUNDSHEET list; 0 for a sheet not read.</summary>
+        private int TabIndex(int tab)
+        {
+            return tab < sheets.Count && sheets[tab].Index >= 0 ? sheets[tab].Index : 0;
         }
 
         private static BinaryReader R(byte[] data)
@@ -246,7 +263,7 @@ namespace FarPoint.Excel
                             int grbit = r.ReadUInt16();
                             reader.ExcelSetWindow(rect, (grbit & 1) != 0, (grbit & 2) != 0);
                             reader.ExcelSetScroll((grbit & 8) != 0, (grbit & 0x10) != 0);
-                            reader.ExcelSetTabs((grbit & 0x20) != 0, r.ReadUInt16(), r.ReadUInt16(), r.ReadUInt16(), r.ReadUInt16());
+                            tabs = new int[] { grbit & 0x20, r.ReadUInt16(), r.ReadUInt16(), r.ReadUInt16(), r.ReadUInt16() };
                         }
                         break;
                     case BiffRec.FONT:
