@@ -5,8 +5,7 @@ using System.Drawing.Imaging;
 using FarPoint.Excel.EntityClassLibrary.DrawingML;
 using A = FarPoint.Excel.EntityClassLibrary.DrawingML;
 
-namespace FarPoint.Excel
-{
+using FarPoint.Excel;
     internal partial class bmf
     {
         private static void a(CT_SerAx A_0, cy A_1)
@@ -415,10 +414,10 @@ namespace FarPoint.Excel
             return ST_PresetLineDashVal.dash;
         }
 
-        public static bool a(IExcelRead A_0, PartItem A_1, Int16 A_2, int A_3, string A_4, bool A_5, string A_6, Object A_7, CT_OfficeStyleSheet A_8, bi A_9, Rectangle A_10)
+        public static bool a(IExcelRead A_0, m A_1, Int16 A_2, int A_3, string A_4, bool A_5, string A_6, Object A_7, CT_OfficeStyleSheet A_8, bi A_9, Rectangle A_10)
         {
             bool pbRM = false;
-            if (A_0 == null || A_1 == null)
+            if (A_0 == null || A_1 == null || A_0.ExcelChartReader == null)
                 return false;
             CT_ChartSpace ctChartSpace = A_9.b<CT_ChartSpace>(A_1.PartName);
             if (ctChartSpace != null)
@@ -464,7 +463,7 @@ namespace FarPoint.Excel
                         a(A_0.ExcelChartReader, A_2, A_3, ctChart.plotVisOnly, ctChart.dispBlanksAs);
                         if (ctChartSpace.userShapes != null)
                         {
-                            PartItem userShapesPart = A_1.GetById(ctChartSpace.userShapes.id);
+                            m userShapesPart = A_1.GetById(ctChartSpace.userShapes.id);
                             if (userShapesPart != null)
                             {
                                 c5.a(A_0, A_8, A_2, A_3, userShapesPart, A_9, A_10);
@@ -615,4 +614,3 @@ namespace FarPoint.Excel
             return result;
         }
     }
-}

@@ -3,9 +3,8 @@ using FarPoint.Excel.EntityClassLibrary.DrawingML;
 using System.Collections.Generic;
 using System.Drawing;
 
-namespace FarPoint.Excel
-{
-    partial class DrawingMLWriter
+using FarPoint.Excel;
+    partial class bmf
     {
         //area
         private static CT_AreaSer GetAreaSer(SeriesCache sc)
@@ -630,4 +629,3 @@ namespace FarPoint.Excel
             return bubbleSer;
         }
     }
-}

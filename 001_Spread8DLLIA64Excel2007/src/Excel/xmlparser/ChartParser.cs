@@ -5,8 +5,7 @@ using System.Drawing;
 using FarPoint.Excel;
 using FarPoint.Excel.EntityClassLibrary.DrawingML;
 
-namespace FarPoint.Excel
-{
+
 	internal partial class bmf
 	{
 /// <summary>
@@ -816,4 +815,3 @@ isNumberPattern = true;
 			}
 		}
 	}
-}

@@ -3,7 +3,7 @@ using System.Drawing;
 using FarPoint.Excel;
 using FarPoint.Excel.EntityClassLibrary.DrawingML;
 
-internal partial class ExcelChartReader
+internal partial class bmf
 {
     private static SeriesType GetBarSeriesType(CT_BarGrouping grouping, out bool percent)
     {

@@ -3,9 +3,8 @@ using System.Collections.Generic;
 using System.Drawing;
 using FarPoint.Excel.EntityClassLibrary.DrawingML;
 
-namespace FarPoint.Excel
-{
-    internal partial class ChartEntry
+using FarPoint.Excel;
+    internal partial class bmf
     {
         public static string CurrentText = String.Empty;
         public static Font CurrentFont = null;
@@ -264,4 +263,3 @@ namespace FarPoint.Excel
             return @do.eok;
         }
     }
-}

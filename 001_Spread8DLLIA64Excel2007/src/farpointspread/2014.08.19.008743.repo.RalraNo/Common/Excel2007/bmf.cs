@@ -4,8 +4,7 @@ using System.Collections.Generic;
 using FarPoint.Excel.EntityClassLibrary.DrawingML;
 using System.Globalization;
 
-namespace FarPoint.Excel
-{
+using FarPoint.Excel;
     internal partial class bmf
     {
         private static void ReadStockChart(IExcelChart chart, CT_StockChart stockChart, CT_OfficeStyleSheet styleSheet, int seriesIndex, out List<SeriesCache> seriesCaches)
@@ -482,4 +481,3 @@ namespace FarPoint.Excel
             return list;
         }
     }
-}

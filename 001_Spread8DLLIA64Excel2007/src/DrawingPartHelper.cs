@@ -12,7 +12,7 @@ internal class DrawingPartHelper
     private const int MaxColumns = 16384;
     private const int MaxRows = 1048576;
 
-    public static bool ReadDrawing(IExcelRead reader, CT_OfficeStyleSheet styleSheet, short sheet, PartItem drawingPart, bi package, FarPoint.Excel.ExcelOpenFlags openFlags)
+    public static bool ReadDrawing(IExcelRead reader, CT_OfficeStyleSheet styleSheet, short sheet, m drawingPart, bi package, FarPoint.Excel.ExcelOpenFlags openFlags)
     {
         CT_Drawing1 drawing = package.b<CT_Drawing1>(drawingPart.PartName);
         var images = drawingPart.GetByContentType("http://schemas.openxmlformats.org/officeDocument/2006/relationships/image");
@@ -25,7 +25,7 @@ internal class DrawingPartHelper
                 var blip = new FarPoint.Excel.Blip()
                 {
                     Id = drawingPart.GetId(images[i].PartName),
-                    Name = Path.GetFileName(images[i].PartName)
+                    Name = Path.GetFileName(images[i].PartName.Replace('\\', '/'))
                 };
                 var stream = bne.a(images[i].PartName, true, true);
                 blip.Stream = stream;
@@ -41,7 +41,7 @@ internal class DrawingPartHelper
                 var blip = new FarPoint.Excel.Blip()
                 {
                     Id = drawingPart.GetId(images[i].PartName),
-                    Name = Path.GetFileName(images[i].PartName),
+                    Name = Path.GetFileName(images[i].PartName.Replace('\\', '/')),
                     Stream = bne.d(images[i].PartName)
                 };
                 blips.Add(blip);
@@ -63,7 +63,7 @@ internal class DrawingPartHelper
                 bool imported = bmf.a(reader, m, sheet, chartIndex, empty, flag, str, obj, styleSheet, package, new Rectangle());
                 if (imported)
                     chartIndex++;
-                else
+                else if (reader.ExcelChartReader != null)
                     reader.ExcelChartReader.AddImportChartWaring(false, empty, sheet, i);
             }
         }
