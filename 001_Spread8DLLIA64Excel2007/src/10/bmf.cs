@@ -56,7 +56,7 @@ partial class bmf
         List<object> list = new List<object>();
         CT_CatAx ctcatax = new CT_CatAx();
         ctcatax.axId = a(0, false);
-        CatAxisWrapper catAxisWrapper = new CatAxisWrapper();
+        dp catAxisWrapper = new dp();
         catAxisWrapper.g(true);
         ApplyCategoryScaling(ctcatax, catAxisWrapper);
         ApplyCategorySkips(ctcatax, catAxisWrapper);
@@ -65,7 +65,7 @@ partial class bmf
         CT_ValAx ctvalAx = new CT_ValAx();
         ctvalAx.axId = a(0, true);
         ctvalAx.majorGridlines = new CT_ChartLines();
-        a(ctvalAx, new ValueAxisWrapper(), AxisType.ValueAxis, true);
+        a(ctvalAx, new bs(), AxisType.ValueAxis, true);
         list.Add(ctcatax);
         list.Add(ctvalAx);
         return list.ToArray();
@@ -78,13 +78,13 @@ partial class bmf
             return null;
         }
         List<object> list = new List<object>();
-        Dictionary<Dictionary<AxisWrapper, TitleWrapper>, Dictionary<AxisWrapper, TitleWrapper>> dictionary = new Dictionary<Dictionary<AxisWrapper, TitleWrapper>, Dictionary<AxisWrapper, TitleWrapper>>();
+        Dictionary<Dictionary<dj, c>, Dictionary<dj, c>> dictionary = new Dictionary<Dictionary<dj, c>, Dictionary<dj, c>>();
         CollectAxes(writer, chartId, chartIndex, dictionary, seriesType, hasSecondaryAxes, addRadarAxes, primarySeries, secondarySeries);
         bool flag = true;
-        foreach (KeyValuePair<Dictionary<AxisWrapper, TitleWrapper>, Dictionary<AxisWrapper, TitleWrapper>> item in dictionary)
+        foreach (KeyValuePair<Dictionary<dj, c>, Dictionary<dj, c>> item in dictionary)
         {
-            Dictionary<AxisWrapper, TitleWrapper> key = item.Key;
-            Dictionary<AxisWrapper, TitleWrapper> value = item.Value;
+            Dictionary<dj, c> key = item.Key;
+            Dictionary<dj, c> value = item.Value;
             bool flag2;
             object obj = CreateAxisElement(writer, value, out flag2);
             if (obj != null)
@@ -170,16 +170,16 @@ partial class bmf
         crossValue = DateTime.FromOADate(minimum).AddDays(dayOffset - 1.0).ToOADate();
     }
 
-    static void CollectAxes(IExcelChartWriter writer, short chartId, int chartIndex, Dictionary<Dictionary<AxisWrapper, TitleWrapper>, Dictionary<AxisWrapper, TitleWrapper>> axes, SeriesType seriesType, bool hasSecondaryAxes, bool addRadarAxes, List<SeriesCache> primarySeries, List<SeriesCache> secondarySeries)
+    static void CollectAxes(IExcelChartWriter writer, short chartId, int chartIndex, Dictionary<Dictionary<dj, c>, Dictionary<dj, c>> axes, SeriesType seriesType, bool hasSecondaryAxes, bool addRadarAxes, List<SeriesCache> primarySeries, List<SeriesCache> secondarySeries)
     {
         PlotAreaType plotAreaType = GetPlotAreaType();
-        AxisWrapper categoryAxis = b(writer, chartId, chartIndex, 0, plotAreaType, seriesType);
-        TitleWrapper categoryTitle = a(writer, chartId, chartIndex, AxisType.CategoryAxis, 0);
+        dj categoryAxis = b(writer, chartId, chartIndex, 0, plotAreaType, seriesType);
+        c categoryTitle = a(writer, chartId, chartIndex, AxisType.CategoryAxis, 0);
         if (categoryAxis != null)
         {
             categoryAxis.a(0);
         }
-        AxisWrapper valueAxis = a(writer, chartId, chartIndex, 0, plotAreaType);
+        dj valueAxis = a(writer, chartId, chartIndex, 0, plotAreaType);
         IExcelChart excelChart = writer as IExcelChart;
         if (excelChart == null || excelChart.SupportCrossAxis())
         {
@@ -243,19 +243,19 @@ partial class bmf
                 }
             }
         }
-        TitleWrapper valueTitle = a(writer, chartId, chartIndex, AxisType.ValueAxis, 0);
+        c valueTitle = a(writer, chartId, chartIndex, AxisType.ValueAxis, 0);
         if (categoryAxis != null || valueAxis != null)
         {
-            Dictionary<AxisWrapper, TitleWrapper> dictionary = new Dictionary<AxisWrapper, TitleWrapper>();
+            Dictionary<dj, c> dictionary = new Dictionary<dj, c>();
             dictionary.Add(categoryAxis, categoryTitle);
-            Dictionary<AxisWrapper, TitleWrapper> dictionary2 = new Dictionary<AxisWrapper, TitleWrapper>();
+            Dictionary<dj, c> dictionary2 = new Dictionary<dj, c>();
             dictionary2.Add(valueAxis, valueTitle);
             axes.Add(dictionary2, dictionary);
         }
         if (hasSecondaryAxes && seriesType != SeriesType.Surface)
         {
-            AxisWrapper secondaryCategoryAxis = b(writer, chartId, chartIndex, 1, plotAreaType, seriesType);
-            TitleWrapper secondaryCategoryTitle = a(writer, chartId, chartIndex, AxisType.CategoryAxis, 1);
+            dj secondaryCategoryAxis = b(writer, chartId, chartIndex, 1, plotAreaType, seriesType);
+            c secondaryCategoryTitle = a(writer, chartId, chartIndex, AxisType.CategoryAxis, 1);
             if (secondaryCategoryAxis != null)
             {
                 secondaryCategoryAxis.a(1);
@@ -323,12 +323,12 @@ partial class bmf
                     }
                 }
             }
-            TitleWrapper secondaryValueTitle = a(writer, chartId, chartIndex, AxisType.ValueAxis, 1);
+            c secondaryValueTitle = a(writer, chartId, chartIndex, AxisType.ValueAxis, 1);
             if (secondaryCategoryAxis != null || valueAxis != null)
             {
-                Dictionary<AxisWrapper, TitleWrapper> dictionary3 = new Dictionary<AxisWrapper, TitleWrapper>();
+                Dictionary<dj, c> dictionary3 = new Dictionary<dj, c>();
                 dictionary3.Add(secondaryCategoryAxis, secondaryCategoryTitle);
-                Dictionary<AxisWrapper, TitleWrapper> dictionary4 = new Dictionary<AxisWrapper, TitleWrapper>();
+                Dictionary<dj, c> dictionary4 = new Dictionary<dj, c>();
                 dictionary4.Add(valueAxis, secondaryValueTitle);
                 axes.Add(dictionary4, dictionary3);
             }
@@ -336,8 +336,8 @@ partial class bmf
         }
         if (addRadarAxes)
         {
-            Dictionary<AxisWrapper, TitleWrapper> dictionary5 = new Dictionary<AxisWrapper, TitleWrapper>();
-            AxisWrapper radarValueAxis = a(writer, chartId, chartIndex, 0, PlotAreaType.RadarPlotArea);
+            Dictionary<dj, c> dictionary5 = new Dictionary<dj, c>();
+            dj radarValueAxis = a(writer, chartId, chartIndex, 0, PlotAreaType.RadarPlotArea);
             if (radarValueAxis != null)
             {
                 radarValueAxis.a(10);
@@ -354,8 +354,8 @@ partial class bmf
                 }
                 dictionary5.Add(radarValueAxis, null);
             }
-            Dictionary<AxisWrapper, TitleWrapper> dictionary6 = new Dictionary<AxisWrapper, TitleWrapper>();
-            AxisWrapper radarCategoryAxis = b(writer, chartId, chartIndex, 0, plotAreaType, seriesType);
+            Dictionary<dj, c> dictionary6 = new Dictionary<dj, c>();
+            dj radarCategoryAxis = b(writer, chartId, chartIndex, 0, plotAreaType, seriesType);
             radarCategoryAxis.a(10);
             dictionary6.Add(radarCategoryAxis, null);
             if (dictionary5.Count > 0 || dictionary6.Count > 0)
@@ -402,21 +402,21 @@ partial class bmf
         return PlotAreaType.YPlotArea;
     }
 
-    static object CreateAxisElement(IExcelChartWriter writer, Dictionary<AxisWrapper, TitleWrapper> axes, out bool isVisible)
+    static object CreateAxisElement(IExcelChartWriter writer, Dictionary<dj, c> axes, out bool isVisible)
     {
         isVisible = true;
         IExcelChart excelChart = writer as IExcelChart;
         if (axes != null)
         {
-            foreach (KeyValuePair<AxisWrapper, TitleWrapper> item in axes)
+            foreach (KeyValuePair<dj, c> item in axes)
             {
-                AxisWrapper axis = item.Key;
-                TitleWrapper title = item.Value;
+                dj axis = item.Key;
+                c title = item.Value;
                 if (axis != null)
                 {
-                    if (axis is CatAxisWrapper)
+                    if (axis is dp)
                     {
-                        CatAxisWrapper catAxisWrapper = axis as CatAxisWrapper;
+                        dp catAxisWrapper = axis as dp;
                         isVisible = axis.d();
                         CT_CatAx ctcatax = null;
                         CT_DateAx ctdateAx = null;
@@ -454,9 +454,9 @@ partial class bmf
                         }
                         return ctcatax;
                     }
-                    if (axis is ValueAxisWrapper)
+                    if (axis is bs)
                     {
-                        ValueAxisWrapper valueAxisWrapper = axis as ValueAxisWrapper;
+                        bs valueAxisWrapper = axis as bs;
                         CT_ValAx ctvalAx = new CT_ValAx();
                         ctvalAx.axId = a(valueAxisWrapper.t(), false);
                         bool flag = valueAxisWrapper.p();
@@ -477,7 +477,7 @@ partial class bmf
         return null;
     }
 
-    static void ApplyCategorySkips(CT_CatAx element, CatAxisWrapper axis)
+    static void ApplyCategorySkips(CT_CatAx element, dp axis)
     {
         element.lblAlgn = new CT_LblAlgn();
         element.lblAlgn.val = ST_LblAlgn.ctr;
@@ -506,7 +506,7 @@ partial class bmf
         }
     }
 
-    static void ApplyDateUnits(CT_DateAx element, CatAxisWrapper axis)
+    static void ApplyDateUnits(CT_DateAx element, dp axis)
     {
         if (!axis.v())
         {
@@ -526,7 +526,7 @@ partial class bmf
         element.minorTimeUnit.val = ST_TimeUnit.days;
     }
 
-    static void ApplyCategoryScaling(AxisElementBase element, CatAxisWrapper axis)
+    static void ApplyCategoryScaling(AxisElementBase element, dp axis)
     {
         element.scaling = new CT_Scaling();
         element.scaling.orientation = new CT_Orientation();
@@ -609,17 +609,17 @@ partial class bmf
         element.numFmt.formatCode = "General";
     }
 
-    static void ApplyAxisFormat(AxisElementBase element, AxisFormatWrapper format)
+    static void ApplyAxisFormat(AxisElementBase element, CellStyleInfo format)
     {
         if (format != null)
         {
-            if (format.l() != null && format.l().a())
+            if (format.GetBottomBorder() != null && format.GetBottomBorder().GetVisible())
             {
                 element.minorGridlines = new CT_ChartLines();
-                if (format.l().c() != null)
+                if (format.GetBottomBorder().GetBorderLine() != null)
                 {
                     element.minorGridlines.spPr = new CT_ShapeProperties();
-                    ApplyLineFormat(format.l(), element.minorGridlines.spPr);
+                    ApplyLineFormat(format.GetBottomBorder(), element.minorGridlines.spPr);
                 }
             }
             CT_TickMark ctTickMark;
@@ -629,23 +629,23 @@ partial class bmf
             element.majorTickMark = ctTickMark;
             element.minorTickMark = ctTickMark2;
             element.tickLblPos = ctTickLblPos;
-            if (format.h() != null)
+            if (format.GetLeftBorder() != null)
             {
                 element.spPr = new CT_ShapeProperties();
-                ApplyLineFormat(format.h(), element.spPr);
+                ApplyLineFormat(format.GetLeftBorder(), element.spPr);
             }
-            if (format.a() != null && format.a().a())
+            if (format.GetTopBorder() != null && format.GetTopBorder().GetVisible())
             {
                 element.majorGridlines = new CT_ChartLines();
-                if (format.a().c() != null)
+                if (format.GetTopBorder().GetBorderLine() != null)
                 {
                     element.majorGridlines.spPr = new CT_ShapeProperties();
-                    ApplyLineFormat(format.a(), element.majorGridlines.spPr);
+                    ApplyLineFormat(format.GetTopBorder(), element.majorGridlines.spPr);
                 }
             }
-            if (format.g() != null)
+            if (format.GetFont() != null)
             {
-                element.txPr = CreateTextBody(format.g(), format.b(), format.c(), format.k());
+                element.txPr = CreateTextBody(format.GetFont(), format.GetForeColor(), format.GetTextVerticalType(), format.GetTextIndent());
             }
         }
     }
@@ -670,7 +670,7 @@ partial class bmf
         return result;
     }
 
-    static void GetTickMarks(AxisFormatWrapper format, out CT_TickMark majorTickMark, out CT_TickMark minorTickMark, out CT_TickLblPos tickLabelPosition)
+    static void GetTickMarks(CellStyleInfo format, out CT_TickMark majorTickMark, out CT_TickMark minorTickMark, out CT_TickLblPos tickLabelPosition)
     {
         majorTickMark = null;
         minorTickMark = null;
@@ -678,29 +678,29 @@ partial class bmf
         if (format != null)
         {
             majorTickMark = new CT_TickMark();
-            majorTickMark.val = (format.i() ? ST_TickMark.@out : ST_TickMark.none);
+            majorTickMark.val = (format.GetWrap() ? ST_TickMark.@out : ST_TickMark.none);
             minorTickMark = new CT_TickMark();
-            minorTickMark.val = (format.j() ? ST_TickMark.@in : ST_TickMark.none);
+            minorTickMark.val = (format.GetShrinkToFit() ? ST_TickMark.@in : ST_TickMark.none);
             tickLabelPosition = new CT_TickLblPos();
-            tickLabelPosition.val = (format.n() ? ST_TickLblPos.nextTo : ST_TickLblPos.none);
+            tickLabelPosition.val = (format.GetLocked() ? ST_TickLblPos.nextTo : ST_TickLblPos.none);
         }
     }
 
-    static void ApplyLineFormat(LineWrapper line, CT_ShapeProperties shapeProperties)
+    static void ApplyLineFormat(BorderInfo line, CT_ShapeProperties shapeProperties)
     {
-        if (!line.a())
+        if (!line.GetVisible())
         {
             shapeProperties.ln = new CT_LineProperties();
             shapeProperties.ln.noFill = new CT_NoFillProperties();
             return;
         }
-        if (line != null && line.a())
+        if (line != null && line.GetVisible())
         {
-            a(shapeProperties, line.c());
+            a(shapeProperties, line.GetBorderLine());
         }
     }
 
-    static CT_Title CreateTitle(IExcelChart chart, TitleWrapper title, bool isValueAxis)
+    static CT_Title CreateTitle(IExcelChart chart, c title, bool isValueAxis)
     {
         CT_Title result = null;
         if (title != null)

@@ -8,7 +8,7 @@ using A = FarPoint.Excel.EntityClassLibrary.DrawingML;
 using FarPoint.Excel;
     internal partial class bmf
     {
-        private static void a(CT_SerAx A_0, cy A_1)
+        private static void a(CT_SerAx A_0, CellStyleInfo A_1)
         {
             if (A_0 != null)
             {
@@ -21,32 +21,32 @@ using FarPoint.Excel;
                     A_0.majorTickMark = majorTickMark;
                     A_0.minorTickMark = minorTickMark;
                     A_0.tickLblPos = tickLblPos;
-                    if (A_1.h() != null)
+                    if (A_1.GetLeftBorder() != null)
                     {
                         A_0.spPr = new CT_ShapeProperties();
-                        a(A_1.h(), A_0.spPr);
+                        a(A_1.GetLeftBorder(), A_0.spPr);
                     }
-                    if (A_1.a() != null && A_1.a().a())
+                    if (A_1.GetTopBorder() != null && A_1.GetTopBorder().GetVisible())
                     {
                         A_0.majorGridlines = new CT_ChartLines();
-                        if (A_1.a().c() != null)
+                        if (A_1.GetTopBorder().GetBorderLine() != null)
                         {
                             A_0.majorGridlines.spPr = new CT_ShapeProperties();
-                            a(A_1.a(), A_0.majorGridlines.spPr);
+                            a(A_1.GetTopBorder(), A_0.majorGridlines.spPr);
                         }
                     }
-                    if (A_1.l() != null && A_1.l().a())
+                    if (A_1.GetBottomBorder() != null && A_1.GetBottomBorder().GetVisible())
                     {
                         A_0.minorGridlines = new CT_ChartLines();
-                        if (A_1.l().c() != null)
+                        if (A_1.GetBottomBorder().GetBorderLine() != null)
                         {
                             A_0.minorGridlines.spPr = new CT_ShapeProperties();
-                            a(A_1.l(), A_0.minorGridlines.spPr);
+                            a(A_1.GetBottomBorder(), A_0.minorGridlines.spPr);
                         }
                     }
-                    if (A_1.g() != null)
+                    if (A_1.GetFont() != null)
                     {
-                        A_0.txPr = a(A_1.g(), A_1.b(), A_1.c(), A_1.k());
+                        A_0.txPr = a(A_1.GetFont(), A_1.GetForeColor(), A_1.GetTextVerticalType(), A_1.GetTextIndent());
                     }
                 }
             }

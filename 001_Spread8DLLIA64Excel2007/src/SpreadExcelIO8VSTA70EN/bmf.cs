@@ -86,27 +86,27 @@ internal partial class bmf {
 			axis.g(false);
 			axis.a((double)serAx.tickMarkSkip.val);
 		}
-		axis.a(new cy());
+		axis.a(new CellStyleInfo());
 		if (serAx.majorTickMark == null) {
-			axis.k().c(true);
+			axis.k().SetWrap(true);
 		} else {
-			axis.k().c(HasTickMark(serAx.majorTickMark));
+			axis.k().SetWrap(HasTickMark(serAx.majorTickMark));
 		}
-		axis.k().b(HasTickMark(serAx.minorTickMark));
-		axis.k().d(AreTickLabelsVisible(serAx.tickLblPos));
-		axis.k().d(ReadLine(serAx.spPr, styleSheet));
+		axis.k().SetShrinkToFit(HasTickMark(serAx.minorTickMark));
+		axis.k().SetLocked(AreTickLabelsVisible(serAx.tickLblPos));
+		axis.k().SetLeftBorder(ReadLine(serAx.spPr, styleSheet));
 		if (serAx.majorGridlines != null) {
 			if (serAx.majorGridlines.spPr != null) {
-				axis.k().c(ReadLine(serAx.majorGridlines.spPr, styleSheet));
+				axis.k().SetTopBorder(ReadLine(serAx.majorGridlines.spPr, styleSheet));
 			} else {
-				axis.k().c(new c8(true));
+				axis.k().SetTopBorder(new BorderInfo(true));
 			}
 		}
 		if (serAx.minorGridlines != null) {
 			if (serAx.minorGridlines.spPr != null) {
-				axis.k().a(ReadLine(serAx.minorGridlines.spPr, styleSheet));
+				axis.k().SetBottomBorder(ReadLine(serAx.minorGridlines.spPr, styleSheet));
 			} else {
-				axis.k().a(new c8(true));
+				axis.k().SetBottomBorder(new BorderInfo(true));
 			}
 		}
 		ApplyTextAndFill(serAx.txPr, serAx.spPr, styleSheet, axis.k());
@@ -160,26 +160,26 @@ internal partial class bmf {
 		}
 		return true;
 	}
-	private static c8 ReadLine(CT_ShapeProperties shapeProperties, CT_OfficeStyleSheet styleSheet) {
-		c8 line = null;
+	private static BorderInfo ReadLine(CT_ShapeProperties shapeProperties, CT_OfficeStyleSheet styleSheet) {
+		BorderInfo line = null;
 		if (shapeProperties == null || shapeProperties.ln == null) {
 			return line;
 		}
-		line = new c8();
+		line = new BorderInfo();
 		if (shapeProperties.ln.noFill != null) {
-			line.a(false);
+			line.SetVisible(false);
 			BorderLine noBorder = new BorderLine();
 			noBorder.Style = LineStyle.None;
-			line.a(noBorder);
+			line.SetBorderLine(noBorder);
 		} else if (shapeProperties.ln.solidFill != null) {
-			line.a(true);
+			line.SetVisible(true);
 			BorderLine solidBorder = new BorderLine();
 			solidBorder.LineColor = a(shapeProperties.ln.solidFill, styleSheet);
 			solidBorder.Width = shapeProperties.ln.w / 12700f;
 			solidBorder.Style = LineStyle.Solid;
-			line.a(solidBorder);
+			line.SetBorderLine(solidBorder);
 		} else if (shapeProperties.ln.gradFill != null) {
-			line.a(true);
+			line.SetVisible(true);
 			BorderLine gradientBorder = new BorderLine();
 			for (int index = 0; index < shapeProperties.ln.gradFill.gsLst.Length; index++) {
 				Color stopColor = a(shapeProperties.ln.gradFill.gsLst[index], styleSheet);
@@ -190,43 +190,43 @@ internal partial class bmf {
 			}
 			gradientBorder.Width = shapeProperties.ln.w / 12700f;
 			gradientBorder.Style = LineStyle.Solid;
-			line.a(gradientBorder);
+			line.SetBorderLine(gradientBorder);
 		}
 		return line;
 	}
-	private static void ApplyTextAndFill(CT_TextBody textBody, CT_ShapeProperties shapeProperties, CT_OfficeStyleSheet styleSheet, cy text) {
+	private static void ApplyTextAndFill(CT_TextBody textBody, CT_ShapeProperties shapeProperties, CT_OfficeStyleSheet styleSheet, CellStyleInfo text) {
 		ApplyTextFont(textBody, styleSheet, text);
 		if (shapeProperties != null) {
 			Pattern pattern;
 			a(shapeProperties, styleSheet, out pattern);
 			if (pattern != null) {
-				text.a(pattern.Fill);
+				text.SetFillInfo(pattern.Fill);
 			}
 		}
 		if (textBody != null) {
 			a((bk)text, textBody.bodyPr);
 		}
 	}
-	private static void ApplyTextFont(CT_TextBody textBody, CT_OfficeStyleSheet styleSheet, cy text) {
+	private static void ApplyTextFont(CT_TextBody textBody, CT_OfficeStyleSheet styleSheet, CellStyleInfo text) {
 		if (textBody != null) {
 			FontStyle fontStyle;
-			text.a(a(textBody, styleSheet, 10f, out fontStyle));
-			if (text.g() == null) {
+			text.SetFont(a(textBody, styleSheet, 10f, out fontStyle));
+			if (text.GetFont() == null) {
 				if (k != null) {
-					text.a(a(k.Name, k.Size, fontStyle));
+					text.SetFont(a(k.Name, k.Size, fontStyle));
 				} else {
-					text.a(a(j, 10f, fontStyle));
+					text.SetFont(a(j, 10f, fontStyle));
 				}
 			}
 			if (textBody.p != null && textBody.p.Length > 0 && textBody.p[0].pPr != null && textBody.p[0].pPr.defRPr != null && textBody.p[0].pPr.defRPr.solidFill != null) {
-				text.a(a(textBody.p[0].pPr.defRPr.solidFill, styleSheet));
+				text.SetForeColor(a(textBody.p[0].pPr.defRPr.solidFill, styleSheet));
 			}
 		}
-		if (text.g() == null) {
-			text.a(a());
+		if (text.GetFont() == null) {
+			text.SetFont(a());
 		}
-		if (text.b().IsEmpty) {
-			text.a(l);
+		if (text.GetForeColor().IsEmpty) {
+			text.SetForeColor(l);
 		}
 	}
 	private static void WriteCategoryAxis(IExcelChartReader reader, short sheetIndex, int chartIndex, PlotAreaType plotArea, dp axis) {
@@ -252,26 +252,26 @@ internal partial class bmf {
 			reader.ExcelSetAxisScale(sheetIndex, chartIndex, plotArea, AxisType.CategoryAxis, 0, axis.c(), axis.o(), axis.a(), axis.h(), axis.j(), axis.q(), axis.v(), axis.f());
 		}
 		if (axis.l() != null) {
-			if (axis.l().a() != null) {
-				c8 majorGridLine = axis.l().a();
-				reader.ExcelSetAxisMajorGridLine(sheetIndex, chartIndex, plotArea, AxisType.CategoryAxis, 0, majorGridLine.c(), majorGridLine.a());
+			if (axis.l().GetTopBorder() != null) {
+				BorderInfo majorGridLine = axis.l().GetTopBorder();
+				reader.ExcelSetAxisMajorGridLine(sheetIndex, chartIndex, plotArea, AxisType.CategoryAxis, 0, majorGridLine.GetBorderLine(), majorGridLine.GetVisible());
 			} else {
 				reader.ExcelSetAxisMajorGridLine(sheetIndex, chartIndex, plotArea, AxisType.CategoryAxis, 0, null, false);
 			}
-			if (axis.l().l() != null) {
-				c8 minorGridLine = axis.l().l();
-				reader.ExcelSetAxisMinorGridLine(sheetIndex, chartIndex, plotArea, AxisType.CategoryAxis, 0, minorGridLine.c(), minorGridLine.a());
+			if (axis.l().GetBottomBorder() != null) {
+				BorderInfo minorGridLine = axis.l().GetBottomBorder();
+				reader.ExcelSetAxisMinorGridLine(sheetIndex, chartIndex, plotArea, AxisType.CategoryAxis, 0, minorGridLine.GetBorderLine(), minorGridLine.GetVisible());
 			}
-			if (axis.l().h() != null) {
-				c8 ruleLine = axis.l().h();
-				reader.ExcelSetAxisRuleLine(sheetIndex, chartIndex, plotArea, AxisType.CategoryAxis, 0, ruleLine.c(), ruleLine.a());
+			if (axis.l().GetLeftBorder() != null) {
+				BorderInfo ruleLine = axis.l().GetLeftBorder();
+				reader.ExcelSetAxisRuleLine(sheetIndex, chartIndex, plotArea, AxisType.CategoryAxis, 0, ruleLine.GetBorderLine(), ruleLine.GetVisible());
 			}
-			reader.ExcelSetAxisTick(sheetIndex, chartIndex, plotArea, AxisType.CategoryAxis, 0, axis.l().i(), axis.l().j(), axis.l().n());
-			if (axis.l().g() != null) {
+			reader.ExcelSetAxisTick(sheetIndex, chartIndex, plotArea, AxisType.CategoryAxis, 0, axis.l().GetWrap(), axis.l().GetShrinkToFit(), axis.l().GetLocked());
+			if (axis.l().GetFont() != null) {
 				if (reader is IExcelChartReader2) {
-					((IExcelChartReader2)reader).ExcelSetAxisLabels(sheetIndex, chartIndex, plotArea, AxisType.CategoryAxis, 0, axis.l().g(), axis.l().b(), axis.l().c(), axis.l().k());
+					((IExcelChartReader2)reader).ExcelSetAxisLabels(sheetIndex, chartIndex, plotArea, AxisType.CategoryAxis, 0, axis.l().GetFont(), axis.l().GetForeColor(), axis.l().GetTextVerticalType(), axis.l().GetTextIndent());
 				} else {
-					reader.ExcelSetAxisLabels(sheetIndex, chartIndex, plotArea, AxisType.CategoryAxis, 0, axis.l().g(), axis.l().b());
+					reader.ExcelSetAxisLabels(sheetIndex, chartIndex, plotArea, AxisType.CategoryAxis, 0, axis.l().GetFont(), axis.l().GetForeColor());
 				}
 			}
 		}
@@ -308,26 +308,26 @@ internal partial class bmf {
 			reader.ExcelSetYAxisScale(sheetIndex, chartIndex, plotArea, axisType, axisIndex, axis.m(), axis.e(), axis.l());
 		}
 		if (axis.n() != null) {
-			if (axis.n().a() != null) {
-				c8 majorGridLine = axis.n().a();
-				reader.ExcelSetAxisMajorGridLine(sheetIndex, chartIndex, plotArea, axisType, axisIndex, majorGridLine.c(), majorGridLine.a());
+			if (axis.n().GetTopBorder() != null) {
+				BorderInfo majorGridLine = axis.n().GetTopBorder();
+				reader.ExcelSetAxisMajorGridLine(sheetIndex, chartIndex, plotArea, axisType, axisIndex, majorGridLine.GetBorderLine(), majorGridLine.GetVisible());
 			} else {
 				reader.ExcelSetAxisMajorGridLine(sheetIndex, chartIndex, plotArea, axisType, axisIndex, null, false);
 			}
-			if (axis.n().l() != null) {
-				c8 minorGridLine = axis.n().l();
-				reader.ExcelSetAxisMinorGridLine(sheetIndex, chartIndex, plotArea, axisType, axisIndex, minorGridLine.c(), minorGridLine.a());
+			if (axis.n().GetBottomBorder() != null) {
+				BorderInfo minorGridLine = axis.n().GetBottomBorder();
+				reader.ExcelSetAxisMinorGridLine(sheetIndex, chartIndex, plotArea, axisType, axisIndex, minorGridLine.GetBorderLine(), minorGridLine.GetVisible());
 			}
-			if (axis.n().h() != null) {
-				c8 ruleLine = axis.n().h();
-				reader.ExcelSetAxisRuleLine(sheetIndex, chartIndex, plotArea, axisType, axisIndex, ruleLine.c(), ruleLine.a());
+			if (axis.n().GetLeftBorder() != null) {
+				BorderInfo ruleLine = axis.n().GetLeftBorder();
+				reader.ExcelSetAxisRuleLine(sheetIndex, chartIndex, plotArea, axisType, axisIndex, ruleLine.GetBorderLine(), ruleLine.GetVisible());
 			}
-			reader.ExcelSetAxisTick(sheetIndex, chartIndex, plotArea, axisType, axisIndex, axis.n().i(), axis.n().j(), axis.n().n());
-			if (axis.n().g() != null) {
+			reader.ExcelSetAxisTick(sheetIndex, chartIndex, plotArea, axisType, axisIndex, axis.n().GetWrap(), axis.n().GetShrinkToFit(), axis.n().GetLocked());
+			if (axis.n().GetFont() != null) {
 				if (reader is IExcelChartReader2) {
-					((IExcelChartReader2)reader).ExcelSetAxisLabels(sheetIndex, chartIndex, plotArea, axisType, axisIndex, axis.n().g(), axis.n().b(), axis.n().c(), axis.n().k());
+					((IExcelChartReader2)reader).ExcelSetAxisLabels(sheetIndex, chartIndex, plotArea, axisType, axisIndex, axis.n().GetFont(), axis.n().GetForeColor(), axis.n().GetTextVerticalType(), axis.n().GetTextIndent());
 				} else {
-					reader.ExcelSetAxisLabels(sheetIndex, chartIndex, plotArea, axisType, axisIndex, axis.n().g(), axis.n().b());
+					reader.ExcelSetAxisLabels(sheetIndex, chartIndex, plotArea, axisType, axisIndex, axis.n().GetFont(), axis.n().GetForeColor());
 				}
 			}
 		}
@@ -342,26 +342,26 @@ internal partial class bmf {
 			reader.ExcelSetAxisScale(sheetIndex, chartIndex, plotArea, AxisType.SeriesAxis, axisIndex, axis.c(), axis.n(), axis.a(), axis.g(), axis.i(), axis.p(), axis.t(), axis.e());
 			reader.ExcelSetAxisLabelFormat(sheetIndex, chartIndex, plotArea, AxisType.SeriesAxis, axisIndex, false, axis.s(), axis.u());
 			if (axis.k() != null) {
-				if (axis.k().a() != null) {
-					c8 majorGridLine = axis.k().a();
-					reader.ExcelSetAxisMajorGridLine(sheetIndex, chartIndex, plotArea, AxisType.SeriesAxis, axisIndex, majorGridLine.c(), majorGridLine.a());
+				if (axis.k().GetTopBorder() != null) {
+					BorderInfo majorGridLine = axis.k().GetTopBorder();
+					reader.ExcelSetAxisMajorGridLine(sheetIndex, chartIndex, plotArea, AxisType.SeriesAxis, axisIndex, majorGridLine.GetBorderLine(), majorGridLine.GetVisible());
 				} else {
 					reader.ExcelSetAxisMajorGridLine(sheetIndex, chartIndex, plotArea, AxisType.SeriesAxis, 0, null, false);
 				}
-				if (axis.k().l() != null) {
-					c8 minorGridLine = axis.k().l();
-					reader.ExcelSetAxisMinorGridLine(sheetIndex, chartIndex, plotArea, AxisType.SeriesAxis, axisIndex, minorGridLine.c(), minorGridLine.a());
+				if (axis.k().GetBottomBorder() != null) {
+					BorderInfo minorGridLine = axis.k().GetBottomBorder();
+					reader.ExcelSetAxisMinorGridLine(sheetIndex, chartIndex, plotArea, AxisType.SeriesAxis, axisIndex, minorGridLine.GetBorderLine(), minorGridLine.GetVisible());
 				}
-				if (axis.k().h() != null) {
-					c8 ruleLine = axis.k().h();
-					reader.ExcelSetAxisRuleLine(sheetIndex, chartIndex, plotArea, AxisType.SeriesAxis, axisIndex, ruleLine.c(), ruleLine.a());
+				if (axis.k().GetLeftBorder() != null) {
+					BorderInfo ruleLine = axis.k().GetLeftBorder();
+					reader.ExcelSetAxisRuleLine(sheetIndex, chartIndex, plotArea, AxisType.SeriesAxis, axisIndex, ruleLine.GetBorderLine(), ruleLine.GetVisible());
 				}
-				reader.ExcelSetAxisTick(sheetIndex, chartIndex, plotArea, AxisType.SeriesAxis, axisIndex, axis.k().i(), axis.k().j(), axis.k().n());
-				if (axis.k().g() != null) {
+				reader.ExcelSetAxisTick(sheetIndex, chartIndex, plotArea, AxisType.SeriesAxis, axisIndex, axis.k().GetWrap(), axis.k().GetShrinkToFit(), axis.k().GetLocked());
+				if (axis.k().GetFont() != null) {
 					if (reader is IExcelChartReader2) {
-						((IExcelChartReader2)reader).ExcelSetAxisLabels(sheetIndex, chartIndex, plotArea, AxisType.SeriesAxis, axisIndex, axis.k().g(), axis.k().b(), axis.k().c(), axis.k().k());
+						((IExcelChartReader2)reader).ExcelSetAxisLabels(sheetIndex, chartIndex, plotArea, AxisType.SeriesAxis, axisIndex, axis.k().GetFont(), axis.k().GetForeColor(), axis.k().GetTextVerticalType(), axis.k().GetTextIndent());
 					} else {
-						reader.ExcelSetAxisLabels(sheetIndex, chartIndex, plotArea, AxisType.SeriesAxis, axisIndex, axis.k().g(), axis.k().b());
+						reader.ExcelSetAxisLabels(sheetIndex, chartIndex, plotArea, AxisType.SeriesAxis, axisIndex, axis.k().GetFont(), axis.k().GetForeColor());
 					}
 				}
 			}
@@ -422,12 +422,12 @@ internal partial class bmf {
 		if (floor == null) {
 			return;
 		}
-		cy wall = new cy();
-		wall.b(ReadLine(floor.spPr, styleSheet));
+		CellStyleInfo wall = new CellStyleInfo();
+		wall.SetRightBorder(ReadLine(floor.spPr, styleSheet));
 		Pattern pattern;
 		a(floor.spPr, styleSheet, out pattern);
-		if (wall.e() != null) {
-			reader.ExcelSetWallBorder(sheetIndex, chartIndex, WallType.FloorWall, wall.e().c());
+		if (wall.GetRightBorder() != null) {
+			reader.ExcelSetWallBorder(sheetIndex, chartIndex, WallType.FloorWall, wall.GetRightBorder().GetBorderLine());
 		}
 		if (pattern != null) {
 			reader.ExcelSetWallArea(sheetIndex, chartIndex, WallType.FloorWall, pattern.Fill);
@@ -436,12 +436,12 @@ internal partial class bmf {
 	private static void WriteBackWall(IExcelChartReader reader, CT_OfficeStyleSheet styleSheet, CT_Chart chart, CT_PlotArea plotArea, short sheetIndex, int chartIndex) {
 		if (chart.view3D != null) {
 			if (chart.backWall != null) {
-				cy wall = new cy();
-				wall.b(ReadLine(chart.backWall.spPr, styleSheet));
+				CellStyleInfo wall = new CellStyleInfo();
+				wall.SetRightBorder(ReadLine(chart.backWall.spPr, styleSheet));
 				Pattern pattern;
 				a(chart.backWall.spPr, styleSheet, out pattern);
-				if (wall.e() != null) {
-					reader.ExcelSetWallBorder(sheetIndex, chartIndex, WallType.BackWall, wall.e().c());
+				if (wall.GetRightBorder() != null) {
+					reader.ExcelSetWallBorder(sheetIndex, chartIndex, WallType.BackWall, wall.GetRightBorder().GetBorderLine());
 				}
 				if (pattern != null) {
 					reader.ExcelSetWallArea(sheetIndex, chartIndex, WallType.BackWall, pattern.Fill);
@@ -459,12 +459,12 @@ internal partial class bmf {
 		if (sideWall == null) {
 			return;
 		}
-		cy wall = new cy();
-		wall.b(ReadLine(sideWall.spPr, styleSheet));
+		CellStyleInfo wall = new CellStyleInfo();
+		wall.SetRightBorder(ReadLine(sideWall.spPr, styleSheet));
 		Pattern pattern;
 		a(sideWall.spPr, styleSheet, out pattern);
-		if (wall.e() != null) {
-			reader.ExcelSetWallBorder(sheetIndex, chartIndex, WallType.SideWall, wall.e().c());
+		if (wall.GetRightBorder() != null) {
+			reader.ExcelSetWallBorder(sheetIndex, chartIndex, WallType.SideWall, wall.GetRightBorder().GetBorderLine());
 		}
 		if (pattern != null) {
 			reader.ExcelSetWallArea(sheetIndex, chartIndex, WallType.SideWall, pattern.Fill);

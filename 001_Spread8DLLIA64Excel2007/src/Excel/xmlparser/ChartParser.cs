@@ -387,7 +387,7 @@ isNumberPattern = true;
 							firstAxis.f(firstAxis.k() || secondAxis.k());
 							if (secondAxis.l() != null && firstAxis.l() != null)
 							{
-								firstAxis.l().d(firstAxis.l().n() || secondAxis.l().n());
+								firstAxis.l().SetLocked(firstAxis.l().GetLocked() || secondAxis.l().GetLocked());
 							}
 						}
 						bmf.a(reader, chartId, chartIndex, key, firstAxis);
@@ -485,7 +485,7 @@ isNumberPattern = true;
 				axis = new dp();
 				axis.a((catAx.axId != null) ? ((int)catAx.axId.val) : -1);
 				axis.b((catAx.crossAx != null) ? ((int)catAx.crossAx.val) : -1);
-				axis.a(new cy());
+				axis.a(new CellStyleInfo());
 				if (catAx.delete != null && catAx.delete.val)
 				{
 					axis.f(false);
@@ -515,35 +515,35 @@ isNumberPattern = true;
 				}
 				if (catAx.majorTickMark == null)
 				{
-					axis.l().c(true);
+					axis.l().SetWrap(true);
 				}
 				else
 				{
-					axis.l().c(bmf.a(catAx.majorTickMark));
+					axis.l().SetWrap(bmf.a(catAx.majorTickMark));
 				}
-				axis.l().b(bmf.a(catAx.minorTickMark));
-				axis.l().d(bmf.a(catAx.tickLblPos));
-				axis.l().d(bmf.a(catAx.spPr, styleSheet));
+				axis.l().SetShrinkToFit(bmf.a(catAx.minorTickMark));
+				axis.l().SetLocked(bmf.a(catAx.tickLblPos));
+				axis.l().SetLeftBorder(bmf.a(catAx.spPr, styleSheet));
 				if (catAx.majorGridlines != null)
 				{
 					if (catAx.majorGridlines.spPr != null)
 					{
-						axis.l().c(bmf.a(catAx.majorGridlines.spPr, styleSheet));
+						axis.l().SetTopBorder(bmf.a(catAx.majorGridlines.spPr, styleSheet));
 					}
 					else
 					{
-						axis.l().c(new c8(true));
+						axis.l().SetTopBorder(new BorderInfo(true));
 					}
 				}
 				if (catAx.minorGridlines != null)
 				{
 					if (catAx.minorGridlines.spPr != null)
 					{
-						axis.l().a(bmf.a(catAx.minorGridlines.spPr, styleSheet));
+						axis.l().SetBottomBorder(bmf.a(catAx.minorGridlines.spPr, styleSheet));
 					}
 					else
 					{
-						axis.l().a(new c8(true));
+						axis.l().SetBottomBorder(new BorderInfo(true));
 					}
 				}
 				bmf.a(catAx.txPr, catAx.spPr, styleSheet, axis.l());
@@ -655,7 +655,7 @@ isNumberPattern = true;
 				axis.i(true);
 				axis.a((dateAx.axId != null) ? ((int)dateAx.axId.val) : -1);
 				axis.b((dateAx.crossAx != null) ? ((int)dateAx.crossAx.val) : -1);
-				axis.a(new cy());
+				axis.a(new CellStyleInfo());
 				if (dateAx.delete != null && dateAx.delete.val)
 				{
 					axis.f(false);
@@ -681,30 +681,30 @@ isNumberPattern = true;
 				bmf.a(dateAx.numFmt, axis);
 				axis.f(1.0);
 				axis.g(true);
-				axis.l().c(bmf.a(dateAx.majorTickMark));
-				axis.l().b(bmf.a(dateAx.minorTickMark));
-				axis.l().d(bmf.a(dateAx.tickLblPos));
-				axis.l().d(bmf.a(dateAx.spPr, styleSheet));
+				axis.l().SetWrap(bmf.a(dateAx.majorTickMark));
+				axis.l().SetShrinkToFit(bmf.a(dateAx.minorTickMark));
+				axis.l().SetLocked(bmf.a(dateAx.tickLblPos));
+				axis.l().SetLeftBorder(bmf.a(dateAx.spPr, styleSheet));
 				if (dateAx.majorGridlines != null)
 				{
 					if (dateAx.majorGridlines.spPr != null)
 					{
-						axis.l().c(bmf.a(dateAx.majorGridlines.spPr, styleSheet));
+						axis.l().SetTopBorder(bmf.a(dateAx.majorGridlines.spPr, styleSheet));
 					}
 					else
 					{
-						axis.l().c(new c8(true));
+						axis.l().SetTopBorder(new BorderInfo(true));
 					}
 				}
 				if (dateAx.minorGridlines != null)
 				{
 					if (dateAx.minorGridlines.spPr != null)
 					{
-						axis.l().a(bmf.a(dateAx.minorGridlines.spPr, styleSheet));
+						axis.l().SetBottomBorder(bmf.a(dateAx.minorGridlines.spPr, styleSheet));
 					}
 					else
 					{
-						axis.l().a(new c8(true));
+						axis.l().SetBottomBorder(new BorderInfo(true));
 					}
 				}
 				bmf.a(dateAx.txPr, dateAx.spPr, styleSheet, axis.l());
@@ -755,46 +755,46 @@ isNumberPattern = true;
 					axis.c(num);
 					axis.a(p);
 				}
-				axis.a(new cy());
+				axis.a(new CellStyleInfo());
 				bmf.a(valAx.scaling, axis);
 				bmf.a(valAx.majorUnit, valAx.minorUnit, axis);
 				bmf.a(valAx.dispUnits, axis);
 				bmf.a(valAx.numFmt, axis);
 				if (valAx.majorTickMark != null)
 				{
-					axis.n().c(bmf.a(valAx.majorTickMark));
+					axis.n().SetWrap(bmf.a(valAx.majorTickMark));
 				}
 				else
 				{
-					axis.n().c(true);
+					axis.n().SetWrap(true);
 				}
-				axis.n().b(bmf.a(valAx.minorTickMark));
-				axis.n().d(bmf.a(valAx.tickLblPos));
+				axis.n().SetShrinkToFit(bmf.a(valAx.minorTickMark));
+				axis.n().SetLocked(bmf.a(valAx.tickLblPos));
 				if (valAx.crossBetween != null)
 				{
 					axis.c(valAx.crossBetween.val != ST_CrossBetween.midCat);
 				}
-				axis.n().d(bmf.a(valAx.spPr, styleSheet));
+				axis.n().SetLeftBorder(bmf.a(valAx.spPr, styleSheet));
 				if (valAx.majorGridlines != null)
 				{
 					if (valAx.majorGridlines.spPr != null)
 					{
-						axis.n().c(bmf.a(valAx.majorGridlines.spPr, styleSheet));
+						axis.n().SetTopBorder(bmf.a(valAx.majorGridlines.spPr, styleSheet));
 					}
 					else
 					{
-						axis.n().c(new c8(true));
+						axis.n().SetTopBorder(new BorderInfo(true));
 					}
 				}
 				if (valAx.minorGridlines != null)
 				{
 					if (valAx.minorGridlines.spPr != null)
 					{
-						axis.n().a(bmf.a(valAx.minorGridlines.spPr, styleSheet));
+						axis.n().SetBottomBorder(bmf.a(valAx.minorGridlines.spPr, styleSheet));
 					}
 					else
 					{
-						axis.n().a(new c8(true));
+						axis.n().SetBottomBorder(new BorderInfo(true));
 					}
 				}
 				bmf.a(valAx.txPr, valAx.spPr, styleSheet, axis.n());

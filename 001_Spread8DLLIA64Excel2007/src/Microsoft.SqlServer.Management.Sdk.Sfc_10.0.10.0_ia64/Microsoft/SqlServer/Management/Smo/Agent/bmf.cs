@@ -207,7 +207,7 @@ internal partial class bmf
         return dispUnits;
     }
 
-    private static void a(CT_ValAx valueAxis, cy format)
+    private static void a(CT_ValAx valueAxis, CellStyleInfo format)
     {
         if (format != null)
         {
@@ -218,32 +218,32 @@ internal partial class bmf
             valueAxis.majorTickMark = majorTickMark;
             valueAxis.minorTickMark = minorTickMark;
             valueAxis.tickLblPos = tickLblPos;
-            if (format.h() != null)
+            if (format.GetLeftBorder() != null)
             {
                 valueAxis.spPr = new CT_ShapeProperties();
-                a(format.h(), valueAxis.spPr);
+                a(format.GetLeftBorder(), valueAxis.spPr);
             }
-            if (format.a() != null && format.a().a())
+            if (format.GetTopBorder() != null && format.GetTopBorder().GetVisible())
             {
                 valueAxis.majorGridlines = new CT_ChartLines();
-                if (format.a().c() != null)
+                if (format.GetTopBorder().GetBorderLine() != null)
                 {
                     valueAxis.majorGridlines.spPr = new CT_ShapeProperties();
-                    a(format.a(), valueAxis.majorGridlines.spPr);
+                    a(format.GetTopBorder(), valueAxis.majorGridlines.spPr);
                 }
             }
-            if (format.l() != null && format.l().a())
+            if (format.GetBottomBorder() != null && format.GetBottomBorder().GetVisible())
             {
                 valueAxis.minorGridlines = new CT_ChartLines();
-                if (format.l().c() != null)
+                if (format.GetBottomBorder().GetBorderLine() != null)
                 {
                     valueAxis.minorGridlines.spPr = new CT_ShapeProperties();
-                    a(format.l(), valueAxis.minorGridlines.spPr);
+                    a(format.GetBottomBorder(), valueAxis.minorGridlines.spPr);
                 }
             }
-            if (format.g() != null)
+            if (format.GetFont() != null)
             {
-                valueAxis.txPr = a(format.g(), format.b(), format.c(), format.k());
+                valueAxis.txPr = a(format.GetFont(), format.GetForeColor(), format.GetTextVerticalType(), format.GetTextIndent());
             }
         }
     }
@@ -317,23 +317,23 @@ internal partial class bmf
         return result;
     }
 
-    private static cy d(IExcelChartWriter writer, PlotAreaType plotAreaType, AxisType axisType, short sheetIndex, int chartIndex, int axisIndex)
+    private static CellStyleInfo d(IExcelChartWriter writer, PlotAreaType plotAreaType, AxisType axisType, short sheetIndex, int chartIndex, int axisIndex)
     {
-        cy result = null;
+        CellStyleInfo result = null;
         if (writer != null)
         {
             if (plotAreaType == PlotAreaType.PiePlotArea)
             {
                 return result;
             }
-            result = new cy();
+            result = new CellStyleInfo();
             bool tickSetting1;
             bool tickSetting2;
             bool tickSetting3;
             writer.ExcelGetAxisTick(sheetIndex, chartIndex, plotAreaType, axisType, axisIndex, out tickSetting1, out tickSetting2, out tickSetting3);
-            result.c(tickSetting1);
-            result.b(tickSetting2);
-            result.d(tickSetting3);
+            result.SetWrap(tickSetting1);
+            result.SetShrinkToFit(tickSetting2);
+            result.SetLocked(tickSetting3);
             Color foreColor;
             Font font;
             TextVerticalType textVerticalType = TextVerticalType.horz;
@@ -346,58 +346,58 @@ internal partial class bmf
             {
                 writer.ExcelGetAxisLabel(sheetIndex, chartIndex, plotAreaType, axisType, axisIndex, out font, out foreColor);
             }
-            result.a(font);
-            result.a(foreColor);
-            result.a(textVerticalType);
-            result.a(a(rotation, textVerticalType));
-            result.d(a(writer, plotAreaType, axisType, sheetIndex, chartIndex, axisIndex));
-            result.c(b(writer, plotAreaType, axisType, sheetIndex, chartIndex, axisIndex));
-            result.a(c(writer, plotAreaType, axisType, sheetIndex, chartIndex, axisIndex));
+            result.SetFont(font);
+            result.SetForeColor(foreColor);
+            result.SetTextVerticalType(textVerticalType);
+            result.SetTextIndent(a(rotation, textVerticalType));
+            result.SetLeftBorder(a(writer, plotAreaType, axisType, sheetIndex, chartIndex, axisIndex));
+            result.SetTopBorder(b(writer, plotAreaType, axisType, sheetIndex, chartIndex, axisIndex));
+            result.SetBottomBorder(c(writer, plotAreaType, axisType, sheetIndex, chartIndex, axisIndex));
         }
         return result;
     }
 
-    private static c8 c(IExcelChartWriter writer, PlotAreaType plotAreaType, AxisType axisType, short sheetIndex, int chartIndex, int axisIndex)
+    private static BorderInfo c(IExcelChartWriter writer, PlotAreaType plotAreaType, AxisType axisType, short sheetIndex, int chartIndex, int axisIndex)
     {
-        c8 result = null;
+        BorderInfo result = null;
         if (writer != null)
         {
-            result = new c8();
+            result = new BorderInfo();
             BorderLine borderLine;
             bool visible;
             writer.ExcelGetAxisMinorGridLine(sheetIndex, chartIndex, plotAreaType, axisType, axisIndex, out borderLine, out visible);
-            result.a(visible);
-            result.a(borderLine);
+            result.SetVisible(visible);
+            result.SetBorderLine(borderLine);
         }
         return result;
     }
 
-    private static c8 b(IExcelChartWriter writer, PlotAreaType plotAreaType, AxisType axisType, short sheetIndex, int chartIndex, int axisIndex)
+    private static BorderInfo b(IExcelChartWriter writer, PlotAreaType plotAreaType, AxisType axisType, short sheetIndex, int chartIndex, int axisIndex)
     {
-        c8 result = null;
+        BorderInfo result = null;
         if (writer != null)
         {
-            result = new c8();
+            result = new BorderInfo();
             BorderLine borderLine;
             bool visible;
             writer.ExcelGetAxisMajorGridLine(sheetIndex, chartIndex, plotAreaType, axisType, axisIndex, out borderLine, out visible);
-            result.a(visible);
-            result.a(borderLine);
+            result.SetVisible(visible);
+            result.SetBorderLine(borderLine);
         }
         return result;
     }
 
-    private static c8 a(IExcelChartWriter writer, PlotAreaType plotAreaType, AxisType axisType, short sheetIndex, int chartIndex, int axisIndex)
+    private static BorderInfo a(IExcelChartWriter writer, PlotAreaType plotAreaType, AxisType axisType, short sheetIndex, int chartIndex, int axisIndex)
     {
-        c8 result = null;
+        BorderInfo result = null;
         if (writer != null)
         {
-            result = new c8();
+            result = new BorderInfo();
             BorderLine borderLine;
             bool visible;
             writer.ExcelGetAxisLine(sheetIndex, chartIndex, plotAreaType, axisType, axisIndex, out borderLine, out visible);
-            result.a(visible);
-            result.a(borderLine);
+            result.SetVisible(visible);
+            result.SetBorderLine(borderLine);
         }
         return result;
     }
