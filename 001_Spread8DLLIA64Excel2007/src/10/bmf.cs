@@ -368,33 +368,33 @@ partial class bmf
 
     static PlotAreaType GetPlotAreaType()
     {
-        if (m != null)
+        if (PlotAreaTypes != null)
         {
-            if (m.Count == 0)
+            if (PlotAreaTypes.Count == 0)
             {
                 return PlotAreaType.YPlotArea;
             }
-            if (m.Count == 1)
+            if (PlotAreaTypes.Count == 1)
             {
-                return m[0];
+                return PlotAreaTypes[0];
             }
-            if (m.Contains(PlotAreaType.YPlotArea))
+            if (PlotAreaTypes.Contains(PlotAreaType.YPlotArea))
             {
                 return PlotAreaType.YPlotArea;
             }
-            if (m.Contains(PlotAreaType.XYPlotArea))
+            if (PlotAreaTypes.Contains(PlotAreaType.XYPlotArea))
             {
                 return PlotAreaType.XYPlotArea;
             }
-            if (m.Contains(PlotAreaType.XYZPlotArea))
+            if (PlotAreaTypes.Contains(PlotAreaType.XYZPlotArea))
             {
                 return PlotAreaType.XYZPlotArea;
             }
-            if (m.Contains(PlotAreaType.RadarPlotArea))
+            if (PlotAreaTypes.Contains(PlotAreaType.RadarPlotArea))
             {
                 return PlotAreaType.RadarPlotArea;
             }
-            if (m.Contains(PlotAreaType.PiePlotArea))
+            if (PlotAreaTypes.Contains(PlotAreaType.PiePlotArea))
             {
                 return PlotAreaType.PiePlotArea;
             }

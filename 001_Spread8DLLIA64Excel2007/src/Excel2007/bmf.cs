@@ -425,13 +425,13 @@ using FarPoint.Excel;
                 CT_Chart ctChart = ctChartSpace.chart;
                 if (ctChart != null)
                 {
-                    m = a(ctChart.plotArea);
-                    if (m != null && m.Count > 0)
+                    PlotAreaTypes = a(ctChart.plotArea);
+                    if (PlotAreaTypes != null && PlotAreaTypes.Count > 0)
                     {
                         pbRM = true;
                         PlotAreaType plotAreaType = PlotAreaType.YPlotArea;
-                        plotAreaType = m[0];
-                        if (m.Count > 1)
+                        plotAreaType = PlotAreaTypes[0];
+                        if (PlotAreaTypes.Count > 1)
                             A_0.ExcelChartReader.AddImportChartWaring(true, A_4, A_2, A_3);
                         bool pbRM2 = b(A_7);
                         A_0.ExcelChartReader.ExcelAddChart(A_2, A_3, A_4, pbRM2);
@@ -444,9 +444,9 @@ using FarPoint.Excel;
                         a(A_0.ExcelChartReader, A_2, A_3, ctChartSpace.spPr, A_8, flag);
                         CT_TextBody ctTextBody = ctChartSpace.txPr;
                         FontStyle fs;
-                        bmf.k = a(A_0, ctTextBody, A_8, 10f, out fs);
-                        bmf.l = a(ctTextBody, A_8);
-                        if (bmf.k == null)
+                        bmf.CurrentFont = a(A_0, ctTextBody, A_8, 10f, out fs);
+                        bmf.CurrentColor = a(ctTextBody, A_8);
+                        if (bmf.CurrentFont == null)
                             c(A_8);
 
                         bmf.ero = "Chart Title";

@@ -58,14 +58,14 @@ internal partial class bmf {
 			FontStyle fontStyle;
 			a(serAx.title, styleSheet, title, 10f, out fontStyle);
 			if (title.j() == null) {
-				if (k != null) {
-					title.a(fontStyle == FontStyle.Regular ? k : a(k.Name, k.Size, fontStyle));
+				if (CurrentFont != null) {
+					title.a(fontStyle == FontStyle.Regular ? CurrentFont : a(CurrentFont.Name, CurrentFont.Size, fontStyle));
 				} else {
-					title.a(a(j, 10f, fontStyle));
+					title.a(a(CurrentText, 10f, fontStyle));
 				}
 			}
 			if (title.ejk().IsEmpty) {
-				title.a(l);
+				title.a(CurrentColor);
 			}
 		}
 		axis = new ah();
@@ -212,10 +212,10 @@ internal partial class bmf {
 			FontStyle fontStyle;
 			text.SetFont(a(textBody, styleSheet, 10f, out fontStyle));
 			if (text.GetFont() == null) {
-				if (k != null) {
-					text.SetFont(a(k.Name, k.Size, fontStyle));
+				if (CurrentFont != null) {
+					text.SetFont(a(CurrentFont.Name, CurrentFont.Size, fontStyle));
 				} else {
-					text.SetFont(a(j, 10f, fontStyle));
+					text.SetFont(a(CurrentText, 10f, fontStyle));
 				}
 			}
 			if (textBody.p != null && textBody.p.Length > 0 && textBody.p[0].pPr != null && textBody.p[0].pPr.defRPr != null && textBody.p[0].pPr.defRPr.solidFill != null) {
@@ -226,7 +226,7 @@ internal partial class bmf {
 			text.SetFont(a());
 		}
 		if (text.GetForeColor().IsEmpty) {
-			text.SetForeColor(l);
+			text.SetForeColor(CurrentColor);
 		}
 	}
 	private static void WriteCategoryAxis(IExcelChartReader reader, short sheetIndex, int chartIndex, PlotAreaType plotArea, dp axis) {

@@ -468,18 +468,18 @@ isNumberPattern = true;
 					bmf.a(catAx.title, styleSheet, title, 10f, out fontStyle);
 					if (title.j() == null)
 					{
-						if (bmf.k != null)
+						if (bmf.CurrentFont != null)
 						{
-							title.a((fontStyle == FontStyle.Regular) ? bmf.k : bmf.a(bmf.k.Name, bmf.k.Size, fontStyle));
+							title.a((fontStyle == FontStyle.Regular) ? bmf.CurrentFont : bmf.a(bmf.CurrentFont.Name, bmf.CurrentFont.Size, fontStyle));
 						}
 						else
 						{
-							title.a(bmf.a(bmf.j, 10f, fontStyle));
+							title.a(bmf.a(bmf.CurrentText, 10f, fontStyle));
 						}
 					}
 					if (title.ejk() == Color.Empty)
 					{
-						title.a(bmf.l);
+						title.a(bmf.CurrentColor);
 					}
 				}
 				axis = new dp();
@@ -637,18 +637,18 @@ isNumberPattern = true;
 					bmf.a(dateAx.title, styleSheet, title, 10f, out fontStyle);
 					if (title.j() == null)
 					{
-						if (bmf.k != null)
+						if (bmf.CurrentFont != null)
 						{
-							title.a((fontStyle == FontStyle.Regular) ? bmf.k : bmf.a(bmf.k.Name, bmf.k.Size, fontStyle));
+							title.a((fontStyle == FontStyle.Regular) ? bmf.CurrentFont : bmf.a(bmf.CurrentFont.Name, bmf.CurrentFont.Size, fontStyle));
 						}
 						else
 						{
-							title.a(bmf.a(bmf.j, 10f, fontStyle));
+							title.a(bmf.a(bmf.CurrentText, 10f, fontStyle));
 						}
 					}
 					if (title.ejk() == Color.Empty)
 					{
-						title.a(bmf.l);
+						title.a(bmf.CurrentColor);
 					}
 				}
 				axis = new dp();
@@ -725,19 +725,19 @@ isNumberPattern = true;
 					bmf.a(valAx.title, styleSheet, title, 10f, out fontStyle);
 					if (title.j() == null)
 					{
-						if (bmf.k != null)
+						if (bmf.CurrentFont != null)
 						{
-							title.a((fontStyle == FontStyle.Regular) ? bmf.k : bmf.a(bmf.k.Name, bmf.k.Size, fontStyle));
+							title.a((fontStyle == FontStyle.Regular) ? bmf.CurrentFont : bmf.a(bmf.CurrentFont.Name, bmf.CurrentFont.Size, fontStyle));
 						}
 						else
 						{
-							title.a(bmf.a(bmf.j, 10f, fontStyle));
+							title.a(bmf.a(bmf.CurrentText, 10f, fontStyle));
 						}
 					}
 				Color color = title.ejk();
 				if (color == Color.Empty)
 				{
-						title.a(bmf.l);
+						title.a(bmf.CurrentColor);
 					}
 				}
 				axis = new bs();

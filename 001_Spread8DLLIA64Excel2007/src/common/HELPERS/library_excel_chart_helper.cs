@@ -11,18 +11,18 @@ internal partial class bmf
             ReadTitle(title, styleSheet, titleInfo, 18, out System.Drawing.FontStyle style);
             if (titleInfo.j() == null)
             {
-                if (k != null)
+                if (CurrentFont != null)
                 {
-                    titleInfo.a((style == System.Drawing.FontStyle.Regular) ? k : CreateFont(k.Name, k.Size, style));
+                    titleInfo.a((style == System.Drawing.FontStyle.Regular) ? CurrentFont : CreateFont(CurrentFont.Name, CurrentFont.Size, style));
                 }
                 else
                 {
-                    titleInfo.a(CreateFont(j, 18, style));
+                    titleInfo.a(CreateFont(CurrentText, 18, style));
                 }
             }
             if (titleInfo.ejk().IsEmpty)
             {
-                titleInfo.a(l);
+                titleInfo.a(CurrentColor);
             }
             if (titleInfo.t() == null || titleInfo.t().f().IsEmpty)
             {
@@ -50,11 +50,11 @@ internal partial class bmf
 
     private static void ReadLegend(FarPoint.Excel.IExcelChartReader reader, FarPoint.Excel.EntityClassLibrary.DrawingML.CT_OfficeStyleSheet styleSheet, FarPoint.Excel.EntityClassLibrary.DrawingML.CT_Legend legend, short sheet, int chart)
     {
-        c9 legendInfo = null;
+        ChartLegendInfo legendInfo = null;
 
         if (legend != null)
         {
-            legendInfo = new c9();
+            legendInfo = new ChartLegendInfo();
             ApplyLegendShapeProperties(legend.spPr, styleSheet, legendInfo);
             ApplyLegendTextProperties(legend.txPr, styleSheet, legendInfo);
             ApplyLegendLayout(legend.layout, legend.legendPos, legendInfo);
@@ -66,57 +66,57 @@ internal partial class bmf
             return;
         }
 
-        if (legendInfo.d() != null)
+        if (legendInfo.GetLayout() != null)
         {
-            reader.ExcelSetLegendFont(sheet, chart, legendInfo.d().j(), legendInfo.d().ejk());
-            reader.ExcelSetLegendPosition(sheet, chart, legendInfo.f().f(), legendInfo.f().a(), legendInfo.a(), legendInfo.g());
+            reader.ExcelSetLegendFont(sheet, chart, legendInfo.GetLayout().j(), legendInfo.GetLayout().ejk());
+            reader.ExcelSetLegendPosition(sheet, chart, legendInfo.GetColor().f(), legendInfo.GetColor().a(), legendInfo.GetPosition(), legendInfo.GetVertical());
         }
 
-        if (legendInfo.e() != null)
+        if (legendInfo.GetPattern() != null)
         {
-            reader.ExcelSetLegendBorder(sheet, chart, legendInfo.e().Border, legendInfo.e().ShowShadow);
-            reader.ExcelSetLegendArea(sheet, chart, legendInfo.e().Fill);
+            reader.ExcelSetLegendBorder(sheet, chart, legendInfo.GetPattern().Border, legendInfo.GetPattern().ShowShadow);
+            reader.ExcelSetLegendArea(sheet, chart, legendInfo.GetPattern().Fill);
         }
     }
 
-    private static void ApplyLegendShapeProperties(FarPoint.Excel.EntityClassLibrary.DrawingML.CT_ShapeProperties shapeProperties, FarPoint.Excel.EntityClassLibrary.DrawingML.CT_OfficeStyleSheet styleSheet, c9 legendInfo)
+    private static void ApplyLegendShapeProperties(FarPoint.Excel.EntityClassLibrary.DrawingML.CT_ShapeProperties shapeProperties, FarPoint.Excel.EntityClassLibrary.DrawingML.CT_OfficeStyleSheet styleSheet, ChartLegendInfo legendInfo)
     {
         if (shapeProperties != null)
         {
             FarPoint.Excel.Pattern pattern;
             ReadPattern(shapeProperties, styleSheet, out pattern);
-            legendInfo.a(pattern);
+            legendInfo.SetPattern(pattern);
         }
     }
 
-    private static void ApplyLegendTextProperties(FarPoint.Excel.EntityClassLibrary.DrawingML.CT_TextBody textBody, FarPoint.Excel.EntityClassLibrary.DrawingML.CT_OfficeStyleSheet styleSheet, c9 legendInfo)
+    private static void ApplyLegendTextProperties(FarPoint.Excel.EntityClassLibrary.DrawingML.CT_TextBody textBody, FarPoint.Excel.EntityClassLibrary.DrawingML.CT_OfficeStyleSheet styleSheet, ChartLegendInfo legendInfo)
     {
         if (textBody != null)
         {
-            ReadTextBody(styleSheet, textBody, legendInfo.d(), 10, out System.Drawing.FontStyle style);
-            if (legendInfo.d().j() == null)
+            ReadTextBody(styleSheet, textBody, legendInfo.GetLayout(), 10, out System.Drawing.FontStyle style);
+            if (legendInfo.GetLayout().j() == null)
             {
-                if (k != null)
+                if (CurrentFont != null)
                 {
-                    legendInfo.d().a(CreateFont(k.Name, k.Size, style));
+                    legendInfo.GetLayout().a(CreateFont(CurrentFont.Name, CurrentFont.Size, style));
                 }
                 else
                 {
-                    legendInfo.d().a(CreateFont(j, 10, style));
+                    legendInfo.GetLayout().a(CreateFont(CurrentText, 10, style));
                 }
             }
         }
-        if (legendInfo.d().j() == null)
+        if (legendInfo.GetLayout().j() == null)
         {
-            legendInfo.d().a(GetDefaultFont());
+            legendInfo.GetLayout().a(GetDefaultFont());
         }
-        if (legendInfo.d().ejk().IsEmpty)
+        if (legendInfo.GetLayout().ejk().IsEmpty)
         {
-            legendInfo.d().a(l);
+            legendInfo.GetLayout().a(CurrentColor);
         }
     }
 
-    private static void ApplyLegendLayout(FarPoint.Excel.EntityClassLibrary.DrawingML.CT_Layout layout, FarPoint.Excel.EntityClassLibrary.DrawingML.CT_LegendPos legendPosition, c9 legendInfo)
+    private static void ApplyLegendLayout(FarPoint.Excel.EntityClassLibrary.DrawingML.CT_Layout layout, FarPoint.Excel.EntityClassLibrary.DrawingML.CT_LegendPos legendPosition, ChartLegendInfo legendInfo)
     {
         ReadManualLayout(layout, out System.Drawing.PointF location, out System.Drawing.SizeF size);
         if (location.IsEmpty || size.IsEmpty)
@@ -126,32 +126,32 @@ internal partial class bmf
                 switch (legendPosition.val)
                 {
                     case FarPoint.Excel.EntityClassLibrary.DrawingML.ST_LegendPos.tr:
-                        legendInfo.a(FarPoint.Excel.LegendPosition.TopRight);
-                        legendInfo.a(true);
+                        legendInfo.SetPosition(FarPoint.Excel.LegendPosition.TopRight);
+                        legendInfo.SetVertical(true);
                         break;
                     case FarPoint.Excel.EntityClassLibrary.DrawingML.ST_LegendPos.b:
-                        legendInfo.a(FarPoint.Excel.LegendPosition.Bottom);
-                        legendInfo.a(false);
+                        legendInfo.SetPosition(FarPoint.Excel.LegendPosition.Bottom);
+                        legendInfo.SetVertical(false);
                         break;
                     case FarPoint.Excel.EntityClassLibrary.DrawingML.ST_LegendPos.t:
-                        legendInfo.a(FarPoint.Excel.LegendPosition.Top);
-                        legendInfo.a(false);
+                        legendInfo.SetPosition(FarPoint.Excel.LegendPosition.Top);
+                        legendInfo.SetVertical(false);
                         break;
                     case FarPoint.Excel.EntityClassLibrary.DrawingML.ST_LegendPos.l:
-                        legendInfo.a(FarPoint.Excel.LegendPosition.Left);
+                        legendInfo.SetPosition(FarPoint.Excel.LegendPosition.Left);
                         break;
                     case FarPoint.Excel.EntityClassLibrary.DrawingML.ST_LegendPos.r:
-                        legendInfo.a(FarPoint.Excel.LegendPosition.Right);
-                        legendInfo.a(true);
+                        legendInfo.SetPosition(FarPoint.Excel.LegendPosition.Right);
+                        legendInfo.SetVertical(true);
                         break;
                     default:
                         break;
                 }
             }
         }
-        legendInfo.a(new ap());
-        legendInfo.f().a(location);
-        legendInfo.f().a(size);
+        legendInfo.SetColor(new ap());
+        legendInfo.GetColor().a(location);
+        legendInfo.GetColor().a(size);
     }
 
     private static void ReadTitle(FarPoint.Excel.EntityClassLibrary.DrawingML.CT_Title title, FarPoint.Excel.EntityClassLibrary.DrawingML.CT_OfficeStyleSheet styleSheet, c titleInfo, float defaultSize, out System.Drawing.FontStyle style)
@@ -338,34 +338,34 @@ internal partial class bmf
             {
                 if (styleSheet.themeElements.fontScheme.minorFont.latin != null) 
                 {
-                    j = styleSheet.themeElements.fontScheme.minorFont.latin.typeface;
+                    CurrentText = styleSheet.themeElements.fontScheme.minorFont.latin.typeface;
                 }
                 else if (styleSheet.themeElements.fontScheme.minorFont.ea != null) 
                 {
-                    j = styleSheet.themeElements.fontScheme.minorFont.ea.typeface;
+                    CurrentText = styleSheet.themeElements.fontScheme.minorFont.ea.typeface;
                 }
                 else if (styleSheet.themeElements.fontScheme.minorFont.cs != null) 
                 {
-                    j = styleSheet.themeElements.fontScheme.minorFont.cs.typeface;
+                    CurrentText = styleSheet.themeElements.fontScheme.minorFont.cs.typeface;
                 }
                 else if (styleSheet.themeElements.fontScheme.majorFont.latin != null) 
                 {
-                    j = styleSheet.themeElements.fontScheme.majorFont.latin.typeface;
+                    CurrentText = styleSheet.themeElements.fontScheme.majorFont.latin.typeface;
                 }
                 else if (styleSheet.themeElements.fontScheme.majorFont.ea != null) 
                 {
-                    j = styleSheet.themeElements.fontScheme.majorFont.ea.typeface;
+                    CurrentText = styleSheet.themeElements.fontScheme.majorFont.ea.typeface;
                 }
                 else if (styleSheet.themeElements.fontScheme.majorFont.cs != null)
                 {
-                    j = styleSheet.themeElements.fontScheme.majorFont.cs.typeface;
+                    CurrentText = styleSheet.themeElements.fontScheme.majorFont.cs.typeface;
                 }
             }
         }
-        if (string.IsNullOrEmpty(j))
-            j = el.eps;
-        if (string.IsNullOrEmpty(j))
-            j = "Calibri";
+        if (string.IsNullOrEmpty(CurrentText))
+            CurrentText = el.eps;
+        if (string.IsNullOrEmpty(CurrentText))
+            CurrentText = "Calibri";
     }
 
 
@@ -721,9 +721,9 @@ internal partial class bmf
 
     private static System.Drawing.Font GetDefaultFont()
     {
-        System.Drawing.Font font = k;
+        System.Drawing.Font font = CurrentFont;
         if (font == null)
-            font = new System.Drawing.Font(j, 10, System.Drawing.FontStyle.Regular);
+            font = new System.Drawing.Font(CurrentText, 10, System.Drawing.FontStyle.Regular);
         return font;
     }
 

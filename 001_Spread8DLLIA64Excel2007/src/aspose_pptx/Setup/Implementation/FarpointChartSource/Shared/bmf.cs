@@ -466,7 +466,7 @@ internal partial class bmf
                 }
             }
         }
-        writer.ExcelGetPlotAreaTypes(sheetIndex, chartIndex, out bmf.m);
+        writer.ExcelGetPlotAreaTypes(sheetIndex, chartIndex, out bmf.PlotAreaTypes);
         isCombined = bmf.f();
         if (primarySeries.Count > 0)
         {
@@ -502,15 +502,15 @@ internal partial class bmf
 
     private static bool f()
     {
-        if (bmf.m == null || bmf.m.Count <= 1)
+        if (bmf.PlotAreaTypes == null || bmf.PlotAreaTypes.Count <= 1)
         {
             return false;
         }
-        if (!bmf.m.Contains(PlotAreaType.RadarPlotArea))
+        if (!bmf.PlotAreaTypes.Contains(PlotAreaType.RadarPlotArea))
         {
             return false;
         }
-        if (bmf.m.Contains(PlotAreaType.YPlotArea) || bmf.m.Contains(PlotAreaType.XYPlotArea) || bmf.m.Contains(PlotAreaType.XYZPlotArea))
+        if (bmf.PlotAreaTypes.Contains(PlotAreaType.YPlotArea) || bmf.PlotAreaTypes.Contains(PlotAreaType.XYPlotArea) || bmf.PlotAreaTypes.Contains(PlotAreaType.XYZPlotArea))
         {
             return true;
         }
