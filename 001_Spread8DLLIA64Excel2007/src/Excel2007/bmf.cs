@@ -17,14 +17,14 @@ using FarPoint.Excel;
                     CT_TickMark majorTickMark;
                     CT_TickMark minorTickMark;
                     CT_TickLblPos tickLblPos;
-                    a(A_1, out majorTickMark, out minorTickMark, out tickLblPos);
+                    GetTickMarks(A_1, out majorTickMark, out minorTickMark, out tickLblPos);
                     A_0.majorTickMark = majorTickMark;
                     A_0.minorTickMark = minorTickMark;
                     A_0.tickLblPos = tickLblPos;
                     if (A_1.GetLeftBorder() != null)
                     {
                         A_0.spPr = new CT_ShapeProperties();
-                        a(A_1.GetLeftBorder(), A_0.spPr);
+                        ApplyLineFormat(A_1.GetLeftBorder(), A_0.spPr);
                     }
                     if (A_1.GetTopBorder() != null && A_1.GetTopBorder().GetVisible())
                     {
@@ -32,7 +32,7 @@ using FarPoint.Excel;
                         if (A_1.GetTopBorder().GetBorderLine() != null)
                         {
                             A_0.majorGridlines.spPr = new CT_ShapeProperties();
-                            a(A_1.GetTopBorder(), A_0.majorGridlines.spPr);
+                            ApplyLineFormat(A_1.GetTopBorder(), A_0.majorGridlines.spPr);
                         }
                     }
                     if (A_1.GetBottomBorder() != null && A_1.GetBottomBorder().GetVisible())
@@ -41,12 +41,12 @@ using FarPoint.Excel;
                         if (A_1.GetBottomBorder().GetBorderLine() != null)
                         {
                             A_0.minorGridlines.spPr = new CT_ShapeProperties();
-                            a(A_1.GetBottomBorder(), A_0.minorGridlines.spPr);
+                            ApplyLineFormat(A_1.GetBottomBorder(), A_0.minorGridlines.spPr);
                         }
                     }
                     if (A_1.GetFont() != null)
                     {
-                        A_0.txPr = a(A_1.GetFont(), A_1.GetForeColor(), A_1.GetTextVerticalType(), A_1.GetTextIndent());
+                        A_0.txPr = CreateTextBody(A_1.GetFont(), A_1.GetForeColor(), A_1.GetTextVerticalType(), A_1.GetTextIndent());
                     }
                 }
             }
@@ -136,7 +136,7 @@ using FarPoint.Excel;
                     A_0.ExcelGetLegendFont(A_2, A_3, out legendFont, out clrText);
                     if (legendFont != null)
                     {
-                        A_1.txPr = a(true);
+                        A_1.txPr = CreateTitleTextBody(true);
                         a(A_1.txPr, string.Empty, legendFont, clrText);
                     }
 
@@ -170,7 +170,7 @@ using FarPoint.Excel;
                 {
                     List<string> list = new List<string>();
                     list.Add(A_2);
-                    A_0.strCache = c(list);
+                    A_0.strCache = CreateStringData(list);
                 }
             }
         }
@@ -425,7 +425,7 @@ using FarPoint.Excel;
                 CT_Chart ctChart = ctChartSpace.chart;
                 if (ctChart != null)
                 {
-                    PlotAreaTypes = a(ctChart.plotArea);
+                    PlotAreaTypes = GetPlotAreaTypes(ctChart.plotArea);
                     if (PlotAreaTypes != null && PlotAreaTypes.Count > 0)
                     {
                         pbRM = true;
@@ -444,29 +444,29 @@ using FarPoint.Excel;
                         a(A_0.ExcelChartReader, A_2, A_3, ctChartSpace.spPr, A_8, flag);
                         CT_TextBody ctTextBody = ctChartSpace.txPr;
                         FontStyle fs;
-                        bmf.CurrentFont = a(A_0, ctTextBody, A_8, 10f, out fs);
-                        bmf.CurrentColor = a(ctTextBody, A_8);
+                        bmf.CurrentFont = GetTextBodyFont(A_0, ctTextBody, A_8, 10f, out fs);
+                        bmf.CurrentColor = GetTextBodyColor(ctTextBody, A_8);
                         if (bmf.CurrentFont == null)
-                            c(A_8);
+                            UpdateDefaultFont(A_8);
 
                         bmf.ero = "Chart Title";
                         bmf.erp = string.Empty;
                         bmf.i = "Axis Title";
                         SeriesType seriesType;
                         a(A_0.ExcelChartReader, A_8, ctChart, A_2, A_3, plotAreaType, out seriesType);
-                        a(A_0.ExcelChartReader, ctChart.view3D, A_2, A_3, seriesType);
-                        b(A_0.ExcelChartReader, A_8, ctChart.floor, A_2, A_3);
-                        a(A_0.ExcelChartReader, A_8, ctChart, ctChart.plotArea, A_2, A_3);
-                        a(A_0.ExcelChartReader, A_8, ctChart.sideWall, A_2, A_3);
-                        a(A_0.ExcelChartReader, A_8, ctChart.title, A_2, A_3);
-                        a(A_0.ExcelChartReader, A_8, ctChart.legend, A_2, A_3);
+                        Write3DView(A_0.ExcelChartReader, ctChart.view3D, A_2, A_3, seriesType);
+                        WriteFloor(A_0.ExcelChartReader, A_8, ctChart.floor, A_2, A_3);
+                        WriteBackWall(A_0.ExcelChartReader, A_8, ctChart, ctChart.plotArea, A_2, A_3);
+                        WriteSideWall(A_0.ExcelChartReader, A_8, ctChart.sideWall, A_2, A_3);
+                        ReadChartTitle(A_0.ExcelChartReader, A_8, ctChart.title, A_2, A_3);
+                        ReadLegend(A_0.ExcelChartReader, A_8, ctChart.legend, A_2, A_3);
                         a(A_0.ExcelChartReader, A_2, A_3, ctChart.plotVisOnly, ctChart.dispBlanksAs);
                         if (ctChartSpace.userShapes != null)
                         {
                             m userShapesPart = A_1.GetById(ctChartSpace.userShapes.id);
                             if (userShapesPart != null)
                             {
-                                c5.a(A_0, A_8, A_2, A_3, userShapesPart, A_9, A_10);
+                                ChartShapeReader.ReadCharts(A_0, A_8, A_2, A_3, userShapesPart, A_9, A_10);
                             }
                         }
                     }
@@ -501,7 +501,7 @@ using FarPoint.Excel;
                 if (A_3 != null)
                 {
                     Pattern pattern;
-                    a(A_3, A_4, out pattern);
+                    ReadPattern(A_3, A_4, out pattern);
                     if (pattern.Border != null)
                     {
                         A_0.ExcelSetChartBorder(A_1, A_2, pattern.Border, false, A_5);
@@ -577,14 +577,14 @@ using FarPoint.Excel;
                 bool xReverse;
                 bool yReverse;
                 List<SeriesCache> listSeries;
-                a(A_0, ctPlotArea.Items, A_1, A_3, A_4, axisIDToNewPXLGroup, axisIDToNewExcelGroup, A_5, out xReverse, out yReverse, out A_6, out listSeries);
+                ReadPlotAreaSeries(A_0, ctPlotArea.Items, A_1, A_3, A_4, axisIDToNewPXLGroup, axisIDToNewExcelGroup, A_5, out xReverse, out yReverse, out A_6, out listSeries);
                 if (listSeries != null && listSeries.Count > 0)
                 {
                     result = true;
                     PointF ptfPos;
                     SizeF stfSize;
-                    a(ctPlotArea.layout, out ptfPos, out stfSize);
-                    a(A_2, ref stfSize, ref ptfPos);
+                    ReadManualLayout(ctPlotArea.layout, out ptfPos, out stfSize);
+                    GetDefaultPlotBounds(A_2, ref stfSize, ref ptfPos);
                     A_0.ExcelSetPlotAreaLayout(A_3, A_4, ptfPos, stfSize, xReverse, yReverse, A_5);
                     int gapWidth;
                     int yAxisId;
@@ -598,7 +598,7 @@ using FarPoint.Excel;
                     {
                         if (yAxisId != -1 && seriesCache.YAxisID == yAxisId)
                         {
-                            a(axisIDToNewExcelGroup, axisIDToNewPXLGroup, yAxisId, gapWidth, seriesCache);
+                            RemapAxisIds(axisIDToNewExcelGroup, axisIDToNewPXLGroup, yAxisId, gapWidth, seriesCache);
                         }
                         else
                         {

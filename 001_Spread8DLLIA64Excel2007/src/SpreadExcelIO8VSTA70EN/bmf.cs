@@ -56,12 +56,12 @@ internal partial class bmf {
 			title = new c();
 			title.b(i);
 			FontStyle fontStyle;
-			a(serAx.title, styleSheet, title, 10f, out fontStyle);
+			ReadTitle(serAx.title, styleSheet, title, 10f, out fontStyle);
 			if (title.j() == null) {
 				if (CurrentFont != null) {
-					title.a(fontStyle == FontStyle.Regular ? CurrentFont : a(CurrentFont.Name, CurrentFont.Size, fontStyle));
+					title.a(fontStyle == FontStyle.Regular ? CurrentFont : CreateFont(CurrentFont.Name, CurrentFont.Size, fontStyle));
 				} else {
-					title.a(a(CurrentText, 10f, fontStyle));
+					title.a(CreateFont(CurrentText, 10f, fontStyle));
 				}
 			}
 			if (title.ejk().IsEmpty) {
@@ -174,7 +174,7 @@ internal partial class bmf {
 		} else if (shapeProperties.ln.solidFill != null) {
 			line.SetVisible(true);
 			BorderLine solidBorder = new BorderLine();
-			solidBorder.LineColor = a(shapeProperties.ln.solidFill, styleSheet);
+			solidBorder.LineColor = GetColorBySolidColorFillProperties(shapeProperties.ln.solidFill, styleSheet);
 			solidBorder.Width = shapeProperties.ln.w / 12700f;
 			solidBorder.Style = LineStyle.Solid;
 			line.SetBorderLine(solidBorder);
@@ -182,7 +182,7 @@ internal partial class bmf {
 			line.SetVisible(true);
 			BorderLine gradientBorder = new BorderLine();
 			for (int index = 0; index < shapeProperties.ln.gradFill.gsLst.Length; index++) {
-				Color stopColor = a(shapeProperties.ln.gradFill.gsLst[index], styleSheet);
+				Color stopColor = GetColorByCT_GradientStop(shapeProperties.ln.gradFill.gsLst[index], styleSheet);
 				if (!stopColor.IsEmpty) {
 					gradientBorder.LineColor = stopColor;
 					break;
@@ -198,32 +198,32 @@ internal partial class bmf {
 		ApplyTextFont(textBody, styleSheet, text);
 		if (shapeProperties != null) {
 			Pattern pattern;
-			a(shapeProperties, styleSheet, out pattern);
+			ReadPattern(shapeProperties, styleSheet, out pattern);
 			if (pattern != null) {
 				text.SetFillInfo(pattern.Fill);
 			}
 		}
 		if (textBody != null) {
-			a((bk)text, textBody.bodyPr);
+			ApplyTextBodyProperties((bk)text, textBody.bodyPr);
 		}
 	}
 	private static void ApplyTextFont(CT_TextBody textBody, CT_OfficeStyleSheet styleSheet, CellStyleInfo text) {
 		if (textBody != null) {
 			FontStyle fontStyle;
-			text.SetFont(a(textBody, styleSheet, 10f, out fontStyle));
+			text.SetFont(GetTextBodyFont(textBody, styleSheet, 10f, out fontStyle));
 			if (text.GetFont() == null) {
 				if (CurrentFont != null) {
-					text.SetFont(a(CurrentFont.Name, CurrentFont.Size, fontStyle));
+					text.SetFont(CreateFont(CurrentFont.Name, CurrentFont.Size, fontStyle));
 				} else {
-					text.SetFont(a(CurrentText, 10f, fontStyle));
+					text.SetFont(CreateFont(CurrentText, 10f, fontStyle));
 				}
 			}
 			if (textBody.p != null && textBody.p.Length > 0 && textBody.p[0].pPr != null && textBody.p[0].pPr.defRPr != null && textBody.p[0].pPr.defRPr.solidFill != null) {
-				text.SetForeColor(a(textBody.p[0].pPr.defRPr.solidFill, styleSheet));
+				text.SetForeColor(GetColorBySolidColorFillProperties(textBody.p[0].pPr.defRPr.solidFill, styleSheet));
 			}
 		}
 		if (text.GetFont() == null) {
-			text.SetFont(a());
+			text.SetFont(GetDefaultFont());
 		}
 		if (text.GetForeColor().IsEmpty) {
 			text.SetForeColor(CurrentColor);
@@ -425,7 +425,7 @@ internal partial class bmf {
 		CellStyleInfo wall = new CellStyleInfo();
 		wall.SetRightBorder(ReadLine(floor.spPr, styleSheet));
 		Pattern pattern;
-		a(floor.spPr, styleSheet, out pattern);
+		ReadPattern(floor.spPr, styleSheet, out pattern);
 		if (wall.GetRightBorder() != null) {
 			reader.ExcelSetWallBorder(sheetIndex, chartIndex, WallType.FloorWall, wall.GetRightBorder().GetBorderLine());
 		}
@@ -439,7 +439,7 @@ internal partial class bmf {
 				CellStyleInfo wall = new CellStyleInfo();
 				wall.SetRightBorder(ReadLine(chart.backWall.spPr, styleSheet));
 				Pattern pattern;
-				a(chart.backWall.spPr, styleSheet, out pattern);
+				ReadPattern(chart.backWall.spPr, styleSheet, out pattern);
 				if (wall.GetRightBorder() != null) {
 					reader.ExcelSetWallBorder(sheetIndex, chartIndex, WallType.BackWall, wall.GetRightBorder().GetBorderLine());
 				}
@@ -450,7 +450,7 @@ internal partial class bmf {
 			return;
 		}
 		if (plotArea != null && plotArea.spPr != null) {
-			a(reader, sheetIndex, chartIndex, styleSheet, plotArea.spPr);
+			SetPlotAreaFormat(reader, sheetIndex, chartIndex, styleSheet, plotArea.spPr);
 			return;
 		}
 		reader.ExcelSetWallArea(sheetIndex, chartIndex, WallType.BackWall, new FillInfo(Color.White));
@@ -462,7 +462,7 @@ internal partial class bmf {
 		CellStyleInfo wall = new CellStyleInfo();
 		wall.SetRightBorder(ReadLine(sideWall.spPr, styleSheet));
 		Pattern pattern;
-		a(sideWall.spPr, styleSheet, out pattern);
+		ReadPattern(sideWall.spPr, styleSheet, out pattern);
 		if (wall.GetRightBorder() != null) {
 			reader.ExcelSetWallBorder(sheetIndex, chartIndex, WallType.SideWall, wall.GetRightBorder().GetBorderLine());
 		}

@@ -63,8 +63,8 @@ if (chart == null || chart.SupportCrossAxis())
                                 CT_TextBody body = items[i] as CT_TextBody;
                                 if (body.bodyPr != null)
                                 {
-                                    series.LabelTextDirection = ExcelXMLHelpers.a(body.bodyPr.vert);
-                                    series.LabelTextRotationAngle = body.bodyPr.rot / ExcelXMLHelpers.caj;
+                                    series.LabelTextDirection = ExcelXMLHelpers.ConvertST_TextVerticalTypeToTextVerticalType(body.bodyPr.vert);
+                                    series.LabelTextRotationAngle = body.bodyPr.rot / ExcelXMLHelpers.EXCEL_ANGLE_MULTIPLE;
                                 }
                             }
                             else if (items[i] is CT_NumFmt)
@@ -127,7 +127,7 @@ if (chart == null || chart.SupportCrossAxis())
 			pattern = null;
 			if (dataPoint.spPr != null)
 			{
-				bmf.a(dataPoint.spPr, styleSheet, out pattern);
+				bmf.ReadPattern(dataPoint.spPr, styleSheet, out pattern);
 			}
 			else if (dataPoint.marker != null && pattern == null)
 			{
@@ -193,7 +193,7 @@ if (chart == null || chart.SupportCrossAxis())
 				BorderLine borderLine;
 			bool useDefaultStyle;
 			FillInfo fillInfo;
-			bmf.a(marker.spPr, styleSheet, out borderLine, out useDefaultStyle, out fillInfo);
+			bmf.AnalyzeShapePropertiesFormat(marker.spPr, styleSheet, out borderLine, out useDefaultStyle, out fillInfo);
 				pattern.MarkerBorder = borderLine;
 				pattern.MarkerFill = fillInfo;
 			}
@@ -359,7 +359,7 @@ isNumberPattern = true;
 					else if (obj is CT_SerAx)
 					{
 						CT_SerAx cTSerAx = obj as CT_SerAx;
-						bmf.a(cTSerAx, styleSheet, out seriesAxis, out seriesTitle);
+						bmf.ReadSeriesAxis(cTSerAx, styleSheet, out seriesAxis, out seriesTitle);
 					}
 					}
 					foreach (dj current in list5)
@@ -390,12 +390,12 @@ isNumberPattern = true;
 								firstAxis.l().SetLocked(firstAxis.l().GetLocked() || secondAxis.l().GetLocked());
 							}
 						}
-						bmf.a(reader, chartId, chartIndex, key, firstAxis);
+						bmf.WriteCategoryAxis(reader, chartId, chartIndex, key, firstAxis);
 						}
 						else if (axis is bs)
 						{
 							bs numericAxis = axis as bs;
-						bmf.a(reader, chartId, chartIndex, numericAxis, key, AxisType.CategoryAxis, j);
+						bmf.WriteValueAxis(reader, chartId, chartIndex, numericAxis, key, AxisType.CategoryAxis, j);
 						if (j == 1 && numericAxis.k())
 						{
 							secondaryCategoryAxis = numericAxis.t();
@@ -405,7 +405,7 @@ isNumberPattern = true;
 					for (int k = 0; k < list4.Count; k++)
 					{
 						c ds = list4[k];
-						bmf.a(reader, key, AxisType.CategoryAxis, chartId, chartIndex, k, ds);
+						bmf.WriteAxisTitle(reader, key, AxisType.CategoryAxis, chartId, chartIndex, k, ds);
 					}
 					for (int l = 0; l < list5.Count; l++)
 					{
@@ -433,7 +433,7 @@ isNumberPattern = true;
 									}
 								}
 							}
-							bmf.a(reader, chartId, chartIndex, numericAxis2, key, AxisType.ValueAxis, l);
+							bmf.WriteValueAxis(reader, chartId, chartIndex, numericAxis2, key, AxisType.ValueAxis, l);
 							if (l == 1)
 							{
 								secondaryValueAxisId = axis2.a();
@@ -443,12 +443,12 @@ isNumberPattern = true;
 					for (int num2 = 0; num2 < list6.Count; num2++)
 					{
 						c dt = list6[num2];
-						bmf.a(reader, key, AxisType.ValueAxis, chartId, chartIndex, num2, dt);
+						bmf.WriteAxisTitle(reader, key, AxisType.ValueAxis, chartId, chartIndex, num2, dt);
 					}
-					bmf.a(reader, chartId, chartIndex, seriesAxis, key, AxisType.SeriesAxis, 0);
+					bmf.WriteSeriesAxis(reader, chartId, chartIndex, seriesAxis, key, AxisType.SeriesAxis, 0);
 					if (seriesTitle != null)
 					{
-						bmf.a(reader, key, AxisType.SeriesAxis, chartId, chartIndex, 0, seriesTitle);
+						bmf.WriteAxisTitle(reader, key, AxisType.SeriesAxis, chartId, chartIndex, 0, seriesTitle);
 					}
 				}
 			}
@@ -465,16 +465,16 @@ isNumberPattern = true;
 					title = new c();
 					title.b(bmf.i);
 					FontStyle fontStyle;
-					bmf.a(catAx.title, styleSheet, title, 10f, out fontStyle);
+					bmf.ReadTitle(catAx.title, styleSheet, title, 10f, out fontStyle);
 					if (title.j() == null)
 					{
 						if (bmf.CurrentFont != null)
 						{
-							title.a((fontStyle == FontStyle.Regular) ? bmf.CurrentFont : bmf.a(bmf.CurrentFont.Name, bmf.CurrentFont.Size, fontStyle));
+							title.a((fontStyle == FontStyle.Regular) ? bmf.CurrentFont : bmf.CreateFont(bmf.CurrentFont.Name, bmf.CurrentFont.Size, fontStyle));
 						}
 						else
 						{
-							title.a(bmf.a(bmf.CurrentText, 10f, fontStyle));
+							title.a(bmf.CreateFont(bmf.CurrentText, 10f, fontStyle));
 						}
 					}
 					if (title.ejk() == Color.Empty)
@@ -498,7 +498,7 @@ isNumberPattern = true;
 					axis.d(num);
 					axis.a(p);
 				}
-				bmf.a(catAx.scaling, axis);
+				bmf.ApplyScaling(catAx.scaling, axis);
 				bmf.a(catAx.auto, axis);
 				bmf.a(catAx.lblOffset, axis);
 				bmf.a(catAx.numFmt, axis);
@@ -519,16 +519,16 @@ isNumberPattern = true;
 				}
 				else
 				{
-					axis.l().SetWrap(bmf.a(catAx.majorTickMark));
+					axis.l().SetWrap(bmf.HasTickMark(catAx.majorTickMark));
 				}
-				axis.l().SetShrinkToFit(bmf.a(catAx.minorTickMark));
-				axis.l().SetLocked(bmf.a(catAx.tickLblPos));
-				axis.l().SetLeftBorder(bmf.a(catAx.spPr, styleSheet));
+				axis.l().SetShrinkToFit(bmf.HasTickMark(catAx.minorTickMark));
+				axis.l().SetLocked(bmf.AreTickLabelsVisible(catAx.tickLblPos));
+				axis.l().SetLeftBorder(bmf.ReadLine(catAx.spPr, styleSheet));
 				if (catAx.majorGridlines != null)
 				{
 					if (catAx.majorGridlines.spPr != null)
 					{
-						axis.l().SetTopBorder(bmf.a(catAx.majorGridlines.spPr, styleSheet));
+						axis.l().SetTopBorder(bmf.ReadLine(catAx.majorGridlines.spPr, styleSheet));
 					}
 					else
 					{
@@ -539,14 +539,14 @@ isNumberPattern = true;
 				{
 					if (catAx.minorGridlines.spPr != null)
 					{
-						axis.l().SetBottomBorder(bmf.a(catAx.minorGridlines.spPr, styleSheet));
+						axis.l().SetBottomBorder(bmf.ReadLine(catAx.minorGridlines.spPr, styleSheet));
 					}
 					else
 					{
 						axis.l().SetBottomBorder(new BorderInfo(true));
 					}
 				}
-				bmf.a(catAx.txPr, catAx.spPr, styleSheet, axis.l());
+				bmf.ApplyTextAndFill(catAx.txPr, catAx.spPr, styleSheet, axis.l());
 			}
 		}
 
@@ -579,7 +579,7 @@ isNumberPattern = true;
 			{
 				if (axis != null)
 				{
-					axis.b(gd.a(numFmt.formatCode));
+					axis.b(BuiltInNumberFormat.GetId(numFmt.formatCode));
 					axis.a(numFmt.formatCode);
 				}
 			}
@@ -634,16 +634,16 @@ isNumberPattern = true;
 					title = new c();
 					title.b(bmf.i);
 					FontStyle fontStyle;
-					bmf.a(dateAx.title, styleSheet, title, 10f, out fontStyle);
+					bmf.ReadTitle(dateAx.title, styleSheet, title, 10f, out fontStyle);
 					if (title.j() == null)
 					{
 						if (bmf.CurrentFont != null)
 						{
-							title.a((fontStyle == FontStyle.Regular) ? bmf.CurrentFont : bmf.a(bmf.CurrentFont.Name, bmf.CurrentFont.Size, fontStyle));
+							title.a((fontStyle == FontStyle.Regular) ? bmf.CurrentFont : bmf.CreateFont(bmf.CurrentFont.Name, bmf.CurrentFont.Size, fontStyle));
 						}
 						else
 						{
-							title.a(bmf.a(bmf.CurrentText, 10f, fontStyle));
+							title.a(bmf.CreateFont(bmf.CurrentText, 10f, fontStyle));
 						}
 					}
 					if (title.ejk() == Color.Empty)
@@ -675,21 +675,21 @@ isNumberPattern = true;
 				bmf.a(dateAx.auto, axis);
 				if (dateAx.baseTimeUnit == null || (dateAx.baseTimeUnit != null && dateAx.baseTimeUnit.val == ST_TimeUnit.days))
 				{
-					bmf.a(dateAx.scaling, axis);
+					bmf.ApplyScaling(dateAx.scaling, axis);
 				}
 				bmf.a(dateAx.lblOffset, axis);
 				bmf.a(dateAx.numFmt, axis);
 				axis.f(1.0);
 				axis.g(true);
-				axis.l().SetWrap(bmf.a(dateAx.majorTickMark));
-				axis.l().SetShrinkToFit(bmf.a(dateAx.minorTickMark));
-				axis.l().SetLocked(bmf.a(dateAx.tickLblPos));
-				axis.l().SetLeftBorder(bmf.a(dateAx.spPr, styleSheet));
+				axis.l().SetWrap(bmf.HasTickMark(dateAx.majorTickMark));
+				axis.l().SetShrinkToFit(bmf.HasTickMark(dateAx.minorTickMark));
+				axis.l().SetLocked(bmf.AreTickLabelsVisible(dateAx.tickLblPos));
+				axis.l().SetLeftBorder(bmf.ReadLine(dateAx.spPr, styleSheet));
 				if (dateAx.majorGridlines != null)
 				{
 					if (dateAx.majorGridlines.spPr != null)
 					{
-						axis.l().SetTopBorder(bmf.a(dateAx.majorGridlines.spPr, styleSheet));
+						axis.l().SetTopBorder(bmf.ReadLine(dateAx.majorGridlines.spPr, styleSheet));
 					}
 					else
 					{
@@ -700,14 +700,14 @@ isNumberPattern = true;
 				{
 					if (dateAx.minorGridlines.spPr != null)
 					{
-						axis.l().SetBottomBorder(bmf.a(dateAx.minorGridlines.spPr, styleSheet));
+						axis.l().SetBottomBorder(bmf.ReadLine(dateAx.minorGridlines.spPr, styleSheet));
 					}
 					else
 					{
 						axis.l().SetBottomBorder(new BorderInfo(true));
 					}
 				}
-				bmf.a(dateAx.txPr, dateAx.spPr, styleSheet, axis.l());
+				bmf.ApplyTextAndFill(dateAx.txPr, dateAx.spPr, styleSheet, axis.l());
 			}
 		}
 
@@ -722,16 +722,16 @@ isNumberPattern = true;
 					title = new c();
 					title.b(bmf.i);
 					FontStyle fontStyle;
-					bmf.a(valAx.title, styleSheet, title, 10f, out fontStyle);
+					bmf.ReadTitle(valAx.title, styleSheet, title, 10f, out fontStyle);
 					if (title.j() == null)
 					{
 						if (bmf.CurrentFont != null)
 						{
-							title.a((fontStyle == FontStyle.Regular) ? bmf.CurrentFont : bmf.a(bmf.CurrentFont.Name, bmf.CurrentFont.Size, fontStyle));
+							title.a((fontStyle == FontStyle.Regular) ? bmf.CurrentFont : bmf.CreateFont(bmf.CurrentFont.Name, bmf.CurrentFont.Size, fontStyle));
 						}
 						else
 						{
-							title.a(bmf.a(bmf.CurrentText, 10f, fontStyle));
+							title.a(bmf.CreateFont(bmf.CurrentText, 10f, fontStyle));
 						}
 					}
 				Color color = title.ejk();
@@ -756,30 +756,30 @@ isNumberPattern = true;
 					axis.a(p);
 				}
 				axis.a(new CellStyleInfo());
-				bmf.a(valAx.scaling, axis);
+				bmf.ApplyScaling(valAx.scaling, axis);
 				bmf.a(valAx.majorUnit, valAx.minorUnit, axis);
-				bmf.a(valAx.dispUnits, axis);
+				bmf.ApplyDisplayUnits(valAx.dispUnits, axis);
 				bmf.a(valAx.numFmt, axis);
 				if (valAx.majorTickMark != null)
 				{
-					axis.n().SetWrap(bmf.a(valAx.majorTickMark));
+					axis.n().SetWrap(bmf.HasTickMark(valAx.majorTickMark));
 				}
 				else
 				{
 					axis.n().SetWrap(true);
 				}
-				axis.n().SetShrinkToFit(bmf.a(valAx.minorTickMark));
-				axis.n().SetLocked(bmf.a(valAx.tickLblPos));
+				axis.n().SetShrinkToFit(bmf.HasTickMark(valAx.minorTickMark));
+				axis.n().SetLocked(bmf.AreTickLabelsVisible(valAx.tickLblPos));
 				if (valAx.crossBetween != null)
 				{
 					axis.c(valAx.crossBetween.val != ST_CrossBetween.midCat);
 				}
-				axis.n().SetLeftBorder(bmf.a(valAx.spPr, styleSheet));
+				axis.n().SetLeftBorder(bmf.ReadLine(valAx.spPr, styleSheet));
 				if (valAx.majorGridlines != null)
 				{
 					if (valAx.majorGridlines.spPr != null)
 					{
-						axis.n().SetTopBorder(bmf.a(valAx.majorGridlines.spPr, styleSheet));
+						axis.n().SetTopBorder(bmf.ReadLine(valAx.majorGridlines.spPr, styleSheet));
 					}
 					else
 					{
@@ -790,14 +790,14 @@ isNumberPattern = true;
 				{
 					if (valAx.minorGridlines.spPr != null)
 					{
-						axis.n().SetBottomBorder(bmf.a(valAx.minorGridlines.spPr, styleSheet));
+						axis.n().SetBottomBorder(bmf.ReadLine(valAx.minorGridlines.spPr, styleSheet));
 					}
 					else
 					{
 						axis.n().SetBottomBorder(new BorderInfo(true));
 					}
 				}
-				bmf.a(valAx.txPr, valAx.spPr, styleSheet, axis.n());
+				bmf.ApplyTextAndFill(valAx.txPr, valAx.spPr, styleSheet, axis.n());
 			}
 		}
 

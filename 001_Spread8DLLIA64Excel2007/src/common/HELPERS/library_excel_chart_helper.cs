@@ -50,11 +50,11 @@ internal partial class bmf
 
     private static void ReadLegend(FarPoint.Excel.IExcelChartReader reader, FarPoint.Excel.EntityClassLibrary.DrawingML.CT_OfficeStyleSheet styleSheet, FarPoint.Excel.EntityClassLibrary.DrawingML.CT_Legend legend, short sheet, int chart)
     {
-        ChartLegendInfo legendInfo = null;
+        FarPoint.Excel.ChartLegendInfo legendInfo = null;
 
         if (legend != null)
         {
-            legendInfo = new ChartLegendInfo();
+            legendInfo = new FarPoint.Excel.ChartLegendInfo();
             ApplyLegendShapeProperties(legend.spPr, styleSheet, legendInfo);
             ApplyLegendTextProperties(legend.txPr, styleSheet, legendInfo);
             ApplyLegendLayout(legend.layout, legend.legendPos, legendInfo);
@@ -79,7 +79,7 @@ internal partial class bmf
         }
     }
 
-    private static void ApplyLegendShapeProperties(FarPoint.Excel.EntityClassLibrary.DrawingML.CT_ShapeProperties shapeProperties, FarPoint.Excel.EntityClassLibrary.DrawingML.CT_OfficeStyleSheet styleSheet, ChartLegendInfo legendInfo)
+    private static void ApplyLegendShapeProperties(FarPoint.Excel.EntityClassLibrary.DrawingML.CT_ShapeProperties shapeProperties, FarPoint.Excel.EntityClassLibrary.DrawingML.CT_OfficeStyleSheet styleSheet, FarPoint.Excel.ChartLegendInfo legendInfo)
     {
         if (shapeProperties != null)
         {
@@ -89,7 +89,7 @@ internal partial class bmf
         }
     }
 
-    private static void ApplyLegendTextProperties(FarPoint.Excel.EntityClassLibrary.DrawingML.CT_TextBody textBody, FarPoint.Excel.EntityClassLibrary.DrawingML.CT_OfficeStyleSheet styleSheet, ChartLegendInfo legendInfo)
+    private static void ApplyLegendTextProperties(FarPoint.Excel.EntityClassLibrary.DrawingML.CT_TextBody textBody, FarPoint.Excel.EntityClassLibrary.DrawingML.CT_OfficeStyleSheet styleSheet, FarPoint.Excel.ChartLegendInfo legendInfo)
     {
         if (textBody != null)
         {
@@ -116,7 +116,7 @@ internal partial class bmf
         }
     }
 
-    private static void ApplyLegendLayout(FarPoint.Excel.EntityClassLibrary.DrawingML.CT_Layout layout, FarPoint.Excel.EntityClassLibrary.DrawingML.CT_LegendPos legendPosition, ChartLegendInfo legendInfo)
+    private static void ApplyLegendLayout(FarPoint.Excel.EntityClassLibrary.DrawingML.CT_Layout layout, FarPoint.Excel.EntityClassLibrary.DrawingML.CT_LegendPos legendPosition, FarPoint.Excel.ChartLegendInfo legendInfo)
     {
         ReadManualLayout(layout, out System.Drawing.PointF location, out System.Drawing.SizeF size);
         if (location.IsEmpty || size.IsEmpty)
@@ -203,7 +203,7 @@ internal partial class bmf
         if (stringReference != null)
         {
             titleInfo.a(stringReference.f);
-            System.Collections.Generic.List<string> values = a(stringReference.strCache, out int count);
+            System.Collections.Generic.List<string> values = GetStringValues(stringReference.strCache, out int count);
             if (count > 0)
             {
                 titleInfo.b(values[0]);
@@ -225,7 +225,7 @@ internal partial class bmf
                         text.a(GetCharacterFont(textBody.p[0].pPr.defRPr, styleSheet, defaultSize, out style));
                         if (textBody.p[0].pPr.defRPr.solidFill != null)
                         {
-                            text.a(a(textBody.p[0].pPr.defRPr.solidFill, styleSheet));
+                            text.a(GetColorBySolidColorFillProperties(textBody.p[0].pPr.defRPr.solidFill, styleSheet));
                         }
                     }
                     if (text.j() == null && textBody.p[0].r != null && textBody.p[0].r.Length > 0 && textBody.p[0].r[0] != null && textBody.p[0].r[0].rPr != null)
@@ -233,7 +233,7 @@ internal partial class bmf
                         text.a(GetRunFont(textBody.p[0].r[0].rPr, styleSheet, defaultSize, out style));
                         if (textBody.p[0].r[0].rPr.solidFill != null)
                         {
-                            text.a(a(textBody.p[0].r[0].rPr.solidFill, styleSheet));
+                            text.a(GetColorBySolidColorFillProperties(textBody.p[0].r[0].rPr.solidFill, styleSheet));
                         }
                     }
                 }
@@ -287,8 +287,8 @@ internal partial class bmf
         if (bodyProperties != null)
         {
             int rotation = bodyProperties.rot;
-            target.a(FarPoint.Excel.ExcelXMLHelpers.a(bodyProperties.vert));
-            target.a(rotation / FarPoint.Excel.ExcelXMLHelpers.caj);
+            target.a(FarPoint.Excel.ExcelXMLHelpers.ConvertST_TextVerticalTypeToTextVerticalType(bodyProperties.vert));
+            target.a(rotation / FarPoint.Excel.ExcelXMLHelpers.EXCEL_ANGLE_MULTIPLE);
             target.a(NormalizeRotation(target.b(), target.a()));
         }
     }
@@ -527,11 +527,11 @@ internal partial class bmf
             {
                 if (textBody.p[0].pPr != null && textBody.p[0].pPr.defRPr != null && textBody.p[0].pPr.defRPr.solidFill != null)
                 {
-                    color = a(textBody.p[0].pPr.defRPr.solidFill, styleSheet);
+                    color = GetColorBySolidColorFillProperties(textBody.p[0].pPr.defRPr.solidFill, styleSheet);
                 }
                 else if (textBody.p[0].r != null && textBody.p[0].r.Length > 0 && textBody.p[0].r[0] != null && textBody.p[0].r[0].rPr != null && textBody.p[0].r[0].rPr.solidFill != null)
                 {
-                    color = a(textBody.p[0].r[0].rPr.solidFill, styleSheet);
+                    color = GetColorBySolidColorFillProperties(textBody.p[0].r[0].rPr.solidFill, styleSheet);
                 }
                 else
                 {
@@ -757,7 +757,7 @@ internal partial class bmf
             FarPoint.Excel.BorderLine border;
             bool showShadow;
             FarPoint.Excel.FillInfo fill;
-            a(shapeProperties, styleSheet, out border, out showShadow, out fill);
+            AnalyzeShapePropertiesFormat(shapeProperties, styleSheet, out border, out showShadow, out fill);
             pattern.Border = border;
             pattern.ShowShadow = showShadow;
             pattern.Fill = fill;

@@ -38,7 +38,7 @@ internal partial class bmf
                 SeriesCache seriesCache = new SeriesCache();
                 seriesCache.SeriesIndex = index + startIndex;
                 seriesCache.SeriesType = seriesType;
-                seriesCache.BarShape = ((barSer.shape != null) ? ToBarShape(barSer.shape) : defaultShape);
+                seriesCache.BarShape = ((barSer.shape != null) ? GetBarShape(barSer.shape) : defaultShape);
                 seriesCache.Percent = percent;
                 seriesCache.VaryColors = varyColors;
                 seriesCache.GapWidth = gapWidth;
@@ -48,7 +48,7 @@ internal partial class bmf
                 seriesCache.YAxisID = axisIds[1];
                 if (barSer.tx != null)
                 {
-                    ReadSeriesText(barSer.tx, seriesCache);
+                    ReadSeriesName(barSer.tx, seriesCache);
                 }
                 if (barSer.cat != null)
                 {
@@ -61,17 +61,17 @@ internal partial class bmf
                 if (barSer.spPr != null)
                 {
                     Pattern pattern = default(Pattern);
-                    ReadShapeProperties(barSer.spPr, styleSheet, out pattern);
+                    ReadPattern(barSer.spPr, styleSheet, out pattern);
                     seriesCache.SeriesPattern = pattern;
                 }
                 seriesCache.SeriesPattern.FInvertNeg = ((barSer.invertIfNegative != null) && barSer.invertIfNegative.val);
                 if (barSer.dLbls != null && barSer.dLbls.Items != null && barSer.dLbls.ItemsElementName != null)
                 {
-                    ReadDataLabels(chart, barSer.dLbls.Items, barSer.dLbls.ItemsElementName, seriesCache);
+                    a(chart, barSer.dLbls.Items, barSer.dLbls.ItemsElementName, seriesCache);
                 }
                 if (barSer.dPt != null && barSer.dPt.Length > 0)
                 {
-                    ReadDataPoints(barSer.dPt, styleSheet, seriesCache);
+                    a(barSer.dPt, styleSheet, seriesCache);
                 }
                 seriesList.Add(seriesCache);
             }
@@ -88,7 +88,7 @@ internal partial class bmf
             SeriesType seriesType = GetLineSeriesType(lineChart.grouping, out percent);
             bool hasDropLines = default(bool);
             BorderLine dropLineBorder = ReadDropLines(lineChart.dropLines, styleSheet, out hasDropLines);
-            List<int> axisIds = ReadAxisIds(lineChart.axId);
+            List<int> axisIds = a(lineChart.axId);
             ReadLineSeries(chart, lineChart.ser, styleSheet, startIndex, seriesType, varyColors, percent, hasDropLines, dropLineBorder, axisIds, out seriesList);
         }
     }
@@ -104,7 +104,7 @@ internal partial class bmf
             bool hasDropLines = default(bool);
             BorderLine dropLineBorder = ReadDropLines(line3DChart.dropLines, styleSheet, out hasDropLines);
             float gapDepth = (line3DChart.gapDepth != null) ? (line3DChart.gapDepth.val / 100f) : 1.5f;
-            List<int> axisIds = ReadAxisIds(line3DChart.axId);
+            List<int> axisIds = a(line3DChart.axId);
             ReadLineSeries(chart, line3DChart.ser, styleSheet, startIndex, seriesType, varyColors, percent, hasDropLines, dropLineBorder, gapDepth, axisIds, out seriesList);
         }
     }
@@ -140,7 +140,7 @@ internal partial class bmf
                 result = new BorderLine();
                 result.Width = (float)chartLines.spPr.ln.w / 12700f;
                 result.Style = LineStyle.Solid;
-                result.LineColor = ReadSolidColor(chartLines.spPr.ln.solidFill, styleSheet);
+                result.LineColor = GetColorBySolidColorFillProperties(chartLines.spPr.ln.solidFill, styleSheet);
             }
             else if (chartLines.spPr != null && chartLines.spPr.ln != null && chartLines.spPr.ln.gradFill != null)
             {
@@ -149,7 +149,7 @@ internal partial class bmf
                 result.Style = LineStyle.Solid;
                 Color startColor = default(Color);
                 Color endColor = default(Color);
-                ReadGradientColors(chartLines.spPr.ln.gradFill.gsLst, styleSheet, out startColor, out endColor);
+                GetColorByCT_GradientStop(chartLines.spPr.ln.gradFill.gsLst, styleSheet, out startColor, out endColor);
                 result.LineColor = startColor;
             }
             else if (chartLines.spPr != null && chartLines.spPr.ln != null)
@@ -189,7 +189,7 @@ internal partial class bmf
                 seriesCache.YAxisID = axisIds[1];
                 if (lineSer.tx != null)
                 {
-                    ReadSeriesText(lineSer.tx, seriesCache);
+                    ReadSeriesName(lineSer.tx, seriesCache);
                 }
                 if (lineSer.cat != null)
                 {
@@ -209,15 +209,15 @@ internal partial class bmf
                 seriesCache.SeriesPattern.SmoothLine = lineSer.smooth?.val ?? false;
                 if (lineSer.marker != null)
                 {
-                    ReadMarker(lineSer.marker, styleSheet, seriesCache.SeriesPattern);
+                    a(lineSer.marker, styleSheet, seriesCache.SeriesPattern);
                 }
                 if (lineSer.dLbls != null && lineSer.dLbls.Items != null && lineSer.dLbls.ItemsElementName != null)
                 {
-                    ReadDataLabels(chart, lineSer.dLbls.Items, lineSer.dLbls.ItemsElementName, seriesCache);
+                    a(chart, lineSer.dLbls.Items, lineSer.dLbls.ItemsElementName, seriesCache);
                 }
                 if (lineSer.dPt != null && lineSer.dPt.Length > 0)
                 {
-                    ReadDataPoints(lineSer.dPt, styleSheet, seriesCache);
+                    a(lineSer.dPt, styleSheet, seriesCache);
                 }
                 seriesList.Add(seriesCache);
             }
@@ -245,7 +245,7 @@ internal partial class bmf
                 seriesCache.YAxisID = axisIds[1];
                 if (lineSer.tx != null)
                 {
-                    ReadSeriesText(lineSer.tx, seriesCache);
+                    ReadSeriesName(lineSer.tx, seriesCache);
                 }
                 if (lineSer.cat != null)
                 {
@@ -258,14 +258,14 @@ internal partial class bmf
                 if (lineSer.spPr != null)
                 {
                     Pattern pattern = default(Pattern);
-                    ReadShapeProperties(lineSer.spPr, styleSheet, out pattern);
+                    ReadPattern(lineSer.spPr, styleSheet, out pattern);
                     seriesCache.SeriesPattern = pattern;
                 }
                 seriesCache.SeriesPattern.IsLinePattern = true;
                 seriesCache.SeriesPattern.SmoothLine = lineSer.smooth?.val ?? false;
                 if (lineSer.marker != null)
                 {
-                    ReadMarker(lineSer.marker, styleSheet, seriesCache.SeriesPattern);
+                    a(lineSer.marker, styleSheet, seriesCache.SeriesPattern);
                 }
                 else
                 {
@@ -273,11 +273,11 @@ internal partial class bmf
                 }
                 if (lineSer.dLbls != null && lineSer.dLbls.Items != null && lineSer.dLbls.ItemsElementName != null)
                 {
-                    ReadDataLabels(chart, lineSer.dLbls.Items, lineSer.dLbls.ItemsElementName, seriesCache);
+                    a(chart, lineSer.dLbls.Items, lineSer.dLbls.ItemsElementName, seriesCache);
                 }
                 if (lineSer.dPt != null && lineSer.dPt.Length > 0)
                 {
-                    ReadDataPoints(lineSer.dPt, styleSheet, seriesCache);
+                    a(lineSer.dPt, styleSheet, seriesCache);
                 }
                 seriesList.Add(seriesCache);
             }
@@ -299,7 +299,7 @@ internal partial class bmf
             else if (lineProperties.solidFill != null)
             {
                 pattern.Border = new BorderLine();
-                pattern.Border.LineColor = ReadSolidColor(lineProperties.solidFill, styleSheet);
+                pattern.Border.LineColor = GetColorBySolidColorFillProperties(lineProperties.solidFill, styleSheet);
                 pattern.Border.Style = LineStyle.Solid;
                 if (lineProperties.wSpecified)
                 {
@@ -315,7 +315,7 @@ internal partial class bmf
                 pattern.Border = new BorderLine();
                 Color startColor = default(Color);
                 Color endColor = default(Color);
-                ReadGradientColors(lineProperties.gradFill.gsLst, styleSheet, out startColor, out endColor);
+                GetColorByCT_GradientStop(lineProperties.gradFill.gsLst, styleSheet, out startColor, out endColor);
                 pattern.Border.LineColor = startColor;
                 pattern.Border.Style = LineStyle.Solid;
                 if (lineProperties.wSpecified)
@@ -389,7 +389,7 @@ internal partial class bmf
                 seriesCache.VaryColors = varyColors;
                 if (pieSer.tx != null)
                 {
-                    ReadSeriesText(pieSer.tx, seriesCache);
+                    ReadSeriesName(pieSer.tx, seriesCache);
                 }
                 if (pieSer.cat != null)
                 {
@@ -402,7 +402,7 @@ internal partial class bmf
                 if (pieSer.spPr != null)
                 {
                     Pattern pattern = default(Pattern);
-                    ReadShapeProperties(pieSer.spPr, styleSheet, out pattern);
+                    ReadPattern(pieSer.spPr, styleSheet, out pattern);
                     seriesCache.SeriesPattern = pattern;
                 }
                 seriesCache.SeriesPattern.StartAngle = startAngle;
@@ -418,12 +418,12 @@ internal partial class bmf
                 {
                     if (pieSer.dLbls.Items != null && pieSer.dLbls.ItemsElementName != null)
                     {
-                        ReadDataLabels(chart, pieSer.dLbls.Items, pieSer.dLbls.ItemsElementName, seriesCache);
+                        a(chart, pieSer.dLbls.Items, pieSer.dLbls.ItemsElementName, seriesCache);
                     }
                 }
                 if (pieSer.dPt != null && pieSer.dPt.Length > 0)
                 {
-                    ReadDataPoints(pieSer.dPt, styleSheet, seriesCache);
+                    a(pieSer.dPt, styleSheet, seriesCache);
                 }
                 seriesList.Add(seriesCache);
             }
@@ -440,7 +440,7 @@ internal partial class bmf
             SeriesType seriesType = GetAreaSeriesType(areaChart.grouping, out percent);
             bool hasDropLines = default(bool);
             BorderLine dropLineBorder = ReadDropLines(areaChart.dropLines, styleSheet, out hasDropLines);
-            List<int> axisIds = ReadAxisIds(areaChart.axId);
+            List<int> axisIds = a(areaChart.axId);
             ReadAreaSeries(chart, areaChart.ser, 1.5f, styleSheet, startIndex, seriesType, varyColors, percent, hasDropLines, dropLineBorder, axisIds, out seriesList);
         }
     }
@@ -456,7 +456,7 @@ internal partial class bmf
             bool hasDropLines = default(bool);
             BorderLine dropLineBorder = ReadDropLines(area3DChart.dropLines, styleSheet, out hasDropLines);
             float gapDepth = (area3DChart.gapDepth != null) ? (area3DChart.gapDepth.val / 100f) : 1.5f;
-            List<int> axisIds = ReadAxisIds(area3DChart.axId);
+            List<int> axisIds = a(area3DChart.axId);
             ReadAreaSeries(chart, area3DChart.ser, gapDepth, styleSheet, startIndex, seriesType, varyColors, percent, hasDropLines, dropLineBorder, axisIds, out seriesList);
         }
     }
@@ -501,7 +501,7 @@ internal partial class bmf
                 seriesCache.GapDepth = gapDepth;
                 if (areaSer.tx != null)
                 {
-                    ReadSeriesText(areaSer.tx, seriesCache);
+                    ReadSeriesName(areaSer.tx, seriesCache);
                 }
                 if (areaSer.cat != null)
                 {
@@ -514,16 +514,16 @@ internal partial class bmf
                 if (areaSer.spPr != null)
                 {
                     Pattern pattern = default(Pattern);
-                    ReadShapeProperties(areaSer.spPr, styleSheet, out pattern);
+                    ReadPattern(areaSer.spPr, styleSheet, out pattern);
                     seriesCache.SeriesPattern = pattern;
                 }
                 if (areaSer.dLbls != null && areaSer.dLbls.Items != null && areaSer.dLbls.ItemsElementName != null)
                 {
-                    ReadDataLabels(chart, areaSer.dLbls.Items, areaSer.dLbls.ItemsElementName, seriesCache);
+                    a(chart, areaSer.dLbls.Items, areaSer.dLbls.ItemsElementName, seriesCache);
                 }
                 if (areaSer.dPt != null && areaSer.dPt.Length > 0)
                 {
-                    ReadDataPoints(areaSer.dPt, styleSheet, seriesCache);
+                    a(areaSer.dPt, styleSheet, seriesCache);
                 }
                 seriesList.Add(seriesCache);
             }
@@ -537,7 +537,7 @@ internal partial class bmf
         {
             bool varyColors = (scatterChart.varyColors?.val).GetValueOrDefault();
             SeriesType seriesType = GetScatterSeriesType(scatterChart.scatterStyle);
-            List<int> axisIds = ReadAxisIds(scatterChart.axId);
+            List<int> axisIds = a(scatterChart.axId);
             ReadScatterSeries(chart, scatterChart.ser, styleSheet, startIndex, seriesType, varyColors, axisIds, out seriesList);
         }
     }
@@ -579,15 +579,15 @@ internal partial class bmf
                 seriesCache.YAxisID = axisIds[1];
                 if (scatterSer.tx != null)
                 {
-                    ReadSeriesText(scatterSer.tx, seriesCache);
+                    ReadSeriesName(scatterSer.tx, seriesCache);
                 }
                 if (scatterSer.xVal != null)
                 {
-                    ReadXValues(scatterSer.xVal, seriesCache);
+                    ReadCategories(scatterSer.xVal, seriesCache);
                 }
                 if (scatterSer.yVal != null)
                 {
-                    ReadYValues(scatterSer.yVal, seriesCache);
+                    ReadValues(scatterSer.yVal, seriesCache);
                 }
                 if (scatterSer.spPr != null && scatterSer.spPr.ln != null)
                 {
@@ -600,18 +600,18 @@ internal partial class bmf
                     }
                 }
                 seriesCache.SeriesPattern.IsLinePattern = true;
-                ReadMarker(scatterSer.marker, styleSheet, seriesCache.SeriesPattern);
+                a(scatterSer.marker, styleSheet, seriesCache.SeriesPattern);
                 if (scatterSer.smooth != null)
                 {
                     seriesCache.SeriesPattern.SmoothLine = scatterSer.smooth.val;
                 }
                 if (scatterSer.dLbls != null && scatterSer.dLbls.Items != null && scatterSer.dLbls.ItemsElementName != null)
                 {
-                    ReadDataLabels(chart, scatterSer.dLbls.Items, scatterSer.dLbls.ItemsElementName, seriesCache);
+                    a(chart, scatterSer.dLbls.Items, scatterSer.dLbls.ItemsElementName, seriesCache);
                 }
                 if (scatterSer.dPt != null && scatterSer.dPt.Length > 0)
                 {
-                    ReadDataPoints(scatterSer.dPt, styleSheet, seriesCache);
+                    a(scatterSer.dPt, styleSheet, seriesCache);
                 }
                 seriesList.Add(seriesCache);
             }

@@ -23,14 +23,14 @@ using FarPoint.Excel;
                 {
                     bo = new BorderLine();
                     bo.Width = shapePro.ln.w / 12700f;
-                    bo.Style = FontStyle(shapePro.ln.prstDash);
+                    bo.Style = GetLineStyle(shapePro.ln.prstDash);
                     bo.LineColor = GetColorBySolidColorFillProperties(shapePro.ln.solidFill, styleDef);
                 }
                 else if (shapePro.ln != null && shapePro.ln.gradFill != null)
                 {
                     bo = new BorderLine();
                     bo.Width = shapePro.ln.w / 12700f;
-                    bo.Style = FontStyle(shapePro.ln.prstDash);
+                    bo.Style = GetLineStyle(shapePro.ln.prstDash);
                     Color color, backcolor;
                     GetColorByCT_GradientStop(shapePro.ln.gradFill.gsLst, styleDef, out color, out backcolor);
                     bo.LineColor = color;
@@ -92,7 +92,7 @@ using FarPoint.Excel;
             }
         }
 
-        static private LineStyle FontStyle(CT_PresetLineDashProperties item)
+        static private LineStyle GetLineStyle(CT_PresetLineDashProperties item)
         {
             LineStyle fontstyle = LineStyle.Solid;
             if (item != null)

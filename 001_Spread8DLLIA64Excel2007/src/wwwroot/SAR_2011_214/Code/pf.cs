@@ -15,23 +15,23 @@ namespace FarPoint.Excel
     internal class ChartShapeReader
     {
         public static bool ReadCharts(IExcelRead parser, CT_OfficeStyleSheet styledefforColor, 
-            short row, int sheet, PartItem relSup, bi packageReader, Rectangle viewableBounds)
+            short row, int sheet, m relSup, bi packageReader, Rectangle viewableBounds)
         {
             CT_Drawing drawing = packageReader.b<CT_Drawing>(relSup.PartName);
-            PartItem[] relItems = relSup.GetByContentType("http://schemas.openxmlformats.org/officeDocument/2006/relationships/chart");
+            m[] relItems = relSup.GetByContentType("http://schemas.openxmlformats.org/officeDocument/2006/relationships/chart");
             
             if(relItems != null)
             {
                 for(int i = 0; i < relItems.Length; i++)
                 {
-                    PartItem rel = relItems[i];
+                    m rel = relItems[i];
                     string legacyReId = relSup.GetId(relItems[i].PartName);
 
                     string shapeName = string.Empty;
                     object shape;
                     GetShapeByLegacyId(drawing, legacyReId, ref shapeName, out shape);
 
-                    bool hasAdd = ChartEntry.Read(parser, rel, row, sheet + 1, shapeName, false, legacyReId, shape, styledefforColor, packageReader, viewableBounds);
+                    bool hasAdd = bmf.a(parser, rel, row, sheet + 1, shapeName, false, legacyReId, shape, styledefforColor, packageReader, viewableBounds);
                     if (!hasAdd)
                     {
                         parser.ExcelChartReader.AddImportChartWaring(false, shapeName, row, i + sheet);

@@ -133,7 +133,7 @@ internal partial class bmf {
         FarPoint.Excel.EntityClassLibrary.DrawingML.CT_ShapeProperties shapeProperties) {
         if (shapeProperties != null) {
             FarPoint.Excel.Pattern pattern;
-            a(shapeProperties, styleSheet, out pattern);
+            ReadPattern(shapeProperties, styleSheet, out pattern);
             if (pattern != null) {
                 reader.ExcelSetPlotAreaBorder(chartIndex, plotAreaIndex, pattern.Border, pattern.ShowShadow);
                 if (pattern.Fill == null) {
@@ -354,68 +354,68 @@ internal partial class bmf {
             } else {
                 if (item is FarPoint.Excel.EntityClassLibrary.DrawingML.CT_LineChart) {
                     FarPoint.Excel.EntityClassLibrary.DrawingML.CT_LineChart lineChart = item as FarPoint.Excel.EntityClassLibrary.DrawingML.CT_LineChart;
-                    a(chart, lineChart, styleSheet, startIndex, out seriesList);
+                    ReadLineChart(chart, lineChart, styleSheet, startIndex, out seriesList);
                     
                 } else {
                     if (item is FarPoint.Excel.EntityClassLibrary.DrawingML.CT_Line3DChart) {
                         is3D = true;
                         FarPoint.Excel.EntityClassLibrary.DrawingML.CT_Line3DChart line3DChart = item as FarPoint.Excel.EntityClassLibrary.DrawingML.CT_Line3DChart;
-                        a(chart, line3DChart, styleSheet, startIndex, out seriesList);
+                        ReadLine3DChart(chart, line3DChart, styleSheet, startIndex, out seriesList);
                     } else {
                         if (item is FarPoint.Excel.EntityClassLibrary.DrawingML.CT_PieChart) {
                             FarPoint.Excel.EntityClassLibrary.DrawingML.CT_PieChart pieChart = item as FarPoint.Excel.EntityClassLibrary.DrawingML.CT_PieChart;
                             seriesType = FarPoint.Excel.SeriesType.Pie;
-                            a(chart, pieChart, styleSheet, startIndex, out seriesList);
+                            ReadPieChart(chart, pieChart, styleSheet, startIndex, out seriesList);
                         } else {
                             if (item is FarPoint.Excel.EntityClassLibrary.DrawingML.CT_Pie3DChart) {
                                 is3D = true;
                                 seriesType = FarPoint.Excel.SeriesType.Pie;
                                 FarPoint.Excel.EntityClassLibrary.DrawingML.CT_Pie3DChart pie3DChart = item as FarPoint.Excel.EntityClassLibrary.DrawingML.CT_Pie3DChart;
-                                a(chart, pie3DChart, styleSheet, startIndex, out seriesList);
+                                ReadPie3DChart(chart, pie3DChart, styleSheet, startIndex, out seriesList);
                             } else {
                                 if (item is FarPoint.Excel.EntityClassLibrary.DrawingML.CT_OfPieChart) {
                                     FarPoint.Excel.EntityClassLibrary.DrawingML.CT_OfPieChart ofPieChart = item as FarPoint.Excel.EntityClassLibrary.DrawingML.CT_OfPieChart;
-                                    a(chart, ofPieChart, styleSheet, startIndex, out seriesList);
+                                    ReadOfPieChart(chart, ofPieChart, styleSheet, startIndex, out seriesList);
                                 } else {
                                     if (item is FarPoint.Excel.EntityClassLibrary.DrawingML.CT_AreaChart) {
                                         FarPoint.Excel.EntityClassLibrary.DrawingML.CT_AreaChart areaChart = item as FarPoint.Excel.EntityClassLibrary.DrawingML.CT_AreaChart;
-                                        a(chart, areaChart, styleSheet, startIndex, out seriesList);
+                                        ReadAreaChart(chart, areaChart, styleSheet, startIndex, out seriesList);
                                     } else {
                                         if (item is FarPoint.Excel.EntityClassLibrary.DrawingML.CT_Area3DChart) {
                                             is3D = true;
                                             FarPoint.Excel.EntityClassLibrary.DrawingML.CT_Area3DChart area3DChart = item as FarPoint.Excel.EntityClassLibrary.DrawingML.CT_Area3DChart;
-                                            a(chart, area3DChart, styleSheet, startIndex, out seriesList);
+                                            ReadArea3DChart(chart, area3DChart, styleSheet, startIndex, out seriesList);
                                         } else {
                                             if (item is FarPoint.Excel.EntityClassLibrary.DrawingML.CT_ScatterChart) {
                                                 FarPoint.Excel.EntityClassLibrary.DrawingML.CT_ScatterChart scatterChart = item as FarPoint.Excel.EntityClassLibrary.DrawingML.CT_ScatterChart;
-                                                a(chart, scatterChart, styleSheet, startIndex, out seriesList);
+                                                ReadScatterChart(chart, scatterChart, styleSheet, startIndex, out seriesList);
                                             } else {
                                                 if (item is FarPoint.Excel.EntityClassLibrary.DrawingML.CT_StockChart) {
                                                     FarPoint.Excel.EntityClassLibrary.DrawingML.CT_StockChart stockChart = item as FarPoint.Excel.EntityClassLibrary.DrawingML.CT_StockChart;
-                                                    a(chart, stockChart, styleSheet, startIndex, out seriesList);
+                                                    ReadStockChart(chart, stockChart, styleSheet, startIndex, out seriesList);
                                                 } else {
                                                     if (item is FarPoint.Excel.EntityClassLibrary.DrawingML.CT_SurfaceChart) {
                                                         is3D = true;
                                                         FarPoint.Excel.EntityClassLibrary.DrawingML.CT_SurfaceChart surfaceChart = item as FarPoint.Excel.EntityClassLibrary.DrawingML.CT_SurfaceChart;
-                                                        a(surfaceChart, styleSheet, startIndex, out seriesList);
+                                                        ReadSurfaceChart(surfaceChart, styleSheet, startIndex, out seriesList);
                                                     } else {
                                                         if (item is FarPoint.Excel.EntityClassLibrary.DrawingML.CT_Surface3DChart) {
                                                             is3D = true;
                                                             FarPoint.Excel.EntityClassLibrary.DrawingML.CT_Surface3DChart surface3DChart = item as FarPoint.Excel.EntityClassLibrary.DrawingML.CT_Surface3DChart;
-                                                            a(surface3DChart, styleSheet, startIndex, out seriesList);
+                                                            ReadSurface3DChart(surface3DChart, styleSheet, startIndex, out seriesList);
                                                         } else {
                                                             if (item is FarPoint.Excel.EntityClassLibrary.DrawingML.CT_DoughnutChart) {
                                                                 FarPoint.Excel.EntityClassLibrary.DrawingML.CT_DoughnutChart doughnutChart = item as FarPoint.Excel.EntityClassLibrary.DrawingML.CT_DoughnutChart;
-                                                                a(chart, doughnutChart, styleSheet, startIndex, out seriesList);
+                                                                ReadDoughnutChart(chart, doughnutChart, styleSheet, startIndex, out seriesList);
                                                             } else {
                                                                 if (item is FarPoint.Excel.EntityClassLibrary.DrawingML.CT_BubbleChart) {
                                                                     FarPoint.Excel.EntityClassLibrary.DrawingML.CT_BubbleChart bubbleChart = item as FarPoint.Excel.EntityClassLibrary.DrawingML.CT_BubbleChart;
                                                                     is3D = bubbleChart.bubble3D != null ? bubbleChart.bubble3D.val : false;
-                                                                    a(chart, bubbleChart, styleSheet, startIndex, out seriesList);
+                                                                    ReadBubbleChart(chart, bubbleChart, styleSheet, startIndex, out seriesList);
                                                                 } else {
                                                                     if (item is FarPoint.Excel.EntityClassLibrary.DrawingML.CT_RadarChart) {
                                                                         FarPoint.Excel.EntityClassLibrary.DrawingML.CT_RadarChart radarChart = item as FarPoint.Excel.EntityClassLibrary.DrawingML.CT_RadarChart;
-                                                                        a(chart, radarChart, styleSheet, startIndex, out seriesList);
+                                                                        ReadRadarChart(chart, radarChart, styleSheet, startIndex, out seriesList);
                                                                     }
                                                                 }
                                                             }
@@ -445,7 +445,7 @@ internal partial class bmf {
         if (barChart != null) {
             bool varyColors = barChart.varyColors != null ? barChart.varyColors.val : false;
             bool groupingFlag;
-            FarPoint.Excel.SeriesType seriesType = a(barChart.grouping, out groupingFlag);
+            FarPoint.Excel.SeriesType seriesType = GetBarSeriesType(barChart.grouping, out groupingFlag);
             float gapWidth = barChart.gapWidth != null ? barChart.gapWidth.val / 100f : 1.5f;
             float overlapValue;
             if (barChart.overlap != null) {
@@ -455,7 +455,7 @@ internal partial class bmf {
             }
             float overlap = overlapValue;
             System.Collections.Generic.List<int> axisIds = a(barChart.axId);
-            a(chart, barChart.ser, styleSheet, startIndex, seriesType, FarPoint.Excel.BarShape.Box, groupingFlag, varyColors, gapWidth, 1.5f, overlap, axisIds, out seriesList);
+            ReadBarSeries(chart, barChart.ser, styleSheet, startIndex, seriesType, FarPoint.Excel.BarShape.Box, groupingFlag, varyColors, gapWidth, 1.5f, overlap, axisIds, out seriesList);
         }
     }
     private static void ReadBarChart(FarPoint.Excel.IExcelChart chart, FarPoint.Excel.EntityClassLibrary.DrawingML.CT_Bar3DChart barChart, FarPoint.Excel.EntityClassLibrary.DrawingML.CT_OfficeStyleSheet styleSheet, int startIndex, out System.Collections.Generic.List<FarPoint.Excel.SeriesCache> seriesList) {
@@ -463,7 +463,7 @@ internal partial class bmf {
         if (barChart.ser != null) {
             bool varyColors = barChart.varyColors != null ? barChart.varyColors.val : false;
             bool groupingFlag;
-            FarPoint.Excel.SeriesType seriesType = a(barChart.grouping, out groupingFlag);
+            FarPoint.Excel.SeriesType seriesType = GetBarSeriesType(barChart.grouping, out groupingFlag);
             float gapDepth = barChart.gapDepth != null ? barChart.gapDepth.val / 100f : 1.5f;
             float gapWidthValue;
             if (barChart.gapWidth != null) {
@@ -474,7 +474,7 @@ internal partial class bmf {
             float gapWidth = gapWidthValue;
             System.Collections.Generic.List<int> axisIds = a(barChart.axId);
             FarPoint.Excel.BarShape barShape = GetBarShape(barChart.shape);
-            a(chart, barChart.ser, styleSheet, startIndex, seriesType, barShape, groupingFlag, varyColors, gapWidth, gapDepth, 0f, axisIds, out seriesList);
+            ReadBarSeries(chart, barChart.ser, styleSheet, startIndex, seriesType, barShape, groupingFlag, varyColors, gapWidth, gapDepth, 0f, axisIds, out seriesList);
         }
     }
     private static FarPoint.Excel.BarShape GetBarShape(FarPoint.Excel.EntityClassLibrary.DrawingML.CT_Shape shape) {

@@ -17,7 +17,7 @@ using FarPoint.Excel;
             DropBarInfo upBar = null;
             DropBarInfo downBar = null;
             bool hasHighLines;
-            BorderLine highBorderLine = bmf.a(stockChart.hiLowLines, styleSheet, out hasHighLines);
+            BorderLine highBorderLine = bmf.ReadDropLines(stockChart.hiLowLines, styleSheet, out hasHighLines);
             if (stockChart.ser != null && stockChart.upDownBars != null)
             {
                 seriesType = SeriesType.OHLCStock;
@@ -93,7 +93,7 @@ using FarPoint.Excel;
                 if (upDownBar.spPr != null)
                 {
                     Pattern pattern;
-                    bmf.a(upDownBar.spPr, styleSheet, out pattern);
+                    bmf.ReadPattern(upDownBar.spPr, styleSheet, out pattern);
                     dropBarInfo.DropBarFormat = pattern;
                     if (pattern != null)
                     {
@@ -159,7 +159,7 @@ using FarPoint.Excel;
                 if (ctSurfaceSer.spPr != null)
                 {
                     Pattern pattern;
-                    bmf.a(ctSurfaceSer.spPr, styleSheet, out pattern);
+                    bmf.ReadPattern(ctSurfaceSer.spPr, styleSheet, out pattern);
                     seriesCache.SeriesPattern = pattern;
                 }
             }
@@ -173,7 +173,7 @@ using FarPoint.Excel;
                 return;
             bool varyColors = doughnutChart.varyColors != null && doughnutChart.varyColors.val;
             int firstSliceAngle = doughnutChart.firstSliceAng != null ? doughnutChart.firstSliceAng.val : 0;
-            bmf.a(chart, doughnutChart.ser, styleSheet, seriesIndex, SeriesType.Doughnut, varyColors, firstSliceAngle, out seriesCaches);
+            bmf.ReadPieSeries(chart, doughnutChart.ser, styleSheet, seriesIndex, SeriesType.Doughnut, varyColors, firstSliceAngle, out seriesCaches);
             if (seriesCaches == null || seriesCaches.Count <= 0 || doughnutChart.holeSize == null)
                 return;
             seriesCaches[0].SeriesPattern.PieHoleSize = (float)((double)doughnutChart.holeSize.val / 100.0);
@@ -215,7 +215,7 @@ using FarPoint.Excel;
                 if (ctBubbleSer.spPr != null)
                 {
                     Pattern pattern;
-                    bmf.a(ctBubbleSer.spPr, styleSheet, out pattern);
+                    bmf.ReadPattern(ctBubbleSer.spPr, styleSheet, out pattern);
                     seriesCache.SeriesPattern = pattern;
                 }
                 seriesCache.SeriesPattern.SizeRepresentArea = true;
@@ -314,9 +314,9 @@ using FarPoint.Excel;
                 {
                     Pattern pattern;
                     if (seriesType == SeriesType.FillRadar)
-                        bmf.a(ctRadarSer.spPr, styleSheet, out pattern);
+                        bmf.ReadPattern(ctRadarSer.spPr, styleSheet, out pattern);
                     else if (ctRadarSer.spPr.ln != null)
-                        bmf.a(ctRadarSer.spPr.ln, styleSheet, out pattern);
+                        bmf.ReadLinePattern(ctRadarSer.spPr.ln, styleSheet, out pattern);
                     else
                         pattern = null;
                     seriesCache.SeriesPattern = pattern;
