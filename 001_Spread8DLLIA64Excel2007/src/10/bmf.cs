@@ -55,7 +55,7 @@ partial class bmf
     {
         List<object> list = new List<object>();
         CT_CatAx ctcatax = new CT_CatAx();
-        ctcatax.axId = a(0, false);
+        ctcatax.axId = CreateAxisId(0, false);
         dp catAxisWrapper = new dp();
         catAxisWrapper.g(true);
         ApplyCategoryScaling(ctcatax, catAxisWrapper);
@@ -63,7 +63,7 @@ partial class bmf
         ctcatax.tickLblPos = new CT_TickLblPos();
         ctcatax.tickLblPos.val = ST_TickLblPos.nextTo;
         CT_ValAx ctvalAx = new CT_ValAx();
-        ctvalAx.axId = a(0, true);
+        ctvalAx.axId = CreateAxisId(0, true);
         ctvalAx.majorGridlines = new CT_ChartLines();
         a(ctvalAx, new bs(), AxisType.ValueAxis, true);
         list.Add(ctcatax);
@@ -343,13 +343,13 @@ partial class bmf
                 radarValueAxis.a(10);
                 if (radarValueAxis.s() != null)
                 {
-                    if (radarValueAxis.s().a() != null)
+                    if (radarValueAxis.s().GetTopBorder() != null)
                     {
-                        radarValueAxis.s().a().a(false);
+                        radarValueAxis.s().GetTopBorder().SetVisible(false);
                     }
-                    if (radarValueAxis.s().l() != null)
+                    if (radarValueAxis.s().GetBottomBorder() != null)
                     {
-                        radarValueAxis.s().l().a(false);
+                        radarValueAxis.s().GetBottomBorder().SetVisible(false);
                     }
                 }
                 dictionary5.Add(radarValueAxis, null);
@@ -431,7 +431,7 @@ partial class bmf
                             ctcatax = new CT_CatAx();
                             axisElement = ctcatax;
                         }
-                        axisElement.axId = a(catAxisWrapper.r(), false);
+                        axisElement.axId = CreateAxisId(catAxisWrapper.r(), false);
                         ApplyCategoryScaling(axisElement, catAxisWrapper);
                         if (ctcatax != null)
                         {
@@ -458,7 +458,7 @@ partial class bmf
                     {
                         bs valueAxisWrapper = axis as bs;
                         CT_ValAx ctvalAx = new CT_ValAx();
-                        ctvalAx.axId = a(valueAxisWrapper.t(), false);
+                        ctvalAx.axId = CreateAxisId(valueAxisWrapper.t(), false);
                         bool flag = valueAxisWrapper.p();
                         isVisible = valueAxisWrapper.p();
                         a(ctvalAx, valueAxisWrapper, AxisType.CategoryAxis, flag);
@@ -596,7 +596,7 @@ partial class bmf
         }
         element.auto = new CT_Boolean();
         element.auto.val = axis.b();
-        element.crossAx = a(axis.r(), true);
+        element.crossAx = CreateAxisId(axis.r(), true);
         element.numFmt = new CT_NumFmt();
         element.numFmt.sourceLinkedSpecified = true;
         if (!string.IsNullOrEmpty(axis.w()))
@@ -657,9 +657,9 @@ partial class bmf
         {
             result = new CT_TextBody();
             result.bodyPr = new CT_TextBodyProperties();
-            result.bodyPr.vert = ExcelXMLHelpers.a(verticalType);
-            result.bodyPr.rot = ExcelXMLHelpers.caj * rotation;
-            ExcelXMLHelpers.a(result.bodyPr);
+            result.bodyPr.vert = ExcelXMLHelpers.ConvertTextVerticalTypeToST_TextVerticalType(verticalType);
+            result.bodyPr.rot = ExcelXMLHelpers.EXCEL_ANGLE_MULTIPLE * rotation;
+            ExcelXMLHelpers.ConvertST_TextVerticalTypeToRot(result.bodyPr);
             List<CT_TextParagraph> list = new List<CT_TextParagraph>();
             CT_TextParagraph item = new CT_TextParagraph();
             item.pPr = new CT_TextParagraphProperties();

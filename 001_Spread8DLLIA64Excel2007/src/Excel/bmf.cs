@@ -481,7 +481,7 @@ internal partial class bmf
 			numRef.f = formula;
 			if (values != null && values.Count > 0)
 			{
-				numRef.numCache = a(values, formatCode);
+				numRef.numCache = CreateNumData(values, formatCode);
 			}
 			dataSource.Item = numRef;
 		}
@@ -496,7 +496,7 @@ internal partial class bmf
 			if (values.Count > 0)
 			{
 				dataSource = new FarPoint.Excel.EntityClassLibrary.DrawingML.CT_AxDataSource();
-				dataSource.Item = a(values, formatCode);
+				dataSource.Item = CreateNumData(values, formatCode);
 			}
 		}
 		return dataSource;
@@ -563,7 +563,7 @@ internal partial class bmf
 			if (values.Count > 0)
 			{
 				dataSource = new FarPoint.Excel.EntityClassLibrary.DrawingML.CT_NumDataSource();
-				dataSource.Item = a(values, formatCode);
+				dataSource.Item = CreateNumData(values, formatCode);
 			}
 		}
 		return dataSource;
@@ -579,7 +579,7 @@ internal partial class bmf
 			numRef.f = formula;
 			if (values != null && values.Count > 0)
 			{
-				numRef.numCache = a(values, formatCode);
+				numRef.numCache = CreateNumData(values, formatCode);
 			}
 			dataSource.Item = numRef;
 		}

@@ -18,9 +18,9 @@ internal class ah : dj
 
     public new bool a() { return autoMax; }
     public new bool c() { return autoMin; }
-    public double e() { return major; }
-    public bool f() { return autoLabelUnit; }
-    public double g() { return max; }
+    public new double e() { return major; }
+    public new bool f() { return autoLabelUnit; }
+    public new double g() { return max; }
     public bool i() { return autoMinor; }
     public bool j() { return visible; }
     public CellStyleInfo k() { return format; }
@@ -29,7 +29,7 @@ internal class ah : dj
     public double n() { return min; }
     public AxisLocation o() { return location; }
     public double p() { return minor; }
-    public int s() { return formatId; }
-    public bool t() { return autoMajor; }
+    public new int s() { return formatId; }
+    public new bool t() { return autoMajor; }
     public string u() { return formatCode; }
 }

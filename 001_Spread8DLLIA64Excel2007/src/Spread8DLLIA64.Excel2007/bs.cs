@@ -7,7 +7,7 @@ internal class bs : dj
     private double logBase;
     private double displayUnits;
 
-    public void a(int value) { id = value; }
+    public new void a(int value) { id = value; }
     public new void b(int value) { crossAxisId = value; }
     public void c(int value) { formatId = value; }
     public new void f(bool value) { visible = value; }
@@ -31,8 +31,8 @@ internal class bs : dj
     public new bool b() { return isAuto; }
     public new bool c() { return autoMin; }
     public new int d() { return crossAxisId; }
-    public double e() { return logBase; }
-    public double f() { return major; }
+    public new double e() { return logBase; }
+    public new double f() { return major; }
     public double h() { return max; }
     public double i() { return crossValue; }
     public bool j() { return autoMinor; }
@@ -42,9 +42,9 @@ internal class bs : dj
     public CellStyleInfo n() { return format; }
     public bool p() { return tickBetween; }
     public double q() { return min; }
-    public AxisLocation r() { return location; }
-    public double s() { return minor; }
-    public int t() { return id; }
+    public new AxisLocation r() { return location; }
+    public new double s() { return minor; }
+    public new int t() { return id; }
     public bool u() { return isDate; }
     public int v() { return formatId; }
     public bool w() { return reverse; }

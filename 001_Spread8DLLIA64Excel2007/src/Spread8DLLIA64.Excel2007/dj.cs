@@ -34,6 +34,14 @@ internal class dj
     public bool b() { return visible; }
     public bool c() { return reverse; }
     public bool d() { return tickBetween; }
+    public bool e() { return isDate; }
+    public bool f() { return autoMin; }
+    public double g() { return min; }
+    public AxisLocation r() { return location; }
+    public CellStyleInfo s() { return format; }
+    public double t() { return crossValue; }
+
+    public void a(int value) { id = value; }
 
     public void a(bool value) { visible = value; }
     public void d(bool value) { isDate = value; }

@@ -5,7 +5,7 @@ internal class dp : dj
 {
     private short labelOffset;
 
-    public void a(int value) { id = value; }
+    public new void a(int value) { id = value; }
     public new void b(int value) { crossAxisId = value; }
     public new void f(bool value) { visible = value; }
     public new void d(double value) { crossValue = value; }
@@ -20,9 +20,9 @@ internal class dp : dj
     public new bool b() { return isAuto; }
     public new bool c() { return autoMin; }
     public new int d() { return crossAxisId; }
-    public short e() { return labelOffset; }
-    public double f() { return major; }
-    public bool g() { return autoLabelUnit; }
+    public new short e() { return labelOffset; }
+    public new double f() { return major; }
+    public new bool g() { return autoLabelUnit; }
     public double h() { return max; }
     public double i() { return crossValue; }
     public bool j() { return autoMinor; }
@@ -33,9 +33,9 @@ internal class dp : dj
     public double o() { return min; }
     public AxisLocation p() { return location; }
     public double q() { return minor; }
-    public int r() { return id; }
-    public bool s() { return isDate; }
-    public int t() { return formatId; }
+    public new int r() { return id; }
+    public new bool s() { return isDate; }
+    public new int t() { return formatId; }
     public bool u() { return reverse; }
     public bool v() { return autoMajor; }
     public string w() { return formatCode; }

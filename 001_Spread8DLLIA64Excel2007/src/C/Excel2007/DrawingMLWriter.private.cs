@@ -16,43 +16,43 @@ using FarPoint.Excel;
 
             CT_AreaSer areaSer = new CT_AreaSer();
 
-            areaSer.idx = GetUInt(sc.SeriesIndex);
-            areaSer.order = GetUInt(sc.SeriesIndex);
+            areaSer.idx = CreateUnsignedInt(sc.SeriesIndex);
+            areaSer.order = CreateUnsignedInt(sc.SeriesIndex);
             if (!String.IsNullOrEmpty(sc.SeriesName) || !String.IsNullOrEmpty(sc.SeriesNameFormula))
             {
-                areaSer.tx = GetTx(sc.SeriesName, sc.SeriesNameFormula);
+                areaSer.tx = CreateSeriesText(sc.SeriesName, sc.SeriesNameFormula);
             }
 
             if (!String.IsNullOrEmpty(sc.CategotyFormula))
             {
-                areaSer.cat = GetStringRef(sc.CategotyFormula, sc.CategoryValueList);
+                areaSer.cat = CreateCategoryReference(sc.CategotyFormula, sc.CategoryValueList);
             }
             else
             {
-                areaSer.cat = GetStringLit(sc.CategoryValueList);
+                areaSer.cat = CreateCategoryLiteral(sc.CategoryValueList);
             }
 
             if (!String.IsNullOrEmpty(sc.ValueFormula))
             {
-                areaSer.val = GetNumRef(sc.ValueFormula, sc.ValueList, sc.NumberFormat);
+                areaSer.val = CreateValueReference(sc.ValueFormula, sc.ValueList, sc.NumberFormat);
             }
             else
             {
-                areaSer.val = GetNumplit(sc.ValueList, sc.NumberFormat);
+                areaSer.val = CreateNumberLiteral(sc.ValueList, sc.NumberFormat);
             }
 
             if (sc.SeriesPattern != null)
             {
                 areaSer.spPr = new CT_ShapeProperties();
-                FillShapeProperties(areaSer.spPr, sc.SeriesPattern);
+                a(areaSer.spPr, sc.SeriesPattern);
             }
             
-            areaSer.dLbls = GetDataLabels(sc.ShowCatogryNameOnLabels,
+            areaSer.dLbls = CreateSeriesDataLabels(sc.ShowCatogryNameOnLabels,
                 sc.ShowSeriesNameOnLabels,
                 sc.ShowValuesOnLabels, sc.LabelSeparator, sc.SeriesType, sc.LabelTextDirection,sc.LabelTextRotationAngle , sc.LabelNumberFormat);
 
             if (sc.DataPointPattern != null)
-                areaSer.dPt = GetDataPoint(sc.DataPointPattern);
+                areaSer.dPt = CreateDataPoints(sc.DataPointPattern);
             
             return areaSer;
         }
@@ -83,7 +83,7 @@ using FarPoint.Excel;
         {
             CT_ScatterChart scatterChart = new CT_ScatterChart();
             scatterChart.scatterStyle = GetScatterStyle(seriesType);
-            scatterChart.axId = GetUnsignedIntAxId(uiaxis);
+            scatterChart.axId = CreateAxisIds(uiaxis);
             FillScatterChart(scatterChart, scList);
             content.Add(scatterChart);
         }
@@ -142,33 +142,33 @@ using FarPoint.Excel;
                 scatterSer.smooth.val = sc.SeriesPattern.SmoothLine;
             }
 
-            scatterSer.idx = GetUInt(sc.SeriesIndex);
-            scatterSer.order = GetUInt(sc.SeriesIndex);
+            scatterSer.idx = CreateUnsignedInt(sc.SeriesIndex);
+            scatterSer.order = CreateUnsignedInt(sc.SeriesIndex);
             if (!String.IsNullOrEmpty(sc.SeriesName) || !String.IsNullOrEmpty(sc.SeriesNameFormula))
             {
-                scatterSer.tx = GetTx(sc.SeriesName, sc.SeriesNameFormula);
+                scatterSer.tx = CreateSeriesText(sc.SeriesName, sc.SeriesNameFormula);
             }
 
             if (!String.IsNullOrEmpty(sc.CategotyFormula))
             {
-                scatterSer.xVal = GetNumRef(sc.CategotyFormula, sc.CategoryDoubleList, String.Empty);
+                scatterSer.xVal = CreateNumericCategoryReference(sc.CategotyFormula, sc.CategoryDoubleList, String.Empty);
             }
             else if (sc.CategoryDoubleList != null && sc.CategoryDoubleList.Count > 0)
             {
-                scatterSer.xVal = GetNumplit(sc.CategoryDoubleList, String.Empty);
+                scatterSer.xVal = CreateNumericCategoryLiteral(sc.CategoryDoubleList, String.Empty);
             }
             else if (sc.CategoryValueList != null && sc.CategoryValueList.Count > 0)
             {
-                scatterSer.xVal = GetStringLit(sc.CategoryValueList);
+                scatterSer.xVal = CreateCategoryLiteral(sc.CategoryValueList);
             }
 
             if (!String.IsNullOrEmpty(sc.ValueFormula))
             {
-                scatterSer.yVal = GetNumRef(sc.ValueFormula, sc.ValueList, sc.NumberFormat);
+                scatterSer.yVal = CreateValueReference(sc.ValueFormula, sc.ValueList, sc.NumberFormat);
             }
             else
             {
-                scatterSer.yVal = GetNumplit(sc.ValueList, sc.NumberFormat);
+                scatterSer.yVal = CreateNumberLiteral(sc.ValueList, sc.NumberFormat);
             }
 
             if (sc.SeriesType == SeriesType.Scatter)
@@ -182,17 +182,17 @@ using FarPoint.Excel;
                 if (sc.SeriesPattern.Border != null || sc.SeriesPattern.Fill != null)
                 {
                     scatterSer.spPr = new CT_ShapeProperties();
-                    FillShapeProperties(scatterSer.spPr, sc.SeriesPattern);
+                    a(scatterSer.spPr, sc.SeriesPattern);
                 }
             }
 
-            scatterSer.marker = GetMarker(sc.SeriesPattern.LineMarker, sc.SeriesPattern.MarkSize);
+            scatterSer.marker = CreateMarker(sc.SeriesPattern.LineMarker, sc.SeriesPattern.MarkSize);
 
             if (scatterSer.marker != null)
             {
                 scatterSer.marker.spPr = new CT_ShapeProperties();
-                FillLineProperties(scatterSer.marker.spPr, sc.SeriesPattern.MarkerBorder);
-                FillShapeProperties(scatterSer.marker.spPr, sc.SeriesPattern.MarkerFill);
+                a(scatterSer.marker.spPr, sc.SeriesPattern.MarkerBorder);
+                a(scatterSer.marker.spPr, sc.SeriesPattern.MarkerFill);
             }
             else
             {
@@ -200,8 +200,8 @@ using FarPoint.Excel;
                 {
                     scatterSer.marker = new CT_Marker();
                     scatterSer.marker.spPr = new CT_ShapeProperties();
-                    FillLineProperties(scatterSer.marker.spPr, sc.SeriesPattern.MarkerBorder);
-                    FillShapeProperties(scatterSer.marker.spPr, sc.SeriesPattern.MarkerFill);
+                    a(scatterSer.marker.spPr, sc.SeriesPattern.MarkerBorder);
+                    a(scatterSer.marker.spPr, sc.SeriesPattern.MarkerFill);
                 }
             }
 
@@ -211,12 +211,12 @@ using FarPoint.Excel;
                 scatterSer.smooth.val = true;
             }
 
-            scatterSer.dLbls = GetDataLabels(sc.ShowCatogryNameOnLabels, 
+            scatterSer.dLbls = CreateSeriesDataLabels(sc.ShowCatogryNameOnLabels, 
                                                 sc.ShowSeriesNameOnLabels, sc.ShowValuesOnLabels,
                                                 sc.LabelSeparator, sc.SeriesType, sc.LabelTextDirection,sc.LabelTextRotationAngle , sc.LabelNumberFormat);
 
             if (sc.DataPointPattern != null && sc.DataPointPattern.Count > 0)
-                scatterSer.dPt = GetDataPoint(sc.DataPointPattern);
+                scatterSer.dPt = CreateDataPoints(sc.DataPointPattern);
 
             return scatterSer;
         }
@@ -226,7 +226,7 @@ using FarPoint.Excel;
         private static void GetStockChart(int uiaxis, SeriesType seriesType, List<object> content, List<SeriesCache> scList)
         {
             CT_StockChart stockChart = new CT_StockChart();
-            stockChart.axId = GetUnsignedIntAxId(uiaxis);
+            stockChart.axId = CreateAxisIds(uiaxis);
             GetSeriesList(stockChart, scList, seriesType);
             content.Add(stockChart);
         }
@@ -245,20 +245,20 @@ using FarPoint.Excel;
                 {
                     CT_LineSer ser = new CT_LineSer();
 
-                    ser.idx = GetUInt(sc.SeriesIndex + i);
-                    ser.order = GetUInt(sc.SeriesIndex + i);
+                    ser.idx = CreateUnsignedInt(sc.SeriesIndex + i);
+                    ser.order = CreateUnsignedInt(sc.SeriesIndex + i);
                     if (!String.IsNullOrEmpty(sc.SeriesName) || !String.IsNullOrEmpty(sc.SeriesNameFormula))
                     {
-                        ser.tx = GetTx(sc.SeriesName, sc.SeriesNameFormula);
+                        ser.tx = CreateSeriesText(sc.SeriesName, sc.SeriesNameFormula);
                     }
 
                     if (!String.IsNullOrEmpty(sc.CategotyFormula))
                     {
-                        ser.cat = GetStringRef(sc.CategotyFormula, sc.CategoryValueList);
+                        ser.cat = CreateCategoryReference(sc.CategotyFormula, sc.CategoryValueList);
                     }
                     else
                     {
-                        ser.cat = GetStringLit(sc.CategoryValueList);
+                        ser.cat = CreateCategoryLiteral(sc.CategoryValueList);
                     }
 
                     string strFormula = null;
@@ -267,25 +267,25 @@ using FarPoint.Excel;
 
                     if (sc.StockValueFormula.TryGetValue(i, out strFormula) && !String.IsNullOrEmpty(strFormula))
                     {
-                        ser.val = GetNumRef(strFormula, doubleValue, sc.NumberFormat);
+                        ser.val = CreateValueReference(strFormula, doubleValue, sc.NumberFormat);
                     }
                     else if(doubleValue != null)
                     {
-                        ser.val = GetNumplit(doubleValue, sc.NumberFormat);
+                        ser.val = CreateNumberLiteral(doubleValue, sc.NumberFormat);
                     }
 
                     ser.spPr = new CT_ShapeProperties();
                     ser.spPr = GetLine();
                     if (sc.SeriesType == SeriesType.HLCStock && i == 2)//close line
                     {
-                        ser.marker = GetMarker(MarkerType.DowJones, 3);
+                        ser.marker = CreateMarker(MarkerType.DowJones, 3);
                     }
                     else
                     {
-                        ser.marker = GetMarker(MarkerType.None, 0);
+                        ser.marker = CreateMarker(MarkerType.None, 0);
                     }
 
-                    ser.dLbls = GetDataLabels(sc.ShowCatogryNameOnLabels,
+                    ser.dLbls = CreateSeriesDataLabels(sc.ShowCatogryNameOnLabels,
                                                 sc.ShowSeriesNameOnLabels, sc.ShowValuesOnLabels,
                                                 sc.LabelSeparator, sc.SeriesType, sc.LabelTextDirection,sc.LabelTextRotationAngle , sc.LabelNumberFormat);
 
@@ -315,7 +315,7 @@ using FarPoint.Excel;
         {
             CT_UpDownBars upDownBars = new CT_UpDownBars();
             upDownBars.gapWidth = new CT_GapAmount();
-            FillGapValue(upDownBars.gapWidth, gapWidth);
+            a(upDownBars.gapWidth, gapWidth);
             upDownBars.upBars = new CT_UpDownBar();
             FillDropBar(upDownBars.upBars, upDropBarInfo);
             upDownBars.downBars = new CT_UpDownBar();
@@ -329,7 +329,7 @@ using FarPoint.Excel;
             if (dropBarInfo != null && dropBarInfo.DropBarFormat != null)
             {
                 upDownBar.spPr = new CT_ShapeProperties();
-                FillShapeProperties(upDownBar.spPr, dropBarInfo.DropBarFormat);
+                a(upDownBar.spPr, dropBarInfo.DropBarFormat);
             }
         }
 
@@ -340,7 +340,7 @@ using FarPoint.Excel;
             if (highBorderLine != null)
             {
                 highLowLines.spPr = new CT_ShapeProperties();
-                FillLineProperties(highLowLines.spPr, highBorderLine);
+                a(highLowLines.spPr, highBorderLine);
             }
             return highLowLines;
         }
@@ -354,44 +354,44 @@ using FarPoint.Excel;
 
             CT_LineSer lineSer = new CT_LineSer();
 
-            lineSer.idx = GetUInt(sc.SeriesIndex);
-            lineSer.order = GetUInt(sc.SeriesIndex);
+            lineSer.idx = CreateUnsignedInt(sc.SeriesIndex);
+            lineSer.order = CreateUnsignedInt(sc.SeriesIndex);
             if (!String.IsNullOrEmpty(sc.SeriesName) || !String.IsNullOrEmpty(sc.SeriesNameFormula))
             {
-                lineSer.tx = GetTx(sc.SeriesName, sc.SeriesNameFormula);
+                lineSer.tx = CreateSeriesText(sc.SeriesName, sc.SeriesNameFormula);
             }
 
             if (!String.IsNullOrEmpty(sc.CategotyFormula))
             {
-                lineSer.cat = GetStringRef(sc.CategotyFormula);
+                lineSer.cat = CreateStringReference(sc.CategotyFormula);
             }
             else
             {
-                lineSer.cat = GetStringLit(sc.CategoryValueList);
+                lineSer.cat = CreateCategoryLiteral(sc.CategoryValueList);
             }
 
             if (!String.IsNullOrEmpty(sc.ValueFormula))
             {
-                lineSer.val = GetNumRef(sc.ValueFormula, sc.ValueList, sc.NumberFormat);
+                lineSer.val = CreateValueReference(sc.ValueFormula, sc.ValueList, sc.NumberFormat);
             }
             else
             {
-                lineSer.val = GetNumplit(sc.ValueList, sc.NumberFormat);
+                lineSer.val = CreateNumberLiteral(sc.ValueList, sc.NumberFormat);
             }
 
             lineSer.spPr = new CT_ShapeProperties();
-            FillLineProperties(lineSer.spPr, sc.SeriesPattern.Border);
+            a(lineSer.spPr, sc.SeriesPattern.Border);
             if (lineSer.spPr.ln == null)
             {
-                FillLineProperties(lineSer.spPr, new BorderLine(Color.Empty, (float)2.25));
+                a(lineSer.spPr, new BorderLine(Color.Empty, (float)2.25));
             }
             
-            lineSer.dLbls = GetDataLabels(sc.ShowCatogryNameOnLabels,
+            lineSer.dLbls = CreateSeriesDataLabels(sc.ShowCatogryNameOnLabels,
                 sc.ShowSeriesNameOnLabels,
                 sc.ShowValuesOnLabels, sc.LabelSeparator, sc.SeriesType, sc.LabelTextDirection,sc.LabelTextRotationAngle ,sc.LabelNumberFormat);
             
             if (sc.DataPointPattern != null)
-                lineSer.dPt = GetDataPoint(sc.DataPointPattern);
+                lineSer.dPt = CreateDataPoints(sc.DataPointPattern);
 
             return lineSer;
         }
@@ -458,34 +458,34 @@ using FarPoint.Excel;
             CT_SurfaceSer surfaceSer = new CT_SurfaceSer();
             surfaceSer.spPr = new CT_ShapeProperties();
 
-            surfaceSer.idx = GetUInt(sc.SeriesIndex);
-            surfaceSer.order = GetUInt(sc.SeriesIndex);
+            surfaceSer.idx = CreateUnsignedInt(sc.SeriesIndex);
+            surfaceSer.order = CreateUnsignedInt(sc.SeriesIndex);
             if (!String.IsNullOrEmpty(sc.SeriesName) || !String.IsNullOrEmpty(sc.SeriesNameFormula))
             {
-                surfaceSer.tx = GetTx(sc.SeriesName, sc.SeriesNameFormula);
+                surfaceSer.tx = CreateSeriesText(sc.SeriesName, sc.SeriesNameFormula);
             }
 
             if (!String.IsNullOrEmpty(sc.CategotyFormula))
             {
-                surfaceSer.cat = GetStringRef(sc.CategotyFormula, sc.CategoryValueList);
+                surfaceSer.cat = CreateCategoryReference(sc.CategotyFormula, sc.CategoryValueList);
             }
             else
             {
-                surfaceSer.cat = GetStringLit(sc.CategoryValueList);
+                surfaceSer.cat = CreateCategoryLiteral(sc.CategoryValueList);
             }
 
             if (!String.IsNullOrEmpty(sc.ValueFormula))
             {
-                surfaceSer.val = GetNumRef(sc.ValueFormula, sc.ValueList, sc.NumberFormat);
+                surfaceSer.val = CreateValueReference(sc.ValueFormula, sc.ValueList, sc.NumberFormat);
             }
             else
             {
-                surfaceSer.val = GetNumplit(sc.ValueList, sc.NumberFormat);
+                surfaceSer.val = CreateNumberLiteral(sc.ValueList, sc.NumberFormat);
             }
 
             if (sc.SeriesType == SeriesType.Surface)
             {
-                FillShapeProperties(surfaceSer.spPr, sc.SeriesPattern);
+                a(surfaceSer.spPr, sc.SeriesPattern);
             }
             else
             {
@@ -493,7 +493,7 @@ using FarPoint.Excel;
                 if (sc.SeriesPattern != null 
                     && sc.SeriesPattern.Border != null)
                 {
-                    FillLineProperties(surfaceSer.spPr, sc.SeriesPattern.Border);
+                    a(surfaceSer.spPr, sc.SeriesPattern.Border);
                 }
             }
 
@@ -504,7 +504,7 @@ using FarPoint.Excel;
         private static void GetBubbleChart(bool isRound, int uiaxis,List<object> content, List<SeriesCache> scList)
         {
             CT_BubbleChart bubbleChart = new CT_BubbleChart();
-            bubbleChart.axId = GetUnsignedIntAxId(uiaxis);
+            bubbleChart.axId = CreateAxisIds(uiaxis);
             FillBubbleChart(bubbleChart, scList, isRound);
             content.Add(bubbleChart);
         }
@@ -578,53 +578,53 @@ using FarPoint.Excel;
 
             CT_BubbleSer bubbleSer = new CT_BubbleSer();
             
-            bubbleSer.idx = GetUInt(sc.SeriesIndex);
-            bubbleSer.order = GetUInt(sc.SeriesIndex);
+            bubbleSer.idx = CreateUnsignedInt(sc.SeriesIndex);
+            bubbleSer.order = CreateUnsignedInt(sc.SeriesIndex);
 
             if (!String.IsNullOrEmpty(sc.SeriesName) || !String.IsNullOrEmpty(sc.SeriesNameFormula))
             {
-                bubbleSer.tx = GetTx(sc.SeriesName, sc.SeriesNameFormula);
+                bubbleSer.tx = CreateSeriesText(sc.SeriesName, sc.SeriesNameFormula);
             }
 
             if (!String.IsNullOrEmpty(sc.CategotyFormula))
             {
-                bubbleSer.xVal = GetNumRef(sc.CategotyFormula, sc.CategoryDoubleList, String.Empty);
+                bubbleSer.xVal = CreateNumericCategoryReference(sc.CategotyFormula, sc.CategoryDoubleList, String.Empty);
             }
             else
             {
-                bubbleSer.xVal = GetNumplit(sc.CategoryDoubleList, String.Empty);
+                bubbleSer.xVal = CreateNumericCategoryLiteral(sc.CategoryDoubleList, String.Empty);
             }
 
             if (!String.IsNullOrEmpty(sc.ValueFormula))
             {
-                bubbleSer.yVal = GetNumRef(sc.ValueFormula, sc.ValueList, sc.NumberFormat);
+                bubbleSer.yVal = CreateValueReference(sc.ValueFormula, sc.ValueList, sc.NumberFormat);
             }
             else
             {
-                bubbleSer.yVal = GetNumplit(sc.ValueList, sc.NumberFormat);
+                bubbleSer.yVal = CreateNumberLiteral(sc.ValueList, sc.NumberFormat);
             }
             if (!String.IsNullOrEmpty(sc.BubbleFormula))
             {
-                bubbleSer.bubbleSize = GetNumRef(sc.BubbleFormula, sc.BubbleList, sc.NumberFormat);
+                bubbleSer.bubbleSize = CreateValueReference(sc.BubbleFormula, sc.BubbleList, sc.NumberFormat);
             }
             else
             {
-                bubbleSer.bubbleSize = GetNumplit(sc.BubbleList, sc.NumberFormat);
+                bubbleSer.bubbleSize = CreateNumberLiteral(sc.BubbleList, sc.NumberFormat);
             }
 
             bubbleSer.spPr = new CT_ShapeProperties();
-            FillShapeProperties(bubbleSer.spPr, sc.SeriesPattern);
+            a(bubbleSer.spPr, sc.SeriesPattern);
 
             if (sc.ShowCatogryNameOnLabels || sc.ShowSeriesNameOnLabels || sc.ShowValuesOnLabels)
             {
-                bubbleSer.dLbls = GetDataLabels(sc.ShowCatogryNameOnLabels, 
+                bubbleSer.dLbls = CreateDataLabels(sc.ShowCatogryNameOnLabels, 
                                                 sc.ShowSeriesNameOnLabels, 
                                                 sc.ShowValuesOnLabels,
                                                 sc.ShowBubbleSize, sc.LabelSeparator,sc.LabelTextDirection,sc.LabelTextRotationAngle, sc.LabelNumberFormat);
             }
 
             if (sc.DataPointPattern != null && sc.DataPointPattern.Count > 0)
-                bubbleSer.dPt = GetDataPoint(sc.DataPointPattern);
+                bubbleSer.dPt = CreateDataPoints(sc.DataPointPattern);
 
             return bubbleSer;
         }

@@ -4,7 +4,7 @@ using System.Xml.Serialization;
 namespace FarPoint.Excel.EntityClassLibrary.DrawingML
 {
     [Serializable, CLSCompliant(false), XmlType(Namespace="http://schemas.openxmlformats.org/drawingml/2006/chart")]
-    public class CT_CatAx
+    public class CT_CatAx : AxisElementBase
     {
         [XmlElement("axId")]
         public CT_UnsignedInt axId { get; set; }

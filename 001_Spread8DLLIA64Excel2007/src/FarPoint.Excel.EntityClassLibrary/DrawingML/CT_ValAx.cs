@@ -4,7 +4,7 @@ using System.Xml.Serialization;
 namespace FarPoint.Excel.EntityClassLibrary.DrawingML
 {
     [Serializable, CLSCompliant(false), XmlType(Namespace="http://schemas.openxmlformats.org/drawingml/2006/chart")]
-    public class CT_ValAx
+    public class CT_ValAx : AxisElementBase
     {
         [XmlElement("axId")]
         public CT_UnsignedInt axId { get; set; }
@@ -45,5 +45,11 @@ namespace FarPoint.Excel.EntityClassLibrary.DrawingML
         public CT_AxisUnit minorUnit { get; set; }
         [XmlElement("dispUnits")]
         public CT_DispUnits dispUnits { get; set; }
+
+        // c:valAx has no c:auto or c:lblOffset: kept for the shared writer, not serialized
+        private CT_Boolean autoField;
+        private CT_LblOffset lblOffsetField;
+        CT_Boolean AxisElementBase.auto { get { return autoField; } set { autoField = value; } }
+        CT_LblOffset AxisElementBase.lblOffset { get { return lblOffsetField; } set { lblOffsetField = value; } }
     }
 }

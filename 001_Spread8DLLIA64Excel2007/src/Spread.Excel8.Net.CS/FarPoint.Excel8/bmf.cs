@@ -77,19 +77,19 @@ partial class bmf
         if (series == null) return null;
 
         CT_BarSer ser = new CT_BarSer();
-        ser.idx = b(series.SeriesIndex);
-        ser.order = b(series.SeriesIndex);
+        ser.idx = CreateUnsignedInt(series.SeriesIndex);
+        ser.order = CreateUnsignedInt(series.SeriesIndex);
 
         if (!String.IsNullOrEmpty(series.SeriesName) || !String.IsNullOrEmpty(series.SeriesNameFormula))
-            ser.tx = b(series.SeriesName, series.SeriesNameFormula);
+            ser.tx = CreateSeriesText(series.SeriesName, series.SeriesNameFormula);
 
         if (!String.IsNullOrEmpty(series.CategotyFormula))
-            ser.cat = a(series.CategotyFormula, series.CategoryValueList);
-        else ser.cat = b(series.CategoryValueList);
+            ser.cat = CreateCategoryReference(series.CategotyFormula, series.CategoryValueList);
+        else ser.cat = CreateCategoryLiteral(series.CategoryValueList);
 
         if (!String.IsNullOrEmpty(series.ValueFormula))
-            ser.val = a(series.ValueFormula, series.ValueList, series.NumberFormat);
-        else ser.val = b(series.ValueList, series.NumberFormat);
+            ser.val = CreateValueReference(series.ValueFormula, series.ValueList, series.NumberFormat);
+        else ser.val = CreateNumberLiteral(series.ValueList, series.NumberFormat);
 
         if (series.Show3D && series.BarShape != BarShape.Box)
             ser.shape = a(series.BarShape);
@@ -109,11 +109,11 @@ partial class bmf
             ser.invertIfNegative.val = series.SeriesPattern.FInvertNeg;
         }
 
-        ser.dLbls = a(series.ShowCatogryNameOnLabels, series.ShowSeriesNameOnLabels, series.ShowValuesOnLabels, series.LabelSeparator, series.SeriesType, series.LabelTextDirection, series.LabelTextRotationAngle, series.LabelNumberFormat);
+        ser.dLbls = CreateSeriesDataLabels(series.ShowCatogryNameOnLabels, series.ShowSeriesNameOnLabels, series.ShowValuesOnLabels, series.LabelSeparator, series.SeriesType, series.LabelTextDirection, series.LabelTextRotationAngle, series.LabelNumberFormat);
 
         if (series.DataPointPattern != null && series.DataPointPattern.Count > 0)
         {
-            ser.dPt = a(series.DataPointPattern);
+            ser.dPt = CreateDataPoints(series.DataPointPattern);
         }
         return ser;
     }
@@ -157,7 +157,7 @@ partial class bmf
             {
                 CT_Line3DChart chart = new CT_Line3DChart();
                 chart.grouping = e(seriesType);
-                chart.axId = d(axisId);
+                chart.axId = CreateThreeAxisIds(axisId);
 
                 a(chart, seriesList);
 
@@ -168,7 +168,7 @@ partial class bmf
         //Line
         CT_LineChart chart2 = new CT_LineChart();
         chart2.grouping = e(seriesType);
-        chart2.axId = c(axisId);
+        chart2.axId = CreateAxisIds(axisId);
 
         a(chart2, seriesList);
 
@@ -291,8 +291,8 @@ partial class bmf
         if (series == null) return null;
 
         CT_LineSer ser = new CT_LineSer();
-        ser.idx = b(series.SeriesIndex);
-        ser.order = b(series.SeriesIndex);
+        ser.idx = CreateUnsignedInt(series.SeriesIndex);
+        ser.order = CreateUnsignedInt(series.SeriesIndex);
 
         if (series.SeriesPattern != null)
         {
@@ -301,20 +301,20 @@ partial class bmf
         }
 
         if (!String.IsNullOrEmpty(series.SeriesName) || !String.IsNullOrEmpty(series.SeriesNameFormula))
-            ser.tx = b(series.SeriesName, series.SeriesNameFormula);
+            ser.tx = CreateSeriesText(series.SeriesName, series.SeriesNameFormula);
 
         if (!String.IsNullOrEmpty(series.CategotyFormula))
-            ser.cat = a(series.CategotyFormula, series.CategoryValueList);
-        else ser.cat = b(series.CategoryValueList);
+            ser.cat = CreateCategoryReference(series.CategotyFormula, series.CategoryValueList);
+        else ser.cat = CreateCategoryLiteral(series.CategoryValueList);
 
         if (!String.IsNullOrEmpty(series.ValueFormula))
-            ser.val = a(series.ValueFormula, series.ValueList, series.NumberFormat);
-        else ser.val = b(series.ValueList, series.NumberFormat);
+            ser.val = CreateValueReference(series.ValueFormula, series.ValueList, series.NumberFormat);
+        else ser.val = CreateNumberLiteral(series.ValueList, series.NumberFormat);
 
         ser.spPr = new CT_ShapeProperties();
         a(ser.spPr, series.SeriesPattern);
 
-        ser.marker = a(series.SeriesPattern.LineMarker, series.SeriesPattern.MarkSize);
+        ser.marker = CreateMarker(series.SeriesPattern.LineMarker, series.SeriesPattern.MarkSize);
         if (ser.marker != null)
         {
             ser.marker.spPr = new CT_ShapeProperties();
@@ -334,11 +334,11 @@ partial class bmf
             ser.smooth.val = true;
         }
 
-        ser.dLbls = a(series.ShowCatogryNameOnLabels, series.ShowSeriesNameOnLabels, series.ShowValuesOnLabels, series.LabelSeparator, series.SeriesType, series.LabelTextDirection, series.LabelTextRotationAngle, series.LabelNumberFormat);
+        ser.dLbls = CreateSeriesDataLabels(series.ShowCatogryNameOnLabels, series.ShowSeriesNameOnLabels, series.ShowValuesOnLabels, series.LabelSeparator, series.SeriesType, series.LabelTextDirection, series.LabelTextRotationAngle, series.LabelNumberFormat);
 
         if (series.DataPointPattern != null)
         {
-            ser.dPt = a(series.DataPointPattern);
+            ser.dPt = CreateDataPoints(series.DataPointPattern);
         }
         return ser;
     }
@@ -427,19 +427,19 @@ partial class bmf
         ser.spPr = new CT_ShapeProperties();
         a(ser.spPr, series.SeriesPattern);
 
-        ser.idx = b(series.SeriesIndex);
-        ser.order = b(series.SeriesIndex);
+        ser.idx = CreateUnsignedInt(series.SeriesIndex);
+        ser.order = CreateUnsignedInt(series.SeriesIndex);
 
         if (!String.IsNullOrEmpty(series.SeriesName) || !String.IsNullOrEmpty(series.SeriesNameFormula))
-            ser.tx = b(series.SeriesName, series.SeriesNameFormula);
+            ser.tx = CreateSeriesText(series.SeriesName, series.SeriesNameFormula);
 
         if (!String.IsNullOrEmpty(series.CategotyFormula))
-            ser.cat = a(series.CategotyFormula, series.CategoryValueList);
-        else ser.cat = b(series.CategoryValueList);
+            ser.cat = CreateCategoryReference(series.CategotyFormula, series.CategoryValueList);
+        else ser.cat = CreateCategoryLiteral(series.CategoryValueList);
 
         if (!String.IsNullOrEmpty(series.ValueFormula))
-            ser.val = a(series.ValueFormula, series.ValueList, series.NumberFormat);
-        else ser.val = b(series.ValueList, series.NumberFormat);
+            ser.val = CreateValueReference(series.ValueFormula, series.ValueList, series.NumberFormat);
+        else ser.val = CreateNumberLiteral(series.ValueList, series.NumberFormat);
 
         if (series.SeriesPattern.PieExplode > 0)
         {
@@ -447,11 +447,11 @@ partial class bmf
             ser.explosion.val = (uint)Math.Round(series.SeriesPattern.PieExplode * 100);
         }   
 
-        ser.dLbls = a(series.ShowCatogryNameOnLabels, series.ShowSeriesNameOnLabels, series.ShowValuesOnLabels, series.LabelSeparator, series.SeriesType, series.LabelTextDirection, series.LabelTextRotationAngle, series.LabelNumberFormat);
+        ser.dLbls = CreateSeriesDataLabels(series.ShowCatogryNameOnLabels, series.ShowSeriesNameOnLabels, series.ShowValuesOnLabels, series.LabelSeparator, series.SeriesType, series.LabelTextDirection, series.LabelTextRotationAngle, series.LabelNumberFormat);
 
         if (series.DataPointPattern != null && series.DataPointPattern.Count > 0)
         {
-            ser.dPt = a(series.DataPointPattern);
+            ser.dPt = CreateDataPoints(series.DataPointPattern);
         }
 
         return ser;
@@ -518,8 +518,8 @@ partial class bmf
         {
             //Area 3D
             CT_Area3DChart chart = new CT_Area3DChart();
-            chart.grouping = d(seriesType);
-            chart.axId = d(axisId);
+            chart.grouping = GetAreaGrouping(seriesType);
+            chart.axId = CreateThreeAxisIds(axisId);
 
             a(chart, seriesList);
 
@@ -528,8 +528,8 @@ partial class bmf
         }
         //Area
         CT_AreaChart chart2 = new CT_AreaChart();
-        chart2.grouping = d(seriesType);
-        chart2.axId = c(axisId);
+        chart2.grouping = GetAreaGrouping(seriesType);
+        chart2.axId = CreateAxisIds(axisId);
 
         a(chart2, seriesList);
 
@@ -564,7 +564,7 @@ partial class bmf
                         si = sc.SeriesIndex;
                     }
 
-                    ser = e(sc);
+                    ser = GetAreaSer(sc);
                     if (ser != null)
                         serList.Add(ser);
                 }
@@ -613,7 +613,7 @@ partial class bmf
                         si = Math.Min(si, sc.SeriesIndex);
                     }
 
-                    ser = e(sc);
+                    ser = GetAreaSer(sc);
                     if (ser != null)
                         serList.Add(ser);
                 }

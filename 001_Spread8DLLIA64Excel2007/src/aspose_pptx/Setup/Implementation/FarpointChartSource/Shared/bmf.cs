@@ -216,10 +216,10 @@ internal partial class bmf
                     title.txPr = new CT_TextBody();
                     title.txPr.bodyPr = new CT_TextBodyProperties()
                     {
-                        rot = rotation * ExcelXMLHelpers.caj
+                        rot = rotation * ExcelXMLHelpers.EXCEL_ANGLE_MULTIPLE
                     };
-                    title.txPr.bodyPr.vert = ExcelXMLHelpers.a(textVerticalType);
-                    ExcelXMLHelpers.a(title.txPr.bodyPr);
+                    title.txPr.bodyPr.vert = ExcelXMLHelpers.ConvertTextVerticalTypeToST_TextVerticalType(textVerticalType);
+                    ExcelXMLHelpers.ConvertST_TextVerticalTypeToRot(title.txPr.bodyPr);
                     title.txPr.lstStyle = new CT_TextListStyle();
                     title.txPr.p = paragraphs.ToArray();
                 }
@@ -401,11 +401,11 @@ internal partial class bmf
             plotArea.Items = bmf.a(writer, sheetIndex, chartIndex, is3D, out seriesType, out hasSecondAxis, out noSeries, out isCombined, out primarySeries, out secondarySeries);
             if (!noSeries)
             {
-                plotArea.Items1 = bmf.a(writer, sheetIndex, chartIndex, is3D, seriesType, hasSecondAxis, isCombined, primarySeries, secondarySeries);
+                plotArea.Items1 = bmf.CreateAxes(writer, sheetIndex, chartIndex, is3D, seriesType, hasSecondAxis, isCombined, primarySeries, secondarySeries);
             }
             else
             {
-                plotArea.Items1 = bmf.d();
+                plotArea.Items1 = bmf.CreateDefaultAxes();
             }
         }
     }
@@ -493,7 +493,7 @@ internal partial class bmf
                     val = ST_BarDir.col
                 },
                 grouping = bmf.f(SeriesType.ClusteredBar),
-                axId = bmf.c(0)
+                axId = bmf.CreateAxisIds(0)
             };
             items.Add(barChart);
         }
@@ -575,26 +575,26 @@ internal partial class bmf
                 case SeriesType.ScatterSmoothLine:
                     {
                         bmf.b(value);
-                        bmf.b(is3D, axisGroup, seriesType, items, value);
+                        bmf.GetScatterChart(is3D, axisGroup, seriesType, items, value);
                         break;
                     }
                 case SeriesType.HLCStock:
                 case SeriesType.OHLCStock:
                 case SeriesType.VOHLCStock:
                     {
-                        bmf.a(axisGroup, seriesType, items, value);
+                        bmf.GetStockChart(axisGroup, seriesType, items, value);
                         break;
                     }
                 case SeriesType.Surface:
                 case SeriesType.SurfaceWireFrame:
                     {
-                        bmf.a(is3D, axisGroup, seriesType, items, value);
+                        bmf.GetSurfaceChart(is3D, seriesType, axisGroup, items, value);
                         break;
                     }
                 case SeriesType.Bubble:
                     {
                         bmf.b(value);
-                        bmf.a(is3D, axisGroup, items, value);
+                        bmf.GetBubbleChart(is3D, axisGroup, items, value);
                         break;
                     }
                 case SeriesType.Radar:
@@ -602,7 +602,7 @@ internal partial class bmf
                 case SeriesType.FillRadar:
                     {
                         bmf.b(value);
-                        bmf.a(axisGroup, seriesType, isCombined, items, value);
+                        bmf.AddRadarChart(axisGroup, seriesType, isCombined, items, value);
                         break;
                     }
             }
@@ -657,7 +657,7 @@ internal partial class bmf
                 seriesType = SeriesType.ClusteredBar;
             }
             barChart.grouping = bmf.f(seriesType);
-            barChart.axId = bmf.c(axisGroup);
+            barChart.axId = bmf.CreateAxisIds(axisGroup);
             bmf.a(barChart, seriesList);
             items.Add(barChart);
         }
@@ -665,7 +665,7 @@ internal partial class bmf
         {
             CT_Bar3DChart bar3DChart = new CT_Bar3DChart();
             bar3DChart.grouping = bmf.f(seriesType);
-            bar3DChart.axId = bmf.d(axisGroup);
+            bar3DChart.axId = bmf.CreateThreeAxisIds(axisGroup);
             bmf.a(bar3DChart, seriesList);
             items.Add(bar3DChart);
         }

@@ -10,9 +10,9 @@ internal partial class bmf
     {
         CT_TextBody ct_TextBody = new CT_TextBody();
         ct_TextBody.bodyPr = new CT_TextBodyProperties();
-        ct_TextBody.bodyPr.rot = rotation * ExcelXMLHelpers.caj;
-        ct_TextBody.bodyPr.vert = ExcelXMLHelpers.a(verticalType);
-        ExcelXMLHelpers.a(ct_TextBody.bodyPr);
+        ct_TextBody.bodyPr.rot = rotation * ExcelXMLHelpers.EXCEL_ANGLE_MULTIPLE;
+        ct_TextBody.bodyPr.vert = ExcelXMLHelpers.ConvertTextVerticalTypeToST_TextVerticalType(verticalType);
+        ExcelXMLHelpers.ConvertST_TextVerticalTypeToRot(ct_TextBody.bodyPr);
         ct_TextBody.lstStyle = new CT_TextListStyle();
         ct_TextBody.p = new CT_TextParagraph[]
         {
@@ -36,7 +36,7 @@ internal partial class bmf
                 {
                     bs axis = key as bs;
                     CT_ValAx ct_ValAx = new CT_ValAx();
-                    ct_ValAx.axId = a(axis.t(), true);
+                    ct_ValAx.axId = CreateAxisId(axis.t(), true);
                     bool isCrossBetween = axis.p();
                     if (chart != null && !chart.SupportCrossAxis())
                     {
@@ -46,7 +46,7 @@ internal partial class bmf
                     a(ct_ValAx, axis.n());
                     if (value != null)
                     {
-                        ct_ValAx.title = a(chart, value, true);
+                        ct_ValAx.title = CreateTitle(chart, value, true);
                     }
                     ct_ValAx.delete = new CT_Boolean();
                     ct_ValAx.delete.val = !key.b();
@@ -102,7 +102,7 @@ internal partial class bmf
             {
                 valueAxis.axPos.val = ST_AxPos.t;
             }
-            valueAxis.crossAx = a(axis.t(), true);
+            valueAxis.crossAx = CreateAxisId(axis.t(), true);
         }
         else if (axisType == AxisType.ValueAxis)
         {
@@ -118,7 +118,7 @@ internal partial class bmf
             {
                 valueAxis.axPos.val = ST_AxPos.r;
             }
-            valueAxis.crossAx = a(axis.t(), false);
+            valueAxis.crossAx = CreateAxisId(axis.t(), false);
         }
         switch (axis.r())
         {
@@ -214,14 +214,14 @@ internal partial class bmf
             CT_TickMark majorTickMark;
             CT_TickMark minorTickMark;
             CT_TickLblPos tickLblPos;
-            a(format, out majorTickMark, out minorTickMark, out tickLblPos);
+            GetTickMarks(format, out majorTickMark, out minorTickMark, out tickLblPos);
             valueAxis.majorTickMark = majorTickMark;
             valueAxis.minorTickMark = minorTickMark;
             valueAxis.tickLblPos = tickLblPos;
             if (format.GetLeftBorder() != null)
             {
                 valueAxis.spPr = new CT_ShapeProperties();
-                a(format.GetLeftBorder(), valueAxis.spPr);
+                ApplyLineFormat(format.GetLeftBorder(), valueAxis.spPr);
             }
             if (format.GetTopBorder() != null && format.GetTopBorder().GetVisible())
             {
@@ -229,7 +229,7 @@ internal partial class bmf
                 if (format.GetTopBorder().GetBorderLine() != null)
                 {
                     valueAxis.majorGridlines.spPr = new CT_ShapeProperties();
-                    a(format.GetTopBorder(), valueAxis.majorGridlines.spPr);
+                    ApplyLineFormat(format.GetTopBorder(), valueAxis.majorGridlines.spPr);
                 }
             }
             if (format.GetBottomBorder() != null && format.GetBottomBorder().GetVisible())
@@ -238,12 +238,12 @@ internal partial class bmf
                 if (format.GetBottomBorder().GetBorderLine() != null)
                 {
                     valueAxis.minorGridlines.spPr = new CT_ShapeProperties();
-                    a(format.GetBottomBorder(), valueAxis.minorGridlines.spPr);
+                    ApplyLineFormat(format.GetBottomBorder(), valueAxis.minorGridlines.spPr);
                 }
             }
             if (format.GetFont() != null)
             {
-                valueAxis.txPr = a(format.GetFont(), format.GetForeColor(), format.GetTextVerticalType(), format.GetTextIndent());
+                valueAxis.txPr = CreateTextBody(format.GetFont(), format.GetForeColor(), format.GetTextVerticalType(), format.GetTextIndent());
             }
         }
     }
@@ -349,7 +349,7 @@ internal partial class bmf
             result.SetFont(font);
             result.SetForeColor(foreColor);
             result.SetTextVerticalType(textVerticalType);
-            result.SetTextIndent(a(rotation, textVerticalType));
+            result.SetTextIndent(NormalizeRotation(rotation, textVerticalType));
             result.SetLeftBorder(a(writer, plotAreaType, axisType, sheetIndex, chartIndex, axisIndex));
             result.SetTopBorder(b(writer, plotAreaType, axisType, sheetIndex, chartIndex, axisIndex));
             result.SetBottomBorder(c(writer, plotAreaType, axisType, sheetIndex, chartIndex, axisIndex));
@@ -435,7 +435,7 @@ internal partial class bmf
                 title.a(font);
                 title.a(color);
                 title.a(textVerticalType);
-                title.a(a(rotation, textVerticalType));
+                title.a(NormalizeRotation(rotation, textVerticalType));
                 if (x != 0f && y != 0f)
                 {
                     title.a(new ap());
@@ -570,7 +570,7 @@ internal partial class bmf
 
     private static object a(IExcelChartWriter writer, short sheetIndex, int chartIndex, SeriesType seriesType)
     {
-        PlotAreaType plotAreaType = c();
+        PlotAreaType plotAreaType = GetPlotAreaType();
         ah seriesAxis = a(writer, sheetIndex, chartIndex, 0, plotAreaType, seriesType);
         c seriesAxisTitle = a(writer, sheetIndex, chartIndex, AxisType.SeriesAxis, 0);
         if (seriesAxis != null)
@@ -593,7 +593,7 @@ internal partial class bmf
                 ct_Crosses.val = ST_Crosses.autoZero;
             }
             ct_SerAx.Item = ct_Crosses;
-            ct_SerAx.crossAx = a(0, true);
+            ct_SerAx.crossAx = CreateAxisId(0, true);
             ct_SerAx.tickMarkSkip = new CT_Skip();
             if (!seriesAxis.t() && seriesAxis.e() >= 1.0)
             {
@@ -616,7 +616,7 @@ internal partial class bmf
             a(ct_SerAx, seriesAxis.k());
             if (seriesAxisTitle != null)
             {
-                ct_SerAx.title = a(writer as IExcelChart, seriesAxisTitle, false);
+                ct_SerAx.title = CreateTitle(writer as IExcelChart, seriesAxisTitle, false);
             }
             ct_SerAx.delete = new CT_Boolean();
             ct_SerAx.delete.val = !seriesAxis.j();
