@@ -19,6 +19,7 @@ public class ChartTests
     {
         public readonly List<IMethodCallMessage> Calls = new List<IMethodCallMessage>();
         public object ChartReader;
+        public System.Action<string, object[]> OnCall = (name, args) => { };
         public Recorder() : base(typeof(T)) { }
         public T Proxy { get { return (T) GetTransparentProxy(); } }
         public object[] Args(string name) { return Calls.First(c => c.MethodName == name).Args; }
@@ -26,10 +27,15 @@ public class ChartTests
         {
             var call = (IMethodCallMessage) msg;
             Calls.Add(call);
-            var type = ((System.Reflection.MethodInfo) call.MethodBase).ReturnType;
-            object result = call.MethodName == "get_ExcelChartReader" ? ChartReader
+            var method = (System.Reflection.MethodInfo) call.MethodBase;
+            var args = (object[]) call.Args.Clone();
+            foreach (var p in method.GetParameters().Where(p => p.IsOut && p.ParameterType.GetElementType().IsValueType))
+                args[p.Position] = System.Activator.CreateInstance(p.ParameterType.GetElementType());
+            OnCall(call.MethodName, args);
+            var type = method.ReturnType;
+            object result = call.MethodName.StartsWith("get_ExcelChart") ? ChartReader
                 : type == typeof(bool) ? true : type.IsValueType && type != typeof(void) ? System.Activator.CreateInstance(type) : null;
-            return new ReturnMessage(result, null, 0, call.LogicalCallContext, call);
+            return new ReturnMessage(result, args, args.Length, call.LogicalCallContext, call);
         }
     }
 
@@ -69,5 +75,24 @@ public class ChartTests
         Assert.Equal(new[] { 3.0, 5.0, 2.0 }, series.ValueList);
         Assert.Equal("Sheet1!$B$1:$B$3", series.ValueFormula);
         Assert.Equal(PlotAreaType.YPlotArea, chart.Args("ExcelCreateYAxis")[3]);
+    }
+
+    [Fact]
+    public void ChartOfTheWriterBecomesAChartSpace()
+    {
+        var series = new SeriesCache { SeriesType = SeriesType.ClusteredBar, SeriesName = "Fruit", ValueFormula = "Sheet1!$B$1:$B$3",
+            ValueList = new List<double> { 3, 5, 2 }, CategotyFormula = "Sheet1!$A$1:$A$3", CategoryValueList = new List<string> { "Apples", "Pears", "Plums" } };
+        var chart = new Recorder<IExcelChartWriter> { OnCall = (name, args) =>
+        {
+            if (name == "ExcelGetSeries") ((List<SeriesCache>) args[3]).Add(series);
+            if (name == "ExcelGetPlotAreaTypes") args[2] = new List<PlotAreaType> { PlotAreaType.YPlotArea };
+        } };
+        var writer = new Recorder<IExcelWrite> { ChartReader = chart.Proxy };
+
+        var bar = bmf.b(writer.Proxy, 0, 0).chart.plotArea.Items.OfType<CT_BarChart>().Single();
+        Assert.Equal(ST_BarGrouping.clustered, bar.grouping.val);
+        Assert.Equal("Sheet1!$B$1:$B$3", ((CT_NumRef) bar.ser.Single().val.Item).f);
+        Assert.Equal(new[] { "3", "5", "2" }, ((CT_NumRef) bar.ser[0].val.Item).numCache.pt.Select(p => p.v));
+        Assert.Equal("Sheet1!$A$1:$A$3", ((CT_StrRef) bar.ser[0].cat.Item).f);
     }
 }
