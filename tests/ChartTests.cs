@@ -75,6 +75,9 @@ public class ChartTests
         Assert.Equal(new[] { 3.0, 5.0, 2.0 }, series.ValueList);
         Assert.Equal("Sheet1!$B$1:$B$3", series.ValueFormula);
         Assert.Equal(PlotAreaType.YPlotArea, chart.Args("ExcelCreateYAxis")[3]);
+        // c:catAx: numFmt "General" (built-in id 0), majorTickMark out, minorTickMark none, tickLblPos none
+        Assert.Equal(new object[] { AxisType.CategoryAxis, 0, false, 0, "General" }, chart.Args("ExcelSetAxisLabelFormat").Skip(3));
+        Assert.Equal(new object[] { AxisType.CategoryAxis, 0, true, false, false }, chart.Args("ExcelSetAxisTick").Skip(3));
     }
 
     [Fact]
