@@ -3,7 +3,7 @@ using FarPoint.Excel;
 /// <summary>A category or date axis (c:catAx, c:dateAx) of the chart converter, with its label offset.</summary>
 internal class dp : dj
 {
-    private short labelOffset;
+    private short labelOffset = -1;
 
     public new void a(int value) { id = value; }
     public new void b(int value) { crossAxisId = value; }
