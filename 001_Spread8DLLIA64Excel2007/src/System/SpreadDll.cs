@@ -342,8 +342,24 @@ namespace FarPoint.Com.Excel
 
         // print
 
-        [DllImport(SPREAD_DLL)]
-        public static extern bool SSGetPrintOptionsEx(IntPtr hWnd, ref SS_PAGEFORMAT pageFormat, ref SS_PRINTFUNC printFunc, ref int appData);
+        [DllImport(SPREAD_DLL, EntryPoint = "SSGetPrintOptionsEx")]
+        private static extern bool SSGetPrintOptionsExPtr(IntPtr hWnd, ref SS_PAGEFORMAT pageFormat, ref IntPtr printFunc, ref int appData);
+
+        /// <summary>
+        /// The print callback crosses as a function pointer, since Mono marshals no delegate by reference.
+        /// </summary>
+        public static bool SSGetPrintOptionsEx(IntPtr hWnd, ref SS_PAGEFORMAT pageFormat, ref SS_PRINTFUNC printFunc, ref int appData)
+        {
+            IntPtr given = printFunc == null ? IntPtr.Zero : Marshal.GetFunctionPointerForDelegate(printFunc);
+            IntPtr func = given;
+            bool result = SSGetPrintOptionsExPtr(hWnd, ref pageFormat, ref func, ref appData);
+            GC.KeepAlive(printFunc);
+            if (func != given)
+            {
+                printFunc = func == IntPtr.Zero ? null : (SS_PRINTFUNC)Marshal.GetDelegateForFunctionPointer(func, typeof(SS_PRINTFUNC));
+            }
+            return result;
+        }
 
         [DllImport(SPREAD_DLL)]
         public static extern bool SSSetPrintOptionsEx(IntPtr hWnd, ref SS_PAGEFORMAT pageFormat, IntPtr printFunc, int appData);
