@@ -36,6 +36,8 @@ public class SpreadAdapterLoadSaveTests
         SpreadDll.SSSetColWidthInPixels(src, 2, 100);
         SpreadDll.SSShowRow(src, 4, false);
         SpreadDll.SSSetCustomName(src, "Rate", "Data!$B$1");
+        var block = new SS_SELBLOCK { cellUL = new SS_CELLCOORD { col = 2, row = 2 }, cellLR = new SS_CELLCOORD { col = 3, row = 4 } };
+        SpreadDll.SSAddMultiSelBlocks(src, ref block);
         SpreadDll.SSSetSheet(src, 2);
         SpreadDll.SSSetSheetName(src, 2, "Other");
         SpreadDll.SSSetValue(src, 1, 1, "x");
@@ -58,6 +60,10 @@ public class SpreadAdapterLoadSaveTests
         foreach (SheetView sheet in from.Sheets.ToList()) to.Sheets.Add(sheet);
         foreach (var name in from.CustomNames) to.AddCustomName(name.Key, name.Value);
         Assert.True(to.Save());
+        short count = 0;
+        IntPtr blocks = SpreadDll.SSGetMultiSelBlocks(dst, ref count);
+        var got = (SS_SELBLOCK)System.Runtime.InteropServices.Marshal.PtrToStructure(System.Runtime.InteropServices.Marshal.ReadIntPtr(blocks), typeof(SS_SELBLOCK));
+        Assert.Equal(new[] { 1, 2, 2, 3, 4 }, new[] { count, got.cellUL.col, got.cellUL.row, got.cellLR.col, got.cellLR.row });
 
         Assert.Equal(2, SpreadDll.SSGetSheetCount(dst));
         var text = new StringBuilder(256);
