@@ -6,7 +6,7 @@ namespace Microsoft.Xml.Serialization.GeneratedAssembly
     internal sealed class CT_WorksheetSerializer : XmlSerializer
     {
         public CT_WorksheetSerializer()
-            : base(typeof(FarPoint.Excel.EntityClassLibrary.SpreadsheetML.CT_Worksheet))
+            : base(typeof(FarPoint.Excel.EntityClassLibrary.SpreadsheetML.CT_Worksheet), SchemaOrder.Overrides(typeof(FarPoint.Excel.EntityClassLibrary.SpreadsheetML.CT_Worksheet)))
         {
         }
     }
