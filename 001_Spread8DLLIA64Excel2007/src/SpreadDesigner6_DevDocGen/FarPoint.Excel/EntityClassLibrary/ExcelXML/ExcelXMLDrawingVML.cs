@@ -95,7 +95,7 @@ namespace FarPoint.Excel
             if (docCachingInitStep2 && excelHasNotes)
             {
                 var partTable = dataStorage.a();
-                partTable.a(rs.b(), ExcelXMLHelpers.CopyStream(partTable.d(rs.b())));
+                partTable.a(rs.b(), partTable.a(rs.b(), true, false));
             }
             return true;
         }
@@ -278,7 +278,7 @@ namespace FarPoint.Excel
                     CT_Fill fill1 = (CT_Fill)shape.Items[indexOfFill1];
                     fillOpacity = fill1.opacity;
                 }
-                fillColor = ExcelXMLHelpers.GetColor(shape.fillcolor, fillOpacity);
+                fillColor = ExcelXMLHelpers.ConvertStringValueToColor(shape.fillcolor, fillOpacity);
 
                 if (String.IsNullOrEmpty(shape.fillcolor))
                 {
@@ -299,12 +299,12 @@ namespace FarPoint.Excel
                     fillOpacity = stroke2.opacity;
                     if (!string.IsNullOrEmpty(dashStyle))
                     {
-                        styleSpreadLineDashing = ExcelXMLHelpers.GetDashStyle(dashStyle);
+                        styleSpreadLineDashing = ExcelXMLHelpers.GetDashStyleByLineDashStyle(dashStyle);
                     }
                 }
                 #endregion
 
-                strokeColor = ExcelXMLHelpers.GetColor(shape.strokecolor, fillOpacity);
+                strokeColor = ExcelXMLHelpers.ConvertStringValueToColor(shape.strokecolor, fillOpacity);
                 if (String.IsNullOrEmpty(shape.strokecolor))
                 {
                     strokeColor = Color.FromArgb(strokeColor.A, Color.Black.R, Color.Black.G, Color.Black.B); ;
@@ -356,12 +356,12 @@ namespace FarPoint.Excel
 
                                 if (!string.IsNullOrEmpty(vmlshadow.color))
                                 {
-                                    pict.ShadowColor = ExcelXMLHelpers.GetColor(vmlshadow.color, String.Empty);
+                                    pict.ShadowColor = ExcelXMLHelpers.ConvertStringValueToColor(vmlshadow.color, String.Empty);
                                 }
 
                                 if (!string.IsNullOrEmpty(vmlshadow.opacity))
                                 {
-                                    pict.ShadowOpacity = ExcelXMLHelpers.GetShadowOpacity(vmlshadow.opacity);
+                                    pict.ShadowOpacity = ExcelXMLHelpers.ConvertPixelsToInt(vmlshadow.opacity);
                                 }
 
                                 if (!string.IsNullOrEmpty(vmlshadow.offset))
@@ -370,8 +370,8 @@ namespace FarPoint.Excel
                                     //Example values are ("6pt"),(" 6pt"),("-6pt"),("6,6"),("2pt,2pt"),("-14pt,-20pt")
                                     string[] temps = offsetStr.Split(new char[] { ',' });
 
-                                    pict.ShadowOffSetX = (temps.Length > 0) ? ExcelXMLHelpers.GetEMU(temps[0]) : 25400;
-                                    pict.ShadowOffSetY = (temps.Length > 1) ? ExcelXMLHelpers.GetEMU(temps[1]) : 25400;
+                                    pict.ShadowOffSetX = (temps.Length > 0) ? ExcelXMLHelpers.ConvertTimeToInt(temps[0]) : 25400;
+                                    pict.ShadowOffSetY = (temps.Length > 1) ? ExcelXMLHelpers.ConvertTimeToInt(temps[1]) : 25400;
                                 }
                             }
                         }
@@ -714,7 +714,7 @@ namespace FarPoint.Excel
 
                 if (flagToUseStrokeStyle)
                 {
-                    stroke.dashstyle = ExcelXMLHelpers.GetDashStyle(shape.SpreadLineDashing);
+                    stroke.dashstyle = ExcelXMLHelpers.GetLineDashStyleByDashStyle(shape.SpreadLineDashing);
                 }
                 shapeContentEleArray.Add(stroke);
             }
@@ -737,7 +737,7 @@ namespace FarPoint.Excel
                 shadow.onSpecified = true;
                 shadow.on = shape.ShadowOn ? ST_TrueFalse.t : ST_TrueFalse.f;
 
-                if (shape.ShadowType != ExcelShapeShadowType.ssSingle)
+                if (shape.ShadowType != MsoShadowType.OUTER)
                 {
                     shadow.typeSpecified = true;
                     shadow.type = ST_ShadowType.single;

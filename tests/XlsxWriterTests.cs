@@ -1,0 +1,141 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
+using System.Xml.Linq;
+using FarPoint.Excel;
+using GrapeCity.Office.Package;
+using Xunit;
+
+public class XlsxWriterTests
+{
+    static readonly XNamespace Sml = "http://schemas.openxmlformats.org/spreadsheetml/2006/main";
+
+    /// <summary>A workbook behind IExcelWrite: each call answered from a table by method name (ref arguments by position).</summary>
+    class Workbook : RealProxy
+    {
+        public readonly Dictionary<string, Func<object[], object>> Calls = new Dictionary<string, Func<object[], object>>();
+
+        public Workbook() : base(typeof(IExcelWrite)) { }
+
+        public IExcelWrite Writer { get { return (IExcelWrite) GetTransparentProxy(); } }
+
+        public override IMessage Invoke(IMessage msg)
+        {
+            var call = (IMethodCallMessage) msg;
+            var args = call.Args;
+            var method = (System.Reflection.MethodInfo) call.MethodBase;
+            Func<object[], object> answer;
+            object result = Calls.TryGetValue(method.Name + "/" + args.Length, out answer) || Calls.TryGetValue(method.Name, out answer) ? answer(args)
+                : method.ReturnType == typeof(bool) ? (object) true : method.ReturnType.IsValueType && method.ReturnType != typeof(void) ? Activator.CreateInstance(method.ReturnType) : null;
+            return new ReturnMessage(result, args, args.Length, call.LogicalCallContext, call);
+        }
+    }
+
+    static Workbook TwoSheets()
+    {
+        var book = new Workbook();
+        var bold = new ExcelXFormat { Font = new Font("Arial", 10, FontStyle.Bold) };
+        book.Calls["ExcelGetFormats"] = a => { ((ArrayList) a[0]).Add(new ExcelXFormat { Font = new Font("Arial", 10) }); ((ArrayList) a[0]).Add(bold); return true; };
+        book.Calls["ExcelIsCalcError"] = book.Calls["ExcelGetRightToLeft"] = a => false;
+        book.Calls["ExcelGetSheetCount"] = a => { a[0] = (short) 2; return true; };
+        book.Calls["ExcelGetSheetInfo"] = a => { a[1] = (short) a[0] == 1; return (short) a[0] == 0 ? "Data" : "Hidden"; };
+        book.Calls["ExcelGetAxisInfo/11"] = a =>
+        {
+            if ((short) a[0] == 0 && !(bool) a[9])
+            {
+                ((ArrayList) a[1]).Add(0); ((ArrayList) a[2]).Add(140); ((ArrayList) a[3]).Add(false); ((ArrayList) a[4]).Add((short) -1);
+            }
+            return true;
+        };
+        book.Calls["ExcelGetDefColWidthXML"] = a => { a[1] = (short) 64; return true; };
+        book.Calls["ExcelGetDefaultRowHeight/2"] = a => { a[1] = 15.0; return true; };
+        book.Calls["ExcelGetCellInfo"] = a =>
+        {
+            if ((short) a[0] != 0)
+                return true;
+            object[][] cells = { new object[] { 0, 0, 1.5, null, (short) -1 }, new object[] { 0, 1, "text", null, (short) 0 },
+                                 new object[] { 0, 2, 3.0, "=A1*2", (short) -1 }, new object[] { 1, 0, true, null, (short) -1 } };
+            foreach (var c in cells)
+            {
+                ((ArrayList) a[1]).Add(new TriCoord(0, (int) c[0], (int) c[1])); ((ArrayList) a[2]).Add(c[2]); ((ArrayList) a[3]).Add(c[3]); ((ArrayList) a[4]).Add(c[4]);
+            }
+            return true;
+        };
+        book.Calls["ExcelGetCellFormulaString"] = a => (string) a[0];
+        book.Calls["ExcelGetMergeCells"] = a =>
+        {
+            if ((short) a[0] == 0) { ((ArrayList) a[2]).Add(2); ((ArrayList) a[3]).Add(3); ((ArrayList) a[4]).Add(0); ((ArrayList) a[5]).Add(1); }
+            return true;
+        };
+        book.Calls["ExcelGetFrozen"] = a => { a[1] = (short) a[0] == 0 ? 1 : 0; return true; };
+        book.Calls["ExcelGetSelectionList"] = a => { a[2] = new Point(1, 1); return true; };
+        book.Calls["ExcelGetCustomNames"] = a => { ((Hashtable) a[0])["MyName"] = new object[] { (short) -1, "MyName", "=Data!$A$1" }; return true; };
+        book.Calls["ExcelGetNoteAsShape"] = a => (int) a[0] == 0 ? new ExcelShape[] { new ExcelNoteShape { Row = 0, Column = 0, Text = "hello", Font = new Font("Arial", 9) } } : new ExcelShape[0];
+        return book;
+    }
+
+    static Dictionary<string, XDocument> Write(IExcelWrite writer, ExcelSaveFlags flags)
+    {
+        var zip = new MemoryStream();
+        Assert.True(new es().a(writer, null, zip, flags));
+        zip.Position = 0;
+        var package = bne.Load(zip);
+        var parts = new Dictionary<string, XDocument>();
+        foreach (var name in new[] { "[Content_Types].xml", "_rels/.rels", "xl/workbook.xml", "xl/_rels/workbook.xml.rels", "xl/styles.xml", "xl/sharedStrings.xml",
+                                     "xl/worksheets/sheet1.xml", "xl/worksheets/_rels/sheet1.xml.rels", "xl/comments1.xml", "xl/drawings/vmlDrawing1.vml" })
+        {
+            var data = package.d(name);
+            if (data != null)
+                parts[name] = XDocument.Load(data);
+        }
+        return parts;
+    }
+
+    [Fact]
+    public void WorkbookIsWrittenAsSpreadsheetMLParts()
+    {
+        var parts = Write(TwoSheets().Writer, ExcelSaveFlags.NoFlagsSet);
+        var sheet = parts["xl/worksheets/sheet1.xml"].Root;
+        var cells = sheet.Descendants(Sml + "c").ToDictionary(c => (string) c.Attribute("r"));
+        Assert.Equal("1.5", (string) cells["A1"].Element(Sml + "v"));
+        Assert.Equal("A1*2", (string) cells["C1"].Element(Sml + "f"));
+        Assert.Equal("b", (string) cells["A2"].Attribute("t"));
+        Assert.Equal("1", (string) cells["B1"].Attribute("s"));
+        Assert.Equal("text", parts["xl/sharedStrings.xml"].Root.Descendants(Sml + "t").Single().Value);
+        Assert.Equal(2, parts["xl/styles.xml"].Root.Element(Sml + "cellXfs").Elements().Count());
+        Assert.Equal("A3:B4", (string) sheet.Descendants(Sml + "mergeCell").Single().Attribute("ref"));
+        Assert.Equal(20.0, (double) sheet.Descendants(Sml + "col").Single().Attribute("width"), 2);
+        var pane = sheet.Descendants(Sml + "pane").Single();
+        Assert.Equal("frozen", (string) pane.Attribute("state"));
+        Assert.Equal("B2", (string) sheet.Descendants(Sml + "selection").Single().Attribute("activeCell"));
+        // elements in schema order
+        Assert.Equal(new[] { "dimension", "sheetViews", "sheetFormatPr", "cols", "sheetData", "mergeCells", "pageMargins", "pageSetup", "legacyDrawing" },
+                     sheet.Elements().Select(e => e.Name.LocalName).ToArray());
+
+        var workbook = parts["xl/workbook.xml"].Root;
+        Assert.Equal(new[] { "Data", "Hidden" }, workbook.Descendants(Sml + "sheet").Select(s => (string) s.Attribute("name")).ToArray());
+        Assert.Equal("hidden", (string) workbook.Descendants(Sml + "sheet").Last().Attribute("state"));
+        Assert.Equal("Data!$A$1", workbook.Descendants(Sml + "definedName").Single(n => (string) n.Attribute("name") == "MyName").Value);
+
+        Assert.Equal("hello", parts["xl/comments1.xml"].Root.Descendants(Sml + "t").Single().Value);
+        Assert.Contains("ClientData", parts["xl/drawings/vmlDrawing1.vml"].ToString());
+        var rels = parts["xl/worksheets/_rels/sheet1.xml.rels"].Root.Elements().Select(r => (string) r.Attribute("Target")).ToArray();
+        Assert.Contains("/xl/comments1.xml", rels);
+        Assert.Contains(parts["[Content_Types].xml"].Root.Elements(), e => (string) e.Attribute("PartName") == "/xl/comments1.xml");
+    }
+
+    [Fact]
+    public void NoFormulasWritesValuesOnly()
+    {
+        var parts = Write(TwoSheets().Writer, ExcelSaveFlags.NoFormulas);
+        var sheet = parts["xl/worksheets/sheet1.xml"].Root;
+        Assert.Empty(sheet.Descendants(Sml + "f"));
+        Assert.Equal("3", (string) sheet.Descendants(Sml + "c").Single(c => (string) c.Attribute("r") == "C1").Element(Sml + "v"));
+        Assert.Empty(parts["xl/workbook.xml"].Root.Descendants(Sml + "definedName"));
+    }
+}
