@@ -4,6 +4,8 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Text;
+using FarPoint.Excel.EntityClassLibrary.Package;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
 using System.Xml.Linq;
@@ -58,7 +60,7 @@ public class XlsxWriterTests
         {
             if ((short) a[0] != 0)
                 return true;
-            object[][] cells = { new object[] { 0, 0, 1.5, null, (short) -1 }, new object[] { 0, 1, "text", null, (short) 0 },
+            object[][] cells = { new object[] { 0, 0, 1.5, null, (short) -1 }, new object[] { 0, 1, "te\u0001xt", null, (short) 0 },
                                  new object[] { 0, 2, 3.0, "=A1*2", (short) -1 }, new object[] { 1, 0, true, null, (short) -1 } };
             foreach (var c in cells)
             {
@@ -79,15 +81,15 @@ public class XlsxWriterTests
         return book;
     }
 
-    static Dictionary<string, XDocument> Write(IExcelWrite writer, ExcelSaveFlags flags)
+    static Dictionary<string, XDocument> Write(IExcelWrite writer, ExcelSaveFlags flags, es handler = null)
     {
         var zip = new MemoryStream();
-        Assert.True(new es().a(writer, null, zip, flags));
+        Assert.True((handler ?? new es()).a(writer, null, zip, flags));
         zip.Position = 0;
         var package = bne.Load(zip);
         var parts = new Dictionary<string, XDocument>();
         foreach (var name in new[] { "[Content_Types].xml", "_rels/.rels", "xl/workbook.xml", "xl/_rels/workbook.xml.rels", "xl/styles.xml", "xl/sharedStrings.xml",
-                                     "xl/worksheets/sheet1.xml", "xl/worksheets/_rels/sheet1.xml.rels", "xl/comments1.xml", "xl/drawings/vmlDrawing1.vml" })
+                                     "xl/worksheets/sheet1.xml", "xl/worksheets/_rels/sheet1.xml.rels", "xl/comments1.xml", "xl/drawings/vmlDrawing1.vml", "xl/theme/theme1.xml" })
         {
             var data = package.d(name);
             if (data != null)
@@ -106,7 +108,7 @@ public class XlsxWriterTests
         Assert.Equal("A1*2", (string) cells["C1"].Element(Sml + "f"));
         Assert.Equal("b", (string) cells["A2"].Attribute("t"));
         Assert.Equal("1", (string) cells["B1"].Attribute("s"));
-        Assert.Equal("text", parts["xl/sharedStrings.xml"].Root.Descendants(Sml + "t").Single().Value);
+        Assert.Equal("te_x0001_xt", parts["xl/sharedStrings.xml"].Root.Descendants(Sml + "t").Single().Value);
         Assert.Equal(2, parts["xl/styles.xml"].Root.Element(Sml + "cellXfs").Elements().Count());
         Assert.Equal("A3:B4", (string) sheet.Descendants(Sml + "mergeCell").Single().Attribute("ref"));
         Assert.Equal(20.0, (double) sheet.Descendants(Sml + "col").Single().Attribute("width"), 2);
@@ -137,5 +139,27 @@ public class XlsxWriterTests
         Assert.Empty(sheet.Descendants(Sml + "f"));
         Assert.Equal("3", (string) sheet.Descendants(Sml + "c").Single(c => (string) c.Attribute("r") == "C1").Element(Sml + "v"));
         Assert.Empty(parts["xl/workbook.xml"].Root.Descendants(Sml + "definedName"));
+    }
+
+    [Fact]
+    public void DocumentCachingKeepsTheThemeOfTheLastOpen()
+    {
+        const string Theme = "application/vnd.openxmlformats-officedocument.theme+xml";
+        var zip = new MemoryStream();
+        new es().a(TwoSheets().Writer, null, zip, ExcelSaveFlags.NoFlagsSet);
+        zip.Position = 0;
+        var cache = bne.Load(zip);
+        var types = (CT_Types) XmlSerializerCollection.GetXmlSerializer(typeof(CT_Types)).Deserialize(cache.d("[Content_Types].xml"));
+        types.Override = types.Override.Concat(new[] { new CT_Override { PartName = "/xl/theme/theme1.xml", ContentType = Theme } }).ToArray();
+        cache.a("[Content_Types].xml", ExcelXMLHelpers.CreateStreamFromObject(types, typeof(CT_Types)));
+        cache.a("xl/theme/theme1.xml", new MemoryStream(Encoding.UTF8.GetBytes("<a:theme xmlns:a='http://schemas.openxmlformats.org/drawingml/2006/main'/>")));
+
+        var handler = new es();
+        handler.a(cache);
+        Assert.False(Write(TwoSheets().Writer, ExcelSaveFlags.NoFlagsSet, handler).ContainsKey("xl/theme/theme1.xml"));
+        var parts = Write(TwoSheets().Writer, ExcelSaveFlags.DocumentCaching, handler);
+        Assert.True(parts.ContainsKey("xl/theme/theme1.xml"));
+        Assert.Contains(parts["xl/_rels/workbook.xml.rels"].Root.Elements(), r => (string) r.Attribute("Target") == "theme/theme1.xml" && ((string) r.Attribute("Type")).EndsWith("/theme"));
+        Assert.Contains(parts["[Content_Types].xml"].Root.Elements(), e => (string) e.Attribute("ContentType") == Theme);
     }
 }

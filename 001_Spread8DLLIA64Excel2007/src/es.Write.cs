@@ -35,6 +35,8 @@ namespace FarPoint.Excel
             if (xmlWriter == null || (string.IsNullOrEmpty(fileName) && stream == null))
                 return false;
             go.bne target = new go.bne();
+            // the content types part first, as the zip readers that sniff a package expect; its data comes last.
+            target.a("\\[Content_Types].xml", new MemoryStream());
             Hashtable keptTypes = new Hashtable(StringComparer.OrdinalIgnoreCase);
             if (this.package != null && (saveFlags & ExcelSaveFlags.DocumentCaching) == ExcelSaveFlags.DocumentCaching)
                 this.KeepParts(target, keptTypes);
@@ -365,7 +367,7 @@ namespace FarPoint.Excel
             else if (cell.f != null)
             {
                 cell.t = ST_CellType.str;
-                cell.v = value.ToString();
+                cell.v = ExcelXMLHelpers.RemoveInvalidXMLCharacter(value.ToString());
             }
             else
             {
@@ -662,7 +664,8 @@ namespace FarPoint.Excel
                 for (int i = 0; i < this.items.Count; i++)
                 {
                     sst.si[i] = new CT_Rst();
-                    sst.si[i].t = new CT_XStringElement() { Value = this.items[i] };
+                    // control characters, which XML cannot hold, as _xHHHH_ (ECMA-376 Part 1, 22.9.2.19).
+                    sst.si[i].t = new CT_XStringElement() { Value = ExcelXMLHelpers.RemoveInvalidXMLCharacter(this.items[i]) };
                 }
                 sst.count = (uint) this.references;
                 sst.countSpecified = true;
