@@ -176,7 +176,6 @@ namespace FarPoint.Excel
             types.Default = defaults.ToArray();
             types.Override = overrides.ToArray();
             target.a("\\[Content_Types].xml", ExcelXMLHelpers.CreateStreamFromObject(types, typeof(CT_Types)));
-            xmlWriter.Finish();
 
             if (!string.IsNullOrEmpty(fileName))
             {
