@@ -18,12 +18,9 @@ namespace FarPoint.Excel
     /// </summary>
     internal partial class es
     {
-        private const string RelationshipBase = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/";
         private const string ContentTypeBase = "application/vnd.openxmlformats-officedocument.";
         private const int MaxColumn = 16383;
         private const int MaxRow = 1048575;
-        /// <summary>The width in pixels of a digit of the default font (Calibri 11), the unit of column widths.</summary>
-        private const double DigitWidth = 7.0;
 
         /// <summary>
         /// Writes the workbook of <paramref name="xmlWriter"/> to the file, or to <paramref name="stream"/> when there is
@@ -614,8 +611,8 @@ namespace FarPoint.Excel
         /// <summary>A column width in pixels as a width in characters of the default font (ECMA-376 Part 1, 18.3.1.13).</summary>
         private static double ColumnWidth(int pixels)
         {
-            double characters = Math.Truncate((pixels - 5) / DigitWidth * 100 + 0.5) / 100;
-            return Math.Max(0, Math.Truncate((characters * DigitWidth + 5) / DigitWidth * 256) / 256);
+            double characters = Math.Truncate((pixels - 5) / MaxDigitWidth * 100 + 0.5) / 100;
+            return Math.Max(0, Math.Truncate((characters * MaxDigitWidth + 5) / MaxDigitWidth * 256) / 256);
         }
 
         private static string ColumnName(int column)
