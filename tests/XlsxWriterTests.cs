@@ -17,12 +17,15 @@ public class XlsxWriterTests
 {
     static readonly XNamespace Sml = "http://schemas.openxmlformats.org/spreadsheetml/2006/main";
 
-    /// <summary>A workbook behind IExcelWrite: each call answered from a table by method name (ref arguments by position).</summary>
+    /// <summary>A workbook behind IExcelWrite (or IExcelRead): each call logged and answered from a table by method name (ref arguments by position).</summary>
     class Workbook : RealProxy
     {
         public readonly Dictionary<string, Func<object[], object>> Calls = new Dictionary<string, Func<object[], object>>();
+        public readonly List<KeyValuePair<string, object[]>> Log = new List<KeyValuePair<string, object[]>>();
 
-        public Workbook() : base(typeof(IExcelWrite)) { }
+        public Workbook(Type type = null) : base(type ?? typeof(IExcelWrite)) { }
+
+        public object[][] Of(string name) { return Log.Where(c => c.Key == name).Select(c => c.Value).ToArray(); }
 
         public IExcelWrite Writer { get { return (IExcelWrite) GetTransparentProxy(); } }
 
@@ -31,6 +34,7 @@ public class XlsxWriterTests
             var call = (IMethodCallMessage) msg;
             var args = call.Args;
             var method = (System.Reflection.MethodInfo) call.MethodBase;
+            Log.Add(new KeyValuePair<string, object[]>(method.Name, args));
             Func<object[], object> answer;
             object result = Calls.TryGetValue(method.Name + "/" + args.Length, out answer) || Calls.TryGetValue(method.Name, out answer) ? answer(args)
                 : method.ReturnType == typeof(bool) ? (object) true : method.ReturnType.IsValueType && method.ReturnType != typeof(void) ? Activator.CreateInstance(method.ReturnType) : null;
@@ -161,5 +165,27 @@ public class XlsxWriterTests
         Assert.True(parts.ContainsKey("xl/theme/theme1.xml"));
         Assert.Contains(parts["xl/_rels/workbook.xml.rels"].Root.Elements(), r => (string) r.Attribute("Target") == "theme/theme1.xml" && ((string) r.Attribute("Type")).EndsWith("/theme"));
         Assert.Contains(parts["[Content_Types].xml"].Root.Elements(), e => (string) e.Attribute("ContentType") == Theme);
+    }
+
+    [Fact]
+    public void WrittenWorkbookReadsBack()
+    {
+        var zip = new MemoryStream();
+        new es().a(TwoSheets().Writer, null, zip, ExcelSaveFlags.NoFlagsSet);
+        var read = new Workbook(typeof(IExcelRead));
+        Assert.True(new es().a((IExcelRead) read.GetTransparentProxy(), null, zip, -1, new ArrayList(), false, ExcelOpenFlags.NoFlagsSet));
+
+        Assert.Equal(new[] { "Data", "Hidden" }, read.Of("ExcelAddSheet").Select(a => (string) a[0]));
+        Assert.Contains(read.Of("ExcelSetVisible"), a => (short) a[0] == 1 && !(bool) a[1]);
+        var values = read.Of("ExcelSetCellValue").Where(a => (short) a[0] == 0).ToDictionary(a => ((int) a[1], (int) a[2]), a => a[3]);
+        Assert.Equal(1.5, values[(0, 0)]);
+        Assert.Equal(true, values[(1, 0)]);
+        Assert.Contains(read.Of("ExcelSetCellFormula"), a => (int) a[1] == 0 && (int) a[2] == 2 && (string) a[3] == "A1*2");
+        Assert.Contains(read.Of("ExcelSetCellFormat"), a => (int) a[1] == 0 && (int) a[2] == 1 && (int) a[3] == 1);
+        Assert.Equal(new object[] { (short) 0, 2, 3, 0, 1 }, read.Of("ExcelSetMergeCells").Single());
+        Assert.Equal(140.0, (double) read.Of("ExcelSetColInfo").Single()[4]);
+        Assert.Equal(1, (int) read.Of("ExcelSetPane").Single()[2]);
+        Assert.Equal("hello", read.Of("ExcelSetCellNote").Single()[4]);
+        Assert.Contains("MyName", ((ArrayList) read.Of("ExcelSetCustomNames").Single()[1]).Cast<string>());
     }
 }
