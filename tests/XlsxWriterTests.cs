@@ -78,6 +78,7 @@ public class XlsxWriterTests
             if ((short) a[0] == 0) { ((ArrayList) a[2]).Add(2); ((ArrayList) a[3]).Add(3); ((ArrayList) a[4]).Add(0); ((ArrayList) a[5]).Add(1); }
             return true;
         };
+        book.Calls["ExcelGetRowColGridColor"] = a => (short) a[0] == 0 ? Color.Blue : Color.Empty;
         book.Calls["ExcelGetFrozen"] = a => { a[1] = (short) a[0] == 0 ? 1 : 0; return true; };
         book.Calls["ExcelGetSelectionList"] = a => { a[2] = new Point(1, 1); return true; };
         book.Calls["ExcelGetCustomNames"] = a => { ((Hashtable) a[0])["MyName"] = new object[] { (short) -1, "MyName", "=Data!$A$1" }; return true; };
@@ -185,6 +186,7 @@ public class XlsxWriterTests
         Assert.Equal(new object[] { (short) 0, 2, 3, 0, 1 }, read.Of("ExcelSetMergeCells").Single());
         Assert.Equal(140.0, (double) read.Of("ExcelSetColInfo").Single()[4]);
         Assert.Equal(1, (int) read.Of("ExcelSetPane").Single()[2]);
+        Assert.Equal(Color.Blue.ToArgb(), ((Color) read.Of("ExcelSetRowColGridColor").Single()[1]).ToArgb());
         Assert.Equal("hello", read.Of("ExcelSetCellNote").Single()[4]);
         Assert.Contains("MyName", ((ArrayList) read.Of("ExcelSetCustomNames").Single()[1]).Cast<string>());
     }

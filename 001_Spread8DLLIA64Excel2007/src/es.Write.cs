@@ -385,6 +385,12 @@ namespace FarPoint.Excel
             view.showGridLines = dispGrid;
             view.showRowColHeaders = dispRowColHdr;
             view.rightToLeft = rightToLeft || w.ExcelGetRightToLeft();
+            Color gridColor = w.ExcelGetRowColGridColor(sheet);
+            if (!gridColor.IsEmpty)
+            {
+                view.defaultGridColor = false;
+                view.colorId = (uint) gd.a(gridColor, 64);
+            }
             float zoom = 1;
             if (w.ExcelGetZoom(sheet, ref zoom) && zoom > 0 && Math.Abs(zoom - 1) > 0.001)
                 view.zoomScale = (uint) Math.Round(zoom * 100);
