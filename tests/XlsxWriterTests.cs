@@ -190,4 +190,26 @@ public class XlsxWriterTests
         Assert.Equal("hello", read.Of("ExcelSetCellNote").Single()[4]);
         Assert.Contains("MyName", ((ArrayList) read.Of("ExcelSetCustomNames").Single()[1]).Cast<string>());
     }
+
+    [Fact]
+    public void LibreOfficeOpensTheFileWithTheSameValues()
+    {
+        var dir = Path.Combine(Path.GetTempPath(), "xlsxw" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(dir);
+        try
+        {
+            var file = Path.Combine(dir, "book.xlsx");
+            Assert.True(new es().a(TwoSheets().Writer, file, null, ExcelSaveFlags.NoFlagsSet));
+            var info = new System.Diagnostics.ProcessStartInfo("soffice", "-env:UserInstallation=file://" + dir + "/profile --headless --convert-to csv --outdir " + dir + " " + file)
+                { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
+            using (var process = System.Diagnostics.Process.Start(info))
+                Assert.True(process.WaitForExit(180000));
+            // the formula is computed on open
+            Assert.Equal(new[] { "1.5,te\u0001xt,3", "TRUE,," }, File.ReadAllLines(Path.Combine(dir, "book.csv")));
+        }
+        finally
+        {
+            Directory.Delete(dir, true);
+        }
+    }
 }
