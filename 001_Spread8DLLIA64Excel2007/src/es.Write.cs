@@ -241,10 +241,11 @@ namespace FarPoint.Excel
                 else
                 {
                     lastColumn = Convert.ToInt32(index[i], CultureInfo.InvariantCulture);
-                    if (style == 0 && !isHidden && hasDefaultColumnWidth && pixels == defaultColumnWidth)
+                    // without a default width (data only) the sizes are no formatting to keep.
+                    if (style == 0 && !isHidden && (!hasDefaultColumnWidth || pixels == defaultColumnWidth))
                         continue;
                     column.min = column.max = (uint) (lastColumn + 1);
-                    column.customWidth = !hasDefaultColumnWidth || pixels != defaultColumnWidth;
+                    column.customWidth = hasDefaultColumnWidth && pixels != defaultColumnWidth;
                 }
                 column.width = ColumnWidth(pixels);
                 column.widthSpecified = true;
@@ -295,7 +296,7 @@ namespace FarPoint.Excel
                 }
                 // the row sizes come in twips.
                 double height = Convert.ToDouble(rowSize[i], CultureInfo.InvariantCulture) / 20.0;
-                if (!hasDefaultRowHeight || Math.Abs(height - defaultRowHeight) > 0.01)
+                if (hasDefaultRowHeight && Math.Abs(height - defaultRowHeight) > 0.01)
                 {
                     row.ht = height;
                     row.htSpecified = true;
