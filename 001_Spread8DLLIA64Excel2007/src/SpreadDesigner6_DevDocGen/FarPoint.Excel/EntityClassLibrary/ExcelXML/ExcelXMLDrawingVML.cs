@@ -95,7 +95,7 @@ namespace FarPoint.Excel
             if (docCachingInitStep2 && excelHasNotes)
             {
                 var partTable = dataStorage.a();
-                partTable.a(rs.b(), partTable.a(rs.b(), true, false));
+                partTable.a(rs.b(), ExcelXMLHelpers.CopyStream(partTable.d(rs.b())));
             }
             return true;
         }
@@ -278,7 +278,7 @@ namespace FarPoint.Excel
                     CT_Fill fill1 = (CT_Fill)shape.Items[indexOfFill1];
                     fillOpacity = fill1.opacity;
                 }
-                fillColor = ExcelXMLHelpers.ConvertStringValueToColor(shape.fillcolor, fillOpacity);
+                fillColor = ExcelXMLHelpers.GetColor(shape.fillcolor, fillOpacity);
 
                 if (String.IsNullOrEmpty(shape.fillcolor))
                 {
@@ -304,7 +304,7 @@ namespace FarPoint.Excel
                 }
                 #endregion
 
-                strokeColor = ExcelXMLHelpers.ConvertStringValueToColor(shape.strokecolor, fillOpacity);
+                strokeColor = ExcelXMLHelpers.GetColor(shape.strokecolor, fillOpacity);
                 if (String.IsNullOrEmpty(shape.strokecolor))
                 {
                     strokeColor = Color.FromArgb(strokeColor.A, Color.Black.R, Color.Black.G, Color.Black.B); ;
@@ -356,12 +356,12 @@ namespace FarPoint.Excel
 
                                 if (!string.IsNullOrEmpty(vmlshadow.color))
                                 {
-                                    pict.ShadowColor = ExcelXMLHelpers.ConvertStringValueToColor(vmlshadow.color, String.Empty);
+                                    pict.ShadowColor = ExcelXMLHelpers.GetColor(vmlshadow.color, String.Empty);
                                 }
 
                                 if (!string.IsNullOrEmpty(vmlshadow.opacity))
                                 {
-                                    pict.ShadowOpacity = ExcelXMLHelpers.ConvertPixelsToInt(vmlshadow.opacity);
+                                    pict.ShadowOpacity = ExcelXMLHelpers.GetShadowOpacity(vmlshadow.opacity);
                                 }
 
                                 if (!string.IsNullOrEmpty(vmlshadow.offset))
@@ -370,8 +370,8 @@ namespace FarPoint.Excel
                                     //Example values are ("6pt"),(" 6pt"),("-6pt"),("6,6"),("2pt,2pt"),("-14pt,-20pt")
                                     string[] temps = offsetStr.Split(new char[] { ',' });
 
-                                    pict.ShadowOffSetX = (temps.Length > 0) ? ExcelXMLHelpers.ConvertTimeToInt(temps[0]) : 25400;
-                                    pict.ShadowOffSetY = (temps.Length > 1) ? ExcelXMLHelpers.ConvertTimeToInt(temps[1]) : 25400;
+                                    pict.ShadowOffSetX = (temps.Length > 0) ? ExcelXMLHelpers.GetEMU(temps[0]) : 25400;
+                                    pict.ShadowOffSetY = (temps.Length > 1) ? ExcelXMLHelpers.GetEMU(temps[1]) : 25400;
                                 }
                             }
                         }
@@ -737,7 +737,7 @@ namespace FarPoint.Excel
                 shadow.onSpecified = true;
                 shadow.on = shape.ShadowOn ? ST_TrueFalse.t : ST_TrueFalse.f;
 
-                if (shape.ShadowType != MsoShadowType.OUTER)
+                if (shape.ShadowType != ExcelShapeShadowType.ssSingle)
                 {
                     shadow.typeSpecified = true;
                     shadow.type = ST_ShadowType.single;
