@@ -79,6 +79,7 @@ public class XlsxWriterTests
             return true;
         };
         book.Calls["ExcelGetRowColGridColor"] = a => (short) a[0] == 0 ? Color.Blue : Color.Empty;
+        book.Calls["ExcelGetProtect"] = a => { a[1] = (short) a[0] == 0; return true; };
         book.Calls["ExcelGetFrozen"] = a => { a[1] = (short) a[0] == 0 ? 1 : 0; return true; };
         book.Calls["ExcelGetSelectionList"] = a => { a[2] = new Point(1, 1); return true; };
         book.Calls["ExcelGetCustomNames"] = a => { ((Hashtable) a[0])["MyName"] = new object[] { (short) -1, "MyName", "=Data!$A$1" }; return true; };
@@ -121,7 +122,7 @@ public class XlsxWriterTests
         Assert.Equal("frozen", (string) pane.Attribute("state"));
         Assert.Equal("B2", (string) sheet.Descendants(Sml + "selection").Single().Attribute("activeCell"));
         // elements in schema order
-        Assert.Equal(new[] { "dimension", "sheetViews", "sheetFormatPr", "cols", "sheetData", "mergeCells", "pageMargins", "pageSetup", "legacyDrawing" },
+        Assert.Equal(new[] { "dimension", "sheetViews", "sheetFormatPr", "cols", "sheetData", "sheetProtection", "mergeCells", "pageMargins", "pageSetup", "legacyDrawing" },
                      sheet.Elements().Select(e => e.Name.LocalName).ToArray());
 
         var workbook = parts["xl/workbook.xml"].Root;
@@ -186,6 +187,7 @@ public class XlsxWriterTests
         Assert.Equal(new object[] { (short) 0, 2, 3, 0, 1 }, read.Of("ExcelSetMergeCells").Single());
         Assert.Equal(140.0, (double) read.Of("ExcelSetColInfo").Single()[4]);
         Assert.Equal(1, (int) read.Of("ExcelSetPane").Single()[2]);
+        Assert.Equal(new object[] { (short) 0, true }, read.Of("ExcelSetProtect").Single());
         Assert.Equal(Color.Blue.ToArgb(), ((Color) read.Of("ExcelSetRowColGridColor").Single()[1]).ToArgb());
         Assert.Equal("hello", read.Of("ExcelSetCellNote").Single()[4]);
         Assert.Contains("MyName", ((ArrayList) read.Of("ExcelSetCustomNames").Single()[1]).Cast<string>());

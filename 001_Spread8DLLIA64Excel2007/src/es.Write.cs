@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Text;
+using System.Xml;
 using FarPoint.Excel.EntityClassLibrary.DrawingVML;
 using FarPoint.Excel.EntityClassLibrary.Package;
 using FarPoint.Excel.EntityClassLibrary.SpreadsheetML;
@@ -324,6 +325,14 @@ namespace FarPoint.Excel
 
             worksheet.sheetViews = new CT_SheetViews();
             worksheet.sheetViews.sheetView = new CT_SheetView[] { GetSheetView(w, sheet, selected) };
+            bool isProtected = false;
+            if (w.ExcelGetProtect(sheet, ref isProtected) && isProtected)
+            {
+                XmlAttribute protect = new XmlDocument().CreateAttribute("sheet");
+                protect.Value = "1";
+                worksheet.sheetProtection = new CT_SheetProtection();
+                worksheet.sheetProtection.anyattr = new XmlAttribute[] { protect };
+            }
             worksheet.mergeCells = GetMergeCells(w, sheet);
             GetPrintSettings(w, sheet, worksheet);
             return worksheet;
