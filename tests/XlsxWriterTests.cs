@@ -80,6 +80,7 @@ public class XlsxWriterTests
         };
         book.Calls["ExcelGetRowColGridColor"] = a => (short) a[0] == 0 ? Color.Blue : Color.Empty;
         book.Calls["ExcelGetProtect"] = a => { a[1] = (short) a[0] == 0; return true; };
+        book.Calls["ExcelGetTopLeft"] = a => { a[1] = (short) a[0] == 1 ? 5 : 0; return true; };
         book.Calls["ExcelGetFrozen"] = a => { a[1] = (short) a[0] == 0 ? 1 : 0; return true; };
         book.Calls["ExcelGetSelectionList"] = a => { a[2] = new Point(1, 1); return true; };
         book.Calls["ExcelGetCustomNames"] = a => { ((Hashtable) a[0])["MyName"] = new object[] { (short) -1, "MyName", "=Data!$A$1" }; return true; };
@@ -187,6 +188,7 @@ public class XlsxWriterTests
         Assert.Equal(new object[] { (short) 0, 2, 3, 0, 1 }, read.Of("ExcelSetMergeCells").Single());
         Assert.Equal(140.0, (double) read.Of("ExcelSetColInfo").Single()[4]);
         Assert.Equal(1, (int) read.Of("ExcelSetPane").Single()[2]);
+        Assert.Contains(read.Of("ExcelSetTopLeft"), a => (short) a[0] == 1 && (int) a[1] == 5);
         Assert.Equal(new object[] { (short) 0, true }, read.Of("ExcelSetProtect").Single());
         Assert.Equal(Color.Blue.ToArgb(), ((Color) read.Of("ExcelSetRowColGridColor").Single()[1]).ToArgb());
         Assert.Equal("hello", read.Of("ExcelSetCellNote").Single()[4]);

@@ -335,6 +335,13 @@ namespace FarPoint.Excel
             }
             worksheet.mergeCells = GetMergeCells(w, sheet);
             GetPrintSettings(w, sheet, worksheet);
+            Color tabColor;
+            if (w.ExcelGetSheetTabColor(sheet, out tabColor) && !tabColor.IsEmpty)
+            {
+                if (worksheet.sheetPr == null)
+                    worksheet.sheetPr = new CT_SheetPr();
+                worksheet.sheetPr.tabColor = ExcelXMLHelpers.GetCT_ColorByColor(tabColor);
+            }
             return worksheet;
         }
 
@@ -404,6 +411,10 @@ namespace FarPoint.Excel
             float zoom = 1;
             if (w.ExcelGetZoom(sheet, ref zoom) && zoom > 0 && Math.Abs(zoom - 1) > 0.001)
                 view.zoomScale = (uint) Math.Round(zoom * 100);
+
+            int topRow = 0, leftColumn = 0;
+            if (w.ExcelGetTopLeft(sheet, ref topRow, ref leftColumn) && (topRow > 0 || leftColumn > 0))
+                view.topLeftCell = ExcelXMLHelpers.GetCellCoords(Math.Max(0, topRow), Math.Max(0, leftColumn));
 
             int frozenRows = 0, frozenColumns = 0, trailingRows = 0, trailingColumns = 0;
             w.ExcelGetFrozen(sheet, ref frozenRows, ref frozenColumns, ref trailingRows, ref trailingColumns);
