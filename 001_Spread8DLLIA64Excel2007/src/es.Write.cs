@@ -26,7 +26,7 @@ namespace FarPoint.Excel
         /// <summary>
         /// Writes the workbook of <paramref name="xmlWriter"/> to the file, or to <paramref name="stream"/> when there is
         /// no file name. With <see cref="ExcelSaveFlags.DocumentCaching"/> the parts of the package kept from the last
-        /// open that this writer does not make (theme, document properties, pictures) are written again.
+        /// open that this writer does not make (theme, document properties) are written again.
         /// </summary>
         public bool a(IExcelWrite xmlWriter, string fileName, Stream stream, ExcelSaveFlags saveFlags)
         {
