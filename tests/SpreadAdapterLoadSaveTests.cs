@@ -5,8 +5,6 @@ using System.Text;
 using FarPoint.Com.Excel;
 using Xunit;
 
-// Not compiled yet (Tests.csproj): SpreadAdapter waits for UTF8Class4.cs (ExcelFileHandler: es, ez) and Excel.cs (ExcelShape).
-// It passes against the stand-in when those are built.
 public class SpreadAdapterLoadSaveTests
 {
     const uint Red = 0x0000FF, Blue = 0xFF0000, Green = 0x008000, None = 0x8000000B;
