@@ -28,7 +28,7 @@ public class PriraLioStubTests
         try
         {
             var stub = new PriraLioStub();
-            Assert.True(stub.SaveExcelEx(fp, file, log, 0, null));
+            Assert.True(stub.SaveExcelEx(fp, file, log, 0, null), File.ReadAllText(log));
             Assert.Equal(1, stub.IsExcelFile(fp, file));
             Assert.Contains("Saving file: " + file, File.ReadAllText(log));
             using (var zip = new ZipFile(file))
