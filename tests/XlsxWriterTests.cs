@@ -176,7 +176,7 @@ public class XlsxWriterTests
         var zip = new MemoryStream();
         new es().a(TwoSheets().Writer, null, zip, ExcelSaveFlags.NoFlagsSet);
         var read = new Workbook(typeof(IExcelRead));
-        Assert.True(new es().a((IExcelRead) read.GetTransparentProxy(), null, zip, -1, new ArrayList(), false, ExcelOpenFlags.NoFlagsSet));
+        Assert.True(new es().a((IExcelRead) read.GetTransparentProxy(), null, zip, -1, null, false, ExcelOpenFlags.NoFlagsSet));
 
         Assert.Equal(new[] { "Data", "Hidden" }, read.Of("ExcelAddSheet").Select(a => (string) a[0]));
         Assert.Contains(read.Of("ExcelSetVisible"), a => (short) a[0] == 1 && !(bool) a[1]);

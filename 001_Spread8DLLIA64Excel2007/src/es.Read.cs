@@ -74,14 +74,13 @@ namespace FarPoint.Excel
                 if (targets[i] != -1)
                     read.Add(new KeyValuePair<short, CT_Sheet>((short) targets[i], workbook.sheets[i]));
             }
-            ReadWorkbookSettings(reader, workbook, targets);
-
-            // the sheets first, so that names and formulas can refer to any of them
+            // the sheets first, so that the settings, names and formulas can refer to any of them
             foreach (KeyValuePair<short, CT_Sheet> sheet in read)
             {
                 reader.ExcelAddSheet(sheet.Value.name, (byte) sheet.Value.state);
                 reader.ExcelSetVisible(sheet.Key, sheet.Value.state == ST_SheetState.visible);
             }
+            ReadWorkbookSettings(reader, workbook, targets);
             ReadDefinedNames(reader, workbook, targets);
             foreach (KeyValuePair<short, CT_Sheet> sheet in read)
             {
