@@ -3,9 +3,8 @@ using System.Collections.Generic;
 using System.Drawing;
 using FarPoint.Excel.EntityClassLibrary.DrawingML;
 
-namespace FarPoint.Excel
-{
-    internal partial class ChartEntry
+using FarPoint.Excel;
+    internal partial class bmf
     {
         public static string CurrentText = String.Empty;
         public static Font CurrentFont = null;
@@ -24,14 +23,14 @@ namespace FarPoint.Excel
                 {
                     bo = new BorderLine();
                     bo.Width = shapePro.ln.w / 12700f;
-                    bo.Style = FontStyle(shapePro.ln.prstDash);
+                    bo.Style = GetLineStyle(shapePro.ln.prstDash);
                     bo.LineColor = GetColorBySolidColorFillProperties(shapePro.ln.solidFill, styleDef);
                 }
                 else if (shapePro.ln != null && shapePro.ln.gradFill != null)
                 {
                     bo = new BorderLine();
                     bo.Width = shapePro.ln.w / 12700f;
-                    bo.Style = FontStyle(shapePro.ln.prstDash);
+                    bo.Style = GetLineStyle(shapePro.ln.prstDash);
                     Color color, backcolor;
                     GetColorByCT_GradientStop(shapePro.ln.gradFill.gsLst, styleDef, out color, out backcolor);
                     bo.LineColor = color;
@@ -93,7 +92,7 @@ namespace FarPoint.Excel
             }
         }
 
-        static private LineStyle FontStyle(CT_PresetLineDashProperties item)
+        static private LineStyle GetLineStyle(CT_PresetLineDashProperties item)
         {
             LineStyle fontstyle = LineStyle.Solid;
             if (item != null)
@@ -264,4 +263,3 @@ namespace FarPoint.Excel
             return @do.eok;
         }
     }
-}
