@@ -3,8 +3,11 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
+using System.Text;
+using FarPoint.Com.Excel;
 using FarPoint.Excel;
 using Xunit;
 
@@ -46,6 +49,45 @@ public class BiffReaderTests
         using (FileStream stream = File.OpenRead(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", file)))
             Assert.True(storage.c(stream));
         return storage.f(bm.t);
+    }
+
+    static string Cell(IntPtr hWnd, int col, int row, bool formula)
+    {
+        StringBuilder text = new StringBuilder(256);
+        if (formula)
+            SpreadDll.SSGetExcelFormula(hWnd, col, row, text);
+        else
+            SpreadDll.SSGetValue(hWnd, col, row, text);
+        return text.ToString();
+    }
+
+    [Fact]
+    public void PriraLioStubOpensAnXlsIntoTheControlAndAnRc4OneWithItsPasswordOnly()
+    {
+        IntPtr hWnd = new IntPtr(0x7101), fp = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(FPCONTROL)));
+        Marshal.StructureToPtr(new FPCONTROL { hWnd = hWnd }, fp, false);
+        string log = Path.GetTempFileName(), data = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data");
+        try
+        {
+            var stub = new PriraLioStub();
+            Assert.True(stub.OpenExcelEx(fp, Path.Combine(data, "reader.xls"), log, -1, -1, null), File.ReadAllText(log));
+            Assert.Equal(2, SpreadDll.SSGetSheetCount(hWnd));
+            SpreadDll.SSSetSheet(hWnd, 1);
+            Assert.Equal("hello", Cell(hWnd, 1, 2, false));
+            Assert.Equal("SUM(A1,Sheet2!A1)+ROUND(2.5,0)", Cell(hWnd, 2, 1, true));
+            Assert.Equal("EDATE(A4,1)", Cell(hWnd, 1, 8, true));
+
+            Assert.False(stub.OpenExcelEx(fp, Path.Combine(data, "rc4_pw.xls"), log, -1, -1, "wrong"));
+            Assert.Contains("password is incorrect", File.ReadAllText(log));
+            Assert.True(stub.OpenExcelEx(fp, Path.Combine(data, "rc4_pw.xls"), log, -1, -1, "pw"), File.ReadAllText(log));
+            SpreadDll.SSSetSheet(hWnd, 1);
+            Assert.Equal("secret", Cell(hWnd, 1, 1, false));
+        }
+        finally
+        {
+            File.Delete(log);
+            Marshal.FreeHGlobal(fp);
+        }
     }
 
     [Fact]
