@@ -147,11 +147,11 @@ namespace FarPoint.Excel
         {
             get
             {
-                return ColorTable.GetColor(this.micvText);
+                return gd.a(this.micvText);
             }
             set
             {
-                this.micvText = (short)ColorTable.GetPaletteIndex(value, 78);
+                this.micvText = (short)gd.a(value, 78);
             }
         }
 

@@ -58,8 +58,8 @@ namespace FarPoint.Excel
 
         public System.Drawing.Color icvLineColor
         {
-            get { return ColorIndices.toColor(_icv); }
-            set { _icv = (short)ColorIndices.fromColor(value, 77); }
+            get { return gd.a(_icv); }
+            set { _icv = (short)gd.a(value, 77); }
         }
         /// <summary>
         /// Reads the record from the	 stream

@@ -344,7 +344,7 @@ internal class SheetDrawingReader
                 options.GetProperty((OfficeArtFOPTEOPID) 511);
             if (lineFlags != null && lineFlags.Value == 524288)
             {
-                excelShape.LineColorStruct.SetColor(@do.eom);
+                excelShape.LineColorStruct.SetColor(Util.DEFAULT_EXCEL_BG);
                 excelShape.IsLinePropertiesSet = true;
             }
             else
@@ -390,7 +390,7 @@ internal class SheetDrawingReader
                 options.GetProperty((OfficeArtFOPTEOPID) 447);
             if (fillFlags != null && (fillFlags.Value & 0x10) == 0)
             {
-                excelShape.FillColorStruct.SetColor(@do.eom);
+                excelShape.FillColorStruct.SetColor(Util.DEFAULT_EXCEL_BG);
             }
             else
             {

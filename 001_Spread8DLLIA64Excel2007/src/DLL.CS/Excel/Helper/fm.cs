@@ -11,9 +11,9 @@ namespace FarPoint.Excel
     internal class ShapeDrawingWriter
     {
         private ExcelShape[] excelShapes = null;
-        private c4 owner;
+        private CommonDGContainers owner;
 
-        public ShapeDrawingWriter(c4 owner)
+        public ShapeDrawingWriter(CommonDGContainers owner)
         {
             this.owner = owner;
         }
@@ -25,15 +25,15 @@ namespace FarPoint.Excel
 
         public OfficeArtDgContainer CreateDrawingRecords(int dgCount, List<IBiff8Structure> records, List<IBiff8Structure> txoRecords, ISupportedProduct sheet)
         {
-            if (records == null) throw new ArgumentNullException(ErrorMessage.GetString("PriraLio.NullObjRecordListOrTxoRecordList"));
-            if (txoRecords == null) throw new ArgumentNullException(ErrorMessage.GetString("PriraLio.NullObjRecordListOrTxoRecordList"));
+            if (records == null) throw new ArgumentNullException(dy.a.GetString("PriraLio.NullObjRecordListOrTxoRecordList"));
+            if (txoRecords == null) throw new ArgumentNullException(dy.a.GetString("PriraLio.NullObjRecordListOrTxoRecordList"));
             if (excelShapes == null || excelShapes.Length == 0) return null;
 
             for (int i = 0; i < excelShapes.Length; i++)
             {
                 if (excelShapes[i].Image != null)
                 {
-                    excelShapes[i].BlipId = this.owner.a(excelShapes[i].Image) + 1;
+                    excelShapes[i].BlipId = this.owner.GetPictureIndex(excelShapes[i].Image) + 1;
                 }
             }
 
@@ -58,7 +58,7 @@ namespace FarPoint.Excel
 
         public static OfficeArtDgContainer CreateDgContainer(int dgCount, List<OfficeArtSpContainer> shapeContainers)
         {
-            if (shapeContainers == null) throw new ArgumentNullException(ErrorMessage.GetString("PriraLio.NullShapeContainerRecord"));
+            if (shapeContainers == null) throw new ArgumentNullException(dy.a.GetString("PriraLio.NullShapeContainerRecord"));
             
 
             OfficeArtDgContainer dgContainer = new OfficeArtDgContainer();
@@ -518,8 +518,8 @@ namespace FarPoint.Excel
             short ifnt = 0;
             bool bFont = false;
 
-            Font[] fonts = (Font[])this.owner.a().ToArray(typeof(Font));
-            Color[] colors = (Color[])this.owner.b().ToArray(typeof(Color));
+            Font[] fonts = (Font[])this.owner.Fonts.ToArray(typeof(Font));
+            Color[] colors = (Color[])this.owner.FontColors.ToArray(typeof(Color));
 
             for (int i = 0; i < fonts.Length; i++)
             {

@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Drawing;
-using FarPoint.ExcelIO;
-using FarPoint.ExcelIO.Excel2007;
 
 namespace FarPoint.Excel
 {
@@ -989,7 +987,7 @@ namespace FarPoint.Excel
         internal int Read(byte[] buffer, int offset)
         {
             frtHOld = new FrtHeaderOld();
-            offset = frtHOld.a(buffer, offset);
+            offset = frtHOld.ReadFromBuffer(buffer, offset);
             g1 id = new g1();
             offset = id.a(buffer, offset);
             

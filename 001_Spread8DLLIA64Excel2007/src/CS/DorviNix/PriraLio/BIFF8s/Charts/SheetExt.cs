@@ -40,12 +40,12 @@ namespace FarPoint.Excel
 				}
 				else
 				{
-					return FarPoint.Win.ExcelColorHelper.FromArgb(unusedRecord);
+					return gd.a(unusedRecord);
 				}
 			}
 			set
 			{
-				unusedRecord = FarPoint.Win.ExcelColorHelper.ToArgb(value,127);
+				unusedRecord = gd.a(value,127);
 			}
 		}
 		/// <summary>

@@ -26,6 +26,19 @@ namespace FarPoint.Excel
             set { this.imageReferenceList = value; }
         }
 
+        // The workbook's fonts and their colours, in font-table order: a shape's text run names its font by index
+        public ArrayList Fonts
+        {
+            get { return this.fonts; }
+            set { this.fonts = value; }
+        }
+
+        public ArrayList FontColors
+        {
+            get { return this.fontColors; }
+            set { this.fontColors = value; }
+        }
+
         public int ShapeIDMax
         {
             get { return this.shapeIDMax; }
@@ -42,6 +55,8 @@ namespace FarPoint.Excel
         private ArrayList imageReferences = new ArrayList();
         private ArrayList imageReferenceList;
         private ArrayList blipIndexes;
+        private ArrayList fonts = new ArrayList();
+        private ArrayList fontColors = new ArrayList();
         private int shapeIDMax;
         private int dgCount;
 
