@@ -1,3 +1,4 @@
+using FarPoint.Excel.EntityClassLibrary.DrawingML;
 using System.Xml.Serialization;
 
 namespace FarPoint.Excel.EntityClassLibrary.DrawingVML

@@ -1,3 +1,4 @@
+using FarPoint.Excel.EntityClassLibrary.DrawingML;
 using System.Xml.Serialization;
 using System.ComponentModel;
 using System.CodeDom.Compiler;

@@ -1,0 +1,15 @@
+using System;
+using System.Xml.Serialization;
+
+namespace FarPoint.Excel.EntityClassLibrary.DrawingVML
+{
+    [Serializable, XmlType(Namespace="http://schemas.openxmlformats.org/wordprocessingml/2006/main")]
+    public enum ST_CombineBrackets
+    {
+        none,
+        round,
+        square,
+        angle,
+        curly
+    }
+}
