@@ -1,0 +1,17 @@
+using System;
+using System.Xml.Serialization;
+
+namespace FarPoint.Excel.EntityClassLibrary.SpreadsheetML
+{
+    [Serializable, XmlType(Namespace="http://schemas.openxmlformats.org/spreadsheetml/2006/main")]
+    public enum ST_MdxSetOrder
+    {
+        u,
+        a,
+        d,
+        aa,
+        ad,
+        na,
+        nd
+    }
+}
