@@ -5,11 +5,10 @@ using System.Drawing.Imaging;
 using FarPoint.Excel.EntityClassLibrary.DrawingML;
 using A = FarPoint.Excel.EntityClassLibrary.DrawingML;
 
-namespace FarPoint.Excel
-{
+using FarPoint.Excel;
     internal partial class bmf
     {
-        private static void a(CT_SerAx A_0, cy A_1)
+        private static void a(CT_SerAx A_0, CellStyleInfo A_1)
         {
             if (A_0 != null)
             {
@@ -18,36 +17,36 @@ namespace FarPoint.Excel
                     CT_TickMark majorTickMark;
                     CT_TickMark minorTickMark;
                     CT_TickLblPos tickLblPos;
-                    a(A_1, out majorTickMark, out minorTickMark, out tickLblPos);
+                    GetTickMarks(A_1, out majorTickMark, out minorTickMark, out tickLblPos);
                     A_0.majorTickMark = majorTickMark;
                     A_0.minorTickMark = minorTickMark;
                     A_0.tickLblPos = tickLblPos;
-                    if (A_1.h() != null)
+                    if (A_1.GetLeftBorder() != null)
                     {
                         A_0.spPr = new CT_ShapeProperties();
-                        a(A_1.h(), A_0.spPr);
+                        ApplyLineFormat(A_1.GetLeftBorder(), A_0.spPr);
                     }
-                    if (A_1.a() != null && A_1.a().a())
+                    if (A_1.GetTopBorder() != null && A_1.GetTopBorder().GetVisible())
                     {
                         A_0.majorGridlines = new CT_ChartLines();
-                        if (A_1.a().c() != null)
+                        if (A_1.GetTopBorder().GetBorderLine() != null)
                         {
                             A_0.majorGridlines.spPr = new CT_ShapeProperties();
-                            a(A_1.a(), A_0.majorGridlines.spPr);
+                            ApplyLineFormat(A_1.GetTopBorder(), A_0.majorGridlines.spPr);
                         }
                     }
-                    if (A_1.l() != null && A_1.l().a())
+                    if (A_1.GetBottomBorder() != null && A_1.GetBottomBorder().GetVisible())
                     {
                         A_0.minorGridlines = new CT_ChartLines();
-                        if (A_1.l().c() != null)
+                        if (A_1.GetBottomBorder().GetBorderLine() != null)
                         {
                             A_0.minorGridlines.spPr = new CT_ShapeProperties();
-                            a(A_1.l(), A_0.minorGridlines.spPr);
+                            ApplyLineFormat(A_1.GetBottomBorder(), A_0.minorGridlines.spPr);
                         }
                     }
-                    if (A_1.g() != null)
+                    if (A_1.GetFont() != null)
                     {
-                        A_0.txPr = a(A_1.g(), A_1.b(), A_1.c(), A_1.k());
+                        A_0.txPr = CreateTextBody(A_1.GetFont(), A_1.GetForeColor(), A_1.GetTextVerticalType(), A_1.GetTextIndent());
                     }
                 }
             }
@@ -137,7 +136,7 @@ namespace FarPoint.Excel
                     A_0.ExcelGetLegendFont(A_2, A_3, out legendFont, out clrText);
                     if (legendFont != null)
                     {
-                        A_1.txPr = a(true);
+                        A_1.txPr = CreateTitleTextBody(true);
                         a(A_1.txPr, string.Empty, legendFont, clrText);
                     }
 
@@ -171,7 +170,7 @@ namespace FarPoint.Excel
                 {
                     List<string> list = new List<string>();
                     list.Add(A_2);
-                    A_0.strCache = c(list);
+                    A_0.strCache = CreateStringData(list);
                 }
             }
         }
@@ -415,10 +414,10 @@ namespace FarPoint.Excel
             return ST_PresetLineDashVal.dash;
         }
 
-        public static bool a(IExcelRead A_0, PartItem A_1, Int16 A_2, int A_3, string A_4, bool A_5, string A_6, Object A_7, CT_OfficeStyleSheet A_8, bi A_9, Rectangle A_10)
+        public static bool a(IExcelRead A_0, m A_1, Int16 A_2, int A_3, string A_4, bool A_5, string A_6, Object A_7, CT_OfficeStyleSheet A_8, bi A_9, Rectangle A_10)
         {
             bool pbRM = false;
-            if (A_0 == null || A_1 == null)
+            if (A_0 == null || A_1 == null || A_0.ExcelChartReader == null)
                 return false;
             CT_ChartSpace ctChartSpace = A_9.b<CT_ChartSpace>(A_1.PartName);
             if (ctChartSpace != null)
@@ -426,13 +425,13 @@ namespace FarPoint.Excel
                 CT_Chart ctChart = ctChartSpace.chart;
                 if (ctChart != null)
                 {
-                    m = a(ctChart.plotArea);
-                    if (m != null && m.Count > 0)
+                    PlotAreaTypes = GetPlotAreaTypes(ctChart.plotArea);
+                    if (PlotAreaTypes != null && PlotAreaTypes.Count > 0)
                     {
                         pbRM = true;
                         PlotAreaType plotAreaType = PlotAreaType.YPlotArea;
-                        plotAreaType = m[0];
-                        if (m.Count > 1)
+                        plotAreaType = PlotAreaTypes[0];
+                        if (PlotAreaTypes.Count > 1)
                             A_0.ExcelChartReader.AddImportChartWaring(true, A_4, A_2, A_3);
                         bool pbRM2 = b(A_7);
                         A_0.ExcelChartReader.ExcelAddChart(A_2, A_3, A_4, pbRM2);
@@ -445,29 +444,29 @@ namespace FarPoint.Excel
                         a(A_0.ExcelChartReader, A_2, A_3, ctChartSpace.spPr, A_8, flag);
                         CT_TextBody ctTextBody = ctChartSpace.txPr;
                         FontStyle fs;
-                        bmf.k = a(A_0, ctTextBody, A_8, 10f, out fs);
-                        bmf.l = a(ctTextBody, A_8);
-                        if (bmf.k == null)
-                            c(A_8);
+                        bmf.CurrentFont = GetTextBodyFont(A_0, ctTextBody, A_8, 10f, out fs);
+                        bmf.CurrentColor = GetTextBodyColor(ctTextBody, A_8);
+                        if (bmf.CurrentFont == null)
+                            UpdateDefaultFont(A_8);
 
                         bmf.ero = "Chart Title";
                         bmf.erp = string.Empty;
                         bmf.i = "Axis Title";
                         SeriesType seriesType;
                         a(A_0.ExcelChartReader, A_8, ctChart, A_2, A_3, plotAreaType, out seriesType);
-                        a(A_0.ExcelChartReader, ctChart.view3D, A_2, A_3, seriesType);
-                        b(A_0.ExcelChartReader, A_8, ctChart.floor, A_2, A_3);
-                        a(A_0.ExcelChartReader, A_8, ctChart, ctChart.plotArea, A_2, A_3);
-                        a(A_0.ExcelChartReader, A_8, ctChart.sideWall, A_2, A_3);
-                        a(A_0.ExcelChartReader, A_8, ctChart.title, A_2, A_3);
-                        a(A_0.ExcelChartReader, A_8, ctChart.legend, A_2, A_3);
+                        Write3DView(A_0.ExcelChartReader, ctChart.view3D, A_2, A_3, seriesType);
+                        WriteFloor(A_0.ExcelChartReader, A_8, ctChart.floor, A_2, A_3);
+                        WriteBackWall(A_0.ExcelChartReader, A_8, ctChart, ctChart.plotArea, A_2, A_3);
+                        WriteSideWall(A_0.ExcelChartReader, A_8, ctChart.sideWall, A_2, A_3);
+                        ReadChartTitle(A_0.ExcelChartReader, A_8, ctChart.title, A_2, A_3);
+                        ReadLegend(A_0.ExcelChartReader, A_8, ctChart.legend, A_2, A_3);
                         a(A_0.ExcelChartReader, A_2, A_3, ctChart.plotVisOnly, ctChart.dispBlanksAs);
                         if (ctChartSpace.userShapes != null)
                         {
-                            PartItem userShapesPart = A_1.GetById(ctChartSpace.userShapes.id);
+                            m userShapesPart = A_1.GetById(ctChartSpace.userShapes.id);
                             if (userShapesPart != null)
                             {
-                                c5.a(A_0, A_8, A_2, A_3, userShapesPart, A_9, A_10);
+                                ChartShapeReader.ReadCharts(A_0, A_8, A_2, A_3, userShapesPart, A_9, A_10);
                             }
                         }
                     }
@@ -502,7 +501,7 @@ namespace FarPoint.Excel
                 if (A_3 != null)
                 {
                     Pattern pattern;
-                    a(A_3, A_4, out pattern);
+                    ReadPattern(A_3, A_4, out pattern);
                     if (pattern.Border != null)
                     {
                         A_0.ExcelSetChartBorder(A_1, A_2, pattern.Border, false, A_5);
@@ -578,14 +577,14 @@ namespace FarPoint.Excel
                 bool xReverse;
                 bool yReverse;
                 List<SeriesCache> listSeries;
-                a(A_0, ctPlotArea.Items, A_1, A_3, A_4, axisIDToNewPXLGroup, axisIDToNewExcelGroup, A_5, out xReverse, out yReverse, out A_6, out listSeries);
+                ReadPlotAreaSeries(A_0, ctPlotArea.Items, A_1, A_3, A_4, axisIDToNewPXLGroup, axisIDToNewExcelGroup, A_5, out xReverse, out yReverse, out A_6, out listSeries);
                 if (listSeries != null && listSeries.Count > 0)
                 {
                     result = true;
                     PointF ptfPos;
                     SizeF stfSize;
-                    a(ctPlotArea.layout, out ptfPos, out stfSize);
-                    a(A_2, ref stfSize, ref ptfPos);
+                    ReadManualLayout(ctPlotArea.layout, out ptfPos, out stfSize);
+                    GetDefaultPlotBounds(A_2, ref stfSize, ref ptfPos);
                     A_0.ExcelSetPlotAreaLayout(A_3, A_4, ptfPos, stfSize, xReverse, yReverse, A_5);
                     int gapWidth;
                     int yAxisId;
@@ -599,7 +598,7 @@ namespace FarPoint.Excel
                     {
                         if (yAxisId != -1 && seriesCache.YAxisID == yAxisId)
                         {
-                            a(axisIDToNewExcelGroup, axisIDToNewPXLGroup, yAxisId, gapWidth, seriesCache);
+                            RemapAxisIds(axisIDToNewExcelGroup, axisIDToNewPXLGroup, yAxisId, gapWidth, seriesCache);
                         }
                         else
                         {
@@ -615,4 +614,3 @@ namespace FarPoint.Excel
             return result;
         }
     }
-}

@@ -5,8 +5,7 @@ using System.Drawing;
 using FarPoint.Excel;
 using FarPoint.Excel.EntityClassLibrary.DrawingML;
 
-namespace FarPoint.Excel
-{
+
 	internal partial class bmf
 	{
 /// <summary>
@@ -64,8 +63,8 @@ if (chart == null || chart.SupportCrossAxis())
                                 CT_TextBody body = items[i] as CT_TextBody;
                                 if (body.bodyPr != null)
                                 {
-                                    series.LabelTextDirection = ExcelXMLHelpers.a(body.bodyPr.vert);
-                                    series.LabelTextRotationAngle = body.bodyPr.rot / ExcelXMLHelpers.caj;
+                                    series.LabelTextDirection = ExcelXMLHelpers.ConvertST_TextVerticalTypeToTextVerticalType(body.bodyPr.vert);
+                                    series.LabelTextRotationAngle = body.bodyPr.rot / ExcelXMLHelpers.EXCEL_ANGLE_MULTIPLE;
                                 }
                             }
                             else if (items[i] is CT_NumFmt)
@@ -128,7 +127,7 @@ if (chart == null || chart.SupportCrossAxis())
 			pattern = null;
 			if (dataPoint.spPr != null)
 			{
-				bmf.a(dataPoint.spPr, styleSheet, out pattern);
+				bmf.ReadPattern(dataPoint.spPr, styleSheet, out pattern);
 			}
 			else if (dataPoint.marker != null && pattern == null)
 			{
@@ -194,7 +193,7 @@ if (chart == null || chart.SupportCrossAxis())
 				BorderLine borderLine;
 			bool useDefaultStyle;
 			FillInfo fillInfo;
-			bmf.a(marker.spPr, styleSheet, out borderLine, out useDefaultStyle, out fillInfo);
+			bmf.AnalyzeShapePropertiesFormat(marker.spPr, styleSheet, out borderLine, out useDefaultStyle, out fillInfo);
 				pattern.MarkerBorder = borderLine;
 				pattern.MarkerFill = fillInfo;
 			}
@@ -360,7 +359,7 @@ isNumberPattern = true;
 					else if (obj is CT_SerAx)
 					{
 						CT_SerAx cTSerAx = obj as CT_SerAx;
-						bmf.a(cTSerAx, styleSheet, out seriesAxis, out seriesTitle);
+						bmf.ReadSeriesAxis(cTSerAx, styleSheet, out seriesAxis, out seriesTitle);
 					}
 					}
 					foreach (dj current in list5)
@@ -388,15 +387,15 @@ isNumberPattern = true;
 							firstAxis.f(firstAxis.k() || secondAxis.k());
 							if (secondAxis.l() != null && firstAxis.l() != null)
 							{
-								firstAxis.l().d(firstAxis.l().n() || secondAxis.l().n());
+								firstAxis.l().SetLocked(firstAxis.l().GetLocked() || secondAxis.l().GetLocked());
 							}
 						}
-						bmf.a(reader, chartId, chartIndex, key, firstAxis);
+						bmf.WriteCategoryAxis(reader, chartId, chartIndex, key, firstAxis);
 						}
 						else if (axis is bs)
 						{
 							bs numericAxis = axis as bs;
-						bmf.a(reader, chartId, chartIndex, numericAxis, key, AxisType.CategoryAxis, j);
+						bmf.WriteValueAxis(reader, chartId, chartIndex, numericAxis, key, AxisType.CategoryAxis, j);
 						if (j == 1 && numericAxis.k())
 						{
 							secondaryCategoryAxis = numericAxis.t();
@@ -406,7 +405,7 @@ isNumberPattern = true;
 					for (int k = 0; k < list4.Count; k++)
 					{
 						c ds = list4[k];
-						bmf.a(reader, key, AxisType.CategoryAxis, chartId, chartIndex, k, ds);
+						bmf.WriteAxisTitle(reader, key, AxisType.CategoryAxis, chartId, chartIndex, k, ds);
 					}
 					for (int l = 0; l < list5.Count; l++)
 					{
@@ -434,7 +433,7 @@ isNumberPattern = true;
 									}
 								}
 							}
-							bmf.a(reader, chartId, chartIndex, numericAxis2, key, AxisType.ValueAxis, l);
+							bmf.WriteValueAxis(reader, chartId, chartIndex, numericAxis2, key, AxisType.ValueAxis, l);
 							if (l == 1)
 							{
 								secondaryValueAxisId = axis2.a();
@@ -444,12 +443,12 @@ isNumberPattern = true;
 					for (int num2 = 0; num2 < list6.Count; num2++)
 					{
 						c dt = list6[num2];
-						bmf.a(reader, key, AxisType.ValueAxis, chartId, chartIndex, num2, dt);
+						bmf.WriteAxisTitle(reader, key, AxisType.ValueAxis, chartId, chartIndex, num2, dt);
 					}
-					bmf.a(reader, chartId, chartIndex, seriesAxis, key, AxisType.SeriesAxis, 0);
+					bmf.WriteSeriesAxis(reader, chartId, chartIndex, seriesAxis, key, AxisType.SeriesAxis, 0);
 					if (seriesTitle != null)
 					{
-						bmf.a(reader, key, AxisType.SeriesAxis, chartId, chartIndex, 0, seriesTitle);
+						bmf.WriteAxisTitle(reader, key, AxisType.SeriesAxis, chartId, chartIndex, 0, seriesTitle);
 					}
 				}
 			}
@@ -466,27 +465,27 @@ isNumberPattern = true;
 					title = new c();
 					title.b(bmf.i);
 					FontStyle fontStyle;
-					bmf.a(catAx.title, styleSheet, title, 10f, out fontStyle);
+					bmf.ReadTitle(catAx.title, styleSheet, title, 10f, out fontStyle);
 					if (title.j() == null)
 					{
-						if (bmf.k != null)
+						if (bmf.CurrentFont != null)
 						{
-							title.a((fontStyle == FontStyle.Regular) ? bmf.k : bmf.a(bmf.k.Name, bmf.k.Size, fontStyle));
+							title.a((fontStyle == FontStyle.Regular) ? bmf.CurrentFont : bmf.CreateFont(bmf.CurrentFont.Name, bmf.CurrentFont.Size, fontStyle));
 						}
 						else
 						{
-							title.a(bmf.a(bmf.j, 10f, fontStyle));
+							title.a(bmf.CreateFont(bmf.CurrentText, 10f, fontStyle));
 						}
 					}
 					if (title.ejk() == Color.Empty)
 					{
-						title.a(bmf.l);
+						title.a(bmf.CurrentColor);
 					}
 				}
 				axis = new dp();
 				axis.a((catAx.axId != null) ? ((int)catAx.axId.val) : -1);
 				axis.b((catAx.crossAx != null) ? ((int)catAx.crossAx.val) : -1);
-				axis.a(new cy());
+				axis.a(new CellStyleInfo());
 				if (catAx.delete != null && catAx.delete.val)
 				{
 					axis.f(false);
@@ -499,7 +498,7 @@ isNumberPattern = true;
 					axis.d(num);
 					axis.a(p);
 				}
-				bmf.a(catAx.scaling, axis);
+				bmf.ApplyScaling(catAx.scaling, axis);
 				bmf.a(catAx.auto, axis);
 				bmf.a(catAx.lblOffset, axis);
 				bmf.a(catAx.numFmt, axis);
@@ -516,38 +515,38 @@ isNumberPattern = true;
 				}
 				if (catAx.majorTickMark == null)
 				{
-					axis.l().c(true);
+					axis.l().SetWrap(true);
 				}
 				else
 				{
-					axis.l().c(bmf.a(catAx.majorTickMark));
+					axis.l().SetWrap(bmf.HasTickMark(catAx.majorTickMark));
 				}
-				axis.l().b(bmf.a(catAx.minorTickMark));
-				axis.l().d(bmf.a(catAx.tickLblPos));
-				axis.l().d(bmf.a(catAx.spPr, styleSheet));
+				axis.l().SetShrinkToFit(bmf.HasTickMark(catAx.minorTickMark));
+				axis.l().SetLocked(bmf.AreTickLabelsVisible(catAx.tickLblPos));
+				axis.l().SetLeftBorder(bmf.ReadLine(catAx.spPr, styleSheet));
 				if (catAx.majorGridlines != null)
 				{
 					if (catAx.majorGridlines.spPr != null)
 					{
-						axis.l().c(bmf.a(catAx.majorGridlines.spPr, styleSheet));
+						axis.l().SetTopBorder(bmf.ReadLine(catAx.majorGridlines.spPr, styleSheet));
 					}
 					else
 					{
-						axis.l().c(new c8(true));
+						axis.l().SetTopBorder(new BorderInfo(true));
 					}
 				}
 				if (catAx.minorGridlines != null)
 				{
 					if (catAx.minorGridlines.spPr != null)
 					{
-						axis.l().a(bmf.a(catAx.minorGridlines.spPr, styleSheet));
+						axis.l().SetBottomBorder(bmf.ReadLine(catAx.minorGridlines.spPr, styleSheet));
 					}
 					else
 					{
-						axis.l().a(new c8(true));
+						axis.l().SetBottomBorder(new BorderInfo(true));
 					}
 				}
-				bmf.a(catAx.txPr, catAx.spPr, styleSheet, axis.l());
+				bmf.ApplyTextAndFill(catAx.txPr, catAx.spPr, styleSheet, axis.l());
 			}
 		}
 
@@ -580,7 +579,7 @@ isNumberPattern = true;
 			{
 				if (axis != null)
 				{
-					axis.b(gd.a(numFmt.formatCode));
+					axis.b(BuiltInNumberFormat.GetId(numFmt.formatCode));
 					axis.a(numFmt.formatCode);
 				}
 			}
@@ -635,28 +634,28 @@ isNumberPattern = true;
 					title = new c();
 					title.b(bmf.i);
 					FontStyle fontStyle;
-					bmf.a(dateAx.title, styleSheet, title, 10f, out fontStyle);
+					bmf.ReadTitle(dateAx.title, styleSheet, title, 10f, out fontStyle);
 					if (title.j() == null)
 					{
-						if (bmf.k != null)
+						if (bmf.CurrentFont != null)
 						{
-							title.a((fontStyle == FontStyle.Regular) ? bmf.k : bmf.a(bmf.k.Name, bmf.k.Size, fontStyle));
+							title.a((fontStyle == FontStyle.Regular) ? bmf.CurrentFont : bmf.CreateFont(bmf.CurrentFont.Name, bmf.CurrentFont.Size, fontStyle));
 						}
 						else
 						{
-							title.a(bmf.a(bmf.j, 10f, fontStyle));
+							title.a(bmf.CreateFont(bmf.CurrentText, 10f, fontStyle));
 						}
 					}
 					if (title.ejk() == Color.Empty)
 					{
-						title.a(bmf.l);
+						title.a(bmf.CurrentColor);
 					}
 				}
 				axis = new dp();
 				axis.i(true);
 				axis.a((dateAx.axId != null) ? ((int)dateAx.axId.val) : -1);
 				axis.b((dateAx.crossAx != null) ? ((int)dateAx.crossAx.val) : -1);
-				axis.a(new cy());
+				axis.a(new CellStyleInfo());
 				if (dateAx.delete != null && dateAx.delete.val)
 				{
 					axis.f(false);
@@ -676,39 +675,39 @@ isNumberPattern = true;
 				bmf.a(dateAx.auto, axis);
 				if (dateAx.baseTimeUnit == null || (dateAx.baseTimeUnit != null && dateAx.baseTimeUnit.val == ST_TimeUnit.days))
 				{
-					bmf.a(dateAx.scaling, axis);
+					bmf.ApplyScaling(dateAx.scaling, axis);
 				}
 				bmf.a(dateAx.lblOffset, axis);
 				bmf.a(dateAx.numFmt, axis);
 				axis.f(1.0);
 				axis.g(true);
-				axis.l().c(bmf.a(dateAx.majorTickMark));
-				axis.l().b(bmf.a(dateAx.minorTickMark));
-				axis.l().d(bmf.a(dateAx.tickLblPos));
-				axis.l().d(bmf.a(dateAx.spPr, styleSheet));
+				axis.l().SetWrap(bmf.HasTickMark(dateAx.majorTickMark));
+				axis.l().SetShrinkToFit(bmf.HasTickMark(dateAx.minorTickMark));
+				axis.l().SetLocked(bmf.AreTickLabelsVisible(dateAx.tickLblPos));
+				axis.l().SetLeftBorder(bmf.ReadLine(dateAx.spPr, styleSheet));
 				if (dateAx.majorGridlines != null)
 				{
 					if (dateAx.majorGridlines.spPr != null)
 					{
-						axis.l().c(bmf.a(dateAx.majorGridlines.spPr, styleSheet));
+						axis.l().SetTopBorder(bmf.ReadLine(dateAx.majorGridlines.spPr, styleSheet));
 					}
 					else
 					{
-						axis.l().c(new c8(true));
+						axis.l().SetTopBorder(new BorderInfo(true));
 					}
 				}
 				if (dateAx.minorGridlines != null)
 				{
 					if (dateAx.minorGridlines.spPr != null)
 					{
-						axis.l().a(bmf.a(dateAx.minorGridlines.spPr, styleSheet));
+						axis.l().SetBottomBorder(bmf.ReadLine(dateAx.minorGridlines.spPr, styleSheet));
 					}
 					else
 					{
-						axis.l().a(new c8(true));
+						axis.l().SetBottomBorder(new BorderInfo(true));
 					}
 				}
-				bmf.a(dateAx.txPr, dateAx.spPr, styleSheet, axis.l());
+				bmf.ApplyTextAndFill(dateAx.txPr, dateAx.spPr, styleSheet, axis.l());
 			}
 		}
 
@@ -723,22 +722,22 @@ isNumberPattern = true;
 					title = new c();
 					title.b(bmf.i);
 					FontStyle fontStyle;
-					bmf.a(valAx.title, styleSheet, title, 10f, out fontStyle);
+					bmf.ReadTitle(valAx.title, styleSheet, title, 10f, out fontStyle);
 					if (title.j() == null)
 					{
-						if (bmf.k != null)
+						if (bmf.CurrentFont != null)
 						{
-							title.a((fontStyle == FontStyle.Regular) ? bmf.k : bmf.a(bmf.k.Name, bmf.k.Size, fontStyle));
+							title.a((fontStyle == FontStyle.Regular) ? bmf.CurrentFont : bmf.CreateFont(bmf.CurrentFont.Name, bmf.CurrentFont.Size, fontStyle));
 						}
 						else
 						{
-							title.a(bmf.a(bmf.j, 10f, fontStyle));
+							title.a(bmf.CreateFont(bmf.CurrentText, 10f, fontStyle));
 						}
 					}
 				Color color = title.ejk();
 				if (color == Color.Empty)
 				{
-						title.a(bmf.l);
+						title.a(bmf.CurrentColor);
 					}
 				}
 				axis = new bs();
@@ -756,49 +755,49 @@ isNumberPattern = true;
 					axis.c(num);
 					axis.a(p);
 				}
-				axis.a(new cy());
-				bmf.a(valAx.scaling, axis);
+				axis.a(new CellStyleInfo());
+				bmf.ApplyScaling(valAx.scaling, axis);
 				bmf.a(valAx.majorUnit, valAx.minorUnit, axis);
-				bmf.a(valAx.dispUnits, axis);
+				bmf.ApplyDisplayUnits(valAx.dispUnits, axis);
 				bmf.a(valAx.numFmt, axis);
 				if (valAx.majorTickMark != null)
 				{
-					axis.n().c(bmf.a(valAx.majorTickMark));
+					axis.n().SetWrap(bmf.HasTickMark(valAx.majorTickMark));
 				}
 				else
 				{
-					axis.n().c(true);
+					axis.n().SetWrap(true);
 				}
-				axis.n().b(bmf.a(valAx.minorTickMark));
-				axis.n().d(bmf.a(valAx.tickLblPos));
+				axis.n().SetShrinkToFit(bmf.HasTickMark(valAx.minorTickMark));
+				axis.n().SetLocked(bmf.AreTickLabelsVisible(valAx.tickLblPos));
 				if (valAx.crossBetween != null)
 				{
 					axis.c(valAx.crossBetween.val != ST_CrossBetween.midCat);
 				}
-				axis.n().d(bmf.a(valAx.spPr, styleSheet));
+				axis.n().SetLeftBorder(bmf.ReadLine(valAx.spPr, styleSheet));
 				if (valAx.majorGridlines != null)
 				{
 					if (valAx.majorGridlines.spPr != null)
 					{
-						axis.n().c(bmf.a(valAx.majorGridlines.spPr, styleSheet));
+						axis.n().SetTopBorder(bmf.ReadLine(valAx.majorGridlines.spPr, styleSheet));
 					}
 					else
 					{
-						axis.n().c(new c8(true));
+						axis.n().SetTopBorder(new BorderInfo(true));
 					}
 				}
 				if (valAx.minorGridlines != null)
 				{
 					if (valAx.minorGridlines.spPr != null)
 					{
-						axis.n().a(bmf.a(valAx.minorGridlines.spPr, styleSheet));
+						axis.n().SetBottomBorder(bmf.ReadLine(valAx.minorGridlines.spPr, styleSheet));
 					}
 					else
 					{
-						axis.n().a(new c8(true));
+						axis.n().SetBottomBorder(new BorderInfo(true));
 					}
 				}
-				bmf.a(valAx.txPr, valAx.spPr, styleSheet, axis.n());
+				bmf.ApplyTextAndFill(valAx.txPr, valAx.spPr, styleSheet, axis.n());
 			}
 		}
 
@@ -816,4 +815,3 @@ isNumberPattern = true;
 			}
 		}
 	}
-}

@@ -10,9 +10,9 @@ internal partial class bmf
     {
         CT_TextBody ct_TextBody = new CT_TextBody();
         ct_TextBody.bodyPr = new CT_TextBodyProperties();
-        ct_TextBody.bodyPr.rot = rotation * ExcelXMLHelpers.caj;
-        ct_TextBody.bodyPr.vert = ExcelXMLHelpers.a(verticalType);
-        ExcelXMLHelpers.a(ct_TextBody.bodyPr);
+        ct_TextBody.bodyPr.rot = rotation * ExcelXMLHelpers.EXCEL_ANGLE_MULTIPLE;
+        ct_TextBody.bodyPr.vert = ExcelXMLHelpers.ConvertTextVerticalTypeToST_TextVerticalType(verticalType);
+        ExcelXMLHelpers.ConvertST_TextVerticalTypeToRot(ct_TextBody.bodyPr);
         ct_TextBody.lstStyle = new CT_TextListStyle();
         ct_TextBody.p = new CT_TextParagraph[]
         {
@@ -36,7 +36,7 @@ internal partial class bmf
                 {
                     bs axis = key as bs;
                     CT_ValAx ct_ValAx = new CT_ValAx();
-                    ct_ValAx.axId = a(axis.t(), true);
+                    ct_ValAx.axId = CreateAxisId(axis.t(), true);
                     bool isCrossBetween = axis.p();
                     if (chart != null && !chart.SupportCrossAxis())
                     {
@@ -46,7 +46,7 @@ internal partial class bmf
                     a(ct_ValAx, axis.n());
                     if (value != null)
                     {
-                        ct_ValAx.title = a(chart, value, true);
+                        ct_ValAx.title = CreateTitle(chart, value, true);
                     }
                     ct_ValAx.delete = new CT_Boolean();
                     ct_ValAx.delete.val = !key.b();
@@ -102,7 +102,7 @@ internal partial class bmf
             {
                 valueAxis.axPos.val = ST_AxPos.t;
             }
-            valueAxis.crossAx = a(axis.t(), true);
+            valueAxis.crossAx = CreateAxisId(axis.t(), true);
         }
         else if (axisType == AxisType.ValueAxis)
         {
@@ -118,7 +118,7 @@ internal partial class bmf
             {
                 valueAxis.axPos.val = ST_AxPos.r;
             }
-            valueAxis.crossAx = a(axis.t(), false);
+            valueAxis.crossAx = CreateAxisId(axis.t(), false);
         }
         switch (axis.r())
         {
@@ -207,43 +207,43 @@ internal partial class bmf
         return dispUnits;
     }
 
-    private static void a(CT_ValAx valueAxis, cy format)
+    private static void a(CT_ValAx valueAxis, CellStyleInfo format)
     {
         if (format != null)
         {
             CT_TickMark majorTickMark;
             CT_TickMark minorTickMark;
             CT_TickLblPos tickLblPos;
-            a(format, out majorTickMark, out minorTickMark, out tickLblPos);
+            GetTickMarks(format, out majorTickMark, out minorTickMark, out tickLblPos);
             valueAxis.majorTickMark = majorTickMark;
             valueAxis.minorTickMark = minorTickMark;
             valueAxis.tickLblPos = tickLblPos;
-            if (format.h() != null)
+            if (format.GetLeftBorder() != null)
             {
                 valueAxis.spPr = new CT_ShapeProperties();
-                a(format.h(), valueAxis.spPr);
+                ApplyLineFormat(format.GetLeftBorder(), valueAxis.spPr);
             }
-            if (format.a() != null && format.a().a())
+            if (format.GetTopBorder() != null && format.GetTopBorder().GetVisible())
             {
                 valueAxis.majorGridlines = new CT_ChartLines();
-                if (format.a().c() != null)
+                if (format.GetTopBorder().GetBorderLine() != null)
                 {
                     valueAxis.majorGridlines.spPr = new CT_ShapeProperties();
-                    a(format.a(), valueAxis.majorGridlines.spPr);
+                    ApplyLineFormat(format.GetTopBorder(), valueAxis.majorGridlines.spPr);
                 }
             }
-            if (format.l() != null && format.l().a())
+            if (format.GetBottomBorder() != null && format.GetBottomBorder().GetVisible())
             {
                 valueAxis.minorGridlines = new CT_ChartLines();
-                if (format.l().c() != null)
+                if (format.GetBottomBorder().GetBorderLine() != null)
                 {
                     valueAxis.minorGridlines.spPr = new CT_ShapeProperties();
-                    a(format.l(), valueAxis.minorGridlines.spPr);
+                    ApplyLineFormat(format.GetBottomBorder(), valueAxis.minorGridlines.spPr);
                 }
             }
-            if (format.g() != null)
+            if (format.GetFont() != null)
             {
-                valueAxis.txPr = a(format.g(), format.b(), format.c(), format.k());
+                valueAxis.txPr = CreateTextBody(format.GetFont(), format.GetForeColor(), format.GetTextVerticalType(), format.GetTextIndent());
             }
         }
     }
@@ -317,23 +317,23 @@ internal partial class bmf
         return result;
     }
 
-    private static cy d(IExcelChartWriter writer, PlotAreaType plotAreaType, AxisType axisType, short sheetIndex, int chartIndex, int axisIndex)
+    private static CellStyleInfo d(IExcelChartWriter writer, PlotAreaType plotAreaType, AxisType axisType, short sheetIndex, int chartIndex, int axisIndex)
     {
-        cy result = null;
+        CellStyleInfo result = null;
         if (writer != null)
         {
             if (plotAreaType == PlotAreaType.PiePlotArea)
             {
                 return result;
             }
-            result = new cy();
+            result = new CellStyleInfo();
             bool tickSetting1;
             bool tickSetting2;
             bool tickSetting3;
             writer.ExcelGetAxisTick(sheetIndex, chartIndex, plotAreaType, axisType, axisIndex, out tickSetting1, out tickSetting2, out tickSetting3);
-            result.c(tickSetting1);
-            result.b(tickSetting2);
-            result.d(tickSetting3);
+            result.SetWrap(tickSetting1);
+            result.SetShrinkToFit(tickSetting2);
+            result.SetLocked(tickSetting3);
             Color foreColor;
             Font font;
             TextVerticalType textVerticalType = TextVerticalType.horz;
@@ -346,58 +346,58 @@ internal partial class bmf
             {
                 writer.ExcelGetAxisLabel(sheetIndex, chartIndex, plotAreaType, axisType, axisIndex, out font, out foreColor);
             }
-            result.a(font);
-            result.a(foreColor);
-            result.a(textVerticalType);
-            result.a(a(rotation, textVerticalType));
-            result.d(a(writer, plotAreaType, axisType, sheetIndex, chartIndex, axisIndex));
-            result.c(b(writer, plotAreaType, axisType, sheetIndex, chartIndex, axisIndex));
-            result.a(c(writer, plotAreaType, axisType, sheetIndex, chartIndex, axisIndex));
+            result.SetFont(font);
+            result.SetForeColor(foreColor);
+            result.SetTextVerticalType(textVerticalType);
+            result.SetTextIndent(NormalizeRotation(rotation, textVerticalType));
+            result.SetLeftBorder(a(writer, plotAreaType, axisType, sheetIndex, chartIndex, axisIndex));
+            result.SetTopBorder(b(writer, plotAreaType, axisType, sheetIndex, chartIndex, axisIndex));
+            result.SetBottomBorder(c(writer, plotAreaType, axisType, sheetIndex, chartIndex, axisIndex));
         }
         return result;
     }
 
-    private static c8 c(IExcelChartWriter writer, PlotAreaType plotAreaType, AxisType axisType, short sheetIndex, int chartIndex, int axisIndex)
+    private static BorderInfo c(IExcelChartWriter writer, PlotAreaType plotAreaType, AxisType axisType, short sheetIndex, int chartIndex, int axisIndex)
     {
-        c8 result = null;
+        BorderInfo result = null;
         if (writer != null)
         {
-            result = new c8();
+            result = new BorderInfo();
             BorderLine borderLine;
             bool visible;
             writer.ExcelGetAxisMinorGridLine(sheetIndex, chartIndex, plotAreaType, axisType, axisIndex, out borderLine, out visible);
-            result.a(visible);
-            result.a(borderLine);
+            result.SetVisible(visible);
+            result.SetBorderLine(borderLine);
         }
         return result;
     }
 
-    private static c8 b(IExcelChartWriter writer, PlotAreaType plotAreaType, AxisType axisType, short sheetIndex, int chartIndex, int axisIndex)
+    private static BorderInfo b(IExcelChartWriter writer, PlotAreaType plotAreaType, AxisType axisType, short sheetIndex, int chartIndex, int axisIndex)
     {
-        c8 result = null;
+        BorderInfo result = null;
         if (writer != null)
         {
-            result = new c8();
+            result = new BorderInfo();
             BorderLine borderLine;
             bool visible;
             writer.ExcelGetAxisMajorGridLine(sheetIndex, chartIndex, plotAreaType, axisType, axisIndex, out borderLine, out visible);
-            result.a(visible);
-            result.a(borderLine);
+            result.SetVisible(visible);
+            result.SetBorderLine(borderLine);
         }
         return result;
     }
 
-    private static c8 a(IExcelChartWriter writer, PlotAreaType plotAreaType, AxisType axisType, short sheetIndex, int chartIndex, int axisIndex)
+    private static BorderInfo a(IExcelChartWriter writer, PlotAreaType plotAreaType, AxisType axisType, short sheetIndex, int chartIndex, int axisIndex)
     {
-        c8 result = null;
+        BorderInfo result = null;
         if (writer != null)
         {
-            result = new c8();
+            result = new BorderInfo();
             BorderLine borderLine;
             bool visible;
             writer.ExcelGetAxisLine(sheetIndex, chartIndex, plotAreaType, axisType, axisIndex, out borderLine, out visible);
-            result.a(visible);
-            result.a(borderLine);
+            result.SetVisible(visible);
+            result.SetBorderLine(borderLine);
         }
         return result;
     }
@@ -435,7 +435,7 @@ internal partial class bmf
                 title.a(font);
                 title.a(color);
                 title.a(textVerticalType);
-                title.a(a(rotation, textVerticalType));
+                title.a(NormalizeRotation(rotation, textVerticalType));
                 if (x != 0f && y != 0f)
                 {
                     title.a(new ap());
@@ -570,7 +570,7 @@ internal partial class bmf
 
     private static object a(IExcelChartWriter writer, short sheetIndex, int chartIndex, SeriesType seriesType)
     {
-        PlotAreaType plotAreaType = c();
+        PlotAreaType plotAreaType = GetPlotAreaType();
         ah seriesAxis = a(writer, sheetIndex, chartIndex, 0, plotAreaType, seriesType);
         c seriesAxisTitle = a(writer, sheetIndex, chartIndex, AxisType.SeriesAxis, 0);
         if (seriesAxis != null)
@@ -593,7 +593,7 @@ internal partial class bmf
                 ct_Crosses.val = ST_Crosses.autoZero;
             }
             ct_SerAx.Item = ct_Crosses;
-            ct_SerAx.crossAx = a(0, true);
+            ct_SerAx.crossAx = CreateAxisId(0, true);
             ct_SerAx.tickMarkSkip = new CT_Skip();
             if (!seriesAxis.t() && seriesAxis.e() >= 1.0)
             {
@@ -616,7 +616,7 @@ internal partial class bmf
             a(ct_SerAx, seriesAxis.k());
             if (seriesAxisTitle != null)
             {
-                ct_SerAx.title = a(writer as IExcelChart, seriesAxisTitle, false);
+                ct_SerAx.title = CreateTitle(writer as IExcelChart, seriesAxisTitle, false);
             }
             ct_SerAx.delete = new CT_Boolean();
             ct_SerAx.delete.val = !seriesAxis.j();
