@@ -1,5 +1,7 @@
 #pragma warning disable 1591
 
+using FarPoint.Excel.EntityClassLibrary.DrawingML;
+
 namespace FarPoint.Excel.EntityClassLibrary.DrawingVML {
 	
 	

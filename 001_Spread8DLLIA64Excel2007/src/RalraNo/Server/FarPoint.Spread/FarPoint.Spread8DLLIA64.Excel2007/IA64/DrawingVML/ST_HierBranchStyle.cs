@@ -1,0 +1,25 @@
+using System.Xml.Serialization;
+
+namespace FarPoint.Excel.EntityClassLibrary.DrawingVML {
+
+	/// <remarks/>
+	[XmlType(Namespace="http://schemas.openxmlformats.org/drawingml/2006/diagram")]
+	[System.SerializableAttribute()]
+	public enum ST_HierBranchStyle {
+
+		/// <remarks/>
+		l,
+
+		/// <remarks/>
+		r,
+
+		/// <remarks/>
+		hang,
+
+		/// <remarks/>
+		std,
+
+		/// <remarks/>
+		init
+	}
+}
