@@ -6,9 +6,11 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using FarPoint.Excel.EntityClassLibrary.Package;
+using System.Runtime.InteropServices;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
 using System.Xml.Linq;
+using FarPoint.Com.Excel;
 using FarPoint.Excel;
 using GrapeCity.Office.Package;
 using Xunit;
@@ -195,25 +197,75 @@ public class XlsxWriterTests
         Assert.Contains("MyName", ((ArrayList) read.Of("ExcelSetCustomNames").Single()[1]).Cast<string>());
     }
 
-    [Fact]
-    public void LibreOfficeOpensTheFileWithTheSameValues()
+    static string Text(Action<StringBuilder> get)
     {
+        var text = new StringBuilder(256);
+        get(text);
+        return text.ToString();
+    }
+
+    [Fact]
+    public void StandInControlSavedAsXlsxOpensInASecondControlAndInLibreOffice()
+    {
+        IntPtr source = new IntPtr(0x6101), target = new IntPtr(0x6102);
+        IntPtr fpSource = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(FPCONTROL))), fpTarget = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(FPCONTROL)));
+        Marshal.StructureToPtr(new FPCONTROL { hWnd = source }, fpSource, false);
+        Marshal.StructureToPtr(new FPCONTROL { hWnd = target }, fpTarget, false);
+        SpreadDll.SSSetSheetCount(source, 2);
+        SpreadDll.SSSetSheetName(source, 1, "Data");
+        SpreadDll.SSSetSheetName(source, 2, "Other");
+        SpreadDll.SSSetSheet(source, 1);
+        SpreadDll.SSSetValue(source, 1, 1, "Hello");
+        SpreadDll.SSSetValue(source, 2, 1, "world");
+        SpreadDll.SSSetFormula(source, 3, 1, "A1&B1", false);
+        var font = new LOGFONT();
+        using (var bold = new Font("DejaVu Sans", 10, FontStyle.Bold))
+            bold.ToLogFont(font);
+        SpreadDll.SSSetLogFont(source, 2, 1, new FPLOGFONT(font));
+        SpreadDll.SSSetColWidthInPixels(source, 1, 150);
+        SpreadDll.SSSetRowHeightInPixels(source, 2, 40);
+        SpreadDll.SSSetFreeze(source, 0, 1);
+        SpreadDll.SSAddCellSpan(source, 1, 3, 2, 1);
+        SpreadDll.SSSetCustomName(source, "MyName", "Data!$A$1");
+        SpreadDll.SSSetSheet(source, 2);
+        SpreadDll.SSSetValue(source, 1, 1, "two");
+        SpreadDll.SSSetSheet(source, 1);
         var dir = Path.Combine(Path.GetTempPath(), "xlsxw" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(dir);
+        string file = Path.Combine(dir, "book.xlsx"), log = Path.Combine(dir, "log.txt");
         try
         {
-            var file = Path.Combine(dir, "book.xlsx");
-            Assert.True(new es().a(TwoSheets().Writer, file, null, ExcelSaveFlags.NoFlagsSet));
+            var stub = new PriraLioStub();
+            Assert.True(stub.SaveExcelEx(fpSource, file, log, 0, null), File.ReadAllText(log));
+            Assert.True(stub.OpenExcelEx(fpTarget, file, log, -1, -1, null), File.ReadAllText(log));
+
+            Assert.Equal("Other", Text(t => SpreadDll.SSGetSheetName(target, 2, t, 64)));
+            SpreadDll.SSSetSheet(target, 1);
+            Assert.Equal("Hello", Text(t => SpreadDll.SSGetValue(target, 1, 1, t)));
+            Assert.Equal("A1&B1", Text(t => SpreadDll.SSGetExcelFormula(target, 3, 1, t)));
+            Assert.Equal("Data!$A$1", Text(t => SpreadDll.SSGetCustomName(target, "MyName", t, 64)));
+            var read = new FPLOGFONT();
+            NativeMethods.GetObject(new HandleRef(null, SpreadDll.SSGetDirectFont(target, 2, 1)), Marshal.SizeOf(read), read);
+            Assert.Equal(700, read.lfWeight);
+            int width = 0, height = 0, frozenColumns = 0, frozenRows = 0, col = 0, row = 0, columns = 0, rows = 0;
+            SpreadDll.SSGetColWidthInPixels(target, 1, ref width);
+            SpreadDll.SSGetRowHeightInPixels(target, 2, ref height);
+            SpreadDll.SSGetFreeze(target, ref frozenColumns, ref frozenRows);
+            SpreadDll.SSGetCellSpan(target, 1, 3, ref col, ref row, ref columns, ref rows);
+            Assert.Equal(new[] { 150, 40, 0, 1, 2, 1 }, new[] { width, height, frozenColumns, frozenRows, columns, rows });
+
             var info = new System.Diagnostics.ProcessStartInfo("soffice", "-env:UserInstallation=file://" + dir + "/profile --headless --convert-to csv --outdir " + dir + " " + file)
                 { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
             using (var process = System.Diagnostics.Process.Start(info))
                 Assert.True(process.WaitForExit(180000));
             // the formula is computed on open
-            Assert.Equal(new[] { "1.5,te\u0001xt,3", "TRUE,," }, File.ReadAllLines(Path.Combine(dir, "book.csv")));
+            Assert.Equal(new[] { "Hello,world,Helloworld" }, File.ReadAllLines(Path.Combine(dir, "book.csv")));
         }
         finally
         {
             Directory.Delete(dir, true);
+            Marshal.FreeHGlobal(fpSource);
+            Marshal.FreeHGlobal(fpTarget);
         }
     }
 }
