@@ -101,8 +101,13 @@ namespace FarPoint.Excel
             return Ref(rowFirst, colFirst, offsets, baseRow, baseCol) + ":" + Ref(rowLast, colLast, offsets, baseRow, baseCol);
         }
 
+        /// <summary>A sheet name as a formula writes it: in quotes unless it is letters, digits, _ and . not starting with a digit.</summary>
         private static string SheetName(string name)
         {
+            if (name.Length == 0 || char.IsDigit(name[0]))
+            {
+                return "'" + name + "'";
+            }
             foreach (char c in name)
             {
                 if (!char.IsLetterOrDigit(c) && c != '_' && c != '.')
@@ -141,8 +146,8 @@ namespace FarPoint.Excel
             {
                 return null;
             }
-            Lbl name = names[index - 1];
-            return name.Builtin && name.Name.Length == 1 && name.Name[0] < builtinNames.Length ? builtinNames[name.Name[0]] : name.Name;
+            string name = names[index - 1].Name.Text;
+            return names[index - 1].fBuiltin && name.Length == 1 && name[0] < builtinNames.Length ? builtinNames[name[0]] : name;
         }
 
         private static string Number(double value)
@@ -156,6 +161,10 @@ namespace FarPoint.Excel
         /// </summary>
         private string Formula(byte[] data, int offset, int cce, int row, int col, bool offsets)
         {
+            if (offset + cce > data.Length)
+            {
+                return null;
+            }
             BinaryReader r = new BinaryReader(new MemoryStream(data, offset, data.Length - offset));
             BinaryReader extra = new BinaryReader(new MemoryStream(data, offset + cce, data.Length - offset - cce));
             Stack<string> stack = new Stack<string>();
@@ -247,7 +256,7 @@ namespace FarPoint.Excel
                             {
                                 argc = name == null ? -1 : FixedArgs(name);
                             }
-                            if (argc < 0 || (tab != 255 && string.IsNullOrEmpty(name)))
+                            if (argc < 0 || (tab != 255 && string.IsNullOrEmpty(name)) || (tab == 255 && argc == 0))
                             {
                                 return null;
                             }
