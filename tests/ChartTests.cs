@@ -1,24 +1,27 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
+using System.Text;
+using FarPoint.Com.Excel;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
 using FarPoint.Excel;
 using FarPoint.Excel.EntityClassLibrary.DrawingML;
-using GrapeCity.Office.Package;
 using Xunit;
 
 // tests/data/chart.xlsx: made with LibreOffice (soffice --convert-to xlsx) from a sheet with A1:B3 = Apples 3, Pears 5, Plums 2,
 // a column chart "Fruit" of B1:B3 by A1:A3 and an 8x8 picture "Pic".
 public class ChartTests
 {
-    const string Rel = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/";
 
     // The library's caller: an IExcelRead and an IExcelChartReader that answer true and keep each call made on them.
     class Recorder<T> : RealProxy
     {
         public readonly List<IMethodCallMessage> Calls = new List<IMethodCallMessage>();
         public object ChartReader;
+        public short ChartCount;
         public System.Action<string, object[]> OnCall = (name, args) => { };
         public Recorder() : base(typeof(T)) { }
         public T Proxy { get { return (T) GetTransparentProxy(); } }
@@ -33,30 +36,21 @@ public class ChartTests
                 args[p.Position] = System.Activator.CreateInstance(p.ParameterType.GetElementType());
             OnCall(call.MethodName, args);
             var type = method.ReturnType;
-            object result = call.MethodName.StartsWith("get_ExcelChart") ? ChartReader
+            object result = call.MethodName == "ExcelGetChartCount" ? ChartCount : call.MethodName.StartsWith("get_ExcelChart") ? ChartReader
                 : type == typeof(bool) ? true : type.IsValueType && type != typeof(void) ? System.Activator.CreateInstance(type) : null;
             return new ReturnMessage(result, args, args.Length, call.LogicalCallContext, call);
         }
     }
 
-    static m DrawingPart(out bi package)
-    {
-        package = new bi(bne.Load(File.OpenRead(Path.Combine("data", "chart.xlsx"))));
-        return PackageRelationships.ReadRelationships(package).GetFirstByContentType(Rel + "officeDocument")
-            .GetFirstByContentType(Rel + "worksheet").GetFirstByContentType(Rel + "drawing");
-    }
-
     [Theory]
     [InlineData(true)]
     [InlineData(false)] // the adapter hands in no chart reader: the chart is skipped, the picture still read
-    public void DrawingPartHandsPictureAndChartToTheReader(bool withChartReader)
+    public void EsHandsPictureAndChartOfTheDrawingPartToTheReader(bool withChartReader)
     {
-        bi package;
-        var drawingPart = DrawingPart(out package);
         var chart = new Recorder<IExcelChartReader>();
         var reader = new Recorder<IExcelRead> { ChartReader = withChartReader ? chart.Proxy : null };
 
-        Assert.True(DrawingPartHelper.ReadDrawing(reader.Proxy, null, 0, drawingPart, package, ExcelOpenFlags.NoFlagsSet));
+        Assert.True(new es().a(reader.Proxy, Path.Combine("data", "chart.xlsx"), null, -1, null, false, ExcelOpenFlags.NoFlagsSet));
 
         var shapes = reader.Args("ExcelSetShapes");
         Assert.Equal(2, ((CT_Drawing1) shapes[2]).twoCellAnchor.Length);
@@ -80,8 +74,8 @@ public class ChartTests
         Assert.Equal(new object[] { AxisType.CategoryAxis, 0, true, false, false }, chart.Args("ExcelSetAxisTick").Skip(3));
     }
 
-    [Fact]
-    public void ChartOfTheWriterBecomesAChartSpace()
+    // A chart writer with one chart: "Fruit", a clustered column chart of B1:B3 by A1:A3, in the anchor given.
+    static Recorder<IExcelChartWriter> ChartWriter(CT_TwoCellAnchor anchor)
     {
         var series = new SeriesCache { SeriesType = SeriesType.ClusteredBar, SeriesName = "Fruit", ValueFormula = "Sheet1!$B$1:$B$3",
             ValueList = new List<double> { 3, 5, 2 }, CategotyFormula = "Sheet1!$A$1:$A$3", CategoryValueList = new List<string> { "Apples", "Pears", "Plums" } };
@@ -89,13 +83,102 @@ public class ChartTests
         {
             if (name == "ExcelGetSeries") ((List<SeriesCache>) args[3]).Add(series);
             if (name == "ExcelGetPlotAreaTypes") args[2] = new List<PlotAreaType> { PlotAreaType.YPlotArea };
-        } };
-        var writer = new Recorder<IExcelWrite> { ChartReader = chart.Proxy };
+            if (name == "ExcelGetChartAnchor") { args[2] = "Fruit"; args[3] = anchor; }
+        }, ChartCount = 1 };
+        return chart;
+    }
+
+    [Fact]
+    public void ChartOfTheWriterBecomesAChartSpace()
+    {
+        var writer = new Recorder<IExcelWrite> { ChartReader = ChartWriter(null).Proxy };
 
         var bar = bmf.b(writer.Proxy, 0, 0).chart.plotArea.Items.OfType<CT_BarChart>().Single();
         Assert.Equal(ST_BarGrouping.clustered, bar.grouping.val);
         Assert.Equal("Sheet1!$B$1:$B$3", ((CT_NumRef) bar.ser.Single().val.Item).f);
         Assert.Equal(new[] { "3", "5", "2" }, ((CT_NumRef) bar.ser[0].val.Item).numCache.pt.Select(p => p.v));
         Assert.Equal("Sheet1!$A$1:$A$3", ((CT_StrRef) bar.ser[0].cat.Item).f);
+    }
+
+    // An adapter that takes shapes: it keeps the drawing es hands it and gives its pictures back when saving, with the
+    // charts of a chart writer.
+    class ShapeAdapter : FarPoint.Com.Excel.Excel, IExcelXml, IExcelBiffWrite
+    {
+        public CT_Drawing1 Drawing;
+        public List<Blip> Blips;
+        public IExcelChartWriter ChartWriter;
+        IExcelChartWriter IExcelBiffWrite.ExcelChartWriter { get { return ChartWriter; } }
+        public ShapeAdapter(IntPtr hWnd) : base(new FPCONTROL { hWnd = hWnd }) { }
+        bool IExcelXml.ExcelSetShapes(short sheet, CT_OfficeStyleSheet themes, CT_Drawing1 drawing, List<Blip> blips) { Drawing = drawing; Blips = blips; return true; }
+        bool IExcelXml.ExcelGetShapes(short sheet, List<CT_AbsoluteAnchor> absolute, List<CT_OneCellAnchor> oneCell, List<CT_TwoCellAnchor> twoCell, List<Blip> blips)
+        {
+            twoCell.AddRange(Drawing.twoCellAnchor.Where(a => a.Item is CT_Picture1));
+            blips.AddRange(Blips);
+            return true;
+        }
+    }
+
+    static string Value(IntPtr hWnd, int col, int row)
+    {
+        var text = new StringBuilder(256);
+        SpreadDll.SSGetValue(hWnd, col, row, text);
+        return text.ToString();
+    }
+
+    [Fact]
+    public void ChartWorkbookOpensThroughEsIntoTheControlAndSavesAgainWithItsPicture()
+    {
+        IntPtr control = new IntPtr(0x6301);
+        var dir = Path.Combine(Path.GetTempPath(), "chart" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(dir);
+        string file = Path.Combine(dir, "saved.xlsx");
+        try
+        {
+            var adapter = new ShapeAdapter(control) { Context = new Context(file, 0, false, -1, -1, null, null) };
+            Assert.True(new es().a(adapter, Path.Combine("data", "chart.xlsx"), null, -1, null, false, ExcelOpenFlags.NoFlagsSet));
+            Assert.Equal(new[] { "Apples", "3", "Plums", "2" }, new[] { Value(control, 1, 1), Value(control, 2, 1), Value(control, 1, 3), Value(control, 2, 3) });
+            Assert.Equal("image1.png", adapter.Blips.Single().Name); // the chart's frame comes too; its chart is skipped (no chart reader)
+            Assert.Equal(2, adapter.Drawing.twoCellAnchor.Length);
+
+            var frame = adapter.Drawing.twoCellAnchor.Single(a => a.Item is CT_GraphicalObjectFrame);
+            var saver = new ShapeAdapter(control) { Context = new Context(file, 0, true, -1, -1, null, null), Drawing = adapter.Drawing, Blips = adapter.Blips,
+                ChartWriter = ChartWriter(frame).Proxy };
+            saver.Load();
+            Assert.True(new es().a(saver, file, null, ExcelSaveFlags.UseOOXMLFormat));
+            var chart = new Recorder<IExcelChartReader>();
+            var reread = new Recorder<IExcelRead> { ChartReader = chart.Proxy };
+            Assert.True(new es().a(reread.Proxy, file, null, -1, null, false, ExcelOpenFlags.NoFlagsSet));
+            Assert.Equal(SeriesType.ClusteredBar, ((SeriesCache) chart.Args("ExcelSetSeires")[3]).SeriesType); // the chart's frame refers to its part
+            var picture = (CT_Picture1) ((CT_Drawing1) reread.Args("ExcelSetShapes")[2]).twoCellAnchor.Single(a => a.Item is CT_Picture1).Item;
+            var blip = ((List<Blip>) reread.Args("ExcelSetShapes")[3]).Single();
+            Assert.Contains(":embed=\"" + blip.Id + "\"", string.Concat(picture.any.Select(e => e.OuterXml)));
+            Assert.Equal(0x89, blip.Stream.ReadByte());
+
+            if (!File.Exists("/usr/bin/soffice"))
+                return;
+            var info = new System.Diagnostics.ProcessStartInfo("soffice", "-env:UserInstallation=file://" + dir + "/profile --headless --convert-to csv --outdir " + dir + " " + file)
+                { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
+            using (var process = System.Diagnostics.Process.Start(info))
+                Assert.True(process.WaitForExit(180000));
+            Assert.Equal(new[] { "Apples,3", "Pears,5", "Plums,2" }, File.ReadAllLines(Path.Combine(dir, "saved.csv")));
+        }
+        finally
+        {
+            //KEEP Directory.Delete(dir, true);
+        }
+    }
+
+    [Fact]
+    public void TextWithAControlCharacterRoundTrips()
+    {
+        IntPtr source = new IntPtr(0x6302), target = new IntPtr(0x6303);
+        SpreadDll.SSSetValue(source, 1, 1, "a\u0001b_x0041_");
+        var stream = new MemoryStream();
+        var from = new FarPoint.Com.Excel.Excel(new FPCONTROL { hWnd = source }) { Context = new Context("a.xlsx", 0, true, -1, -1, null, null) };
+        from.Load();
+        Assert.True(new es().a(from, null, stream, ExcelSaveFlags.UseOOXMLFormat));
+        var to = new FarPoint.Com.Excel.Excel(new FPCONTROL { hWnd = target }) { Context = new Context("a.xlsx", 0, false, -1, -1, null, null) };
+        Assert.True(new es().a(to, null, stream, -1, null, false, ExcelOpenFlags.NoFlagsSet));
+        Assert.Equal("a\u0001b_x0041_", Value(target, 1, 1));
     }
 }

@@ -36,12 +36,15 @@ namespace FarPoint.Excel
             m workbookItem = PackageRelationships.ReadRelationships(this.parts).GetByPartName(workbookPart);
             if (workbook == null || workbook.sheets == null || workbookItem == null)
                 return false;
-            // the worksheets (chart sheets and the like are left out, as the BIFF reader does)
+            // the worksheets; the chart sheets too when the whole workbook is read by a reader with a chart reader, which
+            // places their charts (without one they hold nothing to read and are left out, as the BIFF reader does; one
+            // sheet read, or a list of names, counts the worksheets only); the other kinds are left out.
+            bool chartSheets = sheetNames == null && excelSheetIndex == -1 && reader != null && reader.ExcelChartReader != null;
             var worksheets = new List<CT_Sheet>();
             foreach (CT_Sheet sheet in workbook.sheets)
             {
                 m sheetItem = workbookItem.d(sheet.id);
-                if (sheetItem != null && sheetItem.ContentType == RelationshipBase + "worksheet")
+                if (sheetItem != null && (sheetItem.ContentType == RelationshipBase + "worksheet" || (chartSheets && sheetItem.ContentType == RelationshipBase + "chartsheet")))
                     worksheets.Add(sheet);
             }
             if (sheetNames != null)
@@ -56,9 +59,10 @@ namespace FarPoint.Excel
 
             reader.ExcelXML();
             DML.CT_OfficeStyleSheet theme = this.Part<DML.CT_OfficeStyleSheet>(workbookItem, "theme");
+            CT_Stylesheet styles = null;
             if (!dataOnly)
             {
-                CT_Stylesheet styles = this.Part<CT_Stylesheet>(workbookItem, "styles");
+                styles = this.Part<CT_Stylesheet>(workbookItem, "styles");
                 if (styles != null)
                     ExcelXMLIO.GetExcelXMLStyle(reader, styles, theme);
             }
@@ -85,6 +89,15 @@ namespace FarPoint.Excel
             foreach (KeyValuePair<short, CT_Sheet> sheet in read)
             {
                 m sheetItem = workbookItem.d(sheet.Value.id);
+                if (sheetItem.ContentType == RelationshipBase + "chartsheet")
+                {
+                    CT_Chartsheet chartsheet = this.parts.b<CT_Chartsheet>(sheetItem.PartName);
+                    bool selected = false;
+                    if (!dataOnly)
+                        ChartsheetXmlReader.ReadChartsheet(reader, chartsheet, styles, theme, sheet.Key, sheetItem, ref selected, openFlags);
+                    ChartsheetXmlReader.ReadChartsheetDrawing(reader, chartsheet, theme, sheet.Key, sheetItem, this.parts, openFlags);
+                    continue;
+                }
                 CT_Worksheet worksheet = this.parts.b<CT_Worksheet>(sheetItem.PartName);
                 if (worksheet == null)
                     continue;
@@ -188,6 +201,10 @@ namespace FarPoint.Excel
             if (IsProtected(worksheet.sheetProtection))
                 reader.ExcelSetProtect(sheet, true);
             this.ReadComments(reader, sheet, worksheet, sheetItem, theme, openFlags);
+            // pictures and shapes to the reader's ExcelSetShapes, charts to its chart reader
+            m drawingPart = worksheet.drawing == null ? null : sheetItem.d(worksheet.drawing.id);
+            if (drawingPart != null)
+                DrawingPartHelper.ReadDrawing(reader, theme, sheet, drawingPart, this.parts, openFlags);
         }
 
         /// <summary>The rows and columns the sheet uses: its dimension, widened to every cell and merge in it.</summary>
@@ -393,16 +410,16 @@ namespace FarPoint.Excel
                     int index;
                     if (sharedStrings != null && sharedStrings.si != null && int.TryParse(cell.v, NumberStyles.Integer, CultureInfo.InvariantCulture, out index)
                         && index >= 0 && index < sharedStrings.si.Length)
-                        return RichText(sharedStrings.si[index]);
+                        return ExcelXMLHelpers.RemoveEscapedUnicodeChar(RichText(sharedStrings.si[index]));
                     return cell.v;
                 case ST_CellType.inlineStr:
-                    return cell.@is == null ? null : RichText(cell.@is);
+                    return cell.@is == null ? null : ExcelXMLHelpers.RemoveEscapedUnicodeChar(RichText(cell.@is));
                 case ST_CellType.b:
                     return cell.v == null ? null : (object) (cell.v == "1" || string.Equals(cell.v, "true", StringComparison.OrdinalIgnoreCase));
                 case ST_CellType.e:
                     return errors != null ? errors.GetErrorValue(cell.v) : cell.v;
                 case ST_CellType.str:
-                    return cell.v;
+                    return cell.v == null ? null : ExcelXMLHelpers.RemoveEscapedUnicodeChar(cell.v);
                 default:
                     double number;
                     if (string.IsNullOrEmpty(cell.v))

@@ -9,6 +9,7 @@ using System.Xml;
 using FarPoint.Excel.EntityClassLibrary.DrawingVML;
 using FarPoint.Excel.EntityClassLibrary.Package;
 using FarPoint.Excel.EntityClassLibrary.SpreadsheetML;
+using DML = FarPoint.Excel.EntityClassLibrary.DrawingML;
 using go = GrapeCity.Office.Package;
 
 namespace FarPoint.Excel
@@ -88,6 +89,7 @@ namespace FarPoint.Excel
             List<CT_DefinedName> names = new List<CT_DefinedName>();
             bool noFormulas = (saveFlags & ExcelSaveFlags.NoFormulas) == ExcelSaveFlags.NoFormulas;
             bool hasFormulas = false;
+            int images = 0, charts = 0;
             for (short sheet = 0; sheet < sheetCount; sheet++)
             {
                 bool hidden = false;
@@ -130,6 +132,7 @@ namespace FarPoint.Excel
                     if (defaults.Find(d => d.Extension == "vml") == null)
                         defaults.Add(new CT_Default() { Extension = "vml", ContentType = ContentTypeBase + "vmlDrawing" });
                 }
+                AddDrawing(xmlWriter, sheet, number, worksheet, sheetPart, target, defaults, overrides, ref images, ref charts);
                 target.a(sheetPart.PartName, ExcelXMLHelpers.CreateStreamFromObject(worksheet, typeof(CT_Worksheet)));
             }
             workbook.sheets = sheets.ToArray();
@@ -183,6 +186,67 @@ namespace FarPoint.Excel
             else
                 target.Save(stream);
             return true;
+        }
+
+        /// <summary>
+        /// The sheet's drawing part: the pictures and shapes of the writer (<see cref="IExcelXml.ExcelGetShapes"/>), each
+        /// picture under the relationship id its anchor embeds, and the charts of its chart writer as chart parts, each
+        /// frame referring to its part. Nothing when the sheet has neither.
+        /// </summary>
+        private static void AddDrawing(IExcelWrite w, short sheet, int number, CT_Worksheet worksheet, m sheetPart, go.bne target, List<CT_Default> defaults, List<CT_Override> overrides, ref int images, ref int charts)
+        {
+            List<Blip> blips = new List<Blip>();
+            List<BlipChart> blipCharts = new List<BlipChart>();
+            DML.CT_Drawing1 drawing = DrawingPartHelper.BuildDrawing(w, sheet, blips, blipCharts);
+            if (drawing == null)
+                return;
+            string drawingName = "\\xl\\drawings\\drawing" + number + ".xml";
+            m drawingPart = new m(drawingName, RelationshipBase + "drawing");
+            worksheet.drawing = new CT_Drawing() { id = sheetPart.Add(drawingPart) };
+            overrides.Add(new CT_Override() { PartName = drawingName.Replace('\\', '/'), ContentType = ContentTypeBase + "drawing+xml" });
+            foreach (Blip blip in blips)
+            {
+                string extension = Path.GetExtension(blip.Name ?? string.Empty).TrimStart('.').ToLowerInvariant();
+                if (extension.Length == 0)
+                    extension = "png";
+                string imageName = "\\xl\\media\\image" + (++images) + "." + extension;
+                drawingPart.Parts[blip.Id] = new m(imageName, RelationshipBase + "image");
+                target.a(imageName, blip.Stream);
+                if (defaults.Find(d => d.Extension == extension) == null)
+                    defaults.Add(new CT_Default() { Extension = extension, ContentType = ImageContentType(extension) });
+            }
+            foreach (BlipChart chart in blipCharts)
+            {
+                string chartName = "\\xl\\charts\\chart" + (++charts) + ".xml";
+                string id = drawingPart.Add(new m(chartName, RelationshipBase + "chart"));
+                if (chart.GraphicalObject != null)
+                {
+                    // <c:chart r:id="..."/> (ECMA-376 Part 1, 21.2.2.27)
+                    XmlElement reference = new XmlDocument().CreateElement("c", "chart", "http://schemas.openxmlformats.org/drawingml/2006/chart");
+                    reference.SetAttribute("id", "http://schemas.openxmlformats.org/officeDocument/2006/relationships", id);
+                    chart.GraphicalObject.graphicData.Any = new XmlElement[] { reference };
+                }
+                target.a(chartName, ExcelXMLHelpers.CreateStreamFromObject(chart.ChartSpace, typeof(DML.CT_ChartSpace)));
+                overrides.Add(new CT_Override() { PartName = chartName.Replace('\\', '/'), ContentType = ContentTypeBase + "drawingml.chart+xml" });
+            }
+            target.a(drawingName, ExcelXMLHelpers.CreateStreamFromObject(drawing, typeof(DML.CT_Drawing1)));
+        }
+
+        /// <summary>The content type of a picture by its file extension.</summary>
+        private static string ImageContentType(string extension)
+        {
+            switch (extension)
+            {
+                case "jpg":
+                    return "image/jpeg";
+                case "tif":
+                    return "image/tiff";
+                case "emf":
+                case "wmf":
+                    return "image/x-" + extension;
+                default:
+                    return "image/" + extension;
+            }
         }
 
         /// <summary>
