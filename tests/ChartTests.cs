@@ -74,6 +74,15 @@ public class ChartTests
         Assert.Equal(new object[] { AxisType.CategoryAxis, 0, true, false, false }, chart.Args("ExcelSetAxisTick").Skip(3));
     }
 
+    [Fact]
+    public void ChartSheetIsASheetOnlyForAReaderWithAChartReader()
+    {
+        var withCharts = new Recorder<IExcelRead> { ChartReader = new Recorder<IExcelChartReader>().Proxy };
+        Assert.True(new es().a(withCharts.Proxy, Path.Combine("data", "book.xlsx"), null, -1, null, false, ExcelOpenFlags.NoFlagsSet));
+        Assert.Equal(new[] { "Data", "Chart", "Second", "Hidden" }, withCharts.Calls.Where(c => c.MethodName == "ExcelAddSheet").Select(c => c.Args[0]));
+        Assert.Equal((short) 2, withCharts.Calls.Last(c => c.MethodName == "ExcelSetCellValue" && "two".Equals(c.Args[3])).Args[0]);
+    }
+
     // A chart writer with one chart: "Fruit", a clustered column chart of B1:B3 by A1:A3, in the anchor given.
     static Recorder<IExcelChartWriter> ChartWriter(CT_TwoCellAnchor anchor)
     {
