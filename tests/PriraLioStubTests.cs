@@ -1,13 +1,32 @@
 using System;
+using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Runtime.InteropServices;
+using System.Text;
 using FarPoint.Com.Excel;
+using FarPoint.Excel;
 using ICSharpCode.SharpZipLib.Zip;
 using Xunit;
 
-// The COM entry point as the Spread control calls it, on a stand-in control.
-public class PriraLioStubTests
+// The COM entry point as the Spread control calls it, on stand-in controls; and ExcelFileHandler as its own caller uses it.
+public class PriraLioStubTests : IDisposable
 {
+    readonly PriraLioStub stub = new PriraLioStub();
+    readonly string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xlsx"), log = Path.GetTempFileName();
+
+    public void Dispose()
+    {
+        File.Delete(file);
+        File.Delete(log);
+    }
+
+    static string Data(string name)
+    {
+        return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", name);
+    }
+
+    // The control's FPCONTROL block, of which the library reads the window handle.
     static IntPtr ControlBlock(IntPtr hWnd)
     {
         IntPtr fp = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(FPCONTROL)));
@@ -15,35 +34,162 @@ public class PriraLioStubTests
         return fp;
     }
 
-    [Fact]
-    public void SaveExcelExWritesTheControlsWorkbookAsXlsxAndItsLog()
+    static string Value(IntPtr hWnd, int col, int row)
     {
-        IntPtr hWnd = new IntPtr(0x6001), fp = ControlBlock(hWnd);
-        SpreadDll.SSSetSheetCount(hWnd, 2);
-        SpreadDll.SSSetSheetName(hWnd, 1, "Data");
-        SpreadDll.SSSetSheetName(hWnd, 2, "Other");
-        SpreadDll.SSSetSheet(hWnd, 1);
-        SpreadDll.SSSetValue(hWnd, 1, 1, "Hello");
-        string file = Path.GetTempFileName() + ".xlsx", log = Path.GetTempFileName();
+        var text = new StringBuilder(256);
+        SpreadDll.SSGetValue(hWnd, col, row, text);
+        return text.ToString();
+    }
+
+    static string Formula(IntPtr hWnd, int col, int row)
+    {
+        var text = new StringBuilder(256);
+        SpreadDll.SSGetExcelFormula(hWnd, col, row, text);
+        return text.ToString();
+    }
+
+    // Two sheets: "Data" with a text, a number, a formula, a bold red cell, a span, a wide column and a name; "Other".
+    static IntPtr Filled(int hWnd)
+    {
+        IntPtr h = new IntPtr(hWnd);
+        SpreadDll.SSSetSheetCount(h, 2);
+        SpreadDll.SSSetSheetName(h, 1, "Data");
+        SpreadDll.SSSetSheetName(h, 2, "Other");
+        SpreadDll.SSSetSheet(h, 1);
+        SpreadDll.SSSetValue(h, 1, 1, "Hello");
+        CellType.Save(h, 2, 1, new NumberCellType { Precision = 2, DecimalChar = ".", Separator = "," });
+        SpreadDll.SSSetValue(h, 2, 1, "12.5");
+        SpreadDll.SSSetFormula(h, 3, 1, "B1*2", true);
+        SpreadDll.SSSetValue(h, 3, 1, "25");
+        var lf = new LOGFONT();
+        using (var font = new Font("DejaVu Sans", 12, FontStyle.Bold)) font.ToLogFont(lf);
+        SpreadDll.SSSetLogFont(h, 1, 1, new FPLOGFONT(lf));
+        SpreadDll.SSSetColorRange(h, 1, 1, 1, 1, 0x0000FF, 0x8000000B);
+        SpreadDll.SSAddCellSpan(h, 1, 2, 3, 1);
+        SpreadDll.SSSetColWidthInPixels(h, 1, 150);
+        SpreadDll.SSSetCustomName(h, "Rate", "Data!$B$1");
+        SpreadDll.SSSetSheet(h, 2);
+        SpreadDll.SSSetValue(h, 1, 1, "x");
+        return ControlBlock(h);
+    }
+
+    [Fact]
+    public void SaveExcelThenOpenExcelRoundTripsTheWorkbook()
+    {
+        IntPtr dst = new IntPtr(0x6102), from = Filled(0x6101), to = ControlBlock(dst);
+        Assert.True(stub.SaveExcel(from, file));
+        Assert.True(stub.OpenExcel(to, file));
+        Assert.Equal(2, SpreadDll.SSGetSheetCount(dst));
+        SpreadDll.SSSetSheet(dst, 1);
+        Assert.Equal(new[] { "Hello", "12.5", "25", "B1*2" }, new[] { Value(dst, 1, 1), Value(dst, 2, 1), Value(dst, 3, 1), Formula(dst, 3, 1) });
+        uint back = 0, fore = 0;
+        SpreadDll.SSGetDirectColor(dst, 1, 1, ref back, ref fore);
+        Assert.Equal(0x0000FFu, back);
+        int width = 0, c = 0, r = 0, cols = 0, rows = 0;
+        SpreadDll.SSGetColWidthInPixels(dst, 1, ref width);
+        Assert.Equal(150, width);
+        SpreadDll.SSGetCellSpan(dst, 1, 2, ref c, ref r, ref cols, ref rows);
+        Assert.Equal(3, cols);
+        var name = new StringBuilder(64);
+        SpreadDll.SSGetCustomName(dst, "Rate", name, 64);
+        Assert.Equal("Data!$B$1", name.ToString());
+        SpreadDll.SSSetSheet(dst, 2);
+        Assert.Equal("x", Value(dst, 1, 1));
+        var adapter = new SpreadAdapter(dst) { Context = new Context(file, 0, true, -1, -1, null, null) };
+        Assert.True(adapter.Load());
+        Assert.True(adapter.Sheets[0].GetStyle(0, 0).Font.Bold);
+        Assert.Equal(2, ((NumberCellType) adapter.Sheets[0].GetStyle(1, 0).CellType).Precision);
+    }
+
+    [Fact]
+    public void SaveExcelExWithNoFormulasWritesValuesOnlyAndItsLog()
+    {
+        Assert.True(stub.SaveExcelEx(Filled(0x6111), file, log, 1, null), File.ReadAllText(log));
+        Assert.Equal(new[] { "Saving file: " + file, "End of export." }, File.ReadAllLines(log).Select(l => l.Trim()).Where(l => l.StartsWith("Saving") || l.StartsWith("End")));
+        using (var zip = new ZipFile(file))
+        using (var reader = new StreamReader(zip.GetInputStream(zip.GetEntry("xl/worksheets/sheet1.xml"))))
+        {
+            string sheet = reader.ReadToEnd();
+            Assert.Contains("<c r=\"C1\"", sheet);
+            Assert.DoesNotContain("<f>", sheet);
+        }
+    }
+
+    [Fact]
+    public void OpenExcelExOfOneExcelSheetFillsOneSpreadSheetAndLeavesTheOthers()
+    {
+        IntPtr h = new IntPtr(0x6121), fp = Filled(0x6121);
+        Assert.True(stub.OpenExcelEx(fp, Data("book.xlsx"), log, 1, 1, null), File.ReadAllText(log));
+        Assert.Equal(2, SpreadDll.SSGetSheetCount(h));
+        SpreadDll.SSSetSheet(h, 1);
+        Assert.Equal("Hello", Value(h, 1, 1));
+        SpreadDll.SSSetSheet(h, 2);
+        Assert.Equal("two", Value(h, 1, 1));
+    }
+
+    [Fact]
+    public void OpenExcelOfAnXlsFromLibreOfficeFillsTheControl()
+    {
+        IntPtr h = new IntPtr(0x6131);
+        Assert.True(stub.OpenExcel(ControlBlock(h), Data("reader.xls")));
+        Assert.Equal(2, SpreadDll.SSGetSheetCount(h));
+        SpreadDll.SSSetSheet(h, 1);
+        Assert.Equal(new[] { "1.5", "hello", "IF(A3,\"yes\",\"no\")" }, new[] { Value(h, 1, 1), Value(h, 1, 2), Formula(h, 2, 3) });
+    }
+
+    [Theory]
+    [InlineData("book.xlsx", 1)]
+    [InlineData("standard_pw.xlsx", 2)]
+    [InlineData("small.xls", 0)]
+    [InlineData("reader.fods", 0)]
+    public void IsExcelFileTellsXlsxEncryptedAndOther(string name, short expected)
+    {
+        Assert.Equal(expected, stub.IsExcelFile(ControlBlock(new IntPtr(0x6141)), Data(name)));
+    }
+
+    [Fact]
+    public void SaveExcelExWithAPasswordEncryptsAndOpenExcelExNeedsIt()
+    {
+        IntPtr fp = Filled(0x6151), to = ControlBlock(new IntPtr(0x6152));
+        Assert.True(stub.SaveExcelEx(fp, file, null, 0, "s3cret"));
+        Assert.Equal(2, stub.IsExcelFile(fp, file));
+        Assert.False(stub.OpenExcelEx(to, file, null, -1, -1, "wrong"));
+        Assert.True(stub.OpenExcelEx(to, file, null, -1, -1, "s3cret"));
+        Assert.Equal("Hello", Value(new IntPtr(0x6152), 1, 1));
+    }
+
+    // Job 6: ExcelFileHandler over the adapter writes .xls (BIFF8) without UseOOXMLFormat, and opens and probes files and streams.
+    [Fact]
+    public void ExcelFileHandlerSavesXlsAndOpensAndProbesFilesAndStreams()
+    {
+        string xls = Path.ChangeExtension(file, ".xls");
         try
         {
-            var stub = new PriraLioStub();
-            Assert.True(stub.SaveExcelEx(fp, file, log, 0, null), File.ReadAllText(log));
-            Assert.Equal(1, stub.IsExcelFile(fp, file));
-            Assert.Contains("Saving file: " + file, File.ReadAllText(log));
-            using (var zip = new ZipFile(file))
-            using (var reader = new StreamReader(zip.GetInputStream(zip.GetEntry("xl/workbook.xml"))))
-            {
-                string workbook = reader.ReadToEnd();
-                Assert.Contains("\"Data\"", workbook);
-                Assert.Contains("\"Other\"", workbook);
-            }
+            Filled(0x6161);
+            var from = new FarPoint.Com.Excel.Excel(new FPCONTROL { hWnd = new IntPtr(0x6161) }) { Context = new Context(xls, 0, true, -1, -1, null, null) };
+            from.Load();
+            Assert.True(new ExcelFileHandler(from).Save(xls, ExcelSaveFlags.NoFlagsSet));
+            bool isBiff = false;
+            var handler = new ExcelFileHandler(new FarPoint.Com.Excel.Excel(new FPCONTROL { hWnd = new IntPtr(0x6162) }));
+            Assert.True(handler.IsExcelFile(xls, ref isBiff));
+            Assert.True(isBiff);
+            using (var stream = File.OpenRead(Data("book.xlsx")))
+                Assert.True(handler.IsExcelStream(stream, ref isBiff) && !isBiff);
+            using (var stream = File.OpenRead(Data("reader.fods")))
+                Assert.False(handler.IsExcelStream(stream));
+
+            IntPtr h = new IntPtr(0x6162);
+            var into = new FarPoint.Com.Excel.Excel(new FPCONTROL { hWnd = h }) { Context = new Context(xls, 0, false, -1, -1, null, null) };
+            Assert.True(new ExcelFileHandler(into).Open(xls, -1, ExcelOpenFlags.NoFlagsSet));
+            SpreadDll.SSSetSheet(h, 1);
+            // the adapter has no formula tokens for the BIFF writer: a formula's value is written
+            Assert.Equal(new[] { "Hello", "12.5", "25", "" }, new[] { Value(h, 1, 1), Value(h, 2, 1), Value(h, 3, 1), Formula(h, 3, 1) });
+            using (var stream = File.OpenRead(xls))
+                Assert.True(new ExcelFileHandler(into).Open(null, stream, null, -1, ExcelOpenFlags.NoFlagsSet));
         }
         finally
         {
-            File.Delete(file);
-            File.Delete(log);
-            Marshal.FreeHGlobal(fp);
+            File.Delete(xls);
         }
     }
 }

@@ -195,13 +195,14 @@ SS_EXPORT BOOL SSReset(HWND hWnd)
     return 1;
 }
 
+// The sheet is 0-based here: PriraLioStub.OpenExcelEx passes its spreadSheetIndex, which the adapter selects as SSSetSheet(index + 1).
 SS_EXPORT BOOL SSResetSheet(HWND hWnd, int16_t sheet)
 {
     CONTROL(0)
-    if (sheet < 1 || sheet > (int)ctl->sheets.size())
+    if (sheet < 0 || sheet >= (int)ctl->sheets.size())
         return 0;
-    delete ctl->sheets[sheet - 1];
-    ctl->sheets[sheet - 1] = new Sheet(sheet);
+    delete ctl->sheets[sheet];
+    ctl->sheets[sheet] = new Sheet(sheet + 1);
     return 1;
 }
 
