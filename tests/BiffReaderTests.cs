@@ -3,8 +3,11 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
+using System.Text;
+using FarPoint.Com.Excel;
 using FarPoint.Excel;
 using Xunit;
 
@@ -48,8 +51,47 @@ public class BiffReaderTests
         return storage.f(bm.t);
     }
 
+    static string Cell(IntPtr hWnd, int col, int row, bool formula)
+    {
+        StringBuilder text = new StringBuilder(256);
+        if (formula)
+            SpreadDll.SSGetExcelFormula(hWnd, col, row, text);
+        else
+            SpreadDll.SSGetValue(hWnd, col, row, text);
+        return text.ToString();
+    }
+
     [Fact]
-    public void ReadsAllSheetsCellsFormulasStylesMergesPanesNamesAndNotes()
+    public void PriraLioStubOpensAnXlsIntoTheControlAndAnRc4OneWithItsPasswordOnly()
+    {
+        IntPtr hWnd = new IntPtr(0x7101), fp = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(FPCONTROL)));
+        Marshal.StructureToPtr(new FPCONTROL { hWnd = hWnd }, fp, false);
+        string log = Path.GetTempFileName(), data = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data");
+        try
+        {
+            var stub = new PriraLioStub();
+            Assert.True(stub.OpenExcelEx(fp, Path.Combine(data, "reader.xls"), log, -1, -1, null), File.ReadAllText(log));
+            Assert.Equal(2, SpreadDll.SSGetSheetCount(hWnd));
+            SpreadDll.SSSetSheet(hWnd, 1);
+            Assert.Equal("hello", Cell(hWnd, 1, 2, false));
+            Assert.Equal("SUM(A1,Sheet2!A1)+ROUND(2.5,0)", Cell(hWnd, 2, 1, true));
+            Assert.Equal("EDATE(A4,1)", Cell(hWnd, 1, 8, true));
+
+            Assert.False(stub.OpenExcelEx(fp, Path.Combine(data, "rc4_pw.xls"), log, -1, -1, "wrong"));
+            Assert.Contains("password is incorrect", File.ReadAllText(log));
+            Assert.True(stub.OpenExcelEx(fp, Path.Combine(data, "rc4_pw.xls"), log, -1, -1, "pw"), File.ReadAllText(log));
+            SpreadDll.SSSetSheet(hWnd, 1);
+            Assert.Equal("secret", Cell(hWnd, 1, 1, false));
+        }
+        finally
+        {
+            File.Delete(log);
+            Marshal.FreeHGlobal(fp);
+        }
+    }
+
+    [Fact]
+    public void ReadsAllSheetsCellsFormulasStylesMergesNamesAndNotes()
     {
         Recorder rec = new Recorder();
         ez reader = new ez(rec.Reader, Workbook("reader.xls"));
@@ -71,12 +113,13 @@ public class BiffReaderTests
         Assert.True(rec.Has("ExcelSetCellFormula(0, 4, 1, SUM({1,2;3,4}))"));   // array constant
         Assert.True(rec.Has("ExcelSetCellFormula(0, 5, 1, SUM(MyName))") && rec.Has("ExcelSetCellFormula(0, 6, 1, -A7%)"));
         Assert.True(rec.Has("ExcelSetCellFormula(0, 4, 2, A5*2)") && rec.Has("ExcelSetCellFormula(0, 6, 2, A7*2)"));   // SHRFMLA
+        Assert.True(rec.Has("ExcelSetCellFormula(0, 7, 0, EDATE(A4,1))"));   // an add-in function: its EXTERNNAME, then FuncVar 255
         Assert.True(rec.Has("ExcelSetMergeCells(0, 0, 1, 2, 3)"));
         Assert.True(rec.Has("ExcelSetSelection(0, 3, 0, 0, 1, [0], [0], [0], [0])"));
         Assert.True(rec.Has("ExcelSetCellNote(0, 0, 0, False, a note)"));
         Assert.True(rec.Has("ExcelSetCustomNames(-1, [[MyName Sheet1!$A$1:$A$2]])"));
-        Assert.Contains(rec.Calls, c => c.StartsWith("ExcelSetColInfo(0, 0, 0, "));
-        Assert.Contains(rec.Calls, c => c.StartsWith("ExcelSetRowInfo(0, 0, 0, "));
+        Assert.True(rec.Has("ExcelSetColInfo(0, 0, 0, 15, 3924, False, 0, False, False)"));          // 3 cm
+        Assert.True(rec.Has("ExcelSetRowInfo(0, 0, 0, 4, 15, 567, 0, False, False, True, False)"));    // 1 cm in twips
 
         // XF through XFRecordFormat: a fill and a bold font, from the cells' XF indexes
         string format = rec.Calls.First(c => c.StartsWith("ExcelSetCellFormat(0, 0, 0, "));
@@ -84,7 +127,10 @@ public class BiffReaderTests
         Assert.Equal(System.Drawing.Color.FromArgb(255, 255, 0).ToArgb(), filled.BackForeColor.ToArgb());
         format = rec.Calls.First(c => c.StartsWith("ExcelSetCellFormat(0, 1, 0, "));
         Assert.True(rec.Xfs[int.Parse(format.Split(',')[3])].Font.Bold);
-        Assert.NotEmpty(reader.az().GetBlocks());
+        // the record cache for a save with DocumentCaching: a block per sheet, the records in the writer's classes
+        Assert.Equal(2, reader.az().GetBlocks().Count);
+        Assert.Contains(reader.az().GetRecords(), r => r is Lbl && ((Lbl) r).Name.Text == "MyName");
+        Assert.Contains(reader.az().GetBlocks()[0].GetRecords(), r => r is OBJ);
     }
 
     static void Record(BinaryWriter w, int type, params object[] fields)
@@ -102,19 +148,24 @@ public class BiffReaderTests
     }
 
     [Fact]
-    public void FrozenPaneOfWindow2AndLabel()
+    public void HandWrittenRecordsSstContinuedFrozenPaneLabelAndRk()
     {
-        // globals: BOF, BOUNDSHEET (the sheet "Sheet 1" at 43), EOF; the sheet: BOF, WINDOW2 (frozen), PANE, LABEL, EOF
+        // globals: BOF, BOUNDSHEET (the sheet "Sheet 1" at 69), SST with a string going on in a CONTINUE, EOF
         MemoryStream stream = new MemoryStream();
         BinaryWriter w = new BinaryWriter(stream);
         Record(w, 0x809, 0x600, 5, 0, 0, 0, 0, 0, 0);
-        Record(w, 0x85, 43u, 0, 7, System.Text.Encoding.ASCII.GetBytes("Sheet 1"));   // hsState, dt; cch, fHighByte
+        Record(w, 0x85, 69u, 0, 7, System.Text.Encoding.ASCII.GetBytes("Sheet 1"));   // hsState, dt; cch, fHighByte
+        Record(w, 0xFC, 1u, 1u, new byte[] { 4, 0, 0, (byte) 'a', (byte) 'b' });      // cch 4, 8-bit "ab"
+        Record(w, 0x3C, new byte[] { 1, (byte) 'c', 0, (byte) 'd', 0 });              // a new fHighByte: UTF-16 "cd"
         Record(w, 0x0A);
-        Assert.Equal(43, stream.Length);
+        Assert.Equal(69, stream.Length);
+        // the sheet: BOF, WINDOW2 (frozen), PANE, LABEL, LABELSST, RK (an integer / 100), EOF
         Record(w, 0x809, 0x600, 0x10, 0, 0, 0, 0, 0, 0);
         Record(w, 0x23E, 0x06 | 0x08, 2, 1, 64, 0, 0, 0, 0, 0);
         Record(w, 0x41, 1, 2, 2, 1, 0);
         Record(w, 0x204, 1, 2, 15, "text");
+        Record(w, 0xFD, 3, 0, 15, 0u);
+        Record(w, 0x27E, 4, 0, 15, (123u << 2) | 3);
         Record(w, 0x0A);
         Recorder rec = new Recorder();
         Assert.Equal(dm.a, new ez(rec.Reader, new MemoryStream(stream.ToArray())).a(ExcelOpenFlags.NoFlagsSet));
@@ -122,6 +173,8 @@ public class BiffReaderTests
         Assert.True(rec.Has("ExcelSetPane(0, 1, 2, 2, 1, 0, True)") && rec.Has("ExcelSetTopLeft(0, 2, 1)"));
         Assert.True(rec.Has("ExcelSetDisplayElements(0, False, False, True, True, False)"));
         Assert.True(rec.Has("ExcelSetCellValue(0, 1, 2, text)"));
+        Assert.True(rec.Has("ExcelSetCellValue(0, 3, 0, abcd)"));
+        Assert.True(rec.Has("ExcelSetCellValue(0, 4, 0, 1.23)"));
     }
 
     [Fact]

@@ -19,7 +19,6 @@ namespace FarPoint.Excel
         private const BiffRec MULRK = (BiffRec) 0x00BD;
         private const BiffRec MULBLANK = (BiffRec) 0x00BE;
         private const BiffRec SHRFMLA = (BiffRec) 0x04BC;
-        private const BiffRec FORMULA = (BiffRec) 0x0006;
         private const BiffRec TABLE = (BiffRec) 0x0236;
         private const BiffRec BOOKBOOL = (BiffRec) 0x00DA;
 
@@ -42,7 +41,8 @@ namespace FarPoint.Excel
         private readonly List<Lbl> names = new List<Lbl>();
         private readonly List<SupBook> supBooks = new List<SupBook>();
         private readonly List<int[]> xti = new List<int[]>();
-        private bool date1904;
+        /// <summary>WINDOW1's tab settings: fDspTabs, itabCur, itabFirst, ctabSel, wTabRatio.</summary>
+        private int[] tabs;
 
         private class Rec
         {
@@ -58,15 +58,6 @@ namespace FarPoint.Excel
             public byte Kind;
             public long Position;
             public short Index = -1;
-        }
-
-        private class Lbl
-        {
-            public string Name;
-            public int Itab;
-            public bool Hidden;
-            public bool Builtin;
-            public byte[] Rgce;
         }
 
         private class SupBook
@@ -170,16 +161,25 @@ namespace FarPoint.Excel
             {
                 return dm.b;
             }
-            short next = 0;
+            List<Sheet> read = new List<Sheet>();
             for (int i = 0; i < worksheets.Count; i++)
             {
                 if (only == -1 || only == i)
                 {
-                    worksheets[i].Index = next++;
-                    if (data)
-                    {
-                        reader.ExcelAddSheet(worksheets[i].Name, worksheets[i].State);
-                    }
+                    worksheets[i].Index = (short) read.Count;
+                    read.Add(worksheets[i]);
+                }
+            }
+            if (data)
+            {
+                if (tabs != null)
+                {
+                    // WINDOW1 counts all sheets; the reader gets the sheets read (the one sheet read is the active one)
+                    reader.ExcelSetTabs(tabs[0] != 0, TabIndex(tabs[1]), TabIndex(tabs[2]), tabs[3], tabs[4]);
+                }
+                foreach (Sheet s in read)
+                {
+                    reader.ExcelAddSheet(s.Name, s.State);
                 }
             }
             if (data && !dataOnly)
@@ -191,6 +191,12 @@ namespace FarPoint.Excel
                 ReadSheet(s, data && s.Index >= 0, dataOnly);
             }
             return dm.a;
+        }
+
+        /// <summary>The index among the sheets read of a sheet of the BOUNDSHEET list; 0 for a sheet not read.</summary>
+        private int TabIndex(int tab)
+        {
+            return tab < sheets.Count && sheets[tab].Index >= 0 ? sheets[tab].Index : 0;
         }
 
         private static BinaryReader R(byte[] data)
@@ -214,11 +220,12 @@ namespace FarPoint.Excel
                 }
             }
             short xfIndex = 0;
-            cache.GetRecords().Add(new UndefinedBiff8Structure(records[0].Data.Length, records[0].Type, records[0].Data));
+            cache.GetRecords().Add(Keep(records[0]));
             for (int i = 1; i < records.Count; i++)
             {
                 Rec rec = records[i];
-                cache.GetRecords().Add(new UndefinedBiff8Structure(rec.Data.Length, rec.Type, rec.Data));
+                IBiff8Structure kept = Keep(rec);
+                cache.GetRecords().Add(kept);
                 BinaryReader r = R(rec.Data);
                 switch (rec.Type)
                 {
@@ -244,10 +251,9 @@ namespace FarPoint.Excel
                         }
                         break;
                     case DATEMODE:
-                        date1904 = r.ReadInt16() == 1;
                         if (data)
                         {
-                            reader.ExcelSet1904(date1904);
+                            reader.ExcelSet1904(r.ReadInt16() == 1);
                         }
                         break;
                     case BiffRec.WINDOW1:
@@ -257,7 +263,7 @@ namespace FarPoint.Excel
                             int grbit = r.ReadUInt16();
                             reader.ExcelSetWindow(rect, (grbit & 1) != 0, (grbit & 2) != 0);
                             reader.ExcelSetScroll((grbit & 8) != 0, (grbit & 0x10) != 0);
-                            reader.ExcelSetTabs((grbit & 0x20) != 0, r.ReadUInt16(), r.ReadUInt16(), r.ReadUInt16(), r.ReadUInt16());
+                            tabs = new int[] { grbit & 0x20, r.ReadUInt16(), r.ReadUInt16(), r.ReadUInt16(), r.ReadUInt16() };
                         }
                         break;
                     case BiffRec.FONT:
@@ -278,11 +284,12 @@ namespace FarPoint.Excel
                         xfIndex++;
                         break;
                     case BiffRec.BOUNDSHEET:
+                        BoundSheet8 bound = (BoundSheet8) kept;
                         Sheet sheet = new Sheet();
-                        sheet.Position = r.ReadUInt32();
-                        sheet.State = (byte) (r.ReadByte() & 3);
-                        sheet.Kind = r.ReadByte();
-                        sheet.Name = ShortString(r);
+                        sheet.Position = bound.lbPlyPos;
+                        sheet.State = (byte) (bound.hsState & 3);
+                        sheet.Kind = bound.dt;
+                        sheet.Name = bound.stName.Text;
                         sheets.Add(sheet);
                         break;
                     case BiffRec.SST:
@@ -326,7 +333,7 @@ namespace FarPoint.Excel
                         }
                         break;
                     case BiffRec._NAME:
-                        ReadName(r);
+                        names.Add((Lbl) kept);
                         break;
                     case BOOKBOOL:
                         if (data)
@@ -511,35 +518,18 @@ namespace FarPoint.Excel
             supBooks.Add(book);
         }
 
-        private void ReadName(BinaryReader r)
-        {
-            Lbl name = new Lbl();
-            int grbit = r.ReadUInt16();
-            name.Hidden = (grbit & 1) != 0;
-            name.Builtin = (grbit & 0x20) != 0;
-            r.ReadByte();
-            int cch = r.ReadByte();
-            int cce = r.ReadUInt16();
-            r.ReadUInt16();
-            name.Itab = r.ReadUInt16();
-            r.ReadBytes(4);
-            name.Name = Chars(r, cch, (r.ReadByte() & 1) != 0);
-            name.Rgce = r.ReadBytes(cce);
-            names.Add(name);
-        }
-
         /// <summary>The user's names, workbook names first (sheet -1), then each sheet's own: [name, formula text].</summary>
         private void SetNames()
         {
             SortedDictionary<int, ArrayList> lists = new SortedDictionary<int, ArrayList>();
             foreach (Lbl name in names)
             {
-                Sheet sheet = name.Itab > 0 && name.Itab <= sheets.Count ? sheets[name.Itab - 1] : null;
-                if (name.Builtin || name.Hidden || (name.Itab > 0 && (sheet == null || sheet.Index < 0)))
+                Sheet sheet = name.itab > 0 && name.itab <= sheets.Count ? sheets[name.itab - 1] : null;
+                if (name.fBuiltin || name.fHidden || (name.itab > 0 && (sheet == null || sheet.Index < 0)))
                 {
                     continue;
                 }
-                string formula = Formula(name.Rgce, 0, name.Rgce.Length, 0, 0, false);
+                string formula = Formula(name.rgce, 0, name.rgce.Length, 0, 0, false);
                 if (formula == null)
                 {
                     continue;
@@ -549,12 +539,81 @@ namespace FarPoint.Excel
                 {
                     lists[key] = new ArrayList();
                 }
-                lists[key].Add(new string[] { name.Name, formula });
+                lists[key].Add(new string[] { name.Name.Text, formula });
             }
             foreach (KeyValuePair<int, ArrayList> list in lists)
             {
                 reader.ExcelSetCustomNames((short) list.Key, list.Value);
             }
+        }
+
+        private int keptObjectType;
+        private int keptText;
+        private int keptRuns;
+
+        /// <summary>
+        /// A record as the cache keeps it: in the record class the BIFF8 writer looks for (BoundSheet8, Lbl, the
+        /// drawing records, OBJ, TXO with its text and runs in the CONTINUE records after it), else its bytes.
+        /// </summary>
+        private IBiff8Structure Keep(Rec rec)
+        {
+            IBiff8Structure record = null;
+            switch (rec.Type)
+            {
+                case BiffRec.BOUNDSHEET:
+                    record = new BoundSheet8();
+                    break;
+                case BiffRec._NAME:
+                    record = new Lbl();
+                    break;
+                case BiffRec.MSODRAWINGGROUP:
+                    record = new MsoDrawingGroup(rec.Data.Length);
+                    break;
+                case BiffRec.MSODRAWING:
+                    record = new MsoDrawing(rec.Data.Length);
+                    break;
+                case BiffRec.OBJ:
+                    record = new OBJ(rec.Data.Length);
+                    break;
+                case BiffRec.TXO:
+                    record = new TXO(keptObjectType);
+                    break;
+                case BiffRec.CONTINUE:
+                    if (keptText > 0)
+                    {
+                        record = new TXO_Continue1(keptText);
+                        keptText = 0;
+                    }
+                    else if (keptRuns > 0)
+                    {
+                        record = new TxORuns(rec.Data.Length);
+                        keptRuns = 0;
+                    }
+                    break;
+            }
+            if (record == null)
+            {
+                return new UndefinedBiff8Structure(rec.Data.Length, rec.Type, rec.Data);
+            }
+            try
+            {
+                record.Read(R(rec.Data));
+            }
+            catch (EndOfStreamException)
+            {
+                // a text that goes on in a further CONTINUE record, an object this reader's class doesn't know
+                return new UndefinedBiff8Structure(rec.Data.Length, rec.Type, rec.Data);
+            }
+            if (record is OBJ)
+            {
+                keptObjectType = ((OBJ) record).cmo.ot;
+            }
+            else if (record is TXO)
+            {
+                keptText = ((TXO) record).cchText;
+                keptRuns = ((TXO) record).cbRuns;
+            }
+            return record;
         }
 
         private int IndexAt(long position)
@@ -569,7 +628,7 @@ namespace FarPoint.Excel
             {
                 return;
             }
-            RecordBlock block = sheet.Kind == 0 ? new WorksheetBlock() : (sheet.Kind == 2 ? (RecordBlock) new ChartSheetBlock() : new RecordBlock());
+            WorkbookBlock block = new WorkbookBlock();
             cache.GetBlocks().Add(block);
             if (cache.GetItems() == null)
             {
@@ -586,20 +645,28 @@ namespace FarPoint.Excel
             bool frozen = false;
             int objId = -1;
             int depth = 0;
+            RecordBlock chart = null;
             for (int i = start; i < records.Count; i++)
             {
                 Rec rec = records[i];
-                block.GetRecords().Add(new UndefinedBiff8Structure(rec.Data.Length, rec.Type, rec.Data));
-                if (rec.Type == BiffRec.BOF)
+                IBiff8Structure kept = Keep(rec);
+                if (rec.Type == BiffRec.BOF && ++depth == 2)
                 {
-                    depth++;
+                    // an embedded chart's substream, kept as a block within the sheet's block
+                    chart = new ChartSheetBlock();
+                    block.GetRecords().Add(chart);
+                }
+                (chart ?? block).GetRecords().Add(kept);
+                if (rec.Type == BiffRec.EOF && --depth < 2)
+                {
+                    chart = null;
+                    if (depth == 0)
+                    {
+                        return;
+                    }
                     continue;
                 }
-                if (rec.Type == BiffRec.EOF && --depth == 0)
-                {
-                    return;
-                }
-                if (depth > 1 || !data)
+                if (rec.Type == BiffRec.BOF || depth > 1 || !data)
                 {
                     continue;
                 }
@@ -647,7 +714,7 @@ namespace FarPoint.Excel
                         label.Read(R(rec.Data));
                         SetCell(index, label.Cell.rw, label.Cell.col, rec.Data[4] | (rec.Data[5] << 8), dataOnly, label.String.Text);
                         break;
-                    case FORMULA:
+                    case BiffRec.FORMULA2:
                         ReadFormula(index, i, rec.Data, shared, dataOnly);
                         break;
                     case BiffRec.ROW:
@@ -778,11 +845,9 @@ namespace FarPoint.Excel
                         reader.ExcelSetPassword(true, r.ReadUInt16());
                         break;
                     case BiffRec.OBJ:
-                        if (rec.Data.Length >= 8 && r.ReadUInt16() == 0x15)
+                        if (kept is OBJ)
                         {
-                            r.ReadUInt16();
-                            r.ReadUInt16();
-                            objId = r.ReadUInt16();
+                            objId = ((OBJ) kept).cmo.id;
                         }
                         break;
                     case BiffRec.TXO:
