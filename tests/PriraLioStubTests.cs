@@ -67,6 +67,7 @@ public class PriraLioStubTests : IDisposable
         SpreadDll.SSSetColorRange(h, 1, 1, 1, 1, 0x0000FF, 0x8000000B);
         SpreadDll.SSAddCellSpan(h, 1, 2, 3, 1);
         SpreadDll.SSSetColWidthInPixels(h, 1, 150);
+        SpreadDll.SSSetRowHeightInPixels(h, 3, 40);
         SpreadDll.SSSetCustomName(h, "Rate", "Data!$B$1");
         SpreadDll.SSSetSheet(h, 2);
         SpreadDll.SSSetValue(h, 1, 1, "x");
@@ -88,6 +89,8 @@ public class PriraLioStubTests : IDisposable
         int width = 0, c = 0, r = 0, cols = 0, rows = 0;
         SpreadDll.SSGetColWidthInPixels(dst, 1, ref width);
         Assert.Equal(150, width);
+        SpreadDll.SSGetRowHeightInPixels(dst, 3, ref width);
+        Assert.Equal(40, width);
         SpreadDll.SSGetCellSpan(dst, 1, 2, ref c, ref r, ref cols, ref rows);
         Assert.Equal(3, cols);
         var name = new StringBuilder(64);
@@ -120,6 +123,7 @@ public class PriraLioStubTests : IDisposable
     {
         IntPtr h = new IntPtr(0x6121), fp = Filled(0x6121);
         Assert.True(stub.OpenExcelEx(fp, Data("book.xlsx"), log, 1, 1, null), File.ReadAllText(log));
+        Assert.Contains("Loading file: " + Data("book.xlsx"), File.ReadAllText(log));
         Assert.Equal(2, SpreadDll.SSGetSheetCount(h));
         SpreadDll.SSSetSheet(h, 1);
         Assert.Equal("Hello", Value(h, 1, 1));
