@@ -48,7 +48,7 @@ public class PriraLioStubTests : IDisposable
         return text.ToString();
     }
 
-    // Two sheets: "Data" with a text, a number, a formula, a bold red cell, a span, a wide column and a name; "Other".
+    // Two sheets: "Data" with a text, a number, a formula, a bold red cell, a span, sizes, a page break and a name; "Other".
     static IntPtr Filled(int hWnd)
     {
         IntPtr h = new IntPtr(hWnd);
@@ -68,6 +68,7 @@ public class PriraLioStubTests : IDisposable
         SpreadDll.SSAddCellSpan(h, 1, 2, 3, 1);
         SpreadDll.SSSetColWidthInPixels(h, 1, 150);
         SpreadDll.SSSetRowHeightInPixels(h, 3, 40);
+        SpreadDll.SSSetRowPageBreak(h, 4, true);
         SpreadDll.SSSetCustomName(h, "Rate", "Data!$B$1");
         SpreadDll.SSSetSheet(h, 2);
         SpreadDll.SSSetValue(h, 1, 1, "x");
@@ -91,6 +92,7 @@ public class PriraLioStubTests : IDisposable
         Assert.Equal(150, width);
         SpreadDll.SSGetRowHeightInPixels(dst, 3, ref width);
         Assert.Equal(40, width);
+        Assert.Equal(new[] { false, true }, new[] { SpreadDll.SSGetRowPageBreak(dst, 3), SpreadDll.SSGetRowPageBreak(dst, 4) });
         SpreadDll.SSGetCellSpan(dst, 1, 2, ref c, ref r, ref cols, ref rows);
         Assert.Equal(3, cols);
         var name = new StringBuilder(64);

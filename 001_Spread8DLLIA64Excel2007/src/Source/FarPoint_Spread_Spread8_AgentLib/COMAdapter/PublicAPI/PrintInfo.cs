@@ -199,14 +199,14 @@ internal class PrintInfo : SpreadPart
         {
             foreach (int row in _rowBreaks)
             {
-                SpreadDll.SSSetRowPageBreak(HWND, row, true);
+                SpreadDll.SSSetRowPageBreak(HWND, row + 1, true); // the breaks are 0-based (SheetView.Load), the control's rows 1-based
             }
         }
         if (_colBreaks != null && _colBreaks.Count > 0)
         {
             foreach (int col in _colBreaks)
             {
-                SpreadDll.SSSetColPageBreak(HWND, col, true);
+                SpreadDll.SSSetColPageBreak(HWND, col + 1, true);
             }
         }
         return true;
