@@ -78,11 +78,19 @@ public class PriraLioStubTests : IDisposable
     [Fact]
     public void SaveExcelThenOpenExcelRoundTripsTheWorkbook()
     {
-        IntPtr dst = new IntPtr(0x6102), from = Filled(0x6101), to = ControlBlock(dst);
+        IntPtr src = new IntPtr(0x6101), dst = new IntPtr(0x6102), from = Filled(0x6101), to = ControlBlock(dst);
+        SpreadDll.SSSetActiveSheet(src, 2);
+        SpreadDll.SSSetSheet(src, 1);
+        var page = new SS_PAGEFORMAT { wOrientation = SpreadOrientation.SS_PRINTORIENT_LANDSCAPE, ZoomFactor = 1 };
+        SpreadDll.SSSetPrintOptionsEx(src, ref page, IntPtr.Zero, 0);
         Assert.True(stub.SaveExcel(from, file));
         Assert.True(stub.OpenExcel(to, file));
-        Assert.Equal(2, SpreadDll.SSGetSheetCount(dst));
+        Assert.Equal(new[] { 2, 2 }, new int[] { SpreadDll.SSGetSheetCount(dst), SpreadDll.SSGetActiveSheet(dst) });
         SpreadDll.SSSetSheet(dst, 1);
+        SpreadDll.SS_PRINTFUNC print = null;
+        int appData = 0;
+        SpreadDll.SSGetPrintOptionsEx(dst, ref page, ref print, ref appData);
+        Assert.Equal(SpreadOrientation.SS_PRINTORIENT_LANDSCAPE, page.wOrientation);
         Assert.Equal(new[] { "Hello", "12.5", "25", "B1*2" }, new[] { Value(dst, 1, 1), Value(dst, 2, 1), Value(dst, 3, 1), Formula(dst, 3, 1) });
         uint back = 0, fore = 0;
         SpreadDll.SSGetDirectColor(dst, 1, 1, ref back, ref fore);

@@ -74,6 +74,7 @@ namespace FarPoint.Excel
                 if (targets[i] != -1)
                     read.Add(new KeyValuePair<short, CT_Sheet>((short) targets[i], workbook.sheets[i]));
             }
+            ReadWorkbookView(reader, workbook, targets);
             // the sheets first, so that the settings, names and formulas can refer to any of them
             foreach (KeyValuePair<short, CT_Sheet> sheet in read)
             {
@@ -102,8 +103,7 @@ namespace FarPoint.Excel
         }
 
         /// <summary>
-        /// 1904 dates, calculation (mode, iteration, reference style) and the first workbook view (tabs, scroll bars;
-        /// a sheet not read is not the active or first one).
+        /// 1904 dates, calculation (mode, iteration, reference style).
         /// </summary>
         private static void ReadWorkbookSettings(IExcelRead reader, CT_Workbook workbook, int[] targets)
         {
@@ -118,6 +118,12 @@ namespace FarPoint.Excel
                 reader.ExcelSetDelta(0, calc.iterateDelta);
                 reader.ExcelSetRefMode(0, calc.refMode == ST_RefMode.A1 ? 1 : 0);
             }
+        }
+
+        /// <summary>The first workbook view (tabs, scroll bars; a sheet not read is not the active or first one); before the sheets, as in BIFF,
+        /// so that the adapter activates the active one as it is added.</summary>
+        private static void ReadWorkbookView(IExcelRead reader, CT_Workbook workbook, int[] targets)
+        {
             if (workbook.bookViews != null && workbook.bookViews.Length > 0)
             {
                 CT_BookView view = workbook.bookViews[0];

@@ -517,7 +517,7 @@ namespace FarPoint.Excel
                 setup.fitToHeight = (uint) Math.Max((short) 0, fitHeight);
                 setup.pageOrder = leftToRight ? ST_PageOrder.overThenDown : ST_PageOrder.downThenOver;
                 setup.orientation = noOrient ? ST_Orientation.@default : isPortrait ? ST_Orientation.portrait : ST_Orientation.landscape;
-                setup.usePrinterDefaults = noPls;
+                setup.usePrinterDefaults = !noPls; // as the readers take it (ci, es.Read): noPls = !usePrinterDefaults
                 setup.blackAndWhite = noColor;
                 setup.draft = draft;
                 setup.cellComments = notes == 0 ? ST_CellComments.none : notes == 1 ? ST_CellComments.asDisplayed : ST_CellComments.atEnd;
