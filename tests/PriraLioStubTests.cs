@@ -182,7 +182,8 @@ public class PriraLioStubTests : IDisposable
             Filled(0x6161);
             var from = new FarPoint.Com.Excel.Excel(new FPCONTROL { hWnd = new IntPtr(0x6161) }) { Context = new Context(xls, 0, true, -1, -1, null, null) };
             from.Load();
-            Assert.True(new ExcelFileHandler(from).Save(xls, ExcelSaveFlags.NoFlagsSet));
+            // the adapter has no formula tokens for the BIFF writer: formulas go as their values
+            Assert.True(new ExcelFileHandler(from).Save(xls, ExcelSaveFlags.NoFormulas));
             bool isBiff = false;
             var handler = new ExcelFileHandler(new FarPoint.Com.Excel.Excel(new FPCONTROL { hWnd = new IntPtr(0x6162) }));
             Assert.True(handler.IsExcelFile(xls, ref isBiff));
@@ -196,7 +197,6 @@ public class PriraLioStubTests : IDisposable
             var into = new FarPoint.Com.Excel.Excel(new FPCONTROL { hWnd = h }) { Context = new Context(xls, 0, false, -1, -1, null, null) };
             Assert.True(new ExcelFileHandler(into).Open(xls, -1, ExcelOpenFlags.NoFlagsSet));
             SpreadDll.SSSetSheet(h, 1);
-            // the adapter has no formula tokens for the BIFF writer: a formula's value is written
             Assert.Equal(new[] { "Hello", "12.5", "25", "" }, new[] { Value(h, 1, 1), Value(h, 2, 1), Value(h, 3, 1), Formula(h, 3, 1) });
             using (var stream = File.OpenRead(xls))
                 Assert.True(new ExcelFileHandler(into).Open(null, stream, null, -1, ExcelOpenFlags.NoFlagsSet));

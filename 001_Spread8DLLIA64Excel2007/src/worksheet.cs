@@ -288,9 +288,9 @@ internal partial class gv {
                         style += 21;
                     }
                     try {
-                        System.Collections.ArrayList parsed = null; // null from an adapter without formula tokens (the COM one): the value is written
-                        if (writeFormulas && formula != null && (parsed = (System.Collections.ArrayList) ebq.ExcelGetCellFormula(sheetIndex, ((TriCoord) cells[i]).Row, ((TriCoord) cells[i]).Col, formula)) != null) {
+                        if (writeFormulas && formula != null) {
                             bool needsString = false;
+                            System.Collections.ArrayList parsed = (System.Collections.ArrayList) ebq.ExcelGetCellFormula(sheetIndex, ((TriCoord) cells[i]).Row, ((TriCoord) cells[i]).Col, formula);
                             header.dyb = BiffRec.FORMULA2;
                             header.b = (short) (22 + ((byte[]) parsed[0]).Length);
                             if (parsed.Count > 1) {
