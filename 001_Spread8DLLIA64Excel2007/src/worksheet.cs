@@ -24,7 +24,7 @@ internal partial class gv {
             bool isSpreadWin = this.ebq is ISupportedProduct && ((ISupportedProduct)this.ebq).Product == SupportedProduct.SpreadWin;
             if (isSpreadWin)
             {
-                ebq.ExcelGetCellInfo(sheetIndex, cells, null, null, null);
+                ebq.ExcelGetCellInfo(sheetIndex, cells, values, formulas, styles); // the COM adapter (SpreadWin too) fills the lists, not TriCoordCellData
             }
             else 
             {
