@@ -41,6 +41,14 @@ public class CompoundFileTests
         Assert.Equal(Data(5000, 3).ToArray(), ((MemoryStream) copy.b("Inner", "Storage")).ToArray());
         Assert.Equal(new[] { "Storage" }, copy.d(copy.o()));
 
+        // the root's children form a tree in MS-CFB's order: shorter names first, then by upper-case name
+        var names = new System.Collections.Generic.List<string>();
+        fr entries = copy.m();
+        Action<int> inOrder = null;
+        inOrder = i => { if (i == -1) return; inOrder(entries.a(i).d()); names.Add(entries.a(i).m()); inOrder(entries.a(i).f()); };
+        inOrder(entries.a(0).j());
+        Assert.Equal(new[] { "Storage", bm.t, bm.p, bm.d }, names);
+
         Assert.True(copy.d("Storage", copy.o()));       // a deleted storage takes its streams along
         k afterDelete = Reread(copy);
         Assert.False(afterDelete.a("Storage", afterDelete.o()));

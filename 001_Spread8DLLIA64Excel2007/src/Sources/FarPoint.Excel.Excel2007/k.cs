@@ -86,6 +86,7 @@ internal class k : IDisposable
 			deIdList.Add(entries.a(n).j());
 			deIdList.Add(m);
 			CollectSiblings(entries.a(n).j(), deIdList);
+			deIdList.Sort(CompareNames);
 			entries.a(n).e(((int) deIdList[(-1 + deIdList.Count) / 2]));
 			ResetSiblings(deIdList);
 			BuildTree((-1 + deIdList.Count) / 2, 0, -1 + deIdList.Count, deIdList);
@@ -162,6 +163,7 @@ internal class k : IDisposable
         List<int> deIdList = new List<int>();
 		deIdList.Add(entries.a(n).j());
 		CollectSiblings(entries.a(n).j(), deIdList);
+		deIdList.Sort(CompareNames);
         {
             for (int j = 0; j < deIdList.Count; j++)
             {
@@ -247,6 +249,7 @@ internal class k : IDisposable
 			deIdList.Add(entries.a(n).j());
 			deIdList.Add(m);
 			CollectSiblings(entries.a(n).j(), deIdList);
+			deIdList.Sort(CompareNames);
             entries.a(n).e(((int)deIdList[(-1 + deIdList.Count) / 2]));
 			ResetSiblings(deIdList);
 			BuildTree((-1 + deIdList.Count) / 2, 0, -1 + deIdList.Count, deIdList);
@@ -326,6 +329,7 @@ internal class k : IDisposable
         List<int> deIdList = new List<int>();
 		deIdList.Add(entries.a(n).j());
 		CollectSiblings(entries.a(n).j(), deIdList);
+		deIdList.Sort(CompareNames);
         {
             for (int j = 0; j < deIdList.Count; j++)
             {
@@ -1034,6 +1038,12 @@ internal class k : IDisposable
 			A_1.Add(entries.a(A_0).f());
 			CollectSiblings(entries.a(A_0).f(), A_1);
 		}
+	}
+	// siblings in the order of MS-CFB 2.6.4: shorter names first, then by upper-case name
+	private int CompareNames(int A_0, int A_1)
+	{
+		string x = entries.a(A_0).m(), y = entries.a(A_1).m();
+		return x.Length != y.Length ? x.Length.CompareTo(y.Length) : string.CompareOrdinal(x.ToUpperInvariant(), y.ToUpperInvariant());
 	}
 	private void BuildTree(int A_0, int A_1, int A_2, List<int> A_3)
 	{
