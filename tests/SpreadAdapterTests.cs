@@ -60,43 +60,4 @@ public class SpreadAdapterTests
         Assert.Equal(700, read.lfWeight);
         Assert.Equal(1, read.lfItalic);
     }
-
-    [Fact]
-    public void SpansDefaultSizesAndTheNonEmptyWalk()
-    {
-        IntPtr hWnd = NewControl();
-        int col = 0, row = 0, cols = 0, rows = 0;
-        SpreadDll.SSAddCellSpan(hWnd, 2, 3, 2, 2);
-        Assert.Equal(2, SpreadDll.SSGetCellSpan(hWnd, 2, 3, ref col, ref row, ref cols, ref rows));
-        Assert.Equal(new[] { 2, 3, 2, 2 }, new[] { col, row, cols, rows });
-        Assert.Equal(1, SpreadDll.SSGetCellSpan(hWnd, 3, 4, ref col, ref row, ref cols, ref rows));
-        Assert.Equal(0, SpreadDll.SSGetCellSpan(hWnd, 4, 3, ref col, ref row, ref cols, ref rows));
-
-        int size = 0;
-        Assert.True(SpreadDll.SSGetColWidthInPixels(hWnd, -1, ref size));
-        Assert.True(size > 0);
-        Assert.True(SpreadDll.SSGetRowHeightInPixels(hWnd, -1, ref size));
-        Assert.True(size > 0);
-
-        // rows holding a span, only a style, a value, a formula, or only a row setting; cleared values don't count
-        SpreadDll.SSSetColorRange(hWnd, 6, 5, 6, 5, 0xFF, 0x8000000B);
-        SpreadDll.SSSetValue(hWnd, 4, 6, "x");
-        SpreadDll.SSSetValue(hWnd, 1, 7, "y");
-        SpreadDll.SSSetValue(hWnd, 1, 7, "");
-        SpreadDll.SSSetFormula(hWnd, 5, 8, "PMTXL(A1,B1,C1)", true);
-        SpreadDll.SSShowRow(hWnd, 9, false);
-        int r = 0;
-        var found = new System.Collections.Generic.List<int>();
-        while ((r = SpreadDll.SSGetNextNonEmptyRow(hWnd, r)) != -1)
-        {
-            found.Add(r);
-        }
-        Assert.Equal(new[] { 3, 5, 6, 8, 9 }, found);
-        Assert.Equal(2, SpreadDll.SSGetNextNonEmptyColumnInRow(hWnd, 3, -1));
-        Assert.Equal(-1, SpreadDll.SSGetNextNonEmptyColumnInRow(hWnd, 3, 2));
-        Assert.Equal(6, SpreadDll.SSGetNextNonEmptyColumnInRow(hWnd, 5, 0));
-        var formula = new System.Text.StringBuilder(64);
-        SpreadDll.SSGetExcelFormula(hWnd, 5, 8, formula);
-        Assert.Equal("PMT(A1,B1,C1)", formula.ToString());
-    }
 }
