@@ -44,9 +44,9 @@ public class BiffWriterTests
             return new ArrayList { new byte[] { 0x24, 1, 0, 0, 0xC0, 0x1E, 2, 0, 0x05 } };
         }
         public bool ExcelIsCalcError(object value, ref short error) { error = 7; return value is CalcError; }
-        public bool ExcelGetAxisInfo(short sheet, ArrayList index, ArrayList size, ArrayList hidden, ArrayList style, ArrayList formatted, ArrayList level, ArrayList zero, ArrayList collapsed, bool columns, ref int max)
+        public bool ExcelGetAxisInfo(short sheet, ArrayList index, ArrayList size, ArrayList hidden, ArrayList style, ArrayList formatted, ArrayList level, ArrayList zero, ArrayList collapsed, bool rows, ref int max)
         {
-            index.Add(columns ? 1 : 0); size.Add(columns ? 150 : 400); hidden.Add(false); style.Add((short) -1);
+            index.Add(rows ? 0 : 1); size.Add(rows ? 400 : 150); hidden.Add(false); style.Add((short) -1);
             return true;
         }
         public bool ExcelGetAxisInfo(short sheet, ArrayList index, ArrayList size, ArrayList hidden, ArrayList style, ArrayList formatted, bool columns, ref int max) { return false; }

@@ -172,6 +172,19 @@ public class PriraLioStubTests : IDisposable
         Assert.Equal("Hello", Value(new IntPtr(0x6152), 1, 1));
     }
 
+    // The first sheet's records of an .xls: type and body.
+    static System.Collections.Generic.List<Tuple<int, byte[]>> SheetRecords(string xls)
+    {
+        var records = new System.Collections.Generic.List<Tuple<int, byte[]>>();
+        k storage = new k(null);
+        using (var stream = File.OpenRead(xls))
+            Assert.True(storage.c(stream));
+        var reader = new BinaryReader(storage.f(bm.t));
+        while (records.Count == 0 || records[records.Count - 1].Item1 != 0x0A || records.Count(r => r.Item1 == 0x809) < 2)
+            records.Add(Tuple.Create((int) reader.ReadUInt16(), reader.ReadBytes(reader.ReadUInt16())));
+        return records.SkipWhile(r => r.Item1 != 0x0A).Skip(1).SkipWhile(r => r.Item1 != 0x809).ToList();
+    }
+
     // Job 6: ExcelFileHandler over the adapter writes .xls (BIFF8) without UseOOXMLFormat, and opens and probes files and streams.
     [Fact]
     public void ExcelFileHandlerSavesXlsAndOpensAndProbesFilesAndStreams()
@@ -180,10 +193,21 @@ public class PriraLioStubTests : IDisposable
         try
         {
             Filled(0x6161);
+            SpreadDll.SSSetSheet(new IntPtr(0x6161), 1);
+            SpreadDll.SSSetColPageBreak(new IntPtr(0x6161), 2, true);
             var from = new FarPoint.Com.Excel.Excel(new FPCONTROL { hWnd = new IntPtr(0x6161) }) { Context = new Context(xls, 0, true, -1, -1, null, null) };
             from.Load();
             // the adapter has no formula tokens for the BIFF writer: formulas go as their values
             Assert.True(new ExcelFileHandler(from).Save(xls, ExcelSaveFlags.NoFormulas));
+            // row heights in twips (the default one too: DEFAULTROWHEIGHT), COLINFO the widths (not rows for columns), a column break
+            var records = SheetRecords(xls);
+            Func<int, int> height = row => records.Where(r => r.Item1 == 0x208 && BitConverter.ToUInt16(r.Item2, 0) == row).Select(r => (int) BitConverter.ToUInt16(r.Item2, 6)).Single();
+            int px = 0;
+            SpreadDll.SSGetRowHeightInPixels(new IntPtr(0x6161), -1, ref px);
+            Assert.Equal(new[] { px * 15, 600 }, new[] { BitConverter.ToUInt16(records.Single(r => r.Item1 == 0x225).Item2, 2), height(2) });
+            var widths = records.Where(r => r.Item1 == 0x7D).Select(r => BitConverter.ToUInt16(r.Item2, 4)).ToList();
+            Assert.True(widths[0] > 1.5 * widths[1]);
+            Assert.Equal(1, BitConverter.ToUInt16(records.Single(r => r.Item1 == 0x1A).Item2, 2));
             bool isBiff = false;
             var handler = new ExcelFileHandler(new FarPoint.Com.Excel.Excel(new FPCONTROL { hWnd = new IntPtr(0x6162) }));
             Assert.True(handler.IsExcelFile(xls, ref isBiff));

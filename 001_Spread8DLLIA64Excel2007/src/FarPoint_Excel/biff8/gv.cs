@@ -291,8 +291,8 @@ internal partial class gv
         this.a(BiffRec.DEFCOLWIDTH, 2, stream, sheet);
         ArrayList rows = new ArrayList();
         ArrayList columns = new ArrayList();
-        this.a(sheet, (ArrayList) null, rows);
-        this.a(sheet, columns, (ArrayList) null);
+        this.a(sheet, rows, (ArrayList) null);   // the first list of a(sheet, x, y) is the rows (the adapter's rowAxis)
+        this.a(sheet, (ArrayList) null, columns);
         this.WriteCells(sheet, stream, rows, columns, flags);
         this.a(BiffRec.GUTS, 8, stream, sheet);
         this.a(sheet, PivotDataType.Definition, stream);

@@ -1438,7 +1438,7 @@ namespace FarPoint.Com.Excel
         bool IExcelBiffWrite.ExcelGetDefaultRowHeight(short sheet, ref short rowHeight)
         {
             SheetView spreadSheet = _spread.Sheets[sheet];
-            rowHeight = (short)spreadSheet.DefaultRowHeight;
+            rowHeight = (short)(spreadSheet.DefaultRowHeight * 1440 / _dpiY); // twips, as the rows' sizes in ExcelGetAxisInfo
 
             return true;
         }

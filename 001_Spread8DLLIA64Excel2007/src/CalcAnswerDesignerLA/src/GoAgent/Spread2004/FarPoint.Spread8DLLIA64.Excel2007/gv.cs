@@ -263,7 +263,7 @@ internal partial class gv
             fu.a((short) breaks.Count, stream);
             for (int i = 0; i < breaks.Count; i++)
             {
-                fu.a((short) breaks[i], stream);
+                fu.a((ushort) breaks[i], stream);
                 fu.a((short) 0, stream);
                 fu.a((ushort) 0xffff, stream);
             }
