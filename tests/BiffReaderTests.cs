@@ -178,6 +178,29 @@ public class BiffReaderTests
     }
 
     [Fact]
+    public void AnExternalReferenceNamesItsBookByTheDecodedVirtualPath()
+    {
+        // globals: BOF, BOUNDSHEET "S", SUPBOOK of an external book (encoded path: root, "dir", end of folder, "b.xls"; sheet "S"), EXTERNSHEET, EOF
+        MemoryStream stream = new MemoryStream();
+        BinaryWriter w = new BinaryWriter(stream);
+        Record(w, 0x809, 0x600, 5, 0, 0, 0, 0, 0, 0);
+        Record(w, 0x85, 0u, 0, 1, new byte[] { (byte) 'S' });
+        Record(w, 0x1AE, 1, "\u0001\u0002dir\u0003b.xls", "S");
+        Record(w, 0x17, 1, 0, 0, 0);
+        Record(w, 0x0A);
+        stream.Position = 24;
+        w.Write((uint) stream.Length);
+        stream.Position = stream.Length;
+        // the sheet: FORMULA with PtgRef3d (ixti 0, C2 relative)
+        Record(w, 0x809, 0x600, 0x10, 0, 0, 0, 0, 0, 0);
+        Record(w, 0x06, 0, 0, 15, new byte[8], 0, 0u, 7, new byte[] { 0x3A, 0, 0, 1, 0, 2, 0xC0 });
+        Record(w, 0x0A);
+        Recorder rec = new Recorder();
+        Assert.Equal(dm.a, new ez(rec.Reader, new MemoryStream(stream.ToArray())).a(ExcelOpenFlags.NoFlagsSet));
+        Assert.True(rec.Has("ExcelSetCellFormula(0, 0, 0, '\\dir\\[b.xls]S'!C2)"), string.Join("\n", rec.Calls));
+    }
+
+    [Fact]
     public void ReadsOneSheetOrTheSheetNamesOnly()
     {
         Recorder rec = new Recorder();

@@ -135,9 +135,49 @@ namespace FarPoint.Excel
             string name = tabs[first] + (last > first ? ":" + tabs[last] : string.Empty);
             if (!book.Self)
             {
-                name = "[" + book.Path + "]" + name;
+                int file = book.Path.LastIndexOf('\\') + 1;
+                name = book.Path.Substring(0, file) + "[" + book.Path.Substring(file) + "]" + name;
             }
             return SheetName(name) + "!";
+        }
+
+        /// <summary>
+        /// A SUPBOOK's path as text (MS-XLS 2.5.277 VirtualPath): after a leading 0x01 it is encoded: 0x01 and a drive letter
+        /// ('@': a UNC share), 0x02 the volume's root, 0x03 the end of a folder, 0x04 the parent folder, 0x05 and a count
+        /// characters as they are, 0x06-0x08 the startup and library folders (no text).
+        /// </summary>
+        private static string VirtualPath(string path)
+        {
+            if (path.Length == 0 || path[0] != '\x01')
+            {
+                return path;
+            }
+            StringBuilder text = new StringBuilder();
+            for (int i = 1; i < path.Length; i++)
+            {
+                char c = path[i];
+                if (c == '\x01' && i + 1 < path.Length)
+                {
+                    text.Append(path[++i] == '@' ? "\\\\" : path[i] + ":\\");
+                }
+                else if (c == '\x02' || c == '\x03')
+                {
+                    text.Append('\\');
+                }
+                else if (c == '\x04')
+                {
+                    text.Append("..\\");
+                }
+                else if (c == '\x05')
+                {
+                    i++;
+                }
+                else if (c > '\x08')
+                {
+                    text.Append(c);
+                }
+            }
+            return text.ToString();
         }
 
         private string Name(int index)

@@ -507,7 +507,7 @@ namespace FarPoint.Excel
             book.SheetNames = new string[book.Self || cch == 0x3A01 ? 0 : ctab];
             if (book.SheetNames.Length > 0 || (!book.Self && cch != 0x3A01))
             {
-                book.Path = Chars(r, cch, (r.ReadByte() & 1) != 0);
+                book.Path = VirtualPath(Chars(r, cch, (r.ReadByte() & 1) != 0));
                 for (int i = 0; i < book.SheetNames.Length; i++)
                 {
                     XLUnicodeString name = new XLUnicodeString();
