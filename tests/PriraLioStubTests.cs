@@ -149,6 +149,9 @@ public class PriraLioStubTests : IDisposable
         Assert.Equal(2, SpreadDll.SSGetSheetCount(h));
         SpreadDll.SSSetSheet(h, 1);
         Assert.Equal(new[] { "1.5", "hello", "IF(A3,\"yes\",\"no\")" }, new[] { Value(h, 1, 1), Value(h, 1, 2), Formula(h, 2, 3) });
+        int width = 0;
+        SpreadDll.SSGetColWidthInPixels(h, 2, ref width);
+        Assert.Equal(8 * 7 + 5, width);   // DEFCOLWIDTH's 8 characters
     }
 
     [Theory]
