@@ -128,6 +128,28 @@ public class PriraLioStubTests : IDisposable
         }
     }
 
+    // A date type in the control's default format (as an .xlsx built-in date format arrives) keeps a date format;
+    // a time cell goes as a time of day, not as today's date with that time.
+    [Fact]
+    public void SaveExcelWritesTheDefaultDateFormatAndATimeOfDay()
+    {
+        IntPtr h = new IntPtr(0x6171);
+        CellType.Save(h, 1, 1, new DateCellType());
+        SpreadDll.SSSetValue(h, 1, 1, "03152024");
+        CellType.Save(h, 2, 1, new TimeCellType { HourStyle = TimeHourStyle.Hour24, ShowSeconds = true, Separator = ':' });
+        SpreadDll.SSSetValue(h, 2, 1, "120000");
+        Assert.True(stub.SaveExcelEx(ControlBlock(h), file, log, 0, null), File.ReadAllText(log));
+        using (var zip = new ZipFile(file))
+        using (var styles = new StreamReader(zip.GetInputStream(zip.GetEntry("xl/styles.xml"))))
+        using (var sheet = new StreamReader(zip.GetInputStream(zip.GetEntry("xl/worksheets/sheet1.xml"))))
+        {
+            Assert.Contains("formatCode=\"mm\\/dd\\/yyyy\"", styles.ReadToEnd());
+            string cells = sheet.ReadToEnd();
+            Assert.Contains("<v>45366</v>", cells);
+            Assert.Contains("<v>0.5</v>", cells);
+        }
+    }
+
     [Fact]
     public void OpenExcelExOfOneExcelSheetFillsOneSpreadSheetAndLeavesTheOthers()
     {

@@ -1257,7 +1257,7 @@ SS_EXPORT BOOL DateGetFormat(HWND hWnd, SS_DATEFORMAT *format)
         return 0;
     format->bCentury = 1;
     format->cSeparator = '/';
-    format->nFormat = 2;
+    format->nFormat = 102; // IDF_MMDDYY
     format->bSpin = 0;
     return 1;
 }

@@ -3119,6 +3119,8 @@ namespace FarPoint.Com.Excel
                             }
                         }
 
+                        if (parseOk && cellType is TimeCellType)
+                            dateTime = DateTime.FromOADate(0).Add(dateTime.TimeOfDay); // a time of day, not today's date
                         tempValue = parseOk ? (object)dateTime : value;
 
                         if ((this.Context.Flags & ExcelSaveFlags.DataOnly) == ExcelSaveFlags.DataOnly && tempValue is DateTime)
