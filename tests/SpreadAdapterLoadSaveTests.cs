@@ -93,4 +93,18 @@ public class SpreadAdapterLoadSaveTests
         SpreadDll.SSGetCustomName(dst, "Rate", def, 64);
         Assert.Equal("Data!$B$1", def.ToString());
     }
+    // Excel's default 11pt font stays 11pt through the control (Mono's ToLogFont truncated it to 14px, read back as 10pt).
+    [Fact]
+    public void SaveKeepsAnElevenPointFont()
+    {
+        IntPtr src = new IntPtr(0x7011), dst = new IntPtr(0x7012);
+        SpreadDll.SSSetValue(src, 1, 1, "x");
+        var from = new SpreadAdapter(src) { Context = new Context("a.xlsx", 0, true, -1, -1, null, null) };
+        Assert.True(from.Load());
+        from.Sheets[0].SetStyle(0, 0, new StyleInfo { Font = new Font("DejaVu Sans", 11) });
+        var to = new SpreadAdapter(dst) { Context = new Context("a.xlsx", 0, false, -1, -1, null, null) };
+        to.Sheets.Add(from.Sheets[0]);
+        Assert.True(to.Save());
+        Assert.Equal(11, SheetView.FromHFont(SpreadDll.SSGetDirectFont(dst, 1, 1)).SizeInPoints);
+    }
 }

@@ -351,6 +351,8 @@ namespace FarPoint.Com.Excel
                     Drawing.Font newFont = new Drawing.Font(font.Name, font.SizeInPoints, font.Style, Drawing.GraphicsUnit.Point, font.GdiCharSet, font.GdiVerticalFont);
                     newFont.ToLogFont(logFont);
                 }
+                // the height rounded at 96 dpi, as FromHFont reads it back (Mono's ToLogFont truncates: 11pt gave 10pt)
+                logFont.lfHeight = -(int)Math.Round(font.SizeInPoints * 96.0 / 72.0);
                 
                 fplogfont = new FPLOGFONT(logFont);
 
