@@ -533,7 +533,7 @@ namespace FarPoint.Com.Excel
         bool IExcelBiffRead.ExcelSetDefColWidth(short sheet, short defColWidth)
         {
             SheetView spreadSheet = _spread.Sheets[sheet];
-            spreadSheet.DefaultColumnWidth = defColWidth * 7 + 5; // DEFCOLWIDTH counts characters: in pixels as es reckons them (a digit 7 px, 5 px of padding)
+            spreadSheet.DefaultColumnWidth = defColWidth;
 
             return true;
         }
