@@ -4,7 +4,7 @@ namespace FarPoint.Excel.EntityClassLibrary.DrawingML
 {
     /// <summary>
     /// The elements c:catAx, c:dateAx and c:valAx share (ECMA-376 Part 1, 21.2.2.25, 21.2.2.39, 21.2.2.226), as the chart
-    /// writer fills them. An interface, so that each class keeps its schema's element order when serialized.
+    /// writer fills them. The elements themselves stand in EG_AxShared; c:valAx keeps auto and lblOffset unserialized.
     /// </summary>
     [CLSCompliant(false)]
     public interface AxisElementBase
