@@ -42,11 +42,9 @@ namespace FarPoint.Localization
 				return "FarPoint.Excel.ExcelStrings";
 			case "Description":
 				return "FarPoint.CalcEngine.Description";
+			case "Category":
+				return "FarPoint.CalcEngine.Category";
 			default:
-				if (resourceName == "Category")
-				{
-					return "FarPoint.CalcEngine.Category";
-				}
 				return string.Empty;
 			}
 		}
