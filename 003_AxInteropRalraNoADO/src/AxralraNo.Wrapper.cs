@@ -18,29 +18,6 @@ namespace AxRalraNoADO {
 
         private MSDATASRC.DataSource axDataSource;
 
-        private _DSpreadEvents_DragDropBlockEventHandler bv;
-        private _DSpreadEvents_DrawItemEventHandler bw;
-        private _DSpreadEvents_EditErrorEventHandler bx;
-        private _DSpreadEvents_EditModeEventHandler bz;
-        private _DSpreadEvents_EnterRowEventHandler ca;
-        private _DSpreadEvents_LeaveCellEventHandler cb;
-        private _DSpreadEvents_LeaveRowEventHandler cc;
-        private _DSpreadEvents_PrintAbortEventHandler cd;
-        private _DSpreadEvents_QueryAdvanceEventHandler ce;
-        private _DSpreadEvents_QueryDataEventHandler cf;
-        private _DSpreadEvents_RightClickEventHandler cg;
-        private _DSpreadEvents_RowHeightChangeEventHandler ch;
-        private _DSpreadEvents_SelChangeEventHandler ci;
-        private _DSpreadEvents_TopLeftChangeEventHandler cj;
-        private _DSpreadEvents_UserFormulaEnteredEventHandler ck;
-        private _DSpreadEvents_VirtualClearDataEventHandler cl;
-        private _DSpreadEvents_PrintMsgBoxEventHandler cm;
-        private _DSpreadEvents_ComboCloseUpEventHandler cn;
-        private _DSpreadEvents_ComboDropDownEventHandler co;
-        private _DSpreadEvents_ComboSelChangeEventHandler cp;
-        private _DSpreadEvents_TextTipFetchEventHandler cq;
-        private _DSpreadEvents_EditChangeEventHandler cr;
-
         public event _DSpreadEvents_ScriptKeyUpEventHandler ScriptKeyUp;
         public event _DSpreadEvents_SheetChangingEventHandler SheetChanging;
         public event _DSpreadEvents_SheetChangedEventHandler SheetChanged;

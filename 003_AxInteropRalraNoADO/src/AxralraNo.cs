@@ -1,252 +1,53 @@
 namespace AxRalraNoADO {
     using System.Windows.Forms;
     using System.Drawing;
-    using System.Runtime.CompilerServices;
     
     
     public partial class AxralraNo : AxHost {
         /// <summary>Occurs when the DragDropBlock event occurs</summary>
-        public event _DSpreadEvents_DragDropBlockEventHandler DragDropBlock {
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            add {
-                bv += value;
-            }
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            remove {
-                bv -= value;
-            }
-        }
+        public event _DSpreadEvents_DragDropBlockEventHandler DragDropBlock;
         /// <summary>Occurs when the DrawItem event occurs</summary>
-        public event _DSpreadEvents_DrawItemEventHandler DrawItem {
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            add {
-                bw += value;
-            }
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            remove {
-                bw -= value;
-            }
-        }
+        public event _DSpreadEvents_DrawItemEventHandler DrawItem;
         /// <summary>Occurs when the EditError event occurs</summary>
-        public event _DSpreadEvents_EditErrorEventHandler EditError {
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            add {
-                bx += value;
-            }
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            remove {
-                bx -= value;
-            }
-        }
+        public event _DSpreadEvents_EditErrorEventHandler EditError;
         /// <summary>Occurs when the EditModeEvent event occurs</summary>
-        public event _DSpreadEvents_EditModeEventHandler EditModeEvent {
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            add {
-                bz += value;
-            }
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            remove {
-                bz -= value;
-            }
-        }
+        public event _DSpreadEvents_EditModeEventHandler EditModeEvent;
         /// <summary>Occurs when the EnterRow event occurs</summary>
-        public event _DSpreadEvents_EnterRowEventHandler EnterRow {
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            add {
-                ca += value;
-            }
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            remove {
-                ca -= value;
-            }
-        }
+        public event _DSpreadEvents_EnterRowEventHandler EnterRow;
         /// <summary>Occurs when the LeaveCell event occurs</summary>
-        public event _DSpreadEvents_LeaveCellEventHandler LeaveCell {
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            add {
-                cb += value;
-            }
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            remove {
-                cb -= value;
-            }
-        }
+        public event _DSpreadEvents_LeaveCellEventHandler LeaveCell;
         /// <summary>Occurs when the LeaveRow event occurs</summary>
-        public event _DSpreadEvents_LeaveRowEventHandler LeaveRow {
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            add {
-                cc += value;
-            }
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            remove {
-                cc -= value;
-            }
-        }
+        public event _DSpreadEvents_LeaveRowEventHandler LeaveRow;
         /// <summary>Occurs when the PrintAbort event occurs</summary>
-        public event _DSpreadEvents_PrintAbortEventHandler PrintAbort {
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            add {
-                cd += value;
-            }
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            remove {
-                cd -= value;
-            }
-        }
+        public event _DSpreadEvents_PrintAbortEventHandler PrintAbort;
         /// <summary>Occurs when the QueryAdvance event occurs</summary>
-        public event _DSpreadEvents_QueryAdvanceEventHandler QueryAdvance {
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            add {
-                ce += value;
-            }
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            remove {
-                ce -= value;
-            }
-        }
+        public event _DSpreadEvents_QueryAdvanceEventHandler QueryAdvance;
         /// <summary>Occurs when the QueryData event occurs</summary>
-        public event _DSpreadEvents_QueryDataEventHandler QueryData {
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            add {
-                cf += value;
-            }
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            remove {
-                cf -= value;
-            }
-        }
+        public event _DSpreadEvents_QueryDataEventHandler QueryData;
         /// <summary>Occurs when the RightClick event occurs</summary>
-        public event _DSpreadEvents_RightClickEventHandler RightClick {
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            add {
-                cg += value;
-            }
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            remove {
-                cg -= value;
-            }
-        }
+        public event _DSpreadEvents_RightClickEventHandler RightClick;
         /// <summary>Occurs when the RowHeightChange event occurs</summary>
-        public event _DSpreadEvents_RowHeightChangeEventHandler RowHeightChange {
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            add {
-                ch += value;
-            }
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            remove {
-                ch -= value;
-            }
-        }
+        public event _DSpreadEvents_RowHeightChangeEventHandler RowHeightChange;
         /// <summary>Occurs when the SelChange event occurs</summary>
-        public event _DSpreadEvents_SelChangeEventHandler SelChange {
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            add {
-                ci += value;
-            }
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            remove {
-                ci -= value;
-            }
-        }
+        public event _DSpreadEvents_SelChangeEventHandler SelChange;
         /// <summary>Occurs when the TopLeftChange event occurs</summary>
-        public event _DSpreadEvents_TopLeftChangeEventHandler TopLeftChange {
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            add {
-                cj += value;
-            }
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            remove {
-                cj -= value;
-            }
-        }
+        public event _DSpreadEvents_TopLeftChangeEventHandler TopLeftChange;
         /// <summary>Occurs when the UserFormulaEntered event occurs</summary>
-        public event _DSpreadEvents_UserFormulaEnteredEventHandler UserFormulaEntered {
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            add {
-                ck += value;
-            }
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            remove {
-                ck -= value;
-            }
-        }
+        public event _DSpreadEvents_UserFormulaEnteredEventHandler UserFormulaEntered;
         /// <summary>Occurs when the VirtualClearData event occurs</summary>
-        public event _DSpreadEvents_VirtualClearDataEventHandler VirtualClearData {
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            add {
-                cl += value;
-            }
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            remove {
-                cl -= value;
-            }
-        }
+        public event _DSpreadEvents_VirtualClearDataEventHandler VirtualClearData;
         /// <summary>Occurs when the PrintMsgBox event occurs</summary>
-        public event _DSpreadEvents_PrintMsgBoxEventHandler PrintMsgBox {
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            add {
-                cm += value;
-            }
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            remove {
-                cm -= value;
-            }
-        }
+        public event _DSpreadEvents_PrintMsgBoxEventHandler PrintMsgBox;
         /// <summary>Occurs when the ComboCloseUp event occurs</summary>
-        public event _DSpreadEvents_ComboCloseUpEventHandler ComboCloseUp {
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            add {
-                cn += value;
-            }
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            remove {
-                cn -= value;
-            }
-        }
+        public event _DSpreadEvents_ComboCloseUpEventHandler ComboCloseUp;
         /// <summary>Occurs when the ComboDropDown event occurs</summary>
-        public event _DSpreadEvents_ComboDropDownEventHandler ComboDropDown {
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            add {
-                co += value;
-            }
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            remove {
-                co -= value;
-            }
-        }
+        public event _DSpreadEvents_ComboDropDownEventHandler ComboDropDown;
         /// <summary>Occurs when the ComboSelChange event occurs</summary>
-        public event _DSpreadEvents_ComboSelChangeEventHandler ComboSelChange {
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            add {
-                cp += value;
-            }
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            remove {
-                cp -= value;
-            }
-        }
+        public event _DSpreadEvents_ComboSelChangeEventHandler ComboSelChange;
         /// <summary>Occurs when the TextTipFetch event occurs</summary>
-        public event _DSpreadEvents_TextTipFetchEventHandler TextTipFetch {
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            add {
-                cq += value;
-            }
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            remove {
-                cq -= value;
-            }
-        }
+        public event _DSpreadEvents_TextTipFetchEventHandler TextTipFetch;
         /// <summary>Occurs when the EditChange event occurs</summary>
-        public event _DSpreadEvents_EditChangeEventHandler EditChange {
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            add {
-                cr += value;
-            }
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            remove {
-                cr -= value;
-            }
-        }
+        public event _DSpreadEvents_EditChangeEventHandler EditChange;
         public virtual bool ExportToExcelEx(string fileName, string sheetName, string logFileName, RalraNoADO.ExcelSaveFlagConstants flags) {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("ExportToExcelEx", AxHost.ActiveXInvokeKind.MethodInvoke);

@@ -639,134 +639,134 @@ namespace AxRalraNoADO {
         }
         
         internal void RaiseOnDragDropBlock(object sender, _DSpreadEvents_DragDropBlockEvent e) {
-            if (bv != null) {
-                bv(sender, e);
+            if (DragDropBlock != null) {
+                DragDropBlock(sender, e);
             }
         }
         
         internal void RaiseOnDrawItem(object sender, _DSpreadEvents_DrawItemEvent e) {
-            if (bw != null) {
-                bw(sender, e);
+            if (DrawItem != null) {
+                DrawItem(sender, e);
             }
         }
         
         internal void RaiseOnEditError(object sender, _DSpreadEvents_EditErrorEvent e) {
-            if (bx != null) {
-                bx(sender, e);
+            if (EditError != null) {
+                EditError(sender, e);
             }
         }
         
         internal void RaiseOnEditModeEvent(object sender, _DSpreadEvents_EditModeEvent e) {
-            if (bz != null) {
-                bz(sender, e);
+            if (EditModeEvent != null) {
+                EditModeEvent(sender, e);
             }
         }
         
         internal void RaiseOnEnterRow(object sender, _DSpreadEvents_EnterRowEvent e) {
-            if (ca != null) {
-                ca(sender, e);
+            if (EnterRow != null) {
+                EnterRow(sender, e);
             }
         }
         
         internal void RaiseOnLeaveCell(object sender, _DSpreadEvents_LeaveCellEvent e) {
-            if (cb != null) {
-                cb(sender, e);
+            if (LeaveCell != null) {
+                LeaveCell(sender, e);
             }
         }
         
         internal void RaiseOnLeaveRow(object sender, _DSpreadEvents_LeaveRowEvent e) {
-            if (cc != null) {
-                cc(sender, e);
+            if (LeaveRow != null) {
+                LeaveRow(sender, e);
             }
         }
         
         internal void RaiseOnPrintAbort(object sender, _DSpreadEvents_PrintAbortEvent e) {
-            if (cd != null) {
-                cd(sender, e);
+            if (PrintAbort != null) {
+                PrintAbort(sender, e);
             }
         }
         
         internal void RaiseOnQueryAdvance(object sender, _DSpreadEvents_QueryAdvanceEvent e) {
-            if (ce != null) {
-                ce(sender, e);
+            if (QueryAdvance != null) {
+                QueryAdvance(sender, e);
             }
         }
         
         internal void RaiseOnQueryData(object sender, _DSpreadEvents_QueryDataEvent e) {
-            if (cf != null) {
-                cf(sender, e);
+            if (QueryData != null) {
+                QueryData(sender, e);
             }
         }
         
         internal void RaiseOnRightClick(object sender, _DSpreadEvents_RightClickEvent e) {
-            if (cg != null) {
-                cg(sender, e);
+            if (RightClick != null) {
+                RightClick(sender, e);
             }
         }
         
         internal void RaiseOnRowHeightChange(object sender, _DSpreadEvents_RowHeightChangeEvent e) {
-            if (ch != null) {
-                ch(sender, e);
+            if (RowHeightChange != null) {
+                RowHeightChange(sender, e);
             }
         }
         
         internal void RaiseOnSelChange(object sender, _DSpreadEvents_SelChangeEvent e) {
-            if (ci != null) {
-                ci(sender, e);
+            if (SelChange != null) {
+                SelChange(sender, e);
             }
         }
         
         internal void RaiseOnTopLeftChange(object sender, _DSpreadEvents_TopLeftChangeEvent e) {
-            if (cj != null) {
-                cj(sender, e);
+            if (TopLeftChange != null) {
+                TopLeftChange(sender, e);
             }
         }
         
         internal void RaiseOnUserFormulaEntered(object sender, _DSpreadEvents_UserFormulaEnteredEvent e) {
-            if (ck != null) {
-                ck(sender, e);
+            if (UserFormulaEntered != null) {
+                UserFormulaEntered(sender, e);
             }
         }
         
         internal void RaiseOnVirtualClearData(object sender, _DSpreadEvents_VirtualClearDataEvent e) {
-            if (cl != null) {
-                cl(sender, e);
+            if (VirtualClearData != null) {
+                VirtualClearData(sender, e);
             }
         }
         
         internal void RaiseOnPrintMsgBox(object sender, _DSpreadEvents_PrintMsgBoxEvent e) {
-            if (cm != null) {
-                cm(sender, e);
+            if (PrintMsgBox != null) {
+                PrintMsgBox(sender, e);
             }
         }
         
         internal void RaiseOnComboCloseUp(object sender, _DSpreadEvents_ComboCloseUpEvent e) {
-            if (cn != null) {
-                cn(sender, e);
+            if (ComboCloseUp != null) {
+                ComboCloseUp(sender, e);
             }
         }
         
         internal void RaiseOnComboDropDown(object sender, _DSpreadEvents_ComboDropDownEvent e) {
-            if (co != null) {
-                co(sender, e);
+            if (ComboDropDown != null) {
+                ComboDropDown(sender, e);
             }
         }
         
         internal void RaiseOnComboSelChange(object sender, _DSpreadEvents_ComboSelChangeEvent e) {
-            if (cp != null) {
-                cp(sender, e);
+            if (ComboSelChange != null) {
+                ComboSelChange(sender, e);
             }
         }
         
         internal void RaiseOnTextTipFetch(object sender, _DSpreadEvents_TextTipFetchEvent e) {
-            if (cq != null) {
-                cq(sender, e);
+            if (TextTipFetch != null) {
+                TextTipFetch(sender, e);
             }
         }
         
         internal void RaiseOnEditChange(object sender, _DSpreadEvents_EditChangeEvent e) {
-            if (cr != null) {
-                cr(sender, e);
+            if (EditChange != null) {
+                EditChange(sender, e);
             }
         }
         
