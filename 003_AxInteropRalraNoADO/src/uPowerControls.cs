@@ -86,8 +86,8 @@ namespace AxRalraNoADO {
             if (ocx == null) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("set_TypeCheckPicture", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            stdole.StdPicture p0 = ((stdole.StdPicture)(System.Windows.Forms.AxHost.GetIPictureFromPicture(param0)));
-            ocx.set_TypeCheckPicture(index, p0);
+            stdole.StdPicture picture = ((stdole.StdPicture)(System.Windows.Forms.AxHost.GetIPictureFromPicture(param0)));
+            ocx.set_TypeCheckPicture(index, picture);
         }
         
         public virtual bool AddCustomFunction(string functionName, short parameterCnt) {
