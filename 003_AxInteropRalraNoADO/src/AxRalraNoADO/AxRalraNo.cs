@@ -149,13 +149,8 @@ namespace AxRalraNoADO {
             if(ocx == null) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("PrintSheet", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            object[] objArray;
-            Type type;
-            MethodInfo methodInfo;
-            object[] tempObjArray = { System.Reflection.Missing.Value };
-            objArray = tempObjArray;
-            type = typeof(RalraNoADO._DSpreadSheet);
-            methodInfo = type.GetMethod("PrintSheet");
+            object[] objArray = { System.Reflection.Missing.Value };
+            MethodInfo methodInfo = typeof(RalraNoADO._DSpreadSheet).GetMethod("PrintSheet");
             methodInfo.Invoke(ocx, objArray);
         }
         public virtual void PrintSheet(ref object flags) {
@@ -294,17 +289,9 @@ namespace AxRalraNoADO {
             if(ocx == null) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("Sort", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            object[] objArray;
-            Type type;
-            MethodInfo methodInfo;
-            bool ret;
-
-            object[] tempObjArray = { lCol, lRow, lCol2, lRow2, nSortBy, System.Reflection.Missing.Value, System.Reflection.Missing.Value };
-            objArray = tempObjArray;
-            type = typeof(RalraNoADO._DSpreadSheet);
-            methodInfo = type.GetMethod("Sort");
-            ret = (bool)methodInfo.Invoke(ocx, objArray);
-            return ret;
+            object[] objArray = { lCol, lRow, lCol2, lRow2, nSortBy, System.Reflection.Missing.Value, System.Reflection.Missing.Value };
+            MethodInfo methodInfo = typeof(RalraNoADO._DSpreadSheet).GetMethod("Sort");
+            return (bool)methodInfo.Invoke(ocx, objArray);
         }
         public virtual bool Sort(int lCol, int lRow, int lCol2, int lRow2, RalraNoADO.SortByConstants nSortBy, ref object sortKeys, ref object sortKeyOrders) {
             if(ocx == null) {
