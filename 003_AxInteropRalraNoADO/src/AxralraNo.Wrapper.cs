@@ -18,6 +18,20 @@ namespace AxRalraNoADO {
 
         private MSDATASRC.DataSource axDataSource;
 
+        /// <summary>The data source the control is bound to: handed to the control now, or when it becomes active.</summary>
+        [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
+        public virtual MSDATASRC.DataSource DataSource {
+            get {
+                return this.axDataSource;
+            }
+            set {
+                this.axDataSource = value;
+                if ((this.ocx != null)) {
+                    this.ocx.DataSource = value;
+                }
+            }
+        }
+
         public event _DSpreadEvents_ScriptKeyUpEventHandler ScriptKeyUp;
         public event _DSpreadEvents_SheetChangingEventHandler SheetChanging;
         public event _DSpreadEvents_SheetChangedEventHandler SheetChanged;
