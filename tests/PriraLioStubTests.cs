@@ -114,6 +114,18 @@ public class PriraLioStubTests : IDisposable
         Assert.Equal(2, ((NumberCellType) adapter.Sheets[0].GetStyle(1, 0).CellType).Precision);
     }
 
+    // IPMT and PPMT end in PMT: only PMT itself becomes the control's PMTXL.
+    [Fact]
+    public void OpenExcelKeepsIpmtAndPpmt()
+    {
+        IntPtr src = new IntPtr(0x6181), dst = new IntPtr(0x6182);
+        SpreadDll.SSSetFormula(src, 1, 1, "IPMT(0.1,1,3,100)", true);
+        SpreadDll.SSSetFormula(src, 2, 1, "PPMT(0.1,1,3,100)+PMT(0.1,3,100)", true);
+        Assert.True(stub.SaveExcel(ControlBlock(src), file));
+        Assert.True(stub.OpenExcel(ControlBlock(dst), file));
+        Assert.Equal(new[] { "IPMT(0.1,1,3,100)", "PPMT(0.1,1,3,100)+PMT(0.1,3,100)" }, new[] { Formula(dst, 1, 1), Formula(dst, 2, 1) });
+    }
+
     [Fact]
     public void SaveExcelExWithNoFormulasWritesValuesOnlyAndItsLog()
     {

@@ -142,6 +142,11 @@ namespace FarPoint.Com.Excel
                 {
                     continue;
                 }
+                if (index > 0 && (char.IsLetterOrDigit(formulaUpper[index - 1]) || formulaUpper[index - 1] == '_' || formulaUpper[index - 1] == '.'))
+                {
+                    index++; // the end of another function's name (IPMT, PPMT)
+                    continue;
+                }
                 afterReplace.Remove(index, function2.Length);
                 afterReplace.Insert(index, function2Replace);
                 formulaUpper = afterReplace.ToString().ToUpper();
