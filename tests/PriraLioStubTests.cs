@@ -126,6 +126,23 @@ public class PriraLioStubTests : IDisposable
         Assert.Equal(new[] { "IPMT(0.1,1,3,100)", "PPMT(0.1,1,3,100)+PMT(0.1,3,100)" }, new[] { Formula(dst, 1, 1), Formula(dst, 2, 1) });
     }
 
+    // A fine dashed border goes as Excel's thin dashed one (as it comes back), not as dotted.
+    [Fact]
+    public void SaveExcelWritesAFineDashedBorderAsDashed()
+    {
+        IntPtr h = new IntPtr(0x6191);
+        SpreadDll.SSSetValue(h, 1, 1, "x");
+        SpreadDll.SSSetBorderRange(h, 1, 1, 1, 1, SpreadBorderType.SS_BORDERTYPE_LEFT, SpreadBorderStyle.SS_BORDERSTYLE_FINE_DASH, 0);
+        Assert.True(stub.SaveExcelEx(ControlBlock(h), file, log, 0, null), File.ReadAllText(log));
+        using (var zip = new ZipFile(file))
+        using (var styles = new StreamReader(zip.GetInputStream(zip.GetEntry("xl/styles.xml"))))
+        {
+            string text = styles.ReadToEnd();
+            Assert.Contains("<left style=\"dashed\"", text);
+            Assert.DoesNotContain("dotted", text);
+        }
+    }
+
     [Fact]
     public void SaveExcelExWithNoFormulasWritesValuesOnlyAndItsLog()
     {

@@ -2534,7 +2534,7 @@ namespace FarPoint.Com.Excel
                         borderStyles[i] = 2;
                         break;
                     case SpreadBorderStyle.SS_BORDERSTYLE_FINE_DASH:
-                        borderStyles[i] = 4;
+                        borderStyles[i] = 3;
                         break;
                     case SpreadBorderStyle.SS_BORDERSTYLE_DOT:
                         borderStyles[i] = 7;
