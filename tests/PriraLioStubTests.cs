@@ -143,6 +143,24 @@ public class PriraLioStubTests : IDisposable
         }
     }
 
+    // Fit to page (the control's smart print) comes back when the opened file is saved again.
+    [Fact]
+    public void OpenExcelKeepsFitToPageForTheNextSave()
+    {
+        IntPtr src = new IntPtr(0x61A1), dst = new IntPtr(0x61A2);
+        SpreadDll.SSSetValue(src, 1, 1, "x");
+        var page = new SS_PAGEFORMAT { fSmartPrint = 1, ZoomFactor = 1, nBestFitPagesWide = 1, nBestFitPagesTall = 1 };
+        SpreadDll.SSSetPrintOptionsEx(src, ref page, IntPtr.Zero, 0);
+        Assert.True(stub.SaveExcel(ControlBlock(src), file));
+        Assert.True(stub.OpenExcel(ControlBlock(dst), file));
+        SpreadDll.SSSetSheet(dst, 1);
+        SpreadDll.SS_PRINTFUNC print = null;
+        int appData = 0;
+        page = new SS_PAGEFORMAT();
+        SpreadDll.SSGetPrintOptionsEx(dst, ref page, ref print, ref appData);
+        Assert.Equal(1, page.fSmartPrint);
+    }
+
     [Fact]
     public void SaveExcelExWithNoFormulasWritesValuesOnlyAndItsLog()
     {

@@ -2821,6 +2821,7 @@ namespace FarPoint.Com.Excel
             spreadSheet.PrintInfo.ShowColor = !noColor;
 
             spreadSheet.PrintInfo.ScalingMethod = useSmartPrint ? SpreadScalingMethod.SS_PRINTSCALINGMETHOD_SMARTPRINT : SpreadScalingMethod.SS_PRINTSCALINGMETHOD_NONE;
+            spreadSheet.PrintInfo.UseSmartPrint = useSmartPrint; // ExcelGetPageSetup's fitToPage
 
             spreadSheet.PrintInfo.SmartPrintPagesWide = fitWidth;
             spreadSheet.PrintInfo.SmartPrintPagesTall = fitHeight;
