@@ -653,13 +653,13 @@ namespace FarPoint.Com.Excel
 
                         // span
 
-                        int colSpan = -1;
-                        int colCount2 = -1;
-                        int rowSpan = -1;
-                        int rowCount2 = -1;
-                        if (SpreadDll.SSGetCellSpan(HWND, col, row, ref colSpan, ref colCount2, ref rowSpan, ref rowCount2) == 2)
+                        int colAnchor = -1;
+                        int rowAnchor = -1;
+                        int numCols = -1;
+                        int numRows = -1;
+                        if (SpreadDll.SSGetCellSpan(HWND, col, row, ref colAnchor, ref rowAnchor, ref numCols, ref numRows) == 2)
                         {
-                            SetSpan(colSpan - 1, colCount2 - 1, rowSpan, rowCount2);
+                            SetSpan(colAnchor - 1, rowAnchor - 1, numCols, numRows);
                         }                                                
                     }
 

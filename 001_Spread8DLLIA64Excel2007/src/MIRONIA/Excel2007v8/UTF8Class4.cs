@@ -263,19 +263,19 @@ namespace FarPoint.Com.Excel
 				context.AppendLog("___\t___\t___________");
 				context.AppendLog("\t\t" + Resources.LOG_SAVEFILE, args);
 				context.FlushLogFile();
-				FPCONTROL fPCONTROL = (FPCONTROL)Marshal.PtrToStructure(fpControl, typeof(FPCONTROL));
-				FarPoint.Excel.ExcelSaveFlags flags2 = (FarPoint.Excel.ExcelSaveFlags)flags;
-				Excel excel = new Excel(fPCONTROL);
+				FPCONTROL control = (FPCONTROL)Marshal.PtrToStructure(fpControl, typeof(FPCONTROL));
+				FarPoint.Excel.ExcelSaveFlags saveFlags = (FarPoint.Excel.ExcelSaveFlags)flags;
+				Excel excel = new Excel(control);
 				excel.Context = context;
-				flags2 |= FarPoint.Excel.ExcelSaveFlags.UseOOXMLFormat;
+				saveFlags |= FarPoint.Excel.ExcelSaveFlags.UseOOXMLFormat;
 				excel.Load();
 				FarPoint.Excel.ExcelFileHandler excelFileHandler = new FarPoint.Excel.ExcelFileHandler(excel);
-				bool num = excelFileHandler.Save(filename, flags2, password);
+				bool saved = excelFileHandler.Save(filename, saveFlags, password);
 				context.AppendLog("");
 				context.AppendLog(Resources.LOG_CLOSE_EXPORT);
 				context.AppendLog(Resources.LOG_FP);
 				context.FlushLogFile();
-				return num;
+				return saved;
 			}
 			catch (Exception ex)
 			{
@@ -321,24 +321,24 @@ namespace FarPoint.Com.Excel
 				context.AppendLog(Resources.LOG_CLOSE_IMPWB);
 				context.AppendLog("");
 				context.FlushLogFile();
-				FPCONTROL fPCONTROL = (FPCONTROL)Marshal.PtrToStructure(fpControl, typeof(FPCONTROL));
-				SpreadDll.SSSetBool(fPCONTROL.hWnd, SpreadBool.SSB_REDRAW, false);
-				Excel excel = new Excel(fPCONTROL);
+				FPCONTROL control = (FPCONTROL)Marshal.PtrToStructure(fpControl, typeof(FPCONTROL));
+				SpreadDll.SSSetBool(control.hWnd, SpreadBool.SSB_REDRAW, false);
+				Excel excel = new Excel(control);
 				excel.Context = context;
 				FarPoint.Excel.ExcelFileHandler excelFileHandler = new FarPoint.Excel.ExcelFileHandler(excel);
 				if (spreadSheetIndex == -1)
 				{
-					SpreadDll.SSReset(fPCONTROL.hWnd);
+					SpreadDll.SSReset(control.hWnd);
 				}
 				else
 				{
-					SpreadDll.SSResetSheet(fPCONTROL.hWnd, spreadSheetIndex);
+					SpreadDll.SSResetSheet(control.hWnd, spreadSheetIndex);
 				}
-				bool num = (string.IsNullOrEmpty(password) ? excelFileHandler.Open(filename, excelSheetIndex, FarPoint.Excel.ExcelOpenFlags.NoFlagsSet) : excelFileHandler.Open(filename, excelSheetIndex, FarPoint.Excel.ExcelOpenFlags.NoFlagsSet, password));
-				SpreadDll.SSSetBool(fPCONTROL.hWnd, SpreadBool.SSB_REDRAW, true);
+				bool opened = (string.IsNullOrEmpty(password) ? excelFileHandler.Open(filename, excelSheetIndex, FarPoint.Excel.ExcelOpenFlags.NoFlagsSet) : excelFileHandler.Open(filename, excelSheetIndex, FarPoint.Excel.ExcelOpenFlags.NoFlagsSet, password));
+				SpreadDll.SSSetBool(control.hWnd, SpreadBool.SSB_REDRAW, true);
 				context.AppendLog(Resources.LOG_FP);
 				context.FlushLogFile();
-				return num;
+				return opened;
 			}
 			catch (Exception ex)
 			{
@@ -361,13 +361,13 @@ namespace FarPoint.Com.Excel
 
 		public short IsExcelFile(IntPtr fpControl, string filename)
 		{
-			FPCONTROL fPCONTROL = (FPCONTROL)Marshal.PtrToStructure(fpControl, typeof(FPCONTROL));
-			Excel input = new Excel(fPCONTROL);
-			FarPoint.Excel.ExcelFileHandler excelFileHandler = new FarPoint.Excel.ExcelFileHandler(input);
-			bool isProbablyAnExcelFile = false;
+			FPCONTROL control = (FPCONTROL)Marshal.PtrToStructure(fpControl, typeof(FPCONTROL));
+			Excel excel = new Excel(control);
+			FarPoint.Excel.ExcelFileHandler excelFileHandler = new FarPoint.Excel.ExcelFileHandler(excel);
+			bool isBiff = false;
 			bool fileIsEncrypted = false;
-			bool num = excelFileHandler.IsExcelFile(filename, ref isProbablyAnExcelFile, out fileIsEncrypted);
-			if (!num || isProbablyAnExcelFile)
+			bool isExcelFile = excelFileHandler.IsExcelFile(filename, ref isBiff, out fileIsEncrypted);
+			if (!isExcelFile || isBiff)
 			{
 				return 0;
 			}

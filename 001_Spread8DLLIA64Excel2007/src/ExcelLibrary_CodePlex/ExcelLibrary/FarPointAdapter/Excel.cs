@@ -1681,10 +1681,10 @@ namespace FarPoint.Com.Excel
             return true;
         }
 
-        bool IExcelBiffWrite.ExcelGetFooter(short sheet, StringBuilder header)
+        bool IExcelBiffWrite.ExcelGetFooter(short sheet, StringBuilder footer)
         {
             SheetView sv = _spread.Sheets[sheet];
-            header.Insert(0, sv.PrintInfo.Footer);
+            footer.Insert(0, sv.PrintInfo.Footer);
             return true;
         }
 
@@ -2912,8 +2912,8 @@ namespace FarPoint.Com.Excel
         {
             SheetView spreadSheet = _spread.Sheets[sheet];
 
-            int hheight = spreadSheet.DefaultColumnWidth;
-            colWidth = (hheight * 72) / _dpiX;
+            int width = spreadSheet.DefaultColumnWidth;
+            colWidth = (width * 72) / _dpiX;
 
             return true;
         }
@@ -2938,8 +2938,8 @@ namespace FarPoint.Com.Excel
             }
 
             SheetView spreadSheet = _spread.Sheets[sheet];
-            int vheight = spreadSheet.DefaultRowHeight;
-            rowHeight = Convert.ToDouble(vheight, CultureInfo.InvariantCulture) * 72 / _dpiY;
+            int height = spreadSheet.DefaultRowHeight;
+            rowHeight = Convert.ToDouble(height, CultureInfo.InvariantCulture) * 72 / _dpiY;
 
             return true;
         }

@@ -296,10 +296,10 @@ namespace FarPoint.Com.Excel
                 return retDateValue;
             }
 
-            string day = value.Substring(0, 2);
-            string month = value.Substring(2, 2);
+            string month = value.Substring(0, 2);
+            string day = value.Substring(2, 2);
             string year = value.Substring(4, value.Length - 4);
-            retDateValue = string.Format("{0}-{1}-{2}", year, day, month);
+            retDateValue = string.Format("{0}-{1}-{2}", year, month, day);
 
             return retDateValue;
         }

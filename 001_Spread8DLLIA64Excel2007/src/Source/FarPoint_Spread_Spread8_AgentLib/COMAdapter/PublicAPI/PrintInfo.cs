@@ -104,26 +104,26 @@ internal class PrintInfo : SpreadPart
 
     public Int32 RowStart
     {
-        get { return _printFormat.x1CellRange; }
-        set { _printFormat.x1CellRange = value; }
-    }
-
-    public Int32 RowEnd
-    {
-        get { return _printFormat.x2CellRange; }
-        set { _printFormat.x2CellRange = value; }
-    }
-
-    public Int32 ColStart
-    {
         get { return _printFormat.y1CellRange; }
         set { _printFormat.y1CellRange = value; }
     }
 
-    public Int32 ColEnd
+    public Int32 RowEnd
     {
         get { return _printFormat.y2CellRange; }
         set { _printFormat.y2CellRange = value; }
+    }
+
+    public Int32 ColStart
+    {
+        get { return _printFormat.x1CellRange; }
+        set { _printFormat.x1CellRange = value; }
+    }
+
+    public Int32 ColEnd
+    {
+        get { return _printFormat.x2CellRange; }
+        set { _printFormat.x2CellRange = value; }
     }
 
     public bool UseSmartPrint
