@@ -255,7 +255,7 @@ namespace FarPoint.Com.Excel
             _noteModel.ColCount = (colCount > _noteModel.ColCount) ? colCount : _noteModel.ColCount;
 
             _formulaModel.RowCount = (rowCount > _formulaModel.RowCount) ? rowCount : _formulaModel.RowCount;
-            _formulaModel.ColCount = (colCount > _formulaModel.ColCount) ? colCount : _noteModel.ColCount;
+            _formulaModel.ColCount = (colCount > _formulaModel.ColCount) ? colCount : _formulaModel.ColCount;
             
             _axisVisibleModel.RowCount = Math.Max(Math.Max(colCount, rowCount), _axisVisibleModel.RowCount);
 

@@ -243,7 +243,7 @@ namespace FarPoint.Com.Excel
 	{
 		public bool SaveExcel(IntPtr fpControl, string filename)
 		{
-			return SaveExcelEx(fpControl, filename, null, 16, null);
+			return SaveExcelEx(fpControl, filename, null, (short)FarPoint.Excel.ExcelSaveFlags.UseOOXMLFormat, null);
 		}
 
 		public bool SaveExcelEx(IntPtr fpControl, string filename, string logfile, short flags, string password)

@@ -248,7 +248,7 @@ namespace FarPoint.Com.Excel
 
     protected static string GetString(byte[] buf, int index, int len)
     {
-        string tempString = UTF8Encoding.Default.GetString(buf, index, len);
+        string tempString = Encoding.Default.GetString(buf, index, len);
         char[] c = new char[] { '\0' };
         return tempString.TrimEnd(c);
     }

@@ -413,31 +413,31 @@ namespace FarPoint.Com.Excel
         }
         internal bool IsBackColorSet()
         {
-            return (_backColor != null && _backColor != null && _backColor != Color.Empty) ? true : false;
+            return (_backColor != null && _backColor != Color.Empty) ? true : false;
         }
         internal bool IsForeColorSet()
         {
-            return (_foreColor != null && _foreColor != null && _foreColor != Color.Empty) ? true : false;
+            return (_foreColor != null && _foreColor != Color.Empty) ? true : false;
         }
         internal bool IsHAlignSet()
         {
-            return (_hAlign != null && _hAlign != null) ? true : false;
+            return (_hAlign != null) ? true : false;
         }
         internal bool IsVAlignSet()
         {
-            return (_vAlign != null && _vAlign != null) ? true : false;
+            return (_vAlign != null) ? true : false;
         }
         internal bool IsLockSet()
         {
-            return (_lock != null && _lock != null) ? true : false;
+            return (_lock != null) ? true : false;
         }
         internal bool IsWrapSet()
         {
-            return (_wrap != null && _wrap != null) ? true : false;
+            return (_wrap != null) ? true : false;
         }
         internal bool IsTextOrientSet()
         {
-            return (_textOrient != null && _textOrient != null) ? true : false;
+            return (_textOrient != null) ? true : false;
         }
         
 
