@@ -120,6 +120,15 @@ static class Program
         SSSetSheet(hWnd, 1);
     }
 
+    // A1 style column letters of a 1-based column: A..Z, AA..ZZ, AAA...
+    static string ColumnName(int col)
+    {
+        string name = "";
+        for (; col > 0; col = (col - 1) / 26)
+            name = (char)('A' + (col - 1) % 26) + name;
+        return name;
+    }
+
     static void Print(IntPtr hWnd)
     {
         var text = new StringBuilder(256);
@@ -133,7 +142,7 @@ static class Program
                 {
                     text.EnsureCapacity(SSGetValueLen(hWnd, col, row) + 1);
                     SSGetValue(hWnd, col, row, text);
-                    string cell = string.Format("  {0}{1}: {2}", (char)('A' + col - 1), row, text);
+                    string cell = string.Format("  {0}{1}: {2}", ColumnName(col), row, text);
                     if (SSGetExcelFormulaLen(hWnd, col, row) == 0 && text.Length == 0)
                         continue; // a styled empty cell
                     if (SSGetExcelFormulaLen(hWnd, col, row) > 0)
