@@ -161,6 +161,23 @@ public class PriraLioStubTests : IDisposable
         Assert.Equal(1, page.fSmartPrint);
     }
 
+    // A selection of whole columns comes back as the control gives one: its rows -1.
+    [Fact]
+    public void OpenExcelSelectsWholeColumnsAsTheControlDoes()
+    {
+        IntPtr src = new IntPtr(0x61D1), dst = new IntPtr(0x61D2);
+        SpreadDll.SSSetValue(src, 1, 1, "x");
+        var block = new SS_SELBLOCK { cellUL = new SS_CELLCOORD { col = 2, row = -1 }, cellLR = new SS_CELLCOORD { col = 3, row = -1 } };
+        SpreadDll.SSAddMultiSelBlocks(src, ref block);
+        Assert.True(stub.SaveExcel(ControlBlock(src), file));
+        Assert.True(stub.OpenExcel(ControlBlock(dst), file));
+        SpreadDll.SSSetSheet(dst, 1);
+        short count = 0;
+        IntPtr blocks = SpreadDll.SSGetMultiSelBlocks(dst, ref count);
+        block = (SS_SELBLOCK) Marshal.PtrToStructure(Marshal.ReadIntPtr(blocks), typeof(SS_SELBLOCK));
+        Assert.Equal(new[] { 1, 2, -1, 3, -1 }, new[] { count, block.cellUL.col, block.cellUL.row, block.cellLR.col, block.cellLR.row });
+    }
+
     [Fact]
     public void SaveExcelExWithNoFormulasWritesValuesOnlyAndItsLog()
     {

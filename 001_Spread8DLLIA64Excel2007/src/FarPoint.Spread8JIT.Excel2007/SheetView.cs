@@ -852,11 +852,11 @@ namespace FarPoint.Com.Excel
             foreach (KeyValuePair<Coord2D, Coord2D> pair in SelectionModel)
             {
                 SS_CELLCOORD cellUL;
-                cellUL.col = pair.Key.X + 1;
-                cellUL.row = pair.Key.Y + 1;
+                cellUL.col = pair.Key.X == -1 ? -1 : pair.Key.X + 1; // -1: whole rows or columns, as Load reads them
+                cellUL.row = pair.Key.Y == -1 ? -1 : pair.Key.Y + 1;
                 SS_CELLCOORD cellLR;
-                cellLR.col = pair.Key.X + pair.Value.X;
-                cellLR.row = pair.Key.Y + pair.Value.Y;
+                cellLR.col = pair.Key.X == -1 ? -1 : pair.Key.X + pair.Value.X;
+                cellLR.row = pair.Key.Y == -1 ? -1 : pair.Key.Y + pair.Value.Y;
 
                 SS_SELBLOCK block;
                 block.cellUL = cellUL;
