@@ -246,13 +246,6 @@ namespace FarPoint.Com.Excel
 		ExcludeNumber = Any,
 	}
 
-    [Flags()]
-	internal enum ExcelSaveFlag : int
-	{
-		SS_EXCELSAVEFLAGNONE = 0,
-		SS_EXCELSAVEFLAG_NOFORMULAS = 1,
-	}
-
     internal struct FMT
 	{
 		public double? Min;
