@@ -95,7 +95,7 @@ namespace FarPoint.Com.Excel
         private int hour;
         private int minute;
         private int second;
-        private int t;
+        private int compTime;
         private bool is12Hour;
         private int order;
         private bool currencySymbolFirst;
@@ -479,7 +479,7 @@ namespace FarPoint.Com.Excel
                         break;
 
                     case Token.CompTime:
-                        ++t;
+                        ++compTime;
                         break;
 
                     case Token.AmPm1:
@@ -731,7 +731,7 @@ namespace FarPoint.Com.Excel
                         format.Date.cSeparator = '/';
                     }
                 }
-                else if( hour != 0 || minute != 0 || second != 0 || t != 0 )
+                else if( hour != 0 || minute != 0 || second != 0 || compTime != 0 )
                 {
                     type = FormatType.Time;
                     if( ( hour == 0 || hour == 1 || hour == 2 ) &&
@@ -757,7 +757,7 @@ namespace FarPoint.Com.Excel
                             format.Time.b24Hour = true;
                         }
                     }
-                    else if( t != 5 )
+                    else if( compTime != 5 )
                     {
                         isNotSupported = true;
                         type = FormatType.Number;

@@ -115,37 +115,37 @@ namespace FarPoint.Com.Excel
                 string str = support.Name;
                 if (!string.IsNullOrEmpty(str))
                 {
-                    bool flag;
+                    bool quote;
                     if (!char.IsLetter(str[0]) && (str[0] != '_'))
                     {
-                        flag = true;
+                        quote = true;
                     }
                     else
                     {
                         int index = 1;
-                        bool flag2 = false;
-                        while (!flag2 && (index < str.Length))
+                        bool hasOtherChar = false;
+                        while (!hasOtherChar && (index < str.Length))
                         {
                             if (!char.IsLetterOrDigit(str[index]) && (str[index] != '_'))
                             {
-                                flag2 = true;
+                                hasOtherChar = true;
                             }
                             else
                             {
-                                flag2 = false;
+                                hasOtherChar = false;
                             }
                             index++;
                         }
-                        if (flag2)
+                        if (hasOtherChar)
                         {
-                            flag = true;
+                            quote = true;
                         }
                         else
                         {
-                            flag = false;
+                            quote = false;
                         }
                     }
-                    if (flag)
+                    if (quote)
                     {
                         sb.Append("'");
                         sb.Append(str.Replace("'", "''"));
@@ -190,11 +190,11 @@ namespace FarPoint.Com.Excel
 
         private static bool IsDouble(string s)
         {
-            bool flag = false;
+            bool hasDigits = false;
             int index = 0;
             while ((index < s.Length) && char.IsDigit(s[index]))
             {
-                flag = true;
+                hasDigits = true;
                 index++;
             }
             if ((index < s.Length) && (s[index] == '.'))
@@ -203,12 +203,12 @@ namespace FarPoint.Com.Excel
             }
             while ((index < s.Length) && char.IsDigit(s[index]))
             {
-                flag = true;
+                hasDigits = true;
                 index++;
             }
-            if (((index < s.Length) && flag) && ((s[index] == 'e') || (s[index] == 'E')))
+            if (((index < s.Length) && hasDigits) && ((s[index] == 'e') || (s[index] == 'E')))
             {
-                flag = false;
+                hasDigits = false;
                 index++;
                 if ((index < s.Length) && ((s[index] == '-') || (s[index] == '+')))
                 {
@@ -216,21 +216,21 @@ namespace FarPoint.Com.Excel
                 }
                 while ((index < s.Length) && char.IsDigit(s[index]))
                 {
-                    flag = true;
+                    hasDigits = true;
                     index++;
                 }
             }
-            return (flag && (index == s.Length));
+            return (hasDigits && (index == s.Length));
         }
 
         private static bool IsName(string s)
         {
-            bool flag = (s.Length > 0) && IsValidFirstChar(s[0]);
+            bool valid = (s.Length > 0) && IsValidFirstChar(s[0]);
             for (int i = 1; i < s.Length; i++)
             {
-                flag &= IsValidRemainingChar(s[i]);
+                valid &= IsValidRemainingChar(s[i]);
             }
-            return flag;
+            return valid;
         }
 
         private static bool IsPrefixOperator(UnaryOperatorInfo oper)
@@ -290,59 +290,59 @@ namespace FarPoint.Com.Excel
 			}
 
 			Tokenizer tokenizer = new Tokenizer(text);
-            bool flag = false;
-            bool flag2 = false;
-            bool flag3 = false;
-            Stack stack = new Stack();
-            Stack stack2 = new Stack();
+            bool afterOperand = false;
+            bool operandExpected = false;
+            bool argumentMayBeMissing = false;
+            Stack operStack = new Stack();
+            Stack exprStack = new Stack();
             while (tokenizer.MoveNext())
             {
                 string current = tokenizer.Current;
                 int currentOffset = tokenizer.CurrentOffset;
                 if (IsDouble(current))
                 {
-                    if (flag)
+                    if (afterOperand)
                     {
                         throw new ParseException("Unexpected operand was encountered.", currentOffset);
                     }
-                    stack2.Push(new DoubleExpression(double.Parse(current, CultureInfo.InvariantCulture)));
-                    flag = true;
-                    flag2 = false;
-                    flag3 = false;
+                    exprStack.Push(new DoubleExpression(double.Parse(current, CultureInfo.InvariantCulture)));
+                    afterOperand = true;
+                    operandExpected = false;
+                    argumentMayBeMissing = false;
                     continue;
                 }
                 if (IsString(current))
                 {
-                    if (flag)
+                    if (afterOperand)
                     {
                         throw new ParseException("Unexpected operand was encountered.", currentOffset);
                     }
-                    stack2.Push(new StringExpression(current.Substring(1, current.Length - 2).Replace("\"\"", "\"")));
-                    flag = true;
-                    flag2 = false;
-                    flag3 = false;
+                    exprStack.Push(new StringExpression(current.Substring(1, current.Length - 2).Replace("\"\"", "\"")));
+                    afterOperand = true;
+                    operandExpected = false;
+                    argumentMayBeMissing = false;
                     continue;
                 }
                 CalcError error = LookupError(current);
                 if (error != null)
                 {
-					if (flag)
+					if (afterOperand)
 					{
 						throw new ParseException("Unexpected operand was encountered.", currentOffset);
 					}
-					stack2.Push(new ErrorExpression(error));
-					flag = true;
-					flag2 = false;
-					flag3 = false;
+					exprStack.Push(new ErrorExpression(error));
+					afterOperand = true;
+					operandExpected = false;
+					argumentMayBeMissing = false;
 					continue;
 				}
 
 				if (string.Compare(current, "{", false, CultureInfo.InvariantCulture) == 0)
                 {
-                    int num3 = 0;
-                    int num4 = 0;
-                    int num5 = 0;
-                    if (flag)
+                    int rowCount = 0;
+                    int columnCount = 0;
+                    int itemCount = 0;
+                    if (afterOperand)
                     {
                         throw new ParseException("Unexpected operand was encountered.", currentOffset);
                     }
@@ -354,8 +354,8 @@ namespace FarPoint.Com.Excel
                         }
                         current = tokenizer.Current;
                         currentOffset = tokenizer.CurrentOffset;
-                        bool flag4 = string.Compare(current, "-", false, CultureInfo.InvariantCulture) == 0;
-                        if (flag4)
+                        bool negative = string.Compare(current, "-", false, CultureInfo.InvariantCulture) == 0;
+                        if (negative)
                         {
                             if (!tokenizer.MoveNext())
                             {
@@ -366,33 +366,33 @@ namespace FarPoint.Com.Excel
                         }
                         if (IsDouble(current))
                         {
-                            stack.Push(double.Parse(current, CultureInfo.InvariantCulture));
+                            operStack.Push(double.Parse(current, CultureInfo.InvariantCulture));
                         }
                         else if (IsString(current))
                         {
-                            stack.Push(current.Substring(1, current.Length - 2).Replace("\"\"", "\""));
+                            operStack.Push(current.Substring(1, current.Length - 2).Replace("\"\"", "\""));
                         }
                         else if ((error = LookupError(current)) != null)
                         {
-                            stack.Push(error);
+                            operStack.Push(error);
                         }
                         else if (string.Compare(current, "FALSE", true, CultureInfo.InvariantCulture) == 0)
                         {
-                            stack.Push(false);
+                            operStack.Push(false);
                         }
                         else if (string.Compare(current, "TRUE", true, CultureInfo.InvariantCulture) == 0)
                         {
-                            stack.Push(true);
+                            operStack.Push(true);
                         }
                         else
                         {
                             throw new ParseException("Invalid token encountered within array constant.", currentOffset);
                         }
-                        if (flag4)
+                        if (negative)
                         {
-                            if (stack.Peek() is double)
+                            if (operStack.Peek() is double)
                             {
-                                stack.Push((double) stack.Pop() * -1.0);
+                                operStack.Push((double) operStack.Pop() * -1.0);
                             }
                             else
                             {
@@ -407,8 +407,8 @@ namespace FarPoint.Com.Excel
                         currentOffset = tokenizer.CurrentOffset;
                         if (string.Compare(current, ",", false, CultureInfo.InvariantCulture) == 0)
                         {
-                            num5++;
-                            num4++;
+                            itemCount++;
+                            columnCount++;
                         }
                         else
                         {
@@ -416,22 +416,22 @@ namespace FarPoint.Com.Excel
                             {
                                 break;
                             }
-                            num5++;
-                            num4++;
-                            num3++;
-                            if (num5 != (num3 * num4))
+                            itemCount++;
+                            columnCount++;
+                            rowCount++;
+                            if (itemCount != (rowCount * columnCount))
                             {
                                 throw new ParseException("Array constant contains inconsistent number of items in the rows.", currentOffset);
                             }
-                            num4 = 0;
+                            columnCount = 0;
                         }
                     }
                     if (string.Compare(current, "}", false, CultureInfo.InvariantCulture) == 0)
                     {
-                        num5++;
-                        num4++;
-                        num3++;
-                        if (num5 != (num3 * num4))
+                        itemCount++;
+                        columnCount++;
+                        rowCount++;
+                        if (itemCount != (rowCount * columnCount))
                         {
                             throw new ParseException("Array constant contains inconsistent number of items in the rows.", currentOffset);
                         }
@@ -440,24 +440,24 @@ namespace FarPoint.Com.Excel
                     {
                         throw new ParseException("Invalid token encountered within array constant.", currentOffset);
                     }
-                    object[,] arrayValue = new object[num3, num4];
-                    for (int i = num3 - 1; i >= 0; i--)
+                    object[,] arrayValue = new object[rowCount, columnCount];
+                    for (int i = rowCount - 1; i >= 0; i--)
                     {
-                        for (int j = num4 - 1; j >= 0; j--)
+                        for (int j = columnCount - 1; j >= 0; j--)
                         {
-                            arrayValue[i, j] = stack.Pop();
+                            arrayValue[i, j] = operStack.Pop();
                         }
                     }
-                    stack2.Push(new ArrayExpression(arrayValue));
-                    flag = true;
-                    flag2 = false;
-                    flag3 = false;
+                    exprStack.Push(new ArrayExpression(arrayValue));
+                    afterOperand = true;
+                    operandExpected = false;
+                    argumentMayBeMissing = false;
                     continue;
                 }
                 if (((current[0] == '$') || (current[0] == '_')) || (((current[0] == '\'') || char.IsLetter(current[0])) || (char.IsNumber(current[0]) && (current.IndexOf(":") != -1))))
                 {
-                    bool flag5 = false;
-                    if (flag)
+                    bool isFunctionCall = false;
+                    if (afterOperand)
                     {
                         throw new ParseException("Unexpected operand was encountered", currentOffset);
                     }
@@ -465,39 +465,39 @@ namespace FarPoint.Com.Excel
                     {
                         if (string.Compare(tokenizer.Current, "(", false, CultureInfo.InvariantCulture) == 0)
                         {
-                            flag5 = true;
+                            isFunctionCall = true;
                         }
                         else
                         {
                             tokenizer.PushBack();
                         }
                     }
-                    if (flag5)
+                    if (isFunctionCall)
                     {
-                        FunctionInfo info;
-                        if (customFunctions.TryGetValue(current, out info))
+                        FunctionInfo customFunction;
+                        if (customFunctions.TryGetValue(current, out customFunction))
                         {
-                            stack.Push(new UndefinedFunctionInfo(current));
-                            flag = false;
-                            flag2 = false;
-                            flag3 = true;
+                            operStack.Push(new UndefinedFunctionInfo(current));
+                            afterOperand = false;
+                            operandExpected = false;
+                            argumentMayBeMissing = true;
                         }
                         else
                         {
-                            FunctionInfo info2 = LookupFunction(current);
-                            if (info2 != null)
+                            FunctionInfo function = LookupFunction(current);
+                            if (function != null)
                             {
-                                stack.Push(info2);
-                                flag = false;
-                                flag2 = false;
-                                flag3 = true;
+                                operStack.Push(function);
+                                afterOperand = false;
+                                operandExpected = false;
+                                argumentMayBeMissing = true;
                             }
                             else if (IsName(current))
                             {
-                                stack.Push(new UndefinedFunctionInfo(current));
-                                flag = false;
-                                flag2 = false;
-                                flag3 = true;
+                                operStack.Push(new UndefinedFunctionInfo(current));
+                                afterOperand = false;
+                                operandExpected = false;
+                                argumentMayBeMissing = true;
                             }
                             else
                             {
@@ -508,219 +508,219 @@ namespace FarPoint.Com.Excel
                     }
                     if (string.Compare(current, "FALSE", true, CultureInfo.InvariantCulture) == 0)
                     {
-                        stack2.Push(new BooleanExpression(false));
-                        flag = true;
-                        flag2 = false;
-                        flag3 = false;
+                        exprStack.Push(new BooleanExpression(false));
+                        afterOperand = true;
+                        operandExpected = false;
+                        argumentMayBeMissing = false;
                         continue;
                     }
                     if (string.Compare(current, "TRUE", true, CultureInfo.InvariantCulture) == 0)
                     {
-                        stack2.Push(new BooleanExpression(true));
-                        flag = true;
-                        flag2 = false;
-                        flag3 = false;
+                        exprStack.Push(new BooleanExpression(true));
+                        afterOperand = true;
+                        operandExpected = false;
+                        argumentMayBeMissing = false;
                         continue;
                     }
-                    string str2 = null;
-                    if (IsName(current) && customNames.TryGetValue(current, out str2))
+                    string definition = null;
+                    if (IsName(current) && customNames.TryGetValue(current, out definition))
                     {
-                        stack2.Push(new NameExpression(current));
-                        flag = true;
-                        flag2 = false;
-                        flag3 = false;
+                        exprStack.Push(new NameExpression(current));
+                        afterOperand = true;
+                        operandExpected = false;
+                        argumentMayBeMissing = false;
                         continue;
                     }
-                    ReferenceExpression expression = ParseReference(current, baseRow, baseColumn, useR1C1);
-                    if (expression != null)
+                    ReferenceExpression reference = ParseReference(current, baseRow, baseColumn, useR1C1);
+                    if (reference != null)
                     {
-                        stack2.Push(expression);
-                        flag = true;
-                        flag2 = false;
-                        flag3 = false;
+                        exprStack.Push(reference);
+                        afterOperand = true;
+                        operandExpected = false;
+                        argumentMayBeMissing = false;
                         continue;
                     }
-                    ExternalReferenceExpression expression2 = ParseExternalReference(current, baseRow, baseColumn, useR1C1, dataModels);
-                    if (expression2 != null)
+                    ExternalReferenceExpression externalReference = ParseExternalReference(current, baseRow, baseColumn, useR1C1, dataModels);
+                    if (externalReference != null)
                     {
-                        stack2.Push(expression2);
-                        flag = true;
-                        flag2 = false;
-                        flag3 = false;
+                        exprStack.Push(externalReference);
+                        afterOperand = true;
+                        operandExpected = false;
+                        argumentMayBeMissing = false;
                         continue;
                     }
                     if (IsName(current))
                     {
-                        stack2.Push(new NameExpression(current));
-                        flag = true;
-                        flag2 = false;
-                        flag3 = false;
+                        exprStack.Push(new NameExpression(current));
+                        afterOperand = true;
+                        operandExpected = false;
+                        argumentMayBeMissing = false;
                         continue;
                     }
                     if (IsExcel12 && current.IndexOf("!") >= 0)
                     {
                         string s = current.Substring(current.IndexOf("!") + 1);
-                        string str4 = null;
-                        if (((s.Length > 0) && IsName(s)) && customNames.TryGetValue(s, out str4))
+                        string localDefinition = null;
+                        if (((s.Length > 0) && IsName(s)) && customNames.TryGetValue(s, out localDefinition))
                         {
-                            stack2.Push(new NameExpression(s));
-                            flag = true;
-                            flag2 = false;
-                            flag3 = false;
+                            exprStack.Push(new NameExpression(s));
+                            afterOperand = true;
+                            operandExpected = false;
+                            argumentMayBeMissing = false;
                         }
                         continue;
                     }
                     throw new ParseException("Invalid token was encountered.", currentOffset);
                 }
                 UnaryOperatorInfo oper = null;
-                if (!flag && ((oper = LookupPrefixOperator(current)) != null))
+                if (!afterOperand && ((oper = LookupPrefixOperator(current)) != null))
                 {
-                    stack.Push(oper);
-                    flag = false;
-                    flag2 = true;
-                    flag3 = false;
+                    operStack.Push(oper);
+                    afterOperand = false;
+                    operandExpected = true;
+                    argumentMayBeMissing = false;
                     continue;
                 }
-                BinaryOperatorInfo info5 = null;
-                if (flag && ((info5 = LookupInfixOperator(current)) != null))
+                BinaryOperatorInfo infixOperator = null;
+                if (afterOperand && ((infixOperator = LookupInfixOperator(current)) != null))
                 {
-                    TransferOperators(stack2, stack, GetPrecedenceLevel(info5));
-                    stack.Push(info5);
-                    flag = false;
-                    flag2 = true;
-                    flag3 = false;
+                    TransferOperators(exprStack, operStack, GetPrecedenceLevel(infixOperator));
+                    operStack.Push(infixOperator);
+                    afterOperand = false;
+                    operandExpected = true;
+                    argumentMayBeMissing = false;
                     continue;
                 }
-                if (flag && ((oper = LookupPostfixOperator(current)) != null))
+                if (afterOperand && ((oper = LookupPostfixOperator(current)) != null))
                 {
-                    TransferOperators(stack2, stack, GetPrecedenceLevel(oper));
-                    stack2.Push(new UnaryOperatorExpression(oper, (Expression) stack2.Pop()));
-                    flag = true;
-                    flag2 = false;
-                    flag3 = false;
+                    TransferOperators(exprStack, operStack, GetPrecedenceLevel(oper));
+                    exprStack.Push(new UnaryOperatorExpression(oper, (Expression) exprStack.Pop()));
+                    afterOperand = true;
+                    operandExpected = false;
+                    argumentMayBeMissing = false;
                     continue;
                 }
                 if (string.Compare(current, "(", false, CultureInfo.InvariantCulture) == 0)
                 {
-                    if (flag)
+                    if (afterOperand)
                     {
                         throw new ParseException("Unexpected operand was encountered", currentOffset);
                     }
-                    stack.Push(this.leftParenthesesPlaceHolder);
-                    flag = false;
-                    flag2 = true;
-                    flag3 = false;
+                    operStack.Push(this.leftParenthesesPlaceHolder);
+                    afterOperand = false;
+                    operandExpected = true;
+                    argumentMayBeMissing = false;
                     continue;
                 }
                 if (string.Compare(current, ",", false, CultureInfo.InvariantCulture) == 0)
                 {
-					if (!flag)
+					if (!afterOperand)
 					{
-						if (flag3)
+						if (argumentMayBeMissing)
 						{
-							stack2.Push(new MissingArgumentExpression());
-							flag = true;
-							flag2 = false;
-							flag3 = false;
+							exprStack.Push(new MissingArgumentExpression());
+							afterOperand = true;
+							operandExpected = false;
+							argumentMayBeMissing = false;
 						}
 					}
 
-					if (!flag)
+					if (!afterOperand)
 					{
 						throw new ParseException("Unexpected comma was encountered.", currentOffset);
 					}
-					TransferOperators(stack2, stack, 0);
-					stack.Push(this.commaPlaceHolder);
-					flag = false;
-					flag2 = true;
-					flag3 = true;
+					TransferOperators(exprStack, operStack, 0);
+					operStack.Push(this.commaPlaceHolder);
+					afterOperand = false;
+					operandExpected = true;
+					argumentMayBeMissing = true;
 					continue;
 				}
 
 				if (string.Compare(current, ")", false, CultureInfo.InvariantCulture) == 0)
                 {
-					if (flag2)
+					if (operandExpected)
 					{
-						if (flag3)
+						if (argumentMayBeMissing)
 						{
-							stack2.Push(new MissingArgumentExpression());
-							flag = true;
-							flag2 = false;
-							flag3 = false;
+							exprStack.Push(new MissingArgumentExpression());
+							afterOperand = true;
+							operandExpected = false;
+							argumentMayBeMissing = false;
 						}
 					}
 
-					if (flag2)
+					if (operandExpected)
 					{
 						throw new ParseException("Unexpected closing parentheses was encountered.", currentOffset);
 					}
-					int num6 = 0;
-					TransferOperators(stack2, stack, 0);
-                    while ((stack.Count > 0) && object.ReferenceEquals(stack.Peek(), this.commaPlaceHolder))
+					int commaCount = 0;
+					TransferOperators(exprStack, operStack, 0);
+                    while ((operStack.Count > 0) && object.ReferenceEquals(operStack.Peek(), this.commaPlaceHolder))
                     {
-                        stack.Pop();
-                        num6++;
+                        operStack.Pop();
+                        commaCount++;
                     }
-                    if ((stack.Count > 0) && object.ReferenceEquals(stack.Peek(), this.leftParenthesesPlaceHolder))
+                    if ((operStack.Count > 0) && object.ReferenceEquals(operStack.Peek(), this.leftParenthesesPlaceHolder))
                     {
-                        if (num6 > 0)
+                        if (commaCount > 0)
                         {
                             throw new ParseException("Unexpected commas were encountered prior to closing parentheses.", currentOffset);
                         }
-                        stack.Pop();
-                        Expression expression3 = (Expression) stack2.Pop();
-                        stack2.Push(new ParenthesesExpression(expression3));
+                        operStack.Pop();
+                        Expression inner = (Expression) exprStack.Pop();
+                        exprStack.Push(new ParenthesesExpression(inner));
                     }
                     else
                     {
-                        if ((stack.Count <= 0) || !(stack.Peek() is FunctionInfo))
+                        if ((operStack.Count <= 0) || !(operStack.Peek() is FunctionInfo))
 						{
 							throw new ParseException("Unexcepted closing parentheses was encountered.", currentOffset);
 						}
 
-						int args = num6 + (flag ? 1 : 0);
-						FunctionInfo info7 = (FunctionInfo)stack.Pop();
+						int args = commaCount + (afterOperand ? 1 : 0);
+						FunctionInfo function = (FunctionInfo)operStack.Pop();
 						Expression[] argList = new Expression[args];
-						if (args < info7.MinArgs || info7.MaxArgs < args)
+						if (args < function.MinArgs || function.MaxArgs < args)
 						{
 							throw new ParseException("Invalid number of parameters were passed to function.", currentOffset);
 						}
 
 						for (int i = args - 1; i >= 0; i--)
 						{
-							argList[i] = (Expression)stack2.Pop();
+							argList[i] = (Expression)exprStack.Pop();
 						}
 
-						if (info7 is UndefinedFunctionInfo)
+						if (function is UndefinedFunctionInfo)
 						{
-							stack2.Push(new FunctionExpression(info7.Name, argList));
+							exprStack.Push(new FunctionExpression(function.Name, argList));
 						}
 						else
 						{
-							stack2.Push(new FunctionExpression(info7, argList));
+							exprStack.Push(new FunctionExpression(function, argList));
 						}
 					}
-                    flag = true;
-                    flag2 = false;
-                    flag3 = false;
+                    afterOperand = true;
+                    operandExpected = false;
+                    argumentMayBeMissing = false;
                     continue;
                 }
                 throw new ParseException("Invalid token was encountered.", currentOffset);
             }
-            if (flag2)
+            if (operandExpected)
             {
                 throw new ParseException("Operand is missing.", text.Length);
             }
-            TransferOperators(stack2, stack, 0);
-            if (stack.Count != 0)
+            TransferOperators(exprStack, operStack, 0);
+            if (operStack.Count != 0)
             {
                 throw new ParseException("Closing parentheses is missing.", text.Length);
             }
-            if (stack2.Count != 1)
+            if (exprStack.Count != 1)
             {
                 throw new ParseException("Expression is invalid.", text.Length);
             }
-            return (Expression) stack2.Pop();
+            return (Expression) exprStack.Pop();
         }
 
 		private CellExpression ParseCellReference(string s, int rowBase, int columnBase, bool useR1C1)
