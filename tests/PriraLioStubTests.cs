@@ -114,6 +114,70 @@ public class PriraLioStubTests : IDisposable
         Assert.Equal(2, ((NumberCellType) adapter.Sheets[0].GetStyle(1, 0).CellType).Precision);
     }
 
+    // IPMT and PPMT end in PMT: only PMT itself becomes the control's PMTXL.
+    [Fact]
+    public void OpenExcelKeepsIpmtAndPpmt()
+    {
+        IntPtr src = new IntPtr(0x6181), dst = new IntPtr(0x6182);
+        SpreadDll.SSSetFormula(src, 1, 1, "IPMT(0.1,1,3,100)", true);
+        SpreadDll.SSSetFormula(src, 2, 1, "PPMT(0.1,1,3,100)+PMT(0.1,3,100)", true);
+        Assert.True(stub.SaveExcel(ControlBlock(src), file));
+        Assert.True(stub.OpenExcel(ControlBlock(dst), file));
+        Assert.Equal(new[] { "IPMT(0.1,1,3,100)", "PPMT(0.1,1,3,100)+PMT(0.1,3,100)" }, new[] { Formula(dst, 1, 1), Formula(dst, 2, 1) });
+    }
+
+    // A fine dashed border goes as Excel's thin dashed one (as it comes back), not as dotted.
+    [Fact]
+    public void SaveExcelWritesAFineDashedBorderAsDashed()
+    {
+        IntPtr h = new IntPtr(0x6191);
+        SpreadDll.SSSetValue(h, 1, 1, "x");
+        SpreadDll.SSSetBorderRange(h, 1, 1, 1, 1, SpreadBorderType.SS_BORDERTYPE_LEFT, SpreadBorderStyle.SS_BORDERSTYLE_FINE_DASH, 0);
+        Assert.True(stub.SaveExcelEx(ControlBlock(h), file, log, 0, null), File.ReadAllText(log));
+        using (var zip = new ZipFile(file))
+        using (var styles = new StreamReader(zip.GetInputStream(zip.GetEntry("xl/styles.xml"))))
+        {
+            string text = styles.ReadToEnd();
+            Assert.Contains("<left style=\"dashed\"", text);
+            Assert.DoesNotContain("dotted", text);
+        }
+    }
+
+    // Fit to page (the control's smart print) comes back when the opened file is saved again.
+    [Fact]
+    public void OpenExcelKeepsFitToPageForTheNextSave()
+    {
+        IntPtr src = new IntPtr(0x61A1), dst = new IntPtr(0x61A2);
+        SpreadDll.SSSetValue(src, 1, 1, "x");
+        var page = new SS_PAGEFORMAT { fSmartPrint = 1, ZoomFactor = 1, nBestFitPagesWide = 1, nBestFitPagesTall = 1 };
+        SpreadDll.SSSetPrintOptionsEx(src, ref page, IntPtr.Zero, 0);
+        Assert.True(stub.SaveExcel(ControlBlock(src), file));
+        Assert.True(stub.OpenExcel(ControlBlock(dst), file));
+        SpreadDll.SSSetSheet(dst, 1);
+        SpreadDll.SS_PRINTFUNC print = null;
+        int appData = 0;
+        page = new SS_PAGEFORMAT();
+        SpreadDll.SSGetPrintOptionsEx(dst, ref page, ref print, ref appData);
+        Assert.Equal(1, page.fSmartPrint);
+    }
+
+    // A selection of whole columns comes back as the control gives one: its rows -1.
+    [Fact]
+    public void OpenExcelSelectsWholeColumnsAsTheControlDoes()
+    {
+        IntPtr src = new IntPtr(0x61D1), dst = new IntPtr(0x61D2);
+        SpreadDll.SSSetValue(src, 1, 1, "x");
+        var block = new SS_SELBLOCK { cellUL = new SS_CELLCOORD { col = 2, row = -1 }, cellLR = new SS_CELLCOORD { col = 3, row = -1 } };
+        SpreadDll.SSAddMultiSelBlocks(src, ref block);
+        Assert.True(stub.SaveExcel(ControlBlock(src), file));
+        Assert.True(stub.OpenExcel(ControlBlock(dst), file));
+        SpreadDll.SSSetSheet(dst, 1);
+        short count = 0;
+        IntPtr blocks = SpreadDll.SSGetMultiSelBlocks(dst, ref count);
+        block = (SS_SELBLOCK) Marshal.PtrToStructure(Marshal.ReadIntPtr(blocks), typeof(SS_SELBLOCK));
+        Assert.Equal(new[] { 1, 2, -1, 3, -1 }, new[] { count, block.cellUL.col, block.cellUL.row, block.cellLR.col, block.cellLR.row });
+    }
+
     [Fact]
     public void SaveExcelExWithNoFormulasWritesValuesOnlyAndItsLog()
     {

@@ -653,13 +653,13 @@ namespace FarPoint.Com.Excel
 
                         // span
 
-                        int colSpan = -1;
-                        int colCount2 = -1;
-                        int rowSpan = -1;
-                        int rowCount2 = -1;
-                        if (SpreadDll.SSGetCellSpan(HWND, col, row, ref colSpan, ref colCount2, ref rowSpan, ref rowCount2) == 2)
+                        int colAnchor = -1;
+                        int rowAnchor = -1;
+                        int numCols = -1;
+                        int numRows = -1;
+                        if (SpreadDll.SSGetCellSpan(HWND, col, row, ref colAnchor, ref rowAnchor, ref numCols, ref numRows) == 2)
                         {
-                            SetSpan(colSpan - 1, colCount2 - 1, rowSpan, rowCount2);
+                            SetSpan(colAnchor - 1, rowAnchor - 1, numCols, numRows);
                         }                                                
                     }
 
@@ -852,11 +852,11 @@ namespace FarPoint.Com.Excel
             foreach (KeyValuePair<Coord2D, Coord2D> pair in SelectionModel)
             {
                 SS_CELLCOORD cellUL;
-                cellUL.col = pair.Key.X + 1;
-                cellUL.row = pair.Key.Y + 1;
+                cellUL.col = pair.Key.X == -1 ? -1 : pair.Key.X + 1; // -1: whole rows or columns, as Load reads them
+                cellUL.row = pair.Key.Y == -1 ? -1 : pair.Key.Y + 1;
                 SS_CELLCOORD cellLR;
-                cellLR.col = pair.Key.X + pair.Value.X;
-                cellLR.row = pair.Key.Y + pair.Value.Y;
+                cellLR.col = pair.Key.X == -1 ? -1 : pair.Key.X + pair.Value.X;
+                cellLR.row = pair.Key.Y == -1 ? -1 : pair.Key.Y + pair.Value.Y;
 
                 SS_SELBLOCK block;
                 block.cellUL = cellUL;
