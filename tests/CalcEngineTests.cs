@@ -95,6 +95,15 @@ public partial class CalcEngineTests
         Assert.Throws<ParseException>(() => Parse(formula));
     }
 
+    // As the adapter parses a shared formula of an .xlsx: a sheet it hasn't opened (OpenExcelEx of one sheet) is no
+    // reference; the token was dropped and the formula came back as SUM(,B1).
+    [Fact]
+    public void ReferenceToUnknownSheetRaisesParseException()
+    {
+        Parser parser = new Parser { IsExcel12 = true };
+        Assert.Throws<ParseException>(() => parser.Parse("SUM(Sheet2!A1:A3,B1)", 0, 0, false, new Dictionary<string, FunctionInfo>(), new Dictionary<string, string>(), new List<INameSupport>()));
+    }
+
     [Theory]
     [InlineData("1+\"2\"*3", 7.0)]
     [InlineData("-2^2", 4.0)]

@@ -567,8 +567,8 @@ namespace FarPoint.Com.Excel
                             flag = true;
                             flag2 = false;
                             flag3 = false;
+                            continue;
                         }
-                        continue;
                     }
                     throw new ParseException("Invalid token was encountered.", currentOffset);
                 }
