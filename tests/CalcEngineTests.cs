@@ -104,6 +104,16 @@ public partial class CalcEngineTests
         Assert.Throws<ParseException>(() => parser.Parse("SUM(Sheet2!A1:A3,B1)", 0, 0, false, new Dictionary<string, FunctionInfo>(), new Dictionary<string, string>(), new List<INameSupport>()));
     }
 
+    // A shared formula of an .xlsx as the adapter moves it from its first cell (B2) to another (C4): a range whose
+    // corners differ in being relative (a running total) raised ParseException, and the other cells lost the formula.
+    [Fact]
+    public void SharedFormulaWithMixedRangeMoves()
+    {
+        Parser parser = new Parser { IsExcel12 = true };
+        Expression expression = parser.Parse("SUM($A$1:A1)+COUNTIF('My Sheet'!A$1:A1,1)", 1, 1, false, new Dictionary<string, FunctionInfo>(), new Dictionary<string, string>(), new List<INameSupport> { new SheetName { Name = "My Sheet" } });
+        Assert.Equal("SUM($A$1:B3)+COUNTIF('My Sheet'!B$1:B3,1)", parser.Unparse(expression, 3, 2, false));
+    }
+
     [Theory]
     [InlineData("1+\"2\"*3", 7.0)]
     [InlineData("-2^2", 4.0)]

@@ -20,6 +20,7 @@ namespace FarPoint.Com.Excel
         private readonly object leftParenthesesPlaceHolder = new object();
         private INameSupport source;
         internal static readonly OrOperator OrOperator;
+        private static readonly RangeOperator RangeOperator = new RangeOperator();
         private static readonly CalcError[] errors;
         private static readonly BinaryOperatorInfo[] infixOperators;
         private static readonly UnaryOperatorInfo[] postfixOperators;
@@ -544,6 +545,15 @@ namespace FarPoint.Com.Excel
                     if (expression2 != null)
                     {
                         stack2.Push(expression2);
+                        flag = true;
+                        flag2 = false;
+                        flag3 = false;
+                        continue;
+                    }
+                    Expression mixedRange = ParseMixedRange(current, baseRow, baseColumn, useR1C1, dataModels);
+                    if (mixedRange != null)
+                    {
+                        stack2.Push(mixedRange);
                         flag = true;
                         flag2 = false;
                         flag3 = false;
@@ -1268,6 +1278,23 @@ namespace FarPoint.Com.Excel
             }
             return null;
         }
+
+		/// <summary>
+		/// Parses a range whose corners differ in which of row and column are relative ($A$1:A1, Sheet1!A$1:A1) as
+		/// its two cells joined by the range operator.
+		/// </summary>
+		private Expression ParseMixedRange(string s, int rowBase, int columnBase, bool useR1C1, List<INameSupport> dataModels)
+		{
+			int index = s.LastIndexOf(':');
+			if (index < 0)
+			{
+				return null;
+			}
+			string first = s.Substring(0, index);
+			Expression start = (Expression)ParseCellReference(first, rowBase, columnBase, useR1C1) ?? ParseExternalReference(first, rowBase, columnBase, useR1C1, dataModels) as ExternalCellExpression;
+			CellExpression end = ParseCellReference(s.Substring(index + 1), rowBase, columnBase, useR1C1);
+			return start != null && end != null ? new BinaryOperatorExpression(RangeOperator, start, end) : null;
+		}
 
 		private static CalcError LookupError(string s)
         {
