@@ -127,24 +127,10 @@ namespace FarPoint.Com.Excel
                         bool flag2 = false;
                         while (!flag2 && (index < str.Length))
                         {
-                            if (!char.IsLetterOrDigit(str[index]) && (str[index] != '_'))
-                            {
-                                flag2 = true;
-                            }
-                            else
-                            {
-                                flag2 = false;
-                            }
+                            flag2 = !char.IsLetterOrDigit(str[index]) && (str[index] != '_');
                             index++;
                         }
-                        if (flag2)
-                        {
-                            flag = true;
-                        }
-                        else
-                        {
-                            flag = false;
-                        }
+                        flag = flag2;
                     }
                     if (flag)
                     {
@@ -749,15 +735,12 @@ namespace FarPoint.Com.Excel
 					index++;
 				}
 
-				bool flag4 = (index < s.Length) && (s[index] == '[');
-				flag = flag4;
-				if (flag4)
+				flag = (index < s.Length) && (s[index] == '[');
+				if (flag)
 				{
 					index++;
-					bool flag5 = false;
-					bool flag6 = (index < s.Length) && (s[index] == '-');
-					flag5 = flag6;
-					if (flag6)
+					bool flag5 = (index < s.Length) && (s[index] == '-');
+					if (flag5)
 					{
 						index++;
 					}
@@ -800,15 +783,12 @@ namespace FarPoint.Com.Excel
 					index++;
 				}
 
-				bool flag7 = (index < s.Length) && (s[index] == '[');
-				flag2 = flag7;
-				if (flag7)
+				flag2 = (index < s.Length) && (s[index] == '[');
+				if (flag2)
 				{
 					index++;
-					bool flag8 = false;
-					bool flag9 = (index < s.Length) && (s[index] == '-');
-					flag8 = flag9;
-					if (flag9)
+					bool flag8 = (index < s.Length) && (s[index] == '-');
+					if (flag8)
 					{
 						index++;
 					}
@@ -849,9 +829,8 @@ namespace FarPoint.Com.Excel
 			}
 			else
 			{
-				bool flag10 = (index >= s.Length) || (s[index] != '$');
-				flag2 = flag10;
-				if (!flag10)
+				flag2 = (index >= s.Length) || (s[index] != '$');
+				if (!flag2)
 				{
 					index++;
 				}
@@ -866,9 +845,8 @@ namespace FarPoint.Com.Excel
 				}
 				flag3 &= num3 > 0;
 				num3--;
-				bool flag11 = (index >= s.Length) || (s[index] != '$');
-				flag = flag11;
-				if (!flag11)
+				flag = (index >= s.Length) || (s[index] != '$');
+				if (!flag)
 				{
 					index++;
 				}
@@ -940,15 +918,12 @@ namespace FarPoint.Com.Excel
 					index++;
 				}
 
-				bool flag4 = (index < s.Length) && (s[index] == '[');
-				flag = flag4;
-				if (flag4)
+				flag = (index < s.Length) && (s[index] == '[');
+				if (flag)
 				{
 					index++;
-					bool flag5 = false;
-					bool flag6 = (index < s.Length) && (s[index] == '-');
-					flag5 = flag6;
-					if (flag6)
+					bool flag5 = (index < s.Length) && (s[index] == '-');
+					if (flag5)
 					{
 						index++;
 					}
@@ -989,9 +964,8 @@ namespace FarPoint.Com.Excel
 			}
 			else
 			{
-				bool flag7 = (index >= s.Length) || (s[index] != '$');
-				flag = flag7;
-				if (!flag7)
+				flag = (index >= s.Length) || (s[index] != '$');
+				if (!flag)
 				{
 					index++;
 				}
@@ -1047,9 +1021,8 @@ namespace FarPoint.Com.Excel
 					index++;
 				}
 
-				bool flag4 = (index < s.Length) && (s[index] == '[');
-				flag = flag4;
-				if (flag4)
+				flag = (index < s.Length) && (s[index] == '[');
+				if (flag)
 				{
 					index++;
 					bool flag5 = (index < s.Length) && (s[index] == '-');
@@ -1094,9 +1067,8 @@ namespace FarPoint.Com.Excel
 			}
 			else
 			{
-				bool flag7 = (index >= s.Length) || (s[index] != '$');
-				flag = flag7;
-				if (!flag7)
+				flag = (index >= s.Length) || (s[index] != '$');
+				if (!flag)
 				{
 					index++;
 				}
