@@ -113,34 +113,34 @@ namespace FarPoint.Com.Excel
             INameSupport support = source as INameSupport;
             if (support != null)
             {
-                string str = support.Name;
-                if (!string.IsNullOrEmpty(str))
+                string name = support.Name;
+                if (!string.IsNullOrEmpty(name))
                 {
-                    bool flag;
-                    if (!char.IsLetter(str[0]) && (str[0] != '_'))
+                    bool quoted;
+                    if (!char.IsLetter(name[0]) && (name[0] != '_'))
                     {
-                        flag = true;
+                        quoted = true;
                     }
                     else
                     {
                         int index = 1;
-                        bool flag2 = false;
-                        while (!flag2 && (index < str.Length))
+                        bool otherChar = false;
+                        while (!otherChar && (index < name.Length))
                         {
-                            flag2 = !char.IsLetterOrDigit(str[index]) && (str[index] != '_');
+                            otherChar = !char.IsLetterOrDigit(name[index]) && (name[index] != '_');
                             index++;
                         }
-                        flag = flag2;
+                        quoted = otherChar;
                     }
-                    if (flag)
+                    if (quoted)
                     {
                         sb.Append("'");
-                        sb.Append(str.Replace("'", "''"));
+                        sb.Append(name.Replace("'", "''"));
                         sb.Append("'");
                     }
                     else
                     {
-                        sb.Append(str);
+                        sb.Append(name);
                     }
                 }
             }
@@ -177,11 +177,11 @@ namespace FarPoint.Com.Excel
 
         private static bool IsDouble(string s)
         {
-            bool flag = false;
+            bool digits = false;
             int index = 0;
             while ((index < s.Length) && char.IsDigit(s[index]))
             {
-                flag = true;
+                digits = true;
                 index++;
             }
             if ((index < s.Length) && (s[index] == '.'))
@@ -190,12 +190,12 @@ namespace FarPoint.Com.Excel
             }
             while ((index < s.Length) && char.IsDigit(s[index]))
             {
-                flag = true;
+                digits = true;
                 index++;
             }
-            if (((index < s.Length) && flag) && ((s[index] == 'e') || (s[index] == 'E')))
+            if (((index < s.Length) && digits) && ((s[index] == 'e') || (s[index] == 'E')))
             {
-                flag = false;
+                digits = false;
                 index++;
                 if ((index < s.Length) && ((s[index] == '-') || (s[index] == '+')))
                 {
@@ -203,21 +203,21 @@ namespace FarPoint.Com.Excel
                 }
                 while ((index < s.Length) && char.IsDigit(s[index]))
                 {
-                    flag = true;
+                    digits = true;
                     index++;
                 }
             }
-            return (flag && (index == s.Length));
+            return (digits && (index == s.Length));
         }
 
         private static bool IsName(string s)
         {
-            bool flag = (s.Length > 0) && IsValidFirstChar(s[0]);
+            bool valid = (s.Length > 0) && IsValidFirstChar(s[0]);
             for (int i = 1; i < s.Length; i++)
             {
-                flag &= IsValidRemainingChar(s[i]);
+                valid &= IsValidRemainingChar(s[i]);
             }
-            return flag;
+            return valid;
         }
 
         private static bool IsPrefixOperator(UnaryOperatorInfo oper)
@@ -277,59 +277,60 @@ namespace FarPoint.Com.Excel
 			}
 
 			Tokenizer tokenizer = new Tokenizer(text);
-            bool flag = false;
-            bool flag2 = false;
-            bool flag3 = false;
-            Stack stack = new Stack();
-            Stack stack2 = new Stack();
+            bool afterOperand = false;
+            bool operandRequired = false;
+            bool argumentMayBeMissing = false;
+            Stack operators = new Stack();
+            Stack operands = new Stack();
             while (tokenizer.MoveNext())
             {
                 string current = tokenizer.Current;
                 int currentOffset = tokenizer.CurrentOffset;
                 if (IsDouble(current))
                 {
-                    if (flag)
+                    if (afterOperand)
                     {
                         throw new ParseException("Unexpected operand was encountered.", currentOffset);
                     }
-                    stack2.Push(new DoubleExpression(double.Parse(current, CultureInfo.InvariantCulture)));
-                    flag = true;
-                    flag2 = false;
-                    flag3 = false;
+                    operands.Push(new DoubleExpression(double.Parse(current, CultureInfo.InvariantCulture)));
+                    afterOperand = true;
+                    operandRequired = false;
+                    argumentMayBeMissing = false;
                     continue;
                 }
                 if (IsString(current))
                 {
-                    if (flag)
+                    if (afterOperand)
                     {
                         throw new ParseException("Unexpected operand was encountered.", currentOffset);
                     }
-                    stack2.Push(new StringExpression(current.Substring(1, current.Length - 2).Replace("\"\"", "\"")));
-                    flag = true;
-                    flag2 = false;
-                    flag3 = false;
+                    operands.Push(new StringExpression(current.Substring(1, current.Length - 2).Replace("\"\"", "\"")));
+                    afterOperand = true;
+                    operandRequired = false;
+                    argumentMayBeMissing = false;
                     continue;
                 }
                 CalcError error = LookupError(current);
                 if (error != null)
                 {
-					if (flag)
+					if (afterOperand)
 					{
 						throw new ParseException("Unexpected operand was encountered.", currentOffset);
 					}
-					stack2.Push(new ErrorExpression(error));
-					flag = true;
-					flag2 = false;
-					flag3 = false;
+					operands.Push(new ErrorExpression(error));
+					afterOperand = true;
+					operandRequired = false;
+					argumentMayBeMissing = false;
 					continue;
 				}
 
 				if (string.Compare(current, "{", false, CultureInfo.InvariantCulture) == 0)
                 {
-                    int num3 = 0;
-                    int num4 = 0;
-                    int num5 = 0;
-                    if (flag)
+                    // the items wait on the operator stack until the closing bracket
+                    int rows = 0;
+                    int columns = 0;
+                    int items = 0;
+                    if (afterOperand)
                     {
                         throw new ParseException("Unexpected operand was encountered.", currentOffset);
                     }
@@ -341,8 +342,8 @@ namespace FarPoint.Com.Excel
                         }
                         current = tokenizer.Current;
                         currentOffset = tokenizer.CurrentOffset;
-                        bool flag4 = string.Compare(current, "-", false, CultureInfo.InvariantCulture) == 0;
-                        if (flag4)
+                        bool negative = string.Compare(current, "-", false, CultureInfo.InvariantCulture) == 0;
+                        if (negative)
                         {
                             if (!tokenizer.MoveNext())
                             {
@@ -353,33 +354,33 @@ namespace FarPoint.Com.Excel
                         }
                         if (IsDouble(current))
                         {
-                            stack.Push(double.Parse(current, CultureInfo.InvariantCulture));
+                            operators.Push(double.Parse(current, CultureInfo.InvariantCulture));
                         }
                         else if (IsString(current))
                         {
-                            stack.Push(current.Substring(1, current.Length - 2).Replace("\"\"", "\""));
+                            operators.Push(current.Substring(1, current.Length - 2).Replace("\"\"", "\""));
                         }
                         else if ((error = LookupError(current)) != null)
                         {
-                            stack.Push(error);
+                            operators.Push(error);
                         }
                         else if (string.Compare(current, "FALSE", true, CultureInfo.InvariantCulture) == 0)
                         {
-                            stack.Push(false);
+                            operators.Push(false);
                         }
                         else if (string.Compare(current, "TRUE", true, CultureInfo.InvariantCulture) == 0)
                         {
-                            stack.Push(true);
+                            operators.Push(true);
                         }
                         else
                         {
                             throw new ParseException("Invalid token encountered within array constant.", currentOffset);
                         }
-                        if (flag4)
+                        if (negative)
                         {
-                            if (stack.Peek() is double)
+                            if (operators.Peek() is double)
                             {
-                                stack.Push((double) stack.Pop() * -1.0);
+                                operators.Push((double) operators.Pop() * -1.0);
                             }
                             else
                             {
@@ -394,8 +395,8 @@ namespace FarPoint.Com.Excel
                         currentOffset = tokenizer.CurrentOffset;
                         if (string.Compare(current, ",", false, CultureInfo.InvariantCulture) == 0)
                         {
-                            num5++;
-                            num4++;
+                            items++;
+                            columns++;
                         }
                         else
                         {
@@ -403,22 +404,22 @@ namespace FarPoint.Com.Excel
                             {
                                 break;
                             }
-                            num5++;
-                            num4++;
-                            num3++;
-                            if (num5 != (num3 * num4))
+                            items++;
+                            columns++;
+                            rows++;
+                            if (items != (rows * columns))
                             {
                                 throw new ParseException("Array constant contains inconsistent number of items in the rows.", currentOffset);
                             }
-                            num4 = 0;
+                            columns = 0;
                         }
                     }
                     if (string.Compare(current, "}", false, CultureInfo.InvariantCulture) == 0)
                     {
-                        num5++;
-                        num4++;
-                        num3++;
-                        if (num5 != (num3 * num4))
+                        items++;
+                        columns++;
+                        rows++;
+                        if (items != (rows * columns))
                         {
                             throw new ParseException("Array constant contains inconsistent number of items in the rows.", currentOffset);
                         }
@@ -427,24 +428,24 @@ namespace FarPoint.Com.Excel
                     {
                         throw new ParseException("Invalid token encountered within array constant.", currentOffset);
                     }
-                    object[,] arrayValue = new object[num3, num4];
-                    for (int i = num3 - 1; i >= 0; i--)
+                    object[,] arrayValue = new object[rows, columns];
+                    for (int i = rows - 1; i >= 0; i--)
                     {
-                        for (int j = num4 - 1; j >= 0; j--)
+                        for (int j = columns - 1; j >= 0; j--)
                         {
-                            arrayValue[i, j] = stack.Pop();
+                            arrayValue[i, j] = operators.Pop();
                         }
                     }
-                    stack2.Push(new ArrayExpression(arrayValue));
-                    flag = true;
-                    flag2 = false;
-                    flag3 = false;
+                    operands.Push(new ArrayExpression(arrayValue));
+                    afterOperand = true;
+                    operandRequired = false;
+                    argumentMayBeMissing = false;
                     continue;
                 }
                 if (((current[0] == '$') || (current[0] == '_')) || (((current[0] == '\'') || char.IsLetter(current[0])) || (char.IsNumber(current[0]) && (current.IndexOf(":") != -1))))
                 {
-                    bool flag5 = false;
-                    if (flag)
+                    bool isFunction = false;
+                    if (afterOperand)
                     {
                         throw new ParseException("Unexpected operand was encountered", currentOffset);
                     }
@@ -452,39 +453,39 @@ namespace FarPoint.Com.Excel
                     {
                         if (string.Compare(tokenizer.Current, "(", false, CultureInfo.InvariantCulture) == 0)
                         {
-                            flag5 = true;
+                            isFunction = true;
                         }
                         else
                         {
                             tokenizer.PushBack();
                         }
                     }
-                    if (flag5)
+                    if (isFunction)
                     {
-                        FunctionInfo info;
-                        if (customFunctions.TryGetValue(current, out info))
+                        FunctionInfo customFunction;
+                        if (customFunctions.TryGetValue(current, out customFunction))
                         {
-                            stack.Push(new UndefinedFunctionInfo(current));
-                            flag = false;
-                            flag2 = false;
-                            flag3 = true;
+                            operators.Push(new UndefinedFunctionInfo(current));
+                            afterOperand = false;
+                            operandRequired = false;
+                            argumentMayBeMissing = true;
                         }
                         else
                         {
-                            FunctionInfo info2 = LookupFunction(current);
-                            if (info2 != null)
+                            FunctionInfo function = LookupFunction(current);
+                            if (function != null)
                             {
-                                stack.Push(info2);
-                                flag = false;
-                                flag2 = false;
-                                flag3 = true;
+                                operators.Push(function);
+                                afterOperand = false;
+                                operandRequired = false;
+                                argumentMayBeMissing = true;
                             }
                             else if (IsName(current))
                             {
-                                stack.Push(new UndefinedFunctionInfo(current));
-                                flag = false;
-                                flag2 = false;
-                                flag3 = true;
+                                operators.Push(new UndefinedFunctionInfo(current));
+                                afterOperand = false;
+                                operandRequired = false;
+                                argumentMayBeMissing = true;
                             }
                             else
                             {
@@ -495,411 +496,411 @@ namespace FarPoint.Com.Excel
                     }
                     if (string.Compare(current, "FALSE", true, CultureInfo.InvariantCulture) == 0)
                     {
-                        stack2.Push(new BooleanExpression(false));
-                        flag = true;
-                        flag2 = false;
-                        flag3 = false;
+                        operands.Push(new BooleanExpression(false));
+                        afterOperand = true;
+                        operandRequired = false;
+                        argumentMayBeMissing = false;
                         continue;
                     }
                     if (string.Compare(current, "TRUE", true, CultureInfo.InvariantCulture) == 0)
                     {
-                        stack2.Push(new BooleanExpression(true));
-                        flag = true;
-                        flag2 = false;
-                        flag3 = false;
+                        operands.Push(new BooleanExpression(true));
+                        afterOperand = true;
+                        operandRequired = false;
+                        argumentMayBeMissing = false;
                         continue;
                     }
-                    string str2 = null;
-                    if (IsName(current) && customNames.TryGetValue(current, out str2))
+                    string definition = null;
+                    if (IsName(current) && customNames.TryGetValue(current, out definition))
                     {
-                        stack2.Push(new NameExpression(current));
-                        flag = true;
-                        flag2 = false;
-                        flag3 = false;
+                        operands.Push(new NameExpression(current));
+                        afterOperand = true;
+                        operandRequired = false;
+                        argumentMayBeMissing = false;
                         continue;
                     }
-                    ReferenceExpression expression = ParseReference(current, baseRow, baseColumn, useR1C1);
-                    if (expression != null)
+                    ReferenceExpression reference = ParseReference(current, baseRow, baseColumn, useR1C1);
+                    if (reference != null)
                     {
-                        stack2.Push(expression);
-                        flag = true;
-                        flag2 = false;
-                        flag3 = false;
+                        operands.Push(reference);
+                        afterOperand = true;
+                        operandRequired = false;
+                        argumentMayBeMissing = false;
                         continue;
                     }
-                    ExternalReferenceExpression expression2 = ParseExternalReference(current, baseRow, baseColumn, useR1C1, dataModels);
-                    if (expression2 != null)
+                    ExternalReferenceExpression externalReference = ParseExternalReference(current, baseRow, baseColumn, useR1C1, dataModels);
+                    if (externalReference != null)
                     {
-                        stack2.Push(expression2);
-                        flag = true;
-                        flag2 = false;
-                        flag3 = false;
+                        operands.Push(externalReference);
+                        afterOperand = true;
+                        operandRequired = false;
+                        argumentMayBeMissing = false;
                         continue;
                     }
                     Expression mixedRange = ParseMixedRange(current, baseRow, baseColumn, useR1C1, dataModels);
                     if (mixedRange != null)
                     {
-                        stack2.Push(mixedRange);
-                        flag = true;
-                        flag2 = false;
-                        flag3 = false;
+                        operands.Push(mixedRange);
+                        afterOperand = true;
+                        operandRequired = false;
+                        argumentMayBeMissing = false;
                         continue;
                     }
                     if (IsName(current))
                     {
-                        stack2.Push(new NameExpression(current));
-                        flag = true;
-                        flag2 = false;
-                        flag3 = false;
+                        operands.Push(new NameExpression(current));
+                        afterOperand = true;
+                        operandRequired = false;
+                        argumentMayBeMissing = false;
                         continue;
                     }
                     if (IsExcel12 && current.IndexOf("!") >= 0)
                     {
-                        string s = current.Substring(current.IndexOf("!") + 1);
-                        string str4 = null;
-                        if (((s.Length > 0) && IsName(s)) && customNames.TryGetValue(s, out str4))
+                        string name = current.Substring(current.IndexOf("!") + 1);
+                        string sheetDefinition = null;
+                        if (((name.Length > 0) && IsName(name)) && customNames.TryGetValue(name, out sheetDefinition))
                         {
-                            stack2.Push(new NameExpression(s));
-                            flag = true;
-                            flag2 = false;
-                            flag3 = false;
+                            operands.Push(new NameExpression(name));
+                            afterOperand = true;
+                            operandRequired = false;
+                            argumentMayBeMissing = false;
                             continue;
                         }
                     }
                     throw new ParseException("Invalid token was encountered.", currentOffset);
                 }
-                UnaryOperatorInfo oper = null;
-                if (!flag && ((oper = LookupPrefixOperator(current)) != null))
+                UnaryOperatorInfo unaryOperator = null;
+                if (!afterOperand && ((unaryOperator = LookupPrefixOperator(current)) != null))
                 {
-                    stack.Push(oper);
-                    flag = false;
-                    flag2 = true;
-                    flag3 = false;
+                    operators.Push(unaryOperator);
+                    afterOperand = false;
+                    operandRequired = true;
+                    argumentMayBeMissing = false;
                     continue;
                 }
-                BinaryOperatorInfo info5 = null;
-                if (flag && ((info5 = LookupInfixOperator(current)) != null))
+                BinaryOperatorInfo binaryOperator = null;
+                if (afterOperand && ((binaryOperator = LookupInfixOperator(current)) != null))
                 {
-                    TransferOperators(stack2, stack, GetPrecedenceLevel(info5));
-                    stack.Push(info5);
-                    flag = false;
-                    flag2 = true;
-                    flag3 = false;
+                    TransferOperators(operands, operators, GetPrecedenceLevel(binaryOperator));
+                    operators.Push(binaryOperator);
+                    afterOperand = false;
+                    operandRequired = true;
+                    argumentMayBeMissing = false;
                     continue;
                 }
-                if (flag && ((oper = LookupPostfixOperator(current)) != null))
+                if (afterOperand && ((unaryOperator = LookupPostfixOperator(current)) != null))
                 {
-                    TransferOperators(stack2, stack, GetPrecedenceLevel(oper));
-                    stack2.Push(new UnaryOperatorExpression(oper, (Expression) stack2.Pop()));
-                    flag = true;
-                    flag2 = false;
-                    flag3 = false;
+                    TransferOperators(operands, operators, GetPrecedenceLevel(unaryOperator));
+                    operands.Push(new UnaryOperatorExpression(unaryOperator, (Expression) operands.Pop()));
+                    afterOperand = true;
+                    operandRequired = false;
+                    argumentMayBeMissing = false;
                     continue;
                 }
                 if (string.Compare(current, "(", false, CultureInfo.InvariantCulture) == 0)
                 {
-                    if (flag)
+                    if (afterOperand)
                     {
                         throw new ParseException("Unexpected operand was encountered", currentOffset);
                     }
-                    stack.Push(this.leftParenthesesPlaceHolder);
-                    flag = false;
-                    flag2 = true;
-                    flag3 = false;
+                    operators.Push(this.leftParenthesesPlaceHolder);
+                    afterOperand = false;
+                    operandRequired = true;
+                    argumentMayBeMissing = false;
                     continue;
                 }
                 if (string.Compare(current, ",", false, CultureInfo.InvariantCulture) == 0)
                 {
-					if (!flag)
+					if (!afterOperand)
 					{
-						if (flag3)
+						if (argumentMayBeMissing)
 						{
-							stack2.Push(new MissingArgumentExpression());
-							flag = true;
-							flag2 = false;
-							flag3 = false;
+							operands.Push(new MissingArgumentExpression());
+							afterOperand = true;
+							operandRequired = false;
+							argumentMayBeMissing = false;
 						}
 					}
 
-					if (!flag)
+					if (!afterOperand)
 					{
 						throw new ParseException("Unexpected comma was encountered.", currentOffset);
 					}
-					TransferOperators(stack2, stack, 0);
-					stack.Push(this.commaPlaceHolder);
-					flag = false;
-					flag2 = true;
-					flag3 = true;
+					TransferOperators(operands, operators, 0);
+					operators.Push(this.commaPlaceHolder);
+					afterOperand = false;
+					operandRequired = true;
+					argumentMayBeMissing = true;
 					continue;
 				}
 
 				if (string.Compare(current, ")", false, CultureInfo.InvariantCulture) == 0)
                 {
-					if (flag2)
+					if (operandRequired)
 					{
-						if (flag3)
+						if (argumentMayBeMissing)
 						{
-							stack2.Push(new MissingArgumentExpression());
-							flag = true;
-							flag2 = false;
-							flag3 = false;
+							operands.Push(new MissingArgumentExpression());
+							afterOperand = true;
+							operandRequired = false;
+							argumentMayBeMissing = false;
 						}
 					}
 
-					if (flag2)
+					if (operandRequired)
 					{
 						throw new ParseException("Unexpected closing parentheses was encountered.", currentOffset);
 					}
-					int num6 = 0;
-					TransferOperators(stack2, stack, 0);
-                    while ((stack.Count > 0) && object.ReferenceEquals(stack.Peek(), this.commaPlaceHolder))
+					int commas = 0;
+					TransferOperators(operands, operators, 0);
+                    while ((operators.Count > 0) && object.ReferenceEquals(operators.Peek(), this.commaPlaceHolder))
                     {
-                        stack.Pop();
-                        num6++;
+                        operators.Pop();
+                        commas++;
                     }
-                    if ((stack.Count > 0) && object.ReferenceEquals(stack.Peek(), this.leftParenthesesPlaceHolder))
+                    if ((operators.Count > 0) && object.ReferenceEquals(operators.Peek(), this.leftParenthesesPlaceHolder))
                     {
-                        if (num6 > 0)
+                        if (commas > 0)
                         {
                             throw new ParseException("Unexpected commas were encountered prior to closing parentheses.", currentOffset);
                         }
-                        stack.Pop();
-                        Expression expression3 = (Expression) stack2.Pop();
-                        stack2.Push(new ParenthesesExpression(expression3));
+                        operators.Pop();
+                        Expression inner = (Expression) operands.Pop();
+                        operands.Push(new ParenthesesExpression(inner));
                     }
                     else
                     {
-                        if ((stack.Count <= 0) || !(stack.Peek() is FunctionInfo))
+                        if ((operators.Count <= 0) || !(operators.Peek() is FunctionInfo))
 						{
 							throw new ParseException("Unexcepted closing parentheses was encountered.", currentOffset);
 						}
 
-						int args = num6 + (flag ? 1 : 0);
-						FunctionInfo info7 = (FunctionInfo)stack.Pop();
-						Expression[] argList = new Expression[args];
-						if (args < info7.MinArgs || info7.MaxArgs < args)
+						int argCount = commas + (afterOperand ? 1 : 0);
+						FunctionInfo function = (FunctionInfo)operators.Pop();
+						Expression[] argList = new Expression[argCount];
+						if (argCount < function.MinArgs || function.MaxArgs < argCount)
 						{
 							throw new ParseException("Invalid number of parameters were passed to function.", currentOffset);
 						}
 
-						for (int i = args - 1; i >= 0; i--)
+						for (int i = argCount - 1; i >= 0; i--)
 						{
-							argList[i] = (Expression)stack2.Pop();
+							argList[i] = (Expression)operands.Pop();
 						}
 
-						if (info7 is UndefinedFunctionInfo)
+						if (function is UndefinedFunctionInfo)
 						{
-							stack2.Push(new FunctionExpression(info7.Name, argList));
+							operands.Push(new FunctionExpression(function.Name, argList));
 						}
 						else
 						{
-							stack2.Push(new FunctionExpression(info7, argList));
+							operands.Push(new FunctionExpression(function, argList));
 						}
 					}
-                    flag = true;
-                    flag2 = false;
-                    flag3 = false;
+                    afterOperand = true;
+                    operandRequired = false;
+                    argumentMayBeMissing = false;
                     continue;
                 }
                 throw new ParseException("Invalid token was encountered.", currentOffset);
             }
-            if (flag2)
+            if (operandRequired)
             {
                 throw new ParseException("Operand is missing.", text.Length);
             }
-            TransferOperators(stack2, stack, 0);
-            if (stack.Count != 0)
+            TransferOperators(operands, operators, 0);
+            if (operators.Count != 0)
             {
                 throw new ParseException("Closing parentheses is missing.", text.Length);
             }
-            if (stack2.Count != 1)
+            if (operands.Count != 1)
             {
                 throw new ParseException("Expression is invalid.", text.Length);
             }
-            return (Expression) stack2.Pop();
+            return (Expression) operands.Pop();
         }
 
 		private CellExpression ParseCellReference(string s, int rowBase, int columnBase, bool useR1C1)
         {
             int index = 0;
-            int num2 = 0;
-            int num3 = 0;
-            bool flag = false;
-            bool flag2 = false;
-            bool flag3 = true;
+            int row = 0;
+            int column = 0;
+            bool rowRelative = false;
+            bool columnRelative = false;
+            bool valid = true;
 
 			if (useR1C1)
 			{
-				if (flag3 &= (index < s.Length) && ((s[index] == 'r') || (s[index] == 'R')))
+				if (valid &= (index < s.Length) && ((s[index] == 'r') || (s[index] == 'R')))
 				{
 					index++;
 				}
 
-				flag = (index < s.Length) && (s[index] == '[');
-				if (flag)
+				rowRelative = (index < s.Length) && (s[index] == '[');
+				if (rowRelative)
 				{
 					index++;
-					bool flag5 = (index < s.Length) && (s[index] == '-');
-					if (flag5)
+					bool negative = (index < s.Length) && (s[index] == '-');
+					if (negative)
 					{
 						index++;
 					}
 
-					flag3 &= (index < s.Length) && ('0' <= s[index] && s[index] <= '9');
+					valid &= (index < s.Length) && ('0' <= s[index] && s[index] <= '9');
 					while ((index < s.Length) && ('0' <= s[index] && s[index] <= '9'))
 					{
-						flag3 &= num2 <= 214748364;
-						num2 = (10 * num2) + (s[index] - '0');
-						flag3 &= (0 <= num2) && (num2 <= 2147483647);
+						valid &= row <= 214748364;
+						row = (10 * row) + (s[index] - '0');
+						valid &= (0 <= row) && (row <= 2147483647);
 						index++;
 					}
-					if (flag3 &= (index < s.Length) && (s[index] == ']'))
+					if (valid &= (index < s.Length) && (s[index] == ']'))
 					{
 						index++;
 					}
-					if (flag5)
+					if (negative)
 					{
-						num2 = -num2;
+						row = -row;
 					}
 				}
 				else if ((index >= s.Length) || (('0' > s[index]) || (s[index] > '9')))
 				{
-					flag = true;
+					rowRelative = true;
 				}
 				else
 				{
 					while ((index < s.Length) && ('0' <= s[index] && s[index] <= '9'))
 					{
-						flag3 &= num2 <= 214748364;
-						num2 = (10 * num2) + (s[index] - '0');
-						flag3 &= (0 <= num2) && (num2 <= 2147483647);
+						valid &= row <= 214748364;
+						row = (10 * row) + (s[index] - '0');
+						valid &= (0 <= row) && (row <= 2147483647);
 						index++;
 					}
-					flag3 &= num2 > 0;
-					num2--;
+					valid &= row > 0;
+					row--;
 				}
-				if (flag3 &= (index < s.Length) && ((s[index] == 'c') || (s[index] == 'C')))
+				if (valid &= (index < s.Length) && ((s[index] == 'c') || (s[index] == 'C')))
 				{
 					index++;
 				}
 
-				flag2 = (index < s.Length) && (s[index] == '[');
-				if (flag2)
+				columnRelative = (index < s.Length) && (s[index] == '[');
+				if (columnRelative)
 				{
 					index++;
-					bool flag8 = (index < s.Length) && (s[index] == '-');
-					if (flag8)
+					bool negative = (index < s.Length) && (s[index] == '-');
+					if (negative)
 					{
 						index++;
 					}
 
-					flag3 &= (index < s.Length) && ('0' <= s[index] && s[index] <= '9');
+					valid &= (index < s.Length) && ('0' <= s[index] && s[index] <= '9');
 					while ((index < s.Length) && ('0' <= s[index] && s[index] <= '9'))
 					{
-						flag3 &= num3 <= 214748364;
-						num3 = (10 * num3) + (s[index] - '0');
-						flag3 &= (0 <= num3) && (num3 <= 2147483647);
+						valid &= column <= 214748364;
+						column = (10 * column) + (s[index] - '0');
+						valid &= (0 <= column) && (column <= 2147483647);
 						index++;
 					}
-					if (flag3 &= (index < s.Length) && (s[index] == ']'))
+					if (valid &= (index < s.Length) && (s[index] == ']'))
 					{
 						index++;
 					}
-					if (flag8)
+					if (negative)
 					{
-						num3 = -num3;
+						column = -column;
 					}
 				}
 				else if ((index >= s.Length) || (('0' > s[index]) || (s[index] > '9')))
 				{
-					flag2 = true;
+					columnRelative = true;
 				}
 				else
 				{
 					while ((index < s.Length) && ('0' <= s[index] && s[index] <= '9'))
 					{
-						flag3 &= num3 <= 214748364;
-						num3 = (10 * num3) + (s[index] - '0');
-						flag3 &= (0 <= num3) && (num3 <= 2147483647);
+						valid &= column <= 214748364;
+						column = (10 * column) + (s[index] - '0');
+						valid &= (0 <= column) && (column <= 2147483647);
 						index++;
 					}
-					flag3 &= num3 > 0;
-					num3--;
+					valid &= column > 0;
+					column--;
 				}
 			}
 			else
 			{
-				flag2 = (index >= s.Length) || (s[index] != '$');
-				if (!flag2)
+				columnRelative = (index >= s.Length) || (s[index] != '$');
+				if (!columnRelative)
 				{
 					index++;
 				}
 
-				flag3 &= (index < s.Length) && ('A' <= char.ToUpper(s[index], CultureInfo.InvariantCulture) && char.ToUpper(s[index], CultureInfo.InvariantCulture) <= 'Z');
+				valid &= (index < s.Length) && ('A' <= char.ToUpper(s[index], CultureInfo.InvariantCulture) && char.ToUpper(s[index], CultureInfo.InvariantCulture) <= 'Z');
 				while ((index < s.Length) && ('A' <= char.ToUpper(s[index], CultureInfo.InvariantCulture) && char.ToUpper(s[index], CultureInfo.InvariantCulture) <= 'Z'))
 				{
-					flag3 &= num3 <= 82595524;
-					num3 = ((0x1a * num3) + char.ToUpper(s[index], CultureInfo.InvariantCulture)) - 0x40;
-					flag3 &= (0 <= num3) && (num3 <= 2147483647);
+					valid &= column <= 82595524;
+					column = ((0x1a * column) + char.ToUpper(s[index], CultureInfo.InvariantCulture)) - 0x40;
+					valid &= (0 <= column) && (column <= 2147483647);
 					index++;
 				}
-				flag3 &= num3 > 0;
-				num3--;
-				flag = (index >= s.Length) || (s[index] != '$');
-				if (!flag)
+				valid &= column > 0;
+				column--;
+				rowRelative = (index >= s.Length) || (s[index] != '$');
+				if (!rowRelative)
 				{
 					index++;
 				}
 
-				flag3 &= (index < s.Length) && ('1' <= s[index] && s[index] <= '9');
+				valid &= (index < s.Length) && ('1' <= s[index] && s[index] <= '9');
 				while ((index < s.Length) && ('0' <= s[index] && s[index] <= '9'))
 				{
-					flag3 &= num2 <= 214748364;
-					num2 = (10 * num2) + (s[index] - '0');
-					flag3 &= (0 <= num2) && (num2 <= 2147483647);
+					valid &= row <= 214748364;
+					row = (10 * row) + (s[index] - '0');
+					valid &= (0 <= row) && (row <= 2147483647);
 					index++;
 				}
-				flag3 &= num2 > 0;
-				num2--;
-				if (flag2)
+				valid &= row > 0;
+				row--;
+				if (columnRelative)
 				{
-					num3 -= columnBase;
+					column -= columnBase;
 				}
 
-				if (flag)
+				if (rowRelative)
 				{
-					num2 -= rowBase;
+					row -= rowBase;
 				}
 			}
 
 			if (containCustomHeaders)
 			{
-				if (!flag)
+				if (!rowRelative)
 				{
-					num2 -= columnHeaderRowCount;
+					row -= columnHeaderRowCount;
 				}
-				if (!flag2)
+				if (!columnRelative)
 				{
-					num3 -= rowHeaderColumnCount;
+					column -= rowHeaderColumnCount;
 				}
 			}
 
 			if (IsExcel12)
 			{
-				if (flag && num2 >= excel12RowCount - 0x10)
+				if (rowRelative && row >= excel12RowCount - 0x10)
 				{
-					num2 -= excel12RowCount;
+					row -= excel12RowCount;
 				}
 
-				if (flag2 && num3 >= excel12ColumnCount - 0x10)
+				if (columnRelative && column >= excel12ColumnCount - 0x10)
 				{
-					num3 -= excel12ColumnCount;
+					column -= excel12ColumnCount;
 				}
 			}
 
-			if (flag3 && (index == s.Length))
+			if (valid && (index == s.Length))
 			{
-				return new CellExpression(num2, num3, flag, flag2);
+				return new CellExpression(row, column, rowRelative, columnRelative);
 			}
             return null;
         }
@@ -907,102 +908,102 @@ namespace FarPoint.Com.Excel
 		private RangeExpression ParseColumnReference(string s, int columnBase, bool useR1C1)
         {
             int index = 0;
-            int num2 = 0;
-            bool flag = false;
-            bool flag3 = true;
+            int column = 0;
+            bool relative = false;
+            bool valid = true;
 
 			if (useR1C1)
 			{
-				if (flag3 &= (index < s.Length) && ((s[index] == 'c') || (s[index] == 'C')))
+				if (valid &= (index < s.Length) && ((s[index] == 'c') || (s[index] == 'C')))
 				{
 					index++;
 				}
 
-				flag = (index < s.Length) && (s[index] == '[');
-				if (flag)
+				relative = (index < s.Length) && (s[index] == '[');
+				if (relative)
 				{
 					index++;
-					bool flag5 = (index < s.Length) && (s[index] == '-');
-					if (flag5)
+					bool negative = (index < s.Length) && (s[index] == '-');
+					if (negative)
 					{
 						index++;
 					}
 
-					flag3 &= (index < s.Length) && ('0' <= s[index] && s[index] <= '9');
+					valid &= (index < s.Length) && ('0' <= s[index] && s[index] <= '9');
 					while ((index < s.Length) && ('0' <= s[index] && s[index] <= '9'))
 					{
-						flag3 &= num2 <= 214748364;
-						num2 = (10 * num2) + (s[index] - '0');
-						flag3 &= (0 <= num2) && (num2 <= 2147483647);
+						valid &= column <= 214748364;
+						column = (10 * column) + (s[index] - '0');
+						valid &= (0 <= column) && (column <= 2147483647);
 						index++;
 					}
-					if (flag3 &= (index < s.Length) && (s[index] == ']'))
+					if (valid &= (index < s.Length) && (s[index] == ']'))
 					{
 						index++;
 					}
-					if (flag5)
+					if (negative)
 					{
-						num2 = -num2;
+						column = -column;
 					}
 				}
 				else if ((index >= s.Length) || (('0' > s[index]) || (s[index] > '9')))
 				{
-					flag = true;
+					relative = true;
 				}
 				else
 				{
 					while ((index < s.Length) && ('0' <= s[index] && s[index] <= '9'))
 					{
-						flag3 &= num2 <= 214748364;
-						num2 = (10 * num2) + (s[index] - '0');
-						flag3 &= (0 <= num2) && (num2 <= 2147483647);
+						valid &= column <= 214748364;
+						column = (10 * column) + (s[index] - '0');
+						valid &= (0 <= column) && (column <= 2147483647);
 						index++;
 					}
-					flag3 &= num2 > 0;
-					num2--;
+					valid &= column > 0;
+					column--;
 				}
 			}
 			else
 			{
-				flag = (index >= s.Length) || (s[index] != '$');
-				if (!flag)
+				relative = (index >= s.Length) || (s[index] != '$');
+				if (!relative)
 				{
 					index++;
 				}
 
-				flag3 &= (index < s.Length) && ('A' <= char.ToUpper(s[index], CultureInfo.InvariantCulture) && char.ToUpper(s[index], CultureInfo.InvariantCulture) <= 'Z');
+				valid &= (index < s.Length) && ('A' <= char.ToUpper(s[index], CultureInfo.InvariantCulture) && char.ToUpper(s[index], CultureInfo.InvariantCulture) <= 'Z');
 				while ((index < s.Length) && ('A' <= char.ToUpper(s[index], CultureInfo.InvariantCulture) && char.ToUpper(s[index], CultureInfo.InvariantCulture) <= 'Z'))
 				{
-					flag3 &= num2 <= 82595524;
-					num2 = ((0x1a * num2) + char.ToUpper(s[index], CultureInfo.InvariantCulture)) - 0x40;
-					flag3 &= (0 <= num2) && (num2 <= 2147483647);
+					valid &= column <= 82595524;
+					column = ((0x1a * column) + char.ToUpper(s[index], CultureInfo.InvariantCulture)) - 0x40;
+					valid &= (0 <= column) && (column <= 2147483647);
 					index++;
 				}
 
-				flag3 &= num2 > 0;
-				num2--;
-				if (flag)
+				valid &= column > 0;
+				column--;
+				if (relative)
 				{
-					num2 -= columnBase;
+					column -= columnBase;
 				}
 			}
 
-			if (containCustomHeaders && !flag)
+			if (containCustomHeaders && !relative)
 			{
-				num2 -= rowHeaderColumnCount;
+				column -= rowHeaderColumnCount;
 			}
 
 			if (IsExcel12)
 			{
-				if (flag && num2 >= excel12ColumnCount - 0x10)
+				if (relative && column >= excel12ColumnCount - 0x10)
 				{
-					num2 -= excel12ColumnCount;
+					column -= excel12ColumnCount;
 				}
 			}
 
-			if (flag3 && (index == s.Length))
+			if (valid && (index == s.Length))
 			{
-				return new RangeExpression(-1, num2, 0, 1, false, flag);
+				return new RangeExpression(-1, column, 0, 1, false, relative);
 			}
             return null;
         }
@@ -1010,102 +1011,102 @@ namespace FarPoint.Com.Excel
 		private RangeExpression ParseRowReference(string s, int rowBase, bool useR1C1)
 		{
 			int index = 0;
-			int num2 = 0;
-			bool flag = false;
-			bool flag3 = true;
+			int row = 0;
+			bool relative = false;
+			bool valid = true;
 
 			if (useR1C1)
 			{
-				if (flag3 &= (index < s.Length) && ((s[index] == 'r') || (s[index] == 'R')))
+				if (valid &= (index < s.Length) && ((s[index] == 'r') || (s[index] == 'R')))
 				{
 					index++;
 				}
 
-				flag = (index < s.Length) && (s[index] == '[');
-				if (flag)
+				relative = (index < s.Length) && (s[index] == '[');
+				if (relative)
 				{
 					index++;
-					bool flag5 = (index < s.Length) && (s[index] == '-');
-					if (flag5)
+					bool negative = (index < s.Length) && (s[index] == '-');
+					if (negative)
 					{
 						index++;
 					}
 
-					flag3 &= (index < s.Length) && ('0' <= s[index] && s[index] <= '9');
+					valid &= (index < s.Length) && ('0' <= s[index] && s[index] <= '9');
 					while ((index < s.Length) && ('0' <= s[index] && s[index] <= '9'))
 					{
-						flag3 &= num2 <= 214748364;
-						num2 = (10 * num2) + (s[index] - '0');
-						flag3 &= (0 <= num2) && (num2 <= 2147483647);
+						valid &= row <= 214748364;
+						row = (10 * row) + (s[index] - '0');
+						valid &= (0 <= row) && (row <= 2147483647);
 						index++;
 					}
-					if (flag3 &= (index < s.Length) && (s[index] == ']'))
+					if (valid &= (index < s.Length) && (s[index] == ']'))
 					{
 						index++;
 					}
-					if (flag5)
+					if (negative)
 					{
-						num2 = -num2;
+						row = -row;
 					}
 				}
 				else if ((index >= s.Length) || (('0' > s[index]) || (s[index] > '9')))
 				{
-					flag = true;
+					relative = true;
 				}
 				else
 				{
 					while ((index < s.Length) && ('0' <= s[index] && s[index] <= '9'))
 					{
-						flag3 &= num2 <= 214748364;
-						num2 = (10 * num2) + (s[index] - '0');
-						flag3 &= (0 <= num2) && (num2 <= 2147483647);
+						valid &= row <= 214748364;
+						row = (10 * row) + (s[index] - '0');
+						valid &= (0 <= row) && (row <= 2147483647);
 						index++;
 					}
-					flag3 &= num2 > 0;
-					num2--;
+					valid &= row > 0;
+					row--;
 				}
 			}
 			else
 			{
-				flag = (index >= s.Length) || (s[index] != '$');
-				if (!flag)
+				relative = (index >= s.Length) || (s[index] != '$');
+				if (!relative)
 				{
 					index++;
 				}
 
-				flag3 &= (index < s.Length) && ('1' <= s[index] && s[index] <= '9');
+				valid &= (index < s.Length) && ('1' <= s[index] && s[index] <= '9');
 				while ((index < s.Length) && ('0' <= s[index] && s[index] <= '9'))
 				{
-					flag3 &= num2 <= 214748364;
-					num2 = (10 * num2) + (s[index] - '0');
-					flag3 &= (0 <= num2) && (num2 <= 2147483647);
+					valid &= row <= 214748364;
+					row = (10 * row) + (s[index] - '0');
+					valid &= (0 <= row) && (row <= 2147483647);
 					index++;
 				}
 
-				flag3 &= num2 > 0;
-				num2--;
-				if (flag)
+				valid &= row > 0;
+				row--;
+				if (relative)
 				{
-					num2 -= rowBase;
+					row -= rowBase;
 				}
 			}
 
-			if (containCustomHeaders && !flag)
+			if (containCustomHeaders && !relative)
 			{
-				num2 -= columnHeaderRowCount;
+				row -= columnHeaderRowCount;
 			}
 
 			if (IsExcel12)
 			{
-				if (flag && num2 >= excel12RowCount - 0x10)
+				if (relative && row >= excel12RowCount - 0x10)
 				{
-					num2 -= excel12RowCount;
+					row -= excel12RowCount;
 				}
 			}
 
-			if (flag3 && (index == s.Length))
+			if (valid && (index == s.Length))
 			{
-				return new RangeExpression(num2, -1, 1, 0, flag, false);
+				return new RangeExpression(row, -1, 1, 0, relative, false);
 			}
 			return null;
 		}
@@ -1115,69 +1116,69 @@ namespace FarPoint.Com.Excel
 			int index = s.IndexOf(':');
 			if (index >= 0)
 			{
-				string str = s.Substring(0, index);
-				string str2 = s.Substring(index + 1, (s.Length - index) - 1);
-				ReferenceExpression expression = ParseCellReference(str, rowBase, columnBase, useR1C1);
-				ReferenceExpression expression2 = ParseCellReference(str2, rowBase, columnBase, useR1C1);
-				if ((expression != null) && (expression2 != null) && (expression.RowRelative == expression2.RowRelative) && (expression.ColumnRelative == expression2.ColumnRelative))
+				string startText = s.Substring(0, index);
+				string endText = s.Substring(index + 1, (s.Length - index) - 1);
+				ReferenceExpression start = ParseCellReference(startText, rowBase, columnBase, useR1C1);
+				ReferenceExpression end = ParseCellReference(endText, rowBase, columnBase, useR1C1);
+				if ((start != null) && (end != null) && (start.RowRelative == end.RowRelative) && (start.ColumnRelative == end.ColumnRelative))
 				{
-					int row = Math.Min(expression.Row, expression2.Row);
-					int column = Math.Min(expression.Column, expression2.Column);
-					int rowCount = (Math.Max(expression.Row, expression2.Row) - row) + 1;
-					int columnCount = (Math.Max(expression.Column, expression2.Column) - column) + 1;
+					int row = Math.Min(start.Row, end.Row);
+					int column = Math.Min(start.Column, end.Column);
+					int rowCount = (Math.Max(start.Row, end.Row) - row) + 1;
+					int columnCount = (Math.Max(start.Column, end.Column) - column) + 1;
 					if (IsExcel12)
 					{
-						if (expression.RowRelative && row >= excel12RowCount - excel12WrapCount)
+						if (start.RowRelative && row >= excel12RowCount - excel12WrapCount)
 						{
 							row -= excel12RowCount;
 						}
-						if (expression2.ColumnRelative && column >= excel12ColumnCount - excel12WrapCount)
+						if (end.ColumnRelative && column >= excel12ColumnCount - excel12WrapCount)
 						{
 							column -= excel12ColumnCount;
 						}
 					}
-					return new RangeExpression(row, column, rowCount, columnCount, expression.RowRelative, expression2.ColumnRelative);
+					return new RangeExpression(row, column, rowCount, columnCount, start.RowRelative, end.ColumnRelative);
 				}
 
-				expression = ParseRowReference(str, rowBase, useR1C1);
-				expression2 = ParseRowReference(str2, rowBase, useR1C1);
-				if ((expression != null) && (expression2 != null) && (expression.RowRelative == expression2.RowRelative))
+				start = ParseRowReference(startText, rowBase, useR1C1);
+				end = ParseRowReference(endText, rowBase, useR1C1);
+				if ((start != null) && (end != null) && (start.RowRelative == end.RowRelative))
 				{
-					int row2 = Math.Min(expression.Row, expression2.Row);
-					int rowCount2 = (Math.Max(expression.Row, expression2.Row) - row2) + 1;
-					if (IsExcel12 && expression.RowRelative && row2 >= excel12RowCount - excel12WrapCount)
+					int row2 = Math.Min(start.Row, end.Row);
+					int rowCount2 = (Math.Max(start.Row, end.Row) - row2) + 1;
+					if (IsExcel12 && start.RowRelative && row2 >= excel12RowCount - excel12WrapCount)
 					{
 						row2 -= excel12RowCount;
 					}
-					return new RangeExpression(row2, -1, rowCount2, 0, expression.RowRelative, false);
+					return new RangeExpression(row2, -1, rowCount2, 0, start.RowRelative, false);
 				}
 
-				expression = ParseColumnReference(str, columnBase, useR1C1);
-				expression2 = ParseColumnReference(str2, columnBase, useR1C1);
-				if ((expression != null) && (expression2 != null) && (expression.ColumnRelative == expression2.ColumnRelative))
+				start = ParseColumnReference(startText, columnBase, useR1C1);
+				end = ParseColumnReference(endText, columnBase, useR1C1);
+				if ((start != null) && (end != null) && (start.ColumnRelative == end.ColumnRelative))
 				{
-					int column2 = Math.Min(expression.Column, expression2.Column);
-					int columnCount2 = (Math.Max(expression.Column, expression2.Column) - column2) + 1;
-					if (IsExcel12 && expression2.ColumnRelative && column2 >= excel12ColumnCount - excel12WrapCount)
+					int column2 = Math.Min(start.Column, end.Column);
+					int columnCount2 = (Math.Max(start.Column, end.Column) - column2) + 1;
+					if (IsExcel12 && end.ColumnRelative && column2 >= excel12ColumnCount - excel12WrapCount)
 					{
 						column2 -= excel12ColumnCount;
 					}
-					return new RangeExpression(-1, column2, 0, columnCount2, false, expression2.ColumnRelative);
+					return new RangeExpression(-1, column2, 0, columnCount2, false, end.ColumnRelative);
 				}
 				return null;
 			}
 
 			if (useR1C1)
 			{
-				ReferenceExpression expression3 = ParseRowReference(s, rowBase, useR1C1);
-				if (expression3 != null)
+				ReferenceExpression reference = ParseRowReference(s, rowBase, useR1C1);
+				if (reference != null)
 				{
-					return expression3;
+					return reference;
 				}
-				expression3 = ParseColumnReference(s, columnBase, useR1C1);
-				if (expression3 != null)
+				reference = ParseColumnReference(s, columnBase, useR1C1);
+				if (reference != null)
 				{
-					return expression3;
+					return reference;
 				}
 			}
 			return ParseCellReference(s, rowBase, columnBase, useR1C1);
@@ -1187,8 +1188,8 @@ namespace FarPoint.Com.Excel
         {
             if ((s != null) && (0 < s.Length))
             {
-                string str = null;
-                string str2 = null;
+                string sheetName = null;
+                string referenceText = null;
                 if (s[0] == '\'')
                 {
                     int index = 1;
@@ -1202,47 +1203,47 @@ namespace FarPoint.Com.Excel
                     }
                     if (((index + 1) < s.Length) && ((s[index] == '\'') && (s[index + 1] == '!')))
                     {
-                        str = s.Substring(1, index - 1).Replace("''", "'");
-                        str2 = s.Substring(index + 2, (s.Length - index) - 2);
+                        sheetName = s.Substring(1, index - 1).Replace("''", "'");
+                        referenceText = s.Substring(index + 2, (s.Length - index) - 2);
                     }
                 }
                 else
                 {
-                    int index2 = 0;
-                    while ((index2 < s.Length) && (s[index2] != '!'))
+                    int index = 0;
+                    while ((index < s.Length) && (s[index] != '!'))
                     {
-						index2++;
+						index++;
 					}
 
-					if ((index2 < s.Length) && (s[index2] == '!'))
+					if ((index < s.Length) && (s[index] == '!'))
                     {
-                        str = s.Substring(0, index2);
-                        str2 = s.Substring(index2 + 1, (s.Length - index2) - 1);
+                        sheetName = s.Substring(0, index);
+                        referenceText = s.Substring(index + 1, (s.Length - index) - 1);
                     }
                 }
-                if ((str != null) && (str2 != null))
+                if ((sheetName != null) && (referenceText != null))
                 {
-                    INameSupport support = null;
-                    for (int i = 0; (support == null) && (i < dataModels.Count); i++)
+                    INameSupport sheet = null;
+                    for (int i = 0; (sheet == null) && (i < dataModels.Count); i++)
                     {
-                        INameSupport support2 = dataModels[i];
-                        if (string.Compare(str, support2.Name, true, CultureInfo.InvariantCulture) == 0)
+                        INameSupport candidate = dataModels[i];
+                        if (string.Compare(sheetName, candidate.Name, true, CultureInfo.InvariantCulture) == 0)
                         {
-                            support = support2;
+                            sheet = candidate;
                         }
                     }
-                    if (support != null)
+                    if (sheet != null)
                     {
-                        ReferenceExpression expression = ParseReference(str2, rowBase, columnBase, useR1C1);
-                        if (expression != null)
+                        ReferenceExpression reference = ParseReference(referenceText, rowBase, columnBase, useR1C1);
+                        if (reference != null)
                         {
-                            if (expression is CellExpression)
+                            if (reference is CellExpression)
                             {
-                                return new ExternalCellExpression(support, expression.Row, expression.Column, expression.RowRelative, expression.ColumnRelative);
+                                return new ExternalCellExpression(sheet, reference.Row, reference.Column, reference.RowRelative, reference.ColumnRelative);
                             }
-                            if (expression is RangeExpression)
+                            if (reference is RangeExpression)
                             {
-                                return new ExternalRangeExpression(support, expression.Row, expression.Column, expression.RowCount, expression.ColumnCount, expression.RowRelative, expression.ColumnRelative);
+                                return new ExternalRangeExpression(sheet, reference.Row, reference.Column, reference.RowCount, reference.ColumnCount, reference.RowRelative, reference.ColumnRelative);
                             }
                         }
                     }
@@ -1349,16 +1350,16 @@ namespace FarPoint.Com.Excel
 			{
 				if (operStack.Peek() is UnaryOperatorInfo)
 				{
-					UnaryOperatorInfo oper = (UnaryOperatorInfo) operStack.Pop();
+					UnaryOperatorInfo unary = (UnaryOperatorInfo) operStack.Pop();
 					Expression arg = (Expression) exprStack.Pop();
-					exprStack.Push(new UnaryOperatorExpression(oper, arg));
+					exprStack.Push(new UnaryOperatorExpression(unary, arg));
 				}
 				else if (operStack.Peek() is BinaryOperatorInfo)
 				{
-					BinaryOperatorInfo oper2 = (BinaryOperatorInfo) operStack.Pop();
+					BinaryOperatorInfo binary = (BinaryOperatorInfo) operStack.Pop();
 					Expression arg1 = (Expression) exprStack.Pop();
 					Expression arg0 = (Expression) exprStack.Pop();
-					exprStack.Push(new BinaryOperatorExpression(oper2, arg0, arg1));
+					exprStack.Push(new BinaryOperatorExpression(binary, arg0, arg1));
 				}
 			}
 		}
@@ -1374,30 +1375,30 @@ namespace FarPoint.Com.Excel
         {
             if (expr is DoubleExpression)
             {
-                DoubleExpression expression = (DoubleExpression) expr;
-                sb.Append(expression.DoubleValue.ToString(CultureInfo.InvariantCulture));
+                DoubleExpression number = (DoubleExpression) expr;
+                sb.Append(number.DoubleValue.ToString(CultureInfo.InvariantCulture));
             }
             else if (expr is BooleanExpression)
             {
-                BooleanExpression expression2 = (BooleanExpression) expr;
-                sb.Append(expression2.BooleanValue ? "TRUE" : "FALSE");
+                BooleanExpression boolean = (BooleanExpression) expr;
+                sb.Append(boolean.BooleanValue ? "TRUE" : "FALSE");
             }
             else if (expr is StringExpression)
             {
-                StringExpression expression3 = (StringExpression) expr;
+                StringExpression text = (StringExpression) expr;
                 sb.Append("\"");
-                sb.Append(expression3.StringValue.Replace("\"", "\"\""));
+                sb.Append(text.StringValue.Replace("\"", "\"\""));
                 sb.Append("\"");
             }
             else if (expr is ErrorExpression)
             {
-                ErrorExpression expression4 = (ErrorExpression) expr;
-                sb.Append(expression4.ErrorValue.ToString());
+                ErrorExpression error = (ErrorExpression) expr;
+                sb.Append(error.ErrorValue.ToString());
             }
             else if (expr is ArrayExpression)
             {
-                ArrayExpression expression5 = (ArrayExpression) expr;
-                CalcArray arrayValue = expression5.ArrayValue;
+                ArrayExpression array = (ArrayExpression) expr;
+                CalcArray arrayValue = array.ArrayValue;
                 sb.Append("{");
                 for (int i = 0; i < arrayValue.RowCount; i++)
                 {
@@ -1411,24 +1412,24 @@ namespace FarPoint.Com.Excel
                         {
                             sb.Append(",");
                         }
-                        object obj2 = arrayValue.GetValue(i, j);
-                        if (obj2 is double)
+                        object item = arrayValue.GetValue(i, j);
+                        if (item is double)
                         {
-                            sb.Append(((double) obj2).ToString(CultureInfo.InvariantCulture));
+                            sb.Append(((double) item).ToString(CultureInfo.InvariantCulture));
                         }
-                        else if (obj2 is string)
+                        else if (item is string)
                         {
                             sb.Append("\"");
-                            sb.Append(((string) obj2).Replace("\"", "\"\""));
+                            sb.Append(((string) item).Replace("\"", "\"\""));
                             sb.Append("\"");
                         }
-                        else if (obj2 is bool)
+                        else if (item is bool)
                         {
-                            sb.Append(((bool) obj2) ? "TRUE" : "FALSE");
+                            sb.Append(((bool) item) ? "TRUE" : "FALSE");
                         }
-                        else if (obj2 is CalcError)
+                        else if (item is CalcError)
                         {
-                            sb.Append(obj2.ToString());
+                            sb.Append(item.ToString());
                         }
                     }
                 }
@@ -1440,17 +1441,17 @@ namespace FarPoint.Com.Excel
 				bool onlyColumn = false;
                 if (expr is CellExpression)
                 {
-                    CellExpression expression6 = (CellExpression) expr;
+                    CellExpression cell = (CellExpression) expr;
                     if (IsExcel12 && source != null)
                     {
                         AppendExternalName(sb, source);
                         sb.Append("!");
                     }
-					if (!expression6.RowRelative && expression6.Row == -1)
+					if (!cell.RowRelative && cell.Row == -1)
 					{
 						onlyColumn = true;
 					}
-					if (!expression6.ColumnRelative && expression6.Column == -1)
+					if (!cell.ColumnRelative && cell.Column == -1)
 					{
 						onlyRow = true;
 					}
@@ -1459,247 +1460,247 @@ namespace FarPoint.Com.Excel
 					{
 						if (!onlyColumn)
 						{
-							AppendR1C1Number(sb, "R", expression6.Row, expression6.RowRelative);
+							AppendR1C1Number(sb, "R", cell.Row, cell.RowRelative);
 						}
 						if (!onlyRow)
 						{
-							AppendR1C1Number(sb, "C", expression6.Column, expression6.ColumnRelative);
+							AppendR1C1Number(sb, "C", cell.Column, cell.ColumnRelative);
 						}
 					}
 					else
 					{
 						if (onlyRow)
 						{
-							AppendA1Number(sb, expression6.Row, expression6.RowRelative, baseRow);
+							AppendA1Number(sb, cell.Row, cell.RowRelative, baseRow);
 							sb.Append(":");
 						}
 						else
 						{
-							AppendA1Letter(sb, expression6.Column, expression6.ColumnRelative, baseColumn);
+							AppendA1Letter(sb, cell.Column, cell.ColumnRelative, baseColumn);
 						}
 
 						if (onlyColumn)
 						{
 							sb.Append(":");
-							AppendA1Letter(sb, expression6.Column, expression6.ColumnRelative, baseColumn);
+							AppendA1Letter(sb, cell.Column, cell.ColumnRelative, baseColumn);
 						}
 						else
 						{
-							AppendA1Number(sb, expression6.Row, expression6.RowRelative, baseRow);
+							AppendA1Number(sb, cell.Row, cell.RowRelative, baseRow);
 						}
 					}
                 }
                 else if (expr is RangeExpression)
                 {
-                    RangeExpression expression7 = (RangeExpression) expr;
+                    RangeExpression range = (RangeExpression) expr;
                     if (IsExcel12 && source != null)
                     {
                         AppendExternalName(sb, source);
                         sb.Append("!");
                     }
-					if (!expression7.RowRelative && expression7.Row == -1)
+					if (!range.RowRelative && range.Row == -1)
 					{
 						onlyColumn = true;
 					}
-					if (!expression7.ColumnRelative && expression7.Column == -1)
+					if (!range.ColumnRelative && range.Column == -1)
 					{
 						onlyRow = true;
 					}
 
 					if (useR1C1)
 					{
-						if (expression7.RowRelative || (expression7.RowCount != 0 && !onlyColumn))
+						if (range.RowRelative || (range.RowCount != 0 && !onlyColumn))
 						{
-							AppendR1C1Number(sb, "R", expression7.Row, expression7.RowRelative);
+							AppendR1C1Number(sb, "R", range.Row, range.RowRelative);
 						}
-						if (expression7.ColumnRelative || (expression7.ColumnCount != 0 && !onlyRow))
+						if (range.ColumnRelative || (range.ColumnCount != 0 && !onlyRow))
 						{
-							AppendR1C1Number(sb, "C", expression7.Column, expression7.ColumnRelative);
+							AppendR1C1Number(sb, "C", range.Column, range.ColumnRelative);
 						}
 						sb.Append(":");
-						if (expression7.RowRelative || (expression7.RowCount != 0 && !onlyColumn))
+						if (range.RowRelative || (range.RowCount != 0 && !onlyColumn))
 						{
-							AppendR1C1Number(sb, "R", (expression7.Row + expression7.RowCount) - 1, expression7.RowRelative);
+							AppendR1C1Number(sb, "R", (range.Row + range.RowCount) - 1, range.RowRelative);
 						}
-						if (expression7.ColumnRelative || (expression7.ColumnCount != 0 && !onlyRow))
+						if (range.ColumnRelative || (range.ColumnCount != 0 && !onlyRow))
 						{
-							AppendR1C1Number(sb, "C", (expression7.Column + expression7.ColumnCount) - 1, expression7.ColumnRelative);
+							AppendR1C1Number(sb, "C", (range.Column + range.ColumnCount) - 1, range.ColumnRelative);
 						}
 					}
 					else
 					{
-						if (expression7.ColumnCount != 0 && !onlyRow)
+						if (range.ColumnCount != 0 && !onlyRow)
 						{
-							AppendA1Letter(sb, expression7.Column, expression7.ColumnRelative, baseColumn);
+							AppendA1Letter(sb, range.Column, range.ColumnRelative, baseColumn);
 						}
-						if (expression7.RowCount != 0 && !onlyColumn)
+						if (range.RowCount != 0 && !onlyColumn)
 						{
-							AppendA1Number(sb, expression7.Row, expression7.RowRelative, baseRow);
+							AppendA1Number(sb, range.Row, range.RowRelative, baseRow);
 						}
 
 						sb.Append(":");
-						if (expression7.ColumnCount != 0 && !onlyRow)
+						if (range.ColumnCount != 0 && !onlyRow)
 						{
-							AppendA1Letter(sb, (expression7.Column + expression7.ColumnCount) - 1, expression7.ColumnRelative, baseColumn);
+							AppendA1Letter(sb, (range.Column + range.ColumnCount) - 1, range.ColumnRelative, baseColumn);
 						}
-						if (expression7.RowCount != 0 && !onlyColumn)
+						if (range.RowCount != 0 && !onlyColumn)
 						{
-							AppendA1Number(sb, (expression7.Row + expression7.RowCount) - 1, expression7.RowRelative, baseRow);
+							AppendA1Number(sb, (range.Row + range.RowCount) - 1, range.RowRelative, baseRow);
 						}
 					}
                 }
                 else if (expr is ExternalCellExpression)
                 {
-                    ExternalCellExpression expression8 = (ExternalCellExpression) expr;
-                    AppendExternalName(sb, expression8.Source);
+                    ExternalCellExpression externalCell = (ExternalCellExpression) expr;
+                    AppendExternalName(sb, externalCell.Source);
                     sb.Append("!");
                     if (useR1C1)
                     {
-                        AppendR1C1Number(sb, "R", expression8.Row, expression8.RowRelative);
-                        AppendR1C1Number(sb, "C", expression8.Column, expression8.ColumnRelative);
+                        AppendR1C1Number(sb, "R", externalCell.Row, externalCell.RowRelative);
+                        AppendR1C1Number(sb, "C", externalCell.Column, externalCell.ColumnRelative);
                     }
                     else
                     {
-                        AppendA1Letter(sb, expression8.Column, expression8.ColumnRelative, baseColumn);
-                        AppendA1Number(sb, expression8.Row, expression8.RowRelative, baseRow);
+                        AppendA1Letter(sb, externalCell.Column, externalCell.ColumnRelative, baseColumn);
+                        AppendA1Number(sb, externalCell.Row, externalCell.RowRelative, baseRow);
                     }
                 }
                 else if (expr is ExternalRangeExpression)
                 {
-                    ExternalRangeExpression expression9 = (ExternalRangeExpression) expr;
-                    AppendExternalName(sb, expression9.Source);
+                    ExternalRangeExpression externalRange = (ExternalRangeExpression) expr;
+                    AppendExternalName(sb, externalRange.Source);
                     sb.Append("!");
                     if (useR1C1)
                     {
-                        if (expression9.RowRelative || (expression9.RowCount != 0))
+                        if (externalRange.RowRelative || (externalRange.RowCount != 0))
                         {
-                            AppendR1C1Number(sb, "R", expression9.Row, expression9.RowRelative);
+                            AppendR1C1Number(sb, "R", externalRange.Row, externalRange.RowRelative);
                         }
-                        if (expression9.ColumnRelative || (expression9.ColumnCount != 0))
+                        if (externalRange.ColumnRelative || (externalRange.ColumnCount != 0))
                         {
-                            AppendR1C1Number(sb, "C", expression9.Column, expression9.ColumnRelative);
+                            AppendR1C1Number(sb, "C", externalRange.Column, externalRange.ColumnRelative);
                         }
                         sb.Append(":");
-                        if (expression9.RowRelative || (expression9.RowCount != 0))
+                        if (externalRange.RowRelative || (externalRange.RowCount != 0))
                         {
-                            AppendR1C1Number(sb, "R", (expression9.Row + expression9.RowCount) - 1, expression9.RowRelative);
+                            AppendR1C1Number(sb, "R", (externalRange.Row + externalRange.RowCount) - 1, externalRange.RowRelative);
                         }
-                        if (expression9.ColumnRelative || (expression9.ColumnCount != 0))
+                        if (externalRange.ColumnRelative || (externalRange.ColumnCount != 0))
                         {
-                            AppendR1C1Number(sb, "C", (expression9.Column + expression9.ColumnCount) - 1, expression9.ColumnRelative);
+                            AppendR1C1Number(sb, "C", (externalRange.Column + externalRange.ColumnCount) - 1, externalRange.ColumnRelative);
                         }
                     }
                     else
                     {
-                        if (expression9.ColumnCount != 0)
+                        if (externalRange.ColumnCount != 0)
                         {
-                            AppendA1Letter(sb, expression9.Column, expression9.ColumnRelative, baseColumn);
+                            AppendA1Letter(sb, externalRange.Column, externalRange.ColumnRelative, baseColumn);
                         }
-                        if (expression9.RowCount != 0)
+                        if (externalRange.RowCount != 0)
                         {
-                            AppendA1Number(sb, expression9.Row, expression9.RowRelative, baseRow);
+                            AppendA1Number(sb, externalRange.Row, externalRange.RowRelative, baseRow);
                         }
                         sb.Append(":");
-                        if (expression9.ColumnCount != 0)
+                        if (externalRange.ColumnCount != 0)
                         {
-                            AppendA1Letter(sb, (expression9.Column + expression9.ColumnCount) - 1, expression9.ColumnRelative, baseColumn);
+                            AppendA1Letter(sb, (externalRange.Column + externalRange.ColumnCount) - 1, externalRange.ColumnRelative, baseColumn);
                         }
-                        if (expression9.RowCount != 0)
+                        if (externalRange.RowCount != 0)
                         {
-                            AppendA1Number(sb, (expression9.Row + expression9.RowCount) - 1, expression9.RowRelative, baseRow);
+                            AppendA1Number(sb, (externalRange.Row + externalRange.RowCount) - 1, externalRange.RowRelative, baseRow);
                         }
                     }
                 }
                 else if (expr is NameExpression)
                 {
-                    NameExpression expression10 = (NameExpression) expr;
+                    NameExpression name = (NameExpression) expr;
                     if (IsExcel12 && source != null)
                     {
                         AppendExternalName(sb, source);
                         sb.Append("!");
                     }
-                    sb.Append(expression10.Name);
+                    sb.Append(name.Name);
                 }
                 else if (expr is UnaryOperatorExpression)
                 {
-                    UnaryOperatorExpression expression11 = (UnaryOperatorExpression) expr;
-                    if (IsPrefixOperator(expression11.Operator))
+                    UnaryOperatorExpression unary = (UnaryOperatorExpression) expr;
+                    if (IsPrefixOperator(unary.Operator))
                     {
-                        sb.Append(expression11.Operator.Name);
-                        Unparse(expression11.Arg, sb, baseRow, baseColumn, useR1C1);
+                        sb.Append(unary.Operator.Name);
+                        Unparse(unary.Arg, sb, baseRow, baseColumn, useR1C1);
                     }
-                    else if (expression11.Operator.Name == "%")
+                    else if (unary.Operator.Name == "%")
                     {
                         sb.Append("(");
-                        Unparse(expression11.Arg, sb, baseRow, baseColumn, useR1C1);
+                        Unparse(unary.Arg, sb, baseRow, baseColumn, useR1C1);
                         sb.Append("/100");
                         sb.Append(")");
                     }
                     else
                     {
-                        Unparse(expression11.Arg, sb, baseRow, baseColumn, useR1C1);
-                        sb.Append(expression11.Operator.Name);
+                        Unparse(unary.Arg, sb, baseRow, baseColumn, useR1C1);
+                        sb.Append(unary.Operator.Name);
                     }
                 }
                 else if (expr is BinaryOperatorExpression)
                 {
-                    BinaryOperatorExpression expression12 = (BinaryOperatorExpression) expr;
-                    if (expression12.Operator.Name == "|")
+                    BinaryOperatorExpression binary = (BinaryOperatorExpression) expr;
+                    if (binary.Operator.Name == "|")
                     {
-                        Stack<string> stack = new Stack<string>();
-                        BinaryOperatorExpression expression13 = expression12;
-                        StringBuilder builder2 = new StringBuilder();
+                        Stack<string> operands = new Stack<string>();
+                        BinaryOperatorExpression current = binary;
+                        StringBuilder operand = new StringBuilder();
                         while (true)
                         {
-                            Unparse(expression13.Arg1, builder2, baseRow, baseColumn, useR1C1);
-                            stack.Push(builder2.ToString());
-                            builder2.Remove(0, builder2.Length);
-                            BinaryOperatorExpression expression14 = expression13.Arg0 as BinaryOperatorExpression;
-                            if ((expression14 == null) || (expression14.Operator.Name != "|"))
+                            Unparse(current.Arg1, operand, baseRow, baseColumn, useR1C1);
+                            operands.Push(operand.ToString());
+                            operand.Remove(0, operand.Length);
+                            BinaryOperatorExpression left = current.Arg0 as BinaryOperatorExpression;
+                            if ((left == null) || (left.Operator.Name != "|"))
                             {
-                                Unparse(expression13.Arg0, builder2, baseRow, baseColumn, useR1C1);
-                                stack.Push(builder2.ToString());
-                                builder2.Remove(0, builder2.Length);
+                                Unparse(current.Arg0, operand, baseRow, baseColumn, useR1C1);
+                                operands.Push(operand.ToString());
+                                operand.Remove(0, operand.Length);
                                 break;
                             }
-                            expression13 = expression14;
+                            current = left;
                         }
                         sb.Append("OR(");
-                        while (stack.Count != 1)
+                        while (operands.Count != 1)
                         {
-                            sb.Append(stack.Pop());
+                            sb.Append(operands.Pop());
                             sb.Append(",");
                         }
-                        sb.Append(stack.Pop());
+                        sb.Append(operands.Pop());
                         sb.Append(")");
                     }
                     else
                     {
-                        Unparse(expression12.Arg0, sb, baseRow, baseColumn, useR1C1);
-                        sb.Append(expression12.Operator.Name);
-                        Unparse(expression12.Arg1, sb, baseRow, baseColumn, useR1C1);
+                        Unparse(binary.Arg0, sb, baseRow, baseColumn, useR1C1);
+                        sb.Append(binary.Operator.Name);
+                        Unparse(binary.Arg1, sb, baseRow, baseColumn, useR1C1);
                     }
                 }
                 else if (expr is FunctionExpression)
                 {
-                    FunctionExpression expression15 = (FunctionExpression) expr;
-                    sb.Append(expression15.FunctionName);
+                    FunctionExpression function = (FunctionExpression) expr;
+                    sb.Append(function.FunctionName);
                     sb.Append("(");
-                    for (int k = 0; k < expression15.ArgCount; k++)
+                    for (int k = 0; k < function.ArgCount; k++)
                     {
                         if (k != 0)
                         {
                             sb.Append(",");
                         }
-                        Unparse(expression15.GetArg(k), sb, baseRow, baseColumn, useR1C1);
+                        Unparse(function.GetArg(k), sb, baseRow, baseColumn, useR1C1);
                     }
                     sb.Append(")");
                 }
                 else if (expr is ParenthesesExpression)
                 {
-                    ParenthesesExpression expression16 = (ParenthesesExpression) expr;
+                    ParenthesesExpression parentheses = (ParenthesesExpression) expr;
                     sb.Append("(");
-                    Unparse(expression16.Arg, sb, baseRow, baseColumn, useR1C1);
+                    Unparse(parentheses.Arg, sb, baseRow, baseColumn, useR1C1);
                     sb.Append(")");
                 }
             }
