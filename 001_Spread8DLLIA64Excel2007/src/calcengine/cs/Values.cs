@@ -425,7 +425,7 @@ namespace FarPoint.CalcEngine
 
                 case TypeCode.Double:
                     double d = (double)value;
-                    if (d < -7.922816251426434E+28 || d > 7.922816251426434E+28)
+                    if (d < MinDecimalAsDouble || d > MaxDecimalAsDouble)
                     {
                         //out of range
                         return false;
