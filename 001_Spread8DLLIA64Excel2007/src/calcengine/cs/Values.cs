@@ -35,8 +35,8 @@ namespace FarPoint.CalcEngine
                 return false;
             }
 
-            Type enumType = value.GetType();
-            switch (Type.GetTypeCode(enumType))
+            Type type = value.GetType();
+            switch (Type.GetTypeCode(type))
             {
                 case TypeCode.Empty:
                 case TypeCode.DBNull:
@@ -57,7 +57,7 @@ namespace FarPoint.CalcEngine
                 case TypeCode.Double:
                 case TypeCode.Decimal:
                 case TypeCode.DateTime:
-                    return !enumType.IsEnum;
+                    return !type.IsEnum;
 
                 default:
                     return 

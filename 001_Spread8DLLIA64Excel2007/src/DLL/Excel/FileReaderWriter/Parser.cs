@@ -1144,26 +1144,26 @@ namespace FarPoint.Com.Excel
 				end = ParseRowReference(endText, rowBase, useR1C1);
 				if ((start != null) && (end != null) && (start.RowRelative == end.RowRelative))
 				{
-					int row2 = Math.Min(start.Row, end.Row);
-					int rowCount2 = (Math.Max(start.Row, end.Row) - row2) + 1;
-					if (IsExcel12 && start.RowRelative && row2 >= excel12RowCount - excel12WrapCount)
+					int row = Math.Min(start.Row, end.Row);
+					int rowCount = (Math.Max(start.Row, end.Row) - row) + 1;
+					if (IsExcel12 && start.RowRelative && row >= excel12RowCount - excel12WrapCount)
 					{
-						row2 -= excel12RowCount;
+						row -= excel12RowCount;
 					}
-					return new RangeExpression(row2, -1, rowCount2, 0, start.RowRelative, false);
+					return new RangeExpression(row, -1, rowCount, 0, start.RowRelative, false);
 				}
 
 				start = ParseColumnReference(startText, columnBase, useR1C1);
 				end = ParseColumnReference(endText, columnBase, useR1C1);
 				if ((start != null) && (end != null) && (start.ColumnRelative == end.ColumnRelative))
 				{
-					int column2 = Math.Min(start.Column, end.Column);
-					int columnCount2 = (Math.Max(start.Column, end.Column) - column2) + 1;
-					if (IsExcel12 && end.ColumnRelative && column2 >= excel12ColumnCount - excel12WrapCount)
+					int column = Math.Min(start.Column, end.Column);
+					int columnCount = (Math.Max(start.Column, end.Column) - column) + 1;
+					if (IsExcel12 && end.ColumnRelative && column >= excel12ColumnCount - excel12WrapCount)
 					{
-						column2 -= excel12ColumnCount;
+						column -= excel12ColumnCount;
 					}
-					return new RangeExpression(-1, column2, 0, columnCount2, false, end.ColumnRelative);
+					return new RangeExpression(-1, column, 0, columnCount, false, end.ColumnRelative);
 				}
 				return null;
 			}
