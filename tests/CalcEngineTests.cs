@@ -96,12 +96,14 @@ public partial class CalcEngineTests
     }
 
     // As the adapter parses a shared formula of an .xlsx: a sheet it hasn't opened (OpenExcelEx of one sheet) is no
-    // reference; the token was dropped and the formula came back as SUM(,B1).
+    // reference; the token was dropped and the formula came back as SUM(,B1). Before an error (Sheet1!#REF!, a deleted
+    // reference) the sheet is left out, as it was.
     [Fact]
     public void ReferenceToUnknownSheetRaisesParseException()
     {
         Parser parser = new Parser { IsExcel12 = true };
         Assert.Throws<ParseException>(() => parser.Parse("SUM(Sheet2!A1:A3,B1)", 0, 0, false, new Dictionary<string, FunctionInfo>(), new Dictionary<string, string>(), new List<INameSupport>()));
+        Assert.Equal("#REF!+1", parser.Unparse(parser.Parse("Sheet1!#REF!+1", 0, 0, false, new Dictionary<string, FunctionInfo>(), new Dictionary<string, string>(), new List<INameSupport>()), 0, 0, false));
     }
 
     // A shared formula of an .xlsx as the adapter moves it from its first cell (B2) to another (C4): a range whose

@@ -566,6 +566,11 @@ namespace FarPoint.Com.Excel
                             argumentMayBeMissing = false;
                             continue;
                         }
+                        if (name.Length == 0)
+                        {
+                            // the sheet of a deleted reference (Sheet1!#REF!): the error follows
+                            continue;
+                        }
                     }
                     throw new ParseException("Invalid token was encountered.", currentOffset);
                 }
