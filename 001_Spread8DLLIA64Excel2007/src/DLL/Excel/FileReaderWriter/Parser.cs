@@ -892,12 +892,12 @@ namespace FarPoint.Com.Excel
 
 			if (IsExcel12)
 			{
-				if (rowRelative && row >= excel12RowCount - 0x10)
+				if (rowRelative && row >= excel12RowCount - excel12WrapCount)
 				{
 					row -= excel12RowCount;
 				}
 
-				if (columnRelative && column >= excel12ColumnCount - 0x10)
+				if (columnRelative && column >= excel12ColumnCount - excel12WrapCount)
 				{
 					column -= excel12ColumnCount;
 				}
@@ -1000,7 +1000,7 @@ namespace FarPoint.Com.Excel
 
 			if (IsExcel12)
 			{
-				if (relative && column >= excel12ColumnCount - 0x10)
+				if (relative && column >= excel12ColumnCount - excel12WrapCount)
 				{
 					column -= excel12ColumnCount;
 				}
@@ -1103,7 +1103,7 @@ namespace FarPoint.Com.Excel
 
 			if (IsExcel12)
 			{
-				if (relative && row >= excel12RowCount - 0x10)
+				if (relative && row >= excel12RowCount - excel12WrapCount)
 				{
 					row -= excel12RowCount;
 				}
