@@ -754,9 +754,9 @@ namespace FarPoint.Com.Excel
 					valid &= (index < s.Length) && ('0' <= s[index] && s[index] <= '9');
 					while ((index < s.Length) && ('0' <= s[index] && s[index] <= '9'))
 					{
-						valid &= row <= 214748364;
+						valid &= row <= int.MaxValue / 10;
 						row = (10 * row) + (s[index] - '0');
-						valid &= (0 <= row) && (row <= 2147483647);
+						valid &= (0 <= row) && (row <= int.MaxValue);
 						index++;
 					}
 					if (valid &= (index < s.Length) && (s[index] == ']'))
@@ -776,9 +776,9 @@ namespace FarPoint.Com.Excel
 				{
 					while ((index < s.Length) && ('0' <= s[index] && s[index] <= '9'))
 					{
-						valid &= row <= 214748364;
+						valid &= row <= int.MaxValue / 10;
 						row = (10 * row) + (s[index] - '0');
-						valid &= (0 <= row) && (row <= 2147483647);
+						valid &= (0 <= row) && (row <= int.MaxValue);
 						index++;
 					}
 					valid &= row > 0;
@@ -802,9 +802,9 @@ namespace FarPoint.Com.Excel
 					valid &= (index < s.Length) && ('0' <= s[index] && s[index] <= '9');
 					while ((index < s.Length) && ('0' <= s[index] && s[index] <= '9'))
 					{
-						valid &= column <= 214748364;
+						valid &= column <= int.MaxValue / 10;
 						column = (10 * column) + (s[index] - '0');
-						valid &= (0 <= column) && (column <= 2147483647);
+						valid &= (0 <= column) && (column <= int.MaxValue);
 						index++;
 					}
 					if (valid &= (index < s.Length) && (s[index] == ']'))
@@ -824,9 +824,9 @@ namespace FarPoint.Com.Excel
 				{
 					while ((index < s.Length) && ('0' <= s[index] && s[index] <= '9'))
 					{
-						valid &= column <= 214748364;
+						valid &= column <= int.MaxValue / 10;
 						column = (10 * column) + (s[index] - '0');
-						valid &= (0 <= column) && (column <= 2147483647);
+						valid &= (0 <= column) && (column <= int.MaxValue);
 						index++;
 					}
 					valid &= column > 0;
@@ -844,9 +844,9 @@ namespace FarPoint.Com.Excel
 				valid &= (index < s.Length) && ('A' <= char.ToUpper(s[index], CultureInfo.InvariantCulture) && char.ToUpper(s[index], CultureInfo.InvariantCulture) <= 'Z');
 				while ((index < s.Length) && ('A' <= char.ToUpper(s[index], CultureInfo.InvariantCulture) && char.ToUpper(s[index], CultureInfo.InvariantCulture) <= 'Z'))
 				{
-					valid &= column <= 82595524;
+					valid &= column <= int.MaxValue / 26;
 					column = ((0x1a * column) + char.ToUpper(s[index], CultureInfo.InvariantCulture)) - 0x40;
-					valid &= (0 <= column) && (column <= 2147483647);
+					valid &= (0 <= column) && (column <= int.MaxValue);
 					index++;
 				}
 				valid &= column > 0;
@@ -860,9 +860,9 @@ namespace FarPoint.Com.Excel
 				valid &= (index < s.Length) && ('1' <= s[index] && s[index] <= '9');
 				while ((index < s.Length) && ('0' <= s[index] && s[index] <= '9'))
 				{
-					valid &= row <= 214748364;
+					valid &= row <= int.MaxValue / 10;
 					row = (10 * row) + (s[index] - '0');
-					valid &= (0 <= row) && (row <= 2147483647);
+					valid &= (0 <= row) && (row <= int.MaxValue);
 					index++;
 				}
 				valid &= row > 0;
@@ -937,9 +937,9 @@ namespace FarPoint.Com.Excel
 					valid &= (index < s.Length) && ('0' <= s[index] && s[index] <= '9');
 					while ((index < s.Length) && ('0' <= s[index] && s[index] <= '9'))
 					{
-						valid &= column <= 214748364;
+						valid &= column <= int.MaxValue / 10;
 						column = (10 * column) + (s[index] - '0');
-						valid &= (0 <= column) && (column <= 2147483647);
+						valid &= (0 <= column) && (column <= int.MaxValue);
 						index++;
 					}
 					if (valid &= (index < s.Length) && (s[index] == ']'))
@@ -959,9 +959,9 @@ namespace FarPoint.Com.Excel
 				{
 					while ((index < s.Length) && ('0' <= s[index] && s[index] <= '9'))
 					{
-						valid &= column <= 214748364;
+						valid &= column <= int.MaxValue / 10;
 						column = (10 * column) + (s[index] - '0');
-						valid &= (0 <= column) && (column <= 2147483647);
+						valid &= (0 <= column) && (column <= int.MaxValue);
 						index++;
 					}
 					valid &= column > 0;
@@ -979,9 +979,9 @@ namespace FarPoint.Com.Excel
 				valid &= (index < s.Length) && ('A' <= char.ToUpper(s[index], CultureInfo.InvariantCulture) && char.ToUpper(s[index], CultureInfo.InvariantCulture) <= 'Z');
 				while ((index < s.Length) && ('A' <= char.ToUpper(s[index], CultureInfo.InvariantCulture) && char.ToUpper(s[index], CultureInfo.InvariantCulture) <= 'Z'))
 				{
-					valid &= column <= 82595524;
+					valid &= column <= int.MaxValue / 26;
 					column = ((0x1a * column) + char.ToUpper(s[index], CultureInfo.InvariantCulture)) - 0x40;
-					valid &= (0 <= column) && (column <= 2147483647);
+					valid &= (0 <= column) && (column <= int.MaxValue);
 					index++;
 				}
 
@@ -1040,9 +1040,9 @@ namespace FarPoint.Com.Excel
 					valid &= (index < s.Length) && ('0' <= s[index] && s[index] <= '9');
 					while ((index < s.Length) && ('0' <= s[index] && s[index] <= '9'))
 					{
-						valid &= row <= 214748364;
+						valid &= row <= int.MaxValue / 10;
 						row = (10 * row) + (s[index] - '0');
-						valid &= (0 <= row) && (row <= 2147483647);
+						valid &= (0 <= row) && (row <= int.MaxValue);
 						index++;
 					}
 					if (valid &= (index < s.Length) && (s[index] == ']'))
@@ -1062,9 +1062,9 @@ namespace FarPoint.Com.Excel
 				{
 					while ((index < s.Length) && ('0' <= s[index] && s[index] <= '9'))
 					{
-						valid &= row <= 214748364;
+						valid &= row <= int.MaxValue / 10;
 						row = (10 * row) + (s[index] - '0');
-						valid &= (0 <= row) && (row <= 2147483647);
+						valid &= (0 <= row) && (row <= int.MaxValue);
 						index++;
 					}
 					valid &= row > 0;
@@ -1082,9 +1082,9 @@ namespace FarPoint.Com.Excel
 				valid &= (index < s.Length) && ('1' <= s[index] && s[index] <= '9');
 				while ((index < s.Length) && ('0' <= s[index] && s[index] <= '9'))
 				{
-					valid &= row <= 214748364;
+					valid &= row <= int.MaxValue / 10;
 					row = (10 * row) + (s[index] - '0');
-					valid &= (0 <= row) && (row <= 2147483647);
+					valid &= (0 <= row) && (row <= int.MaxValue);
 					index++;
 				}
 
