@@ -116,23 +116,23 @@ namespace FarPoint.Com.Excel
                 string name = support.Name;
                 if (!string.IsNullOrEmpty(name))
                 {
-                    bool quoted;
+                    bool quote;
                     if (!char.IsLetter(name[0]) && (name[0] != '_'))
                     {
-                        quoted = true;
+                        quote = true;
                     }
                     else
                     {
                         int index = 1;
-                        bool otherChar = false;
-                        while (!otherChar && (index < name.Length))
+                        bool hasOtherChar = false;
+                        while (!hasOtherChar && (index < name.Length))
                         {
-                            otherChar = !char.IsLetterOrDigit(name[index]) && (name[index] != '_');
+                            hasOtherChar = !char.IsLetterOrDigit(name[index]) && (name[index] != '_');
                             index++;
                         }
-                        quoted = otherChar;
+                        quote = hasOtherChar;
                     }
-                    if (quoted)
+                    if (quote)
                     {
                         sb.Append("'");
                         sb.Append(name.Replace("'", "''"));
@@ -177,11 +177,11 @@ namespace FarPoint.Com.Excel
 
         private static bool IsDouble(string s)
         {
-            bool digits = false;
+            bool hasDigits = false;
             int index = 0;
             while ((index < s.Length) && char.IsDigit(s[index]))
             {
-                digits = true;
+                hasDigits = true;
                 index++;
             }
             if ((index < s.Length) && (s[index] == '.'))
@@ -190,12 +190,12 @@ namespace FarPoint.Com.Excel
             }
             while ((index < s.Length) && char.IsDigit(s[index]))
             {
-                digits = true;
+                hasDigits = true;
                 index++;
             }
-            if (((index < s.Length) && digits) && ((s[index] == 'e') || (s[index] == 'E')))
+            if (((index < s.Length) && hasDigits) && ((s[index] == 'e') || (s[index] == 'E')))
             {
-                digits = false;
+                hasDigits = false;
                 index++;
                 if ((index < s.Length) && ((s[index] == '-') || (s[index] == '+')))
                 {
@@ -203,11 +203,11 @@ namespace FarPoint.Com.Excel
                 }
                 while ((index < s.Length) && char.IsDigit(s[index]))
                 {
-                    digits = true;
+                    hasDigits = true;
                     index++;
                 }
             }
-            return (digits && (index == s.Length));
+            return (hasDigits && (index == s.Length));
         }
 
         private static bool IsName(string s)
@@ -278,10 +278,10 @@ namespace FarPoint.Com.Excel
 
 			Tokenizer tokenizer = new Tokenizer(text);
             bool afterOperand = false;
-            bool operandRequired = false;
+            bool operandExpected = false;
             bool argumentMayBeMissing = false;
-            Stack operators = new Stack();
-            Stack operands = new Stack();
+            Stack operStack = new Stack();
+            Stack exprStack = new Stack();
             while (tokenizer.MoveNext())
             {
                 string current = tokenizer.Current;
@@ -292,9 +292,9 @@ namespace FarPoint.Com.Excel
                     {
                         throw new ParseException("Unexpected operand was encountered.", currentOffset);
                     }
-                    operands.Push(new DoubleExpression(double.Parse(current, CultureInfo.InvariantCulture)));
+                    exprStack.Push(new DoubleExpression(double.Parse(current, CultureInfo.InvariantCulture)));
                     afterOperand = true;
-                    operandRequired = false;
+                    operandExpected = false;
                     argumentMayBeMissing = false;
                     continue;
                 }
@@ -304,9 +304,9 @@ namespace FarPoint.Com.Excel
                     {
                         throw new ParseException("Unexpected operand was encountered.", currentOffset);
                     }
-                    operands.Push(new StringExpression(current.Substring(1, current.Length - 2).Replace("\"\"", "\"")));
+                    exprStack.Push(new StringExpression(current.Substring(1, current.Length - 2).Replace("\"\"", "\"")));
                     afterOperand = true;
-                    operandRequired = false;
+                    operandExpected = false;
                     argumentMayBeMissing = false;
                     continue;
                 }
@@ -317,9 +317,9 @@ namespace FarPoint.Com.Excel
 					{
 						throw new ParseException("Unexpected operand was encountered.", currentOffset);
 					}
-					operands.Push(new ErrorExpression(error));
+					exprStack.Push(new ErrorExpression(error));
 					afterOperand = true;
-					operandRequired = false;
+					operandExpected = false;
 					argumentMayBeMissing = false;
 					continue;
 				}
@@ -327,9 +327,9 @@ namespace FarPoint.Com.Excel
 				if (string.Compare(current, "{", false, CultureInfo.InvariantCulture) == 0)
                 {
                     // the items wait on the operator stack until the closing bracket
-                    int rows = 0;
-                    int columns = 0;
-                    int items = 0;
+                    int rowCount = 0;
+                    int columnCount = 0;
+                    int itemCount = 0;
                     if (afterOperand)
                     {
                         throw new ParseException("Unexpected operand was encountered.", currentOffset);
@@ -354,23 +354,23 @@ namespace FarPoint.Com.Excel
                         }
                         if (IsDouble(current))
                         {
-                            operators.Push(double.Parse(current, CultureInfo.InvariantCulture));
+                            operStack.Push(double.Parse(current, CultureInfo.InvariantCulture));
                         }
                         else if (IsString(current))
                         {
-                            operators.Push(current.Substring(1, current.Length - 2).Replace("\"\"", "\""));
+                            operStack.Push(current.Substring(1, current.Length - 2).Replace("\"\"", "\""));
                         }
                         else if ((error = LookupError(current)) != null)
                         {
-                            operators.Push(error);
+                            operStack.Push(error);
                         }
                         else if (string.Compare(current, "FALSE", true, CultureInfo.InvariantCulture) == 0)
                         {
-                            operators.Push(false);
+                            operStack.Push(false);
                         }
                         else if (string.Compare(current, "TRUE", true, CultureInfo.InvariantCulture) == 0)
                         {
-                            operators.Push(true);
+                            operStack.Push(true);
                         }
                         else
                         {
@@ -378,9 +378,9 @@ namespace FarPoint.Com.Excel
                         }
                         if (negative)
                         {
-                            if (operators.Peek() is double)
+                            if (operStack.Peek() is double)
                             {
-                                operators.Push((double) operators.Pop() * -1.0);
+                                operStack.Push((double) operStack.Pop() * -1.0);
                             }
                             else
                             {
@@ -395,8 +395,8 @@ namespace FarPoint.Com.Excel
                         currentOffset = tokenizer.CurrentOffset;
                         if (string.Compare(current, ",", false, CultureInfo.InvariantCulture) == 0)
                         {
-                            items++;
-                            columns++;
+                            itemCount++;
+                            columnCount++;
                         }
                         else
                         {
@@ -404,22 +404,22 @@ namespace FarPoint.Com.Excel
                             {
                                 break;
                             }
-                            items++;
-                            columns++;
-                            rows++;
-                            if (items != (rows * columns))
+                            itemCount++;
+                            columnCount++;
+                            rowCount++;
+                            if (itemCount != (rowCount * columnCount))
                             {
                                 throw new ParseException("Array constant contains inconsistent number of items in the rows.", currentOffset);
                             }
-                            columns = 0;
+                            columnCount = 0;
                         }
                     }
                     if (string.Compare(current, "}", false, CultureInfo.InvariantCulture) == 0)
                     {
-                        items++;
-                        columns++;
-                        rows++;
-                        if (items != (rows * columns))
+                        itemCount++;
+                        columnCount++;
+                        rowCount++;
+                        if (itemCount != (rowCount * columnCount))
                         {
                             throw new ParseException("Array constant contains inconsistent number of items in the rows.", currentOffset);
                         }
@@ -428,23 +428,23 @@ namespace FarPoint.Com.Excel
                     {
                         throw new ParseException("Invalid token encountered within array constant.", currentOffset);
                     }
-                    object[,] arrayValue = new object[rows, columns];
-                    for (int i = rows - 1; i >= 0; i--)
+                    object[,] arrayValue = new object[rowCount, columnCount];
+                    for (int i = rowCount - 1; i >= 0; i--)
                     {
-                        for (int j = columns - 1; j >= 0; j--)
+                        for (int j = columnCount - 1; j >= 0; j--)
                         {
-                            arrayValue[i, j] = operators.Pop();
+                            arrayValue[i, j] = operStack.Pop();
                         }
                     }
-                    operands.Push(new ArrayExpression(arrayValue));
+                    exprStack.Push(new ArrayExpression(arrayValue));
                     afterOperand = true;
-                    operandRequired = false;
+                    operandExpected = false;
                     argumentMayBeMissing = false;
                     continue;
                 }
                 if (((current[0] == '$') || (current[0] == '_')) || (((current[0] == '\'') || char.IsLetter(current[0])) || (char.IsNumber(current[0]) && (current.IndexOf(":") != -1))))
                 {
-                    bool isFunction = false;
+                    bool isFunctionCall = false;
                     if (afterOperand)
                     {
                         throw new ParseException("Unexpected operand was encountered", currentOffset);
@@ -453,21 +453,21 @@ namespace FarPoint.Com.Excel
                     {
                         if (string.Compare(tokenizer.Current, "(", false, CultureInfo.InvariantCulture) == 0)
                         {
-                            isFunction = true;
+                            isFunctionCall = true;
                         }
                         else
                         {
                             tokenizer.PushBack();
                         }
                     }
-                    if (isFunction)
+                    if (isFunctionCall)
                     {
                         FunctionInfo customFunction;
                         if (customFunctions.TryGetValue(current, out customFunction))
                         {
-                            operators.Push(new UndefinedFunctionInfo(current));
+                            operStack.Push(new UndefinedFunctionInfo(current));
                             afterOperand = false;
-                            operandRequired = false;
+                            operandExpected = false;
                             argumentMayBeMissing = true;
                         }
                         else
@@ -475,16 +475,16 @@ namespace FarPoint.Com.Excel
                             FunctionInfo function = LookupFunction(current);
                             if (function != null)
                             {
-                                operators.Push(function);
+                                operStack.Push(function);
                                 afterOperand = false;
-                                operandRequired = false;
+                                operandExpected = false;
                                 argumentMayBeMissing = true;
                             }
                             else if (IsName(current))
                             {
-                                operators.Push(new UndefinedFunctionInfo(current));
+                                operStack.Push(new UndefinedFunctionInfo(current));
                                 afterOperand = false;
-                                operandRequired = false;
+                                operandExpected = false;
                                 argumentMayBeMissing = true;
                             }
                             else
@@ -496,77 +496,77 @@ namespace FarPoint.Com.Excel
                     }
                     if (string.Compare(current, "FALSE", true, CultureInfo.InvariantCulture) == 0)
                     {
-                        operands.Push(new BooleanExpression(false));
+                        exprStack.Push(new BooleanExpression(false));
                         afterOperand = true;
-                        operandRequired = false;
+                        operandExpected = false;
                         argumentMayBeMissing = false;
                         continue;
                     }
                     if (string.Compare(current, "TRUE", true, CultureInfo.InvariantCulture) == 0)
                     {
-                        operands.Push(new BooleanExpression(true));
+                        exprStack.Push(new BooleanExpression(true));
                         afterOperand = true;
-                        operandRequired = false;
+                        operandExpected = false;
                         argumentMayBeMissing = false;
                         continue;
                     }
                     string definition = null;
                     if (IsName(current) && customNames.TryGetValue(current, out definition))
                     {
-                        operands.Push(new NameExpression(current));
+                        exprStack.Push(new NameExpression(current));
                         afterOperand = true;
-                        operandRequired = false;
+                        operandExpected = false;
                         argumentMayBeMissing = false;
                         continue;
                     }
                     ReferenceExpression reference = ParseReference(current, baseRow, baseColumn, useR1C1);
                     if (reference != null)
                     {
-                        operands.Push(reference);
+                        exprStack.Push(reference);
                         afterOperand = true;
-                        operandRequired = false;
+                        operandExpected = false;
                         argumentMayBeMissing = false;
                         continue;
                     }
                     ExternalReferenceExpression externalReference = ParseExternalReference(current, baseRow, baseColumn, useR1C1, dataModels);
                     if (externalReference != null)
                     {
-                        operands.Push(externalReference);
+                        exprStack.Push(externalReference);
                         afterOperand = true;
-                        operandRequired = false;
+                        operandExpected = false;
                         argumentMayBeMissing = false;
                         continue;
                     }
                     Expression mixedRange = ParseMixedRange(current, baseRow, baseColumn, useR1C1, dataModels);
                     if (mixedRange != null)
                     {
-                        operands.Push(mixedRange);
+                        exprStack.Push(mixedRange);
                         afterOperand = true;
-                        operandRequired = false;
+                        operandExpected = false;
                         argumentMayBeMissing = false;
                         continue;
                     }
                     if (IsName(current))
                     {
-                        operands.Push(new NameExpression(current));
+                        exprStack.Push(new NameExpression(current));
                         afterOperand = true;
-                        operandRequired = false;
+                        operandExpected = false;
                         argumentMayBeMissing = false;
                         continue;
                     }
                     if (IsExcel12 && current.IndexOf("!") >= 0)
                     {
-                        string name = current.Substring(current.IndexOf("!") + 1);
-                        string sheetDefinition = null;
-                        if (((name.Length > 0) && IsName(name)) && customNames.TryGetValue(name, out sheetDefinition))
+                        string s = current.Substring(current.IndexOf("!") + 1);
+                        string localDefinition = null;
+                        if (((s.Length > 0) && IsName(s)) && customNames.TryGetValue(s, out localDefinition))
                         {
-                            operands.Push(new NameExpression(name));
+                            exprStack.Push(new NameExpression(s));
                             afterOperand = true;
-                            operandRequired = false;
+                            operandExpected = false;
                             argumentMayBeMissing = false;
                             continue;
                         }
-                        if (name.Length == 0)
+                        if (s.Length == 0)
                         {
                             // the sheet of a deleted reference (Sheet1!#REF!): the error follows
                             continue;
@@ -574,31 +574,31 @@ namespace FarPoint.Com.Excel
                     }
                     throw new ParseException("Invalid token was encountered.", currentOffset);
                 }
-                UnaryOperatorInfo unaryOperator = null;
-                if (!afterOperand && ((unaryOperator = LookupPrefixOperator(current)) != null))
+                UnaryOperatorInfo oper = null;
+                if (!afterOperand && ((oper = LookupPrefixOperator(current)) != null))
                 {
-                    operators.Push(unaryOperator);
+                    operStack.Push(oper);
                     afterOperand = false;
-                    operandRequired = true;
+                    operandExpected = true;
                     argumentMayBeMissing = false;
                     continue;
                 }
-                BinaryOperatorInfo binaryOperator = null;
-                if (afterOperand && ((binaryOperator = LookupInfixOperator(current)) != null))
+                BinaryOperatorInfo infixOperator = null;
+                if (afterOperand && ((infixOperator = LookupInfixOperator(current)) != null))
                 {
-                    TransferOperators(operands, operators, GetPrecedenceLevel(binaryOperator));
-                    operators.Push(binaryOperator);
+                    TransferOperators(exprStack, operStack, GetPrecedenceLevel(infixOperator));
+                    operStack.Push(infixOperator);
                     afterOperand = false;
-                    operandRequired = true;
+                    operandExpected = true;
                     argumentMayBeMissing = false;
                     continue;
                 }
-                if (afterOperand && ((unaryOperator = LookupPostfixOperator(current)) != null))
+                if (afterOperand && ((oper = LookupPostfixOperator(current)) != null))
                 {
-                    TransferOperators(operands, operators, GetPrecedenceLevel(unaryOperator));
-                    operands.Push(new UnaryOperatorExpression(unaryOperator, (Expression) operands.Pop()));
+                    TransferOperators(exprStack, operStack, GetPrecedenceLevel(oper));
+                    exprStack.Push(new UnaryOperatorExpression(oper, (Expression) exprStack.Pop()));
                     afterOperand = true;
-                    operandRequired = false;
+                    operandExpected = false;
                     argumentMayBeMissing = false;
                     continue;
                 }
@@ -608,9 +608,9 @@ namespace FarPoint.Com.Excel
                     {
                         throw new ParseException("Unexpected operand was encountered", currentOffset);
                     }
-                    operators.Push(this.leftParenthesesPlaceHolder);
+                    operStack.Push(this.leftParenthesesPlaceHolder);
                     afterOperand = false;
-                    operandRequired = true;
+                    operandExpected = true;
                     argumentMayBeMissing = false;
                     continue;
                 }
@@ -620,9 +620,9 @@ namespace FarPoint.Com.Excel
 					{
 						if (argumentMayBeMissing)
 						{
-							operands.Push(new MissingArgumentExpression());
+							exprStack.Push(new MissingArgumentExpression());
 							afterOperand = true;
-							operandRequired = false;
+							operandExpected = false;
 							argumentMayBeMissing = false;
 						}
 					}
@@ -631,98 +631,98 @@ namespace FarPoint.Com.Excel
 					{
 						throw new ParseException("Unexpected comma was encountered.", currentOffset);
 					}
-					TransferOperators(operands, operators, 0);
-					operators.Push(this.commaPlaceHolder);
+					TransferOperators(exprStack, operStack, 0);
+					operStack.Push(this.commaPlaceHolder);
 					afterOperand = false;
-					operandRequired = true;
+					operandExpected = true;
 					argumentMayBeMissing = true;
 					continue;
 				}
 
 				if (string.Compare(current, ")", false, CultureInfo.InvariantCulture) == 0)
                 {
-					if (operandRequired)
+					if (operandExpected)
 					{
 						if (argumentMayBeMissing)
 						{
-							operands.Push(new MissingArgumentExpression());
+							exprStack.Push(new MissingArgumentExpression());
 							afterOperand = true;
-							operandRequired = false;
+							operandExpected = false;
 							argumentMayBeMissing = false;
 						}
 					}
 
-					if (operandRequired)
+					if (operandExpected)
 					{
 						throw new ParseException("Unexpected closing parentheses was encountered.", currentOffset);
 					}
-					int commas = 0;
-					TransferOperators(operands, operators, 0);
-                    while ((operators.Count > 0) && object.ReferenceEquals(operators.Peek(), this.commaPlaceHolder))
+					int commaCount = 0;
+					TransferOperators(exprStack, operStack, 0);
+                    while ((operStack.Count > 0) && object.ReferenceEquals(operStack.Peek(), this.commaPlaceHolder))
                     {
-                        operators.Pop();
-                        commas++;
+                        operStack.Pop();
+                        commaCount++;
                     }
-                    if ((operators.Count > 0) && object.ReferenceEquals(operators.Peek(), this.leftParenthesesPlaceHolder))
+                    if ((operStack.Count > 0) && object.ReferenceEquals(operStack.Peek(), this.leftParenthesesPlaceHolder))
                     {
-                        if (commas > 0)
+                        if (commaCount > 0)
                         {
                             throw new ParseException("Unexpected commas were encountered prior to closing parentheses.", currentOffset);
                         }
-                        operators.Pop();
-                        Expression inner = (Expression) operands.Pop();
-                        operands.Push(new ParenthesesExpression(inner));
+                        operStack.Pop();
+                        Expression inner = (Expression) exprStack.Pop();
+                        exprStack.Push(new ParenthesesExpression(inner));
                     }
                     else
                     {
-                        if ((operators.Count <= 0) || !(operators.Peek() is FunctionInfo))
+                        if ((operStack.Count <= 0) || !(operStack.Peek() is FunctionInfo))
 						{
 							throw new ParseException("Unexcepted closing parentheses was encountered.", currentOffset);
 						}
 
-						int argCount = commas + (afterOperand ? 1 : 0);
-						FunctionInfo function = (FunctionInfo)operators.Pop();
-						Expression[] argList = new Expression[argCount];
-						if (argCount < function.MinArgs || function.MaxArgs < argCount)
+						int args = commaCount + (afterOperand ? 1 : 0);
+						FunctionInfo function = (FunctionInfo)operStack.Pop();
+						Expression[] argList = new Expression[args];
+						if (args < function.MinArgs || function.MaxArgs < args)
 						{
 							throw new ParseException("Invalid number of parameters were passed to function.", currentOffset);
 						}
 
-						for (int i = argCount - 1; i >= 0; i--)
+						for (int i = args - 1; i >= 0; i--)
 						{
-							argList[i] = (Expression)operands.Pop();
+							argList[i] = (Expression)exprStack.Pop();
 						}
 
 						if (function is UndefinedFunctionInfo)
 						{
-							operands.Push(new FunctionExpression(function.Name, argList));
+							exprStack.Push(new FunctionExpression(function.Name, argList));
 						}
 						else
 						{
-							operands.Push(new FunctionExpression(function, argList));
+							exprStack.Push(new FunctionExpression(function, argList));
 						}
 					}
                     afterOperand = true;
-                    operandRequired = false;
+                    operandExpected = false;
                     argumentMayBeMissing = false;
                     continue;
                 }
                 throw new ParseException("Invalid token was encountered.", currentOffset);
             }
-            if (operandRequired)
+            if (operandExpected)
             {
                 throw new ParseException("Operand is missing.", text.Length);
             }
-            TransferOperators(operands, operators, 0);
-            if (operators.Count != 0)
+            TransferOperators(exprStack, operStack, 0);
+            if (operStack.Count != 0)
             {
                 throw new ParseException("Closing parentheses is missing.", text.Length);
             }
-            if (operands.Count != 1)
+            if (exprStack.Count != 1)
             {
                 throw new ParseException("Expression is invalid.", text.Length);
             }
-            return (Expression) operands.Pop();
+            return (Expression) exprStack.Pop();
         }
 
 		private CellExpression ParseCellReference(string s, int rowBase, int columnBase, bool useR1C1)
