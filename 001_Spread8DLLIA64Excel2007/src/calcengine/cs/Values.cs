@@ -35,8 +35,8 @@ namespace FarPoint.CalcEngine
                 return false;
             }
 
-            Type enumType = value.GetType();
-            switch (Type.GetTypeCode(enumType))
+            Type type = value.GetType();
+            switch (Type.GetTypeCode(type))
             {
                 case TypeCode.Empty:
                 case TypeCode.DBNull:
@@ -57,7 +57,7 @@ namespace FarPoint.CalcEngine
                 case TypeCode.Double:
                 case TypeCode.Decimal:
                 case TypeCode.DateTime:
-                    return !enumType.IsEnum;
+                    return !type.IsEnum;
 
                 default:
                     return 
@@ -425,7 +425,7 @@ namespace FarPoint.CalcEngine
 
                 case TypeCode.Double:
                     double d = (double)value;
-                    if (d < -7.922816251426434E+28 || d > 7.922816251426434E+28)
+                    if (d < MinDecimalAsDouble || d > MaxDecimalAsDouble)
                     {
                         //out of range
                         return false;

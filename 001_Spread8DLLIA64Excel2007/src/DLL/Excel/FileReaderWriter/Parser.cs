@@ -20,6 +20,7 @@ namespace FarPoint.Com.Excel
         private readonly object leftParenthesesPlaceHolder = new object();
         private INameSupport source;
         internal static readonly OrOperator OrOperator;
+        private static readonly RangeOperator RangeOperator = new RangeOperator();
         private static readonly CalcError[] errors;
         private static readonly BinaryOperatorInfo[] infixOperators;
         private static readonly UnaryOperatorInfo[] postfixOperators;
@@ -112,11 +113,11 @@ namespace FarPoint.Com.Excel
             INameSupport support = source as INameSupport;
             if (support != null)
             {
-                string str = support.Name;
-                if (!string.IsNullOrEmpty(str))
+                string name = support.Name;
+                if (!string.IsNullOrEmpty(name))
                 {
                     bool quote;
-                    if (!char.IsLetter(str[0]) && (str[0] != '_'))
+                    if (!char.IsLetter(name[0]) && (name[0] != '_'))
                     {
                         quote = true;
                     }
@@ -124,36 +125,22 @@ namespace FarPoint.Com.Excel
                     {
                         int index = 1;
                         bool hasOtherChar = false;
-                        while (!hasOtherChar && (index < str.Length))
+                        while (!hasOtherChar && (index < name.Length))
                         {
-                            if (!char.IsLetterOrDigit(str[index]) && (str[index] != '_'))
-                            {
-                                hasOtherChar = true;
-                            }
-                            else
-                            {
-                                hasOtherChar = false;
-                            }
+                            hasOtherChar = !char.IsLetterOrDigit(name[index]) && (name[index] != '_');
                             index++;
                         }
-                        if (hasOtherChar)
-                        {
-                            quote = true;
-                        }
-                        else
-                        {
-                            quote = false;
-                        }
+                        quote = hasOtherChar;
                     }
                     if (quote)
                     {
                         sb.Append("'");
-                        sb.Append(str.Replace("'", "''"));
+                        sb.Append(name.Replace("'", "''"));
                         sb.Append("'");
                     }
                     else
                     {
-                        sb.Append(str);
+                        sb.Append(name);
                     }
                 }
             }
@@ -339,6 +326,7 @@ namespace FarPoint.Com.Excel
 
 				if (string.Compare(current, "{", false, CultureInfo.InvariantCulture) == 0)
                 {
+                    // the items wait on the operator stack until the closing bracket
                     int rowCount = 0;
                     int columnCount = 0;
                     int itemCount = 0;
@@ -549,6 +537,15 @@ namespace FarPoint.Com.Excel
                         argumentMayBeMissing = false;
                         continue;
                     }
+                    Expression mixedRange = ParseMixedRange(current, baseRow, baseColumn, useR1C1, dataModels);
+                    if (mixedRange != null)
+                    {
+                        exprStack.Push(mixedRange);
+                        afterOperand = true;
+                        operandExpected = false;
+                        argumentMayBeMissing = false;
+                        continue;
+                    }
                     if (IsName(current))
                     {
                         exprStack.Push(new NameExpression(current));
@@ -567,8 +564,13 @@ namespace FarPoint.Com.Excel
                             afterOperand = true;
                             operandExpected = false;
                             argumentMayBeMissing = false;
+                            continue;
                         }
-                        continue;
+                        if (s.Length == 0)
+                        {
+                            // the sheet of a deleted reference (Sheet1!#REF!): the error follows
+                            continue;
+                        }
                     }
                     throw new ParseException("Invalid token was encountered.", currentOffset);
                 }
@@ -726,192 +728,184 @@ namespace FarPoint.Com.Excel
 		private CellExpression ParseCellReference(string s, int rowBase, int columnBase, bool useR1C1)
         {
             int index = 0;
-            int num2 = 0;
-            int num3 = 0;
-            bool flag = false;
-            bool flag2 = false;
-            bool flag3 = true;
+            int row = 0;
+            int column = 0;
+            bool rowRelative = false;
+            bool columnRelative = false;
+            bool valid = true;
 
 			if (useR1C1)
 			{
-				if (flag3 &= (index < s.Length) && ((s[index] == 'r') || (s[index] == 'R')))
+				if (valid &= (index < s.Length) && ((s[index] == 'r') || (s[index] == 'R')))
 				{
 					index++;
 				}
 
-				bool flag4 = (index < s.Length) && (s[index] == '[');
-				flag = flag4;
-				if (flag4)
+				rowRelative = (index < s.Length) && (s[index] == '[');
+				if (rowRelative)
 				{
 					index++;
-					bool flag5 = false;
-					bool flag6 = (index < s.Length) && (s[index] == '-');
-					flag5 = flag6;
-					if (flag6)
+					bool negative = (index < s.Length) && (s[index] == '-');
+					if (negative)
 					{
 						index++;
 					}
 
-					flag3 &= (index < s.Length) && ('0' <= s[index] && s[index] <= '9');
+					valid &= (index < s.Length) && ('0' <= s[index] && s[index] <= '9');
 					while ((index < s.Length) && ('0' <= s[index] && s[index] <= '9'))
 					{
-						flag3 &= num2 <= 214748364;
-						num2 = (10 * num2) + (s[index] - '0');
-						flag3 &= (0 <= num2) && (num2 <= 2147483647);
+						valid &= row <= int.MaxValue / 10;
+						row = (10 * row) + (s[index] - '0');
+						valid &= (0 <= row) && (row <= int.MaxValue);
 						index++;
 					}
-					if (flag3 &= (index < s.Length) && (s[index] == ']'))
+					if (valid &= (index < s.Length) && (s[index] == ']'))
 					{
 						index++;
 					}
-					if (flag5)
+					if (negative)
 					{
-						num2 = -num2;
+						row = -row;
 					}
 				}
 				else if ((index >= s.Length) || (('0' > s[index]) || (s[index] > '9')))
 				{
-					flag = true;
+					rowRelative = true;
 				}
 				else
 				{
 					while ((index < s.Length) && ('0' <= s[index] && s[index] <= '9'))
 					{
-						flag3 &= num2 <= 214748364;
-						num2 = (10 * num2) + (s[index] - '0');
-						flag3 &= (0 <= num2) && (num2 <= 2147483647);
+						valid &= row <= int.MaxValue / 10;
+						row = (10 * row) + (s[index] - '0');
+						valid &= (0 <= row) && (row <= int.MaxValue);
 						index++;
 					}
-					flag3 &= num2 > 0;
-					num2--;
+					valid &= row > 0;
+					row--;
 				}
-				if (flag3 &= (index < s.Length) && ((s[index] == 'c') || (s[index] == 'C')))
+				if (valid &= (index < s.Length) && ((s[index] == 'c') || (s[index] == 'C')))
 				{
 					index++;
 				}
 
-				bool flag7 = (index < s.Length) && (s[index] == '[');
-				flag2 = flag7;
-				if (flag7)
+				columnRelative = (index < s.Length) && (s[index] == '[');
+				if (columnRelative)
 				{
 					index++;
-					bool flag8 = false;
-					bool flag9 = (index < s.Length) && (s[index] == '-');
-					flag8 = flag9;
-					if (flag9)
+					bool negative = (index < s.Length) && (s[index] == '-');
+					if (negative)
 					{
 						index++;
 					}
 
-					flag3 &= (index < s.Length) && ('0' <= s[index] && s[index] <= '9');
+					valid &= (index < s.Length) && ('0' <= s[index] && s[index] <= '9');
 					while ((index < s.Length) && ('0' <= s[index] && s[index] <= '9'))
 					{
-						flag3 &= num3 <= 214748364;
-						num3 = (10 * num3) + (s[index] - '0');
-						flag3 &= (0 <= num3) && (num3 <= 2147483647);
+						valid &= column <= int.MaxValue / 10;
+						column = (10 * column) + (s[index] - '0');
+						valid &= (0 <= column) && (column <= int.MaxValue);
 						index++;
 					}
-					if (flag3 &= (index < s.Length) && (s[index] == ']'))
+					if (valid &= (index < s.Length) && (s[index] == ']'))
 					{
 						index++;
 					}
-					if (flag8)
+					if (negative)
 					{
-						num3 = -num3;
+						column = -column;
 					}
 				}
 				else if ((index >= s.Length) || (('0' > s[index]) || (s[index] > '9')))
 				{
-					flag2 = true;
+					columnRelative = true;
 				}
 				else
 				{
 					while ((index < s.Length) && ('0' <= s[index] && s[index] <= '9'))
 					{
-						flag3 &= num3 <= 214748364;
-						num3 = (10 * num3) + (s[index] - '0');
-						flag3 &= (0 <= num3) && (num3 <= 2147483647);
+						valid &= column <= int.MaxValue / 10;
+						column = (10 * column) + (s[index] - '0');
+						valid &= (0 <= column) && (column <= int.MaxValue);
 						index++;
 					}
-					flag3 &= num3 > 0;
-					num3--;
+					valid &= column > 0;
+					column--;
 				}
 			}
 			else
 			{
-				bool flag10 = (index >= s.Length) || (s[index] != '$');
-				flag2 = flag10;
-				if (!flag10)
+				columnRelative = (index >= s.Length) || (s[index] != '$');
+				if (!columnRelative)
 				{
 					index++;
 				}
 
-				flag3 &= (index < s.Length) && ('A' <= char.ToUpper(s[index], CultureInfo.InvariantCulture) && char.ToUpper(s[index], CultureInfo.InvariantCulture) <= 'Z');
+				valid &= (index < s.Length) && ('A' <= char.ToUpper(s[index], CultureInfo.InvariantCulture) && char.ToUpper(s[index], CultureInfo.InvariantCulture) <= 'Z');
 				while ((index < s.Length) && ('A' <= char.ToUpper(s[index], CultureInfo.InvariantCulture) && char.ToUpper(s[index], CultureInfo.InvariantCulture) <= 'Z'))
 				{
-					flag3 &= num3 <= 82595524;
-					num3 = ((0x1a * num3) + char.ToUpper(s[index], CultureInfo.InvariantCulture)) - 0x40;
-					flag3 &= (0 <= num3) && (num3 <= 2147483647);
+					valid &= column <= int.MaxValue / 26;
+					column = ((0x1a * column) + char.ToUpper(s[index], CultureInfo.InvariantCulture)) - 0x40;
+					valid &= (0 <= column) && (column <= int.MaxValue);
 					index++;
 				}
-				flag3 &= num3 > 0;
-				num3--;
-				bool flag11 = (index >= s.Length) || (s[index] != '$');
-				flag = flag11;
-				if (!flag11)
+				valid &= column > 0;
+				column--;
+				rowRelative = (index >= s.Length) || (s[index] != '$');
+				if (!rowRelative)
 				{
 					index++;
 				}
 
-				flag3 &= (index < s.Length) && ('1' <= s[index] && s[index] <= '9');
+				valid &= (index < s.Length) && ('1' <= s[index] && s[index] <= '9');
 				while ((index < s.Length) && ('0' <= s[index] && s[index] <= '9'))
 				{
-					flag3 &= num2 <= 214748364;
-					num2 = (10 * num2) + (s[index] - '0');
-					flag3 &= (0 <= num2) && (num2 <= 2147483647);
+					valid &= row <= int.MaxValue / 10;
+					row = (10 * row) + (s[index] - '0');
+					valid &= (0 <= row) && (row <= int.MaxValue);
 					index++;
 				}
-				flag3 &= num2 > 0;
-				num2--;
-				if (flag2)
+				valid &= row > 0;
+				row--;
+				if (columnRelative)
 				{
-					num3 -= columnBase;
+					column -= columnBase;
 				}
 
-				if (flag)
+				if (rowRelative)
 				{
-					num2 -= rowBase;
+					row -= rowBase;
 				}
 			}
 
 			if (containCustomHeaders)
 			{
-				if (!flag)
+				if (!rowRelative)
 				{
-					num2 -= columnHeaderRowCount;
+					row -= columnHeaderRowCount;
 				}
-				if (!flag2)
+				if (!columnRelative)
 				{
-					num3 -= rowHeaderColumnCount;
+					column -= rowHeaderColumnCount;
 				}
 			}
 
 			if (IsExcel12)
 			{
-				if (flag && num2 >= excel12RowCount - 0x10)
+				if (rowRelative && row >= excel12RowCount - excel12WrapCount)
 				{
-					num2 -= excel12RowCount;
+					row -= excel12RowCount;
 				}
 
-				if (flag2 && num3 >= excel12ColumnCount - 0x10)
+				if (columnRelative && column >= excel12ColumnCount - excel12WrapCount)
 				{
-					num3 -= excel12ColumnCount;
+					column -= excel12ColumnCount;
 				}
 			}
 
-			if (flag3 && (index == s.Length))
+			if (valid && (index == s.Length))
 			{
-				return new CellExpression(num2, num3, flag, flag2);
+				return new CellExpression(row, column, rowRelative, columnRelative);
 			}
             return null;
         }
@@ -919,106 +913,102 @@ namespace FarPoint.Com.Excel
 		private RangeExpression ParseColumnReference(string s, int columnBase, bool useR1C1)
         {
             int index = 0;
-            int num2 = 0;
-            bool flag = false;
-            bool flag3 = true;
+            int column = 0;
+            bool relative = false;
+            bool valid = true;
 
 			if (useR1C1)
 			{
-				if (flag3 &= (index < s.Length) && ((s[index] == 'c') || (s[index] == 'C')))
+				if (valid &= (index < s.Length) && ((s[index] == 'c') || (s[index] == 'C')))
 				{
 					index++;
 				}
 
-				bool flag4 = (index < s.Length) && (s[index] == '[');
-				flag = flag4;
-				if (flag4)
+				relative = (index < s.Length) && (s[index] == '[');
+				if (relative)
 				{
 					index++;
-					bool flag5 = false;
-					bool flag6 = (index < s.Length) && (s[index] == '-');
-					flag5 = flag6;
-					if (flag6)
+					bool negative = (index < s.Length) && (s[index] == '-');
+					if (negative)
 					{
 						index++;
 					}
 
-					flag3 &= (index < s.Length) && ('0' <= s[index] && s[index] <= '9');
+					valid &= (index < s.Length) && ('0' <= s[index] && s[index] <= '9');
 					while ((index < s.Length) && ('0' <= s[index] && s[index] <= '9'))
 					{
-						flag3 &= num2 <= 214748364;
-						num2 = (10 * num2) + (s[index] - '0');
-						flag3 &= (0 <= num2) && (num2 <= 2147483647);
+						valid &= column <= int.MaxValue / 10;
+						column = (10 * column) + (s[index] - '0');
+						valid &= (0 <= column) && (column <= int.MaxValue);
 						index++;
 					}
-					if (flag3 &= (index < s.Length) && (s[index] == ']'))
+					if (valid &= (index < s.Length) && (s[index] == ']'))
 					{
 						index++;
 					}
-					if (flag5)
+					if (negative)
 					{
-						num2 = -num2;
+						column = -column;
 					}
 				}
 				else if ((index >= s.Length) || (('0' > s[index]) || (s[index] > '9')))
 				{
-					flag = true;
+					relative = true;
 				}
 				else
 				{
 					while ((index < s.Length) && ('0' <= s[index] && s[index] <= '9'))
 					{
-						flag3 &= num2 <= 214748364;
-						num2 = (10 * num2) + (s[index] - '0');
-						flag3 &= (0 <= num2) && (num2 <= 2147483647);
+						valid &= column <= int.MaxValue / 10;
+						column = (10 * column) + (s[index] - '0');
+						valid &= (0 <= column) && (column <= int.MaxValue);
 						index++;
 					}
-					flag3 &= num2 > 0;
-					num2--;
+					valid &= column > 0;
+					column--;
 				}
 			}
 			else
 			{
-				bool flag7 = (index >= s.Length) || (s[index] != '$');
-				flag = flag7;
-				if (!flag7)
+				relative = (index >= s.Length) || (s[index] != '$');
+				if (!relative)
 				{
 					index++;
 				}
 
-				flag3 &= (index < s.Length) && ('A' <= char.ToUpper(s[index], CultureInfo.InvariantCulture) && char.ToUpper(s[index], CultureInfo.InvariantCulture) <= 'Z');
+				valid &= (index < s.Length) && ('A' <= char.ToUpper(s[index], CultureInfo.InvariantCulture) && char.ToUpper(s[index], CultureInfo.InvariantCulture) <= 'Z');
 				while ((index < s.Length) && ('A' <= char.ToUpper(s[index], CultureInfo.InvariantCulture) && char.ToUpper(s[index], CultureInfo.InvariantCulture) <= 'Z'))
 				{
-					flag3 &= num2 <= 82595524;
-					num2 = ((0x1a * num2) + char.ToUpper(s[index], CultureInfo.InvariantCulture)) - 0x40;
-					flag3 &= (0 <= num2) && (num2 <= 2147483647);
+					valid &= column <= int.MaxValue / 26;
+					column = ((0x1a * column) + char.ToUpper(s[index], CultureInfo.InvariantCulture)) - 0x40;
+					valid &= (0 <= column) && (column <= int.MaxValue);
 					index++;
 				}
 
-				flag3 &= num2 > 0;
-				num2--;
-				if (flag)
+				valid &= column > 0;
+				column--;
+				if (relative)
 				{
-					num2 -= columnBase;
+					column -= columnBase;
 				}
 			}
 
-			if (containCustomHeaders && !flag)
+			if (containCustomHeaders && !relative)
 			{
-				num2 -= rowHeaderColumnCount;
+				column -= rowHeaderColumnCount;
 			}
 
 			if (IsExcel12)
 			{
-				if (flag && num2 >= excel12ColumnCount - 0x10)
+				if (relative && column >= excel12ColumnCount - excel12WrapCount)
 				{
-					num2 -= excel12ColumnCount;
+					column -= excel12ColumnCount;
 				}
 			}
 
-			if (flag3 && (index == s.Length))
+			if (valid && (index == s.Length))
 			{
-				return new RangeExpression(-1, num2, 0, 1, false, flag);
+				return new RangeExpression(-1, column, 0, 1, false, relative);
 			}
             return null;
         }
@@ -1026,104 +1016,102 @@ namespace FarPoint.Com.Excel
 		private RangeExpression ParseRowReference(string s, int rowBase, bool useR1C1)
 		{
 			int index = 0;
-			int num2 = 0;
-			bool flag = false;
-			bool flag3 = true;
+			int row = 0;
+			bool relative = false;
+			bool valid = true;
 
 			if (useR1C1)
 			{
-				if (flag3 &= (index < s.Length) && ((s[index] == 'r') || (s[index] == 'R')))
+				if (valid &= (index < s.Length) && ((s[index] == 'r') || (s[index] == 'R')))
 				{
 					index++;
 				}
 
-				bool flag4 = (index < s.Length) && (s[index] == '[');
-				flag = flag4;
-				if (flag4)
+				relative = (index < s.Length) && (s[index] == '[');
+				if (relative)
 				{
 					index++;
-					bool flag5 = (index < s.Length) && (s[index] == '-');
-					if (flag5)
+					bool negative = (index < s.Length) && (s[index] == '-');
+					if (negative)
 					{
 						index++;
 					}
 
-					flag3 &= (index < s.Length) && ('0' <= s[index] && s[index] <= '9');
+					valid &= (index < s.Length) && ('0' <= s[index] && s[index] <= '9');
 					while ((index < s.Length) && ('0' <= s[index] && s[index] <= '9'))
 					{
-						flag3 &= num2 <= 214748364;
-						num2 = (10 * num2) + (s[index] - '0');
-						flag3 &= (0 <= num2) && (num2 <= 2147483647);
+						valid &= row <= int.MaxValue / 10;
+						row = (10 * row) + (s[index] - '0');
+						valid &= (0 <= row) && (row <= int.MaxValue);
 						index++;
 					}
-					if (flag3 &= (index < s.Length) && (s[index] == ']'))
+					if (valid &= (index < s.Length) && (s[index] == ']'))
 					{
 						index++;
 					}
-					if (flag5)
+					if (negative)
 					{
-						num2 = -num2;
+						row = -row;
 					}
 				}
 				else if ((index >= s.Length) || (('0' > s[index]) || (s[index] > '9')))
 				{
-					flag = true;
+					relative = true;
 				}
 				else
 				{
 					while ((index < s.Length) && ('0' <= s[index] && s[index] <= '9'))
 					{
-						flag3 &= num2 <= 214748364;
-						num2 = (10 * num2) + (s[index] - '0');
-						flag3 &= (0 <= num2) && (num2 <= 2147483647);
+						valid &= row <= int.MaxValue / 10;
+						row = (10 * row) + (s[index] - '0');
+						valid &= (0 <= row) && (row <= int.MaxValue);
 						index++;
 					}
-					flag3 &= num2 > 0;
-					num2--;
+					valid &= row > 0;
+					row--;
 				}
 			}
 			else
 			{
-				bool flag7 = (index >= s.Length) || (s[index] != '$');
-				flag = flag7;
-				if (!flag7)
+				relative = (index >= s.Length) || (s[index] != '$');
+				if (!relative)
 				{
 					index++;
 				}
 
-				flag3 &= (index < s.Length) && ('1' <= s[index] && s[index] <= '9');
+				valid &= (index < s.Length) && ('1' <= s[index] && s[index] <= '9');
 				while ((index < s.Length) && ('0' <= s[index] && s[index] <= '9'))
 				{
-					flag3 &= num2 <= 214748364;
-					num2 = (10 * num2) + (s[index] - '0');
-					flag3 &= (0 <= num2) && (num2 <= 2147483647);
+					valid &= row <= int.MaxValue / 10;
+					row = (10 * row) + (s[index] - '0');
+					valid &= (0 <= row) && (row <= int.MaxValue);
 					index++;
 				}
 
-				flag3 &= num2 > 0;
-				num2--;
-				if (flag)
+				valid &= row > 0;
+				row--;
+				if (relative)
 				{
-					num2 -= rowBase;
+					row -= rowBase;
 				}
 			}
 
-			if (containCustomHeaders && !flag)
+			if (containCustomHeaders && !relative)
 			{
-				num2 -= columnHeaderRowCount;
+				row -= columnHeaderRowCount;
 			}
 
 			if (IsExcel12)
 			{
-				if (flag && num2 >= excel12RowCount - 0x10)
+				if (relative && row >= excel12RowCount - excel12WrapCount)
 				{
-					num2 -= excel12RowCount;
+					row -= excel12RowCount;
 				}
 			}
 
-			if (flag3 && (index == s.Length))
+			if (valid && (index == s.Length))
 			{
-				return new RangeExpression(num2, -1, 1, 0, flag, false);
+				return new RangeExpression(row, -1, 1, 0, relative, false);
 			}
 			return null;
 		}
@@ -1133,69 +1121,69 @@ namespace FarPoint.Com.Excel
 			int index = s.IndexOf(':');
 			if (index >= 0)
 			{
-				string str = s.Substring(0, index);
-				string str2 = s.Substring(index + 1, (s.Length - index) - 1);
-				ReferenceExpression expression = ParseCellReference(str, rowBase, columnBase, useR1C1);
-				ReferenceExpression expression2 = ParseCellReference(str2, rowBase, columnBase, useR1C1);
-				if ((expression != null) && (expression2 != null) && (expression.RowRelative == expression2.RowRelative) && (expression.ColumnRelative == expression2.ColumnRelative))
+				string startText = s.Substring(0, index);
+				string endText = s.Substring(index + 1, (s.Length - index) - 1);
+				ReferenceExpression start = ParseCellReference(startText, rowBase, columnBase, useR1C1);
+				ReferenceExpression end = ParseCellReference(endText, rowBase, columnBase, useR1C1);
+				if ((start != null) && (end != null) && (start.RowRelative == end.RowRelative) && (start.ColumnRelative == end.ColumnRelative))
 				{
-					int row = Math.Min(expression.Row, expression2.Row);
-					int column = Math.Min(expression.Column, expression2.Column);
-					int rowCount = (Math.Max(expression.Row, expression2.Row) - row) + 1;
-					int columnCount = (Math.Max(expression.Column, expression2.Column) - column) + 1;
+					int row = Math.Min(start.Row, end.Row);
+					int column = Math.Min(start.Column, end.Column);
+					int rowCount = (Math.Max(start.Row, end.Row) - row) + 1;
+					int columnCount = (Math.Max(start.Column, end.Column) - column) + 1;
 					if (IsExcel12)
 					{
-						if (expression.RowRelative && row >= excel12RowCount - excel12WrapCount)
+						if (start.RowRelative && row >= excel12RowCount - excel12WrapCount)
 						{
 							row -= excel12RowCount;
 						}
-						if (expression2.ColumnRelative && column >= excel12ColumnCount - excel12WrapCount)
+						if (end.ColumnRelative && column >= excel12ColumnCount - excel12WrapCount)
 						{
 							column -= excel12ColumnCount;
 						}
 					}
-					return new RangeExpression(row, column, rowCount, columnCount, expression.RowRelative, expression2.ColumnRelative);
+					return new RangeExpression(row, column, rowCount, columnCount, start.RowRelative, end.ColumnRelative);
 				}
 
-				expression = ParseRowReference(str, rowBase, useR1C1);
-				expression2 = ParseRowReference(str2, rowBase, useR1C1);
-				if ((expression != null) && (expression2 != null) && (expression.RowRelative == expression2.RowRelative))
+				start = ParseRowReference(startText, rowBase, useR1C1);
+				end = ParseRowReference(endText, rowBase, useR1C1);
+				if ((start != null) && (end != null) && (start.RowRelative == end.RowRelative))
 				{
-					int row2 = Math.Min(expression.Row, expression2.Row);
-					int rowCount2 = (Math.Max(expression.Row, expression2.Row) - row2) + 1;
-					if (IsExcel12 && expression.RowRelative && row2 >= excel12RowCount - excel12WrapCount)
+					int row = Math.Min(start.Row, end.Row);
+					int rowCount = (Math.Max(start.Row, end.Row) - row) + 1;
+					if (IsExcel12 && start.RowRelative && row >= excel12RowCount - excel12WrapCount)
 					{
-						row2 -= excel12RowCount;
+						row -= excel12RowCount;
 					}
-					return new RangeExpression(row2, -1, rowCount2, 0, expression.RowRelative, false);
+					return new RangeExpression(row, -1, rowCount, 0, start.RowRelative, false);
 				}
 
-				expression = ParseColumnReference(str, columnBase, useR1C1);
-				expression2 = ParseColumnReference(str2, columnBase, useR1C1);
-				if ((expression != null) && (expression2 != null) && (expression.ColumnRelative == expression2.ColumnRelative))
+				start = ParseColumnReference(startText, columnBase, useR1C1);
+				end = ParseColumnReference(endText, columnBase, useR1C1);
+				if ((start != null) && (end != null) && (start.ColumnRelative == end.ColumnRelative))
 				{
-					int column2 = Math.Min(expression.Column, expression2.Column);
-					int columnCount2 = (Math.Max(expression.Column, expression2.Column) - column2) + 1;
-					if (IsExcel12 && expression2.ColumnRelative && column2 >= excel12ColumnCount - excel12WrapCount)
+					int column = Math.Min(start.Column, end.Column);
+					int columnCount = (Math.Max(start.Column, end.Column) - column) + 1;
+					if (IsExcel12 && end.ColumnRelative && column >= excel12ColumnCount - excel12WrapCount)
 					{
-						column2 -= excel12ColumnCount;
+						column -= excel12ColumnCount;
 					}
-					return new RangeExpression(-1, column2, 0, columnCount2, false, expression2.ColumnRelative);
+					return new RangeExpression(-1, column, 0, columnCount, false, end.ColumnRelative);
 				}
 				return null;
 			}
 
 			if (useR1C1)
 			{
-				ReferenceExpression expression3 = ParseRowReference(s, rowBase, useR1C1);
-				if (expression3 != null)
+				ReferenceExpression reference = ParseRowReference(s, rowBase, useR1C1);
+				if (reference != null)
 				{
-					return expression3;
+					return reference;
 				}
-				expression3 = ParseColumnReference(s, columnBase, useR1C1);
-				if (expression3 != null)
+				reference = ParseColumnReference(s, columnBase, useR1C1);
+				if (reference != null)
 				{
-					return expression3;
+					return reference;
 				}
 			}
 			return ParseCellReference(s, rowBase, columnBase, useR1C1);
@@ -1205,8 +1193,8 @@ namespace FarPoint.Com.Excel
         {
             if ((s != null) && (0 < s.Length))
             {
-                string str = null;
-                string str2 = null;
+                string sheetName = null;
+                string referenceText = null;
                 if (s[0] == '\'')
                 {
                     int index = 1;
@@ -1220,47 +1208,47 @@ namespace FarPoint.Com.Excel
                     }
                     if (((index + 1) < s.Length) && ((s[index] == '\'') && (s[index + 1] == '!')))
                     {
-                        str = s.Substring(1, index - 1).Replace("''", "'");
-                        str2 = s.Substring(index + 2, (s.Length - index) - 2);
+                        sheetName = s.Substring(1, index - 1).Replace("''", "'");
+                        referenceText = s.Substring(index + 2, (s.Length - index) - 2);
                     }
                 }
                 else
                 {
-                    int index2 = 0;
-                    while ((index2 < s.Length) && (s[index2] != '!'))
+                    int index = 0;
+                    while ((index < s.Length) && (s[index] != '!'))
                     {
-						index2++;
+						index++;
 					}
 
-					if ((index2 < s.Length) && (s[index2] == '!'))
+					if ((index < s.Length) && (s[index] == '!'))
                     {
-                        str = s.Substring(0, index2);
-                        str2 = s.Substring(index2 + 1, (s.Length - index2) - 1);
+                        sheetName = s.Substring(0, index);
+                        referenceText = s.Substring(index + 1, (s.Length - index) - 1);
                     }
                 }
-                if ((str != null) && (str2 != null))
+                if ((sheetName != null) && (referenceText != null))
                 {
-                    INameSupport support = null;
-                    for (int i = 0; (support == null) && (i < dataModels.Count); i++)
+                    INameSupport sheet = null;
+                    for (int i = 0; (sheet == null) && (i < dataModels.Count); i++)
                     {
-                        INameSupport support2 = dataModels[i];
-                        if (string.Compare(str, support2.Name, true, CultureInfo.InvariantCulture) == 0)
+                        INameSupport candidate = dataModels[i];
+                        if (string.Compare(sheetName, candidate.Name, true, CultureInfo.InvariantCulture) == 0)
                         {
-                            support = support2;
+                            sheet = candidate;
                         }
                     }
-                    if (support != null)
+                    if (sheet != null)
                     {
-                        ReferenceExpression expression = ParseReference(str2, rowBase, columnBase, useR1C1);
-                        if (expression != null)
+                        ReferenceExpression reference = ParseReference(referenceText, rowBase, columnBase, useR1C1);
+                        if (reference != null)
                         {
-                            if (expression is CellExpression)
+                            if (reference is CellExpression)
                             {
-                                return new ExternalCellExpression(support, expression.Row, expression.Column, expression.RowRelative, expression.ColumnRelative);
+                                return new ExternalCellExpression(sheet, reference.Row, reference.Column, reference.RowRelative, reference.ColumnRelative);
                             }
-                            if (expression is RangeExpression)
+                            if (reference is RangeExpression)
                             {
-                                return new ExternalRangeExpression(support, expression.Row, expression.Column, expression.RowCount, expression.ColumnCount, expression.RowRelative, expression.ColumnRelative);
+                                return new ExternalRangeExpression(sheet, reference.Row, reference.Column, reference.RowCount, reference.ColumnCount, reference.RowRelative, reference.ColumnRelative);
                             }
                         }
                     }
@@ -1268,6 +1256,23 @@ namespace FarPoint.Com.Excel
             }
             return null;
         }
+
+		/// <summary>
+		/// Parses a range whose corners differ in which of row and column are relative ($A$1:A1, Sheet1!A$1:A1) as
+		/// its two cells joined by the range operator.
+		/// </summary>
+		private Expression ParseMixedRange(string s, int rowBase, int columnBase, bool useR1C1, List<INameSupport> dataModels)
+		{
+			int index = s.LastIndexOf(':');
+			if (index < 0)
+			{
+				return null;
+			}
+			string first = s.Substring(0, index);
+			Expression start = (Expression)ParseCellReference(first, rowBase, columnBase, useR1C1) ?? ParseExternalReference(first, rowBase, columnBase, useR1C1, dataModels) as ExternalCellExpression;
+			CellExpression end = ParseCellReference(s.Substring(index + 1), rowBase, columnBase, useR1C1);
+			return start != null && end != null ? new BinaryOperatorExpression(RangeOperator, start, end) : null;
+		}
 
 		private static CalcError LookupError(string s)
         {
@@ -1350,16 +1355,16 @@ namespace FarPoint.Com.Excel
 			{
 				if (operStack.Peek() is UnaryOperatorInfo)
 				{
-					UnaryOperatorInfo oper = (UnaryOperatorInfo) operStack.Pop();
+					UnaryOperatorInfo unary = (UnaryOperatorInfo) operStack.Pop();
 					Expression arg = (Expression) exprStack.Pop();
-					exprStack.Push(new UnaryOperatorExpression(oper, arg));
+					exprStack.Push(new UnaryOperatorExpression(unary, arg));
 				}
 				else if (operStack.Peek() is BinaryOperatorInfo)
 				{
-					BinaryOperatorInfo oper2 = (BinaryOperatorInfo) operStack.Pop();
+					BinaryOperatorInfo binary = (BinaryOperatorInfo) operStack.Pop();
 					Expression arg1 = (Expression) exprStack.Pop();
 					Expression arg0 = (Expression) exprStack.Pop();
-					exprStack.Push(new BinaryOperatorExpression(oper2, arg0, arg1));
+					exprStack.Push(new BinaryOperatorExpression(binary, arg0, arg1));
 				}
 			}
 		}
@@ -1375,30 +1380,30 @@ namespace FarPoint.Com.Excel
         {
             if (expr is DoubleExpression)
             {
-                DoubleExpression expression = (DoubleExpression) expr;
-                sb.Append(expression.DoubleValue.ToString(CultureInfo.InvariantCulture));
+                DoubleExpression number = (DoubleExpression) expr;
+                sb.Append(number.DoubleValue.ToString(CultureInfo.InvariantCulture));
             }
             else if (expr is BooleanExpression)
             {
-                BooleanExpression expression2 = (BooleanExpression) expr;
-                sb.Append(expression2.BooleanValue ? "TRUE" : "FALSE");
+                BooleanExpression boolean = (BooleanExpression) expr;
+                sb.Append(boolean.BooleanValue ? "TRUE" : "FALSE");
             }
             else if (expr is StringExpression)
             {
-                StringExpression expression3 = (StringExpression) expr;
+                StringExpression text = (StringExpression) expr;
                 sb.Append("\"");
-                sb.Append(expression3.StringValue.Replace("\"", "\"\""));
+                sb.Append(text.StringValue.Replace("\"", "\"\""));
                 sb.Append("\"");
             }
             else if (expr is ErrorExpression)
             {
-                ErrorExpression expression4 = (ErrorExpression) expr;
-                sb.Append(expression4.ErrorValue.ToString());
+                ErrorExpression error = (ErrorExpression) expr;
+                sb.Append(error.ErrorValue.ToString());
             }
             else if (expr is ArrayExpression)
             {
-                ArrayExpression expression5 = (ArrayExpression) expr;
-                CalcArray arrayValue = expression5.ArrayValue;
+                ArrayExpression array = (ArrayExpression) expr;
+                CalcArray arrayValue = array.ArrayValue;
                 sb.Append("{");
                 for (int i = 0; i < arrayValue.RowCount; i++)
                 {
@@ -1412,24 +1417,24 @@ namespace FarPoint.Com.Excel
                         {
                             sb.Append(",");
                         }
-                        object obj2 = arrayValue.GetValue(i, j);
-                        if (obj2 is double)
+                        object item = arrayValue.GetValue(i, j);
+                        if (item is double)
                         {
-                            sb.Append(((double) obj2).ToString(CultureInfo.InvariantCulture));
+                            sb.Append(((double) item).ToString(CultureInfo.InvariantCulture));
                         }
-                        else if (obj2 is string)
+                        else if (item is string)
                         {
                             sb.Append("\"");
-                            sb.Append(((string) obj2).Replace("\"", "\"\""));
+                            sb.Append(((string) item).Replace("\"", "\"\""));
                             sb.Append("\"");
                         }
-                        else if (obj2 is bool)
+                        else if (item is bool)
                         {
-                            sb.Append(((bool) obj2) ? "TRUE" : "FALSE");
+                            sb.Append(((bool) item) ? "TRUE" : "FALSE");
                         }
-                        else if (obj2 is CalcError)
+                        else if (item is CalcError)
                         {
-                            sb.Append(obj2.ToString());
+                            sb.Append(item.ToString());
                         }
                     }
                 }
@@ -1441,17 +1446,17 @@ namespace FarPoint.Com.Excel
 				bool onlyColumn = false;
                 if (expr is CellExpression)
                 {
-                    CellExpression expression6 = (CellExpression) expr;
+                    CellExpression cell = (CellExpression) expr;
                     if (IsExcel12 && source != null)
                     {
                         AppendExternalName(sb, source);
                         sb.Append("!");
                     }
-					if (!expression6.RowRelative && expression6.Row == -1)
+					if (!cell.RowRelative && cell.Row == -1)
 					{
 						onlyColumn = true;
 					}
-					if (!expression6.ColumnRelative && expression6.Column == -1)
+					if (!cell.ColumnRelative && cell.Column == -1)
 					{
 						onlyRow = true;
 					}
@@ -1460,247 +1465,247 @@ namespace FarPoint.Com.Excel
 					{
 						if (!onlyColumn)
 						{
-							AppendR1C1Number(sb, "R", expression6.Row, expression6.RowRelative);
+							AppendR1C1Number(sb, "R", cell.Row, cell.RowRelative);
 						}
 						if (!onlyRow)
 						{
-							AppendR1C1Number(sb, "C", expression6.Column, expression6.ColumnRelative);
+							AppendR1C1Number(sb, "C", cell.Column, cell.ColumnRelative);
 						}
 					}
 					else
 					{
 						if (onlyRow)
 						{
-							AppendA1Number(sb, expression6.Row, expression6.RowRelative, baseRow);
+							AppendA1Number(sb, cell.Row, cell.RowRelative, baseRow);
 							sb.Append(":");
 						}
 						else
 						{
-							AppendA1Letter(sb, expression6.Column, expression6.ColumnRelative, baseColumn);
+							AppendA1Letter(sb, cell.Column, cell.ColumnRelative, baseColumn);
 						}
 
 						if (onlyColumn)
 						{
 							sb.Append(":");
-							AppendA1Letter(sb, expression6.Column, expression6.ColumnRelative, baseColumn);
+							AppendA1Letter(sb, cell.Column, cell.ColumnRelative, baseColumn);
 						}
 						else
 						{
-							AppendA1Number(sb, expression6.Row, expression6.RowRelative, baseRow);
+							AppendA1Number(sb, cell.Row, cell.RowRelative, baseRow);
 						}
 					}
                 }
                 else if (expr is RangeExpression)
                 {
-                    RangeExpression expression7 = (RangeExpression) expr;
+                    RangeExpression range = (RangeExpression) expr;
                     if (IsExcel12 && source != null)
                     {
                         AppendExternalName(sb, source);
                         sb.Append("!");
                     }
-					if (!expression7.RowRelative && expression7.Row == -1)
+					if (!range.RowRelative && range.Row == -1)
 					{
 						onlyColumn = true;
 					}
-					if (!expression7.ColumnRelative && expression7.Column == -1)
+					if (!range.ColumnRelative && range.Column == -1)
 					{
 						onlyRow = true;
 					}
 
 					if (useR1C1)
 					{
-						if (expression7.RowRelative || (expression7.RowCount != 0 && !onlyColumn))
+						if (range.RowRelative || (range.RowCount != 0 && !onlyColumn))
 						{
-							AppendR1C1Number(sb, "R", expression7.Row, expression7.RowRelative);
+							AppendR1C1Number(sb, "R", range.Row, range.RowRelative);
 						}
-						if (expression7.ColumnRelative || (expression7.ColumnCount != 0 && !onlyRow))
+						if (range.ColumnRelative || (range.ColumnCount != 0 && !onlyRow))
 						{
-							AppendR1C1Number(sb, "C", expression7.Column, expression7.ColumnRelative);
+							AppendR1C1Number(sb, "C", range.Column, range.ColumnRelative);
 						}
 						sb.Append(":");
-						if (expression7.RowRelative || (expression7.RowCount != 0 && !onlyColumn))
+						if (range.RowRelative || (range.RowCount != 0 && !onlyColumn))
 						{
-							AppendR1C1Number(sb, "R", (expression7.Row + expression7.RowCount) - 1, expression7.RowRelative);
+							AppendR1C1Number(sb, "R", (range.Row + range.RowCount) - 1, range.RowRelative);
 						}
-						if (expression7.ColumnRelative || (expression7.ColumnCount != 0 && !onlyRow))
+						if (range.ColumnRelative || (range.ColumnCount != 0 && !onlyRow))
 						{
-							AppendR1C1Number(sb, "C", (expression7.Column + expression7.ColumnCount) - 1, expression7.ColumnRelative);
+							AppendR1C1Number(sb, "C", (range.Column + range.ColumnCount) - 1, range.ColumnRelative);
 						}
 					}
 					else
 					{
-						if (expression7.ColumnCount != 0 && !onlyRow)
+						if (range.ColumnCount != 0 && !onlyRow)
 						{
-							AppendA1Letter(sb, expression7.Column, expression7.ColumnRelative, baseColumn);
+							AppendA1Letter(sb, range.Column, range.ColumnRelative, baseColumn);
 						}
-						if (expression7.RowCount != 0 && !onlyColumn)
+						if (range.RowCount != 0 && !onlyColumn)
 						{
-							AppendA1Number(sb, expression7.Row, expression7.RowRelative, baseRow);
+							AppendA1Number(sb, range.Row, range.RowRelative, baseRow);
 						}
 
 						sb.Append(":");
-						if (expression7.ColumnCount != 0 && !onlyRow)
+						if (range.ColumnCount != 0 && !onlyRow)
 						{
-							AppendA1Letter(sb, (expression7.Column + expression7.ColumnCount) - 1, expression7.ColumnRelative, baseColumn);
+							AppendA1Letter(sb, (range.Column + range.ColumnCount) - 1, range.ColumnRelative, baseColumn);
 						}
-						if (expression7.RowCount != 0 && !onlyColumn)
+						if (range.RowCount != 0 && !onlyColumn)
 						{
-							AppendA1Number(sb, (expression7.Row + expression7.RowCount) - 1, expression7.RowRelative, baseRow);
+							AppendA1Number(sb, (range.Row + range.RowCount) - 1, range.RowRelative, baseRow);
 						}
 					}
                 }
                 else if (expr is ExternalCellExpression)
                 {
-                    ExternalCellExpression expression8 = (ExternalCellExpression) expr;
-                    AppendExternalName(sb, expression8.Source);
+                    ExternalCellExpression externalCell = (ExternalCellExpression) expr;
+                    AppendExternalName(sb, externalCell.Source);
                     sb.Append("!");
                     if (useR1C1)
                     {
-                        AppendR1C1Number(sb, "R", expression8.Row, expression8.RowRelative);
-                        AppendR1C1Number(sb, "C", expression8.Column, expression8.ColumnRelative);
+                        AppendR1C1Number(sb, "R", externalCell.Row, externalCell.RowRelative);
+                        AppendR1C1Number(sb, "C", externalCell.Column, externalCell.ColumnRelative);
                     }
                     else
                     {
-                        AppendA1Letter(sb, expression8.Column, expression8.ColumnRelative, baseColumn);
-                        AppendA1Number(sb, expression8.Row, expression8.RowRelative, baseRow);
+                        AppendA1Letter(sb, externalCell.Column, externalCell.ColumnRelative, baseColumn);
+                        AppendA1Number(sb, externalCell.Row, externalCell.RowRelative, baseRow);
                     }
                 }
                 else if (expr is ExternalRangeExpression)
                 {
-                    ExternalRangeExpression expression9 = (ExternalRangeExpression) expr;
-                    AppendExternalName(sb, expression9.Source);
+                    ExternalRangeExpression externalRange = (ExternalRangeExpression) expr;
+                    AppendExternalName(sb, externalRange.Source);
                     sb.Append("!");
                     if (useR1C1)
                     {
-                        if (expression9.RowRelative || (expression9.RowCount != 0))
+                        if (externalRange.RowRelative || (externalRange.RowCount != 0))
                         {
-                            AppendR1C1Number(sb, "R", expression9.Row, expression9.RowRelative);
+                            AppendR1C1Number(sb, "R", externalRange.Row, externalRange.RowRelative);
                         }
-                        if (expression9.ColumnRelative || (expression9.ColumnCount != 0))
+                        if (externalRange.ColumnRelative || (externalRange.ColumnCount != 0))
                         {
-                            AppendR1C1Number(sb, "C", expression9.Column, expression9.ColumnRelative);
+                            AppendR1C1Number(sb, "C", externalRange.Column, externalRange.ColumnRelative);
                         }
                         sb.Append(":");
-                        if (expression9.RowRelative || (expression9.RowCount != 0))
+                        if (externalRange.RowRelative || (externalRange.RowCount != 0))
                         {
-                            AppendR1C1Number(sb, "R", (expression9.Row + expression9.RowCount) - 1, expression9.RowRelative);
+                            AppendR1C1Number(sb, "R", (externalRange.Row + externalRange.RowCount) - 1, externalRange.RowRelative);
                         }
-                        if (expression9.ColumnRelative || (expression9.ColumnCount != 0))
+                        if (externalRange.ColumnRelative || (externalRange.ColumnCount != 0))
                         {
-                            AppendR1C1Number(sb, "C", (expression9.Column + expression9.ColumnCount) - 1, expression9.ColumnRelative);
+                            AppendR1C1Number(sb, "C", (externalRange.Column + externalRange.ColumnCount) - 1, externalRange.ColumnRelative);
                         }
                     }
                     else
                     {
-                        if (expression9.ColumnCount != 0)
+                        if (externalRange.ColumnCount != 0)
                         {
-                            AppendA1Letter(sb, expression9.Column, expression9.ColumnRelative, baseColumn);
+                            AppendA1Letter(sb, externalRange.Column, externalRange.ColumnRelative, baseColumn);
                         }
-                        if (expression9.RowCount != 0)
+                        if (externalRange.RowCount != 0)
                         {
-                            AppendA1Number(sb, expression9.Row, expression9.RowRelative, baseRow);
+                            AppendA1Number(sb, externalRange.Row, externalRange.RowRelative, baseRow);
                         }
                         sb.Append(":");
-                        if (expression9.ColumnCount != 0)
+                        if (externalRange.ColumnCount != 0)
                         {
-                            AppendA1Letter(sb, (expression9.Column + expression9.ColumnCount) - 1, expression9.ColumnRelative, baseColumn);
+                            AppendA1Letter(sb, (externalRange.Column + externalRange.ColumnCount) - 1, externalRange.ColumnRelative, baseColumn);
                         }
-                        if (expression9.RowCount != 0)
+                        if (externalRange.RowCount != 0)
                         {
-                            AppendA1Number(sb, (expression9.Row + expression9.RowCount) - 1, expression9.RowRelative, baseRow);
+                            AppendA1Number(sb, (externalRange.Row + externalRange.RowCount) - 1, externalRange.RowRelative, baseRow);
                         }
                     }
                 }
                 else if (expr is NameExpression)
                 {
-                    NameExpression expression10 = (NameExpression) expr;
+                    NameExpression name = (NameExpression) expr;
                     if (IsExcel12 && source != null)
                     {
                         AppendExternalName(sb, source);
                         sb.Append("!");
                     }
-                    sb.Append(expression10.Name);
+                    sb.Append(name.Name);
                 }
                 else if (expr is UnaryOperatorExpression)
                 {
-                    UnaryOperatorExpression expression11 = (UnaryOperatorExpression) expr;
-                    if (IsPrefixOperator(expression11.Operator))
+                    UnaryOperatorExpression unary = (UnaryOperatorExpression) expr;
+                    if (IsPrefixOperator(unary.Operator))
                     {
-                        sb.Append(expression11.Operator.Name);
-                        Unparse(expression11.Arg, sb, baseRow, baseColumn, useR1C1);
+                        sb.Append(unary.Operator.Name);
+                        Unparse(unary.Arg, sb, baseRow, baseColumn, useR1C1);
                     }
-                    else if (expression11.Operator.Name == "%")
+                    else if (unary.Operator.Name == "%")
                     {
                         sb.Append("(");
-                        Unparse(expression11.Arg, sb, baseRow, baseColumn, useR1C1);
+                        Unparse(unary.Arg, sb, baseRow, baseColumn, useR1C1);
                         sb.Append("/100");
                         sb.Append(")");
                     }
                     else
                     {
-                        Unparse(expression11.Arg, sb, baseRow, baseColumn, useR1C1);
-                        sb.Append(expression11.Operator.Name);
+                        Unparse(unary.Arg, sb, baseRow, baseColumn, useR1C1);
+                        sb.Append(unary.Operator.Name);
                     }
                 }
                 else if (expr is BinaryOperatorExpression)
                 {
-                    BinaryOperatorExpression expression12 = (BinaryOperatorExpression) expr;
-                    if (expression12.Operator.Name == "|")
+                    BinaryOperatorExpression binary = (BinaryOperatorExpression) expr;
+                    if (binary.Operator.Name == "|")
                     {
-                        Stack<string> stack = new Stack<string>();
-                        BinaryOperatorExpression expression13 = expression12;
-                        StringBuilder builder2 = new StringBuilder();
+                        Stack<string> operands = new Stack<string>();
+                        BinaryOperatorExpression current = binary;
+                        StringBuilder operand = new StringBuilder();
                         while (true)
                         {
-                            Unparse(expression13.Arg1, builder2, baseRow, baseColumn, useR1C1);
-                            stack.Push(builder2.ToString());
-                            builder2.Remove(0, builder2.Length);
-                            BinaryOperatorExpression expression14 = expression13.Arg0 as BinaryOperatorExpression;
-                            if ((expression14 == null) || (expression14.Operator.Name != "|"))
+                            Unparse(current.Arg1, operand, baseRow, baseColumn, useR1C1);
+                            operands.Push(operand.ToString());
+                            operand.Remove(0, operand.Length);
+                            BinaryOperatorExpression left = current.Arg0 as BinaryOperatorExpression;
+                            if ((left == null) || (left.Operator.Name != "|"))
                             {
-                                Unparse(expression13.Arg0, builder2, baseRow, baseColumn, useR1C1);
-                                stack.Push(builder2.ToString());
-                                builder2.Remove(0, builder2.Length);
+                                Unparse(current.Arg0, operand, baseRow, baseColumn, useR1C1);
+                                operands.Push(operand.ToString());
+                                operand.Remove(0, operand.Length);
                                 break;
                             }
-                            expression13 = expression14;
+                            current = left;
                         }
                         sb.Append("OR(");
-                        while (stack.Count != 1)
+                        while (operands.Count != 1)
                         {
-                            sb.Append(stack.Pop());
+                            sb.Append(operands.Pop());
                             sb.Append(",");
                         }
-                        sb.Append(stack.Pop());
+                        sb.Append(operands.Pop());
                         sb.Append(")");
                     }
                     else
                     {
-                        Unparse(expression12.Arg0, sb, baseRow, baseColumn, useR1C1);
-                        sb.Append(expression12.Operator.Name);
-                        Unparse(expression12.Arg1, sb, baseRow, baseColumn, useR1C1);
+                        Unparse(binary.Arg0, sb, baseRow, baseColumn, useR1C1);
+                        sb.Append(binary.Operator.Name);
+                        Unparse(binary.Arg1, sb, baseRow, baseColumn, useR1C1);
                     }
                 }
                 else if (expr is FunctionExpression)
                 {
-                    FunctionExpression expression15 = (FunctionExpression) expr;
-                    sb.Append(expression15.FunctionName);
+                    FunctionExpression function = (FunctionExpression) expr;
+                    sb.Append(function.FunctionName);
                     sb.Append("(");
-                    for (int k = 0; k < expression15.ArgCount; k++)
+                    for (int k = 0; k < function.ArgCount; k++)
                     {
                         if (k != 0)
                         {
                             sb.Append(",");
                         }
-                        Unparse(expression15.GetArg(k), sb, baseRow, baseColumn, useR1C1);
+                        Unparse(function.GetArg(k), sb, baseRow, baseColumn, useR1C1);
                     }
                     sb.Append(")");
                 }
                 else if (expr is ParenthesesExpression)
                 {
-                    ParenthesesExpression expression16 = (ParenthesesExpression) expr;
+                    ParenthesesExpression parentheses = (ParenthesesExpression) expr;
                     sb.Append("(");
-                    Unparse(expression16.Arg, sb, baseRow, baseColumn, useR1C1);
+                    Unparse(parentheses.Arg, sb, baseRow, baseColumn, useR1C1);
                     sb.Append(")");
                 }
             }
