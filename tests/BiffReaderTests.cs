@@ -201,6 +201,28 @@ public class BiffReaderTests
     }
 
     [Fact]
+    public void ASheetNameStartingWithADigitHasItsQuoteDoubled()
+    {
+        // globals: BOF, BOUNDSHEET "1'st", SUPBOOK of this workbook, EXTERNSHEET, EOF; the sheet: FORMULA with PtgRef3d to its C2
+        MemoryStream stream = new MemoryStream();
+        BinaryWriter w = new BinaryWriter(stream);
+        Record(w, 0x809, 0x600, 5, 0, 0, 0, 0, 0, 0);
+        Record(w, 0x85, 0u, 0, 4, System.Text.Encoding.ASCII.GetBytes("1'st"));
+        Record(w, 0x1AE, 1, 0x401);
+        Record(w, 0x17, 1, 0, 0, 0);
+        Record(w, 0x0A);
+        stream.Position = 24;
+        w.Write((uint) stream.Length);
+        stream.Position = stream.Length;
+        Record(w, 0x809, 0x600, 0x10, 0, 0, 0, 0, 0, 0);
+        Record(w, 0x06, 0, 0, 15, new byte[8], 0, 0u, 7, new byte[] { 0x3A, 0, 0, 1, 0, 2, 0xC0 });
+        Record(w, 0x0A);
+        Recorder rec = new Recorder();
+        Assert.Equal(dm.a, new ez(rec.Reader, new MemoryStream(stream.ToArray())).a(ExcelOpenFlags.NoFlagsSet));
+        Assert.True(rec.Has("ExcelSetCellFormula(0, 0, 0, '1''st'!C2)"), string.Join("\n", rec.Calls));
+    }
+
+    [Fact]
     public void ReadsOneSheetOrTheSheetNamesOnly()
     {
         Recorder rec = new Recorder();

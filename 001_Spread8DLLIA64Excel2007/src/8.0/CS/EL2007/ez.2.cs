@@ -106,7 +106,7 @@ namespace FarPoint.Excel
         {
             if (name.Length == 0 || char.IsDigit(name[0]))
             {
-                return "'" + name + "'";
+                return "'" + name.Replace("'", "''") + "'";
             }
             foreach (char c in name)
             {
