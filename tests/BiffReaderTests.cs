@@ -223,6 +223,31 @@ public class BiffReaderTests
     }
 
     [Fact]
+    public void ASharedFormulasThreeDReferenceIsRelativeToEachCell()
+    {
+        // globals: BOF, BOUNDSHEET "S", SUPBOOK of this workbook, EXTERNSHEET, EOF
+        MemoryStream stream = new MemoryStream();
+        BinaryWriter w = new BinaryWriter(stream);
+        Record(w, 0x809, 0x600, 5, 0, 0, 0, 0, 0, 0);
+        Record(w, 0x85, 0u, 0, 1, new byte[] { (byte) 'S' });
+        Record(w, 0x1AE, 1, 0x401);
+        Record(w, 0x17, 1, 0, 0, 0);
+        Record(w, 0x0A);
+        stream.Position = 24;
+        w.Write((uint) stream.Length);
+        stream.Position = stream.Length;
+        // the sheet: A1 and A2 are PtgExp to A1, whose SHRFMLA (A1:A2) holds a PtgRef3d with row and column offsets 0
+        Record(w, 0x809, 0x600, 0x10, 0, 0, 0, 0, 0, 0);
+        Record(w, 0x06, 0, 0, 15, new byte[8], 8, 0u, 5, new byte[] { 0x01, 0, 0, 0, 0 });
+        Record(w, 0x4BC, 0, 1, 0, 0x200, 7, new byte[] { 0x3A, 0, 0, 0, 0, 0, 0xC0 });
+        Record(w, 0x06, 1, 0, 15, new byte[8], 8, 0u, 5, new byte[] { 0x01, 0, 0, 0, 0 });
+        Record(w, 0x0A);
+        Recorder rec = new Recorder();
+        Assert.Equal(dm.a, new ez(rec.Reader, new MemoryStream(stream.ToArray())).a(ExcelOpenFlags.NoFlagsSet));
+        Assert.True(rec.Has("ExcelSetCellFormula(0, 0, 0, S!A1)") && rec.Has("ExcelSetCellFormula(0, 1, 0, S!A2)"), string.Join("\n", rec.Calls));
+    }
+
+    [Fact]
     public void ReadsOneSheetOrTheSheetNamesOnly()
     {
         Recorder rec = new Recorder();

@@ -79,7 +79,7 @@ namespace FarPoint.Excel
 
         /// <summary>
         /// A cell reference: row and col with the relative flags of col (bit 14 column, bit 15 row). In a shared
-        /// formula (PtgRefN / PtgAreaN) a relative row is a signed offset and a relative column a signed 8-bit offset.
+        /// formula (PtgRefN / PtgAreaN, PtgRef3d / PtgArea3d) a relative row is a signed offset and a relative column a signed 8-bit offset.
         /// </summary>
         private static string Ref(int row, int col, bool offsets, int baseRow, int baseCol)
         {
@@ -216,7 +216,7 @@ namespace FarPoint.Excel
                     IPtgStructure token = PtgSerializer.ReadToken(r, false);
                     if (token != null)
                     {
-                        string text = Token(token, row, col);
+                        string text = Token(token, row, col, offsets);
                         if (text == null)
                         {
                             return null;
@@ -346,7 +346,7 @@ namespace FarPoint.Excel
         }
 
         /// <summary>The text of a token that PtgSerializer reads into its class.</summary>
-        private string Token(IPtgStructure token, int row, int col)
+        private string Token(IPtgStructure token, int row, int col, bool offsets)
         {
             if (token is PtgRef)
             {
@@ -361,12 +361,12 @@ namespace FarPoint.Excel
             if (token is PtgRef3d)
             {
                 PtgRef3d t = (PtgRef3d) token;
-                return Sheets(t.ixti) == null ? null : Sheets(t.ixti) + Ref(t.row, t.col, false, row, col);
+                return Sheets(t.ixti) == null ? null : Sheets(t.ixti) + Ref(t.row, t.col, offsets, row, col);
             }
             if (token is PtgArea3d)
             {
                 PtgArea3d t = (PtgArea3d) token;
-                return Sheets(t.ixti) == null ? null : Sheets(t.ixti) + Area(t.rowFirst, t.rowLast, t.colFirst, t.colLast, false, row, col);
+                return Sheets(t.ixti) == null ? null : Sheets(t.ixti) + Area(t.rowFirst, t.rowLast, t.colFirst, t.colLast, offsets, row, col);
             }
             if (token is PtgRefErr3d)
             {

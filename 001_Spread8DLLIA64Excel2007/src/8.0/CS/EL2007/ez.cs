@@ -641,7 +641,7 @@ namespace FarPoint.Excel
                 reader.ExcelBof(index);
             }
             Dictionary<int, string> notes = new Dictionary<int, string>();
-            Dictionary<long, byte[]> shared = new Dictionary<long, byte[]>();
+            Dictionary<long, Rec> shared = new Dictionary<long, Rec>();
             bool frozen = false;
             int objId = -1;
             int depth = 0;
@@ -941,7 +941,7 @@ namespace FarPoint.Excel
             return reader3 != null ? reader3.GetErrorValue(code) : ErrorText(code);
         }
 
-        private void ReadFormula(short index, int i, byte[] data, Dictionary<long, byte[]> shared, bool dataOnly)
+        private void ReadFormula(short index, int i, byte[] data, Dictionary<long, Rec> shared, bool dataOnly)
         {
             int row = data[0] | (data[1] << 8), col = data[2] | (data[3] << 8), ixf = data[4] | (data[5] << 8);
             object value;
@@ -989,7 +989,7 @@ namespace FarPoint.Excel
                     int at = records[i + 1].Type == SHRFMLA ? 8 : 12;
                     byte[] copy = new byte[body.Length - at];
                     Array.Copy(body, at, copy, 0, copy.Length);
-                    shared[key] = copy;
+                    shared[key] = new Rec { Type = records[i + 1].Type, Data = copy };
                     int cceShared = copy[0] | (copy[1] << 8);
                     byte[] rgce = new byte[cceShared], rgcb = new byte[copy.Length - 2 - cceShared];
                     Array.Copy(copy, 2, rgce, 0, rgce.Length);
@@ -1004,12 +1004,13 @@ namespace FarPoint.Excel
                         reader.ExcelSetArrayFormula(index, rowFirst, rowLast, body[4], body[5], rgce, rgcb);
                     }
                 }
-                byte[] tokens;
+                Rec tokens;
                 if (!shared.TryGetValue(key, out tokens))
                 {
                     return;
                 }
-                formula = Formula(tokens, 2, tokens[0] | (tokens[1] << 8), row, col, true);
+                // a shared formula's references are relative to the cell (RgceLocRel), an array formula's are not
+                formula = Formula(tokens.Data, 2, tokens.Data[0] | (tokens.Data[1] << 8), row, col, tokens.Type == SHRFMLA);
             }
             else
             {
