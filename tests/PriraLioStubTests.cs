@@ -224,6 +224,8 @@ public class PriraLioStubTests : IDisposable
             from.Load();
             // the adapter has no formula tokens for the BIFF writer: formulas go as their values
             Assert.True(new ExcelFileHandler(from).Save(xls, ExcelSaveFlags.NoFormulas));
+            // a stream that can't be written: Save says so
+            Assert.False(new ExcelFileHandler(from).Save(new MemoryStream(new byte[0], false), ExcelSaveFlags.NoFormulas));
             // row heights in twips (the default one too: DEFAULTROWHEIGHT), COLINFO the widths (not rows for columns), a column break
             var records = SheetRecords(xls);
             Func<int, int> height = row => records.Where(r => r.Item1 == 0x208 && BitConverter.ToUInt16(r.Item2, 0) == row).Select(r => (int) BitConverter.ToUInt16(r.Item2, 6)).Single();

@@ -301,10 +301,9 @@ public class ExcelFileHandler
 
     public bool Save(Stream stream)
     {
-      bool flag = true;
       long num = this.SaveBiff(stream, ExcelSaveFlags.NoFlagsSet);
       this.biffWriter.Finish();
-      return flag;
+      return num == 0L;
     }
 
     public bool Save(Stream stream, ExcelSaveFlags saveFlags)
@@ -340,7 +339,7 @@ public class ExcelFileHandler
             outputStream.WriteTo(output);
         }
       }
-      return flag;
+      return flag && num == 0L;
     }
 
     [FileIOPermission(SecurityAction.LinkDemand)]
@@ -672,7 +671,7 @@ public class ExcelFileHandler
       kVar.a(bm.t, (Stream) memoryStream);
       try
       {
-        kVar.b(stream);
+        flag = kVar.b(stream);
       }
       catch
       {
@@ -742,8 +741,10 @@ public class ExcelFileHandler
         try
         {
           FileStream fileStream = File.Create(fileName);
-          kVar.b((Stream) fileStream);
+          bool written = kVar.b((Stream) fileStream);
           fileStream.Close();
+          if (!written)
+            return 1L;
         }
         catch
         {
