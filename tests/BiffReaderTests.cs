@@ -95,8 +95,8 @@ public class BiffReaderTests
     {
         Recorder rec = new Recorder();
         ez reader = new ez(rec.Reader, Workbook("reader.xls"));
-        Assert.True(reader.al());
-        Assert.Equal(dm.a, reader.a(ExcelOpenFlags.NoFlagsSet));
+        Assert.True(reader.IsBiff8Stream());
+        Assert.Equal(BiffReadResult.Done, reader.Read(ExcelOpenFlags.NoFlagsSet));
 
         Assert.True(rec.Has("ExcelAddSheet(Sheet1, 0)") && rec.Has("ExcelAddSheet(Sheet2, 0)"));
         Assert.True(rec.Has("ExcelSetCellValue(0, 0, 0, 1.5)"));          // RK / NUMBER
@@ -128,9 +128,9 @@ public class BiffReaderTests
         format = rec.Calls.First(c => c.StartsWith("ExcelSetCellFormat(0, 1, 0, "));
         Assert.True(rec.Xfs[int.Parse(format.Split(',')[3])].Font.Bold);
         // the record cache for a save with DocumentCaching: a block per sheet, the records in the writer's classes
-        Assert.Equal(2, reader.az().GetBlocks().Count);
-        Assert.Contains(reader.az().GetRecords(), r => r is Lbl && ((Lbl) r).Name.Text == "MyName");
-        Assert.Contains(reader.az().GetBlocks()[0].GetRecords(), r => r is OBJ);
+        Assert.Equal(2, reader.GetRecordCache().GetBlocks().Count);
+        Assert.Contains(reader.GetRecordCache().GetRecords(), r => r is Lbl && ((Lbl) r).Name.Text == "MyName");
+        Assert.Contains(reader.GetRecordCache().GetBlocks()[0].GetRecords(), r => r is OBJ);
     }
 
     static void Record(BinaryWriter w, int type, params object[] fields)
@@ -168,7 +168,7 @@ public class BiffReaderTests
         Record(w, 0x27E, 4, 0, 15, (123u << 2) | 3);
         Record(w, 0x0A);
         Recorder rec = new Recorder();
-        Assert.Equal(dm.a, new ez(rec.Reader, new MemoryStream(stream.ToArray())).a(ExcelOpenFlags.NoFlagsSet));
+        Assert.Equal(BiffReadResult.Done, new ez(rec.Reader, new MemoryStream(stream.ToArray())).Read(ExcelOpenFlags.NoFlagsSet));
         Assert.True(rec.Has("ExcelAddSheet(Sheet 1, 0)"));
         Assert.True(rec.Has("ExcelSetPane(0, 1, 2, 2, 1, 0, True)") && rec.Has("ExcelSetTopLeft(0, 2, 1)"));
         Assert.True(rec.Has("ExcelSetDisplayElements(0, False, False, True, True, False)"));
@@ -196,7 +196,7 @@ public class BiffReaderTests
         Record(w, 0x06, 0, 0, 15, new byte[8], 0, 0u, 7, new byte[] { 0x3A, 0, 0, 1, 0, 2, 0xC0 });
         Record(w, 0x0A);
         Recorder rec = new Recorder();
-        Assert.Equal(dm.a, new ez(rec.Reader, new MemoryStream(stream.ToArray())).a(ExcelOpenFlags.NoFlagsSet));
+        Assert.Equal(BiffReadResult.Done, new ez(rec.Reader, new MemoryStream(stream.ToArray())).Read(ExcelOpenFlags.NoFlagsSet));
         Assert.True(rec.Has("ExcelSetCellFormula(0, 0, 0, '\\dir\\[b.xls]S'!C2)"), string.Join("\n", rec.Calls));
     }
 
@@ -218,7 +218,7 @@ public class BiffReaderTests
         Record(w, 0x06, 0, 0, 15, new byte[8], 0, 0u, 7, new byte[] { 0x3A, 0, 0, 1, 0, 2, 0xC0 });
         Record(w, 0x0A);
         Recorder rec = new Recorder();
-        Assert.Equal(dm.a, new ez(rec.Reader, new MemoryStream(stream.ToArray())).a(ExcelOpenFlags.NoFlagsSet));
+        Assert.Equal(BiffReadResult.Done, new ez(rec.Reader, new MemoryStream(stream.ToArray())).Read(ExcelOpenFlags.NoFlagsSet));
         Assert.True(rec.Has("ExcelSetCellFormula(0, 0, 0, '1''st'!C2)"), string.Join("\n", rec.Calls));
     }
 
@@ -243,7 +243,7 @@ public class BiffReaderTests
         Record(w, 0x06, 1, 0, 15, new byte[8], 8, 0u, 5, new byte[] { 0x01, 0, 0, 0, 0 });
         Record(w, 0x0A);
         Recorder rec = new Recorder();
-        Assert.Equal(dm.a, new ez(rec.Reader, new MemoryStream(stream.ToArray())).a(ExcelOpenFlags.NoFlagsSet));
+        Assert.Equal(BiffReadResult.Done, new ez(rec.Reader, new MemoryStream(stream.ToArray())).Read(ExcelOpenFlags.NoFlagsSet));
         Assert.True(rec.Has("ExcelSetCellFormula(0, 0, 0, S!A1)") && rec.Has("ExcelSetCellFormula(0, 1, 0, S!A2)"), string.Join("\n", rec.Calls));
     }
 
@@ -251,14 +251,14 @@ public class BiffReaderTests
     public void ReadsOneSheetOrTheSheetNamesOnly()
     {
         Recorder rec = new Recorder();
-        Assert.Equal(dm.a, new ez(rec.Reader, Workbook("reader.xls")).a(1, ExcelOpenFlags.NoFlagsSet));
+        Assert.Equal(BiffReadResult.Done, new ez(rec.Reader, Workbook("reader.xls")).Read(1, ExcelOpenFlags.NoFlagsSet));
         Assert.Equal(new[] { "ExcelAddSheet(Sheet2, 0)" }, rec.Calls.Where(c => c.StartsWith("ExcelAddSheet")));
         Assert.True(rec.Has("ExcelSetCellValue(0, 0, 0, 2)"));
         Assert.DoesNotContain(rec.Calls, c => c.Contains("hello"));
 
         rec = new Recorder();
         ArrayList names = new ArrayList();
-        Assert.Equal(dm.a, new ez(rec.Reader, Workbook("reader.xls")).a(names));
+        Assert.Equal(BiffReadResult.Done, new ez(rec.Reader, Workbook("reader.xls")).ReadSheetNames(names));
         Assert.Equal(new[] { "Sheet1", "Sheet2" }, names.Cast<string>());
         Assert.DoesNotContain(rec.Calls, c => c.StartsWith("ExcelSetCell") || c.StartsWith("ExcelAddSheet"));
     }
@@ -267,7 +267,7 @@ public class BiffReaderTests
     public void EncryptedStreamNeedsItsPasswordAndOtherStreamsAreNoBiff()
     {
         // not decrypted (no password): FILEPASS stops the reader
-        Assert.Equal(dm.e, new ez(new Recorder().Reader, Workbook("rc4_pw.xls")).a(ExcelOpenFlags.NoFlagsSet));
+        Assert.Equal(BiffReadResult.PasswordNeeded, new ez(new Recorder().Reader, Workbook("rc4_pw.xls")).Read(ExcelOpenFlags.NoFlagsSet));
 
         Stream encrypted = Workbook("rc4_pw.xls");
         Standard97 rc4 = new Standard97(null);
@@ -277,19 +277,19 @@ public class BiffReaderTests
         Stream plain = rc4.Copy2PrintPassword(encrypted, rc4.DecryptWithoutPassword("pw", encrypted));
         Recorder rec = new Recorder();
         ez reader = new ez(rec.Reader, plain);
-        reader.b("pw");
-        Assert.Equal(dm.a, reader.a(ExcelOpenFlags.NoFlagsSet));
+        reader.SetPassword("pw");
+        Assert.Equal(BiffReadResult.Done, reader.Read(ExcelOpenFlags.NoFlagsSet));
         Assert.True(rec.Has("ExcelSetFilePass()"));
         Assert.Contains(rec.Calls, c => c.Contains("secret"));
         reader = new ez(rec.Reader, plain);
-        reader.b("wrong");
-        Assert.Equal(dm.f, reader.a(ExcelOpenFlags.NoFlagsSet));
+        reader.SetPassword("wrong");
+        Assert.Equal(BiffReadResult.WrongPassword, reader.Read(ExcelOpenFlags.NoFlagsSet));
 
-        // not BIFF, or cut inside a record: al() fails (ExcelFileHandler then throws BiffStreamError)
-        Assert.False(new ez(rec.Reader, new MemoryStream(new byte[] { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10 })).al());
+        // not BIFF, or cut inside a record: IsBiff8Stream() fails (ExcelFileHandler then throws BiffStreamError)
+        Assert.False(new ez(rec.Reader, new MemoryStream(new byte[] { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10 })).IsBiff8Stream());
         byte[] truncated = new byte[100];
         Workbook("reader.xls").Read(truncated, 0, 100);
-        Assert.False(new ez(rec.Reader, new MemoryStream(truncated)).al());
-        Assert.Throws<ExcelException>(() => new ez(rec.Reader, new MemoryStream(truncated)).a(ExcelOpenFlags.NoFlagsSet));
+        Assert.False(new ez(rec.Reader, new MemoryStream(truncated)).IsBiff8Stream());
+        Assert.Throws<ExcelException>(() => new ez(rec.Reader, new MemoryStream(truncated)).Read(ExcelOpenFlags.NoFlagsSet));
     }
 }

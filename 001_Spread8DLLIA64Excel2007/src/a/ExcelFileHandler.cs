@@ -500,7 +500,7 @@ public class ExcelFileHandler
         this.openingWorkbookType = ExcelWorkbookType.BIFF;
         new g1();
         ez reader = (ez) null;
-        dm status = dm.a;
+        BiffReadResult status = BiffReadResult.Done;
         bool ownsStream = false;
         this.compoundFile = new k(this.biffReader as ISupportedProduct);
         if (fileName != null && fileName.Length > 0)
@@ -536,7 +536,7 @@ public class ExcelFileHandler
         if (!hasWorkbook && !hasBook)
           return 1L;
         Stream workbookStream = this.compoundFile.f(hasWorkbook ? bm.t : bm.ad);
-        if (status == dm.a)
+        if (status == BiffReadResult.Done)
           this.CheckBiffVersion(workbookStream);
         if (!checkOnly)
         {
@@ -551,32 +551,32 @@ public class ExcelFileHandler
             if (decryptor.Check())
               decryptedStream = decryptor.DecryptWithoutPassword(password, workbookStream);
             else
-              status = dm.f;
+              status = BiffReadResult.WrongPassword;
             if (decryptedStream != null && decryptedStream.Length == workbookStream.Length)
               workbookStream = decryptor.Copy2PrintPassword(workbookStream, decryptedStream);
           }
-          if (status == dm.a)
+          if (status == BiffReadResult.Done)
           {
             reader = new ez(this.biffReader, workbookStream);
-            reader.b(password);
-            if (!reader.al())
+            reader.SetPassword(password);
+            if (!reader.IsBiff8Stream())
               throw new ExcelException(this.GetResourceString("errBiffStreamError") + fileName, ExcelExceptionCode.BiffStreamError);
             if (sheetNames == null)
             {
-              status = sheetIndex == -1 ? reader.a(openFlags) : reader.a(sheetIndex, openFlags);
+              status = sheetIndex == -1 ? reader.Read(openFlags) : reader.Read(sheetIndex, openFlags);
             }
             else
-              status = reader.a(sheetNames);
-            if (status == dm.e && string.IsNullOrEmpty(password))
-              status = dm.f;
-            this.biffCache = reader.az();
+              status = reader.ReadSheetNames(sheetNames);
+            if (status == BiffReadResult.PasswordNeeded && string.IsNullOrEmpty(password))
+              status = BiffReadResult.WrongPassword;
+            this.biffCache = reader.GetRecordCache();
           }
         }
-        if (status == dm.f)
+        if (status == BiffReadResult.WrongPassword)
           throw new ExcelException(this.GetResourceString("errExcelIncorrectPassword"), ExcelExceptionCode.IncorrectPassword);
-        if (status == dm.e)
+        if (status == BiffReadResult.PasswordNeeded)
           throw new ExcelException(this.GetResourceString("errExcelPasswordProtectedFile"));
-        return status != dm.a ? 1L : 0L;
+        return status != BiffReadResult.Done ? 1L : 0L;
       }
       finally
       {

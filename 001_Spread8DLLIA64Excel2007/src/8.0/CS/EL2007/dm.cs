@@ -1,14 +1,14 @@
 namespace FarPoint.Excel
 {
     /// <summary>
-    /// The result of reading a BIFF8 Workbook stream (ez): a = read, b = no such sheet, e = the stream is
-    /// encrypted (FILEPASS) and no password was given, f = the password is wrong.
+    /// The result of reading a BIFF8 Workbook stream (ez): Done = read, NoSuchSheet = no such sheet, PasswordNeeded = the
+    /// stream is encrypted (FILEPASS) and no password was given, WrongPassword = the password is wrong.
     /// </summary>
-    internal enum dm
+    internal enum BiffReadResult
     {
-        a = 0,
-        b = 1,
-        e = 4,
-        f = 5
+        Done = 0,
+        NoSuchSheet = 1,
+        PasswordNeeded = 4,
+        WrongPassword = 5
     }
 }

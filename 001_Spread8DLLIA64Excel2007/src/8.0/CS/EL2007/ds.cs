@@ -10,7 +10,7 @@ namespace FarPoint.Excel
         
         public XFRecordFormat(ez source, short xfIndex, System.Collections.Hashtable formats, byte[,] palette)
         {
-            System.IO.BinaryReader reader = source.dzc;
+            System.IO.BinaryReader reader = source.streamReader;
             int[] borderStyles = new int[5];
             System.Drawing.Color[] borderColors = new System.Drawing.Color[5];
             short fontIndex = reader.ReadInt16();
@@ -141,21 +141,21 @@ namespace FarPoint.Excel
             }
             if (IsFontSet || xfIndex == 15 || fontIndex != 0)
             {
-                if (source.eak.Count > ((fontIndex > 4) ? (fontIndex - 1) : fontIndex))
+                if (source.fonts.Count > ((fontIndex > 4) ? (fontIndex - 1) : fontIndex))
                 {
-                    Font = (System.Drawing.Font)source.eak[((fontIndex > 4) ? (fontIndex - 1) : fontIndex)];
+                    Font = (System.Drawing.Font)source.fonts[((fontIndex > 4) ? (fontIndex - 1) : fontIndex)];
                 }
                 else
                 {
-                    Font = (System.Drawing.Font)source.eak[0];
+                    Font = (System.Drawing.Font)source.fonts[0];
                 }
-                if (source.eak.Count > ((fontIndex > 4) ? (fontIndex - 1) : fontIndex))
+                if (source.fonts.Count > ((fontIndex > 4) ? (fontIndex - 1) : fontIndex))
                 {
-                    ForeColor = gd.a((short)source.eal[((fontIndex > 4) ? (fontIndex - 1) : fontIndex)], 255, palette);
+                    ForeColor = gd.a((short)source.fontColors[((fontIndex > 4) ? (fontIndex - 1) : fontIndex)], 255, palette);
                 }
                 else
                 {
-                    ForeColor = gd.a((short)source.eal[0], 255, palette);
+                    ForeColor = gd.a((short)source.fontColors[0], 255, palette);
                 }
             }
         }

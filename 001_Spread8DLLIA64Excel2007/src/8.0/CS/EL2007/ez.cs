@@ -23,11 +23,11 @@ namespace FarPoint.Excel
         private const BiffRec BOOKBOOL = (BiffRec) 0x00DA;
 
         /// <summary>The reader over the Workbook stream; XFRecordFormat reads an XF body through it.</summary>
-        internal BinaryReader dzc;
+        internal BinaryReader streamReader;
         /// <summary>The FONT records as fonts, in order (MS-XLS skips index 4).</summary>
-        internal ArrayList eak = new ArrayList();
+        internal ArrayList fonts = new ArrayList();
         /// <summary>The colour index (icv) of each FONT record.</summary>
-        internal ArrayList eal = new ArrayList();
+        internal ArrayList fontColors = new ArrayList();
 
         private readonly IExcelBiffRead reader;
         private readonly Stream stream;
@@ -72,17 +72,17 @@ namespace FarPoint.Excel
         {
             this.reader = reader;
             this.stream = stream;
-            this.dzc = new BinaryReader(stream);
+            this.streamReader = new BinaryReader(stream);
         }
 
         /// <summary>Sets the password the stream was decrypted with.</summary>
-        internal void b(string password)
+        internal void SetPassword(string password)
         {
             this.password = password;
         }
 
         /// <summary>True when the stream starts with a BIFF8 BOF record and its records end where it ends.</summary>
-        internal bool al()
+        internal bool IsBiff8Stream()
         {
             records = new List<Rec>();
             stream.Seek(0L, SeekOrigin.Begin);
@@ -91,9 +91,9 @@ namespace FarPoint.Excel
             {
                 Rec rec = new Rec();
                 rec.Position = stream.Position;
-                header.a(dzc);
+                header.a(streamReader);
                 rec.Type = header.dyb;
-                rec.Data = dzc.ReadBytes((ushort) header.b);
+                rec.Data = streamReader.ReadBytes((ushort) header.b);
                 if (rec.Data.Length < (ushort) header.b)
                 {
                     records = null;
@@ -112,39 +112,39 @@ namespace FarPoint.Excel
         }
 
         /// <summary>Reads all worksheets.</summary>
-        internal dm a(ExcelOpenFlags flags)
+        internal BiffReadResult Read(ExcelOpenFlags flags)
         {
-            return this.a(-1, flags, null);
+            return this.Read(-1, flags, null);
         }
 
         /// <summary>Reads one worksheet (its index among the worksheets).</summary>
-        internal dm a(int sheet, ExcelOpenFlags flags)
+        internal BiffReadResult Read(int sheet, ExcelOpenFlags flags)
         {
-            return this.a(sheet, flags, null);
+            return this.Read(sheet, flags, null);
         }
 
         /// <summary>Reads the names of the worksheets only.</summary>
-        internal dm a(ArrayList sheetNames)
+        internal BiffReadResult ReadSheetNames(ArrayList sheetNames)
         {
-            return this.a(-1, ExcelOpenFlags.NoFlagsSet, sheetNames);
+            return this.Read(-1, ExcelOpenFlags.NoFlagsSet, sheetNames);
         }
 
         /// <summary>The records read, kept for a save with DocumentCaching.</summary>
-        internal SubstreamContainer az()
+        internal SubstreamContainer GetRecordCache()
         {
             return cache;
         }
 
-        private dm a(int only, ExcelOpenFlags flags, ArrayList sheetNames)
+        private BiffReadResult Read(int only, ExcelOpenFlags flags, ArrayList sheetNames)
         {
-            if (records == null && !al())
+            if (records == null && !IsBiff8Stream())
             {
                 throw new ExcelException("Not a BIFF8 stream", ExcelExceptionCode.BiffStreamError);
             }
             bool data = (flags & ExcelOpenFlags.DocumentCachingOnly) == 0;
             bool dataOnly = (flags & ExcelOpenFlags.DataOnly) != 0;
-            dm status = ReadGlobals(data && sheetNames == null, dataOnly);
-            if (status != dm.a)
+            BiffReadResult status = ReadGlobals(data && sheetNames == null, dataOnly);
+            if (status != BiffReadResult.Done)
             {
                 return status;
             }
@@ -155,11 +155,11 @@ namespace FarPoint.Excel
                 {
                     sheetNames.Add(s.Name);
                 }
-                return dm.a;
+                return BiffReadResult.Done;
             }
             if (only >= worksheets.Count)
             {
-                return dm.b;
+                return BiffReadResult.NoSuchSheet;
             }
             List<Sheet> read = new List<Sheet>();
             for (int i = 0; i < worksheets.Count; i++)
@@ -190,7 +190,7 @@ namespace FarPoint.Excel
             {
                 ReadSheet(s, data && s.Index >= 0, dataOnly);
             }
-            return dm.a;
+            return BiffReadResult.Done;
         }
 
         /// <summary>The index among the sheets read of a sheet of the BOUNDSHEET list; 0 for a sheet not read.</summary>
@@ -204,7 +204,7 @@ namespace FarPoint.Excel
             return new BinaryReader(new MemoryStream(data));
         }
 
-        private dm ReadGlobals(bool data, bool dataOnly)
+        private BiffReadResult ReadGlobals(bool data, bool dataOnly)
         {
             Rec pal = records.Find(r => r.Type == BiffRec.PALETTE);
             if (pal != null)
@@ -230,11 +230,11 @@ namespace FarPoint.Excel
                 switch (rec.Type)
                 {
                     case BiffRec.EOF:
-                        return dm.a;
+                        return BiffReadResult.Done;
                     case BiffRec.FILEPASS:
                         if (string.IsNullOrEmpty(password))
                         {
-                            return dm.e;
+                            return BiffReadResult.PasswordNeeded;
                         }
                         long position = stream.Position;
                         Standard97 decryptor = new Standard97(reader as ISupportedProduct);
@@ -243,7 +243,7 @@ namespace FarPoint.Excel
                         stream.Position = position;
                         if (!decryptor.Check())
                         {
-                            return dm.f;
+                            return BiffReadResult.WrongPassword;
                         }
                         if (data)
                         {
@@ -278,7 +278,7 @@ namespace FarPoint.Excel
                     case BiffRec.XF:
                         if (data && !dataOnly)
                         {
-                            dzc.BaseStream.Position = rec.Position + 4;
+                            streamReader.BaseStream.Position = rec.Position + 4;
                             reader.ExcelSetXF(new XFRecordFormat(this, xfIndex, formats, palette));
                         }
                         xfIndex++;
@@ -349,7 +349,7 @@ namespace FarPoint.Excel
                         break;
                 }
             }
-            return dm.a;
+            return BiffReadResult.Done;
         }
 
         private void ReadFont(BinaryReader r)
@@ -379,8 +379,8 @@ namespace FarPoint.Excel
             {
                 style |= FontStyle.Underline;
             }
-            eak.Add(new Font(name, size > 0 ? size : 10f, style, GraphicsUnit.Point));
-            eal.Add(icv);
+            fonts.Add(new Font(name, size > 0 ? size : 10f, style, GraphicsUnit.Point));
+            fontColors.Add(icv);
         }
 
         /// <summary>ShortXLUnicodeString: cch (1 byte), fHighByte, characters.</summary>
