@@ -248,6 +248,26 @@ public class BiffReaderTests
     }
 
     [Fact]
+    public void AWindowWiderThan32767TwipsKeepsItsWidth()
+    {
+        // globals: BOF, WINDOW1 (40000 x 20000 twips: a maximized window on a wide screen), BOUNDSHEET, EOF; an empty sheet
+        MemoryStream stream = new MemoryStream();
+        BinaryWriter w = new BinaryWriter(stream);
+        Record(w, 0x809, 0x600, 5, 0, 0, 0, 0, 0, 0);
+        Record(w, 0x3D, 0, 0, BitConverter.GetBytes((ushort) 40000), 20000, 0x38, 0, 0, 1, 600);
+        Record(w, 0x85, 0u, 0, 1, new byte[] { (byte) 'S' });
+        Record(w, 0x0A);
+        stream.Position = 46;
+        w.Write((uint) stream.Length);
+        stream.Position = stream.Length;
+        Record(w, 0x809, 0x600, 0x10, 0, 0, 0, 0, 0, 0);
+        Record(w, 0x0A);
+        Recorder rec = new Recorder();
+        Assert.Equal(BiffReadResult.Done, new ez(rec.Reader, new MemoryStream(stream.ToArray())).Read(ExcelOpenFlags.NoFlagsSet));
+        Assert.True(rec.Has("ExcelSetWindow({X=0,Y=0,Width=40000,Height=20000}, False, False)"), string.Join("\n", rec.Calls));
+    }
+
+    [Fact]
     public void ReadsOneSheetOrTheSheetNamesOnly()
     {
         Recorder rec = new Recorder();

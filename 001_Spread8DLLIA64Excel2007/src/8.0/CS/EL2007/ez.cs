@@ -259,7 +259,7 @@ namespace FarPoint.Excel
                     case BiffRec.WINDOW1:
                         if (data)
                         {
-                            Rectangle rect = new Rectangle(r.ReadInt16(), r.ReadInt16(), r.ReadInt16(), r.ReadInt16());
+                            Rectangle rect = new Rectangle(r.ReadInt16(), r.ReadInt16(), r.ReadUInt16(), r.ReadUInt16());
                             int grbit = r.ReadUInt16();
                             reader.ExcelSetWindow(rect, (grbit & 1) != 0, (grbit & 2) != 0);
                             reader.ExcelSetScroll((grbit & 8) != 0, (grbit & 0x10) != 0);
