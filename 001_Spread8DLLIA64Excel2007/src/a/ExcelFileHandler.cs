@@ -292,8 +292,6 @@ public class ExcelFileHandler
           warningList.AddWarning(ex.Message, ExcelWarningCode.CannotOpen);
         this.FinishReading();
         this.ClearBiffCache();
-        if (ex.Message == "PasswordProtected")
-          throw ex;
         throw ex;
       }
       return flag1;
@@ -498,7 +496,6 @@ public class ExcelFileHandler
       try
       {
         this.openingWorkbookType = ExcelWorkbookType.BIFF;
-        new g1();
         ez reader = (ez) null;
         BiffReadResult status = BiffReadResult.Done;
         bool ownsStream = false;
@@ -789,16 +786,10 @@ public class ExcelFileHandler
       {
         if (FarPoint.Excel.ParallelHelper.semaphore == null)
         {
-          object obj;
-          System.Threading.Monitor.Enter(obj = FarPoint.Excel.ParallelHelper.syncRoot);
-          try
+          lock (FarPoint.Excel.ParallelHelper.syncRoot)
           {
             if (FarPoint.Excel.ParallelHelper.semaphore == null)
               FarPoint.Excel.ParallelHelper.semaphore = new Semaphore(FarPoint.Excel.ParallelHelper.ProcessorCount, int.MaxValue);
-          }
-          finally
-          {
-            System.Threading.Monitor.Exit(obj);
           }
         }
         return FarPoint.Excel.ParallelHelper.semaphore;
