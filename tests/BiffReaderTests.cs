@@ -11,7 +11,7 @@ using FarPoint.Com.Excel;
 using FarPoint.Excel;
 using Xunit;
 
-// ez, the BIFF8 reader, over files LibreOffice wrote (reader.xls is data/reader.fods converted to "MS Excel 97").
+// Biff8Reader (the BIFF8 reader) over files LibreOffice wrote (reader.xls is data/reader.fods converted to "MS Excel 97").
 public class BiffReaderTests
 {
     // An IExcelBiffRead that records each call as "Name(arg, arg, ...)" and answers true.
@@ -94,7 +94,7 @@ public class BiffReaderTests
     public void ReadsAllSheetsCellsFormulasStylesMergesNamesAndNotes()
     {
         Recorder rec = new Recorder();
-        ez reader = new ez(rec.Reader, Workbook("reader.xls"));
+        Biff8Reader reader = new Biff8Reader(rec.Reader, Workbook("reader.xls"));
         Assert.True(reader.IsBiff8Stream());
         Assert.Equal(BiffReadResult.Done, reader.Read(ExcelOpenFlags.NoFlagsSet));
 
@@ -168,7 +168,7 @@ public class BiffReaderTests
         Record(w, 0x27E, 4, 0, 15, (123u << 2) | 3);
         Record(w, 0x0A);
         Recorder rec = new Recorder();
-        Assert.Equal(BiffReadResult.Done, new ez(rec.Reader, new MemoryStream(stream.ToArray())).Read(ExcelOpenFlags.NoFlagsSet));
+        Assert.Equal(BiffReadResult.Done, new Biff8Reader(rec.Reader, new MemoryStream(stream.ToArray())).Read(ExcelOpenFlags.NoFlagsSet));
         Assert.True(rec.Has("ExcelAddSheet(Sheet 1, 0)"));
         Assert.True(rec.Has("ExcelSetPane(0, 1, 2, 2, 1, 0, True)") && rec.Has("ExcelSetTopLeft(0, 2, 1)"));
         Assert.True(rec.Has("ExcelSetDisplayElements(0, False, False, True, True, False)"));
@@ -196,7 +196,7 @@ public class BiffReaderTests
         Record(w, 0x06, 0, 0, 15, new byte[8], 0, 0u, 7, new byte[] { 0x3A, 0, 0, 1, 0, 2, 0xC0 });
         Record(w, 0x0A);
         Recorder rec = new Recorder();
-        Assert.Equal(BiffReadResult.Done, new ez(rec.Reader, new MemoryStream(stream.ToArray())).Read(ExcelOpenFlags.NoFlagsSet));
+        Assert.Equal(BiffReadResult.Done, new Biff8Reader(rec.Reader, new MemoryStream(stream.ToArray())).Read(ExcelOpenFlags.NoFlagsSet));
         Assert.True(rec.Has("ExcelSetCellFormula(0, 0, 0, '\\dir\\[b.xls]S'!C2)"), string.Join("\n", rec.Calls));
     }
 
@@ -218,7 +218,7 @@ public class BiffReaderTests
         Record(w, 0x06, 0, 0, 15, new byte[8], 0, 0u, 7, new byte[] { 0x3A, 0, 0, 1, 0, 2, 0xC0 });
         Record(w, 0x0A);
         Recorder rec = new Recorder();
-        Assert.Equal(BiffReadResult.Done, new ez(rec.Reader, new MemoryStream(stream.ToArray())).Read(ExcelOpenFlags.NoFlagsSet));
+        Assert.Equal(BiffReadResult.Done, new Biff8Reader(rec.Reader, new MemoryStream(stream.ToArray())).Read(ExcelOpenFlags.NoFlagsSet));
         Assert.True(rec.Has("ExcelSetCellFormula(0, 0, 0, '1''st'!C2)"), string.Join("\n", rec.Calls));
     }
 
@@ -243,7 +243,7 @@ public class BiffReaderTests
         Record(w, 0x06, 1, 0, 15, new byte[8], 8, 0u, 5, new byte[] { 0x01, 0, 0, 0, 0 });
         Record(w, 0x0A);
         Recorder rec = new Recorder();
-        Assert.Equal(BiffReadResult.Done, new ez(rec.Reader, new MemoryStream(stream.ToArray())).Read(ExcelOpenFlags.NoFlagsSet));
+        Assert.Equal(BiffReadResult.Done, new Biff8Reader(rec.Reader, new MemoryStream(stream.ToArray())).Read(ExcelOpenFlags.NoFlagsSet));
         Assert.True(rec.Has("ExcelSetCellFormula(0, 0, 0, S!A1)") && rec.Has("ExcelSetCellFormula(0, 1, 0, S!A2)"), string.Join("\n", rec.Calls));
     }
 
@@ -263,7 +263,7 @@ public class BiffReaderTests
         Record(w, 0x809, 0x600, 0x10, 0, 0, 0, 0, 0, 0);
         Record(w, 0x0A);
         Recorder rec = new Recorder();
-        Assert.Equal(BiffReadResult.Done, new ez(rec.Reader, new MemoryStream(stream.ToArray())).Read(ExcelOpenFlags.NoFlagsSet));
+        Assert.Equal(BiffReadResult.Done, new Biff8Reader(rec.Reader, new MemoryStream(stream.ToArray())).Read(ExcelOpenFlags.NoFlagsSet));
         Assert.True(rec.Has("ExcelSetWindow({X=0,Y=0,Width=40000,Height=20000}, False, False)"), string.Join("\n", rec.Calls));
     }
 
@@ -271,14 +271,14 @@ public class BiffReaderTests
     public void ReadsOneSheetOrTheSheetNamesOnly()
     {
         Recorder rec = new Recorder();
-        Assert.Equal(BiffReadResult.Done, new ez(rec.Reader, Workbook("reader.xls")).Read(1, ExcelOpenFlags.NoFlagsSet));
+        Assert.Equal(BiffReadResult.Done, new Biff8Reader(rec.Reader, Workbook("reader.xls")).Read(1, ExcelOpenFlags.NoFlagsSet));
         Assert.Equal(new[] { "ExcelAddSheet(Sheet2, 0)" }, rec.Calls.Where(c => c.StartsWith("ExcelAddSheet")));
         Assert.True(rec.Has("ExcelSetCellValue(0, 0, 0, 2)"));
         Assert.DoesNotContain(rec.Calls, c => c.Contains("hello"));
 
         rec = new Recorder();
         ArrayList names = new ArrayList();
-        Assert.Equal(BiffReadResult.Done, new ez(rec.Reader, Workbook("reader.xls")).ReadSheetNames(names));
+        Assert.Equal(BiffReadResult.Done, new Biff8Reader(rec.Reader, Workbook("reader.xls")).ReadSheetNames(names));
         Assert.Equal(new[] { "Sheet1", "Sheet2" }, names.Cast<string>());
         Assert.DoesNotContain(rec.Calls, c => c.StartsWith("ExcelSetCell") || c.StartsWith("ExcelAddSheet"));
     }
@@ -287,7 +287,7 @@ public class BiffReaderTests
     public void EncryptedStreamNeedsItsPasswordAndOtherStreamsAreNoBiff()
     {
         // not decrypted (no password): FILEPASS stops the reader
-        Assert.Equal(BiffReadResult.PasswordNeeded, new ez(new Recorder().Reader, Workbook("rc4_pw.xls")).Read(ExcelOpenFlags.NoFlagsSet));
+        Assert.Equal(BiffReadResult.PasswordNeeded, new Biff8Reader(new Recorder().Reader, Workbook("rc4_pw.xls")).Read(ExcelOpenFlags.NoFlagsSet));
 
         Stream encrypted = Workbook("rc4_pw.xls");
         Standard97 rc4 = new Standard97(null);
@@ -296,20 +296,20 @@ public class BiffReaderTests
         Assert.True(rc4.Check());
         Stream plain = rc4.Copy2PrintPassword(encrypted, rc4.DecryptWithoutPassword("pw", encrypted));
         Recorder rec = new Recorder();
-        ez reader = new ez(rec.Reader, plain);
+        Biff8Reader reader = new Biff8Reader(rec.Reader, plain);
         reader.SetPassword("pw");
         Assert.Equal(BiffReadResult.Done, reader.Read(ExcelOpenFlags.NoFlagsSet));
         Assert.True(rec.Has("ExcelSetFilePass()"));
         Assert.Contains(rec.Calls, c => c.Contains("secret"));
-        reader = new ez(rec.Reader, plain);
+        reader = new Biff8Reader(rec.Reader, plain);
         reader.SetPassword("wrong");
         Assert.Equal(BiffReadResult.WrongPassword, reader.Read(ExcelOpenFlags.NoFlagsSet));
 
         // not BIFF, or cut inside a record: IsBiff8Stream() fails (ExcelFileHandler then throws BiffStreamError)
-        Assert.False(new ez(rec.Reader, new MemoryStream(new byte[] { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10 })).IsBiff8Stream());
+        Assert.False(new Biff8Reader(rec.Reader, new MemoryStream(new byte[] { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10 })).IsBiff8Stream());
         byte[] truncated = new byte[100];
         Workbook("reader.xls").Read(truncated, 0, 100);
-        Assert.False(new ez(rec.Reader, new MemoryStream(truncated)).IsBiff8Stream());
-        Assert.Throws<ExcelException>(() => new ez(rec.Reader, new MemoryStream(truncated)).Read(ExcelOpenFlags.NoFlagsSet));
+        Assert.False(new Biff8Reader(rec.Reader, new MemoryStream(truncated)).IsBiff8Stream());
+        Assert.Throws<ExcelException>(() => new Biff8Reader(rec.Reader, new MemoryStream(truncated)).Read(ExcelOpenFlags.NoFlagsSet));
     }
 }

@@ -496,7 +496,7 @@ public class ExcelFileHandler
       try
       {
         this.openingWorkbookType = ExcelWorkbookType.BIFF;
-        ez reader = (ez) null;
+        Biff8Reader reader = (Biff8Reader) null;
         BiffReadResult status = BiffReadResult.Done;
         bool ownsStream = false;
         this.compoundFile = new k(this.biffReader as ISupportedProduct);
@@ -554,7 +554,7 @@ public class ExcelFileHandler
           }
           if (status == BiffReadResult.Done)
           {
-            reader = new ez(this.biffReader, workbookStream);
+            reader = new Biff8Reader(this.biffReader, workbookStream);
             reader.SetPassword(password);
             if (!reader.IsBiff8Stream())
               throw new ExcelException(this.GetResourceString("errBiffStreamError") + fileName, ExcelExceptionCode.BiffStreamError);

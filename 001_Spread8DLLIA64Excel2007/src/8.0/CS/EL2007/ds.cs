@@ -8,7 +8,7 @@ namespace FarPoint.Excel
         {
         }
         
-        public XFRecordFormat(ez source, short xfIndex, System.Collections.Hashtable formats, byte[,] palette)
+        public XFRecordFormat(Biff8Reader source, short xfIndex, System.Collections.Hashtable formats, byte[,] palette)
         {
             System.IO.BinaryReader reader = source.streamReader;
             int[] borderStyles = new int[5];

@@ -8,8 +8,8 @@ using FarPoint.CalcEngine;
 
 namespace FarPoint.Excel
 {
-    /// <summary>The rest of ez: BIFF8 formula tokens (Ptg, MS-XLS 2.5.198) back to formula text.</summary>
-    internal partial class ez
+    /// <summary>The rest of Biff8Reader: BIFF8 formula tokens (Ptg, MS-XLS 2.5.198) back to formula text.</summary>
+    internal partial class Biff8Reader
     {
         /// <summary>The built-in functions by their index in the BIFF function table (Ftab, MS-XLS 2.5.198.17).</summary>
         private static readonly string[] iftab = (

@@ -11,7 +11,7 @@ namespace FarPoint.Excel
     /// The BIFF8 reader (MS-XLS): walks the records of a Workbook stream (globals, then each sheet substream) and
     /// hands what they hold to an IExcelBiffRead. Formulas are handed over as text (see ez.2.cs).
     /// </summary>
-    internal partial class ez
+    internal partial class Biff8Reader
     {
         private const BiffRec DATEMODE = (BiffRec) 0x0022;
         private const BiffRec ARRAY = (BiffRec) 0x0221;
@@ -68,7 +68,7 @@ namespace FarPoint.Excel
             public List<string> ExternNames = new List<string>();
         }
 
-        public ez(IExcelBiffRead reader, Stream stream)
+        public Biff8Reader(IExcelBiffRead reader, Stream stream)
         {
             this.reader = reader;
             this.stream = stream;
