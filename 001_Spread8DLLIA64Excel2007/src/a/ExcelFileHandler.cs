@@ -39,9 +39,9 @@ public class ExcelFileHandler
     [FileIOPermission(SecurityAction.LinkDemand)]
     public bool IsExcelFile(string fileName, ref bool isBIFF)
     {
-      long num = this.OpenBiff(fileName, (Stream) null, -1, (ArrayList) null, true, ExcelOpenFlags.NoFlagsSet, (string) null);
+      long result = this.OpenBiff(fileName, (Stream) null, -1, (ArrayList) null, true, ExcelOpenFlags.NoFlagsSet, (string) null);
       this.FinishReading();
-      isBIFF = num == 0L;
+      isBIFF = result == 0L;
       if (isBIFF)
         return isBIFF;
       es handler = new es();
@@ -50,14 +50,14 @@ public class ExcelFileHandler
         return handler.a((IExcelRead) null, fileName, (Stream) null, -1, (ArrayList) null, true, ExcelOpenFlags.NoFlagsSet);
       if (this.cachedFileName == fileName)
         handler.a(this.packageCache);
-      bool flag = handler.a((IExcelRead) null, fileName, (Stream) null, -1, (ArrayList) null, true, ExcelOpenFlags.NoFlagsSet);
-      if (flag)
+      bool isExcelFile = handler.a((IExcelRead) null, fileName, (Stream) null, -1, (ArrayList) null, true, ExcelOpenFlags.NoFlagsSet);
+      if (isExcelFile)
       {
         this.packageCache = handler.c();
         this.openingWorkbookType = ExcelWorkbookType.OOXML;
         this.cachedFileName = fileName;
       }
-      return flag;
+      return isExcelFile;
     }
 
     public bool IsExcelStream(Stream stream)
@@ -68,8 +68,8 @@ public class ExcelFileHandler
 
     public bool IsExcelStream(Stream stream, ref bool isBIFF)
     {
-      bool flag = this.OpenBiff((string) null, stream, -1, (ArrayList) null, true, ExcelOpenFlags.NoFlagsSet, (string) null) != 0L;
-      isBIFF = !flag;
+      bool notBiff = this.OpenBiff((string) null, stream, -1, (ArrayList) null, true, ExcelOpenFlags.NoFlagsSet, (string) null) != 0L;
+      isBIFF = !notBiff;
       if (isBIFF)
         return isBIFF;
       stream.Seek(0L, SeekOrigin.Begin);
@@ -173,7 +173,7 @@ public class ExcelFileHandler
     public bool Open(string fileName, Stream stream, ArrayList sheetNames, int excelSheetIndex, ExcelOpenFlags openFlags, string password, ExcelWarningList warningList)
     {
       bool isFile = false;
-      bool flag1 = true;
+      bool opened = true;
       if (fileName == null || fileName.Length == 0)
       {
         if (stream == null || stream.Length == 0L)
@@ -183,14 +183,14 @@ public class ExcelFileHandler
         isFile = true;
       try
       {
-        long num = 0;
+        long result = 0;
         if (isFile)
         {
-          num = global::k.a(fileName) ? 0L : 1L;
+          result = global::k.a(fileName) ? 0L : 1L;
         }
         else
         {
-          num = global::k.a(stream) ? 0L : 1L;
+          result = global::k.a(stream) ? 0L : 1L;
         }
         if (this.biffReader is IProtectionSupport)
         {
@@ -199,20 +199,20 @@ public class ExcelFileHandler
           if (this.isEncrypted && decryptedStream != null)
             stream = decryptedStream;
         }
-        else if (num == 0L && password != null)
+        else if (result == 0L && password != null)
         {
           Stream decryptedStream;
           this.isEncrypted = f7.a(fileName, stream, out decryptedStream, password, this.biffReader as ISupportedProduct);
           if (this.isEncrypted && decryptedStream != null)
             stream = decryptedStream;
         }
-        if (num == 0L && !this.isEncrypted)
+        if (result == 0L && !this.isEncrypted)
         {
           if (isFile)
           {
             try
             {
-              num = this.OpenBiff(fileName, (Stream) null, excelSheetIndex, sheetNames, false, openFlags, password);
+              result = this.OpenBiff(fileName, (Stream) null, excelSheetIndex, sheetNames, false, openFlags, password);
             }
             catch (ExcelException ex)
             {
@@ -231,29 +231,29 @@ public class ExcelFileHandler
             this.FinishReading();
           }
           else
-            num = this.OpenBiff((string) null, stream, excelSheetIndex, sheetNames, false, openFlags, password);
-          if (num != 0L)
+            result = this.OpenBiff((string) null, stream, excelSheetIndex, sheetNames, false, openFlags, password);
+          if (result != 0L)
           {
-            if ((num & 2147680288L) == 2147680288L)
-              throw new ExcelException(this.GetResourceString("errFileSharingViolation") + fileName, ExcelExceptionCode.SharingViolation, num);
-            if (num == 1L)
+            if ((result & 2147680288L) == 2147680288L)
+              throw new ExcelException(this.GetResourceString("errFileSharingViolation") + fileName, ExcelExceptionCode.SharingViolation, result);
+            if (result == 1L)
               return false;
-            throw new ExcelException(this.GetResourceString("errFileLoadError") + fileName, ExcelExceptionCode.Unknown, num);
+            throw new ExcelException(this.GetResourceString("errFileLoadError") + fileName, ExcelExceptionCode.Unknown, result);
           }
         }
         else
         {
-          es esVar = new es();
+          es xlsx = new es();
           if (this.isEncrypted)
-            esVar.a(this.isEncrypted);
+            xlsx.a(this.isEncrypted);
           ISupportedProduct supportedProduct = this.biffReader as ISupportedProduct;
           try
           {
             try
             {
               this.openingWorkbookType = ExcelWorkbookType.OOXML;
-              esVar.a(this.packageParts);
-              flag1 = esVar.a(this.xmlReader, fileName, stream, excelSheetIndex, sheetNames, false, openFlags);
+              xlsx.a(this.packageParts);
+              opened = xlsx.a(this.xmlReader, fileName, stream, excelSheetIndex, sheetNames, false, openFlags);
             }
             catch (ExcelException ex)
             {
@@ -266,18 +266,18 @@ public class ExcelFileHandler
           {
             this.openingWorkbookType = ExcelWorkbookType.None;
           }
-          this.packageCache = esVar.c();
+          this.packageCache = xlsx.c();
           if (supportedProduct != null && supportedProduct.Product == SupportedProduct.Document)
             this.cachedFileName = fileName;
-          this.packageParts = esVar.b();
-          if (!flag1)
+          this.packageParts = xlsx.b();
+          if (!opened)
             throw new ExcelException(fileName + this.GetResourceString("errNotStructuredStorageFile"), ExcelExceptionCode.NotStructuredStorage);
         }
-        return flag1;
+        return opened;
       }
       catch (ExcelException ex)
       {
-        flag1 = false;
+        opened = false;
         if (warningList != null)
           warningList.AddWarning(ex.Message, ExcelWarningCode.CannotOpen);
         this.FinishReading();
@@ -287,21 +287,21 @@ public class ExcelFileHandler
       }
       catch (Exception ex)
       {
-        flag1 = false;
+        opened = false;
         if (warningList != null)
           warningList.AddWarning(ex.Message, ExcelWarningCode.CannotOpen);
         this.FinishReading();
         this.ClearBiffCache();
         throw ex;
       }
-      return flag1;
+      return opened;
     }
 
     public bool Save(Stream stream)
     {
-      long num = this.SaveBiff(stream, ExcelSaveFlags.NoFlagsSet);
+      long result = this.SaveBiff(stream, ExcelSaveFlags.NoFlagsSet);
       this.biffWriter.Finish();
-      return num == 0L;
+      return result == 0L;
     }
 
     public bool Save(Stream stream, ExcelSaveFlags saveFlags)
@@ -311,8 +311,8 @@ public class ExcelFileHandler
 
     public bool Save(Stream stream, ExcelSaveFlags saveFlags, string password)
     {
-      bool flag = true;
-      long num = 0;
+      bool saved = true;
+      long result = 0;
       Stream output = stream;
       if ((saveFlags & ExcelSaveFlags.UseOOXMLFormat) == ExcelSaveFlags.UseOOXMLFormat)
       {
@@ -321,10 +321,10 @@ public class ExcelFileHandler
           this.isEncrypted = true;
           stream = (Stream) new MemoryStream();
         }
-        num = this.SaveOpenXml(stream, saveFlags);
+        result = this.SaveOpenXml(stream, saveFlags);
       }
       else
-        num = this.SaveBiff(stream, saveFlags, password);
+        result = this.SaveBiff(stream, saveFlags, password);
       this.biffWriter.Finish();
       if ((saveFlags & ExcelSaveFlags.UseOOXMLFormat) == ExcelSaveFlags.UseOOXMLFormat && !string.IsNullOrEmpty(password))
       {
@@ -332,12 +332,12 @@ public class ExcelFileHandler
         {
           stream.Seek(0L, SeekOrigin.Begin);
           MemoryStream outputStream;
-          flag = f7.b(stream, out outputStream, password);
-          if (flag && outputStream != null)
+          saved = f7.b(stream, out outputStream, password);
+          if (saved && outputStream != null)
             outputStream.WriteTo(output);
         }
       }
-      return flag && num == 0L;
+      return saved && result == 0L;
     }
 
     [FileIOPermission(SecurityAction.LinkDemand)]
@@ -349,40 +349,40 @@ public class ExcelFileHandler
     [FileIOPermission(SecurityAction.LinkDemand)]
     public bool Save(string fileName, ExcelSaveFlags saveFlags, string password)
     {
-      bool flag = true;
-      long num = 0;
+      bool saved = true;
+      long result = 0;
       MemoryStream memoryStream = new MemoryStream();
       if ((saveFlags & ExcelSaveFlags.UseOOXMLFormat) == ExcelSaveFlags.UseOOXMLFormat)
       {
         if (!string.IsNullOrEmpty(password) && password.Length > 0 && password.Length < 256)
         {
           this.isEncrypted = true;
-          num = this.SaveOpenXml((Stream) memoryStream, saveFlags);
+          result = this.SaveOpenXml((Stream) memoryStream, saveFlags);
         }
         else
-          num = this.SaveOpenXml(fileName, saveFlags);
+          result = this.SaveOpenXml(fileName, saveFlags);
       }
       else
-        num = this.SaveBiff(fileName, saveFlags, password);
+        result = this.SaveBiff(fileName, saveFlags, password);
       this.biffWriter.Finish();
       if ((saveFlags & ExcelSaveFlags.UseOOXMLFormat) == ExcelSaveFlags.UseOOXMLFormat && !string.IsNullOrEmpty(password) && password.Length < 256)
       {
         memoryStream.Seek(0L, SeekOrigin.Begin);
         MemoryStream outputStream;
-        flag = f7.b(memoryStream, out outputStream, password);
-        if (flag && outputStream != null)
+        saved = f7.b(memoryStream, out outputStream, password);
+        if (saved && outputStream != null)
         {
           using (FileStream fileStream = File.Open(fileName, FileMode.Create, FileAccess.ReadWrite))
             outputStream.WriteTo((Stream) fileStream);
         }
       }
-      if (num != 0L)
+      if (result != 0L)
       {
-        if ((num & 2147680288L) == 2147680288L || (num & 2147680288L) == 2147680289L)
-          throw new ExcelException(this.GetResourceString("errFileSharingViolation") + fileName, ExcelExceptionCode.SharingViolation, num);
-        throw new ExcelException(this.GetResourceString("errFileSaveError") + fileName, ExcelExceptionCode.Unknown, num);
+        if ((result & 2147680288L) == 2147680288L || (result & 2147680288L) == 2147680289L)
+          throw new ExcelException(this.GetResourceString("errFileSharingViolation") + fileName, ExcelExceptionCode.SharingViolation, result);
+        throw new ExcelException(this.GetResourceString("errFileSaveError") + fileName, ExcelExceptionCode.Unknown, result);
       }
-      return flag;
+      return saved;
     }
 
     public ExcelWorkbookType OpeningWorkbookType
@@ -633,65 +633,65 @@ public class ExcelFileHandler
 
     internal long SaveBiff(Stream stream, ExcelSaveFlags saveFlags, string password)
     {
-      int num = this.biffWriter is ISupportedProduct && (this.biffWriter as ISupportedProduct).Product == SupportedProduct.SpreadWin ? 1 : 0;
-      MemoryStream memoryStream = num != 0 ? (MemoryStream) new aw() : new MemoryStream();
-      gv gvVar = new gv(this.biffWriter, (Stream) memoryStream);
+      int spreadWin = this.biffWriter is ISupportedProduct && (this.biffWriter as ISupportedProduct).Product == SupportedProduct.SpreadWin ? 1 : 0;
+      MemoryStream memoryStream = spreadWin != 0 ? (MemoryStream) new aw() : new MemoryStream();
+      gv writer = new gv(this.biffWriter, (Stream) memoryStream);
       if (this.compoundFile != null && this.compoundFile.a(bm.r, this.compoundFile.o()) && (saveFlags & ExcelSaveFlags.DocumentCaching) == ExcelSaveFlags.DocumentCaching)
-        gvVar.a(true);
+        writer.a(true);
       else
-        gvVar.a(false);
+        writer.a(false);
       if (this.compoundFile != null && this.biffCache != null && (saveFlags & ExcelSaveFlags.DocumentCaching) == ExcelSaveFlags.DocumentCaching)
-        gvVar.a(this.biffCache);
+        writer.a(this.biffCache);
       if (!string.IsNullOrEmpty(password) && password.Length > 0 && password.Length < 256)
-        gvVar.b(true);
-      if (gvVar.a(saveFlags) && this.IsBiffEncrypted((Stream) memoryStream))
+        writer.b(true);
+      if (writer.a(saveFlags) && this.IsBiffEncrypted((Stream) memoryStream))
       {
         if (this.biffReader is IProtectionSupport && string.IsNullOrEmpty(password))
           password = DefaultPassword;
-        Standard97 cuVar = new Standard97(this.biffWriter as ISupportedProduct);
-        MemoryStream memoryStream1 = (MemoryStream) null;
-        cuVar.SetPassword(password, 0);
-        if (cuVar.Check())
-          memoryStream1 = cuVar.Encrypt(password, (Stream) memoryStream);
-        if (memoryStream1 != null && memoryStream1.Length == memoryStream.Length)
-          memoryStream = cuVar.Copy2PrintPassword((Stream) memoryStream, memoryStream1);
+        Standard97 encryptor = new Standard97(this.biffWriter as ISupportedProduct);
+        MemoryStream encryptedStream = (MemoryStream) null;
+        encryptor.SetPassword(password, 0);
+        if (encryptor.Check())
+          encryptedStream = encryptor.Encrypt(password, (Stream) memoryStream);
+        if (encryptedStream != null && encryptedStream.Length == memoryStream.Length)
+          memoryStream = encryptor.Copy2PrintPassword((Stream) memoryStream, encryptedStream);
       }
-      bool flag = true;
-      k kVar = (k) null;
+      bool written = true;
+      k storage = (k) null;
       if (this.compoundFile == null || (saveFlags & ExcelSaveFlags.DocumentCaching) != ExcelSaveFlags.DocumentCaching)
       {
-        kVar = new k(this.biffWriter as ISupportedProduct);
-        FarPoint.Excel.ExcelFileHandler.InitializeStorage(kVar);
+        storage = new k(this.biffWriter as ISupportedProduct);
+        FarPoint.Excel.ExcelFileHandler.InitializeStorage(storage);
       }
       else
-        kVar = this.compoundFile.j();
-      kVar.a(bm.t, (Stream) memoryStream);
+        storage = this.compoundFile.j();
+      storage.a(bm.t, (Stream) memoryStream);
       try
       {
-        flag = kVar.b(stream);
+        written = storage.b(stream);
       }
       catch
       {
-        flag = false;
+        written = false;
       }
-      return !flag ? -1L : 0L;
+      return !written ? -1L : 0L;
     }
 
     internal long SaveOpenXml(Stream stream, ExcelSaveFlags saveFlags)
     {
-      es esVar = new es();
-      esVar.a(this.isEncrypted);
+      es xlsx = new es();
+      xlsx.a(this.isEncrypted);
       if (this.packageCache != null && (saveFlags & ExcelSaveFlags.DocumentCaching) == ExcelSaveFlags.DocumentCaching)
-        esVar.a(this.packageCache);
-      return !esVar.a(this.xmlWriter, (string) null, stream, saveFlags) ? -1L : 0L;
+        xlsx.a(this.packageCache);
+      return !xlsx.a(this.xmlWriter, (string) null, stream, saveFlags) ? -1L : 0L;
     }
 
     internal long SaveOpenXml(string fileName, ExcelSaveFlags saveFlags)
     {
-      es esVar = new es();
+      es xlsx = new es();
       if (this.packageCache != null && (saveFlags & ExcelSaveFlags.DocumentCaching) == ExcelSaveFlags.DocumentCaching)
-        esVar.a(this.packageCache);
-      return !esVar.a(this.xmlWriter, fileName, (Stream) null, saveFlags) ? -1L : 0L;
+        xlsx.a(this.packageCache);
+      return !xlsx.a(this.xmlWriter, fileName, (Stream) null, saveFlags) ? -1L : 0L;
     }
 
     internal long SaveBiff(string fileName, ExcelSaveFlags saveFlags)
@@ -701,44 +701,44 @@ public class ExcelFileHandler
 
     internal long SaveBiff(string fileName, ExcelSaveFlags saveFlags, string password)
     {
-      int num = this.biffWriter is ISupportedProduct && (this.biffWriter as ISupportedProduct).Product == SupportedProduct.SpreadWin ? 1 : 0;
-      MemoryStream memoryStream = num != 0 ? (MemoryStream) new aw() : new MemoryStream();
-      gv gvVar = new gv(this.biffWriter, (Stream) memoryStream);
+      int spreadWin = this.biffWriter is ISupportedProduct && (this.biffWriter as ISupportedProduct).Product == SupportedProduct.SpreadWin ? 1 : 0;
+      MemoryStream memoryStream = spreadWin != 0 ? (MemoryStream) new aw() : new MemoryStream();
+      gv writer = new gv(this.biffWriter, (Stream) memoryStream);
       if (this.compoundFile != null && this.compoundFile.a(bm.r, this.compoundFile.o()) && (saveFlags & ExcelSaveFlags.DocumentCaching) == ExcelSaveFlags.DocumentCaching)
-        gvVar.a(true);
+        writer.a(true);
       else
-        gvVar.a(false);
+        writer.a(false);
       if (this.compoundFile != null && this.biffCache != null && (saveFlags & ExcelSaveFlags.DocumentCaching) == ExcelSaveFlags.DocumentCaching)
-        gvVar.a(this.biffCache);
+        writer.a(this.biffCache);
       if (!string.IsNullOrEmpty(password) && password.Length > 0 && password.Length < 256)
-        gvVar.b(true);
-      if (gvVar.a(saveFlags))
+        writer.b(true);
+      if (writer.a(saveFlags))
       {
         if (this.IsBiffEncrypted((Stream) memoryStream))
         {
           if (this.biffReader is IProtectionSupport && string.IsNullOrEmpty(password))
             password = DefaultPassword;
-          Standard97 cuVar = new Standard97(this.biffWriter as ISupportedProduct);
-          MemoryStream memoryStream1 = (MemoryStream) null;
-          cuVar.SetPassword(password, 0);
-          if (cuVar.Check())
-            memoryStream1 = cuVar.Encrypt(password, (Stream) memoryStream);
-          if (memoryStream1 != null && memoryStream1.Length == memoryStream.Length)
-            memoryStream = cuVar.Copy2PrintPassword((Stream) memoryStream, memoryStream1);
+          Standard97 encryptor = new Standard97(this.biffWriter as ISupportedProduct);
+          MemoryStream encryptedStream = (MemoryStream) null;
+          encryptor.SetPassword(password, 0);
+          if (encryptor.Check())
+            encryptedStream = encryptor.Encrypt(password, (Stream) memoryStream);
+          if (encryptedStream != null && encryptedStream.Length == memoryStream.Length)
+            memoryStream = encryptor.Copy2PrintPassword((Stream) memoryStream, encryptedStream);
         }
-        k kVar = (k) null;
+        k storage = (k) null;
         if (this.compoundFile == null || (saveFlags & ExcelSaveFlags.DocumentCaching) != ExcelSaveFlags.DocumentCaching)
         {
-          kVar = new k(this.biffWriter as ISupportedProduct);
-          FarPoint.Excel.ExcelFileHandler.InitializeStorage(kVar);
+          storage = new k(this.biffWriter as ISupportedProduct);
+          FarPoint.Excel.ExcelFileHandler.InitializeStorage(storage);
         }
         else
-          kVar = this.compoundFile.j();
-        kVar.a(bm.t, (Stream) memoryStream);
+          storage = this.compoundFile.j();
+        storage.a(bm.t, (Stream) memoryStream);
         try
         {
           FileStream fileStream = File.Create(fileName);
-          bool written = kVar.b((Stream) fileStream);
+          bool written = storage.b((Stream) fileStream);
           fileStream.Close();
           if (!written)
             return 1L;
@@ -755,22 +755,22 @@ public class ExcelFileHandler
 
     internal bool IsBiffEncrypted(Stream stream)
     {
-      bool flag = false;
+      bool encrypted = false;
       if (stream == null || stream.Length == 0L)
-        return flag;
-      byte[] buffer1 = new byte[4];
-      g1 g1_1 = new g1();
-      g1 g1_2 = new g1();
+        return encrypted;
+      byte[] buffer = new byte[4];
+      g1 first = new g1();
+      g1 second = new g1();
       stream.Seek(20L, SeekOrigin.Begin);
-      stream.Read(buffer1, 0, 4);
-      g1_1.a(buffer1);
+      stream.Read(buffer, 0, 4);
+      first.a(buffer);
       stream.Seek(24L, SeekOrigin.Begin);
-      stream.Read(buffer1, 0, 4);
-      g1_2.a(buffer1);
-      if (g1_1.dyb == BiffRec.FILEPASS || g1_2.dyb == BiffRec.FILEPASS)
-        flag = true;
+      stream.Read(buffer, 0, 4);
+      second.a(buffer);
+      if (first.dyb == BiffRec.FILEPASS || second.dyb == BiffRec.FILEPASS)
+        encrypted = true;
       stream.Seek(0L, SeekOrigin.Begin);
-      return flag;
+      return encrypted;
     }
   }
   [EditorBrowsable(EditorBrowsableState.Never)]
