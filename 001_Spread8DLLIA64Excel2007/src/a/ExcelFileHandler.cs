@@ -633,8 +633,8 @@ public class ExcelFileHandler
 
     internal long SaveBiff(Stream stream, ExcelSaveFlags saveFlags, string password)
     {
-      int spreadWin = this.biffWriter is ISupportedProduct && (this.biffWriter as ISupportedProduct).Product == SupportedProduct.SpreadWin ? 1 : 0;
-      MemoryStream memoryStream = spreadWin != 0 ? (MemoryStream) new aw() : new MemoryStream();
+      bool spreadWin = this.biffWriter is ISupportedProduct && (this.biffWriter as ISupportedProduct).Product == SupportedProduct.SpreadWin;
+      MemoryStream memoryStream = spreadWin ? (MemoryStream) new aw() : new MemoryStream();
       gv writer = new gv(this.biffWriter, (Stream) memoryStream);
       if (this.compoundFile != null && this.compoundFile.a(bm.r, this.compoundFile.o()) && (saveFlags & ExcelSaveFlags.DocumentCaching) == ExcelSaveFlags.DocumentCaching)
         writer.a(true);
@@ -701,8 +701,8 @@ public class ExcelFileHandler
 
     internal long SaveBiff(string fileName, ExcelSaveFlags saveFlags, string password)
     {
-      int spreadWin = this.biffWriter is ISupportedProduct && (this.biffWriter as ISupportedProduct).Product == SupportedProduct.SpreadWin ? 1 : 0;
-      MemoryStream memoryStream = spreadWin != 0 ? (MemoryStream) new aw() : new MemoryStream();
+      bool spreadWin = this.biffWriter is ISupportedProduct && (this.biffWriter as ISupportedProduct).Product == SupportedProduct.SpreadWin;
+      MemoryStream memoryStream = spreadWin ? (MemoryStream) new aw() : new MemoryStream();
       gv writer = new gv(this.biffWriter, (Stream) memoryStream);
       if (this.compoundFile != null && this.compoundFile.a(bm.r, this.compoundFile.o()) && (saveFlags & ExcelSaveFlags.DocumentCaching) == ExcelSaveFlags.DocumentCaching)
         writer.a(true);
