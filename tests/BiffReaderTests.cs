@@ -11,7 +11,7 @@ using FarPoint.Com.Excel;
 using FarPoint.Excel;
 using Xunit;
 
-// ez, the BIFF8 reader, over files LibreOffice wrote (reader.xls is data/reader.fods converted to "MS Excel 97").
+// Biff8Reader (the BIFF8 reader) over files LibreOffice wrote (reader.xls is data/reader.fods converted to "MS Excel 97").
 public class BiffReaderTests
 {
     // An IExcelBiffRead that records each call as "Name(arg, arg, ...)" and answers true.
@@ -94,9 +94,9 @@ public class BiffReaderTests
     public void ReadsAllSheetsCellsFormulasStylesMergesNamesAndNotes()
     {
         Recorder rec = new Recorder();
-        ez reader = new ez(rec.Reader, Workbook("reader.xls"));
-        Assert.True(reader.al());
-        Assert.Equal(dm.a, reader.a(ExcelOpenFlags.NoFlagsSet));
+        Biff8Reader reader = new Biff8Reader(rec.Reader, Workbook("reader.xls"));
+        Assert.True(reader.IsBiff8Stream());
+        Assert.Equal(BiffReadResult.Done, reader.Read(ExcelOpenFlags.NoFlagsSet));
 
         Assert.True(rec.Has("ExcelAddSheet(Sheet1, 0)") && rec.Has("ExcelAddSheet(Sheet2, 0)"));
         Assert.True(rec.Has("ExcelSetCellValue(0, 0, 0, 1.5)"));          // RK / NUMBER
@@ -128,9 +128,9 @@ public class BiffReaderTests
         format = rec.Calls.First(c => c.StartsWith("ExcelSetCellFormat(0, 1, 0, "));
         Assert.True(rec.Xfs[int.Parse(format.Split(',')[3])].Font.Bold);
         // the record cache for a save with DocumentCaching: a block per sheet, the records in the writer's classes
-        Assert.Equal(2, reader.az().GetBlocks().Count);
-        Assert.Contains(reader.az().GetRecords(), r => r is Lbl && ((Lbl) r).Name.Text == "MyName");
-        Assert.Contains(reader.az().GetBlocks()[0].GetRecords(), r => r is OBJ);
+        Assert.Equal(2, reader.GetRecordCache().GetBlocks().Count);
+        Assert.Contains(reader.GetRecordCache().GetRecords(), r => r is Lbl && ((Lbl) r).Name.Text == "MyName");
+        Assert.Contains(reader.GetRecordCache().GetBlocks()[0].GetRecords(), r => r is OBJ);
     }
 
     static void Record(BinaryWriter w, int type, params object[] fields)
@@ -168,7 +168,7 @@ public class BiffReaderTests
         Record(w, 0x27E, 4, 0, 15, (123u << 2) | 3);
         Record(w, 0x0A);
         Recorder rec = new Recorder();
-        Assert.Equal(dm.a, new ez(rec.Reader, new MemoryStream(stream.ToArray())).a(ExcelOpenFlags.NoFlagsSet));
+        Assert.Equal(BiffReadResult.Done, new Biff8Reader(rec.Reader, new MemoryStream(stream.ToArray())).Read(ExcelOpenFlags.NoFlagsSet));
         Assert.True(rec.Has("ExcelAddSheet(Sheet 1, 0)"));
         Assert.True(rec.Has("ExcelSetPane(0, 1, 2, 2, 1, 0, True)") && rec.Has("ExcelSetTopLeft(0, 2, 1)"));
         Assert.True(rec.Has("ExcelSetDisplayElements(0, False, False, True, True, False)"));
@@ -196,22 +196,89 @@ public class BiffReaderTests
         Record(w, 0x06, 0, 0, 15, new byte[8], 0, 0u, 7, new byte[] { 0x3A, 0, 0, 1, 0, 2, 0xC0 });
         Record(w, 0x0A);
         Recorder rec = new Recorder();
-        Assert.Equal(dm.a, new ez(rec.Reader, new MemoryStream(stream.ToArray())).a(ExcelOpenFlags.NoFlagsSet));
+        Assert.Equal(BiffReadResult.Done, new Biff8Reader(rec.Reader, new MemoryStream(stream.ToArray())).Read(ExcelOpenFlags.NoFlagsSet));
         Assert.True(rec.Has("ExcelSetCellFormula(0, 0, 0, '\\dir\\[b.xls]S'!C2)"), string.Join("\n", rec.Calls));
+    }
+
+    [Fact]
+    public void ASheetNameStartingWithADigitHasItsQuoteDoubled()
+    {
+        // globals: BOF, BOUNDSHEET "1'st", SUPBOOK of this workbook, EXTERNSHEET, EOF; the sheet: FORMULA with PtgRef3d to its C2
+        MemoryStream stream = new MemoryStream();
+        BinaryWriter w = new BinaryWriter(stream);
+        Record(w, 0x809, 0x600, 5, 0, 0, 0, 0, 0, 0);
+        Record(w, 0x85, 0u, 0, 4, System.Text.Encoding.ASCII.GetBytes("1'st"));
+        Record(w, 0x1AE, 1, 0x401);
+        Record(w, 0x17, 1, 0, 0, 0);
+        Record(w, 0x0A);
+        stream.Position = 24;
+        w.Write((uint) stream.Length);
+        stream.Position = stream.Length;
+        Record(w, 0x809, 0x600, 0x10, 0, 0, 0, 0, 0, 0);
+        Record(w, 0x06, 0, 0, 15, new byte[8], 0, 0u, 7, new byte[] { 0x3A, 0, 0, 1, 0, 2, 0xC0 });
+        Record(w, 0x0A);
+        Recorder rec = new Recorder();
+        Assert.Equal(BiffReadResult.Done, new Biff8Reader(rec.Reader, new MemoryStream(stream.ToArray())).Read(ExcelOpenFlags.NoFlagsSet));
+        Assert.True(rec.Has("ExcelSetCellFormula(0, 0, 0, '1''st'!C2)"), string.Join("\n", rec.Calls));
+    }
+
+    [Fact]
+    public void ASharedFormulasThreeDReferenceIsRelativeToEachCell()
+    {
+        // globals: BOF, BOUNDSHEET "S", SUPBOOK of this workbook, EXTERNSHEET, EOF
+        MemoryStream stream = new MemoryStream();
+        BinaryWriter w = new BinaryWriter(stream);
+        Record(w, 0x809, 0x600, 5, 0, 0, 0, 0, 0, 0);
+        Record(w, 0x85, 0u, 0, 1, new byte[] { (byte) 'S' });
+        Record(w, 0x1AE, 1, 0x401);
+        Record(w, 0x17, 1, 0, 0, 0);
+        Record(w, 0x0A);
+        stream.Position = 24;
+        w.Write((uint) stream.Length);
+        stream.Position = stream.Length;
+        // the sheet: A1 and A2 are PtgExp to A1, whose SHRFMLA (A1:A2) holds a PtgRef3d with row and column offsets 0
+        Record(w, 0x809, 0x600, 0x10, 0, 0, 0, 0, 0, 0);
+        Record(w, 0x06, 0, 0, 15, new byte[8], 8, 0u, 5, new byte[] { 0x01, 0, 0, 0, 0 });
+        Record(w, 0x4BC, 0, 1, 0, 0x200, 7, new byte[] { 0x3A, 0, 0, 0, 0, 0, 0xC0 });
+        Record(w, 0x06, 1, 0, 15, new byte[8], 8, 0u, 5, new byte[] { 0x01, 0, 0, 0, 0 });
+        Record(w, 0x0A);
+        Recorder rec = new Recorder();
+        Assert.Equal(BiffReadResult.Done, new Biff8Reader(rec.Reader, new MemoryStream(stream.ToArray())).Read(ExcelOpenFlags.NoFlagsSet));
+        Assert.True(rec.Has("ExcelSetCellFormula(0, 0, 0, S!A1)") && rec.Has("ExcelSetCellFormula(0, 1, 0, S!A2)"), string.Join("\n", rec.Calls));
+    }
+
+    [Fact]
+    public void AWindowWiderThan32767TwipsKeepsItsWidth()
+    {
+        // globals: BOF, WINDOW1 (40000 x 20000 twips: a maximized window on a wide screen), BOUNDSHEET, EOF; an empty sheet
+        MemoryStream stream = new MemoryStream();
+        BinaryWriter w = new BinaryWriter(stream);
+        Record(w, 0x809, 0x600, 5, 0, 0, 0, 0, 0, 0);
+        Record(w, 0x3D, 0, 0, BitConverter.GetBytes((ushort) 40000), 20000, 0x38, 0, 0, 1, 600);
+        Record(w, 0x85, 0u, 0, 1, new byte[] { (byte) 'S' });
+        Record(w, 0x0A);
+        stream.Position = 46;
+        w.Write((uint) stream.Length);
+        stream.Position = stream.Length;
+        Record(w, 0x809, 0x600, 0x10, 0, 0, 0, 0, 0, 0);
+        Record(w, 0x0A);
+        Recorder rec = new Recorder();
+        Assert.Equal(BiffReadResult.Done, new Biff8Reader(rec.Reader, new MemoryStream(stream.ToArray())).Read(ExcelOpenFlags.NoFlagsSet));
+        Assert.True(rec.Has("ExcelSetWindow({X=0,Y=0,Width=40000,Height=20000}, False, False)"), string.Join("\n", rec.Calls));
     }
 
     [Fact]
     public void ReadsOneSheetOrTheSheetNamesOnly()
     {
         Recorder rec = new Recorder();
-        Assert.Equal(dm.a, new ez(rec.Reader, Workbook("reader.xls")).a(1, ExcelOpenFlags.NoFlagsSet));
+        Assert.Equal(BiffReadResult.Done, new Biff8Reader(rec.Reader, Workbook("reader.xls")).Read(1, ExcelOpenFlags.NoFlagsSet));
         Assert.Equal(new[] { "ExcelAddSheet(Sheet2, 0)" }, rec.Calls.Where(c => c.StartsWith("ExcelAddSheet")));
         Assert.True(rec.Has("ExcelSetCellValue(0, 0, 0, 2)"));
         Assert.DoesNotContain(rec.Calls, c => c.Contains("hello"));
 
         rec = new Recorder();
         ArrayList names = new ArrayList();
-        Assert.Equal(dm.a, new ez(rec.Reader, Workbook("reader.xls")).a(names));
+        Assert.Equal(BiffReadResult.Done, new Biff8Reader(rec.Reader, Workbook("reader.xls")).ReadSheetNames(names));
         Assert.Equal(new[] { "Sheet1", "Sheet2" }, names.Cast<string>());
         Assert.DoesNotContain(rec.Calls, c => c.StartsWith("ExcelSetCell") || c.StartsWith("ExcelAddSheet"));
     }
@@ -220,7 +287,7 @@ public class BiffReaderTests
     public void EncryptedStreamNeedsItsPasswordAndOtherStreamsAreNoBiff()
     {
         // not decrypted (no password): FILEPASS stops the reader
-        Assert.Equal(dm.e, new ez(new Recorder().Reader, Workbook("rc4_pw.xls")).a(ExcelOpenFlags.NoFlagsSet));
+        Assert.Equal(BiffReadResult.PasswordNeeded, new Biff8Reader(new Recorder().Reader, Workbook("rc4_pw.xls")).Read(ExcelOpenFlags.NoFlagsSet));
 
         Stream encrypted = Workbook("rc4_pw.xls");
         Standard97 rc4 = new Standard97(null);
@@ -229,20 +296,20 @@ public class BiffReaderTests
         Assert.True(rc4.Check());
         Stream plain = rc4.Copy2PrintPassword(encrypted, rc4.DecryptWithoutPassword("pw", encrypted));
         Recorder rec = new Recorder();
-        ez reader = new ez(rec.Reader, plain);
-        reader.b("pw");
-        Assert.Equal(dm.a, reader.a(ExcelOpenFlags.NoFlagsSet));
+        Biff8Reader reader = new Biff8Reader(rec.Reader, plain);
+        reader.SetPassword("pw");
+        Assert.Equal(BiffReadResult.Done, reader.Read(ExcelOpenFlags.NoFlagsSet));
         Assert.True(rec.Has("ExcelSetFilePass()"));
         Assert.Contains(rec.Calls, c => c.Contains("secret"));
-        reader = new ez(rec.Reader, plain);
-        reader.b("wrong");
-        Assert.Equal(dm.f, reader.a(ExcelOpenFlags.NoFlagsSet));
+        reader = new Biff8Reader(rec.Reader, plain);
+        reader.SetPassword("wrong");
+        Assert.Equal(BiffReadResult.WrongPassword, reader.Read(ExcelOpenFlags.NoFlagsSet));
 
-        // not BIFF, or cut inside a record: al() fails (ExcelFileHandler then throws BiffStreamError)
-        Assert.False(new ez(rec.Reader, new MemoryStream(new byte[] { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10 })).al());
+        // not BIFF, or cut inside a record: IsBiff8Stream() fails (ExcelFileHandler then throws BiffStreamError)
+        Assert.False(new Biff8Reader(rec.Reader, new MemoryStream(new byte[] { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10 })).IsBiff8Stream());
         byte[] truncated = new byte[100];
         Workbook("reader.xls").Read(truncated, 0, 100);
-        Assert.False(new ez(rec.Reader, new MemoryStream(truncated)).al());
-        Assert.Throws<ExcelException>(() => new ez(rec.Reader, new MemoryStream(truncated)).a(ExcelOpenFlags.NoFlagsSet));
+        Assert.False(new Biff8Reader(rec.Reader, new MemoryStream(truncated)).IsBiff8Stream());
+        Assert.Throws<ExcelException>(() => new Biff8Reader(rec.Reader, new MemoryStream(truncated)).Read(ExcelOpenFlags.NoFlagsSet));
     }
 }
