@@ -240,6 +240,15 @@ public class PriraLioStubTests : IDisposable
         Assert.Equal(8 * 7 + 5, width);   // DEFCOLWIDTH's 8 characters
     }
 
+    // date1904.xlsx: LibreOffice's .xlsx of a sheet with 1904 dates (its null date 1904-01-01), A1 the date 2024-03-15.
+    [Fact]
+    public void OpenExcelCountsA1904WorkbooksDatesFrom1904()
+    {
+        IntPtr h = new IntPtr(0x61E1);
+        Assert.True(stub.OpenExcel(ControlBlock(h), Data("date1904.xlsx")));
+        Assert.Equal("03152024", Value(h, 1, 1));
+    }
+
     [Theory]
     [InlineData("book.xlsx", 1)]
     [InlineData("standard_pw.xlsx", 2)]

@@ -428,7 +428,7 @@ namespace FarPoint.Com.Excel
                     {
                         try
                         {
-                            DateTime date = DateTime.FromOADate(Convert.ToDouble(value, CultureInfo.InvariantCulture));
+                            DateTime date = DateTime.FromOADate(Convert.ToDouble(value, CultureInfo.InvariantCulture) + (_is1904Date ? 1462 : 0));
                             if (!_is1904Date)
                             {
                                 if (date.Year < 1900 || (date.Year == 1900 && date.Month < 3))
