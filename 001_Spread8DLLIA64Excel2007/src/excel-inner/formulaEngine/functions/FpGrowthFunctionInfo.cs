@@ -45,19 +45,19 @@ namespace FarPoint.CalcEngine
 
 		private class GrowthSequenceArray : CalcArray
 		{
-			private int width;
-			private int height;
+			private int rowCount;
+			private int columnCount;
 
-			public GrowthSequenceArray(int width, int height)
+			public GrowthSequenceArray(int rowCount, int columnCount)
 			{
-				this.width = width;
-				this.height = height;
+				this.rowCount = rowCount;
+				this.columnCount = columnCount;
 			}
 			public override int RowCount
 			{
 				get
 				{
-					return width;
+					return rowCount;
 				}
 			}
 
@@ -65,13 +65,13 @@ namespace FarPoint.CalcEngine
 			{
 				get
 				{
-					return height;
+					return columnCount;
 				}
 			}
 
 			public override object GetValue(int row, int column)
 			{
-                return (double)(row * height + column + 1);
+                return (double)(row * columnCount + column + 1);
             }
 		}
 

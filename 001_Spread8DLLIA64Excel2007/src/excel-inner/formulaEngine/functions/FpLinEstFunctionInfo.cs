@@ -45,20 +45,20 @@ namespace FarPoint.CalcEngine
 
 		private class LinEstSequenceArray : CalcArray
 		{
-			private int width;
-			private int height;
+			private int rowCount;
+			private int columnCount;
 
-			public LinEstSequenceArray(int width, int height)
+			public LinEstSequenceArray(int rowCount, int columnCount)
 			{
-				this.width = width;
-				this.height = height;
+				this.rowCount = rowCount;
+				this.columnCount = columnCount;
 			}
 
 			public override int RowCount
 			{
 				get
 				{
-					return width;
+					return rowCount;
 				}
 			}
 
@@ -66,13 +66,13 @@ namespace FarPoint.CalcEngine
 			{
 				get
 				{
-					return height;
+					return columnCount;
 				}
 			}
 
 			public override object GetValue(int row, int column)
 			{
-                return (double)(row * height + column + 1);
+                return (double)(row * columnCount + column + 1);
             }
 		}
 

@@ -47,20 +47,20 @@ namespace FarPoint.CalcEngine
 
 		private class SequenceArray : CalcArray
 		{
-			private int width;
-			private int height;
+			private int rowCount;
+			private int columnCount;
 
-			public SequenceArray(int width, int height)
+			public SequenceArray(int rowCount, int columnCount)
 			{
-				this.width = width;
-				this.height = height;
+				this.rowCount = rowCount;
+				this.columnCount = columnCount;
 			}
 
 			public override int RowCount
 			{
 				get
 				{
-					return width;
+					return rowCount;
 				}
 			}
 
@@ -68,13 +68,13 @@ namespace FarPoint.CalcEngine
 			{
 				get
 				{
-					return height;
+					return columnCount;
 				}
 			}
 
 			public override object GetValue(int row, int column)
 			{
-				return (double)(row * height + column + 1);
+				return (double)(row * columnCount + column + 1);
 			}
 		}
 
