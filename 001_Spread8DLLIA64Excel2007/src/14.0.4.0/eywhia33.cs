@@ -3,60 +3,60 @@ using FarPoint.CalcEngine;
 
 internal class FinancialMath
 {
-  internal static void InitializeSearch(ref FarPoint.CalcEngine.Functions.v search)
+  internal static void InitializeSearch(ref FarPoint.CalcEngine.Functions.RootSearch search)
   {
-    search.d = search.g = false;
-    search.a = -10000000000.0;
-    search.b = 10000000000.0;
-    search.c = 1E-10;
+    search.HasPositive = search.HasNegative = false;
+    search.Lower = -10000000000.0;
+    search.Upper = 10000000000.0;
+    search.Tolerance = 1E-10;
   }
 
-  internal static bool UpdateSearch(double guess, double value, ref FarPoint.CalcEngine.Functions.v search)
+  internal static bool UpdateSearch(double guess, double value, ref FarPoint.CalcEngine.Functions.RootSearch search)
   {
     if (value < 0.0)
     {
-      if (!search.g)
+      if (!search.HasNegative)
       {
-        search.h = guess;
-        search.i = value;
-        search.g = true;
+        search.NegativeRate = guess;
+        search.NegativeValue = value;
+        search.HasNegative = true;
         return false;
       }
-      if (!search.d && -value < -search.i || search.d && System.Math.Abs(guess - search.e) < System.Math.Abs(search.e - search.h))
+      if (!search.HasPositive && -value < -search.NegativeValue || search.HasPositive && System.Math.Abs(guess - search.PositiveRate) < System.Math.Abs(search.PositiveRate - search.NegativeRate))
       {
-        search.h = guess;
-        search.i = value;
+        search.NegativeRate = guess;
+        search.NegativeValue = value;
       }
     }
     else
     {
       if (value > 0.0)
       {
-        if (search.d)
+        if (search.HasPositive)
         {
-          if (search.g)
+          if (search.HasNegative)
           {
-            if (System.Math.Abs(guess - search.h) < System.Math.Abs(search.e - search.h))
+            if (System.Math.Abs(guess - search.NegativeRate) < System.Math.Abs(search.PositiveRate - search.NegativeRate))
             {
-              search.e = guess;
-              search.f = value;
+              search.PositiveRate = guess;
+              search.PositiveValue = value;
             }
           }
-          else if (value < search.f)
+          else if (value < search.PositiveValue)
           {
-            search.e = guess;
-            search.f = value;
+            search.PositiveRate = guess;
+            search.PositiveValue = value;
           }
         }
         else
         {
-          search.e = guess;
-          search.f = value;
-          search.d = true;
+          search.PositiveRate = guess;
+          search.PositiveValue = value;
+          search.HasPositive = true;
         }
         return false;
       }
-      search.j = guess;
+      search.Root = guess;
       return true;
     }
     return false;

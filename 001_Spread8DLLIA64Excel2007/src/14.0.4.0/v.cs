@@ -3,27 +3,27 @@ namespace FarPoint.CalcEngine.Functions
     /// <summary>
     /// State of the bracketing root search of <see cref="FinancialMath"/> (RATE and the like).
     /// </summary>
-    internal struct v
+    internal struct RootSearch
     {
         /// <summary>Lower bound of the search.</summary>
-        internal double a;
+        internal double Lower;
         /// <summary>Upper bound of the search.</summary>
-        internal double b;
+        internal double Upper;
         /// <summary>Tolerance.</summary>
-        internal double c;
+        internal double Tolerance;
         /// <summary>Whether a point with a positive value was found.</summary>
-        internal bool d;
+        internal bool HasPositive;
         /// <summary>The x of the positive point.</summary>
-        internal double e;
+        internal double PositiveRate;
         /// <summary>The value at the positive point.</summary>
-        internal double f;
+        internal double PositiveValue;
         /// <summary>Whether a point with a negative value was found.</summary>
-        internal bool g;
+        internal bool HasNegative;
         /// <summary>The x of the negative point.</summary>
-        internal double h;
+        internal double NegativeRate;
         /// <summary>The value at the negative point.</summary>
-        internal double i;
+        internal double NegativeValue;
         /// <summary>The root found.</summary>
-        internal double j;
+        internal double Root;
     }
 }

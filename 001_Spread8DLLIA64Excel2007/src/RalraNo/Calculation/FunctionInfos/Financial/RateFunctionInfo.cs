@@ -25,16 +25,16 @@ namespace FarPoint.CalcEngine {
             return (i == 3 || i == 4 || i == 5);
 		}
 
-        internal bool TryEstimateSlope(double rate, ref double slope, double delta, ref v state, ref RateArguments arguments)
+        internal bool TryEstimateSlope(double rate, ref double slope, double delta, ref RootSearch state, ref RateArguments arguments)
         {
             double lowValue = 0.0;
             double low = rate - delta;
-            if (low < state.a)
+            if (low < state.Lower)
             {
                 low = rate;
             }
             double high = rate + delta;
-            if (high > state.b)
+            if (high > state.Upper)
             {
                 high = rate;
             }
@@ -55,14 +55,14 @@ namespace FarPoint.CalcEngine {
             return true;
         }
 
-        internal bool TryNewton(ref v state, ref RateArguments arguments, double guess)
+        internal bool TryNewton(ref RootSearch state, ref RateArguments arguments, double guess)
         {
-            double tolerance = state.c / 2.0;
+            double tolerance = state.Tolerance / 2.0;
             for (int iteration = 0; iteration < 100; iteration++)
             {
                 double value = 0.0;
                 double derivative = 0.0;
-                if ((guess < state.a) || (guess > state.b))
+                if ((guess < state.Lower) || (guess > state.Upper))
                 {
                     return false;
                 }
@@ -85,14 +85,14 @@ namespace FarPoint.CalcEngine {
                 double next = guess - ((1.000001 * value) / derivative);
                 if (next == guess)
                 {
-                    state.j = guess;
+                    state.Root = guess;
                     return true;
                 }
                 double change = Math.Abs(next - guess) / (Math.Abs(guess) + Math.Abs(next));
                 guess = next;
                 if (change < tolerance)
                 {
-                    state.j = guess;
+                    state.Root = guess;
                     return true;
                 }
             }
@@ -123,10 +123,10 @@ namespace FarPoint.CalcEngine {
             return true;
         }
 
-		internal bool TryBracket(ref v state, ref RateArguments arguments, double rate)
+		internal bool TryBracket(ref RootSearch state, ref RateArguments arguments, double rate)
         {
             double value = 0.0;
-            if ((rate < state.a) || (rate > state.b))
+            if ((rate < state.Lower) || (rate > state.Upper))
             {
                 return false;
             }
@@ -141,14 +141,14 @@ namespace FarPoint.CalcEngine {
             return true;
         }
 
-        internal bool TrySolveBracketed(ref v state, ref RateArguments arguments)
+        internal bool TrySolveBracketed(ref RootSearch state, ref RateArguments arguments)
         {
             int newtonStart = 0;
-            if (!state.d || !state.g)
+            if (!state.HasPositive || !state.HasNegative)
             {
                 return false;
             }
-            double width = Math.Abs(state.e - state.h) / (Math.Abs(state.e) + Math.Abs(state.h));
+            double width = Math.Abs(state.PositiveRate - state.NegativeRate) / (Math.Abs(state.PositiveRate) + Math.Abs(state.NegativeRate));
             for (int iteration = 0; iteration < 160; iteration++)
             {
                 double value = 0.0;
@@ -156,7 +156,7 @@ namespace FarPoint.CalcEngine {
                 int step = iteration % 4;
                 if (step == 0)
                 {
-                    rate = (state.e + state.h) / 2.0;
+                    rate = (state.PositiveRate + state.NegativeRate) / 2.0;
                     if (!this.TryEvaluate(rate, ref value, ref arguments))
                     {
                         continue;
@@ -166,12 +166,12 @@ namespace FarPoint.CalcEngine {
                         FinancialMath.UpdateSearch(rate, value, ref state);
                         return true;
                     }
-                    double root = Math.Sqrt((value * value) - (state.f * state.i));
+                    double root = Math.Sqrt((value * value) - (state.PositiveValue * state.NegativeValue));
                     if (root == 0.0)
                     {
                         continue;
                     }
-                    rate += ((rate - state.e) * value) / root;
+                    rate += ((rate - state.PositiveRate) * value) / root;
                 }
                 else if ((step == 2) && !(width > 0.1))
                 {
@@ -181,40 +181,40 @@ namespace FarPoint.CalcEngine {
                     switch (newtonStart++ % 4)
                     {
                         case 0:
-                            start = state.f;
+                            start = state.PositiveValue;
                             break;
 
                         case 2:
-                            start = state.h;
-                            startValue = state.i;
+                            start = state.NegativeRate;
+                            startValue = state.NegativeValue;
                             break;
 
                         default:
-                            start = (state.e + state.h) / 2.0;
+                            start = (state.PositiveRate + state.NegativeRate) / 2.0;
                             if (!this.TryEvaluate(start, ref startValue, ref arguments))
                             {
                                 continue;
                             }
                             break;
                     }
-                    double delta = Math.Abs(state.e - state.h) / 1000000.0;
+                    double delta = Math.Abs(state.PositiveRate - state.NegativeRate) / 1000000.0;
                     if (!this.TryEstimateSlope(start, ref slope, delta, ref state, ref arguments) || (slope == 0.0))
                     {
                         continue;
                     }
                     rate = start - ((1.01 * startValue) / slope);
-                    if ((rate < state.e) && (rate < state.h))
+                    if ((rate < state.PositiveRate) && (rate < state.NegativeRate))
                     {
                         continue;
                     }
-                    if ((rate > state.e) && (rate > state.h))
+                    if ((rate > state.PositiveRate) && (rate > state.NegativeRate))
                     {
                         continue;
                     }
                 }
                 else
                 {
-                    rate = (state.e + state.h) / 2.0;
+                    rate = (state.PositiveRate + state.NegativeRate) / 2.0;
                 }
                 if (!this.TryEvaluate(rate, ref value, ref arguments))
                 {
@@ -224,10 +224,10 @@ namespace FarPoint.CalcEngine {
                 {
                     return true;
                 }
-                width = Math.Abs(state.e - state.h) / (Math.Abs(state.e) + Math.Abs(state.h));
-                if (width < state.c)
+                width = Math.Abs(state.PositiveRate - state.NegativeRate) / (Math.Abs(state.PositiveRate) + Math.Abs(state.NegativeRate));
+                if (width < state.Tolerance)
                 {
-                    state.j = state.e;
+                    state.Root = state.PositiveRate;
                     return true;
                 }
             }
@@ -254,20 +254,20 @@ namespace FarPoint.CalcEngine {
             {
                 type = 1;
             }
-            v state = new v();
-            state.a = 0.0;
-            state.b = 0.0;
-            state.c = 0.0;
-            state.d = false;
-            state.e = 0.0;
-            state.f = 0.0;
-            state.g = false;
-            state.h = 0.0;
-            state.i = 0.0;
-            state.j = 0.0;
+            RootSearch state = new RootSearch();
+            state.Lower = 0.0;
+            state.Upper = 0.0;
+            state.Tolerance = 0.0;
+            state.HasPositive = false;
+            state.PositiveRate = 0.0;
+            state.PositiveValue = 0.0;
+            state.HasNegative = false;
+            state.NegativeRate = 0.0;
+            state.NegativeValue = 0.0;
+            state.Root = 0.0;
             FinancialMath.InitializeSearch(ref state);
-            state.a = Math.Max(state.a, -Math.Pow(1.7976931348623157E+298, 1.0 / periods) + 1.0);
-            state.b = Math.Min(state.b, Math.Pow(1.7976931348623157E+298, 1.0 / periods) - 1.0);
+            state.Lower = Math.Max(state.Lower, -Math.Pow(1.7976931348623157E+298, 1.0 / periods) + 1.0);
+            state.Upper = Math.Min(state.Upper, Math.Pow(1.7976931348623157E+298, 1.0 / periods) - 1.0);
             RateArguments arguments = new RateArguments();
             arguments.Periods = periods;
             arguments.Payment = payment;
@@ -279,7 +279,7 @@ namespace FarPoint.CalcEngine {
             if (!found)
             {
                 int factor = 2;
-                while ((!state.g || !state.d) && (factor < 100))
+                while ((!state.HasNegative || !state.HasPositive) && (factor < 100))
                 {
                     this.TryBracket(ref state, ref arguments, guess * factor);
                     this.TryBracket(ref state, ref arguments, guess / factor);
@@ -289,7 +289,7 @@ namespace FarPoint.CalcEngine {
             }
             if (found)
             {
-                return state.j;
+                return state.Root;
             }
             return CalcError.Number;
 		}
