@@ -167,7 +167,7 @@ namespace FarPoint.CalcEngine
         {
             for (int i = 0; i < values.Length; i++)
             {
-                if (e4.a(args, start + i))
+                if (ArgumentHelper.IsGiven(args, start + i))
                 {
                     CalcError error = ToNumber(args[start + i], out values[i]);
                     if (error != null)

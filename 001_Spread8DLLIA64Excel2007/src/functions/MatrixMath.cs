@@ -200,7 +200,7 @@ namespace FarPoint.CalcEngine
             double[,] normalInverse = null;
             bool constant = true;
             bool statistics = false;
-            CalcError error = ReadObservations(args[0], e4.a(args, 1) ? args[1] : defaultX, logarithmic, out y, out x, out orientation) ?? CalcHelper.ToBool(e4.a(args, 2) ? args[2] : true, out constant) ?? CalcHelper.ToBool(e4.a(args, 3) ? args[3] : false, out statistics);
+            CalcError error = ReadObservations(args[0], ArgumentHelper.IsGiven(args, 1) ? args[1] : defaultX, logarithmic, out y, out x, out orientation) ?? CalcHelper.ToBool(ArgumentHelper.IsGiven(args, 2) ? args[2] : true, out constant) ?? CalcHelper.ToBool(ArgumentHelper.IsGiven(args, 3) ? args[3] : false, out statistics);
             double[] m = error == null ? Fit(y, x, constant, out normalInverse) : null;
             if (m == null)
             {
@@ -255,10 +255,10 @@ namespace FarPoint.CalcEngine
             int orientation;
             double[,] normalInverse;
             bool constant = true;
-            object knownX = e4.a(args, 1) ? args[1] : defaultX;
-            object newX = e4.a(args, 2) ? args[2] : knownX;
+            object knownX = ArgumentHelper.IsGiven(args, 1) ? args[1] : defaultX;
+            object newX = ArgumentHelper.IsGiven(args, 2) ? args[2] : knownX;
             values = null;
-            CalcError error = ReadObservations(args[0], knownX, logarithmic, out y, out x, out orientation) ?? CalcHelper.ToBool(e4.a(args, 3) ? args[3] : true, out constant);
+            CalcError error = ReadObservations(args[0], knownX, logarithmic, out y, out x, out orientation) ?? CalcHelper.ToBool(ArgumentHelper.IsGiven(args, 3) ? args[3] : true, out constant);
             double[] m = error == null ? Fit(y, x, constant, out normalInverse) : null;
             if (error != null || m == null)
             {

@@ -34,13 +34,13 @@ namespace FarPoint.CalcEngine
 			{
 				int rows = CalcHelper.GetRowCount(args[0]);
 				int columns = CalcHelper.GetColumnCount(args[0]);
-				int row = e4.a(args, 1) ? FunctionHelper.ToInt(args[1]) : 0;
-				int column = e4.a(args, 2) ? FunctionHelper.ToInt(args[2]) : 0;
-				if (e4.a(args, 3) && FunctionHelper.ToInt(args[3]) != 1)
+				int row = ArgumentHelper.IsGiven(args, 1) ? FunctionHelper.ToInt(args[1]) : 0;
+				int column = ArgumentHelper.IsGiven(args, 2) ? FunctionHelper.ToInt(args[2]) : 0;
+				if (ArgumentHelper.IsGiven(args, 3) && FunctionHelper.ToInt(args[3]) != 1)
 				{
 					return CalcError.Reference;
 				}
-				if (rows == 1 && !e4.a(args, 2))
+				if (rows == 1 && !ArgumentHelper.IsGiven(args, 2))
 				{
 					column = row;
 					row = 1;

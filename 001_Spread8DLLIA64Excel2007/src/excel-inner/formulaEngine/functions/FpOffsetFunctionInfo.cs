@@ -44,8 +44,8 @@ namespace FarPoint.CalcEngine
 			{
 				int row = source.Row + FunctionHelper.ToInt(args[1]);
 				int column = source.Column + FunctionHelper.ToInt(args[2]);
-				int height = e4.a(args, 3) ? FunctionHelper.ToInt(args[3]) : source.RowCount;
-				int width = e4.a(args, 4) ? FunctionHelper.ToInt(args[4]) : source.ColumnCount;
+				int height = ArgumentHelper.IsGiven(args, 3) ? FunctionHelper.ToInt(args[3]) : source.RowCount;
+				int width = ArgumentHelper.IsGiven(args, 4) ? FunctionHelper.ToInt(args[4]) : source.ColumnCount;
 				row += Math.Min(height + 1, 0);
 				column += Math.Min(width + 1, 0);
 				height = Math.Abs(height);

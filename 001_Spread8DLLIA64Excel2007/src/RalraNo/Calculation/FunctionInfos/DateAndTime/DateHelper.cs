@@ -52,7 +52,7 @@ namespace FarPoint.CalcEngine {
 		/// </summary>
 		internal static System.Collections.Generic.ICollection<double> Holidays(object[] args, int i) {
 			System.Collections.Generic.HashSet<double> result = new System.Collections.Generic.HashSet<double>();
-			for (int k = 0; e4.a(args, i) && k < CalcHelper.GetCount(args[i]); k++) {
+			for (int k = 0; ArgumentHelper.IsGiven(args, i) && k < CalcHelper.GetCount(args[i]); k++) {
 				object value = CalcHelper.GetValueAt(args[i], k);
 				if (value != null) {
 					result.Add(Math.Floor(FunctionHelper.ToDouble(value)));

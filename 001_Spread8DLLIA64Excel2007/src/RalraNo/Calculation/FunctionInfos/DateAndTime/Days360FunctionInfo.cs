@@ -19,7 +19,7 @@ namespace FarPoint.CalcEngine {
 			try {
 				DateTime start = DateHelper.ToDate(args[0]);
 				DateTime end = DateHelper.ToDate(args[1]);
-				bool european = e4.a(args, 2) && FunctionHelper.ToBool(args[2]);
+				bool european = ArgumentHelper.IsGiven(args, 2) && FunctionHelper.ToBool(args[2]);
 				int startDay = start.Day == 31 || (!european && start.Month == 2 && start.AddDays(1).Month == 3) ? 30 : start.Day;
 				int endDay = end.Day == 31 && (european || startDay == 30) ? 30 : end.Day;
 				return (double)((end.Year - start.Year) * 360 + (end.Month - start.Month) * 30 + endDay - startDay);

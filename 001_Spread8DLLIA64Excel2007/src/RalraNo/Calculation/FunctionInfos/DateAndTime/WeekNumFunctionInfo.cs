@@ -18,7 +18,7 @@ namespace FarPoint.CalcEngine {
 			}
 			try {
 				DateTime date = DateHelper.ToDate(args[0]).Date;
-				int type = e4.a(args, 1) ? FunctionHelper.ToInt(args[1]) : 1;
+				int type = ArgumentHelper.IsGiven(args, 1) ? FunctionHelper.ToInt(args[1]) : 1;
 				if (type != 1 && type != 2) {
 					return CalcError.Number;
 				}

@@ -18,7 +18,7 @@ namespace FarPoint.CalcEngine {
 			}
 			try {
 				int day = (int)DateHelper.ToDate(args[0]).DayOfWeek;
-				switch (e4.a(args, 1) ? FunctionHelper.ToInt(args[1]) : 1) {
+				switch (ArgumentHelper.IsGiven(args, 1) ? FunctionHelper.ToInt(args[1]) : 1) {
 					case 1:
 						return (double)(day + 1);
 					case 2:

@@ -19,7 +19,7 @@ namespace FarPoint.CalcEngine {
 			try {
 				DateTime start = DateHelper.ToDate(args[0]).Date;
 				DateTime end = DateHelper.ToDate(args[1]).Date;
-				int basis = e4.a(args, 2) ? FunctionHelper.ToInt(args[2]) : 0;
+				int basis = ArgumentHelper.IsGiven(args, 2) ? FunctionHelper.ToInt(args[2]) : 0;
 				if (start > end) {
 					DateTime swap = start;
 					start = end;

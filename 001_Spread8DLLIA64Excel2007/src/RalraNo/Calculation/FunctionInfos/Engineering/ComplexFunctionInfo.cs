@@ -26,7 +26,7 @@ namespace FarPoint.CalcEngine {
 		public override object Evaluate(object[] args) {
             double[] x = { 0.0, 0.0 };
             string suffix = "i";
-            CalcError error = CalcHelper.ToNumbers(args, x) ?? (e4.a(args, 2) ? CalcHelper.ToText(args[2], out suffix) : null);
+            CalcError error = CalcHelper.ToNumbers(args, x) ?? (ArgumentHelper.IsGiven(args, 2) ? CalcHelper.ToText(args[2], out suffix) : null);
             if (error != null || (suffix != "i" && suffix != "j" && suffix.Length > 0))
             {
                 return error ?? CalcError.Value;

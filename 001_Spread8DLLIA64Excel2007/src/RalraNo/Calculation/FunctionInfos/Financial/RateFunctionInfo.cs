@@ -238,9 +238,9 @@ namespace FarPoint.CalcEngine {
             double periods = CalcConvert.ToDouble(args[0]);
             double payment = CalcConvert.ToDouble(args[1]);
             double presentValue = CalcConvert.ToDouble(args[2]);
-            double futureValue = e4.a(args, 3) ? CalcConvert.ToDouble(args[3]) : 0.0;
-            int type = e4.a(args, 4) ? CalcConvert.ToInt(args[4]) : 0;
-            double guess = e4.a(args, 5) ? CalcConvert.ToDouble(args[5]) : 0.1;
+            double futureValue = ArgumentHelper.IsGiven(args, 3) ? CalcConvert.ToDouble(args[3]) : 0.0;
+            int type = ArgumentHelper.IsGiven(args, 4) ? CalcConvert.ToInt(args[4]) : 0;
+            double guess = ArgumentHelper.IsGiven(args, 5) ? CalcConvert.ToDouble(args[5]) : 0.1;
 
             if (periods <= 0.0)
             {

@@ -28,7 +28,7 @@ namespace FarPoint.CalcEngine {
             DateTime maturity = CalcConvert.ToDateTime(args[1]);
             double investment = CalcConvert.ToDouble(args[2]);
             double discount = CalcConvert.ToDouble(args[3]);
-            int basis = e4.a(args, 4) ? CalcConvert.ToInt(args[4]) : 0;
+            int basis = ArgumentHelper.IsGiven(args, 4) ? CalcConvert.ToInt(args[4]) : 0;
             if ((DateTime.Compare(date, maturity) >= 0) || (((investment <= 0.0) || (discount <= 0.0)) || ((basis < 0) || (basis > 4))))
             {
                 return CalcError.Number;

@@ -142,8 +142,8 @@ namespace FarPoint.CalcEngine {
             int life = CalcConvert.ToInt(args[2]);
             double start = CalcConvert.ToDouble(args[3]);
             double end = CalcConvert.ToDouble(args[4]);
-            double factor = e4.a(args, 5) ? CalcConvert.ToDouble(args[5]) : 2.0;
-            bool noSwitch = e4.a(args, 6) ? CalcConvert.ToBool(args[6]) : false;
+            double factor = ArgumentHelper.IsGiven(args, 5) ? CalcConvert.ToDouble(args[5]) : 2.0;
+            bool noSwitch = ArgumentHelper.IsGiven(args, 6) ? CalcConvert.ToBool(args[6]) : false;
             if ((cost < 0.0) || ((salvage < 0.0) || ((life < 0) || ((start < 0.0) || (end < 0.0)))))
             {
                 return CalcError.Number;

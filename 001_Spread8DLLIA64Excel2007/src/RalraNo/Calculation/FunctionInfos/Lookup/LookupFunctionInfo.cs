@@ -21,12 +21,12 @@ namespace FarPoint.CalcEngine {
 			}
 			int rows = CalcHelper.GetRowCount(args[1]);
 			int columns = CalcHelper.GetColumnCount(args[1]);
-			bool inRow = e4.a(args, 2) ? rows == 1 : columns > rows;
+			bool inRow = ArgumentHelper.IsGiven(args, 2) ? rows == 1 : columns > rows;
 			int found = LookupHelper.Find(args[0], args[1], inRow, inRow ? columns : rows, 1);
 			if (found < 0) {
 				return CalcError.NotAvailable;
 			}
-			if (!e4.a(args, 2)) {
+			if (!ArgumentHelper.IsGiven(args, 2)) {
 				return (inRow ? CalcHelper.GetValueFromArray(args[1], rows - 1, found) : CalcHelper.GetValueFromArray(args[1], found, columns - 1)) ?? 0.0;
 			}
 			rows = CalcHelper.GetRowCount(args[2]);

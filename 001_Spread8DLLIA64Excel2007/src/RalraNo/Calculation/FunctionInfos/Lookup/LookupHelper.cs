@@ -49,7 +49,7 @@ namespace FarPoint.CalcEngine {
 			}
 			try {
 				int index = FunctionHelper.ToInt(args[2]);
-				bool approximate = !e4.a(args, 3) || FunctionHelper.ToBool(args[3]);
+				bool approximate = !ArgumentHelper.IsGiven(args, 3) || FunctionHelper.ToBool(args[3]);
 				int lines = inRow ? CalcHelper.GetRowCount(args[1]) : CalcHelper.GetColumnCount(args[1]);
 				int count = inRow ? CalcHelper.GetColumnCount(args[1]) : CalcHelper.GetRowCount(args[1]);
 				if (index < 1) {

@@ -20,7 +20,7 @@ namespace FarPoint.CalcEngine {
 				return error;
 			}
 			try {
-				int type = e4.a(args, 2) ? Math.Sign(FunctionHelper.ToDouble(args[2])) : 1;
+				int type = ArgumentHelper.IsGiven(args, 2) ? Math.Sign(FunctionHelper.ToDouble(args[2])) : 1;
 				int rows = CalcHelper.GetRowCount(args[1]);
 				int columns = CalcHelper.GetColumnCount(args[1]);
 				if (rows > 1 && columns > 1) {

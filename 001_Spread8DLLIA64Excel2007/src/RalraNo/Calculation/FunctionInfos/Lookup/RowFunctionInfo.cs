@@ -22,9 +22,9 @@ namespace FarPoint.CalcEngine {
 		}
 		// Without an argument ROW() is that of the cell holding the formula: the context, as a CalcReference.
 		public override object Evaluate(object[] args, object context) {
-			CalcReference reference = (e4.a(args, 0) ? args[0] : context) as CalcReference;
+			CalcReference reference = (ArgumentHelper.IsGiven(args, 0) ? args[0] : context) as CalcReference;
 			if (reference == null) {
-				return e4.a(args, 0) && args[0] is CalcError ? args[0] : CalcError.Value;
+				return ArgumentHelper.IsGiven(args, 0) && args[0] is CalcError ? args[0] : CalcError.Value;
 			}
 			return (double)(reference.Row + 1);
 		}

@@ -25,7 +25,7 @@ namespace FarPoint.CalcEngine {
 		}
 		public override object Evaluate(object[] args) {
             double[] x = { 0.0, 0.0 };
-            object form = e4.a(args, 1) ? CalcHelper.ToScalar(args[1]) : null;
+            object form = ArgumentHelper.IsGiven(args, 1) ? CalcHelper.ToScalar(args[1]) : null;
             CalcError error = CalcHelper.ToNumbers(args, x);
             int mode = form is bool ? ((bool)form ? 0 : 4) : (int)Math.Truncate(x[1]);
             int value = (int)Math.Truncate(x[0]);

@@ -28,7 +28,7 @@ namespace FarPoint.CalcEngine {
             return i == 2;
 		}
 		public override object Evaluate(object[] args) {
-            return CalcHelper.AggregateMatches(e4.a(args, 2) ? args[2] : args[0], new object[] { args[0], args[1] }, false, v => v.Sum());
+            return CalcHelper.AggregateMatches(ArgumentHelper.IsGiven(args, 2) ? args[2] : args[0], new object[] { args[0], args[1] }, false, v => v.Sum());
 		}
 	}
 }

@@ -24,7 +24,7 @@ namespace FarPoint.CalcEngine {
             return i == 1;
 		}
 		public override object Evaluate(object[] args) {
-            return CalcHelper.Number(args, x => x[0] < 0.0 || x[1] < 0.0 ? CalcError.Number : (object)(e4.a(args, 1) ? Distributions.Erf(x[1]) - Distributions.Erf(x[0]) : Distributions.Erf(x[0])), 0.0, 0.0);
+            return CalcHelper.Number(args, x => x[0] < 0.0 || x[1] < 0.0 ? CalcError.Number : (object)(ArgumentHelper.IsGiven(args, 1) ? Distributions.Erf(x[1]) - Distributions.Erf(x[0]) : Distributions.Erf(x[0])), 0.0, 0.0);
 		}
 	}
 }

@@ -30,7 +30,7 @@ namespace FarPoint.CalcEngine {
 		public override object Evaluate(object[] args) {
             double[] limits = { 0.0, 0.0 };
             CalcError error = CalcHelper.ToNumbers(args, limits, 2);
-            limits[1] = e4.a(args, 3) ? limits[1] : limits[0];
+            limits[1] = ArgumentHelper.IsGiven(args, 3) ? limits[1] : limits[0];
             return error ?? CalcHelper.Pairs(args, (x, p) => p.Any(a => a < 0.0 || a > 1.0) || Math.Abs(p.Sum() - 1.0) > 1E-9 ? CalcError.Number : (object)p.Where((a, i) => x[i] >= limits[0] && x[i] <= limits[1]).Sum());
 		}
 	}

@@ -31,7 +31,7 @@ namespace FarPoint.CalcEngine {
 		public override object Evaluate(object[] args) {
             List<double> v = new List<double>();
             double[] x = { 0.0, 0.0 };
-            CalcError error = CalcHelper.CollectNumbers(new object[] { args[1] }, v, false) ?? CalcHelper.ToNumbers(new object[] { args[0], e4.a(args, 2) ? args[2] : null }, x);
+            CalcError error = CalcHelper.CollectNumbers(new object[] { args[1] }, v, false) ?? CalcHelper.ToNumbers(new object[] { args[0], ArgumentHelper.IsGiven(args, 2) ? args[2] : null }, x);
             return error ?? (!v.Contains(x[0]) ? CalcError.NotAvailable : (object)(1.0 + (x[1] == 0.0 ? v.Count(a => a > x[0]) : v.Count(a => a < x[0]))));
 		}
 	}

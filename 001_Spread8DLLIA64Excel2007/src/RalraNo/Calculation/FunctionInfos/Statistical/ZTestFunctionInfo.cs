@@ -33,7 +33,7 @@ namespace FarPoint.CalcEngine {
             double[] x = { 0.0, 0.0 };
             CalcError error = CalcHelper.CollectNumbers(new object[] { args[0] }, v, false) ?? CalcHelper.ToNumbers(args, x, 1);
             v.Sort();
-            return error ?? CalcHelper.Result(v.Count < (e4.a(args, 2) ? 1 : 2) || x[1] <= 0.0 && e4.a(args, 2) ? CalcError.DivideByZero : (object)(1.0 - Distributions.NormS((v.Average() - x[0]) / ((e4.a(args, 2) ? x[1] : Math.Sqrt((double)CalcHelper.Variance(v, true))) / Math.Sqrt(v.Count)))));
+            return error ?? CalcHelper.Result(v.Count < (ArgumentHelper.IsGiven(args, 2) ? 1 : 2) || x[1] <= 0.0 && ArgumentHelper.IsGiven(args, 2) ? CalcError.DivideByZero : (object)(1.0 - Distributions.NormS((v.Average() - x[0]) / ((ArgumentHelper.IsGiven(args, 2) ? x[1] : Math.Sqrt((double)CalcHelper.Variance(v, true))) / Math.Sqrt(v.Count)))));
 		}
 	}
 }

@@ -17,7 +17,7 @@ namespace FarPoint.CalcEngine {
 				return error;
 			}
 			try {
-				int decimals = e4.a(args, 1) ? FunctionHelper.ToInt(args[1]) : 2;
+				int decimals = ArgumentHelper.IsGiven(args, 1) ? FunctionHelper.ToInt(args[1]) : 2;
 				if (decimals > 127) {
 					return CalcError.Value;
 				}

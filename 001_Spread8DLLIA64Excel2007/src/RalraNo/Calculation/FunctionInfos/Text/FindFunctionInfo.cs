@@ -18,7 +18,7 @@ namespace FarPoint.CalcEngine {
 			}
 			try {
 				string within = FunctionHelper.ToText(args[1]);
-				int start = e4.a(args, 2) ? FunctionHelper.ToInt(args[2]) : 1;
+				int start = ArgumentHelper.IsGiven(args, 2) ? FunctionHelper.ToInt(args[2]) : 1;
 				if (start < 1 || start > within.Length) {
 					return CalcError.Value;
 				}

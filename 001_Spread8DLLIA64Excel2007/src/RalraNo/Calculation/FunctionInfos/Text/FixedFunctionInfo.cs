@@ -17,8 +17,8 @@ namespace FarPoint.CalcEngine {
 				return error;
 			}
 			try {
-				int decimals = e4.a(args, 1) ? FunctionHelper.ToInt(args[1]) : 2;
-				bool noCommas = e4.a(args, 2) && FunctionHelper.ToBool(args[2]);
+				int decimals = ArgumentHelper.IsGiven(args, 1) ? FunctionHelper.ToInt(args[1]) : 2;
+				bool noCommas = ArgumentHelper.IsGiven(args, 2) && FunctionHelper.ToBool(args[2]);
 				if (decimals > 127) {
 					return CalcError.Value;
 				}

@@ -18,7 +18,7 @@ namespace FarPoint.CalcEngine {
 			}
 			try {
 				string text = FunctionHelper.ToText(args[0]);
-				int count = e4.a(args, 1) ? FunctionHelper.ToInt(args[1]) : 1;
+				int count = ArgumentHelper.IsGiven(args, 1) ? FunctionHelper.ToInt(args[1]) : 1;
 				if (count < 0) {
 					return CalcError.Value;
 				}

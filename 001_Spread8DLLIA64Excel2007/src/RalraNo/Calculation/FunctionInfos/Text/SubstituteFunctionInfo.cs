@@ -20,8 +20,8 @@ namespace FarPoint.CalcEngine {
 				string text = FunctionHelper.ToText(args[0]);
 				string oldText = FunctionHelper.ToText(args[1]);
 				string newText = FunctionHelper.ToText(args[2]);
-				int instance = e4.a(args, 3) ? FunctionHelper.ToInt(args[3]) : 0;
-				if (e4.a(args, 3) && instance < 1) {
+				int instance = ArgumentHelper.IsGiven(args, 3) ? FunctionHelper.ToInt(args[3]) : 0;
+				if (ArgumentHelper.IsGiven(args, 3) && instance < 1) {
 					return CalcError.Value;
 				}
 				if (oldText.Length == 0 || instance == 0) {
