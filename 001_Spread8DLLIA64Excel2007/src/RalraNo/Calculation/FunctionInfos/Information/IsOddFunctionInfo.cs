@@ -22,7 +22,7 @@ namespace FarPoint.CalcEngine {
 		}
 		public override object Evaluate(object[] args) {
             double number = CalcConvert.ToDouble(args[0]);
-            return ((a0.b(Math.Abs(number)) % 2.0) != 0.0);
+            return ((Math.Truncate(Math.Abs(number)) % 2.0) != 0.0);
 		}
 	}
 }
