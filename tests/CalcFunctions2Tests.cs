@@ -171,6 +171,7 @@ public class CalcFunctions2Tests
 
     [Theory]
     [InlineData(-1037.03, "PMT", 0.08 / 12, 10.0, 10000.0)]
+    [InlineData(9000.0, "SLN", 30000.0, 7500.0, 2.5)]
     [InlineData("#VALUE!", "PMT", "x", 10.0, 10000.0)]
     [InlineData(2581.403374, "FV", 0.005, 10.0, -200.0, -500.0, 1.0)]
     [InlineData(59.6738657, "NPER", 0.01, -100.0, -1000.0, 10000.0, 1.0)]

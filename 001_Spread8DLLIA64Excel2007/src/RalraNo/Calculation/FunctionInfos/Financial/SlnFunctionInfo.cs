@@ -23,12 +23,12 @@ namespace FarPoint.CalcEngine {
 		public override object Evaluate(object[] args) {
             double cost = CalcConvert.ToDouble(args[0]);
             double salvage = CalcConvert.ToDouble(args[1]);
-            int life = CalcConvert.ToInt(args[2]);
+            double life = CalcConvert.ToDouble(args[2]);
             if (life == 0)
             {
                 return CalcError.DivideByZero;
             }
-            return ((cost - salvage) / ((double)life));
+            return ((cost - salvage) / life);
 
 		}
 	}
