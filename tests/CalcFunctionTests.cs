@@ -80,6 +80,8 @@ public partial class CalcEngineTests
     [InlineData("ISTEXT(B1)", true)]
     [InlineData("ISREF(A1)", true)]
     [InlineData("ISREF(1)", false)]
+    [InlineData("ISEVEN(B1)", "#VALUE!")]
+    [InlineData("ISODD(B1)", "#VALUE!")]
     [InlineData("N(B2)+N(\"7\")", 1.0)]
     [InlineData("TYPE(\"x\")+TYPE(1/0)+TYPE({1,2})", 82.0)]
     [InlineData("NA()", "#N/A")]

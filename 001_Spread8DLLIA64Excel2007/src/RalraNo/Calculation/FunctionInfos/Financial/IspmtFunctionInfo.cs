@@ -21,16 +21,22 @@ namespace FarPoint.CalcEngine {
 			}
 		}
 		public override object Evaluate(object[] args) {
-            double rate = CalcConvert.ToDouble(args[0]);
-            int period = CalcConvert.ToInt(args[1]);
-            int periods = CalcConvert.ToInt(args[2]);
-            double presentValue = CalcConvert.ToDouble(args[3]);
-            if (periods == 0)
+            try
             {
-                return CalcError.DivideByZero;
+                double rate = CalcConvert.ToDouble(args[0]);
+                int period = CalcConvert.ToInt(args[1]);
+                int periods = CalcConvert.ToInt(args[2]);
+                double presentValue = CalcConvert.ToDouble(args[3]);
+                if (periods == 0)
+                {
+                    return CalcError.DivideByZero;
+                }
+                return CalcConvert.ConvertNaNorInfinityToError(presentValue * rate * ((((double)period) / ((double)periods)) - 1.0));
             }
-            return CalcConvert.ConvertNaNorInfinityToError(presentValue * rate * ((((double)period) / ((double)periods)) - 1.0));
-
+            catch (InvalidCastException)
+            {
+                return CalcError.Value;
+            }
 		}
 	}
 }

@@ -235,63 +235,70 @@ namespace FarPoint.CalcEngine {
         }
 
 		public override object Evaluate(object[] args) {
-            double periods = CalcConvert.ToDouble(args[0]);
-            double payment = CalcConvert.ToDouble(args[1]);
-            double presentValue = CalcConvert.ToDouble(args[2]);
-            double futureValue = ArgumentHelper.IsGiven(args, 3) ? CalcConvert.ToDouble(args[3]) : 0.0;
-            int type = ArgumentHelper.IsGiven(args, 4) ? CalcConvert.ToInt(args[4]) : 0;
-            double guess = ArgumentHelper.IsGiven(args, 5) ? CalcConvert.ToDouble(args[5]) : 0.1;
-
-            if (periods <= 0.0)
+            try
             {
+                double periods = CalcConvert.ToDouble(args[0]);
+                double payment = CalcConvert.ToDouble(args[1]);
+                double presentValue = CalcConvert.ToDouble(args[2]);
+                double futureValue = ArgumentHelper.IsGiven(args, 3) ? CalcConvert.ToDouble(args[3]) : 0.0;
+                int type = ArgumentHelper.IsGiven(args, 4) ? CalcConvert.ToInt(args[4]) : 0;
+                double guess = ArgumentHelper.IsGiven(args, 5) ? CalcConvert.ToDouble(args[5]) : 0.1;
+
+                if (periods <= 0.0)
+                {
+                    return CalcError.Number;
+                }
+                if (type < 0)
+                {
+                    return CalcError.Value;
+                }
+                if (type > 1)
+                {
+                    type = 1;
+                }
+                RootSearch state = new RootSearch();
+                state.Lower = 0.0;
+                state.Upper = 0.0;
+                state.Tolerance = 0.0;
+                state.HasPositive = false;
+                state.PositiveRate = 0.0;
+                state.PositiveValue = 0.0;
+                state.HasNegative = false;
+                state.NegativeRate = 0.0;
+                state.NegativeValue = 0.0;
+                state.Root = 0.0;
+                FinancialMath.InitializeSearch(ref state);
+                state.Lower = Math.Max(state.Lower, -Math.Pow(1.7976931348623157E+298, 1.0 / periods) + 1.0);
+                state.Upper = Math.Min(state.Upper, Math.Pow(1.7976931348623157E+298, 1.0 / periods) - 1.0);
+                RateArguments arguments = new RateArguments();
+                arguments.Periods = periods;
+                arguments.Payment = payment;
+                arguments.PresentValue = presentValue;
+                arguments.FutureValue = futureValue;
+                arguments.Type = type;
+
+                bool found = this.TryNewton(ref state, ref arguments, guess);
+                if (!found)
+                {
+                    int factor = 2;
+                    while ((!state.HasNegative || !state.HasPositive) && (factor < 100))
+                    {
+                        this.TryBracket(ref state, ref arguments, guess * factor);
+                        this.TryBracket(ref state, ref arguments, guess / factor);
+                        factor *= 2;
+                    }
+                    found = this.TrySolveBracketed(ref state, ref arguments);
+                }
+                if (found)
+                {
+                    return state.Root;
+                }
                 return CalcError.Number;
             }
-            if (type < 0)
+            catch (InvalidCastException)
             {
                 return CalcError.Value;
             }
-            if (type > 1)
-            {
-                type = 1;
-            }
-            RootSearch state = new RootSearch();
-            state.Lower = 0.0;
-            state.Upper = 0.0;
-            state.Tolerance = 0.0;
-            state.HasPositive = false;
-            state.PositiveRate = 0.0;
-            state.PositiveValue = 0.0;
-            state.HasNegative = false;
-            state.NegativeRate = 0.0;
-            state.NegativeValue = 0.0;
-            state.Root = 0.0;
-            FinancialMath.InitializeSearch(ref state);
-            state.Lower = Math.Max(state.Lower, -Math.Pow(1.7976931348623157E+298, 1.0 / periods) + 1.0);
-            state.Upper = Math.Min(state.Upper, Math.Pow(1.7976931348623157E+298, 1.0 / periods) - 1.0);
-            RateArguments arguments = new RateArguments();
-            arguments.Periods = periods;
-            arguments.Payment = payment;
-            arguments.PresentValue = presentValue;
-            arguments.FutureValue = futureValue;
-            arguments.Type = type;
-
-            bool found = this.TryNewton(ref state, ref arguments, guess);
-            if (!found)
-            {
-                int factor = 2;
-                while ((!state.HasNegative || !state.HasPositive) && (factor < 100))
-                {
-                    this.TryBracket(ref state, ref arguments, guess * factor);
-                    this.TryBracket(ref state, ref arguments, guess / factor);
-                    factor *= 2;
-                }
-                found = this.TrySolveBracketed(ref state, ref arguments);
-            }
-            if (found)
-            {
-                return state.Root;
-            }
-            return CalcError.Number;
 		}
 
         internal struct RateArguments

@@ -24,28 +24,34 @@ namespace FarPoint.CalcEngine {
             return (i == 4);
 		}
 		public override object Evaluate(object[] args) {
-            DateTime date = CalcConvert.ToDateTime(args[0]);
-            DateTime maturity = CalcConvert.ToDateTime(args[1]);
-            double investment = CalcConvert.ToDouble(args[2]);
-            double discount = CalcConvert.ToDouble(args[3]);
-            int basis = ArgumentHelper.IsGiven(args, 4) ? CalcConvert.ToInt(args[4]) : 0;
-            if ((DateTime.Compare(date, maturity) >= 0) || (((investment <= 0.0) || (discount <= 0.0)) || ((basis < 0) || (basis > 4))))
+            try
             {
-                return CalcError.Number;
+                DateTime date = CalcConvert.ToDateTime(args[0]);
+                DateTime maturity = CalcConvert.ToDateTime(args[1]);
+                double investment = CalcConvert.ToDouble(args[2]);
+                double discount = CalcConvert.ToDouble(args[3]);
+                int basis = ArgumentHelper.IsGiven(args, 4) ? CalcConvert.ToInt(args[4]) : 0;
+                if ((DateTime.Compare(date, maturity) >= 0) || (((investment <= 0.0) || (discount <= 0.0)) || ((basis < 0) || (basis > 4))))
+                {
+                    return CalcError.Number;
+                }
+                double days = FinancialMath.DaysBetween(date, maturity, basis);
+                double yearDays = FinancialMath.DaysInYear(date, basis);
+                if ((days <= 0.0) || (yearDays <= 0.0))
+                {
+                    return CalcError.Number;
+                }
+                double num = 1.0 - ((discount * days) / yearDays);
+                if (num <= 0.0)
+                {
+                    return CalcError.Number;
+                }
+                return (investment / num);
             }
-            double days = FinancialMath.DaysBetween(date, maturity, basis);
-            double yearDays = FinancialMath.DaysInYear(date, basis);
-            if ((days <= 0.0) || (yearDays <= 0.0))
+            catch (InvalidCastException)
             {
-                return CalcError.Number;
+                return CalcError.Value;
             }
-            double num = 1.0 - ((discount * days) / yearDays);
-            if (num <= 0.0)
-            {
-                return CalcError.Number;
-            }
-            return (investment / num);
-
 		}
 	}
 }

@@ -21,15 +21,21 @@ namespace FarPoint.CalcEngine {
 			}
 		}
 		public override object Evaluate(object[] args) {
-            double cost = CalcConvert.ToDouble(args[0]);
-            double salvage = CalcConvert.ToDouble(args[1]);
-            double life = CalcConvert.ToDouble(args[2]);
-            if (life == 0)
+            try
             {
-                return CalcError.DivideByZero;
+                double cost = CalcConvert.ToDouble(args[0]);
+                double salvage = CalcConvert.ToDouble(args[1]);
+                double life = CalcConvert.ToDouble(args[2]);
+                if (life == 0)
+                {
+                    return CalcError.DivideByZero;
+                }
+                return ((cost - salvage) / life);
             }
-            return ((cost - salvage) / life);
-
+            catch (InvalidCastException)
+            {
+                return CalcError.Value;
+            }
 		}
 	}
 }

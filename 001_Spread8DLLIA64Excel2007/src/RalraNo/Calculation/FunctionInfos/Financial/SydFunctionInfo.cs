@@ -21,15 +21,22 @@ namespace FarPoint.CalcEngine {
 			}
 		}
 		public override object Evaluate(object[] args) {
-            double cost = CalcConvert.ToDouble(args[0]);
-            double salvage = CalcConvert.ToDouble(args[1]);
-            int life = CalcConvert.ToInt(args[2]);
-            int period = CalcConvert.ToInt(args[3]);
-            if ((salvage < 0.0) || ((life < 1) || ((period <= 0) || (period > life))))
+            try
             {
-                return CalcError.Number;
+                double cost = CalcConvert.ToDouble(args[0]);
+                double salvage = CalcConvert.ToDouble(args[1]);
+                int life = CalcConvert.ToInt(args[2]);
+                int period = CalcConvert.ToInt(args[3]);
+                if ((salvage < 0.0) || ((life < 1) || ((period <= 0) || (period > life))))
+                {
+                    return CalcError.Number;
+                }
+                return ((((cost - salvage) * (life - period + 1)) * 2.0) / ((double) (life * (life + 1))));
             }
-            return ((((cost - salvage) * (life - period + 1)) * 2.0) / ((double) (life * (life + 1))));
+            catch (InvalidCastException)
+            {
+                return CalcError.Value;
+            }
         }	
 	}
 }

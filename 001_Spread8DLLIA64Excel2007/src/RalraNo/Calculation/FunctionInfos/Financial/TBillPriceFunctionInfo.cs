@@ -21,39 +21,46 @@ namespace FarPoint.CalcEngine {
 			}
 		}
 		public override object Evaluate(object[] args) {
-            double discount = CalcConvert.ToDouble(args[2]);
-            DateTime settlement;
-            if (((args[0] is double) || (args[0] is decimal)) || (args[0] is float))
+            try
             {
-                settlement = CalcConvert.ToDateTime((object) CalcConvert.ToInt(args[0]));
+                double discount = CalcConvert.ToDouble(args[2]);
+                DateTime settlement;
+                if (((args[0] is double) || (args[0] is decimal)) || (args[0] is float))
+                {
+                    settlement = CalcConvert.ToDateTime((object) CalcConvert.ToInt(args[0]));
+                }
+                else
+                {
+                    settlement = CalcConvert.ToDateTime(args[0]);
+                }
+                DateTime maturity;
+                if (((args[1] is double) || (args[1] is decimal)) || (args[1] is float))
+                {
+                    maturity = CalcConvert.ToDateTime((object) CalcConvert.ToInt(args[1]));
+                }
+                else
+                {
+                    maturity = CalcConvert.ToDateTime(args[1]);
+                }
+                if (DateTime.Compare(settlement, maturity) >= 0)
+                {
+                    return CalcError.Number;
+                }
+                if (discount <= 0.0)
+                {
+                    return CalcError.Number;
+                }
+                double days = maturity.ToOADate() - settlement.ToOADate();
+                if (days > 365.0)
+                {
+                    return CalcError.Number;
+                }
+                return (100.0 * (1.0 - ((discount * days) / 360.0)));
             }
-            else
+            catch (InvalidCastException)
             {
-                settlement = CalcConvert.ToDateTime(args[0]);
+                return CalcError.Value;
             }
-            DateTime maturity;
-            if (((args[1] is double) || (args[1] is decimal)) || (args[1] is float))
-            {
-                maturity = CalcConvert.ToDateTime((object) CalcConvert.ToInt(args[1]));
-            }
-            else
-            {
-                maturity = CalcConvert.ToDateTime(args[1]);
-            }
-            if (DateTime.Compare(settlement, maturity) >= 0)
-            {
-                return CalcError.Number;
-            }
-            if (discount <= 0.0)
-            {
-                return CalcError.Number;
-            }
-            double days = maturity.ToOADate() - settlement.ToOADate();
-            if (days > 365.0)
-            {
-                return CalcError.Number;
-            }
-            return (100.0 * (1.0 - ((discount * days) / 360.0)));
         }
 	}
 }

@@ -24,40 +24,47 @@ namespace FarPoint.CalcEngine {
 		}
 
 		public override object Evaluate(object[] args) {
-            double price = CalcConvert.ToDouble(args[2]);
-            DateTime settlement;
-            if (((args[0] is double) || (args[0] is decimal)) || (args[0] is float))
+            try
             {
-                settlement = CalcConvert.ToDateTime((object) CalcConvert.ToInt(args[0]));
+                double price = CalcConvert.ToDouble(args[2]);
+                DateTime settlement;
+                if (((args[0] is double) || (args[0] is decimal)) || (args[0] is float))
+                {
+                    settlement = CalcConvert.ToDateTime((object) CalcConvert.ToInt(args[0]));
+                }
+                else
+                {
+                    settlement = CalcConvert.ToDateTime(args[0]);
+                }
+                DateTime maturity;
+                if (((args[1] is double) || (args[1] is decimal)) || (args[1] is float))
+                {
+                    maturity = CalcConvert.ToDateTime((object) CalcConvert.ToInt(args[1]));
+                }
+                else
+                {
+                    maturity = CalcConvert.ToDateTime(args[1]);
+                }
+                if (DateTime.Compare(settlement, maturity) >= 0)
+                {
+                    return CalcError.Number;
+                }
+                if (price <= 0.0)
+                {
+                    return CalcError.Number;
+                }
+                double days = maturity.ToOADate() - settlement.ToOADate();
+                if (days > 365.0)
+                {
+                    return CalcError.Number;
+                }
+                double difference = 100.0 - price;
+                return ((difference / price) * (360.0 / days));
             }
-            else
+            catch (InvalidCastException)
             {
-                settlement = CalcConvert.ToDateTime(args[0]);
+                return CalcError.Value;
             }
-            DateTime maturity;
-            if (((args[1] is double) || (args[1] is decimal)) || (args[1] is float))
-            {
-                maturity = CalcConvert.ToDateTime((object) CalcConvert.ToInt(args[1]));
-            }
-            else
-            {
-                maturity = CalcConvert.ToDateTime(args[1]);
-            }
-            if (DateTime.Compare(settlement, maturity) >= 0)
-            {
-                return CalcError.Number;
-            }
-            if (price <= 0.0)
-            {
-                return CalcError.Number;
-            }
-            double days = maturity.ToOADate() - settlement.ToOADate();
-            if (days > 365.0)
-            {
-                return CalcError.Number;
-            }
-            double difference = 100.0 - price;
-            return ((difference / price) * (360.0 / days));
         }
 	}
 }

@@ -137,27 +137,33 @@ namespace FarPoint.CalcEngine {
         }
 
 		public override object Evaluate(object[] args) {
-            double cost = CalcConvert.ToDouble(args[0]);
-            double salvage = CalcConvert.ToDouble(args[1]);
-            int life = CalcConvert.ToInt(args[2]);
-            double start = CalcConvert.ToDouble(args[3]);
-            double end = CalcConvert.ToDouble(args[4]);
-            double factor = ArgumentHelper.IsGiven(args, 5) ? CalcConvert.ToDouble(args[5]) : 2.0;
-            bool noSwitch = ArgumentHelper.IsGiven(args, 6) ? CalcConvert.ToBool(args[6]) : false;
-            if ((cost < 0.0) || ((salvage < 0.0) || ((life < 0) || ((start < 0.0) || (end < 0.0)))))
+            try
             {
-                return CalcError.Number;
+                double cost = CalcConvert.ToDouble(args[0]);
+                double salvage = CalcConvert.ToDouble(args[1]);
+                int life = CalcConvert.ToInt(args[2]);
+                double start = CalcConvert.ToDouble(args[3]);
+                double end = CalcConvert.ToDouble(args[4]);
+                double factor = ArgumentHelper.IsGiven(args, 5) ? CalcConvert.ToDouble(args[5]) : 2.0;
+                bool noSwitch = ArgumentHelper.IsGiven(args, 6) ? CalcConvert.ToBool(args[6]) : false;
+                if ((cost < 0.0) || ((salvage < 0.0) || ((life < 0) || ((start < 0.0) || (end < 0.0)))))
+                {
+                    return CalcError.Number;
+                }
+                if (end < start)
+                {
+                    return CalcError.Number;
+                }
+                if ((cost < salvage) && ((start == 0.0) && (end == 1.0)))
+                {
+                    return cost - salvage;
+                }
+                return this.VariableDecliningBalance(cost, salvage, (double)life, start, end, factor, noSwitch);
             }
-            if (end < start)
+            catch (InvalidCastException)
             {
-                return CalcError.Number;
+                return CalcError.Value;
             }
-            if ((cost < salvage) && ((start == 0.0) && (end == 1.0)))
-            {
-                return cost - salvage;
-            }
-            return this.VariableDecliningBalance(cost, salvage, (double)life, start, end, factor, noSwitch);
-
 		}
 	}
 }

@@ -21,8 +21,15 @@ namespace FarPoint.CalcEngine {
 			}
 		}
 		public override object Evaluate(object[] args) {
-            double number = CalcConvert.ToDouble(args[0]);
-            return ((Math.Truncate(Math.Abs(number)) % 2.0) == 0.0);
+            try
+            {
+                double number = CalcConvert.ToDouble(args[0]);
+                return ((Math.Truncate(Math.Abs(number)) % 2.0) == 0.0);
+            }
+            catch (InvalidCastException)
+            {
+                return CalcError.Value;
+            }
 		}
 	}
 }
