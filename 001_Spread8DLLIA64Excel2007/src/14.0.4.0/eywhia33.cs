@@ -533,7 +533,7 @@ internal class FinancialMath
 
   internal static System.DateTime CouponDate(DateTime settlement, DateTime maturity, int frequency, bool next)
   {
-    System.DateTime dateTime1 = new System.DateTime(1, 1, 1);
+    System.DateTime couponDate = new System.DateTime(1, 1, 1);
     bool endOfMonth = maturity.Day == System.DateTime.DaysInMonth(maturity.Year, maturity.Month);
     int monthsPerPeriod = 12 / frequency;
     int periods = maturity.Year - settlement.Year;
@@ -541,30 +541,30 @@ internal class FinancialMath
       periods = (periods - 1) * frequency;
     do
     {
-      dateTime1 = new System.DateTime(maturity.Year, maturity.Month, maturity.Day);
+      couponDate = new System.DateTime(maturity.Year, maturity.Month, maturity.Day);
       ++periods;
-      System.DateTime dateTime2 = dateTime1.AddMonths(-(periods * monthsPerPeriod));
+      System.DateTime date = couponDate.AddMonths(-(periods * monthsPerPeriod));
       if (endOfMonth)
       {
-        int days = System.DateTime.DaysInMonth(dateTime2.Year, dateTime2.Month);
-        dateTime2 = new System.DateTime(dateTime2.Year, dateTime2.Month, days);
+        int days = System.DateTime.DaysInMonth(date.Year, date.Month);
+        date = new System.DateTime(date.Year, date.Month, days);
       }
-      dateTime1 = dateTime2;
+      couponDate = date;
     }
-    while (System.DateTime.Compare(settlement, dateTime1) < 0);
+    while (System.DateTime.Compare(settlement, couponDate) < 0);
     if (next)
     {
-      dateTime1 = new System.DateTime(maturity.Year, maturity.Month, maturity.Day);
+      couponDate = new System.DateTime(maturity.Year, maturity.Month, maturity.Day);
       --periods;
-      System.DateTime dateTime2 = dateTime1.AddMonths(-(periods * monthsPerPeriod));
+      System.DateTime date = couponDate.AddMonths(-(periods * monthsPerPeriod));
       if (endOfMonth)
       {
-        int days = System.DateTime.DaysInMonth(dateTime2.Year, dateTime2.Month);
-        dateTime2 = new System.DateTime(dateTime2.Year, dateTime2.Month, days);
+        int days = System.DateTime.DaysInMonth(date.Year, date.Month);
+        date = new System.DateTime(date.Year, date.Month, days);
       }
-      dateTime1 = dateTime2;
+      couponDate = date;
     }
-    return dateTime1;
+    return couponDate;
   }
 
   internal static double CouponDays(DateTime settlement, DateTime maturity, int frequency, int basis)

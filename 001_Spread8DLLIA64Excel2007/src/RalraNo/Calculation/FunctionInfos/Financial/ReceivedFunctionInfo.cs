@@ -41,12 +41,12 @@ namespace FarPoint.CalcEngine {
                 {
                     return CalcError.Number;
                 }
-                double num = 1.0 - ((discount * days) / yearDays);
-                if (num <= 0.0)
+                double denominator = 1.0 - ((discount * days) / yearDays);
+                if (denominator <= 0.0)
                 {
                     return CalcError.Number;
                 }
-                return (investment / num);
+                return (investment / denominator);
             }
             catch (InvalidCastException)
             {

@@ -56,16 +56,16 @@ namespace FarPoint.CalcEngine {
                     return CalcError.Number;
                 }
                 double numerator = 365.0 * discount;
-                double d = 360.0 - (discount * days);
-                if (d == 0.0)
+                double denominator = 360.0 - (discount * days);
+                if (denominator == 0.0)
                 {
                     return CalcError.DivideByZero;
                 }
-                if (d < 0.0)
+                if (denominator < 0.0)
                 {
                     return CalcError.Number;
                 }
-                return CalcConvert.ConvertNaNorInfinityToError(numerator / d);
+                return CalcConvert.ConvertNaNorInfinityToError(numerator / denominator);
             }
             catch (InvalidCastException)
             {

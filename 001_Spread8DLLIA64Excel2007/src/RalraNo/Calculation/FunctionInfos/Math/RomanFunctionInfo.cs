@@ -42,14 +42,14 @@ namespace FarPoint.CalcEngine {
                 if (digit % 5 == 4)
                 {
                     // the subtraction form: the most concise pair the mode allows (mode 0 is classic)
-                    int index2 = digit == 4 ? index - 1 : index - 2;
+                    int larger = digit == 4 ? index - 1 : index - 2;
                     int from = index;
-                    for (int steps = 0; steps < mode && from < values.Length - 1 && values[index2] - values[from + 1] <= value; steps++)
+                    for (int steps = 0; steps < mode && from < values.Length - 1 && values[larger] - values[from + 1] <= value; steps++)
                     {
                         from++;
                     }
-                    roman.Append(letters[from]).Append(letters[index2]);
-                    value += values[from] - values[index2];
+                    roman.Append(letters[from]).Append(letters[larger]);
+                    value += values[from] - values[larger];
                 }
                 else
                 {
