@@ -25,13 +25,13 @@ namespace FarPoint.CalcEngine {
             {
                 double cost = CalcConvert.ToDouble(args[0]);
                 double salvage = CalcConvert.ToDouble(args[1]);
-                int life = CalcConvert.ToInt(args[2]);
-                int period = CalcConvert.ToInt(args[3]);
-                if ((salvage < 0.0) || ((life < 1) || ((period <= 0) || (period > life))))
+                double life = CalcConvert.ToDouble(args[2]);
+                double period = CalcConvert.ToDouble(args[3]);
+                if ((salvage < 0.0) || ((life < 1.0) || ((period <= 0.0) || (period > life))))
                 {
                     return CalcError.Number;
                 }
-                return ((((cost - salvage) * (life - period + 1)) * 2.0) / ((double) (life * (life + 1))));
+                return ((((cost - salvage) * (life - period + 1)) * 2.0) / (life * (life + 1.0)));
             }
             catch (InvalidCastException)
             {
