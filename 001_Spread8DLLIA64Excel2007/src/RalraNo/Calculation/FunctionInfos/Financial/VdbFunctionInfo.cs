@@ -141,12 +141,12 @@ namespace FarPoint.CalcEngine {
             {
                 double cost = CalcConvert.ToDouble(args[0]);
                 double salvage = CalcConvert.ToDouble(args[1]);
-                int life = CalcConvert.ToInt(args[2]);
+                double life = CalcConvert.ToDouble(args[2]);
                 double start = CalcConvert.ToDouble(args[3]);
                 double end = CalcConvert.ToDouble(args[4]);
                 double factor = ArgumentHelper.IsGiven(args, 5) ? CalcConvert.ToDouble(args[5]) : 2.0;
                 bool noSwitch = ArgumentHelper.IsGiven(args, 6) ? CalcConvert.ToBool(args[6]) : false;
-                if ((cost < 0.0) || ((salvage < 0.0) || ((life < 0) || ((start < 0.0) || (end < 0.0)))))
+                if ((cost < 0.0) || ((salvage < 0.0) || ((life < 0.0) || ((start < 0.0) || (end < 0.0)))))
                 {
                     return CalcError.Number;
                 }
@@ -158,7 +158,7 @@ namespace FarPoint.CalcEngine {
                 {
                     return cost - salvage;
                 }
-                return this.VariableDecliningBalance(cost, salvage, (double)life, start, end, factor, noSwitch);
+                return this.VariableDecliningBalance(cost, salvage, life, start, end, factor, noSwitch);
             }
             catch (InvalidCastException)
             {
