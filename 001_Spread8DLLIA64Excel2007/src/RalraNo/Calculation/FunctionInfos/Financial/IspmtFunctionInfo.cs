@@ -24,14 +24,14 @@ namespace FarPoint.CalcEngine {
             try
             {
                 double rate = CalcConvert.ToDouble(args[0]);
-                int period = CalcConvert.ToInt(args[1]);
-                int periods = CalcConvert.ToInt(args[2]);
+                double period = CalcConvert.ToDouble(args[1]);
+                double periods = CalcConvert.ToDouble(args[2]);
                 double presentValue = CalcConvert.ToDouble(args[3]);
                 if (periods == 0)
                 {
                     return CalcError.DivideByZero;
                 }
-                return CalcConvert.ConvertNaNorInfinityToError(presentValue * rate * ((((double)period) / ((double)periods)) - 1.0));
+                return CalcConvert.ConvertNaNorInfinityToError(presentValue * rate * ((period / periods) - 1.0));
             }
             catch (InvalidCastException)
             {
