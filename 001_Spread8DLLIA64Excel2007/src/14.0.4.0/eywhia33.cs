@@ -280,14 +280,14 @@ internal class FinancialMath
     double firstPeriodDays = FinancialMath.DaysBetween(issue, firstCoupon, basis);
     double couponDays = FinancialMath.CouponDays(settlement, maturity, frequency, basis);
     int couponCount = FinancialMath.CouponCount(settlement, maturity, frequency);
-    double coupon = 100.0 * rate / (double) frequency;
-    double yieldFactor = 1.0 + yield / (double) frequency;
+    double coupon = 100.0 * rate / frequency;
+    double yieldFactor = 1.0 + yield / frequency;
     if (daysToFirstCoupon > couponDays)
     {
       if (basis == 0 || basis == 4)
       {
         int days = FinancialMath.DaysBetween(firstCoupon, maturity, basis);
-        couponCount = 1 + (int) System.Math.Ceiling((double) days / couponDays);
+        couponCount = 1 + (int) System.Math.Ceiling(days / couponDays);
       }
       else
       {
@@ -299,7 +299,7 @@ internal class FinancialMath
           nextDate = nextDate.AddMonths(12 / frequency);
           if (System.DateTime.Compare(nextDate, maturity) >= 0)
           {
-            couponCount += (int) System.Math.Ceiling((double) FinancialMath.DaysBetween(previousDate, maturity, basis) / FinancialMath.CouponDays(previousDate, nextDate, frequency, basis)) + 1;
+            couponCount += (int) System.Math.Ceiling(FinancialMath.DaysBetween(previousDate, maturity, basis) / FinancialMath.CouponDays(previousDate, nextDate, frequency, basis)) + 1;
             break;
           }
           ++couponCount;
@@ -309,9 +309,9 @@ internal class FinancialMath
         firstPeriodDays = couponDays * FinancialMath.CouponPeriodsBetween(issue, firstCoupon, firstCoupon, frequency, basis);
       }
     }
-    double redemptionValue = redemption / System.Math.Pow(yieldFactor, (double) (couponCount - 1) + daysToFirstCoupon / couponDays);
+    double redemptionValue = redemption / System.Math.Pow(yieldFactor, (couponCount - 1) + daysToFirstCoupon / couponDays);
     double firstCouponValue = firstPeriodDays / couponDays / System.Math.Pow(yieldFactor, daysToFirstCoupon / couponDays);
-    double laterCouponsValue = System.Math.Pow(yieldFactor, -daysToFirstCoupon / couponDays) * (System.Math.Pow(yieldFactor, (double) -couponCount) - 1.0 / yieldFactor) / (1.0 / yieldFactor - 1.0);
+    double laterCouponsValue = System.Math.Pow(yieldFactor, -daysToFirstCoupon / couponDays) * (System.Math.Pow(yieldFactor, -couponCount) - 1.0 / yieldFactor) / (1.0 / yieldFactor - 1.0);
     return redemptionValue + coupon * (firstCouponValue + laterCouponsValue - accruedDays / couponDays);
   }
 
@@ -320,15 +320,15 @@ internal class FinancialMath
     DateTime nextDate = FinancialMath.CouponDate(startDate, maturity, frequency, true);
     DateTime previousDate = FinancialMath.CouponDate(startDate, maturity, frequency, false);
     if (System.DateTime.Compare(nextDate, endDate) >= 0)
-      return (double) FinancialMath.DaysBetween(startDate, endDate, basis) / FinancialMath.CouponDays(previousDate, nextDate, frequency, basis);
-    double periods = (double) FinancialMath.DaysBetween(startDate, nextDate, basis) / FinancialMath.CouponDays(previousDate, nextDate, frequency, basis);
+      return FinancialMath.DaysBetween(startDate, endDate, basis) / FinancialMath.CouponDays(previousDate, nextDate, frequency, basis);
+    double periods = FinancialMath.DaysBetween(startDate, nextDate, basis) / FinancialMath.CouponDays(previousDate, nextDate, frequency, basis);
     while (true)
     {
       previousDate = new DateTime(nextDate.Year, nextDate.Month, nextDate.Day);
       nextDate = nextDate.AddMonths(12 / frequency);
       if (System.DateTime.Compare(nextDate, endDate) >= 0)
       {
-        periods += (double) FinancialMath.DaysBetween(previousDate, endDate, basis) / FinancialMath.CouponDays(previousDate, nextDate, frequency, basis);
+        periods += FinancialMath.DaysBetween(previousDate, endDate, basis) / FinancialMath.CouponDays(previousDate, nextDate, frequency, basis);
         break;
       }
       ++periods;
@@ -350,7 +350,7 @@ internal class FinancialMath
     double growth = FinancialMath.GrowthFactor(rate, periods);
     double annuity = FinancialMath.AnnuityFactor(rate, periods);
     double numerator = -presentValue * growth - futureValue;
-    double timing = 1.0 + rate * (double) type;
+    double timing = 1.0 + rate * type;
     double denominator = timing * annuity;
     double payment = numerator / denominator;
     if (double.IsNaN(payment) || double.IsInfinity(payment))
@@ -503,8 +503,8 @@ internal class FinancialMath
   {
     double weightedSum = 0.0;
     double presentValue = 0.0;
-    double couponPayment = coupon * (100.0 / (double) frequency);
-    double yieldFactor = yield / (double) frequency + 1.0;
+    double couponPayment = coupon * (100.0 / frequency);
+    double yieldFactor = yield / frequency + 1.0;
     double period = 1.0;
     for (; period < periods; ++period)
       weightedSum += period * couponPayment / System.Math.Pow(yieldFactor, period);
@@ -512,7 +512,7 @@ internal class FinancialMath
     for (period = 1.0; period < periods; ++period)
       presentValue += couponPayment / System.Math.Pow(yieldFactor, period);
     presentValue += (couponPayment + 100.0) / System.Math.Pow(yieldFactor, periods);
-    double duration = weightedSum / presentValue / (double) frequency;
+    double duration = weightedSum / presentValue / frequency;
     return duration;
   }
 
@@ -572,7 +572,7 @@ internal class FinancialMath
     switch (basis)
     {
       case 3:
-        return 365.0 / (double) frequency;
+        return 365.0 / frequency;
       case 0:
       case 2:
       case 4:
@@ -581,20 +581,20 @@ internal class FinancialMath
       default:
         DateTime nextDate = FinancialMath.CouponDate(settlement, maturity, frequency, true);
         DateTime previousDate = FinancialMath.CouponDate(settlement, maturity, frequency, false);
-        return (double) FinancialMath.DaysBetween(previousDate, nextDate, 1);
+        return FinancialMath.DaysBetween(previousDate, nextDate, 1);
     }
   }
 
   internal static double DaysFromPreviousCoupon(DateTime settlement, DateTime maturity, int frequency, int basis)
   {
     DateTime previousDate = FinancialMath.CouponDate(settlement, maturity, frequency, false);
-    return (double) FinancialMath.DaysBetween(previousDate, settlement, basis);
+    return FinancialMath.DaysBetween(previousDate, settlement, basis);
   }
 
   internal static double DaysToNextCoupon(DateTime settlement, DateTime maturity, int frequency, int basis)
   {
     DateTime nextDate = FinancialMath.CouponDate(settlement, maturity, frequency, true);
-    return (double) FinancialMath.DaysBetween(settlement, nextDate, basis);
+    return FinancialMath.DaysBetween(settlement, nextDate, basis);
   }
 
   internal static double PreviousCouponDate(DateTime settlement, DateTime maturity, int frequency)
@@ -614,12 +614,12 @@ internal class FinancialMath
     double couponDays = FinancialMath.CouponDays(settlement, maturity, frequency, basis);
     int couponCount = FinancialMath.CouponCount(settlement, maturity, frequency);
     double couponsValue = 0.0;
-    double coupon = 100.0 * rate / (double) frequency;
-    double yieldFactor = 1.0 + yield / (double) frequency;
+    double coupon = 100.0 * rate / frequency;
+    double yieldFactor = 1.0 + yield / frequency;
     double fraction = daysToNext / couponDays;
     for (int index = 0; index < couponCount; ++index)
-      couponsValue += coupon / System.Math.Pow(yieldFactor, fraction + (double) index);
-    double redemptionValue = redemption / System.Math.Pow(yieldFactor, (double) (couponCount - 1) + daysToNext / couponDays);
+      couponsValue += coupon / System.Math.Pow(yieldFactor, fraction + index);
+    double redemptionValue = redemption / System.Math.Pow(yieldFactor, (couponCount - 1) + daysToNext / couponDays);
     double accruedInterest = accruedDays / couponDays * coupon;
     return redemptionValue + couponsValue - accruedInterest;
   }

@@ -27,7 +27,7 @@ namespace FarPoint.CalcEngine {
                 DateTime settlement;
                 if (((args[0] is double) || (args[0] is decimal)) || (args[0] is float))
                 {
-                    settlement = CalcConvert.ToDateTime((object) CalcConvert.ToInt(args[0]));
+                    settlement = CalcConvert.ToDateTime(CalcConvert.ToInt(args[0]));
                 }
                 else
                 {
@@ -36,7 +36,7 @@ namespace FarPoint.CalcEngine {
                 DateTime maturity;
                 if (((args[1] is double) || (args[1] is decimal)) || (args[1] is float))
                 {
-                    maturity = CalcConvert.ToDateTime((object) CalcConvert.ToInt(args[1]));
+                    maturity = CalcConvert.ToDateTime(CalcConvert.ToInt(args[1]));
                 }
                 else
                 {

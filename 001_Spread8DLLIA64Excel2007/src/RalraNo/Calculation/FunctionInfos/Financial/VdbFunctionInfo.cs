@@ -37,9 +37,9 @@ namespace FarPoint.CalcEngine {
             }
             else
             {
-                previous = cost * Math.Pow((double) (1.0 - rate), (double) (period - 1.0));
+                previous = cost * Math.Pow(1.0 - rate, period - 1.0);
             }
-            double current = cost * Math.Pow((double) (1.0 - rate), period);
+            double current = cost * Math.Pow(1.0 - rate, period);
             if (current < salvage)
             {
                 previous -= salvage;
@@ -70,7 +70,7 @@ namespace FarPoint.CalcEngine {
                 double declining;
                 if (!switched)
                 {
-                    declining = this.DecliningBalance(cost, salvage, life, (double) period, factor);
+                    declining = this.DecliningBalance(cost, salvage, life, period, factor);
                     straightLine = remaining / (remainingLife - (period - 1));
                     if (straightLine > declining)
                     {
@@ -107,7 +107,7 @@ namespace FarPoint.CalcEngine {
             {
                 for (int i = firstPeriod + 1; i <= lastPeriod; i++)
                 {
-                    double amount = this.DecliningBalance(cost, salvage, life, (double) i, factor);
+                    double amount = this.DecliningBalance(cost, salvage, life, i, factor);
                     if (i == (firstPeriod + 1))
                     {
                         amount *= Math.Min(end, startFloor + 1.0) - start;
