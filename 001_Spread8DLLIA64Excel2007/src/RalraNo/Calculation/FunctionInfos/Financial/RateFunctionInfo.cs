@@ -257,16 +257,6 @@ namespace FarPoint.CalcEngine {
                     type = 1;
                 }
                 RootSearch state = new RootSearch();
-                state.Lower = 0.0;
-                state.Upper = 0.0;
-                state.Tolerance = 0.0;
-                state.HasPositive = false;
-                state.PositiveRate = 0.0;
-                state.PositiveValue = 0.0;
-                state.HasNegative = false;
-                state.NegativeRate = 0.0;
-                state.NegativeValue = 0.0;
-                state.Root = 0.0;
                 FinancialMath.InitializeSearch(ref state);
                 state.Lower = Math.Max(state.Lower, -Math.Pow(1.7976931348623157E+298, 1.0 / periods) + 1.0);
                 state.Upper = Math.Min(state.Upper, Math.Pow(1.7976931348623157E+298, 1.0 / periods) - 1.0);
