@@ -245,6 +245,7 @@ public class CalcFunctions2Tests
         CalcArray apples = new Grid(1, "Tree", "=Apple"), applesOrPears = new Grid(1, "Tree", "=Apple", "=Pear");
         CalcArray between = new Grid(3, "Tree", "Height", "Height", "=Apple", ">10", "<16");
         Check(225.0, "DSUM", trees, "Profit", apples);
+        Check(225.0, "DSUM", trees, "Profit", new Grid(1, "Tree", "App"));
         Check(75.0, "DSUM", trees, "Profit", between);
         Check(1.0, "DCOUNT", trees, "Age", between);
         Check(105.0, "DMAX", trees, "Profit", applesOrPears);

@@ -89,7 +89,7 @@ namespace FarPoint.Excel
                         return new Criteria(operators[i], a);
                     }
                 }
-                return new Criteria(BinaryOperatorInfo.EqualOperator, a);
+                return new Criteria(BinaryOperatorInfo.EqualOperator, (string)a + "*");
             }
             else if (a != null)
             {
