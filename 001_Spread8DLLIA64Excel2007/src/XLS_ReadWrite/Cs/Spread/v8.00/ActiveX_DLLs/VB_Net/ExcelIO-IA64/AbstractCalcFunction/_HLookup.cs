@@ -6,48 +6,48 @@ namespace FarPoint.Excel
     /// </summary>
     internal class DatabaseCriteriaEnumerator : System.Collections.IEnumerator
     {
-        public DatabaseCriteriaEnumerator(FarPoint.CalcEngine.CalcArray a, object b, FarPoint.CalcEngine.CalcArray c)
+        public DatabaseCriteriaEnumerator(FarPoint.CalcEngine.CalcArray database, object field, FarPoint.CalcEngine.CalcArray criteria)
         {
-            table = a;
-            data = c;
+            table = database;
+            this.criteria = criteria;
             row = 0;
-            columnIndex = GetColumnIndex(a, b);
-            if (((a.RowCount >= 2) && (a.ColumnCount >= 1)) == false)
+            columnIndex = GetColumnIndex(database, field);
+            if (((database.RowCount >= 2) && (database.ColumnCount >= 1)) == false)
             {
                 throw new System.InvalidCastException();
             }
-            else if (((c.RowCount >= 2) && (c.ColumnCount >= 1)) == false)
+            else if (((criteria.RowCount >= 2) && (criteria.ColumnCount >= 1)) == false)
             {
                 throw new System.InvalidCastException();
             }
-            else if (((columnIndex >= 0) && (a.ColumnCount > columnIndex)) == false)
+            else if (((columnIndex >= 0) && (database.ColumnCount > columnIndex)) == false)
             {
                 throw new System.InvalidCastException();
             }
         }
-        public DatabaseCriteriaEnumerator(FarPoint.CalcEngine.CalcArray a, FarPoint.CalcEngine.CalcArray b)
+        public DatabaseCriteriaEnumerator(FarPoint.CalcEngine.CalcArray database, FarPoint.CalcEngine.CalcArray criteria)
         {
-            table = a;
-            data = b;
+            table = database;
+            this.criteria = criteria;
             row = 0;
             columnIndex = -1;
-            if ((a.RowCount >= 2) && (a.ColumnCount >= 1))
+            if ((database.RowCount >= 2) && (database.ColumnCount >= 1))
             {
-                if ((b.RowCount >= 2) && (b.ColumnCount >= 1))
+                if ((criteria.RowCount >= 2) && (criteria.ColumnCount >= 1))
                 {
                     return;
                 }
             }
             throw new System.InvalidCastException();
         }
-        private int GetColumnIndex(FarPoint.CalcEngine.CalcArray a, object b)
+        private int GetColumnIndex(FarPoint.CalcEngine.CalcArray database, object field)
         {
-            if (b is string)
+            if (field is string)
             {
-                for (int i = 0; (i < a.ColumnCount); i++)
+                for (int i = 0; (i < database.ColumnCount); i++)
                 {
-                    string val = FarPoint.CalcEngine.CalcConvert.ToString(a.GetValue(0, i));
-                    if (string.Compare((string)b, val, true) == 0)
+                    string label = FarPoint.CalcEngine.CalcConvert.ToString(database.GetValue(0, i));
+                    if (string.Compare((string)field, label, true) == 0)
                     {
                         return i;
                     }
@@ -56,65 +56,65 @@ namespace FarPoint.Excel
             }
             else
             {
-                return (FarPoint.CalcEngine.CalcConvert.ToInt(b) - 1);
+                return (FarPoint.CalcEngine.CalcConvert.ToInt(field) - 1);
             }
         }
-        private Criteria ParseCriteria(object a)
+        private Criteria ParseCriteria(object value)
         {
-            if (a is string)
+            if (value is string)
             {
-                string c = (string)a;
-                double d = 0;
+                string text = (string)value;
+                double number = 0;
                 for (int i = 0; (i < operators.Length); i++)
                 {
-                    if (c.StartsWith(operators[i].Name))
+                    if (text.StartsWith(operators[i].Name))
                     {
-                        c = c.Substring(operators[i].Name.Length);
-                        if (double.TryParse(c, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out d))
+                        text = text.Substring(operators[i].Name.Length);
+                        if (double.TryParse(text, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out number))
                         {
-                            a = d;
+                            value = number;
                         }
-                        else if (string.Compare(c, "true", true) == 0)
+                        else if (string.Compare(text, "true", true) == 0)
                         {
-                            a = true;
+                            value = true;
                         }
-                        else if (string.Compare(c, "false", true) == 0)
+                        else if (string.Compare(text, "false", true) == 0)
                         {
-                            a = false;
+                            value = false;
                         }
                         else
                         {
-                            a = c;
+                            value = text;
                         }
-                        return new Criteria(operators[i], a);
+                        return new Criteria(operators[i], value);
                     }
                 }
-                return new Criteria(BinaryOperatorInfo.EqualOperator, (string)a + "*");
+                return new Criteria(BinaryOperatorInfo.EqualOperator, (string)value + "*");
             }
-            else if (a != null)
+            else if (value != null)
             {
-                return new Criteria(BinaryOperatorInfo.EqualOperator, a);
+                return new Criteria(BinaryOperatorInfo.EqualOperator, value);
             }
             return null;
         }
         private bool MatchCriteria()
         {
-            bool flag = false;
-            for (int i = 1; (((flag == false) && (i < data.RowCount))); i++)
+            bool match = false;
+            for (int i = 1; (((match == false) && (i < criteria.RowCount))); i++)
             {
-                flag = true;
-                for (int j = 0; (((flag == true) && (j < data.ColumnCount))); j++)
+                match = true;
+                for (int j = 0; (((match == true) && (j < criteria.ColumnCount))); j++)
                 {
-                    Criteria c = ParseCriteria(data.GetValue(i, j));
-                    if (c != null)
+                    Criteria condition = ParseCriteria(criteria.GetValue(i, j));
+                    if (condition != null)
                     {
-                        int index = GetColumnIndex(table, data.GetValue(0, j));
-                        object x = table.GetValue(row, index);
-                        flag = c.Match(x);
+                        int index = GetColumnIndex(table, criteria.GetValue(0, j));
+                        object value = table.GetValue(row, index);
+                        match = condition.Match(value);
                     }
                 }
             }
-            return flag;
+            return match;
         }
         #region IEnumerator Members
         object System.Collections.IEnumerator.Current
@@ -148,7 +148,7 @@ namespace FarPoint.Excel
         }
         #endregion
         private FarPoint.CalcEngine.CalcArray table;
-        private FarPoint.CalcEngine.CalcArray data;
+        private FarPoint.CalcEngine.CalcArray criteria;
         private int row;
         private int columnIndex;
         private static BinaryOperatorInfo[] operators = new BinaryOperatorInfo[] {BinaryOperatorInfo.EqualOperator, BinaryOperatorInfo.NotEqualOperator, 
