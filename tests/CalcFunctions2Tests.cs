@@ -171,7 +171,20 @@ public class CalcFunctions2Tests
 
     [Theory]
     [InlineData(-1037.03, "PMT", 0.08 / 12, 10.0, 10000.0)]
+    [InlineData(9000.0, "SLN", 30000.0, 7500.0, 2.5)]
+    [InlineData(12857.142857, "SYD", 30000.0, 7500.0, 2.5, 1.0)]
+    [InlineData(1920.0, "VDB", 2400.0, 300.0, 2.5, 0.0, 1.0)]
+    [InlineData(-60.0, "ISPMT", 0.1, 1.0, 2.5, 1000.0)]
     [InlineData("#VALUE!", "PMT", "x", 10.0, 10000.0)]
+    [InlineData("#VALUE!", "SLN", "x", 7500.0, 10.0)]
+    [InlineData("#VALUE!", "SYD", 30000.0, 7500.0, "x", 1.0)]
+    [InlineData("#VALUE!", "ISPMT", "x", 1.0, 36.0, 8000.0)]
+    [InlineData("#VALUE!", "RATE", 48.0, "x", 8000.0)]
+    [InlineData("#VALUE!", "VDB", 2400.0, 300.0, 10.0, "x", 1.0)]
+    [InlineData("#VALUE!", "RECEIVED", 39493.0, 39583.0, "x", 0.0575)]
+    [InlineData("#VALUE!", "TBILLEQ", 39538.0, 39600.0, "x")]
+    [InlineData("#VALUE!", "TBILLPRICE", "x", 39600.0, 0.09)]
+    [InlineData("#VALUE!", "TBILLYIELD", 39538.0, 39600.0, "x")]
     [InlineData(2581.403374, "FV", 0.005, 10.0, -200.0, -500.0, 1.0)]
     [InlineData(59.6738657, "NPER", 0.01, -100.0, -1000.0, 10000.0, 1.0)]
     [InlineData(-292.4471299, "IPMT", 0.1, 3.0, 3.0, 8000.0)]
@@ -232,6 +245,7 @@ public class CalcFunctions2Tests
         CalcArray apples = new Grid(1, "Tree", "=Apple"), applesOrPears = new Grid(1, "Tree", "=Apple", "=Pear");
         CalcArray between = new Grid(3, "Tree", "Height", "Height", "=Apple", ">10", "<16");
         Check(225.0, "DSUM", trees, "Profit", apples);
+        Check(225.0, "DSUM", trees, "Profit", new Grid(1, "Tree", "App"));
         Check(75.0, "DSUM", trees, "Profit", between);
         Check(1.0, "DCOUNT", trees, "Age", between);
         Check(105.0, "DMAX", trees, "Profit", applesOrPears);

@@ -37,9 +37,9 @@ namespace FarPoint.CalcEngine {
             }
             else
             {
-                previous = cost * Math.Pow((double) (1.0 - rate), (double) (period - 1.0));
+                previous = cost * Math.Pow(1.0 - rate, period - 1.0);
             }
-            double current = cost * Math.Pow((double) (1.0 - rate), period);
+            double current = cost * Math.Pow(1.0 - rate, period);
             if (current < salvage)
             {
                 previous -= salvage;
@@ -70,7 +70,7 @@ namespace FarPoint.CalcEngine {
                 double declining;
                 if (!switched)
                 {
-                    declining = this.DecliningBalance(cost, salvage, life, (double) period, factor);
+                    declining = this.DecliningBalance(cost, salvage, life, period, factor);
                     straightLine = remaining / (remainingLife - (period - 1));
                     if (straightLine > declining)
                     {
@@ -107,7 +107,7 @@ namespace FarPoint.CalcEngine {
             {
                 for (int i = firstPeriod + 1; i <= lastPeriod; i++)
                 {
-                    double amount = this.DecliningBalance(cost, salvage, life, (double) i, factor);
+                    double amount = this.DecliningBalance(cost, salvage, life, i, factor);
                     if (i == (firstPeriod + 1))
                     {
                         amount *= Math.Min(end, startFloor + 1.0) - start;
@@ -137,27 +137,33 @@ namespace FarPoint.CalcEngine {
         }
 
 		public override object Evaluate(object[] args) {
-            double cost = CalcConvert.ToDouble(args[0]);
-            double salvage = CalcConvert.ToDouble(args[1]);
-            int life = CalcConvert.ToInt(args[2]);
-            double start = CalcConvert.ToDouble(args[3]);
-            double end = CalcConvert.ToDouble(args[4]);
-            double factor = e4.a(args, 5) ? CalcConvert.ToDouble(args[5]) : 2.0;
-            bool noSwitch = e4.a(args, 6) ? CalcConvert.ToBool(args[6]) : false;
-            if ((cost < 0.0) || ((salvage < 0.0) || ((life < 0) || ((start < 0.0) || (end < 0.0)))))
+            try
             {
-                return CalcError.Number;
+                double cost = CalcConvert.ToDouble(args[0]);
+                double salvage = CalcConvert.ToDouble(args[1]);
+                double life = CalcConvert.ToDouble(args[2]);
+                double start = CalcConvert.ToDouble(args[3]);
+                double end = CalcConvert.ToDouble(args[4]);
+                double factor = ArgumentHelper.IsGiven(args, 5) ? CalcConvert.ToDouble(args[5]) : 2.0;
+                bool noSwitch = ArgumentHelper.IsGiven(args, 6) ? CalcConvert.ToBool(args[6]) : false;
+                if ((cost < 0.0) || ((salvage < 0.0) || ((life < 0.0) || ((start < 0.0) || (end < 0.0)))))
+                {
+                    return CalcError.Number;
+                }
+                if (end < start)
+                {
+                    return CalcError.Number;
+                }
+                if ((cost < salvage) && ((start == 0.0) && (end == 1.0)))
+                {
+                    return cost - salvage;
+                }
+                return this.VariableDecliningBalance(cost, salvage, life, start, end, factor, noSwitch);
             }
-            if (end < start)
+            catch (InvalidCastException)
             {
-                return CalcError.Number;
+                return CalcError.Value;
             }
-            if ((cost < salvage) && ((start == 0.0) && (end == 1.0)))
-            {
-                return cost - salvage;
-            }
-            return this.VariableDecliningBalance(cost, salvage, (double)life, start, end, factor, noSwitch);
-
 		}
 	}
 }

@@ -25,7 +25,7 @@ namespace FarPoint.CalcEngine {
 		}
 		public override object Evaluate(object[] args) {
             double[] x = { 0.0, 0.0 };
-            object form = e4.a(args, 1) ? CalcHelper.ToScalar(args[1]) : null;
+            object form = ArgumentHelper.IsGiven(args, 1) ? CalcHelper.ToScalar(args[1]) : null;
             CalcError error = CalcHelper.ToNumbers(args, x);
             int mode = form is bool ? ((bool)form ? 0 : 4) : (int)Math.Truncate(x[1]);
             int value = (int)Math.Truncate(x[0]);
@@ -42,14 +42,14 @@ namespace FarPoint.CalcEngine {
                 if (digit % 5 == 4)
                 {
                     // the subtraction form: the most concise pair the mode allows (mode 0 is classic)
-                    int index2 = digit == 4 ? index - 1 : index - 2;
+                    int larger = digit == 4 ? index - 1 : index - 2;
                     int from = index;
-                    for (int steps = 0; steps < mode && from < values.Length - 1 && values[index2] - values[from + 1] <= value; steps++)
+                    for (int steps = 0; steps < mode && from < values.Length - 1 && values[larger] - values[from + 1] <= value; steps++)
                     {
                         from++;
                     }
-                    roman.Append(letters[from]).Append(letters[index2]);
-                    value += values[from] - values[index2];
+                    roman.Append(letters[from]).Append(letters[larger]);
+                    value += values[from] - values[larger];
                 }
                 else
                 {
