@@ -197,6 +197,16 @@ public class XlsxWriterTests
         Assert.Contains("MyName", ((ArrayList) read.Of("ExcelSetCustomNames").Single()[1]).Cast<string>());
     }
 
+    [Fact]
+    public void ANoteInAnUnderlinedFontIsWritten()
+    {
+        var book = TwoSheets();
+        book.Calls["ExcelGetNoteAsShape"] = a => (int) a[0] == 0 ? new ExcelShape[] { new ExcelNoteShape { Row = 0, Column = 0, Text = "hello", Font = new Font("Arial", 9, FontStyle.Underline) } } : new ExcelShape[0];
+        var run = Write(book.Writer, ExcelSaveFlags.NoFlagsSet)["xl/comments1.xml"].Root.Descendants(Sml + "r").Single();
+        Assert.Single(run.Descendants(Sml + "u"));
+        Assert.Equal("hello", (string) run.Element(Sml + "t"));
+    }
+
     static string Text(Action<StringBuilder> get)
     {
         var text = new StringBuilder(256);

@@ -78,7 +78,7 @@ namespace FarPoint.Excel
             }
             if (fo.Underline)
             {
-                getValElement(fo.Underline, fieldList);
+                fieldList.Add(new CT_UnderlineProperty());
                 choiceList.Add(ItemsChoiceType1.u);
             }
             if (fo.Strikeout)
