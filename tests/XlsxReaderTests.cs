@@ -8,6 +8,7 @@ using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
 using System.Text;
 using FarPoint.Excel;
+using FarPoint.Excel.EntityClassLibrary.SpreadsheetML;
 using Xunit;
 
 // tests/data/book.xlsx: saved by LibreOffice Calc from a small sheet ("Data": 1.5 in a 0.000 format, bold "text",
@@ -106,6 +107,15 @@ public class XlsxReaderTests
         var note = r.Of("ExcelSetCellNote").Single();
         Assert.Equal(new object[] { (short) 0, 0, 3, true }, note.Take(4));
         Assert.Equal("a note", note[4]);
+    }
+
+    [Fact]
+    public void ACommentOfSeveralRunsIsOneNoteText()
+    {
+        // as Excel writes a comment: the author in bold, then the text (with its line break); a bold word is a run too
+        var runs = new[] { new CT_RElt { t = "Tom:" }, new CT_RElt { t = "\nsee " }, new CT_RElt { t = "here" }, new CT_RElt { t = "." } };
+        var comments = new CT_Comments { commentList = new[] { new CT_Comment { @ref = "B2", text = new CT_Rst { r = runs } } } };
+        Assert.Equal("Tom:\nsee here.", CommentConverter.ParseComment(comments)["B2"]);
     }
 
     [Fact]

@@ -2807,7 +2807,7 @@ namespace FarPoint.Excel
                 {
                     if (elt != null && !string.IsNullOrEmpty(elt.t))
                     {
-                        cellValue += (string.IsNullOrEmpty(cellValue) ? string.Empty : result) + elt.t;
+                        cellValue += elt.t;
                     }
                 }
             }
