@@ -198,6 +198,25 @@ public class XlsxWriterTests
     }
 
     [Fact]
+    public void TextWithSpacesAtItsEndsKeepsThem()
+    {
+        var book = TwoSheets();
+        book.Calls["ExcelGetCellInfo"] = a =>
+        {
+            if ((short) a[0] == 0)
+                foreach (var text in new[] { "  indented", "in the middle", "trailing " })
+                {
+                    ((ArrayList) a[1]).Add(new TriCoord(0, ((ArrayList) a[1]).Count, 0)); ((ArrayList) a[2]).Add(text); ((ArrayList) a[3]).Add(null); ((ArrayList) a[4]).Add((short) -1);
+                }
+            return true;
+        };
+        XNamespace xml = "http://www.w3.org/XML/1998/namespace";
+        var texts = Write(book.Writer, ExcelSaveFlags.NoFlagsSet)["xl/sharedStrings.xml"].Root.Descendants(Sml + "t").ToArray();
+        Assert.Equal(new[] { "  indented", "in the middle", "trailing " }, texts.Select(t => t.Value));
+        Assert.Equal(new[] { "preserve", null, "preserve" }, texts.Select(t => (string) t.Attribute(xml + "space")));
+    }
+
+    [Fact]
     public void ANoteInAnUnderlinedFontIsWritten()
     {
         var book = TwoSheets();

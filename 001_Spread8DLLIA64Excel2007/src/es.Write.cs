@@ -752,7 +752,11 @@ namespace FarPoint.Excel
                 {
                     sst.si[i] = new CT_Rst();
                     // control characters, which XML cannot hold, as _xHHHH_ (ECMA-376 Part 1, 22.9.2.19).
-                    sst.si[i].t = new CT_XStringElement() { Value = ExcelXMLHelpers.RemoveInvalidXMLCharacter(this.items[i]) };
+                    string text = ExcelXMLHelpers.RemoveInvalidXMLCharacter(this.items[i]);
+                    sst.si[i].t = new CT_XStringElement() { Value = text };
+                    // white space at either end is the text's only under xml:space="preserve"
+                    if (text.Length > 0 && (char.IsWhiteSpace(text[0]) || char.IsWhiteSpace(text[text.Length - 1])))
+                        sst.si[i].t.space = "preserve";
                 }
                 sst.count = (uint) this.references;
                 sst.countSpecified = true;

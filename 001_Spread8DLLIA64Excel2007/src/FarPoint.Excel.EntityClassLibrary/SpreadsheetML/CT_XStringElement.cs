@@ -8,5 +8,7 @@ namespace FarPoint.Excel.EntityClassLibrary.SpreadsheetML
     {
         [XmlText]
         public string Value { get; set; }
+        [XmlAttribute("space", Namespace="http://www.w3.org/XML/1998/namespace")]
+        public string space { get; set; }
     }
 }
