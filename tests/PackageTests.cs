@@ -31,24 +31,24 @@ public class PackageTests
     [Fact]
     public void PackageWritesPartsToAZipAndReadsThemBackByName()
     {
-        var package = new bne();
+        var package = new ZipPackage();
         var workbook = new CT_Workbook { sheets = new[] { new CT_Sheet { name = "Data", sheetId = 1, id = "rId1" } } };
-        package.a("\\xl\\workbook.xml", Serialize(new CT_WorkbookSerializer(), workbook));
-        package.a("/xl/worksheets/sheet1.xml", new MemoryStream(new byte[] { 1, 2, 3 }));
+        package.SetPart("\\xl\\workbook.xml", Serialize(new CT_WorkbookSerializer(), workbook));
+        package.SetPart("/xl/worksheets/sheet1.xml", new MemoryStream(new byte[] { 1, 2, 3 }));
         var rels = new CT_Relationships { Relationship = new[] { new CT_Relationship { Id = "rId1", Type = OfficeDocument, Target = "xl/workbook.xml" } } };
-        package.a("\\_rels\\.rels", Serialize(new CT_RelationshipsSerializer(), rels));
+        package.SetPart("\\_rels\\.rels", Serialize(new CT_RelationshipsSerializer(), rels));
         var zip = new MemoryStream();
         package.Save(zip);
 
         zip.Position = 0;
         Assert.Equal(new[] { "xl/workbook.xml", "xl/worksheets/sheet1.xml", "_rels/.rels" }, new ZipFile(zip).Cast<ZipEntry>().Select(e => e.Name).ToArray());
         zip.Position = 0;
-        var read = bne.Load(zip);
-        var target = ((CT_Relationships) new CT_RelationshipsSerializer().Deserialize(read.d("/_rels/.rels"))).Relationship[0].Target;
-        Assert.Equal("Data", ((CT_Workbook) new CT_WorkbookSerializer().Deserialize(read.a(target, true, true))).sheets[0].name);
-        Assert.Equal(new byte[] { 1, 2, 3 }, ((MemoryStream) read.a("\\XL\\Worksheets\\Sheet1.xml", true, false)).ToArray());
-        read.c("xl/worksheets/sheet1.xml");
-        Assert.Null(read.d("\\xl\\worksheets\\sheet1.xml"));
+        var read = ZipPackage.Load(zip);
+        var target = ((CT_Relationships) new CT_RelationshipsSerializer().Deserialize(read.GetPart("/_rels/.rels"))).Relationship[0].Target;
+        Assert.Equal("Data", ((CT_Workbook) new CT_WorkbookSerializer().Deserialize(read.GetPart(target, true, true))).sheets[0].name);
+        Assert.Equal(new byte[] { 1, 2, 3 }, ((MemoryStream) read.GetPart("\\XL\\Worksheets\\Sheet1.xml", true, false)).ToArray());
+        read.RemovePart("xl/worksheets/sheet1.xml");
+        Assert.Null(read.GetPart("\\xl\\worksheets\\sheet1.xml"));
     }
 
     [Fact]

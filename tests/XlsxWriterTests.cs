@@ -95,12 +95,12 @@ public class XlsxWriterTests
         var zip = new MemoryStream();
         Assert.True((handler ?? new es()).a(writer, null, zip, flags));
         zip.Position = 0;
-        var package = bne.Load(zip);
+        var package = ZipPackage.Load(zip);
         var parts = new Dictionary<string, XDocument>();
         foreach (var name in new[] { "[Content_Types].xml", "_rels/.rels", "xl/workbook.xml", "xl/_rels/workbook.xml.rels", "xl/styles.xml", "xl/sharedStrings.xml",
                                      "xl/worksheets/sheet1.xml", "xl/worksheets/_rels/sheet1.xml.rels", "xl/comments1.xml", "xl/drawings/vmlDrawing1.vml", "xl/theme/theme1.xml" })
         {
-            var data = package.d(name);
+            var data = package.GetPart(name);
             if (data != null)
                 parts[name] = XDocument.Load(data);
         }
@@ -157,11 +157,11 @@ public class XlsxWriterTests
         var zip = new MemoryStream();
         new es().a(TwoSheets().Writer, null, zip, ExcelSaveFlags.NoFlagsSet);
         zip.Position = 0;
-        var cache = bne.Load(zip);
-        var types = (CT_Types) XmlSerializerCollection.GetXmlSerializer(typeof(CT_Types)).Deserialize(cache.d("[Content_Types].xml"));
+        var cache = ZipPackage.Load(zip);
+        var types = (CT_Types) XmlSerializerCollection.GetXmlSerializer(typeof(CT_Types)).Deserialize(cache.GetPart("[Content_Types].xml"));
         types.Override = types.Override.Concat(new[] { new CT_Override { PartName = "/xl/theme/theme1.xml", ContentType = Theme } }).ToArray();
-        cache.a("[Content_Types].xml", ExcelXMLHelpers.CreateStreamFromObject(types, typeof(CT_Types)));
-        cache.a("xl/theme/theme1.xml", new MemoryStream(Encoding.UTF8.GetBytes("<a:theme xmlns:a='http://schemas.openxmlformats.org/drawingml/2006/main'/>")));
+        cache.SetPart("[Content_Types].xml", ExcelXMLHelpers.CreateStreamFromObject(types, typeof(CT_Types)));
+        cache.SetPart("xl/theme/theme1.xml", new MemoryStream(Encoding.UTF8.GetBytes("<a:theme xmlns:a='http://schemas.openxmlformats.org/drawingml/2006/main'/>")));
 
         var handler = new es();
         handler.a(cache);

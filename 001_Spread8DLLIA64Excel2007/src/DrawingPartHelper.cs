@@ -16,7 +16,7 @@ internal class DrawingPartHelper
     {
         CT_Drawing1 drawing = package.b<CT_Drawing1>(drawingPart.PartName);
         var images = drawingPart.GetByContentType("http://schemas.openxmlformats.org/officeDocument/2006/relationships/image");
-        var bne = package.a();
+        var zipPackage = package.a();
         if (reader is IOptimizedExcel2)
         {
             var blipTable = new Hashtable();
@@ -27,7 +27,7 @@ internal class DrawingPartHelper
                     Id = drawingPart.GetId(images[i].PartName),
                     Name = Path.GetFileName(images[i].PartName.Replace('\\', '/'))
                 };
-                var stream = bne.a(images[i].PartName, true, true);
+                var stream = zipPackage.GetPart(images[i].PartName, true, true);
                 blip.Stream = stream;
                 blipTable.Add(blip.Id, blip);
             }
@@ -42,7 +42,7 @@ internal class DrawingPartHelper
                 {
                     Id = drawingPart.GetId(images[i].PartName),
                     Name = Path.GetFileName(images[i].PartName.Replace('\\', '/')),
-                    Stream = bne.d(images[i].PartName)
+                    Stream = zipPackage.GetPart(images[i].PartName)
                 };
                 blips.Add(blip);
             }
@@ -69,9 +69,9 @@ internal class DrawingPartHelper
         }
         if ((openFlags & FarPoint.Excel.ExcelOpenFlags.DocumentCachingOnly) == FarPoint.Excel.ExcelOpenFlags.DocumentCachingOnly && drawingPart != null)
         {
-            bne.c(drawingPart.PartName);
+            zipPackage.RemovePart(drawingPart.PartName);
             if (drawing != null && (drawing.absoluteAnchor != null || drawing.oneCellAnchor != null || drawing.twoCellAnchor != null))
-                bne.a(drawingPart.PartName, FarPoint.Excel.ExcelXMLHelpers.CreateStreamFromObject(drawing, drawing.GetType()));
+                zipPackage.SetPart(drawingPart.PartName, FarPoint.Excel.ExcelXMLHelpers.CreateStreamFromObject(drawing, drawing.GetType()));
         }
         return true;
     }

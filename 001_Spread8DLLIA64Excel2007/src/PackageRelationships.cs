@@ -98,7 +98,7 @@ internal class PackageRelationships
         return path;
     }
 
-    public static bool WriteRelationships(m part, go.bne writer)
+    public static bool WriteRelationships(m part, go.ZipPackage writer)
     {
         if (part == null || writer == null)
             return false;
@@ -107,7 +107,7 @@ internal class PackageRelationships
         return result;
     }
 
-    private static void SaveRelationships(m part, go.bne writer)
+    private static void SaveRelationships(m part, go.ZipPackage writer)
     {
         if (part == null || part.Parts == null || part.Parts.Count == 0 || writer == null)
             return;
@@ -140,7 +140,7 @@ internal class PackageRelationships
         }
         var cTRelationship = a2.a(targets);
         if (cTRelationship != null)
-            writer.a(directoryName + "\\_rels\\" + fileName + ".rels", FarPoint.Excel.ExcelXMLHelpers.CreateStreamFromObject(cTRelationship, typeof(CT_Relationships)));
+            writer.SetPart(directoryName + "\\_rels\\" + fileName + ".rels", FarPoint.Excel.ExcelXMLHelpers.CreateStreamFromObject(cTRelationship, typeof(CT_Relationships)));
     }
 
     // Part names are '\' paths: split them here, for Path.GetDirectoryName/GetFileName split only at '/' on Mono.

@@ -9,15 +9,15 @@ namespace FarPoint.Excel
     /// </summary>
     internal class bi
     {
-        private readonly GrapeCity.Office.Package.bne package;
+        private readonly GrapeCity.Office.Package.ZipPackage package;
 
-        public bi(GrapeCity.Office.Package.bne package)
+        public bi(GrapeCity.Office.Package.ZipPackage package)
         {
             this.package = package;
         }
 
         /// <summary>The package read.</summary>
-        public GrapeCity.Office.Package.bne a()
+        public GrapeCity.Office.Package.ZipPackage a()
         {
             return this.package;
         }
@@ -34,7 +34,7 @@ namespace FarPoint.Excel
         {
             if (this.package == null || type == null)
                 return null;
-            using (Stream data = this.package.a(name, true, threadSafe))
+            using (Stream data = this.package.GetPart(name, true, threadSafe))
             {
                 if (data == null)
                     return null;

@@ -10,15 +10,15 @@ namespace GrapeCity.Office.Package
     /// written to a zip. Part names are backslash paths with a leading backslash (<c>\xl\workbook.xml</c>); the
     /// zip entry of a part is its name with forward slashes and no leading slash. Names compare without case.
     /// </summary>
-    internal class bne : IPackage
+    internal class ZipPackage : IPackage
     {
         private readonly Dictionary<string, Stream> parts = new Dictionary<string, Stream>(StringComparer.OrdinalIgnoreCase);
         private readonly List<string> order = new List<string>();
 
         /// <summary>Reads every entry of the zip in <paramref name="zip"/> as a part (ZipException: not a zip).</summary>
-        public static bne Load(Stream zip)
+        public static ZipPackage Load(Stream zip)
         {
-            var package = new bne();
+            var package = new ZipPackage();
             var input = new ZipInputStream(zip);
             input.IsStreamOwner = false;
             ZipEntry entry;
@@ -28,7 +28,7 @@ namespace GrapeCity.Office.Package
                     continue;
                 var data = new MemoryStream();
                 input.CopyTo(data);
-                package.a(ToPartName(entry.Name), data);
+                package.SetPart(ToPartName(entry.Name), data);
             }
             return package;
         }
@@ -55,7 +55,7 @@ namespace GrapeCity.Office.Package
 
         /// <summary>The part's data: a copy of it, or the stored stream itself, at its start.</summary>
         /// <param name="threadSafe">Reads the stored stream under its lock, for readers on several threads.</param>
-        public Stream a(string name, bool copy, bool threadSafe)
+        public Stream GetPart(string name, bool copy, bool threadSafe)
         {
             Stream data;
             if (name == null || !this.parts.TryGetValue(ToPartName(name), out data))
@@ -69,13 +69,13 @@ namespace GrapeCity.Office.Package
         }
 
         /// <summary>The stored stream of the part, at its start; null when there is no such part.</summary>
-        public Stream d(string name)
+        public Stream GetPart(string name)
         {
-            return this.a(name, false, false);
+            return this.GetPart(name, false, false);
         }
 
         /// <summary>Removes the part.</summary>
-        public void c(string name)
+        public void RemovePart(string name)
         {
             if (name == null)
                 return;
@@ -85,7 +85,7 @@ namespace GrapeCity.Office.Package
         }
 
         /// <summary>Adds the part, or replaces its data.</summary>
-        public void a(string name, Stream data)
+        public void SetPart(string name, Stream data)
         {
             if (name == null || data == null)
                 return;
@@ -97,7 +97,7 @@ namespace GrapeCity.Office.Package
 
         object IPackage.GetPart(string name)
         {
-            return this.d(name);
+            return this.GetPart(name);
         }
 
         private static Stream Copy(Stream data)

@@ -33,9 +33,9 @@ namespace FarPoint.Excel
         {
             if (xmlWriter == null || (string.IsNullOrEmpty(fileName) && stream == null))
                 return false;
-            go.bne target = new go.bne();
+            go.ZipPackage target = new go.ZipPackage();
             // the content types part first, as the zip readers that sniff a package expect; its data comes last.
-            target.a("\\[Content_Types].xml", new MemoryStream());
+            target.SetPart("\\[Content_Types].xml", new MemoryStream());
             Hashtable keptTypes = new Hashtable(StringComparer.OrdinalIgnoreCase);
             if (this.package != null && (saveFlags & ExcelSaveFlags.DocumentCaching) == ExcelSaveFlags.DocumentCaching)
                 this.KeepParts(target, keptTypes);
@@ -122,18 +122,18 @@ namespace FarPoint.Excel
                     CT_Comments comments = CommentConverter.SaveComment(xmlWriter, sheet, noteShapes.ToArray());
                     string commentsName = "\\xl\\comments" + number + ".xml";
                     sheetPart.Add(new m(commentsName, RelationshipBase + "comments"));
-                    target.a(commentsName, ExcelXMLHelpers.CreateStreamFromObject(comments, typeof(CT_Comments)));
+                    target.SetPart(commentsName, ExcelXMLHelpers.CreateStreamFromObject(comments, typeof(CT_Comments)));
                     overrides.Add(new CT_Override() { PartName = commentsName.Replace('\\', '/'), ContentType = ContentTypeBase + "spreadsheetml.comments+xml" });
                     CT_VMLDrawing drawing = ExcelXMLDrawingVML.CreateVMLDrawing(xmlWriter, sheet, number, noteShapes.ToArray());
                     string drawingName = "\\xl\\drawings\\vmlDrawing" + number + ".vml";
                     worksheet.legacyDrawing = new CT_LegacyDrawing();
                     worksheet.legacyDrawing.id = sheetPart.Add(new m(drawingName, RelationshipBase + "vmlDrawing"));
-                    target.a(drawingName, ExcelXMLHelpers.CreateStreamFromObject(drawing, typeof(CT_VMLDrawing)));
+                    target.SetPart(drawingName, ExcelXMLHelpers.CreateStreamFromObject(drawing, typeof(CT_VMLDrawing)));
                     if (defaults.Find(d => d.Extension == "vml") == null)
                         defaults.Add(new CT_Default() { Extension = "vml", ContentType = ContentTypeBase + "vmlDrawing" });
                 }
                 AddDrawing(xmlWriter, sheet, number, worksheet, sheetPart, target, defaults, overrides, ref images, ref charts);
-                target.a(sheetPart.PartName, ExcelXMLHelpers.CreateStreamFromObject(worksheet, typeof(CT_Worksheet)));
+                target.SetPart(sheetPart.PartName, ExcelXMLHelpers.CreateStreamFromObject(worksheet, typeof(CT_Worksheet)));
             }
             workbook.sheets = sheets.ToArray();
 
@@ -162,21 +162,21 @@ namespace FarPoint.Excel
             if (styles != null)
             {
                 workbookPart.Add(new m("\\xl\\styles.xml", RelationshipBase + "styles"));
-                target.a("\\xl\\styles.xml", ExcelXMLHelpers.CreateStreamFromObject(styles, typeof(CT_Stylesheet)));
+                target.SetPart("\\xl\\styles.xml", ExcelXMLHelpers.CreateStreamFromObject(styles, typeof(CT_Stylesheet)));
                 overrides.Add(new CT_Override() { PartName = "/xl/styles.xml", ContentType = ContentTypeBase + "spreadsheetml.styles+xml" });
             }
             if (strings.Count > 0)
             {
                 workbookPart.Add(new m("\\xl\\sharedStrings.xml", RelationshipBase + "sharedStrings"));
-                target.a("\\xl\\sharedStrings.xml", ExcelXMLHelpers.CreateStreamFromObject(strings.ToSst(), typeof(CT_Sst)));
+                target.SetPart("\\xl\\sharedStrings.xml", ExcelXMLHelpers.CreateStreamFromObject(strings.ToSst(), typeof(CT_Sst)));
                 overrides.Add(new CT_Override() { PartName = "/xl/sharedStrings.xml", ContentType = ContentTypeBase + "spreadsheetml.sharedStrings+xml" });
             }
-            target.a(workbookPart.PartName, ExcelXMLHelpers.CreateStreamFromObject(workbook, typeof(CT_Workbook)));
+            target.SetPart(workbookPart.PartName, ExcelXMLHelpers.CreateStreamFromObject(workbook, typeof(CT_Workbook)));
             overrides.Insert(0, new CT_Override() { PartName = "/xl/workbook.xml", ContentType = ContentTypeBase + "spreadsheetml.sheet.main+xml" });
             PackageRelationships.WriteRelationships(root, target);
             types.Default = defaults.ToArray();
             types.Override = overrides.ToArray();
-            target.a("\\[Content_Types].xml", ExcelXMLHelpers.CreateStreamFromObject(types, typeof(CT_Types)));
+            target.SetPart("\\[Content_Types].xml", ExcelXMLHelpers.CreateStreamFromObject(types, typeof(CT_Types)));
 
             if (!string.IsNullOrEmpty(fileName))
             {
@@ -193,7 +193,7 @@ namespace FarPoint.Excel
         /// picture under the relationship id its anchor embeds, and the charts of its chart writer as chart parts, each
         /// frame referring to its part. Nothing when the sheet has neither.
         /// </summary>
-        private static void AddDrawing(IExcelWrite w, short sheet, int number, CT_Worksheet worksheet, m sheetPart, go.bne target, List<CT_Default> defaults, List<CT_Override> overrides, ref int images, ref int charts)
+        private static void AddDrawing(IExcelWrite w, short sheet, int number, CT_Worksheet worksheet, m sheetPart, go.ZipPackage target, List<CT_Default> defaults, List<CT_Override> overrides, ref int images, ref int charts)
         {
             List<Blip> blips = new List<Blip>();
             List<BlipChart> blipCharts = new List<BlipChart>();
@@ -211,7 +211,7 @@ namespace FarPoint.Excel
                     extension = "png";
                 string imageName = "\\xl\\media\\image" + (++images) + "." + extension;
                 drawingPart.Parts[blip.Id] = new m(imageName, RelationshipBase + "image");
-                target.a(imageName, blip.Stream);
+                target.SetPart(imageName, blip.Stream);
                 if (defaults.Find(d => d.Extension == extension) == null)
                     defaults.Add(new CT_Default() { Extension = extension, ContentType = ImageContentType(extension) });
             }
@@ -226,10 +226,10 @@ namespace FarPoint.Excel
                     reference.SetAttribute("id", "http://schemas.openxmlformats.org/officeDocument/2006/relationships", id);
                     chart.GraphicalObject.graphicData.Any = new XmlElement[] { reference };
                 }
-                target.a(chartName, ExcelXMLHelpers.CreateStreamFromObject(chart.ChartSpace, typeof(DML.CT_ChartSpace)));
+                target.SetPart(chartName, ExcelXMLHelpers.CreateStreamFromObject(chart.ChartSpace, typeof(DML.CT_ChartSpace)));
                 overrides.Add(new CT_Override() { PartName = chartName.Replace('\\', '/'), ContentType = ContentTypeBase + "drawingml.chart+xml" });
             }
-            target.a(drawingName, ExcelXMLHelpers.CreateStreamFromObject(drawing, typeof(DML.CT_Drawing1)));
+            target.SetPart(drawingName, ExcelXMLHelpers.CreateStreamFromObject(drawing, typeof(DML.CT_Drawing1)));
         }
 
         /// <summary>The content type of a picture by its file extension.</summary>
@@ -253,7 +253,7 @@ namespace FarPoint.Excel
         /// Copies to <paramref name="target"/> the parts of the kept package that are no part this writer makes, with
         /// their content types (by part name) from the kept package's content types part.
         /// </summary>
-        private void KeepParts(go.bne target, Hashtable keptTypes)
+        private void KeepParts(go.ZipPackage target, Hashtable keptTypes)
         {
             bi kept = this.parts != null && this.parts.a() == this.package ? this.parts : new bi(this.package);
             CT_Types types = kept.b<CT_Types>("\\[Content_Types].xml");
@@ -261,7 +261,7 @@ namespace FarPoint.Excel
                 return;
             foreach (string name in new string[] { "\\docProps\\core.xml", "\\docProps\\app.xml", "\\xl\\theme\\theme1.xml" })
             {
-                Stream data = this.package.a(name, true, false);
+                Stream data = this.package.GetPart(name, true, false);
                 if (data == null)
                     continue;
                 string type = null;
@@ -272,7 +272,7 @@ namespace FarPoint.Excel
                 }
                 if (type == null)
                     continue;
-                target.a(name, data);
+                target.SetPart(name, data);
                 keptTypes[name] = type;
             }
         }

@@ -17,7 +17,7 @@ namespace FarPoint.Excel
         /// <summary>The package is (to be) ECMA-376-encrypted: it is read from, or written to, the stream handed over.</summary>
         private bool isEncrypted;
         /// <summary>The package read, or the one kept from a former read (document caching).</summary>
-        private go.bne package;
+        private go.ZipPackage package;
         /// <summary>The parts of <see cref="package"/>, deserialized on demand.</summary>
         private bi parts;
 
@@ -34,13 +34,13 @@ namespace FarPoint.Excel
         }
 
         /// <summary>The package kept from a former read.</summary>
-        public void a(go.bne packageCache)
+        public void a(go.ZipPackage packageCache)
         {
             this.package = packageCache;
         }
 
         /// <summary>The package read (or kept).</summary>
-        public go.bne c()
+        public go.ZipPackage c()
         {
             return this.package;
         }
@@ -71,12 +71,12 @@ namespace FarPoint.Excel
                         return false;
                     if (stream.CanSeek)
                         stream.Seek(0L, SeekOrigin.Begin);
-                    this.package = go.bne.Load(stream);
+                    this.package = go.ZipPackage.Load(stream);
                 }
                 else
                 {
                     using (FileStream file = File.Open(fileName, FileMode.Open, FileAccess.Read, FileShare.Read))
-                        this.package = go.bne.Load(file);
+                        this.package = go.ZipPackage.Load(file);
                 }
             }
             catch (ICSharpCode.SharpZipLib.SharpZipBaseException)
@@ -99,7 +99,7 @@ namespace FarPoint.Excel
                 if (target[1] == OfficeDocumentRelationship || target[1] == StrictOfficeDocumentRelationship)
                 {
                     string name = "\\" + target[0].TrimStart('/').Replace('/', '\\');
-                    return this.package.d(name) == null ? null : name;
+                    return this.package.GetPart(name) == null ? null : name;
                 }
             }
             return null;

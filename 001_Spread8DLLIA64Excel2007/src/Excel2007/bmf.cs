@@ -472,7 +472,7 @@ using FarPoint.Excel;
                     }
                 }
             }
-            A_9.a().c(A_1.PartName);
+            A_9.a().RemovePart(A_1.PartName);
             return pbRM;
         }
 

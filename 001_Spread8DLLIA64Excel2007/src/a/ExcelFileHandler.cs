@@ -25,7 +25,7 @@ public class ExcelFileHandler
   private bool isEncrypted;
   private k compoundFile;
   private SubstreamContainer biffCache;
-  private go.bne packageCache;
+  private go.ZipPackage packageCache;
   private bi packageParts;
   private string cachedFileName;
   internal static FarPoint.Localization.LocalizationResourceManager resources;
@@ -450,7 +450,7 @@ public class ExcelFileHandler
 
     private void ClearOpenXmlCache()
     {
-      this.packageCache = (go.bne) null;
+      this.packageCache = (go.ZipPackage) null;
     }
 
     internal void ClearCache()

@@ -95,7 +95,7 @@ namespace FarPoint.Excel
             if (docCachingInitStep2 && excelHasNotes)
             {
                 var partTable = dataStorage.a();
-                partTable.a(rs.b(), ExcelXMLHelpers.CopyStream(partTable.d(rs.b())));
+                partTable.SetPart(rs.b(), ExcelXMLHelpers.CopyStream(partTable.GetPart(rs.b())));
             }
             return true;
         }
@@ -324,7 +324,7 @@ namespace FarPoint.Excel
                         {
                             m rs1;
                             rs1 = rs.d(imagedata3.relid);
-                            imgStream = dataStorage.a().a(rs1.b(),true,true);
+                            imgStream = dataStorage.a().GetPart(rs1.b(),true,true);
                         }
                     }
                 }
