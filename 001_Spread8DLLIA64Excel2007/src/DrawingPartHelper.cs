@@ -12,11 +12,11 @@ internal class DrawingPartHelper
     private const int MaxColumns = 16384;
     private const int MaxRows = 1048576;
 
-    public static bool ReadDrawing(IExcelRead reader, CT_OfficeStyleSheet styleSheet, short sheet, m drawingPart, bi package, FarPoint.Excel.ExcelOpenFlags openFlags)
+    public static bool ReadDrawing(IExcelRead reader, CT_OfficeStyleSheet styleSheet, short sheet, m drawingPart, PackagePartReader package, FarPoint.Excel.ExcelOpenFlags openFlags)
     {
-        CT_Drawing1 drawing = package.b<CT_Drawing1>(drawingPart.PartName);
+        CT_Drawing1 drawing = package.Read<CT_Drawing1>(drawingPart.PartName);
         var images = drawingPart.GetByContentType("http://schemas.openxmlformats.org/officeDocument/2006/relationships/image");
-        var zipPackage = package.a();
+        var zipPackage = package.GetPackage();
         if (reader is IOptimizedExcel2)
         {
             var blipTable = new Hashtable();

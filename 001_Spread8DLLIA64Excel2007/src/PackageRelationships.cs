@@ -8,19 +8,19 @@ using go = GrapeCity.Office.Package;
 
 internal class PackageRelationships
 {
-    public static m ReadRelationships(bi package)
+    public static m ReadRelationships(PackagePartReader package)
     {
         m root = new m(string.Empty, string.Empty);
         LoadRelationships(root, package);
         return root;
     }
 
-    private static void LoadRelationships(m part, bi package)
+    private static void LoadRelationships(m part, PackagePartReader package)
     {
         LoadRelationships(part, package, new HashSet<string>(StringComparer.OrdinalIgnoreCase));
     }
 
-    private static void LoadRelationships(m part, bi package, HashSet<string> loading)
+    private static void LoadRelationships(m part, PackagePartReader package, HashSet<string> loading)
     {
         if (part == null)
             return;

@@ -14,11 +14,11 @@ namespace FarPoint.Excel
         /// The relationships of a part, by id: each a <c>string[] { target, relationship type }</c> as written
         /// (targets relative to the part's folder); null when the part has no relationship part.
         /// </summary>
-        public static Hashtable a(string partPath, bi package)
+        public static Hashtable a(string partPath, PackagePartReader package)
         {
             if (package == null)
                 return null;
-            var relationships = package.b<CT_Relationships>(RelationshipPartName(partPath));
+            var relationships = package.Read<CT_Relationships>(RelationshipPartName(partPath));
             if (relationships == null || relationships.Relationship == null)
                 return null;
             var result = new Hashtable();

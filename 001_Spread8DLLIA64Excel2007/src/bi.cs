@@ -7,30 +7,30 @@ namespace FarPoint.Excel
     /// Reads the parts of a package and deserializes them into entity classes through
     /// <see cref="XmlSerializerCollection"/>.
     /// </summary>
-    internal class bi
+    internal class PackagePartReader
     {
         private readonly GrapeCity.Office.Package.ZipPackage package;
 
-        public bi(GrapeCity.Office.Package.ZipPackage package)
+        public PackagePartReader(GrapeCity.Office.Package.ZipPackage package)
         {
             this.package = package;
         }
 
         /// <summary>The package read.</summary>
-        public GrapeCity.Office.Package.ZipPackage a()
+        public GrapeCity.Office.Package.ZipPackage GetPackage()
         {
             return this.package;
         }
 
         /// <summary>The part deserialized as <typeparamref name="T"/>; default when it is missing or not one.</summary>
-        public T b<T>(string name) where T : class
+        public T Read<T>(string name) where T : class
         {
-            return this.a(name, typeof(T), false) as T;
+            return this.Read(name, typeof(T), false) as T;
         }
 
         /// <summary>The part deserialized as <paramref name="type"/>; null when it is missing or not one.</summary>
         /// <param name="threadSafe">Several threads load parts at once (<see cref="ObjectLoadWorker"/>).</param>
-        public object a(string name, Type type, bool threadSafe)
+        public object Read(string name, Type type, bool threadSafe)
         {
             if (this.package == null || type == null)
                 return null;

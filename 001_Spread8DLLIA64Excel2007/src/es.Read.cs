@@ -32,7 +32,7 @@ namespace FarPoint.Excel
                 return false;
             if (checkOnly)
                 return true;
-            CT_Workbook workbook = this.parts.b<CT_Workbook>(workbookPart);
+            CT_Workbook workbook = this.parts.Read<CT_Workbook>(workbookPart);
             m workbookItem = PackageRelationships.ReadRelationships(this.parts).GetByPartName(workbookPart);
             if (workbook == null || workbook.sheets == null || workbookItem == null)
                 return false;
@@ -92,14 +92,14 @@ namespace FarPoint.Excel
                 m sheetItem = workbookItem.d(sheet.Value.id);
                 if (sheetItem.ContentType == RelationshipBase + "chartsheet")
                 {
-                    CT_Chartsheet chartsheet = this.parts.b<CT_Chartsheet>(sheetItem.PartName);
+                    CT_Chartsheet chartsheet = this.parts.Read<CT_Chartsheet>(sheetItem.PartName);
                     bool selected = false;
                     if (!dataOnly)
                         ChartsheetXmlReader.ReadChartsheet(reader, chartsheet, styles, theme, sheet.Key, sheetItem, ref selected, openFlags);
                     ChartsheetXmlReader.ReadChartsheetDrawing(reader, chartsheet, theme, sheet.Key, sheetItem, this.parts, openFlags);
                     continue;
                 }
-                CT_Worksheet worksheet = this.parts.b<CT_Worksheet>(sheetItem.PartName);
+                CT_Worksheet worksheet = this.parts.Read<CT_Worksheet>(sheetItem.PartName);
                 if (worksheet == null)
                     continue;
                 this.ReadSheet(reader, sheet.Key, worksheet, sheetItem, sharedStrings, theme, openFlags);
@@ -112,7 +112,7 @@ namespace FarPoint.Excel
         private T Part<T>(m item, string relationship) where T : class
         {
             m part = item == null ? null : item.GetFirstByContentType(RelationshipBase + relationship);
-            return part == null ? null : this.parts.b<T>(part.PartName);
+            return part == null ? null : this.parts.Read<T>(part.PartName);
         }
 
         /// <summary>

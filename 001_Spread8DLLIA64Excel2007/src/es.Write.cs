@@ -255,8 +255,8 @@ namespace FarPoint.Excel
         /// </summary>
         private void KeepParts(go.ZipPackage target, Hashtable keptTypes)
         {
-            bi kept = this.parts != null && this.parts.a() == this.package ? this.parts : new bi(this.package);
-            CT_Types types = kept.b<CT_Types>("\\[Content_Types].xml");
+            PackagePartReader kept = this.parts != null && this.parts.GetPackage() == this.package ? this.parts : new PackagePartReader(this.package);
+            CT_Types types = kept.Read<CT_Types>("\\[Content_Types].xml");
             if (types == null)
                 return;
             foreach (string name in new string[] { "\\docProps\\core.xml", "\\docProps\\app.xml", "\\xl\\theme\\theme1.xml" })

@@ -19,7 +19,7 @@ namespace FarPoint.Excel
         /// <summary>The package read, or the one kept from a former read (document caching).</summary>
         private go.ZipPackage package;
         /// <summary>The parts of <see cref="package"/>, deserialized on demand.</summary>
-        private bi parts;
+        private PackagePartReader parts;
 
         /// <summary>The source or the target is an encrypted package (f7 does the crypto).</summary>
         public void a(bool isEncrypted)
@@ -28,7 +28,7 @@ namespace FarPoint.Excel
         }
 
         /// <summary>The parts kept from a former read.</summary>
-        public void a(bi packageParts)
+        public void a(PackagePartReader packageParts)
         {
             this.parts = packageParts;
         }
@@ -46,7 +46,7 @@ namespace FarPoint.Excel
         }
 
         /// <summary>The parts of the package read (or kept).</summary>
-        public bi b()
+        public PackagePartReader b()
         {
             return this.parts;
         }
@@ -59,8 +59,8 @@ namespace FarPoint.Excel
         {
             if (this.package != null)
             {
-                if (this.parts == null || this.parts.a() != this.package)
-                    this.parts = new bi(this.package);
+                if (this.parts == null || this.parts.GetPackage() != this.package)
+                    this.parts = new PackagePartReader(this.package);
                 return true;
             }
             try
@@ -84,7 +84,7 @@ namespace FarPoint.Excel
                 this.package = null;
                 return false;
             }
-            this.parts = new bi(this.package);
+            this.parts = new PackagePartReader(this.package);
             return true;
         }
 

@@ -2,9 +2,9 @@ namespace FarPoint.Excel
 {
     class ObjectLoadWorker : cm
     {
-        private bi loader;
+        private PackagePartReader loader;
 
-        public ObjectLoadWorker(bi loader)
+        public ObjectLoadWorker(PackagePartReader loader)
         {
             this.loader = loader;
         }
@@ -12,7 +12,7 @@ namespace FarPoint.Excel
         public override void a(dz task)
         {
             ObjectLoadTask loadTask = task as ObjectLoadTask;
-            loadTask.SetResult(loader.a(loadTask.GetName(), loadTask.GetObjectType(), true));
+            loadTask.SetResult(loader.Read(loadTask.GetName(), loadTask.GetObjectType(), true));
         }
     }
 }

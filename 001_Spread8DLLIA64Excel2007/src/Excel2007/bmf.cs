@@ -414,12 +414,12 @@ using FarPoint.Excel;
             return ST_PresetLineDashVal.dash;
         }
 
-        public static bool a(IExcelRead A_0, m A_1, Int16 A_2, int A_3, string A_4, bool A_5, string A_6, Object A_7, CT_OfficeStyleSheet A_8, bi A_9, Rectangle A_10)
+        public static bool a(IExcelRead A_0, m A_1, Int16 A_2, int A_3, string A_4, bool A_5, string A_6, Object A_7, CT_OfficeStyleSheet A_8, PackagePartReader A_9, Rectangle A_10)
         {
             bool pbRM = false;
             if (A_0 == null || A_1 == null || A_0.ExcelChartReader == null)
                 return false;
-            CT_ChartSpace ctChartSpace = A_9.b<CT_ChartSpace>(A_1.PartName);
+            CT_ChartSpace ctChartSpace = A_9.Read<CT_ChartSpace>(A_1.PartName);
             if (ctChartSpace != null)
             {
                 CT_Chart ctChart = ctChartSpace.chart;
@@ -472,7 +472,7 @@ using FarPoint.Excel;
                     }
                 }
             }
-            A_9.a().RemovePart(A_1.PartName);
+            A_9.GetPackage().RemovePart(A_1.PartName);
             return pbRM;
         }
 

@@ -26,7 +26,7 @@ public class ExcelFileHandler
   private k compoundFile;
   private SubstreamContainer biffCache;
   private go.ZipPackage packageCache;
-  private bi packageParts;
+  private PackagePartReader packageParts;
   private string cachedFileName;
   internal static FarPoint.Localization.LocalizationResourceManager resources;
 

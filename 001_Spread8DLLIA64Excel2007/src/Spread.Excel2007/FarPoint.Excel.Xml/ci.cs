@@ -38,7 +38,7 @@ internal class ChartsheetXmlReader
         return true;
     }
 
-    internal static bool ReadChartsheetDrawing(IExcelRead reader, CT_Chartsheet chartsheet, CT_OfficeStyleSheet officeStyleSheet, short sheetIndex, m part, bi context, ExcelOpenFlags flags)
+    internal static bool ReadChartsheetDrawing(IExcelRead reader, CT_Chartsheet chartsheet, CT_OfficeStyleSheet officeStyleSheet, short sheetIndex, m part, PackagePartReader context, ExcelOpenFlags flags)
     {
         if ((part == null) || (chartsheet == null))
         {

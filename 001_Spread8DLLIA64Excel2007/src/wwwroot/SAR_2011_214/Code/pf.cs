@@ -15,9 +15,9 @@ namespace FarPoint.Excel
     internal class ChartShapeReader
     {
         public static bool ReadCharts(IExcelRead parser, CT_OfficeStyleSheet styledefforColor, 
-            short row, int sheet, m relSup, bi packageReader, Rectangle viewableBounds)
+            short row, int sheet, m relSup, PackagePartReader packageReader, Rectangle viewableBounds)
         {
-            CT_Drawing drawing = packageReader.b<CT_Drawing>(relSup.PartName);
+            CT_Drawing drawing = packageReader.Read<CT_Drawing>(relSup.PartName);
             m[] relItems = relSup.GetByContentType("http://schemas.openxmlformats.org/officeDocument/2006/relationships/chart");
             
             if(relItems != null)
