@@ -29,7 +29,7 @@ internal class PackageRelationships
             return;
         try
         {
-            var relationships = a2.a(part.PartName, package);
+            var relationships = RelationshipParts.Read(part.PartName, package);
             if (relationships != null)
             {
                 foreach (string id in relationships.Keys)
@@ -138,7 +138,7 @@ internal class PackageRelationships
             }
             SaveRelationships(item, writer);
         }
-        var cTRelationship = a2.a(targets);
+        var cTRelationship = RelationshipParts.ToRelationships(targets);
         if (cTRelationship != null)
             writer.SetPart(directoryName + "\\_rels\\" + fileName + ".rels", FarPoint.Excel.ExcelXMLHelpers.CreateStreamFromObject(cTRelationship, typeof(CT_Relationships)));
     }

@@ -8,13 +8,13 @@ namespace FarPoint.Excel
     /// Relationship parts (ECMA-376 Part 2, 9.3): the relationships of the part <c>dir\file</c> are in the part
     /// <c>dir\_rels\file.rels</c>, those of the package in <c>\_rels\.rels</c>.
     /// </summary>
-    internal static class a2
+    internal static class RelationshipParts
     {
         /// <summary>
         /// The relationships of a part, by id: each a <c>string[] { target, relationship type }</c> as written
         /// (targets relative to the part's folder); null when the part has no relationship part.
         /// </summary>
-        public static Hashtable a(string partPath, PackagePartReader package)
+        public static Hashtable Read(string partPath, PackagePartReader package)
         {
             if (package == null)
                 return null;
@@ -31,7 +31,7 @@ namespace FarPoint.Excel
         }
 
         /// <summary>The relationship part for relationships by id (<c>string[] { target, type }</c>); null when there are none.</summary>
-        public static CT_Relationships a(Hashtable relationships)
+        public static CT_Relationships ToRelationships(Hashtable relationships)
         {
             if (relationships == null || relationships.Count == 0)
                 return null;

@@ -91,7 +91,7 @@ namespace FarPoint.Excel
         /// <summary>The name of the workbook part, from the package relationships; null when there is none.</summary>
         private string WorkbookPartName()
         {
-            Hashtable relationships = a2.a(string.Empty, this.parts);
+            Hashtable relationships = RelationshipParts.Read(string.Empty, this.parts);
             if (relationships == null)
                 return null;
             foreach (string[] target in relationships.Values)
