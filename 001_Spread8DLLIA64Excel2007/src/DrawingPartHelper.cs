@@ -12,7 +12,7 @@ internal class DrawingPartHelper
     private const int MaxColumns = 16384;
     private const int MaxRows = 1048576;
 
-    public static bool ReadDrawing(IExcelRead reader, CT_OfficeStyleSheet styleSheet, short sheet, m drawingPart, PackagePartReader package, FarPoint.Excel.ExcelOpenFlags openFlags)
+    public static bool ReadDrawing(IExcelRead reader, CT_OfficeStyleSheet styleSheet, short sheet, PackageItem drawingPart, PackagePartReader package, FarPoint.Excel.ExcelOpenFlags openFlags)
     {
         CT_Drawing1 drawing = package.Read<CT_Drawing1>(drawingPart.PartName);
         var images = drawingPart.GetByContentType("http://schemas.openxmlformats.org/officeDocument/2006/relationships/image");

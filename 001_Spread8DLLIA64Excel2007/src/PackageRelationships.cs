@@ -8,19 +8,19 @@ using go = GrapeCity.Office.Package;
 
 internal class PackageRelationships
 {
-    public static m ReadRelationships(PackagePartReader package)
+    public static PackageItem ReadRelationships(PackagePartReader package)
     {
-        m root = new m(string.Empty, string.Empty);
+        PackageItem root = new PackageItem(string.Empty, string.Empty);
         LoadRelationships(root, package);
         return root;
     }
 
-    private static void LoadRelationships(m part, PackagePartReader package)
+    private static void LoadRelationships(PackageItem part, PackagePartReader package)
     {
         LoadRelationships(part, package, new HashSet<string>(StringComparer.OrdinalIgnoreCase));
     }
 
-    private static void LoadRelationships(m part, PackagePartReader package, HashSet<string> loading)
+    private static void LoadRelationships(PackageItem part, PackagePartReader package, HashSet<string> loading)
     {
         if (part == null)
             return;
@@ -41,7 +41,7 @@ internal class PackageRelationships
                     if (targetPath.IndexOf('/') != 0 && !IsExternalUri(targetPath))
                         targetPath = (part.PartName == null || part.PartName.Length == 0 ? "\\" : GetDirectoryName(part.PartName) + "\\") + target[0].Replace('/', '\\');
                     string normalizedPath = NormalizePath(targetPath);
-                    var child = new m(normalizedPath, target[1]);
+                    var child = new PackageItem(normalizedPath, target[1]);
                     if (!IsExternalUri(normalizedPath))
                         LoadRelationships(child, package, loading);
                     if (part.Parts.Contains(id))
@@ -98,7 +98,7 @@ internal class PackageRelationships
         return path;
     }
 
-    public static bool WriteRelationships(m part, go.ZipPackage writer)
+    public static bool WriteRelationships(PackageItem part, go.ZipPackage writer)
     {
         if (part == null || writer == null)
             return false;
@@ -107,7 +107,7 @@ internal class PackageRelationships
         return result;
     }
 
-    private static void SaveRelationships(m part, go.ZipPackage writer)
+    private static void SaveRelationships(PackageItem part, go.ZipPackage writer)
     {
         if (part == null || part.Parts == null || part.Parts.Count == 0 || writer == null)
             return;
@@ -116,7 +116,7 @@ internal class PackageRelationships
         var targets = new Hashtable();
         foreach (string id in part.Parts.Keys)
         {
-            var item = part.Parts[id] as m;
+            var item = part.Parts[id] as PackageItem;
             if (item != null)
             {
                 var target = new string[2];

@@ -33,7 +33,7 @@ namespace FarPoint.Excel
             if (checkOnly)
                 return true;
             CT_Workbook workbook = this.parts.Read<CT_Workbook>(workbookPart);
-            m workbookItem = PackageRelationships.ReadRelationships(this.parts).GetByPartName(workbookPart);
+            PackageItem workbookItem = PackageRelationships.ReadRelationships(this.parts).GetByPartName(workbookPart);
             if (workbook == null || workbook.sheets == null || workbookItem == null)
                 return false;
             // the worksheets; the chart sheets too when the whole workbook is read by a reader with a chart reader, which
@@ -43,7 +43,7 @@ namespace FarPoint.Excel
             var worksheets = new List<CT_Sheet>();
             foreach (CT_Sheet sheet in workbook.sheets)
             {
-                m sheetItem = workbookItem.d(sheet.id);
+                PackageItem sheetItem = workbookItem.d(sheet.id);
                 if (sheetItem != null && (sheetItem.ContentType == RelationshipBase + "worksheet" || (chartSheets && sheetItem.ContentType == RelationshipBase + "chartsheet")))
                     worksheets.Add(sheet);
             }
@@ -89,7 +89,7 @@ namespace FarPoint.Excel
             ReadDefinedNames(reader, workbook, targets);
             foreach (KeyValuePair<short, CT_Sheet> sheet in read)
             {
-                m sheetItem = workbookItem.d(sheet.Value.id);
+                PackageItem sheetItem = workbookItem.d(sheet.Value.id);
                 if (sheetItem.ContentType == RelationshipBase + "chartsheet")
                 {
                     CT_Chartsheet chartsheet = this.parts.Read<CT_Chartsheet>(sheetItem.PartName);
@@ -109,9 +109,9 @@ namespace FarPoint.Excel
         }
 
         /// <summary>The part the item relates to by a relationship of that type (the last word of its URI), deserialized.</summary>
-        private T Part<T>(m item, string relationship) where T : class
+        private T Part<T>(PackageItem item, string relationship) where T : class
         {
-            m part = item == null ? null : item.GetFirstByContentType(RelationshipBase + relationship);
+            PackageItem part = item == null ? null : item.GetFirstByContentType(RelationshipBase + relationship);
             return part == null ? null : this.parts.Read<T>(part.PartName);
         }
 
@@ -177,7 +177,7 @@ namespace FarPoint.Excel
                 reader.ExcelSetCustomNames(sheets, names, definitions);
         }
 
-        private void ReadSheet(IExcelRead reader, short sheet, CT_Worksheet worksheet, m sheetItem, CT_Sst sharedStrings, DML.CT_OfficeStyleSheet theme, ExcelOpenFlags openFlags)
+        private void ReadSheet(IExcelRead reader, short sheet, CT_Worksheet worksheet, PackageItem sheetItem, CT_Sst sharedStrings, DML.CT_OfficeStyleSheet theme, ExcelOpenFlags openFlags)
         {
             bool dataOnly = (openFlags & ExcelOpenFlags.DataOnly) == ExcelOpenFlags.DataOnly;
             int rowCount, columnCount;
@@ -208,7 +208,7 @@ namespace FarPoint.Excel
                 reader.ExcelSetProtect(sheet, true);
             this.ReadComments(reader, sheet, worksheet, sheetItem, theme, openFlags);
             // pictures and shapes to the reader's ExcelSetShapes, charts to its chart reader
-            m drawingPart = worksheet.drawing == null ? null : sheetItem.d(worksheet.drawing.id);
+            PackageItem drawingPart = worksheet.drawing == null ? null : sheetItem.d(worksheet.drawing.id);
             if (drawingPart != null)
                 DrawingPartHelper.ReadDrawing(reader, theme, sheet, drawingPart, this.parts, openFlags);
         }
@@ -516,13 +516,13 @@ namespace FarPoint.Excel
         /// <summary>
         /// The comments of the sheet, as cell notes; a note whose VML shape (legacy drawing) is visible stays shown.
         /// </summary>
-        private void ReadComments(IExcelRead reader, short sheet, CT_Worksheet worksheet, m sheetItem, DML.CT_OfficeStyleSheet theme, ExcelOpenFlags openFlags)
+        private void ReadComments(IExcelRead reader, short sheet, CT_Worksheet worksheet, PackageItem sheetItem, DML.CT_OfficeStyleSheet theme, ExcelOpenFlags openFlags)
         {
             Hashtable comments = CommentConverter.ParseComment(this.Part<CT_Comments>(sheetItem, "comments"));
             if (comments == null)
                 return;
             var shown = new Hashtable();
-            m drawing = worksheet.legacyDrawing == null ? null : sheetItem.d(worksheet.legacyDrawing.id);
+            PackageItem drawing = worksheet.legacyDrawing == null ? null : sheetItem.d(worksheet.legacyDrawing.id);
             if (drawing != null)
                 ExcelXMLDrawingVML.ExcelOpen(reader, theme, sheet, drawing, this.parts, shown, new Hashtable(), openFlags);
             foreach (DictionaryEntry comment in comments)

@@ -45,18 +45,18 @@ namespace FarPoint.Excel
             defaults.Add(new CT_Default() { Extension = "xml", ContentType = "application/xml" });
             List<CT_Override> overrides = new List<CT_Override>();
 
-            m root = new m(string.Empty, string.Empty);
-            m workbookPart = new m("\\xl\\workbook.xml", RelationshipBase + "officeDocument");
+            PackageItem root = new PackageItem(string.Empty, string.Empty);
+            PackageItem workbookPart = new PackageItem("\\xl\\workbook.xml", RelationshipBase + "officeDocument");
             root.Add(workbookPart);
             foreach (DictionaryEntry kept in keptTypes)
             {
                 string name = (string) kept.Key;
                 if (name.StartsWith("\\docProps\\core", StringComparison.OrdinalIgnoreCase))
-                    root.Add(new m(name, "http://schemas.openxmlformats.org/package/2006/relationships/metadata/core-properties"));
+                    root.Add(new PackageItem(name, "http://schemas.openxmlformats.org/package/2006/relationships/metadata/core-properties"));
                 else if (name.StartsWith("\\docProps\\app", StringComparison.OrdinalIgnoreCase))
-                    root.Add(new m(name, RelationshipBase + "extended-properties"));
+                    root.Add(new PackageItem(name, RelationshipBase + "extended-properties"));
                 else if (name.StartsWith("\\xl\\theme\\", StringComparison.OrdinalIgnoreCase))
-                    workbookPart.Add(new m(name, RelationshipBase + "theme"));
+                    workbookPart.Add(new PackageItem(name, RelationshipBase + "theme"));
                 else
                     continue;
                 overrides.Add(new CT_Override() { PartName = name.Replace('\\', '/'), ContentType = (string) kept.Value });
@@ -95,7 +95,7 @@ namespace FarPoint.Excel
                 bool hidden = false;
                 string sheetName = xmlWriter.ExcelGetSheetInfo(sheet, ref hidden);
                 int number = sheet + 1;
-                m sheetPart = new m("\\xl\\worksheets\\sheet" + number + ".xml", RelationshipBase + "worksheet");
+                PackageItem sheetPart = new PackageItem("\\xl\\worksheets\\sheet" + number + ".xml", RelationshipBase + "worksheet");
                 CT_Sheet entry = new CT_Sheet();
                 entry.name = string.IsNullOrEmpty(sheetName) ? "Sheet" + number : sheetName;
                 entry.sheetId = (uint) number;
@@ -121,13 +121,13 @@ namespace FarPoint.Excel
                 {
                     CT_Comments comments = CommentConverter.SaveComment(xmlWriter, sheet, noteShapes.ToArray());
                     string commentsName = "\\xl\\comments" + number + ".xml";
-                    sheetPart.Add(new m(commentsName, RelationshipBase + "comments"));
+                    sheetPart.Add(new PackageItem(commentsName, RelationshipBase + "comments"));
                     target.SetPart(commentsName, ExcelXMLHelpers.CreateStreamFromObject(comments, typeof(CT_Comments)));
                     overrides.Add(new CT_Override() { PartName = commentsName.Replace('\\', '/'), ContentType = ContentTypeBase + "spreadsheetml.comments+xml" });
                     CT_VMLDrawing drawing = ExcelXMLDrawingVML.CreateVMLDrawing(xmlWriter, sheet, number, noteShapes.ToArray());
                     string drawingName = "\\xl\\drawings\\vmlDrawing" + number + ".vml";
                     worksheet.legacyDrawing = new CT_LegacyDrawing();
-                    worksheet.legacyDrawing.id = sheetPart.Add(new m(drawingName, RelationshipBase + "vmlDrawing"));
+                    worksheet.legacyDrawing.id = sheetPart.Add(new PackageItem(drawingName, RelationshipBase + "vmlDrawing"));
                     target.SetPart(drawingName, ExcelXMLHelpers.CreateStreamFromObject(drawing, typeof(CT_VMLDrawing)));
                     if (defaults.Find(d => d.Extension == "vml") == null)
                         defaults.Add(new CT_Default() { Extension = "vml", ContentType = ContentTypeBase + "vmlDrawing" });
@@ -161,13 +161,13 @@ namespace FarPoint.Excel
 
             if (styles != null)
             {
-                workbookPart.Add(new m("\\xl\\styles.xml", RelationshipBase + "styles"));
+                workbookPart.Add(new PackageItem("\\xl\\styles.xml", RelationshipBase + "styles"));
                 target.SetPart("\\xl\\styles.xml", ExcelXMLHelpers.CreateStreamFromObject(styles, typeof(CT_Stylesheet)));
                 overrides.Add(new CT_Override() { PartName = "/xl/styles.xml", ContentType = ContentTypeBase + "spreadsheetml.styles+xml" });
             }
             if (strings.Count > 0)
             {
-                workbookPart.Add(new m("\\xl\\sharedStrings.xml", RelationshipBase + "sharedStrings"));
+                workbookPart.Add(new PackageItem("\\xl\\sharedStrings.xml", RelationshipBase + "sharedStrings"));
                 target.SetPart("\\xl\\sharedStrings.xml", ExcelXMLHelpers.CreateStreamFromObject(strings.ToSst(), typeof(CT_Sst)));
                 overrides.Add(new CT_Override() { PartName = "/xl/sharedStrings.xml", ContentType = ContentTypeBase + "spreadsheetml.sharedStrings+xml" });
             }
@@ -193,7 +193,7 @@ namespace FarPoint.Excel
         /// picture under the relationship id its anchor embeds, and the charts of its chart writer as chart parts, each
         /// frame referring to its part. Nothing when the sheet has neither.
         /// </summary>
-        private static void AddDrawing(IExcelWrite w, short sheet, int number, CT_Worksheet worksheet, m sheetPart, go.ZipPackage target, List<CT_Default> defaults, List<CT_Override> overrides, ref int images, ref int charts)
+        private static void AddDrawing(IExcelWrite w, short sheet, int number, CT_Worksheet worksheet, PackageItem sheetPart, go.ZipPackage target, List<CT_Default> defaults, List<CT_Override> overrides, ref int images, ref int charts)
         {
             List<Blip> blips = new List<Blip>();
             List<BlipChart> blipCharts = new List<BlipChart>();
@@ -201,7 +201,7 @@ namespace FarPoint.Excel
             if (drawing == null)
                 return;
             string drawingName = "\\xl\\drawings\\drawing" + number + ".xml";
-            m drawingPart = new m(drawingName, RelationshipBase + "drawing");
+            PackageItem drawingPart = new PackageItem(drawingName, RelationshipBase + "drawing");
             worksheet.drawing = new CT_Drawing() { id = sheetPart.Add(drawingPart) };
             overrides.Add(new CT_Override() { PartName = drawingName.Replace('\\', '/'), ContentType = ContentTypeBase + "drawing+xml" });
             foreach (Blip blip in blips)
@@ -210,7 +210,7 @@ namespace FarPoint.Excel
                 if (extension.Length == 0)
                     extension = "png";
                 string imageName = "\\xl\\media\\image" + (++images) + "." + extension;
-                drawingPart.Parts[blip.Id] = new m(imageName, RelationshipBase + "image");
+                drawingPart.Parts[blip.Id] = new PackageItem(imageName, RelationshipBase + "image");
                 target.SetPart(imageName, blip.Stream);
                 if (defaults.Find(d => d.Extension == extension) == null)
                     defaults.Add(new CT_Default() { Extension = extension, ContentType = ImageContentType(extension) });
@@ -218,7 +218,7 @@ namespace FarPoint.Excel
             foreach (BlipChart chart in blipCharts)
             {
                 string chartName = "\\xl\\charts\\chart" + (++charts) + ".xml";
-                string id = drawingPart.Add(new m(chartName, RelationshipBase + "chart"));
+                string id = drawingPart.Add(new PackageItem(chartName, RelationshipBase + "chart"));
                 if (chart.GraphicalObject != null)
                 {
                     // <c:chart r:id="..."/> (ECMA-376 Part 1, 21.2.2.27)

@@ -414,7 +414,7 @@ using FarPoint.Excel;
             return ST_PresetLineDashVal.dash;
         }
 
-        public static bool a(IExcelRead A_0, m A_1, Int16 A_2, int A_3, string A_4, bool A_5, string A_6, Object A_7, CT_OfficeStyleSheet A_8, PackagePartReader A_9, Rectangle A_10)
+        public static bool a(IExcelRead A_0, PackageItem A_1, Int16 A_2, int A_3, string A_4, bool A_5, string A_6, Object A_7, CT_OfficeStyleSheet A_8, PackagePartReader A_9, Rectangle A_10)
         {
             bool pbRM = false;
             if (A_0 == null || A_1 == null || A_0.ExcelChartReader == null)
@@ -463,7 +463,7 @@ using FarPoint.Excel;
                         a(A_0.ExcelChartReader, A_2, A_3, ctChart.plotVisOnly, ctChart.dispBlanksAs);
                         if (ctChartSpace.userShapes != null)
                         {
-                            m userShapesPart = A_1.GetById(ctChartSpace.userShapes.id);
+                            PackageItem userShapesPart = A_1.GetById(ctChartSpace.userShapes.id);
                             if (userShapesPart != null)
                             {
                                 ChartShapeReader.ReadCharts(A_0, A_8, A_2, A_3, userShapesPart, A_9, A_10);

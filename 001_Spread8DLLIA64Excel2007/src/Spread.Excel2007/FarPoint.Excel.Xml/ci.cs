@@ -5,7 +5,7 @@ using ST_Orientation = FarPoint.Excel.EntityClassLibrary.SpreadsheetML.ST_Orient
 
 internal class ChartsheetXmlReader
 {
-    internal static bool ReadChartsheet(IExcelRead reader, CT_Chartsheet chartsheet, CT_Stylesheet styleSheet, CT_OfficeStyleSheet officeStyleSheet, short sheetIndex, m part, ref bool isSelected, ExcelOpenFlags flags)
+    internal static bool ReadChartsheet(IExcelRead reader, CT_Chartsheet chartsheet, CT_Stylesheet styleSheet, CT_OfficeStyleSheet officeStyleSheet, short sheetIndex, PackageItem part, ref bool isSelected, ExcelOpenFlags flags)
     {
         double headerMargin;
         double footerMargin;
@@ -38,7 +38,7 @@ internal class ChartsheetXmlReader
         return true;
     }
 
-    internal static bool ReadChartsheetDrawing(IExcelRead reader, CT_Chartsheet chartsheet, CT_OfficeStyleSheet officeStyleSheet, short sheetIndex, m part, PackagePartReader context, ExcelOpenFlags flags)
+    internal static bool ReadChartsheetDrawing(IExcelRead reader, CT_Chartsheet chartsheet, CT_OfficeStyleSheet officeStyleSheet, short sheetIndex, PackageItem part, PackagePartReader context, ExcelOpenFlags flags)
     {
         if ((part == null) || (chartsheet == null))
         {
@@ -46,7 +46,7 @@ internal class ChartsheetXmlReader
         }
         if (((flags & ExcelOpenFlags.DataOnly) != ExcelOpenFlags.DataOnly) && (chartsheet.drawing != null))
         {
-            m drawingPart = part.GetById(chartsheet.drawing.id);
+            PackageItem drawingPart = part.GetById(chartsheet.drawing.id);
             if (drawingPart != null)
             {
                 DrawingPartHelper.ReadDrawing(reader, officeStyleSheet, sheetIndex, drawingPart, context, flags);

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace FarPoint.Excel
 {
-    internal class m
+    internal class PackageItem
     {
         private string _PartName;
         private string _ContentType;
@@ -27,19 +27,19 @@ namespace FarPoint.Excel
 
         public Hashtable d() { return this.Parts; }
 
-        public m d(string id) { return this.GetById(id); }
+        public PackageItem d(string id) { return this.GetById(id); }
 
-        public m[] a(string contentType) { return this.GetByContentType(contentType); }
+        public PackageItem[] a(string contentType) { return this.GetByContentType(contentType); }
 
         public string b(string partName) { return this.GetId(partName); }
 
-        public m(string partName, string contentType)
+        public PackageItem(string partName, string contentType)
         {
             _PartName = partName;
             _ContentType = contentType;
         }
 
-        public m GetFirstByContentType(string contentType)
+        public PackageItem GetFirstByContentType(string contentType)
         {
             if (_Parts == null || _Parts.Count == 0)
                 return null;
@@ -47,7 +47,7 @@ namespace FarPoint.Excel
             if (string.IsNullOrEmpty(contentType))
                 return null;
 
-            foreach (m i in _Parts.Values)
+            foreach (PackageItem i in _Parts.Values)
             {
                 if (i.ContentType.Equals(contentType, StringComparison.Ordinal))
                     return i;
@@ -55,12 +55,12 @@ namespace FarPoint.Excel
             return null;
         }
 
-        public m GetById(string id)
+        public PackageItem GetById(string id)
         {
             if (_Parts == null || _Parts.Count == 0)
                 return null;
 
-            return _Parts[id] as m;
+            return _Parts[id] as PackageItem;
         }
 
         public Hashtable Parts
@@ -73,7 +73,7 @@ namespace FarPoint.Excel
             }
         }
 
-        public string Add(m item)
+        public string Add(PackageItem item)
         {
             if (item == null)
                 return string.Empty;
@@ -114,7 +114,7 @@ namespace FarPoint.Excel
             if (string.IsNullOrEmpty(name))
                 return false;
 
-            foreach (m i in _Parts.Values)
+            foreach (PackageItem i in _Parts.Values)
             {
                 string str = i.PartName.Replace('/', '\\');
                 if (str.Equals(name))
@@ -124,7 +124,7 @@ namespace FarPoint.Excel
             
         }
 
-        public m GetByPartName(string name)
+        public PackageItem GetByPartName(string name)
         {
             if (_Parts == null || _Parts.Count == 0)
                 return null;
@@ -132,7 +132,7 @@ namespace FarPoint.Excel
             if (string.IsNullOrEmpty(name))
                 return null;
 
-            foreach (m i in _Parts.Values)
+            foreach (PackageItem i in _Parts.Values)
             {
                 string str = i.PartName.Replace('/', '\\');
                 if (str.Equals(name))
@@ -150,7 +150,7 @@ namespace FarPoint.Excel
                 return null;
             foreach (string key in _Parts.Keys)
             {
-                string str = ((m)_Parts[key]).PartName.Replace('/', '\\');
+                string str = ((PackageItem)_Parts[key]).PartName.Replace('/', '\\');
                 partName = partName.Replace('/', '\\');
                 if (str.Equals(partName))
                     return key;
@@ -159,9 +159,9 @@ namespace FarPoint.Excel
         }
 
 
-        public m [] GetByContentType(string contentType)
+        public PackageItem [] GetByContentType(string contentType)
         {
-            List<m> list = new List<m>();
+            List<PackageItem> list = new List<PackageItem>();
 
             if (_Parts == null || _Parts.Count == 0)
                 return null;
@@ -175,7 +175,7 @@ namespace FarPoint.Excel
             int length = keys.Count;
             for (int index = 0; index < length; index++)
             {
-                m item = (m)_Parts[keys[index]];
+                PackageItem item = (PackageItem)_Parts[keys[index]];
                 if (item.ContentType .Equals(contentType))
                 {
                     list.Add(item);
@@ -199,7 +199,7 @@ namespace FarPoint.Excel
 
             foreach (System.Collections.DictionaryEntry entry in _Parts)
             {
-                string str = ((m)entry.Value).PartName.Replace('/', '\\');
+                string str = ((PackageItem)entry.Value).PartName.Replace('/', '\\');
                 if (str.Equals(partName))
                 {
                     list.Add(entry.Key);

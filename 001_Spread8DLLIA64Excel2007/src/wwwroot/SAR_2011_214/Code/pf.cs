@@ -15,16 +15,16 @@ namespace FarPoint.Excel
     internal class ChartShapeReader
     {
         public static bool ReadCharts(IExcelRead parser, CT_OfficeStyleSheet styledefforColor, 
-            short row, int sheet, m relSup, PackagePartReader packageReader, Rectangle viewableBounds)
+            short row, int sheet, PackageItem relSup, PackagePartReader packageReader, Rectangle viewableBounds)
         {
             CT_Drawing drawing = packageReader.Read<CT_Drawing>(relSup.PartName);
-            m[] relItems = relSup.GetByContentType("http://schemas.openxmlformats.org/officeDocument/2006/relationships/chart");
+            PackageItem[] relItems = relSup.GetByContentType("http://schemas.openxmlformats.org/officeDocument/2006/relationships/chart");
             
             if(relItems != null)
             {
                 for(int i = 0; i < relItems.Length; i++)
                 {
-                    m rel = relItems[i];
+                    PackageItem rel = relItems[i];
                     string legacyReId = relSup.GetId(relItems[i].PartName);
 
                     string shapeName = string.Empty;

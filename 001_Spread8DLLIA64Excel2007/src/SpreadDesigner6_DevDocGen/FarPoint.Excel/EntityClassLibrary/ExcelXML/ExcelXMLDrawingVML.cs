@@ -25,13 +25,13 @@ namespace FarPoint.Excel
         private const string YELLOW_BACK_COLOR = "#ffffe1";
         private const string TXTBOX_BACK_COLOR = "mso-direction-alt:auto;text-align:left";
 
-        public static bool ExcelOpen(IExcelRead book, CT_OfficeStyleSheet book_styles, short sheetIndex, m rs, PackagePartReader dataStorage, Hashtable NoteTable)
+        public static bool ExcelOpen(IExcelRead book, CT_OfficeStyleSheet book_styles, short sheetIndex, PackageItem rs, PackagePartReader dataStorage, Hashtable NoteTable)
         {
             Hashtable shapObjTable = new Hashtable();
             return ExcelOpen(book, book_styles, sheetIndex, rs, dataStorage, NoteTable, shapObjTable, FarPoint.Excel.ExcelOpenFlags.NoFlagsSet);
         }
 
-        public static bool ExcelOpen(IExcelRead book, CT_OfficeStyleSheet book_styles, short sheetIndex, m rs, PackagePartReader dataStorage, Hashtable NoteTable, Hashtable ShapObjTable, ExcelOpenFlags openFlags)
+        public static bool ExcelOpen(IExcelRead book, CT_OfficeStyleSheet book_styles, short sheetIndex, PackageItem rs, PackagePartReader dataStorage, Hashtable NoteTable, Hashtable ShapObjTable, ExcelOpenFlags openFlags)
         {
             CT_VMLDrawing VMLData = dataStorage.Read<CT_VMLDrawing>(rs.b());
             bool excelHasNotes = false;
@@ -213,7 +213,7 @@ namespace FarPoint.Excel
             return shapeType;
         }
 
-        private static void Open_Pict(IExcelRead book, short sheetIndex, CT_Shape3 shape, Hashtable NoteTable, Hashtable ShapObjTable, PackagePartReader dataStorage, m rs, int shapeIndex)
+        private static void Open_Pict(IExcelRead book, short sheetIndex, CT_Shape3 shape, Hashtable NoteTable, Hashtable ShapObjTable, PackagePartReader dataStorage, PackageItem rs, int shapeIndex)
         {
             ArrayList shapeContentEleArray = new ArrayList(shape.ItemsElementName);
             int clientDataIndex = shapeContentEleArray.IndexOf(ItemsChoiceType9.ClientData);
@@ -322,7 +322,7 @@ namespace FarPoint.Excel
                     {
                         if (!string.IsNullOrEmpty(imagedata3.relid))
                         {
-                            m rs1;
+                            PackageItem rs1;
                             rs1 = rs.d(imagedata3.relid);
                             imgStream = dataStorage.GetPackage().GetPart(rs1.b(),true,true);
                         }
