@@ -43,7 +43,7 @@ namespace FarPoint.Excel
             var worksheets = new List<CT_Sheet>();
             foreach (CT_Sheet sheet in workbook.sheets)
             {
-                PackageItem sheetItem = workbookItem.d(sheet.id);
+                PackageItem sheetItem = workbookItem.GetById(sheet.id);
                 if (sheetItem != null && (sheetItem.ContentType == RelationshipBase + "worksheet" || (chartSheets && sheetItem.ContentType == RelationshipBase + "chartsheet")))
                     worksheets.Add(sheet);
             }
@@ -89,7 +89,7 @@ namespace FarPoint.Excel
             ReadDefinedNames(reader, workbook, targets);
             foreach (KeyValuePair<short, CT_Sheet> sheet in read)
             {
-                PackageItem sheetItem = workbookItem.d(sheet.Value.id);
+                PackageItem sheetItem = workbookItem.GetById(sheet.Value.id);
                 if (sheetItem.ContentType == RelationshipBase + "chartsheet")
                 {
                     CT_Chartsheet chartsheet = this.parts.Read<CT_Chartsheet>(sheetItem.PartName);
@@ -208,7 +208,7 @@ namespace FarPoint.Excel
                 reader.ExcelSetProtect(sheet, true);
             this.ReadComments(reader, sheet, worksheet, sheetItem, theme, openFlags);
             // pictures and shapes to the reader's ExcelSetShapes, charts to its chart reader
-            PackageItem drawingPart = worksheet.drawing == null ? null : sheetItem.d(worksheet.drawing.id);
+            PackageItem drawingPart = worksheet.drawing == null ? null : sheetItem.GetById(worksheet.drawing.id);
             if (drawingPart != null)
                 DrawingPartHelper.ReadDrawing(reader, theme, sheet, drawingPart, this.parts, openFlags);
         }
@@ -522,7 +522,7 @@ namespace FarPoint.Excel
             if (comments == null)
                 return;
             var shown = new Hashtable();
-            PackageItem drawing = worksheet.legacyDrawing == null ? null : sheetItem.d(worksheet.legacyDrawing.id);
+            PackageItem drawing = worksheet.legacyDrawing == null ? null : sheetItem.GetById(worksheet.legacyDrawing.id);
             if (drawing != null)
                 ExcelXMLDrawingVML.ExcelOpen(reader, theme, sheet, drawing, this.parts, shown, new Hashtable(), openFlags);
             foreach (DictionaryEntry comment in comments)

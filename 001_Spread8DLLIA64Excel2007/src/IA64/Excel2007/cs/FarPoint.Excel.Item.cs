@@ -20,19 +20,6 @@ namespace FarPoint.Excel
             get { return _ContentType; }
         }
 
-        // the names the package readers call (PackageRelationships, DrawingPartHelper, the chart and VML readers)
-        public string b() { return this.PartName; }
-
-        public string c() { return this.ContentType; }
-
-        public Hashtable d() { return this.Parts; }
-
-        public PackageItem d(string id) { return this.GetById(id); }
-
-        public PackageItem[] a(string contentType) { return this.GetByContentType(contentType); }
-
-        public string b(string partName) { return this.GetId(partName); }
-
         public PackageItem(string partName, string contentType)
         {
             _PartName = partName;

@@ -33,7 +33,7 @@ namespace FarPoint.Excel
 
         public static bool ExcelOpen(IExcelRead book, CT_OfficeStyleSheet book_styles, short sheetIndex, PackageItem rs, PackagePartReader dataStorage, Hashtable NoteTable, Hashtable ShapObjTable, ExcelOpenFlags openFlags)
         {
-            CT_VMLDrawing VMLData = dataStorage.Read<CT_VMLDrawing>(rs.b());
+            CT_VMLDrawing VMLData = dataStorage.Read<CT_VMLDrawing>(rs.PartName);
             bool excelHasNotes = false;
             bool docCachingInitStep2 = (openFlags & ExcelOpenFlags.DocumentCachingOnly) == ExcelOpenFlags.DocumentCachingOnly;
             if (VMLData != null)
@@ -95,7 +95,7 @@ namespace FarPoint.Excel
             if (docCachingInitStep2 && excelHasNotes)
             {
                 var partTable = dataStorage.GetPackage();
-                partTable.SetPart(rs.b(), ExcelXMLHelpers.CopyStream(partTable.GetPart(rs.b())));
+                partTable.SetPart(rs.PartName, ExcelXMLHelpers.CopyStream(partTable.GetPart(rs.PartName)));
             }
             return true;
         }
@@ -323,8 +323,8 @@ namespace FarPoint.Excel
                         if (!string.IsNullOrEmpty(imagedata3.relid))
                         {
                             PackageItem rs1;
-                            rs1 = rs.d(imagedata3.relid);
-                            imgStream = dataStorage.GetPackage().GetPart(rs1.b(),true,true);
+                            rs1 = rs.GetById(imagedata3.relid);
+                            imgStream = dataStorage.GetPackage().GetPart(rs1.PartName,true,true);
                         }
                     }
                 }
