@@ -50,7 +50,7 @@ public class ChartTests
         var chart = new Recorder<IExcelChartReader>();
         var reader = new Recorder<IExcelRead> { ChartReader = withChartReader ? chart.Proxy : null };
 
-        Assert.True(new es().a(reader.Proxy, Path.Combine("data", "chart.xlsx"), null, -1, null, false, ExcelOpenFlags.NoFlagsSet));
+        Assert.True(new ExcelXMLFile().Read(reader.Proxy, Path.Combine("data", "chart.xlsx"), null, -1, null, false, ExcelOpenFlags.NoFlagsSet));
 
         var shapes = reader.Args("ExcelSetShapes");
         Assert.Equal(2, ((CT_Drawing1) shapes[2]).twoCellAnchor.Length);
@@ -78,7 +78,7 @@ public class ChartTests
     public void ChartSheetIsASheetOnlyForAReaderWithAChartReader()
     {
         var withCharts = new Recorder<IExcelRead> { ChartReader = new Recorder<IExcelChartReader>().Proxy };
-        Assert.True(new es().a(withCharts.Proxy, Path.Combine("data", "book.xlsx"), null, -1, null, false, ExcelOpenFlags.NoFlagsSet));
+        Assert.True(new ExcelXMLFile().Read(withCharts.Proxy, Path.Combine("data", "book.xlsx"), null, -1, null, false, ExcelOpenFlags.NoFlagsSet));
         Assert.Equal(new[] { "Data", "Chart", "Second", "Hidden" }, withCharts.Calls.Where(c => c.MethodName == "ExcelAddSheet").Select(c => c.Args[0]));
         Assert.Equal((short) 2, withCharts.Calls.Last(c => c.MethodName == "ExcelSetCellValue" && "two".Equals(c.Args[3])).Args[0]);
     }
@@ -109,7 +109,7 @@ public class ChartTests
         Assert.Equal("Sheet1!$A$1:$A$3", ((CT_StrRef) bar.ser[0].cat.Item).f);
     }
 
-    // An adapter that takes shapes: it keeps the drawing es hands it and gives its pictures back when saving, with the
+    // An adapter that takes shapes: it keeps the drawing ExcelXMLFile hands it and gives its pictures back when saving, with the
     // charts of a chart writer.
     class ShapeAdapter : FarPoint.Com.Excel.Excel, IExcelXml, IExcelBiffWrite
     {
@@ -144,7 +144,7 @@ public class ChartTests
         try
         {
             var adapter = new ShapeAdapter(control) { Context = new Context(file, 0, false, -1, -1, null, null) };
-            Assert.True(new es().a(adapter, Path.Combine("data", "chart.xlsx"), null, -1, null, false, ExcelOpenFlags.NoFlagsSet));
+            Assert.True(new ExcelXMLFile().Read(adapter, Path.Combine("data", "chart.xlsx"), null, -1, null, false, ExcelOpenFlags.NoFlagsSet));
             Assert.Equal(new[] { "Apples", "3", "Plums", "2" }, new[] { Value(control, 1, 1), Value(control, 2, 1), Value(control, 1, 3), Value(control, 2, 3) });
             Assert.Equal("image1.png", adapter.Blips.Single().Name); // the chart's frame comes too; its chart is skipped (no chart reader)
             Assert.Equal(2, adapter.Drawing.twoCellAnchor.Length);
@@ -153,10 +153,10 @@ public class ChartTests
             var saver = new ShapeAdapter(control) { Context = new Context(file, 0, true, -1, -1, null, null), Drawing = adapter.Drawing, Blips = adapter.Blips,
                 ChartWriter = ChartWriter(frame).Proxy };
             saver.Load();
-            Assert.True(new es().a(saver, file, null, ExcelSaveFlags.UseOOXMLFormat));
+            Assert.True(new ExcelXMLFile().Write(saver, file, null, ExcelSaveFlags.UseOOXMLFormat));
             var chart = new Recorder<IExcelChartReader>();
             var reread = new Recorder<IExcelRead> { ChartReader = chart.Proxy };
-            Assert.True(new es().a(reread.Proxy, file, null, -1, null, false, ExcelOpenFlags.NoFlagsSet));
+            Assert.True(new ExcelXMLFile().Read(reread.Proxy, file, null, -1, null, false, ExcelOpenFlags.NoFlagsSet));
             Assert.Equal(SeriesType.ClusteredBar, ((SeriesCache) chart.Args("ExcelSetSeires")[3]).SeriesType); // the chart's frame refers to its part
             var picture = (CT_Picture1) ((CT_Drawing1) reread.Args("ExcelSetShapes")[2]).twoCellAnchor.Single(a => a.Item is CT_Picture1).Item;
             var blip = ((List<Blip>) reread.Args("ExcelSetShapes")[3]).Single();
@@ -185,9 +185,9 @@ public class ChartTests
         var stream = new MemoryStream();
         var from = new FarPoint.Com.Excel.Excel(new FPCONTROL { hWnd = source }) { Context = new Context("a.xlsx", 0, true, -1, -1, null, null) };
         from.Load();
-        Assert.True(new es().a(from, null, stream, ExcelSaveFlags.UseOOXMLFormat));
+        Assert.True(new ExcelXMLFile().Write(from, null, stream, ExcelSaveFlags.UseOOXMLFormat));
         var to = new FarPoint.Com.Excel.Excel(new FPCONTROL { hWnd = target }) { Context = new Context("a.xlsx", 0, false, -1, -1, null, null) };
-        Assert.True(new es().a(to, null, stream, -1, null, false, ExcelOpenFlags.NoFlagsSet));
+        Assert.True(new ExcelXMLFile().Read(to, null, stream, -1, null, false, ExcelOpenFlags.NoFlagsSet));
         Assert.Equal("a\u0001b_x0041_", Value(target, 1, 1));
     }
 }

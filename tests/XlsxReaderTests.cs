@@ -45,7 +45,7 @@ public class XlsxReaderTests
     static Recorder Read(int excelSheet)
     {
         var recorder = new Recorder();
-        Assert.True(new es().a((IExcelRead) recorder.GetTransparentProxy(), Book, null, excelSheet, null, false, ExcelOpenFlags.NoFlagsSet));
+        Assert.True(new ExcelXMLFile().Read((IExcelRead) recorder.GetTransparentProxy(), Book, null, excelSheet, null, false, ExcelOpenFlags.NoFlagsSet));
         return recorder;
     }
 
@@ -131,10 +131,10 @@ public class XlsxReaderTests
         // a list of names asks for the names only; a sheet that is not there reads nothing
         var names = new ArrayList();
         var none = new Recorder();
-        Assert.True(new es().a((IExcelRead) none.GetTransparentProxy(), Book, null, -1, names, false, ExcelOpenFlags.NoFlagsSet));
+        Assert.True(new ExcelXMLFile().Read((IExcelRead) none.GetTransparentProxy(), Book, null, -1, names, false, ExcelOpenFlags.NoFlagsSet));
         Assert.Equal(new[] { "Data", "Second", "Hidden" }, names.Cast<string>());
         Assert.Empty(none.Calls);
-        Assert.False(new es().a((IExcelRead) none.GetTransparentProxy(), Book, null, 3, null, false, ExcelOpenFlags.NoFlagsSet));
+        Assert.False(new ExcelXMLFile().Read((IExcelRead) none.GetTransparentProxy(), Book, null, 3, null, false, ExcelOpenFlags.NoFlagsSet));
         Assert.Empty(none.Calls);
     }
 
@@ -144,21 +144,21 @@ public class XlsxReaderTests
         string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "standard_pw.xlsx");
         Stream decrypted;
         Assert.True(f7.a(file, null, out decrypted, "pw", null));
-        var handler = new es();
-        handler.a(true);
-        Assert.False(handler.a(new Recorder().GetTransparentProxy() as IExcelRead, file, null, -1, null, false, ExcelOpenFlags.NoFlagsSet));
+        var handler = new ExcelXMLFile();
+        handler.SetEncrypted(true);
+        Assert.False(handler.Read(new Recorder().GetTransparentProxy() as IExcelRead, file, null, -1, null, false, ExcelOpenFlags.NoFlagsSet));
         var r = new Recorder();
-        Assert.True(handler.a((IExcelRead) r.GetTransparentProxy(), file, decrypted, -1, null, false, ExcelOpenFlags.NoFlagsSet));
+        Assert.True(handler.Read((IExcelRead) r.GetTransparentProxy(), file, decrypted, -1, null, false, ExcelOpenFlags.NoFlagsSet));
         Assert.NotEmpty(r.Of("ExcelAddSheet"));
-        Assert.NotNull(handler.c());
+        Assert.NotNull(handler.GetPackage());
     }
 
     [Fact]
     public void TheProbeWantsAZipWithAWorkbook()
     {
-        Assert.True(new es().a(null, Book, null, -1, null, true, ExcelOpenFlags.NoFlagsSet));
-        Assert.True(new es().a(null, null, File.OpenRead(Book), -1, null, true, ExcelOpenFlags.NoFlagsSet));
-        Assert.False(new es().a(null, null, new MemoryStream(Encoding.ASCII.GetBytes("not a zip at all")), -1, null, true, ExcelOpenFlags.NoFlagsSet));
+        Assert.True(new ExcelXMLFile().Read(null, Book, null, -1, null, true, ExcelOpenFlags.NoFlagsSet));
+        Assert.True(new ExcelXMLFile().Read(null, null, File.OpenRead(Book), -1, null, true, ExcelOpenFlags.NoFlagsSet));
+        Assert.False(new ExcelXMLFile().Read(null, null, new MemoryStream(Encoding.ASCII.GetBytes("not a zip at all")), -1, null, true, ExcelOpenFlags.NoFlagsSet));
         var zip = new MemoryStream();
         using (var archive = new ICSharpCode.SharpZipLib.Zip.ZipOutputStream(zip) { IsStreamOwner = false })
         {
@@ -166,6 +166,6 @@ public class XlsxReaderTests
             archive.Write(new byte[] { 65 }, 0, 1);
         }
         zip.Position = 0;
-        Assert.False(new es().a(null, null, zip, -1, null, true, ExcelOpenFlags.NoFlagsSet));
+        Assert.False(new ExcelXMLFile().Read(null, null, zip, -1, null, true, ExcelOpenFlags.NoFlagsSet));
     }
 }

@@ -90,10 +90,10 @@ public class XlsxWriterTests
         return book;
     }
 
-    static Dictionary<string, XDocument> Write(IExcelWrite writer, ExcelSaveFlags flags, es handler = null)
+    static Dictionary<string, XDocument> Write(IExcelWrite writer, ExcelSaveFlags flags, ExcelXMLFile handler = null)
     {
         var zip = new MemoryStream();
-        Assert.True((handler ?? new es()).a(writer, null, zip, flags));
+        Assert.True((handler ?? new ExcelXMLFile()).Write(writer, null, zip, flags));
         zip.Position = 0;
         var package = ZipPackage.Load(zip);
         var parts = new Dictionary<string, XDocument>();
@@ -155,7 +155,7 @@ public class XlsxWriterTests
     {
         const string Theme = "application/vnd.openxmlformats-officedocument.theme+xml";
         var zip = new MemoryStream();
-        new es().a(TwoSheets().Writer, null, zip, ExcelSaveFlags.NoFlagsSet);
+        new ExcelXMLFile().Write(TwoSheets().Writer, null, zip, ExcelSaveFlags.NoFlagsSet);
         zip.Position = 0;
         var cache = ZipPackage.Load(zip);
         var types = (CT_Types) XmlSerializerCollection.GetXmlSerializer(typeof(CT_Types)).Deserialize(cache.GetPart("[Content_Types].xml"));
@@ -163,8 +163,8 @@ public class XlsxWriterTests
         cache.SetPart("[Content_Types].xml", ExcelXMLHelpers.CreateStreamFromObject(types, typeof(CT_Types)));
         cache.SetPart("xl/theme/theme1.xml", new MemoryStream(Encoding.UTF8.GetBytes("<a:theme xmlns:a='http://schemas.openxmlformats.org/drawingml/2006/main'/>")));
 
-        var handler = new es();
-        handler.a(cache);
+        var handler = new ExcelXMLFile();
+        handler.SetPackage(cache);
         Assert.False(Write(TwoSheets().Writer, ExcelSaveFlags.NoFlagsSet, handler).ContainsKey("xl/theme/theme1.xml"));
         var parts = Write(TwoSheets().Writer, ExcelSaveFlags.DocumentCaching, handler);
         Assert.True(parts.ContainsKey("xl/theme/theme1.xml"));
@@ -176,9 +176,9 @@ public class XlsxWriterTests
     public void WrittenWorkbookReadsBack()
     {
         var zip = new MemoryStream();
-        new es().a(TwoSheets().Writer, null, zip, ExcelSaveFlags.NoFlagsSet);
+        new ExcelXMLFile().Write(TwoSheets().Writer, null, zip, ExcelSaveFlags.NoFlagsSet);
         var read = new Workbook(typeof(IExcelRead));
-        Assert.True(new es().a((IExcelRead) read.GetTransparentProxy(), null, zip, -1, null, false, ExcelOpenFlags.NoFlagsSet));
+        Assert.True(new ExcelXMLFile().Read((IExcelRead) read.GetTransparentProxy(), null, zip, -1, null, false, ExcelOpenFlags.NoFlagsSet));
 
         Assert.Equal(new[] { "Data", "Hidden" }, read.Of("ExcelAddSheet").Select(a => (string) a[0]));
         Assert.Contains(read.Of("ExcelSetVisible"), a => (short) a[0] == 1 && !(bool) a[1]);

@@ -9,7 +9,7 @@ using DML = FarPoint.Excel.EntityClassLibrary.DrawingML;
 
 namespace FarPoint.Excel
 {
-    internal partial class es
+    internal partial class ExcelXMLFile
     {
         private const string RelationshipBase = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/";
         /// <summary>The maximum digit width, in pixels, of the default font (Calibri 11 at 96 dpi), for column widths (ECMA-376 18.3.1.13).</summary>
@@ -23,7 +23,7 @@ namespace FarPoint.Excel
         /// <paramref name="checkOnly"/> it only tells whether the source is a zip package with a workbook part.
         /// False: not an .xlsx. The reader's <see cref="IExcelBiffRead.Finish"/> ends a read.
         /// </summary>
-        public bool a(IExcelRead reader, string fileName, Stream stream, int excelSheetIndex, ArrayList sheetNames, bool checkOnly, ExcelOpenFlags openFlags)
+        public bool Read(IExcelRead reader, string fileName, Stream stream, int excelSheetIndex, ArrayList sheetNames, bool checkOnly, ExcelOpenFlags openFlags)
         {
             if (!this.LoadPackage(fileName, stream))
                 return false;

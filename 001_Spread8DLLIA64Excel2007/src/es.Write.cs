@@ -15,10 +15,10 @@ using go = GrapeCity.Office.Package;
 namespace FarPoint.Excel
 {
     /// <summary>
-    /// The writing half of <see cref="es"/>: the workbook of an <see cref="IExcelWrite"/> as a SpreadsheetML package
+    /// The writing half of <see cref="ExcelXMLFile"/>: the workbook of an <see cref="IExcelWrite"/> as a SpreadsheetML package
     /// (ECMA-376 Part 1, 18; Part 2 for the package), to a file or a stream.
     /// </summary>
-    internal partial class es
+    internal partial class ExcelXMLFile
     {
         private const string ContentTypeBase = "application/vnd.openxmlformats-officedocument.";
         private const int MaxColumn = 16383;
@@ -29,7 +29,7 @@ namespace FarPoint.Excel
         /// no file name. With <see cref="ExcelSaveFlags.DocumentCaching"/> the parts of the package kept from the last
         /// open that this writer does not make (theme, document properties) are written again.
         /// </summary>
-        public bool a(IExcelWrite xmlWriter, string fileName, Stream stream, ExcelSaveFlags saveFlags)
+        public bool Write(IExcelWrite xmlWriter, string fileName, Stream stream, ExcelSaveFlags saveFlags)
         {
             if (xmlWriter == null || (string.IsNullOrEmpty(fileName) && stream == null))
                 return false;
@@ -581,7 +581,7 @@ namespace FarPoint.Excel
                 setup.fitToHeight = (uint) Math.Max((short) 0, fitHeight);
                 setup.pageOrder = leftToRight ? ST_PageOrder.overThenDown : ST_PageOrder.downThenOver;
                 setup.orientation = noOrient ? ST_Orientation.@default : isPortrait ? ST_Orientation.portrait : ST_Orientation.landscape;
-                setup.usePrinterDefaults = !noPls; // as the readers take it (ci, es.Read): noPls = !usePrinterDefaults
+                setup.usePrinterDefaults = !noPls; // as the readers take it (ChartsheetXmlReader, ExcelXMLFile.Read): noPls = !usePrinterDefaults
                 setup.blackAndWhite = noColor;
                 setup.draft = draft;
                 setup.cellComments = notes == 0 ? ST_CellComments.none : notes == 1 ? ST_CellComments.asDisplayed : ST_CellComments.atEnd;

@@ -7,9 +7,9 @@ namespace FarPoint.Excel
 {
     /// <summary>
     /// The .xlsx (ECMA-376 SpreadsheetML package) reader and writer that <see cref="ExcelFileHandler"/> creates, one per
-    /// operation. It keeps the package it read (<see cref="c"/>) and its parts (<see cref="b"/>) for a later save.
+    /// operation. It keeps the package it read (<see cref="GetPackage"/>) and its parts (<see cref="GetPackageParts"/>) for a later save.
     /// </summary>
-    internal partial class es
+    internal partial class ExcelXMLFile
     {
         private const string OfficeDocumentRelationship = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/officeDocument";
         private const string StrictOfficeDocumentRelationship = "http://purl.oclc.org/ooxml/officeDocument/relationships/officeDocument";
@@ -22,31 +22,31 @@ namespace FarPoint.Excel
         private PackagePartReader parts;
 
         /// <summary>The source or the target is an encrypted package (f7 does the crypto).</summary>
-        public void a(bool isEncrypted)
+        public void SetEncrypted(bool isEncrypted)
         {
             this.isEncrypted = isEncrypted;
         }
 
         /// <summary>The parts kept from a former read.</summary>
-        public void a(PackagePartReader packageParts)
+        public void SetPackageParts(PackagePartReader packageParts)
         {
             this.parts = packageParts;
         }
 
         /// <summary>The package kept from a former read.</summary>
-        public void a(go.ZipPackage packageCache)
+        public void SetPackage(go.ZipPackage packageCache)
         {
             this.package = packageCache;
         }
 
         /// <summary>The package read (or kept).</summary>
-        public go.ZipPackage c()
+        public go.ZipPackage GetPackage()
         {
             return this.package;
         }
 
         /// <summary>The parts of the package read (or kept).</summary>
-        public PackagePartReader b()
+        public PackagePartReader GetPackageParts()
         {
             return this.parts;
         }

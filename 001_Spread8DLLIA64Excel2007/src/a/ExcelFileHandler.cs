@@ -44,16 +44,16 @@ public class ExcelFileHandler
       isBIFF = num == 0L;
       if (isBIFF)
         return isBIFF;
-      es handler = new es();
+      ExcelXMLFile handler = new ExcelXMLFile();
       ISupportedProduct supportedProduct = this.biffReader as ISupportedProduct;
       if (supportedProduct == null || supportedProduct.Product != SupportedProduct.Document)
-        return handler.a((IExcelRead) null, fileName, (Stream) null, -1, (ArrayList) null, true, ExcelOpenFlags.NoFlagsSet);
+        return handler.Read((IExcelRead) null, fileName, (Stream) null, -1, (ArrayList) null, true, ExcelOpenFlags.NoFlagsSet);
       if (this.cachedFileName == fileName)
-        handler.a(this.packageCache);
-      bool flag = handler.a((IExcelRead) null, fileName, (Stream) null, -1, (ArrayList) null, true, ExcelOpenFlags.NoFlagsSet);
+        handler.SetPackage(this.packageCache);
+      bool flag = handler.Read((IExcelRead) null, fileName, (Stream) null, -1, (ArrayList) null, true, ExcelOpenFlags.NoFlagsSet);
       if (flag)
       {
-        this.packageCache = handler.c();
+        this.packageCache = handler.GetPackage();
         this.openingWorkbookType = ExcelWorkbookType.OOXML;
         this.cachedFileName = fileName;
       }
@@ -75,15 +75,15 @@ public class ExcelFileHandler
       stream.Seek(0L, SeekOrigin.Begin);
       if (this.compoundFile != null && this.compoundFile.f(em.a, this.compoundFile.o()) && this.compoundFile.f(em.b, this.compoundFile.o()))
         return true;
-      es handler = new es();
+      ExcelXMLFile handler = new ExcelXMLFile();
       ISupportedProduct supportedProduct = this.biffReader as ISupportedProduct;
       if (supportedProduct == null || supportedProduct.Product != SupportedProduct.Document)
-        return handler.a((IExcelRead) null, (string) null, stream, -1, (ArrayList) null, true, ExcelOpenFlags.NoFlagsSet);
-      handler.a(this.packageCache);
-      bool isExcelStream = handler.a((IExcelRead) null, (string) null, stream, -1, (ArrayList) null, true, ExcelOpenFlags.NoFlagsSet);
+        return handler.Read((IExcelRead) null, (string) null, stream, -1, (ArrayList) null, true, ExcelOpenFlags.NoFlagsSet);
+      handler.SetPackage(this.packageCache);
+      bool isExcelStream = handler.Read((IExcelRead) null, (string) null, stream, -1, (ArrayList) null, true, ExcelOpenFlags.NoFlagsSet);
       if (isExcelStream)
       {
-        this.packageCache = handler.c();
+        this.packageCache = handler.GetPackage();
         this.openingWorkbookType = ExcelWorkbookType.OOXML;
       }
       return isExcelStream;
@@ -243,17 +243,17 @@ public class ExcelFileHandler
         }
         else
         {
-          es esVar = new es();
+          ExcelXMLFile handler = new ExcelXMLFile();
           if (this.isEncrypted)
-            esVar.a(this.isEncrypted);
+            handler.SetEncrypted(this.isEncrypted);
           ISupportedProduct supportedProduct = this.biffReader as ISupportedProduct;
           try
           {
             try
             {
               this.openingWorkbookType = ExcelWorkbookType.OOXML;
-              esVar.a(this.packageParts);
-              flag1 = esVar.a(this.xmlReader, fileName, stream, excelSheetIndex, sheetNames, false, openFlags);
+              handler.SetPackageParts(this.packageParts);
+              flag1 = handler.Read(this.xmlReader, fileName, stream, excelSheetIndex, sheetNames, false, openFlags);
             }
             catch (ExcelException ex)
             {
@@ -266,10 +266,10 @@ public class ExcelFileHandler
           {
             this.openingWorkbookType = ExcelWorkbookType.None;
           }
-          this.packageCache = esVar.c();
+          this.packageCache = handler.GetPackage();
           if (supportedProduct != null && supportedProduct.Product == SupportedProduct.Document)
             this.cachedFileName = fileName;
-          this.packageParts = esVar.b();
+          this.packageParts = handler.GetPackageParts();
           if (!flag1)
             throw new ExcelException(fileName + this.GetResourceString("errNotStructuredStorageFile"), ExcelExceptionCode.NotStructuredStorage);
         }
@@ -683,19 +683,19 @@ public class ExcelFileHandler
 
     internal long SaveOpenXml(Stream stream, ExcelSaveFlags saveFlags)
     {
-      es esVar = new es();
-      esVar.a(this.isEncrypted);
+      ExcelXMLFile handler = new ExcelXMLFile();
+      handler.SetEncrypted(this.isEncrypted);
       if (this.packageCache != null && (saveFlags & ExcelSaveFlags.DocumentCaching) == ExcelSaveFlags.DocumentCaching)
-        esVar.a(this.packageCache);
-      return !esVar.a(this.xmlWriter, (string) null, stream, saveFlags) ? -1L : 0L;
+        handler.SetPackage(this.packageCache);
+      return !handler.Write(this.xmlWriter, (string) null, stream, saveFlags) ? -1L : 0L;
     }
 
     internal long SaveOpenXml(string fileName, ExcelSaveFlags saveFlags)
     {
-      es esVar = new es();
+      ExcelXMLFile handler = new ExcelXMLFile();
       if (this.packageCache != null && (saveFlags & ExcelSaveFlags.DocumentCaching) == ExcelSaveFlags.DocumentCaching)
-        esVar.a(this.packageCache);
-      return !esVar.a(this.xmlWriter, fileName, (Stream) null, saveFlags) ? -1L : 0L;
+        handler.SetPackage(this.packageCache);
+      return !handler.Write(this.xmlWriter, fileName, (Stream) null, saveFlags) ? -1L : 0L;
     }
 
     internal long SaveBiff(string fileName, ExcelSaveFlags saveFlags)

@@ -738,7 +738,7 @@ namespace FarPoint.Excel
                         }
                         break;
                     case BiffRec.DEFCOLWIDTH:
-                        reader.ExcelSetDefColWidth(index, (short) (r.ReadInt16() * 7 + 5)); // DEFCOLWIDTH counts characters; the adapter takes pixels (a digit 7 px, 5 px of padding, as es reckons them)
+                        reader.ExcelSetDefColWidth(index, (short) (r.ReadInt16() * 7 + 5)); // DEFCOLWIDTH counts characters; the adapter takes pixels (a digit 7 px, 5 px of padding, as ExcelXMLFile reckons them)
                         break;
                     case BiffRec.DEFAULTROWHEIGHT:
                         r.ReadInt16();
