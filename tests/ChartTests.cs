@@ -102,7 +102,7 @@ public class ChartTests
     {
         var writer = new Recorder<IExcelWrite> { ChartReader = ChartWriter(null).Proxy };
 
-        var bar = bmf.b(writer.Proxy, 0, 0).chart.plotArea.Items.OfType<CT_BarChart>().Single();
+        var bar = ChartXmlConverter.b(writer.Proxy, 0, 0).chart.plotArea.Items.OfType<CT_BarChart>().Single();
         Assert.Equal(ST_BarGrouping.clustered, bar.grouping.val);
         Assert.Equal("Sheet1!$B$1:$B$3", ((CT_NumRef) bar.ser.Single().val.Item).f);
         Assert.Equal(new[] { "3", "5", "2" }, ((CT_NumRef) bar.ser[0].val.Item).numCache.pt.Select(p => p.v));

@@ -60,7 +60,7 @@ internal class DrawingPartHelper
                 bool flag;
                 object obj;
                 FindChartAnchor(drawing, str, ref empty, out flag, out obj);
-                bool imported = bmf.a(reader, m, sheet, chartIndex, empty, flag, str, obj, styleSheet, package, new Rectangle());
+                bool imported = ChartXmlConverter.a(reader, m, sheet, chartIndex, empty, flag, str, obj, styleSheet, package, new Rectangle());
                 if (imported)
                     chartIndex++;
                 else if (reader.ExcelChartReader != null)
@@ -198,7 +198,7 @@ internal class DrawingPartHelper
                     {
                         Name = name
                     };
-                    var cTChartSpace = bmf.b(writer, sheet, i);
+                    var cTChartSpace = ChartXmlConverter.b(writer, sheet, i);
                     blipChart.ChartSpace = cTChartSpace;
                     if (cTTwoCellAnchor.Item is CT_GraphicalObjectFrame)
                     {

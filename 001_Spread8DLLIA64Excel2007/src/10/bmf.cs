@@ -5,7 +5,7 @@ using System.ComponentModel;
 using System.Drawing;
 using FarPoint.Excel.EntityClassLibrary.DrawingML;
 
-partial class bmf
+partial class ChartXmlConverter
 {
     static CT_NumData CreateNumData(List<double> values, string formatCode)
     {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-internal partial class bmf
+internal partial class ChartXmlConverter
 {
 	private static FarPoint.Excel.EntityClassLibrary.DrawingML.CT_DLbls CreateDataLabels(bool showCategoryName, bool showSeriesName, bool showValue, bool showBubbleSize, string separator, FarPoint.Excel.TextVerticalType textDirection, int rotationAngle, string numberFormat)
 	{

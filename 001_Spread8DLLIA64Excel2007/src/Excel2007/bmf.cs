@@ -6,7 +6,7 @@ using FarPoint.Excel.EntityClassLibrary.DrawingML;
 using A = FarPoint.Excel.EntityClassLibrary.DrawingML;
 
 using FarPoint.Excel;
-    internal partial class bmf
+    internal partial class ChartXmlConverter
     {
         private static void a(CT_SerAx A_0, CellStyleInfo A_1)
         {
@@ -444,14 +444,14 @@ using FarPoint.Excel;
                         a(A_0.ExcelChartReader, A_2, A_3, ctChartSpace.spPr, A_8, flag);
                         CT_TextBody ctTextBody = ctChartSpace.txPr;
                         FontStyle fs;
-                        bmf.CurrentFont = GetTextBodyFont(A_0, ctTextBody, A_8, 10f, out fs);
-                        bmf.CurrentColor = GetTextBodyColor(ctTextBody, A_8);
-                        if (bmf.CurrentFont == null)
+                        ChartXmlConverter.CurrentFont = GetTextBodyFont(A_0, ctTextBody, A_8, 10f, out fs);
+                        ChartXmlConverter.CurrentColor = GetTextBodyColor(ctTextBody, A_8);
+                        if (ChartXmlConverter.CurrentFont == null)
                             UpdateDefaultFont(A_8);
 
-                        bmf.ero = "Chart Title";
-                        bmf.erp = string.Empty;
-                        bmf.i = "Axis Title";
+                        ChartXmlConverter.ero = "Chart Title";
+                        ChartXmlConverter.erp = string.Empty;
+                        ChartXmlConverter.i = "Axis Title";
                         SeriesType seriesType;
                         a(A_0.ExcelChartReader, A_8, ctChart, A_2, A_3, plotAreaType, out seriesType);
                         Write3DView(A_0.ExcelChartReader, ctChart.view3D, A_2, A_3, seriesType);

@@ -3,7 +3,7 @@ using System.IO;
 using FarPoint.Excel;
 
 /// <summary>
-/// The text of a chart title, axis title or legend as the chart converter (bmf) carries it: text and formula, font,
+/// The text of a chart title, axis title or legend as the chart converter (ChartXmlConverter) carries it: text and formula, font,
 /// colour, direction and rotation (bk), layout (ap) and frame (Pattern).
 /// </summary>
 internal class c : bk

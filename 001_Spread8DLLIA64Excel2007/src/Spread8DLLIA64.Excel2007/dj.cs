@@ -1,7 +1,7 @@
 using FarPoint.Excel;
 
 /// <summary>
-/// A chart axis as the xlsx chart converter (bmf) carries it between a c:catAx/c:dateAx/c:valAx/c:serAx and
+/// A chart axis as the xlsx chart converter (ChartXmlConverter) carries it between a c:catAx/c:dateAx/c:valAx/c:serAx and
 /// IExcelChartReader/IExcelChartWriter. The kinds (dp category or date, bs value, ah series) reach the same
 /// fields through their own letters.
 /// </summary>

@@ -2,7 +2,7 @@ using System.Drawing;
 using FarPoint.Excel;
 using FarPoint.Excel.EntityClassLibrary.DrawingML;
 
-internal partial class bmf {
+internal partial class ChartXmlConverter {
 	private static void ApplyDisplayUnits(CT_DispUnits displayUnits, bs axis) {
 		if (displayUnits == null) {
 			return;

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Drawing;
 
 using FarPoint.Excel;
-    partial class bmf
+    partial class ChartXmlConverter
     {
         //area
         private static CT_AreaSer GetAreaSer(SeriesCache sc)

@@ -6,7 +6,7 @@ using FarPoint.Excel;
 using FarPoint.Excel.EntityClassLibrary.DrawingML;
 
 
-	internal partial class bmf
+	internal partial class ChartXmlConverter
 	{
 /// <summary>
         /// Add labelset info from datalabels
@@ -96,13 +96,13 @@ if (chart == null || chart.SupportCrossAxis())
 						CT_DPt cTDPt = ctdPtArray[i];
 						Pattern pattern;
 					int num;
-					bmf.a(cTDPt, styleSheet, out pattern, out num);
+					ChartXmlConverter.a(cTDPt, styleSheet, out pattern, out num);
 						if (num != -1 && pattern != null)
 						{
 							if (series.SeriesPattern.IsLinePattern)
 							{
 								pattern.IsLinePattern = true;
-								bmf.a(cTDPt.marker, styleSheet, pattern);
+								ChartXmlConverter.a(cTDPt.marker, styleSheet, pattern);
 							}
 							dictionary[num] = pattern;
 						}
@@ -127,7 +127,7 @@ if (chart == null || chart.SupportCrossAxis())
 			pattern = null;
 			if (dataPoint.spPr != null)
 			{
-				bmf.ReadPattern(dataPoint.spPr, styleSheet, out pattern);
+				ChartXmlConverter.ReadPattern(dataPoint.spPr, styleSheet, out pattern);
 			}
 			else if (dataPoint.marker != null && pattern == null)
 			{
@@ -193,7 +193,7 @@ if (chart == null || chart.SupportCrossAxis())
 				BorderLine borderLine;
 			bool useDefaultStyle;
 			FillInfo fillInfo;
-			bmf.AnalyzeShapePropertiesFormat(marker.spPr, styleSheet, out borderLine, out useDefaultStyle, out fillInfo);
+			ChartXmlConverter.AnalyzeShapePropertiesFormat(marker.spPr, styleSheet, out borderLine, out useDefaultStyle, out fillInfo);
 				pattern.MarkerBorder = borderLine;
 				pattern.MarkerFill = fillInfo;
 			}
@@ -314,7 +314,7 @@ isNumberPattern = true;
 							CT_CatAx cTCatAx = obj as CT_CatAx;
 							if (list2 != null && cTCatAx != null && list2.Contains(cTCatAx.axId.val))
 							{
-								bmf.a(reader as IExcelChart, cTCatAx, styleSheet, out categoryAxis, out title);
+								ChartXmlConverter.a(reader as IExcelChart, cTCatAx, styleSheet, out categoryAxis, out title);
 								list3.Add(categoryAxis);
 								list4.Add(title);
 							}
@@ -324,7 +324,7 @@ isNumberPattern = true;
 							CT_DateAx cTDateAx = obj as CT_DateAx;
 							if (list2 != null && cTDateAx != null && list2.Contains(cTDateAx.axId.val))
 							{
-								bmf.a(cTDateAx, styleSheet, out categoryAxis, out title);
+								ChartXmlConverter.a(cTDateAx, styleSheet, out categoryAxis, out title);
 								list3.Add(categoryAxis);
 								list4.Add(title);
 							}
@@ -334,13 +334,13 @@ isNumberPattern = true;
 							CT_ValAx cTValAx = obj as CT_ValAx;
 						if (list2 != null && cTValAx != null && list2.Contains(cTValAx.axId.val))
 						{
-							bmf.a(cTValAx, styleSheet, out valueAxis, out title);
+							ChartXmlConverter.a(cTValAx, styleSheet, out valueAxis, out title);
 							list3.Add(valueAxis);
 							list4.Add(title);
 						}
 						else if (list != null && cTValAx != null && list.Contains(cTValAx.axId.val))
 						{
-							bmf.a(cTValAx, styleSheet, out valueAxis, out valueTitle);
+							ChartXmlConverter.a(cTValAx, styleSheet, out valueAxis, out valueTitle);
 							IExcelChart excelChart = reader as IExcelChart;
 							if ((excelChart == null || excelChart.SupportCrossAxis()) && categoryAxis != null && categoryAxis.s() && valueAxis != null && valueAxis.r() == AxisLocation.Custom)
 							{
@@ -348,7 +348,7 @@ isNumberPattern = true;
 								if (crossChart == null || crossChart.SupportCrossAxis())
 								{
 									double num = 1.0;
-									bmf.a(seriesList, out num, valueAxis.i());
+									ChartXmlConverter.a(seriesList, out num, valueAxis.i());
 									valueAxis.c(num);
 								}
 							}
@@ -359,7 +359,7 @@ isNumberPattern = true;
 					else if (obj is CT_SerAx)
 					{
 						CT_SerAx cTSerAx = obj as CT_SerAx;
-						bmf.ReadSeriesAxis(cTSerAx, styleSheet, out seriesAxis, out seriesTitle);
+						ChartXmlConverter.ReadSeriesAxis(cTSerAx, styleSheet, out seriesAxis, out seriesTitle);
 					}
 					}
 					foreach (dj current in list5)
@@ -390,12 +390,12 @@ isNumberPattern = true;
 								firstAxis.l().SetLocked(firstAxis.l().GetLocked() || secondAxis.l().GetLocked());
 							}
 						}
-						bmf.WriteCategoryAxis(reader, chartId, chartIndex, key, firstAxis);
+						ChartXmlConverter.WriteCategoryAxis(reader, chartId, chartIndex, key, firstAxis);
 						}
 						else if (axis is bs)
 						{
 							bs numericAxis = axis as bs;
-						bmf.WriteValueAxis(reader, chartId, chartIndex, numericAxis, key, AxisType.CategoryAxis, j);
+						ChartXmlConverter.WriteValueAxis(reader, chartId, chartIndex, numericAxis, key, AxisType.CategoryAxis, j);
 						if (j == 1 && numericAxis.k())
 						{
 							secondaryCategoryAxis = numericAxis.t();
@@ -405,7 +405,7 @@ isNumberPattern = true;
 					for (int k = 0; k < list4.Count; k++)
 					{
 						c ds = list4[k];
-						bmf.WriteAxisTitle(reader, key, AxisType.CategoryAxis, chartId, chartIndex, k, ds);
+						ChartXmlConverter.WriteAxisTitle(reader, key, AxisType.CategoryAxis, chartId, chartIndex, k, ds);
 					}
 					for (int l = 0; l < list5.Count; l++)
 					{
@@ -433,7 +433,7 @@ isNumberPattern = true;
 									}
 								}
 							}
-							bmf.WriteValueAxis(reader, chartId, chartIndex, numericAxis2, key, AxisType.ValueAxis, l);
+							ChartXmlConverter.WriteValueAxis(reader, chartId, chartIndex, numericAxis2, key, AxisType.ValueAxis, l);
 							if (l == 1)
 							{
 								secondaryValueAxisId = axis2.a();
@@ -443,12 +443,12 @@ isNumberPattern = true;
 					for (int num2 = 0; num2 < list6.Count; num2++)
 					{
 						c dt = list6[num2];
-						bmf.WriteAxisTitle(reader, key, AxisType.ValueAxis, chartId, chartIndex, num2, dt);
+						ChartXmlConverter.WriteAxisTitle(reader, key, AxisType.ValueAxis, chartId, chartIndex, num2, dt);
 					}
-					bmf.WriteSeriesAxis(reader, chartId, chartIndex, seriesAxis, key, AxisType.SeriesAxis, 0);
+					ChartXmlConverter.WriteSeriesAxis(reader, chartId, chartIndex, seriesAxis, key, AxisType.SeriesAxis, 0);
 					if (seriesTitle != null)
 					{
-						bmf.WriteAxisTitle(reader, key, AxisType.SeriesAxis, chartId, chartIndex, 0, seriesTitle);
+						ChartXmlConverter.WriteAxisTitle(reader, key, AxisType.SeriesAxis, chartId, chartIndex, 0, seriesTitle);
 					}
 				}
 			}
@@ -463,23 +463,23 @@ isNumberPattern = true;
 				if (catAx.title != null)
 				{
 					title = new c();
-					title.b(bmf.i);
+					title.b(ChartXmlConverter.i);
 					FontStyle fontStyle;
-					bmf.ReadTitle(catAx.title, styleSheet, title, 10f, out fontStyle);
+					ChartXmlConverter.ReadTitle(catAx.title, styleSheet, title, 10f, out fontStyle);
 					if (title.j() == null)
 					{
-						if (bmf.CurrentFont != null)
+						if (ChartXmlConverter.CurrentFont != null)
 						{
-							title.a((fontStyle == FontStyle.Regular) ? bmf.CurrentFont : bmf.CreateFont(bmf.CurrentFont.Name, bmf.CurrentFont.Size, fontStyle));
+							title.a((fontStyle == FontStyle.Regular) ? ChartXmlConverter.CurrentFont : ChartXmlConverter.CreateFont(ChartXmlConverter.CurrentFont.Name, ChartXmlConverter.CurrentFont.Size, fontStyle));
 						}
 						else
 						{
-							title.a(bmf.CreateFont(bmf.CurrentText, 10f, fontStyle));
+							title.a(ChartXmlConverter.CreateFont(ChartXmlConverter.CurrentText, 10f, fontStyle));
 						}
 					}
 					if (title.ejk() == Color.Empty)
 					{
-						title.a(bmf.CurrentColor);
+						title.a(ChartXmlConverter.CurrentColor);
 					}
 				}
 				axis = new dp();
@@ -494,15 +494,15 @@ isNumberPattern = true;
 				{
 				double num = axis.i();
 					AxisLocation p = axis.p();
-					bmf.a(catAx.Item, ref p, ref num);
+					ChartXmlConverter.a(catAx.Item, ref p, ref num);
 					axis.d(num);
 					axis.a(p);
 				}
-				bmf.ApplyScaling(catAx.scaling, axis);
-				bmf.a(catAx.auto, axis);
-				bmf.a(catAx.lblOffset, axis);
-				bmf.a(catAx.numFmt, axis);
-				axis.f((double)bmf.a(catAx.tickLblSkip));
+				ChartXmlConverter.ApplyScaling(catAx.scaling, axis);
+				ChartXmlConverter.a(catAx.auto, axis);
+				ChartXmlConverter.a(catAx.lblOffset, axis);
+				ChartXmlConverter.a(catAx.numFmt, axis);
+				axis.f((double)ChartXmlConverter.a(catAx.tickLblSkip));
 				if (axis.m() > 1.0)
 				{
 					axis.g(false);
@@ -519,16 +519,16 @@ isNumberPattern = true;
 				}
 				else
 				{
-					axis.l().SetWrap(bmf.HasTickMark(catAx.majorTickMark));
+					axis.l().SetWrap(ChartXmlConverter.HasTickMark(catAx.majorTickMark));
 				}
-				axis.l().SetShrinkToFit(bmf.HasTickMark(catAx.minorTickMark));
-				axis.l().SetLocked(bmf.AreTickLabelsVisible(catAx.tickLblPos));
-				axis.l().SetLeftBorder(bmf.ReadLine(catAx.spPr, styleSheet));
+				axis.l().SetShrinkToFit(ChartXmlConverter.HasTickMark(catAx.minorTickMark));
+				axis.l().SetLocked(ChartXmlConverter.AreTickLabelsVisible(catAx.tickLblPos));
+				axis.l().SetLeftBorder(ChartXmlConverter.ReadLine(catAx.spPr, styleSheet));
 				if (catAx.majorGridlines != null)
 				{
 					if (catAx.majorGridlines.spPr != null)
 					{
-						axis.l().SetTopBorder(bmf.ReadLine(catAx.majorGridlines.spPr, styleSheet));
+						axis.l().SetTopBorder(ChartXmlConverter.ReadLine(catAx.majorGridlines.spPr, styleSheet));
 					}
 					else
 					{
@@ -539,14 +539,14 @@ isNumberPattern = true;
 				{
 					if (catAx.minorGridlines.spPr != null)
 					{
-						axis.l().SetBottomBorder(bmf.ReadLine(catAx.minorGridlines.spPr, styleSheet));
+						axis.l().SetBottomBorder(ChartXmlConverter.ReadLine(catAx.minorGridlines.spPr, styleSheet));
 					}
 					else
 					{
 						axis.l().SetBottomBorder(new BorderInfo(true));
 					}
 				}
-				bmf.ApplyTextAndFill(catAx.txPr, catAx.spPr, styleSheet, axis.l());
+				ChartXmlConverter.ApplyTextAndFill(catAx.txPr, catAx.spPr, styleSheet, axis.l());
 			}
 		}
 
@@ -632,23 +632,23 @@ isNumberPattern = true;
 				if (dateAx.title != null)
 				{
 					title = new c();
-					title.b(bmf.i);
+					title.b(ChartXmlConverter.i);
 					FontStyle fontStyle;
-					bmf.ReadTitle(dateAx.title, styleSheet, title, 10f, out fontStyle);
+					ChartXmlConverter.ReadTitle(dateAx.title, styleSheet, title, 10f, out fontStyle);
 					if (title.j() == null)
 					{
-						if (bmf.CurrentFont != null)
+						if (ChartXmlConverter.CurrentFont != null)
 						{
-							title.a((fontStyle == FontStyle.Regular) ? bmf.CurrentFont : bmf.CreateFont(bmf.CurrentFont.Name, bmf.CurrentFont.Size, fontStyle));
+							title.a((fontStyle == FontStyle.Regular) ? ChartXmlConverter.CurrentFont : ChartXmlConverter.CreateFont(ChartXmlConverter.CurrentFont.Name, ChartXmlConverter.CurrentFont.Size, fontStyle));
 						}
 						else
 						{
-							title.a(bmf.CreateFont(bmf.CurrentText, 10f, fontStyle));
+							title.a(ChartXmlConverter.CreateFont(ChartXmlConverter.CurrentText, 10f, fontStyle));
 						}
 					}
 					if (title.ejk() == Color.Empty)
 					{
-						title.a(bmf.CurrentColor);
+						title.a(ChartXmlConverter.CurrentColor);
 					}
 				}
 				axis = new dp();
@@ -664,32 +664,32 @@ isNumberPattern = true;
 				{
 				double num = axis.i();
 					AxisLocation p = axis.p();
-					bmf.a(dateAx.Item, ref p, ref num);
+					ChartXmlConverter.a(dateAx.Item, ref p, ref num);
 					axis.d(num);
 					axis.a(p);
 				}
 				if (dateAx.baseTimeUnit == null || (dateAx.baseTimeUnit != null && dateAx.baseTimeUnit.val == ST_TimeUnit.days))
 				{
-					bmf.a(dateAx.majorUnit, dateAx.minorUnit, axis);
+					ChartXmlConverter.a(dateAx.majorUnit, dateAx.minorUnit, axis);
 				}
-				bmf.a(dateAx.auto, axis);
+				ChartXmlConverter.a(dateAx.auto, axis);
 				if (dateAx.baseTimeUnit == null || (dateAx.baseTimeUnit != null && dateAx.baseTimeUnit.val == ST_TimeUnit.days))
 				{
-					bmf.ApplyScaling(dateAx.scaling, axis);
+					ChartXmlConverter.ApplyScaling(dateAx.scaling, axis);
 				}
-				bmf.a(dateAx.lblOffset, axis);
-				bmf.a(dateAx.numFmt, axis);
+				ChartXmlConverter.a(dateAx.lblOffset, axis);
+				ChartXmlConverter.a(dateAx.numFmt, axis);
 				axis.f(1.0);
 				axis.g(true);
-				axis.l().SetWrap(bmf.HasTickMark(dateAx.majorTickMark));
-				axis.l().SetShrinkToFit(bmf.HasTickMark(dateAx.minorTickMark));
-				axis.l().SetLocked(bmf.AreTickLabelsVisible(dateAx.tickLblPos));
-				axis.l().SetLeftBorder(bmf.ReadLine(dateAx.spPr, styleSheet));
+				axis.l().SetWrap(ChartXmlConverter.HasTickMark(dateAx.majorTickMark));
+				axis.l().SetShrinkToFit(ChartXmlConverter.HasTickMark(dateAx.minorTickMark));
+				axis.l().SetLocked(ChartXmlConverter.AreTickLabelsVisible(dateAx.tickLblPos));
+				axis.l().SetLeftBorder(ChartXmlConverter.ReadLine(dateAx.spPr, styleSheet));
 				if (dateAx.majorGridlines != null)
 				{
 					if (dateAx.majorGridlines.spPr != null)
 					{
-						axis.l().SetTopBorder(bmf.ReadLine(dateAx.majorGridlines.spPr, styleSheet));
+						axis.l().SetTopBorder(ChartXmlConverter.ReadLine(dateAx.majorGridlines.spPr, styleSheet));
 					}
 					else
 					{
@@ -700,14 +700,14 @@ isNumberPattern = true;
 				{
 					if (dateAx.minorGridlines.spPr != null)
 					{
-						axis.l().SetBottomBorder(bmf.ReadLine(dateAx.minorGridlines.spPr, styleSheet));
+						axis.l().SetBottomBorder(ChartXmlConverter.ReadLine(dateAx.minorGridlines.spPr, styleSheet));
 					}
 					else
 					{
 						axis.l().SetBottomBorder(new BorderInfo(true));
 					}
 				}
-				bmf.ApplyTextAndFill(dateAx.txPr, dateAx.spPr, styleSheet, axis.l());
+				ChartXmlConverter.ApplyTextAndFill(dateAx.txPr, dateAx.spPr, styleSheet, axis.l());
 			}
 		}
 
@@ -720,24 +720,24 @@ isNumberPattern = true;
 				if (valAx.title != null)
 				{
 					title = new c();
-					title.b(bmf.i);
+					title.b(ChartXmlConverter.i);
 					FontStyle fontStyle;
-					bmf.ReadTitle(valAx.title, styleSheet, title, 10f, out fontStyle);
+					ChartXmlConverter.ReadTitle(valAx.title, styleSheet, title, 10f, out fontStyle);
 					if (title.j() == null)
 					{
-						if (bmf.CurrentFont != null)
+						if (ChartXmlConverter.CurrentFont != null)
 						{
-							title.a((fontStyle == FontStyle.Regular) ? bmf.CurrentFont : bmf.CreateFont(bmf.CurrentFont.Name, bmf.CurrentFont.Size, fontStyle));
+							title.a((fontStyle == FontStyle.Regular) ? ChartXmlConverter.CurrentFont : ChartXmlConverter.CreateFont(ChartXmlConverter.CurrentFont.Name, ChartXmlConverter.CurrentFont.Size, fontStyle));
 						}
 						else
 						{
-							title.a(bmf.CreateFont(bmf.CurrentText, 10f, fontStyle));
+							title.a(ChartXmlConverter.CreateFont(ChartXmlConverter.CurrentText, 10f, fontStyle));
 						}
 					}
 				Color color = title.ejk();
 				if (color == Color.Empty)
 				{
-						title.a(bmf.CurrentColor);
+						title.a(ChartXmlConverter.CurrentColor);
 					}
 				}
 				axis = new bs();
@@ -751,35 +751,35 @@ isNumberPattern = true;
 				{
 				double num = axis.i();
 					AxisLocation p = axis.r();
-					bmf.a(valAx.Item, ref p, ref num);
+					ChartXmlConverter.a(valAx.Item, ref p, ref num);
 					axis.c(num);
 					axis.a(p);
 				}
 				axis.a(new CellStyleInfo());
-				bmf.ApplyScaling(valAx.scaling, axis);
-				bmf.a(valAx.majorUnit, valAx.minorUnit, axis);
-				bmf.ApplyDisplayUnits(valAx.dispUnits, axis);
-				bmf.a(valAx.numFmt, axis);
+				ChartXmlConverter.ApplyScaling(valAx.scaling, axis);
+				ChartXmlConverter.a(valAx.majorUnit, valAx.minorUnit, axis);
+				ChartXmlConverter.ApplyDisplayUnits(valAx.dispUnits, axis);
+				ChartXmlConverter.a(valAx.numFmt, axis);
 				if (valAx.majorTickMark != null)
 				{
-					axis.n().SetWrap(bmf.HasTickMark(valAx.majorTickMark));
+					axis.n().SetWrap(ChartXmlConverter.HasTickMark(valAx.majorTickMark));
 				}
 				else
 				{
 					axis.n().SetWrap(true);
 				}
-				axis.n().SetShrinkToFit(bmf.HasTickMark(valAx.minorTickMark));
-				axis.n().SetLocked(bmf.AreTickLabelsVisible(valAx.tickLblPos));
+				axis.n().SetShrinkToFit(ChartXmlConverter.HasTickMark(valAx.minorTickMark));
+				axis.n().SetLocked(ChartXmlConverter.AreTickLabelsVisible(valAx.tickLblPos));
 				if (valAx.crossBetween != null)
 				{
 					axis.c(valAx.crossBetween.val != ST_CrossBetween.midCat);
 				}
-				axis.n().SetLeftBorder(bmf.ReadLine(valAx.spPr, styleSheet));
+				axis.n().SetLeftBorder(ChartXmlConverter.ReadLine(valAx.spPr, styleSheet));
 				if (valAx.majorGridlines != null)
 				{
 					if (valAx.majorGridlines.spPr != null)
 					{
-						axis.n().SetTopBorder(bmf.ReadLine(valAx.majorGridlines.spPr, styleSheet));
+						axis.n().SetTopBorder(ChartXmlConverter.ReadLine(valAx.majorGridlines.spPr, styleSheet));
 					}
 					else
 					{
@@ -790,14 +790,14 @@ isNumberPattern = true;
 				{
 					if (valAx.minorGridlines.spPr != null)
 					{
-						axis.n().SetBottomBorder(bmf.ReadLine(valAx.minorGridlines.spPr, styleSheet));
+						axis.n().SetBottomBorder(ChartXmlConverter.ReadLine(valAx.minorGridlines.spPr, styleSheet));
 					}
 					else
 					{
 						axis.n().SetBottomBorder(new BorderInfo(true));
 					}
 				}
-				bmf.ApplyTextAndFill(valAx.txPr, valAx.spPr, styleSheet, axis.n());
+				ChartXmlConverter.ApplyTextAndFill(valAx.txPr, valAx.spPr, styleSheet, axis.n());
 			}
 		}
 

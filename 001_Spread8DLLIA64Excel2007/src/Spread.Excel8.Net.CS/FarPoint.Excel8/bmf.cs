@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using FarPoint.Excel;
 using FarPoint.Excel.EntityClassLibrary.DrawingML;
 
-partial class bmf
+partial class ChartXmlConverter
 {
     static void a(CT_BarChart barChart, List<SeriesCache> seriesList)
     {

@@ -1,6 +1,6 @@
 using System.Text;
 
-internal partial class bmf
+internal partial class ChartXmlConverter
 {
     private static void ReadChartTitle(FarPoint.Excel.IExcelChartReader reader, FarPoint.Excel.EntityClassLibrary.DrawingML.CT_OfficeStyleSheet styleSheet, FarPoint.Excel.EntityClassLibrary.DrawingML.CT_Title title, short sheet, int chart)
     {

@@ -3,7 +3,7 @@ using System.Drawing;
 using FarPoint.Excel;
 using FarPoint.Excel.EntityClassLibrary.DrawingML;
 
-internal partial class bmf
+internal partial class ChartXmlConverter
 {
     private static SeriesType GetBarSeriesType(CT_BarGrouping grouping, out bool percent)
     {

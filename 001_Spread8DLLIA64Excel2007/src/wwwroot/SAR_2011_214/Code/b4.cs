@@ -4,7 +4,7 @@ using System.Drawing;
 using FarPoint.Excel.EntityClassLibrary.DrawingML;
 
 using FarPoint.Excel;
-    internal partial class bmf
+    internal partial class ChartXmlConverter
     {
         public static string CurrentText = String.Empty;
         public static Font CurrentFont = null;

@@ -31,7 +31,7 @@ namespace FarPoint.Excel
                     object shape;
                     GetShapeByLegacyId(drawing, legacyReId, ref shapeName, out shape);
 
-                    bool hasAdd = bmf.a(parser, rel, row, sheet + 1, shapeName, false, legacyReId, shape, styledefforColor, packageReader, viewableBounds);
+                    bool hasAdd = ChartXmlConverter.a(parser, rel, row, sheet + 1, shapeName, false, legacyReId, shape, styledefforColor, packageReader, viewableBounds);
                     if (!hasAdd)
                     {
                         parser.ExcelChartReader.AddImportChartWaring(false, shapeName, row, i + sheet);

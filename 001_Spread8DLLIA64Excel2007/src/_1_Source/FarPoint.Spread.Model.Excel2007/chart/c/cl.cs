@@ -1,4 +1,4 @@
-internal partial class bmf {
+internal partial class ChartXmlConverter {
     private static void RemapAxisIds(System.Collections.Generic.Dictionary<FarPoint.Excel.PlotAreaType, 
         System.Collections.Generic.List<uint>> valueAxes, 
         System.Collections.Generic.Dictionary<FarPoint.Excel.PlotAreaType, System.Collections.Generic.List<uint>> categoryAxes, 

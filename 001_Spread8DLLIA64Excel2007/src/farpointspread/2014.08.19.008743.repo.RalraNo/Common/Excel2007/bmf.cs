@@ -5,7 +5,7 @@ using FarPoint.Excel.EntityClassLibrary.DrawingML;
 using System.Globalization;
 
 using FarPoint.Excel;
-    internal partial class bmf
+    internal partial class ChartXmlConverter
     {
         private static void ReadStockChart(IExcelChart chart, CT_StockChart stockChart, CT_OfficeStyleSheet styleSheet, int seriesIndex, out List<SeriesCache> seriesCaches)
         {
@@ -13,11 +13,11 @@ using FarPoint.Excel;
             if (stockChart == null)
                 return;
             SeriesType seriesType = SeriesType.HLCStock;
-            System.Collections.Generic.List<int> axisIds = bmf.a(stockChart.axId);
+            System.Collections.Generic.List<int> axisIds = ChartXmlConverter.a(stockChart.axId);
             DropBarInfo upBar = null;
             DropBarInfo downBar = null;
             bool hasHighLines;
-            BorderLine highBorderLine = bmf.ReadDropLines(stockChart.hiLowLines, styleSheet, out hasHighLines);
+            BorderLine highBorderLine = ChartXmlConverter.ReadDropLines(stockChart.hiLowLines, styleSheet, out hasHighLines);
             if (stockChart.ser != null && stockChart.upDownBars != null)
             {
                 seriesType = SeriesType.OHLCStock;
@@ -79,7 +79,7 @@ using FarPoint.Excel;
                 if (index == 0 && ctLineSer.dLbls != null)
                 {
                     if (ctLineSer.dLbls.Items != null && ctLineSer.dLbls.ItemsElementName != null)
-                        bmf.a(chart, ctLineSer.dLbls.Items, ctLineSer.dLbls.ItemsElementName, seriesCache1);
+                        ChartXmlConverter.a(chart, ctLineSer.dLbls.Items, ctLineSer.dLbls.ItemsElementName, seriesCache1);
                 }
             }
         }
@@ -93,7 +93,7 @@ using FarPoint.Excel;
                 if (upDownBar.spPr != null)
                 {
                     Pattern pattern;
-                    bmf.ReadPattern(upDownBar.spPr, styleSheet, out pattern);
+                    ChartXmlConverter.ReadPattern(upDownBar.spPr, styleSheet, out pattern);
                     dropBarInfo.DropBarFormat = pattern;
                     if (pattern != null)
                     {
@@ -112,7 +112,7 @@ using FarPoint.Excel;
             seriesCaches = null;
             if (surfaceChart == null)
                 return;
-            List<int> axisIds = bmf.a(surfaceChart.axId);
+            List<int> axisIds = ChartXmlConverter.a(surfaceChart.axId);
             SeriesType seriesType = SeriesType.Surface;
             if (surfaceChart.wireframe != null)
                 seriesType = SeriesType.SurfaceWireFrame;
@@ -124,7 +124,7 @@ using FarPoint.Excel;
             seriesCaches = null;
             if (surfaceChart == null)
                 return;
-            List<int> axisIds = bmf.a(surfaceChart.axId);
+            List<int> axisIds = ChartXmlConverter.a(surfaceChart.axId);
             SeriesType seriesType = SeriesType.Surface;
             if (surfaceChart.wireframe != null)
                 seriesType = SeriesType.SurfaceWireFrame;
@@ -159,7 +159,7 @@ using FarPoint.Excel;
                 if (ctSurfaceSer.spPr != null)
                 {
                     Pattern pattern;
-                    bmf.ReadPattern(ctSurfaceSer.spPr, styleSheet, out pattern);
+                    ChartXmlConverter.ReadPattern(ctSurfaceSer.spPr, styleSheet, out pattern);
                     seriesCache.SeriesPattern = pattern;
                 }
             }
@@ -173,7 +173,7 @@ using FarPoint.Excel;
                 return;
             bool varyColors = doughnutChart.varyColors != null && doughnutChart.varyColors.val;
             int firstSliceAngle = doughnutChart.firstSliceAng != null ? doughnutChart.firstSliceAng.val : 0;
-            bmf.ReadPieSeries(chart, doughnutChart.ser, styleSheet, seriesIndex, SeriesType.Doughnut, varyColors, firstSliceAngle, out seriesCaches);
+            ChartXmlConverter.ReadPieSeries(chart, doughnutChart.ser, styleSheet, seriesIndex, SeriesType.Doughnut, varyColors, firstSliceAngle, out seriesCaches);
             if (seriesCaches == null || seriesCaches.Count <= 0 || doughnutChart.holeSize == null)
                 return;
             seriesCaches[0].SeriesPattern.PieHoleSize = (float)((double)doughnutChart.holeSize.val / 100.0);
@@ -185,7 +185,7 @@ using FarPoint.Excel;
             if (bubbleChart == null)
                 return;
             bool varyColors = bubbleChart.varyColors != null && bubbleChart.varyColors.val;
-            System.Collections.Generic.List<int> axisIds = bmf.a(bubbleChart.axId);
+            System.Collections.Generic.List<int> axisIds = ChartXmlConverter.a(bubbleChart.axId);
             ReadBubbleSeries(chart, bubbleChart, bubbleChart.ser, styleSheet, seriesIndex, SeriesType.Bubble, varyColors, axisIds, out seriesCaches);
         }
 
@@ -215,7 +215,7 @@ using FarPoint.Excel;
                 if (ctBubbleSer.spPr != null)
                 {
                     Pattern pattern;
-                    bmf.ReadPattern(ctBubbleSer.spPr, styleSheet, out pattern);
+                    ChartXmlConverter.ReadPattern(ctBubbleSer.spPr, styleSheet, out pattern);
                     seriesCache.SeriesPattern = pattern;
                 }
                 seriesCache.SeriesPattern.SizeRepresentArea = true;
@@ -228,10 +228,10 @@ using FarPoint.Excel;
                 if (ctBubbleSer.dLbls != null)
                 {
                     if (ctBubbleSer.dLbls.Items != null && ctBubbleSer.dLbls.ItemsElementName != null)
-                        bmf.a(chart, ctBubbleSer.dLbls.Items, ctBubbleSer.dLbls.ItemsElementName, seriesCache);
+                        ChartXmlConverter.a(chart, ctBubbleSer.dLbls.Items, ctBubbleSer.dLbls.ItemsElementName, seriesCache);
                 }
                 if (ctBubbleSer.dPt != null && ctBubbleSer.dPt.Length > 0)
-                    bmf.a(ctBubbleSer.dPt, styleSheet, seriesCache);
+                    ChartXmlConverter.a(ctBubbleSer.dPt, styleSheet, seriesCache);
                 seriesCaches.Add(seriesCache);
             }
         }
@@ -268,7 +268,7 @@ using FarPoint.Excel;
                 return;
             SeriesType seriesType = GetRadarSeriesType(radarChart.radarStyle);
             bool varyColors = radarChart.varyColors != null && radarChart.varyColors.val;
-            System.Collections.Generic.List<int> axisIds = bmf.a(radarChart.axId);
+            System.Collections.Generic.List<int> axisIds = ChartXmlConverter.a(radarChart.axId);
             ReadRadarSeries(chart, radarChart.ser, styleSheet, seriesIndex, seriesType, varyColors, axisIds, out seriesCaches);
         }
 
@@ -314,19 +314,19 @@ using FarPoint.Excel;
                 {
                     Pattern pattern;
                     if (seriesType == SeriesType.FillRadar)
-                        bmf.ReadPattern(ctRadarSer.spPr, styleSheet, out pattern);
+                        ChartXmlConverter.ReadPattern(ctRadarSer.spPr, styleSheet, out pattern);
                     else if (ctRadarSer.spPr.ln != null)
-                        bmf.ReadLinePattern(ctRadarSer.spPr.ln, styleSheet, out pattern);
+                        ChartXmlConverter.ReadLinePattern(ctRadarSer.spPr.ln, styleSheet, out pattern);
                     else
                         pattern = null;
                     seriesCache.SeriesPattern = pattern;
                 }
                 seriesCache.SeriesPattern.IsLinePattern = true;
-                bmf.a(ctRadarSer.marker, styleSheet, seriesCache.SeriesPattern);
+                ChartXmlConverter.a(ctRadarSer.marker, styleSheet, seriesCache.SeriesPattern);
                 if (ctRadarSer.dLbls != null && ctRadarSer.dLbls.Items != null && ctRadarSer.dLbls.ItemsElementName != null)
-                    bmf.a(chart, ctRadarSer.dLbls.Items, ctRadarSer.dLbls.ItemsElementName, seriesCache);
+                    ChartXmlConverter.a(chart, ctRadarSer.dLbls.Items, ctRadarSer.dLbls.ItemsElementName, seriesCache);
                 if (ctRadarSer.dPt != null && ctRadarSer.dPt.Length > 0)
-                    bmf.a(ctRadarSer.dPt, styleSheet, seriesCache);
+                    ChartXmlConverter.a(ctRadarSer.dPt, styleSheet, seriesCache);
                 seriesCaches.Add(seriesCache);
             }
         }

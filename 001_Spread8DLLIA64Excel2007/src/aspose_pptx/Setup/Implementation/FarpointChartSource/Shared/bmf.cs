@@ -7,7 +7,7 @@ using System.Linq;
 using FarPoint.Excel;
 using FarPoint.Excel.EntityClassLibrary.DrawingML;
 
-internal partial class bmf
+internal partial class ChartXmlConverter
 {
     public const float eri = 12700f;
     public const int erj = 1000;
@@ -28,18 +28,18 @@ internal partial class bmf
         CT_ChartSpace item = new CT_ChartSpace();
         item.lang = new CT_TextLanguageID();
         item.lang.val = System.Globalization.CultureInfo.CurrentCulture.Name;
-        CT_Chart chart = bmf.a(excelWrite, sheetIndex, chartIndex);
+        CT_Chart chart = ChartXmlConverter.a(excelWrite, sheetIndex, chartIndex);
         if (chart != null)
         {
             item.chart = chart;
         }
         bool roundedCorners = false;
-        CT_ShapeProperties shapeProperties = bmf.a(excelWrite, sheetIndex, chartIndex, out roundedCorners);
+        CT_ShapeProperties shapeProperties = ChartXmlConverter.a(excelWrite, sheetIndex, chartIndex, out roundedCorners);
         if (shapeProperties != null)
         {
             item.spPr = shapeProperties;
         }
-        bmf.a(excelWrite.ExcelChartWriter, sheetIndex, chartIndex, chart);
+        ChartXmlConverter.a(excelWrite.ExcelChartWriter, sheetIndex, chartIndex, chart);
         if (item.roundedCorners == null)
         {
             item.roundedCorners = new CT_Boolean()
@@ -58,26 +58,26 @@ internal partial class bmf
         }
         CT_Chart chart = new CT_Chart()
         {
-            title = bmf.d(excelWrite.ExcelChartWriter, sheetIndex, chartIndex)
+            title = ChartXmlConverter.d(excelWrite.ExcelChartWriter, sheetIndex, chartIndex)
         };
         bool is3D = false;
         excelWrite.ExcelChartWriter.ExcelGetChartInfo(sheetIndex, chartIndex, out is3D);
         View3DInfo view3DInfo = null;
         excelWrite.ExcelChartWriter.ExcelGetPlotArea3DView(sheetIndex, chartIndex, false, out view3DInfo);
-        chart.view3D = bmf.a(view3DInfo, out is3D);
+        chart.view3D = ChartXmlConverter.a(view3DInfo, out is3D);
         if (is3D)
         {
-            chart.floor = bmf.c(excelWrite.ExcelChartWriter, sheetIndex, chartIndex);
-            chart.sideWall = bmf.b(excelWrite.ExcelChartWriter, sheetIndex, chartIndex);
-            chart.backWall = bmf.a(excelWrite.ExcelChartWriter, sheetIndex, chartIndex);
+            chart.floor = ChartXmlConverter.c(excelWrite.ExcelChartWriter, sheetIndex, chartIndex);
+            chart.sideWall = ChartXmlConverter.b(excelWrite.ExcelChartWriter, sheetIndex, chartIndex);
+            chart.backWall = ChartXmlConverter.a(excelWrite.ExcelChartWriter, sheetIndex, chartIndex);
         }
         chart.plotArea = new CT_PlotArea();
         bool noSeries = false;
-        bmf.a(excelWrite.ExcelChartWriter, chart.plotArea, sheetIndex, chartIndex, is3D, out noSeries);
+        ChartXmlConverter.a(excelWrite.ExcelChartWriter, chart.plotArea, sheetIndex, chartIndex, is3D, out noSeries);
         if (excelWrite.ExcelChartWriter.ExcelGetLegend(sheetIndex, chartIndex))
         {
             chart.legend = new CT_Legend();
-            bmf.a(excelWrite.ExcelChartWriter, chart.legend, sheetIndex, chartIndex);
+            ChartXmlConverter.a(excelWrite.ExcelChartWriter, chart.legend, sheetIndex, chartIndex);
         }
         else if (noSeries)
         {
@@ -116,8 +116,8 @@ internal partial class bmf
         if (borderLine != null || fillInfo != null)
         {
             shapeProperties = new CT_ShapeProperties();
-            bmf.a(shapeProperties, borderLine);
-            bmf.a(shapeProperties, fillInfo);
+            ChartXmlConverter.a(shapeProperties, borderLine);
+            ChartXmlConverter.a(shapeProperties, fillInfo);
         }
         return shapeProperties;
     }
@@ -195,23 +195,23 @@ internal partial class bmf
             if (string.IsNullOrEmpty(formula))
             {
                 title.tx = new CT_Tx();
-                CT_TextBody textBody = bmf.a(textVerticalType, rotation);
-                bmf.a(textBody, text, font, color);
+                CT_TextBody textBody = ChartXmlConverter.a(textVerticalType, rotation);
+                ChartXmlConverter.a(textBody, text, font, color);
                 title.tx.Item = textBody;
-                title.txPr = bmf.a(textVerticalType, rotation);
+                title.txPr = ChartXmlConverter.a(textVerticalType, rotation);
             }
             else
             {
                 title.tx = new CT_Tx();
                 CT_StrRef strRef = new CT_StrRef();
-                bmf.a(strRef, formula, text);
+                ChartXmlConverter.a(strRef, formula, text);
                 title.tx.Item = strRef;
                 if (font != null)
                 {
                     List<CT_TextParagraph> paragraphs = new List<CT_TextParagraph>();
                     CT_TextParagraph paragraph = new CT_TextParagraph();
                     paragraph.pPr = new CT_TextParagraphProperties();
-                    bmf.a(paragraph.pPr, font, color);
+                    ChartXmlConverter.a(paragraph.pPr, font, color);
                     paragraphs.Add(paragraph);
                     title.txPr = new CT_TextBody();
                     title.txPr.bodyPr = new CT_TextBodyProperties()
@@ -232,13 +232,13 @@ internal partial class bmf
                 position = new PointF(0.0001f, 0.0001f);
             }
             title.layout = new CT_Layout();
-            bmf.a(title.layout, position, size, false);
+            ChartXmlConverter.a(title.layout, position, size, false);
             FillInfo fillInfo = null;
             writer.ExcelGetChartTitleArea(sheetIndex, chartIndex, out fillInfo);
             if (fillInfo != null)
             {
                 title.spPr = new CT_ShapeProperties();
-                bmf.a(title.spPr, fillInfo);
+                ChartXmlConverter.a(title.spPr, fillInfo);
             }
             BorderLine borderLine = null;
             bool borderOption = false;
@@ -249,7 +249,7 @@ internal partial class bmf
                 {
                     title.spPr = new CT_ShapeProperties();
                 }
-                bmf.a(title.spPr, borderLine);
+                ChartXmlConverter.a(title.spPr, borderLine);
             }
         }
         return title;
@@ -329,8 +329,8 @@ internal partial class bmf
         if (fillInfo != null || borderLine != null)
         {
             surface.spPr = new CT_ShapeProperties();
-            bmf.a(surface.spPr, fillInfo);
-            bmf.a(surface.spPr, borderLine);
+            ChartXmlConverter.a(surface.spPr, fillInfo);
+            ChartXmlConverter.a(surface.spPr, borderLine);
         }
         return surface;
     }
@@ -349,8 +349,8 @@ internal partial class bmf
         if (fillInfo != null || borderLine != null)
         {
             surface.spPr = new CT_ShapeProperties();
-            bmf.a(surface.spPr, fillInfo);
-            bmf.a(surface.spPr, borderLine);
+            ChartXmlConverter.a(surface.spPr, fillInfo);
+            ChartXmlConverter.a(surface.spPr, borderLine);
         }
         return surface;
     }
@@ -369,8 +369,8 @@ internal partial class bmf
         if (fillInfo != null || borderLine != null)
         {
             surface.spPr = new CT_ShapeProperties();
-            bmf.a(surface.spPr, fillInfo);
-            bmf.a(surface.spPr, borderLine);
+            ChartXmlConverter.a(surface.spPr, fillInfo);
+            ChartXmlConverter.a(surface.spPr, borderLine);
         }
         return surface;
     }
@@ -388,24 +388,24 @@ internal partial class bmf
             SizeF size = SizeF.Empty;
             writer.ExcelGetPlotAreaSize(sheetIndex, chartIndex, out position, out size);
             plotArea.layout = new CT_Layout();
-            bmf.a(plotArea.layout, position, size, true);
+            ChartXmlConverter.a(plotArea.layout, position, size, true);
             if (!is3D)
             {
-                bmf.a(writer, plotArea, sheetIndex, chartIndex);
+                ChartXmlConverter.a(writer, plotArea, sheetIndex, chartIndex);
             }
             SeriesType seriesType = SeriesType.None;
             bool hasSecondAxis = false;
             bool isCombined = false;
             List<SeriesCache> primarySeries = new List<SeriesCache>();
             List<SeriesCache> secondarySeries = new List<SeriesCache>();
-            plotArea.Items = bmf.a(writer, sheetIndex, chartIndex, is3D, out seriesType, out hasSecondAxis, out noSeries, out isCombined, out primarySeries, out secondarySeries);
+            plotArea.Items = ChartXmlConverter.a(writer, sheetIndex, chartIndex, is3D, out seriesType, out hasSecondAxis, out noSeries, out isCombined, out primarySeries, out secondarySeries);
             if (!noSeries)
             {
-                plotArea.Items1 = bmf.CreateAxes(writer, sheetIndex, chartIndex, is3D, seriesType, hasSecondAxis, isCombined, primarySeries, secondarySeries);
+                plotArea.Items1 = ChartXmlConverter.CreateAxes(writer, sheetIndex, chartIndex, is3D, seriesType, hasSecondAxis, isCombined, primarySeries, secondarySeries);
             }
             else
             {
-                plotArea.Items1 = bmf.CreateDefaultAxes();
+                plotArea.Items1 = ChartXmlConverter.CreateDefaultAxes();
             }
         }
     }
@@ -424,8 +424,8 @@ internal partial class bmf
         if (borderLine != null || fillInfo != null)
         {
             plotArea.spPr = new CT_ShapeProperties();
-            bmf.a(plotArea.spPr, borderLine);
-            bmf.a(plotArea.spPr, fillInfo);
+            ChartXmlConverter.a(plotArea.spPr, borderLine);
+            ChartXmlConverter.a(plotArea.spPr, fillInfo);
         }
     }
 
@@ -466,12 +466,12 @@ internal partial class bmf
                 }
             }
         }
-        writer.ExcelGetPlotAreaTypes(sheetIndex, chartIndex, out bmf.PlotAreaTypes);
-        isCombined = bmf.f();
+        writer.ExcelGetPlotAreaTypes(sheetIndex, chartIndex, out ChartXmlConverter.PlotAreaTypes);
+        isCombined = ChartXmlConverter.f();
         if (primarySeries.Count > 0)
         {
             noSeries = false;
-            bmf.a(is3D, 0, out seriesType, isCombined, items, primarySeries);
+            ChartXmlConverter.a(is3D, 0, out seriesType, isCombined, items, primarySeries);
         }
         writer.ExcelGetShowSecondAxis(sheetIndex, chartIndex, out hasSecondAxis);
         if (!hasSecondAxis || secondarySeries.Count <= 0)
@@ -482,7 +482,7 @@ internal partial class bmf
         {
             hasSecondAxis = true;
             noSeries = false;
-            bmf.a(is3D, 1, out seriesType, isCombined, items, secondarySeries);
+            ChartXmlConverter.a(is3D, 1, out seriesType, isCombined, items, secondarySeries);
         }
         if (noSeries)
         {
@@ -492,8 +492,8 @@ internal partial class bmf
                 {
                     val = ST_BarDir.col
                 },
-                grouping = bmf.f(SeriesType.ClusteredBar),
-                axId = bmf.CreateAxisIds(0)
+                grouping = ChartXmlConverter.f(SeriesType.ClusteredBar),
+                axId = ChartXmlConverter.CreateAxisIds(0)
             };
             items.Add(barChart);
         }
@@ -502,15 +502,15 @@ internal partial class bmf
 
     private static bool f()
     {
-        if (bmf.PlotAreaTypes == null || bmf.PlotAreaTypes.Count <= 1)
+        if (ChartXmlConverter.PlotAreaTypes == null || ChartXmlConverter.PlotAreaTypes.Count <= 1)
         {
             return false;
         }
-        if (!bmf.PlotAreaTypes.Contains(PlotAreaType.RadarPlotArea))
+        if (!ChartXmlConverter.PlotAreaTypes.Contains(PlotAreaType.RadarPlotArea))
         {
             return false;
         }
-        if (bmf.PlotAreaTypes.Contains(PlotAreaType.YPlotArea) || bmf.PlotAreaTypes.Contains(PlotAreaType.XYPlotArea) || bmf.PlotAreaTypes.Contains(PlotAreaType.XYZPlotArea))
+        if (ChartXmlConverter.PlotAreaTypes.Contains(PlotAreaType.YPlotArea) || ChartXmlConverter.PlotAreaTypes.Contains(PlotAreaType.XYPlotArea) || ChartXmlConverter.PlotAreaTypes.Contains(PlotAreaType.XYZPlotArea))
         {
             return true;
         }
@@ -524,7 +524,7 @@ internal partial class bmf
         {
             return;
         }
-        Dictionary<SeriesType, List<SeriesCache>> groups = bmf.a(seriesList);
+        Dictionary<SeriesType, List<SeriesCache>> groups = ChartXmlConverter.a(seriesList);
         if (groups == null)
         {
             return;
@@ -540,69 +540,69 @@ internal partial class bmf
                 case SeriesType.StackedBar:
                 case SeriesType.StackedBar100:
                     {
-                        bmf.b(value);
-                        bmf.e(is3D, axisGroup, seriesType, items, value);
+                        ChartXmlConverter.b(value);
+                        ChartXmlConverter.e(is3D, axisGroup, seriesType, items, value);
                         break;
                     }
                 case SeriesType.Line:
                 case SeriesType.StackedLine:
                 case SeriesType.StackedLine100:
                     {
-                        bmf.b(value);
-                        bmf.d(is3D, axisGroup, seriesType, items, value);
+                        ChartXmlConverter.b(value);
+                        ChartXmlConverter.d(is3D, axisGroup, seriesType, items, value);
                         break;
                     }
                 case SeriesType.Pie:
                 case SeriesType.ExplodedPie:
                     {
-                        bmf.c(is3D, axisGroup, items, value);
+                        ChartXmlConverter.c(is3D, axisGroup, items, value);
                         break;
                     }
                 case SeriesType.Doughnut:
                     {
-                        bmf.b(is3D, axisGroup, items, value);
+                        ChartXmlConverter.b(is3D, axisGroup, items, value);
                         break;
                     }
                 case SeriesType.Area:
                 case SeriesType.StackedArea:
                 case SeriesType.StackedArea100:
                     {
-                        bmf.c(is3D, axisGroup, seriesType, items, value);
+                        ChartXmlConverter.c(is3D, axisGroup, seriesType, items, value);
                         break;
                     }
                 case SeriesType.Scatter:
                 case SeriesType.ScatterLine:
                 case SeriesType.ScatterSmoothLine:
                     {
-                        bmf.b(value);
-                        bmf.GetScatterChart(is3D, axisGroup, seriesType, items, value);
+                        ChartXmlConverter.b(value);
+                        ChartXmlConverter.GetScatterChart(is3D, axisGroup, seriesType, items, value);
                         break;
                     }
                 case SeriesType.HLCStock:
                 case SeriesType.OHLCStock:
                 case SeriesType.VOHLCStock:
                     {
-                        bmf.GetStockChart(axisGroup, seriesType, items, value);
+                        ChartXmlConverter.GetStockChart(axisGroup, seriesType, items, value);
                         break;
                     }
                 case SeriesType.Surface:
                 case SeriesType.SurfaceWireFrame:
                     {
-                        bmf.GetSurfaceChart(is3D, seriesType, axisGroup, items, value);
+                        ChartXmlConverter.GetSurfaceChart(is3D, seriesType, axisGroup, items, value);
                         break;
                     }
                 case SeriesType.Bubble:
                     {
-                        bmf.b(value);
-                        bmf.GetBubbleChart(is3D, axisGroup, items, value);
+                        ChartXmlConverter.b(value);
+                        ChartXmlConverter.GetBubbleChart(is3D, axisGroup, items, value);
                         break;
                     }
                 case SeriesType.Radar:
                 case SeriesType.RadarMaker:
                 case SeriesType.FillRadar:
                     {
-                        bmf.b(value);
-                        bmf.AddRadarChart(axisGroup, seriesType, isCombined, items, value);
+                        ChartXmlConverter.b(value);
+                        ChartXmlConverter.AddRadarChart(axisGroup, seriesType, isCombined, items, value);
                         break;
                     }
             }
@@ -656,17 +656,17 @@ internal partial class bmf
             {
                 seriesType = SeriesType.ClusteredBar;
             }
-            barChart.grouping = bmf.f(seriesType);
-            barChart.axId = bmf.CreateAxisIds(axisGroup);
-            bmf.a(barChart, seriesList);
+            barChart.grouping = ChartXmlConverter.f(seriesType);
+            barChart.axId = ChartXmlConverter.CreateAxisIds(axisGroup);
+            ChartXmlConverter.a(barChart, seriesList);
             items.Add(barChart);
         }
         else
         {
             CT_Bar3DChart bar3DChart = new CT_Bar3DChart();
-            bar3DChart.grouping = bmf.f(seriesType);
-            bar3DChart.axId = bmf.CreateThreeAxisIds(axisGroup);
-            bmf.a(bar3DChart, seriesList);
+            bar3DChart.grouping = ChartXmlConverter.f(seriesType);
+            bar3DChart.axId = ChartXmlConverter.CreateThreeAxisIds(axisGroup);
+            ChartXmlConverter.a(bar3DChart, seriesList);
             items.Add(bar3DChart);
         }
     }
@@ -676,7 +676,7 @@ internal partial class bmf
         chart.barDir = new CT_BarDir();
         if (seriesList != null)
         {
-            chart.shape = bmf.a(BarShape.Box);
+            chart.shape = ChartXmlConverter.a(BarShape.Box);
             List<CT_BarSer> barSeries = new List<CT_BarSer>();
             bool vertical = false;
             foreach (SeriesCache series in seriesList)
@@ -689,16 +689,16 @@ internal partial class bmf
                 if (series.IsFirstSeries)
                 {
                     chart.gapDepth = new CT_GapAmount();
-                    bmf.b(chart.gapDepth, series.GapDepth);
+                    ChartXmlConverter.b(chart.gapDepth, series.GapDepth);
                     chart.gapWidth = new CT_GapAmount();
-                    bmf.a(chart.gapWidth, series.GapWidth);
+                    ChartXmlConverter.a(chart.gapWidth, series.GapWidth);
                 }
                 chart.varyColors = new CT_Boolean()
                 {
                     val = series.VaryColors
                 };
                 series.Show3D = true;
-                CT_BarSer barSer = bmf.h(series);
+                CT_BarSer barSer = ChartXmlConverter.h(series);
                 if (barSer == null)
                 {
                     continue;

@@ -4,7 +4,7 @@ using System.Drawing;
 using FarPoint.Excel;
 using FarPoint.Excel.EntityClassLibrary.DrawingML;
 
-internal partial class bmf
+internal partial class ChartXmlConverter
 {
     private static CT_TextBody a(TextVerticalType verticalType, int rotation)
     {
