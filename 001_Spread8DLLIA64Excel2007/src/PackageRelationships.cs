@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using FarPoint.Excel;
 using FarPoint.Excel.EntityClassLibrary.Package;
-using go = GrapeCity.Office.Package;
+using GrapeCity.Office.Package;
 
 internal class PackageRelationships
 {
@@ -98,7 +98,7 @@ internal class PackageRelationships
         return path;
     }
 
-    public static bool WriteRelationships(PackageItem part, go.ZipPackage writer)
+    public static bool WriteRelationships(PackageItem part, ZipPackage writer)
     {
         if (part == null || writer == null)
             return false;
@@ -107,7 +107,7 @@ internal class PackageRelationships
         return result;
     }
 
-    private static void SaveRelationships(PackageItem part, go.ZipPackage writer)
+    private static void SaveRelationships(PackageItem part, ZipPackage writer)
     {
         if (part == null || part.Parts == null || part.Parts.Count == 0 || writer == null)
             return;

@@ -10,7 +10,7 @@ using FarPoint.Excel.EntityClassLibrary.DrawingVML;
 using FarPoint.Excel.EntityClassLibrary.Package;
 using FarPoint.Excel.EntityClassLibrary.SpreadsheetML;
 using DML = FarPoint.Excel.EntityClassLibrary.DrawingML;
-using go = GrapeCity.Office.Package;
+using GrapeCity.Office.Package;
 
 namespace FarPoint.Excel
 {
@@ -33,7 +33,7 @@ namespace FarPoint.Excel
         {
             if (xmlWriter == null || (string.IsNullOrEmpty(fileName) && stream == null))
                 return false;
-            go.ZipPackage target = new go.ZipPackage();
+            ZipPackage target = new ZipPackage();
             // the content types part first, as the zip readers that sniff a package expect; its data comes last.
             target.SetPart("\\[Content_Types].xml", new MemoryStream());
             Hashtable keptTypes = new Hashtable(StringComparer.OrdinalIgnoreCase);
@@ -193,7 +193,7 @@ namespace FarPoint.Excel
         /// picture under the relationship id its anchor embeds, and the charts of its chart writer as chart parts, each
         /// frame referring to its part. Nothing when the sheet has neither.
         /// </summary>
-        private static void AddDrawing(IExcelWrite w, short sheet, int number, CT_Worksheet worksheet, PackageItem sheetPart, go.ZipPackage target, List<CT_Default> defaults, List<CT_Override> overrides, ref int images, ref int charts)
+        private static void AddDrawing(IExcelWrite w, short sheet, int number, CT_Worksheet worksheet, PackageItem sheetPart, ZipPackage target, List<CT_Default> defaults, List<CT_Override> overrides, ref int images, ref int charts)
         {
             List<Blip> blips = new List<Blip>();
             List<BlipChart> blipCharts = new List<BlipChart>();
@@ -253,7 +253,7 @@ namespace FarPoint.Excel
         /// Copies to <paramref name="target"/> the parts of the kept package that are no part this writer makes, with
         /// their content types (by part name) from the kept package's content types part.
         /// </summary>
-        private void KeepParts(go.ZipPackage target, Hashtable keptTypes)
+        private void KeepParts(ZipPackage target, Hashtable keptTypes)
         {
             PackagePartReader kept = this.parts != null && this.parts.GetPackage() == this.package ? this.parts : new PackagePartReader(this.package);
             CT_Types types = kept.Read<CT_Types>("\\[Content_Types].xml");

@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using System.IO;
-using go = GrapeCity.Office.Package;
+using GrapeCity.Office.Package;
 
 namespace FarPoint.Excel
 {
@@ -17,7 +17,7 @@ namespace FarPoint.Excel
         /// <summary>The package is (to be) ECMA-376-encrypted: it is read from, or written to, the stream handed over.</summary>
         private bool isEncrypted;
         /// <summary>The package read, or the one kept from a former read (document caching).</summary>
-        private go.ZipPackage package;
+        private ZipPackage package;
         /// <summary>The parts of <see cref="package"/>, deserialized on demand.</summary>
         private PackagePartReader parts;
 
@@ -34,13 +34,13 @@ namespace FarPoint.Excel
         }
 
         /// <summary>The package kept from a former read.</summary>
-        public void SetPackage(go.ZipPackage packageCache)
+        public void SetPackage(ZipPackage packageCache)
         {
             this.package = packageCache;
         }
 
         /// <summary>The package read (or kept).</summary>
-        public go.ZipPackage GetPackage()
+        public ZipPackage GetPackage()
         {
             return this.package;
         }
@@ -71,12 +71,12 @@ namespace FarPoint.Excel
                         return false;
                     if (stream.CanSeek)
                         stream.Seek(0L, SeekOrigin.Begin);
-                    this.package = go.ZipPackage.Load(stream);
+                    this.package = ZipPackage.Load(stream);
                 }
                 else
                 {
                     using (FileStream file = File.Open(fileName, FileMode.Open, FileAccess.Read, FileShare.Read))
-                        this.package = go.ZipPackage.Load(file);
+                        this.package = ZipPackage.Load(file);
                 }
             }
             catch (ICSharpCode.SharpZipLib.SharpZipBaseException)
