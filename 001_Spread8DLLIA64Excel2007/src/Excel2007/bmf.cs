@@ -8,54 +8,54 @@ using A = FarPoint.Excel.EntityClassLibrary.DrawingML;
 using FarPoint.Excel;
     internal partial class ChartXmlConverter
     {
-        private static void a(CT_SerAx A_0, CellStyleInfo A_1)
+        private static void a(CT_SerAx axis, CellStyleInfo style)
         {
-            if (A_0 != null)
+            if (axis != null)
             {
-                if (A_1 != null)
+                if (style != null)
                 {
                     CT_TickMark majorTickMark;
                     CT_TickMark minorTickMark;
                     CT_TickLblPos tickLblPos;
-                    GetTickMarks(A_1, out majorTickMark, out minorTickMark, out tickLblPos);
-                    A_0.majorTickMark = majorTickMark;
-                    A_0.minorTickMark = minorTickMark;
-                    A_0.tickLblPos = tickLblPos;
-                    if (A_1.GetLeftBorder() != null)
+                    GetTickMarks(style, out majorTickMark, out minorTickMark, out tickLblPos);
+                    axis.majorTickMark = majorTickMark;
+                    axis.minorTickMark = minorTickMark;
+                    axis.tickLblPos = tickLblPos;
+                    if (style.GetLeftBorder() != null)
                     {
-                        A_0.spPr = new CT_ShapeProperties();
-                        ApplyLineFormat(A_1.GetLeftBorder(), A_0.spPr);
+                        axis.spPr = new CT_ShapeProperties();
+                        ApplyLineFormat(style.GetLeftBorder(), axis.spPr);
                     }
-                    if (A_1.GetTopBorder() != null && A_1.GetTopBorder().GetVisible())
+                    if (style.GetTopBorder() != null && style.GetTopBorder().GetVisible())
                     {
-                        A_0.majorGridlines = new CT_ChartLines();
-                        if (A_1.GetTopBorder().GetBorderLine() != null)
+                        axis.majorGridlines = new CT_ChartLines();
+                        if (style.GetTopBorder().GetBorderLine() != null)
                         {
-                            A_0.majorGridlines.spPr = new CT_ShapeProperties();
-                            ApplyLineFormat(A_1.GetTopBorder(), A_0.majorGridlines.spPr);
+                            axis.majorGridlines.spPr = new CT_ShapeProperties();
+                            ApplyLineFormat(style.GetTopBorder(), axis.majorGridlines.spPr);
                         }
                     }
-                    if (A_1.GetBottomBorder() != null && A_1.GetBottomBorder().GetVisible())
+                    if (style.GetBottomBorder() != null && style.GetBottomBorder().GetVisible())
                     {
-                        A_0.minorGridlines = new CT_ChartLines();
-                        if (A_1.GetBottomBorder().GetBorderLine() != null)
+                        axis.minorGridlines = new CT_ChartLines();
+                        if (style.GetBottomBorder().GetBorderLine() != null)
                         {
-                            A_0.minorGridlines.spPr = new CT_ShapeProperties();
-                            ApplyLineFormat(A_1.GetBottomBorder(), A_0.minorGridlines.spPr);
+                            axis.minorGridlines.spPr = new CT_ShapeProperties();
+                            ApplyLineFormat(style.GetBottomBorder(), axis.minorGridlines.spPr);
                         }
                     }
-                    if (A_1.GetFont() != null)
+                    if (style.GetFont() != null)
                     {
-                        A_0.txPr = CreateTextBody(A_1.GetFont(), A_1.GetForeColor(), A_1.GetTextVerticalType(), A_1.GetTextIndent());
+                        axis.txPr = CreateTextBody(style.GetFont(), style.GetForeColor(), style.GetTextVerticalType(), style.GetTextIndent());
                     }
                 }
             }
         }
 
-        private static ah a(IExcelChartWriter A_0, short A_1, int A_2, int A_3, PlotAreaType A_4, SeriesType A_5)
+        private static ah a(IExcelChartWriter writer, short sheet, int chartIndex, int axisIndex, PlotAreaType plotAreaType, SeriesType seriesType)
         {
             ah ahVar = null;
-            if (A_0 != null && a(A_4, A_5))
+            if (writer != null && a(plotAreaType, seriesType))
             {
                 ahVar = new ah();
                 bool autoMinimum;
@@ -68,7 +68,7 @@ using FarPoint.Excel;
                 double minorUnit;
                 bool logScale;
                 double logBase;
-                A_0.ExcelGetAxisScale(A_1, A_2, A_3, A_4, AxisType.SeriesAxis, out autoMinimum, out minimum, out autoMaximum, out maximum, out autoMajorUnit, out majorUnit, out autoMinorUnit, out minorUnit, out logScale, out logBase);
+                writer.ExcelGetAxisScale(sheet, chartIndex, axisIndex, plotAreaType, AxisType.SeriesAxis, out autoMinimum, out minimum, out autoMaximum, out maximum, out autoMajorUnit, out majorUnit, out autoMinorUnit, out minorUnit, out logScale, out logBase);
                 ahVar.j(autoMinimum);
                 ahVar.e(minimum);
                 ahVar.b(autoMaximum);
@@ -82,32 +82,32 @@ using FarPoint.Excel;
                 bool scaleOption1;
                 bool scaleOption2;
                 AxisLocation axisLocation;
-                A_0.ExcelGetAxisScale(A_1, A_2, A_3, A_4, AxisType.SeriesAxis, out scaleOption1, out scaleOption2, out axisLocation);
+                writer.ExcelGetAxisScale(sheet, chartIndex, axisIndex, plotAreaType, AxisType.SeriesAxis, out scaleOption1, out scaleOption2, out axisLocation);
                 ahVar.a(scaleOption1);
                 ahVar.c(scaleOption2);
                 ahVar.a(axisLocation);
                 int formatId;
                 string formatCode;
-                A_0.ExcelGetAxisLabelFormat(A_1, A_2, A_4, AxisType.SeriesAxis, A_3, false, out formatId, out formatCode);
+                writer.ExcelGetAxisLabelFormat(sheet, chartIndex, plotAreaType, AxisType.SeriesAxis, axisIndex, false, out formatId, out formatCode);
                 ahVar.b(formatId);
                 ahVar.a(formatCode);
-                ahVar.a(d(A_0, A_4, AxisType.SeriesAxis, A_1, A_2, 0));
+                ahVar.a(d(writer, plotAreaType, AxisType.SeriesAxis, sheet, chartIndex, 0));
             }
 
             return ahVar;
         }
 
-        private static bool a(PlotAreaType A_0, SeriesType A_1)
+        private static bool a(PlotAreaType plotAreaType, SeriesType seriesType)
         {
-            if ((A_0 == PlotAreaType.YPlotArea && (A_1 == SeriesType.Bar || A_1 == SeriesType.StackedBar || A_1 == SeriesType.StackedBar100 || A_1 == SeriesType.ClusteredBar || A_1 == SeriesType.Area || A_1 == SeriesType.StackedArea || A_1 == SeriesType.StackedArea100 || A_1 == SeriesType.Line)) || ((A_0 == PlotAreaType.XYZPlotArea) && (A_1 == SeriesType.Surface || A_1 == SeriesType.SurfaceWireFrame)))
+            if ((plotAreaType == PlotAreaType.YPlotArea && (seriesType == SeriesType.Bar || seriesType == SeriesType.StackedBar || seriesType == SeriesType.StackedBar100 || seriesType == SeriesType.ClusteredBar || seriesType == SeriesType.Area || seriesType == SeriesType.StackedArea || seriesType == SeriesType.StackedArea100 || seriesType == SeriesType.Line)) || ((plotAreaType == PlotAreaType.XYZPlotArea) && (seriesType == SeriesType.Surface || seriesType == SeriesType.SurfaceWireFrame)))
                 return true;
             return false;
         }
 
-        private static CT_UnsignedInt a(int A_0)
+        private static CT_UnsignedInt a(int index)
         {
             CT_UnsignedInt id = new CT_UnsignedInt();
-            id.val = (uint)(A_0 + 93124768);
+            id.val = (uint)(index + 93124768);
             return id;
         }
 
@@ -119,211 +119,211 @@ using FarPoint.Excel;
             return result;
         }
 
-        private static void a(IExcelChartWriter A_0, A.CT_Legend A_1, Int16 A_2, int A_3)
+        private static void a(IExcelChartWriter writer, A.CT_Legend legend, Int16 sheet, int chartIndex)
         {
-            if (A_0 != null)
+            if (writer != null)
             {
-                if (A_1 != null)
+                if (legend != null)
                 {
                     PointF ptfPos;
                     SizeF stfSize;
-                    A_0.ExcelGetLegendPosition(A_2, A_3, out ptfPos, out stfSize);
-                    A_1.layout = new CT_Layout();
-                    a(A_1.layout, ptfPos, stfSize, false);
+                    writer.ExcelGetLegendPosition(sheet, chartIndex, out ptfPos, out stfSize);
+                    legend.layout = new CT_Layout();
+                    a(legend.layout, ptfPos, stfSize, false);
 
                     Font legendFont;
                     Color clrText;
-                    A_0.ExcelGetLegendFont(A_2, A_3, out legendFont, out clrText);
+                    writer.ExcelGetLegendFont(sheet, chartIndex, out legendFont, out clrText);
                     if (legendFont != null)
                     {
-                        A_1.txPr = CreateTitleTextBody(true);
-                        a(A_1.txPr, string.Empty, legendFont, clrText);
+                        legend.txPr = CreateTitleTextBody(true);
+                        a(legend.txPr, string.Empty, legendFont, clrText);
                     }
 
                     FillInfo legendFill;
-                    A_0.ExcelGetLegendArea(A_2, A_3, out legendFill);
+                    writer.ExcelGetLegendArea(sheet, chartIndex, out legendFill);
                     if (legendFill != null)
                     {
-                        A_1.spPr = new CT_ShapeProperties();
-                        a(A_1.spPr, legendFill);
+                        legend.spPr = new CT_ShapeProperties();
+                        a(legend.spPr, legendFill);
                     }
 
                     BorderLine legendBorder;
                     bool borderFlag;
-                    A_0.ExcelGetLegendBorder(A_2, A_3, out legendBorder, out borderFlag);
+                    writer.ExcelGetLegendBorder(sheet, chartIndex, out legendBorder, out borderFlag);
                     if (legendBorder != null)
                     {
-                        if (A_1.spPr == null)
-                            A_1.spPr = new CT_ShapeProperties();
-                        a(A_1.spPr, legendBorder);
+                        if (legend.spPr == null)
+                            legend.spPr = new CT_ShapeProperties();
+                        a(legend.spPr, legendBorder);
                     }
                 }
             }
         }
 
-        private static void a(CT_StrRef A_0, string A_1, string A_2)
+        private static void a(CT_StrRef reference, string formula, string text)
         {
-            if (A_0 != null)
+            if (reference != null)
             {
-                A_0.f = A_1;
-                if (!string.IsNullOrEmpty(A_2))
+                reference.f = formula;
+                if (!string.IsNullOrEmpty(text))
                 {
                     List<string> list = new List<string>();
-                    list.Add(A_2);
-                    A_0.strCache = CreateStringData(list);
+                    list.Add(text);
+                    reference.strCache = CreateStringData(list);
                 }
             }
         }
 
-        private static void a(CT_TextBody A_0, string A_1, Font A_2, Color A_3)
+        private static void a(CT_TextBody textBody, string text, Font font, Color color)
         {
-            if (!string.IsNullOrEmpty(A_1) || A_2 != null)
+            if (!string.IsNullOrEmpty(text) || font != null)
             {
                 List<CT_TextParagraph> listCtTextParagraphs = new List<CT_TextParagraph>();
                 CT_TextParagraph ctTextParagraph = new CT_TextParagraph();
                 ctTextParagraph.pPr = new CT_TextParagraphProperties();
-                a(ctTextParagraph.pPr, A_2, A_3);
-                ctTextParagraph.r = a(A_1);
+                a(ctTextParagraph.pPr, font, color);
+                ctTextParagraph.r = a(text);
                 if (ctTextParagraph.pPr != null || (ctTextParagraph.r != null && ctTextParagraph.r.Length > 0))
                     listCtTextParagraphs.Add(ctTextParagraph);
                 if (listCtTextParagraphs.Count > 0)
-                    A_0.p = listCtTextParagraphs.ToArray();
+                    textBody.p = listCtTextParagraphs.ToArray();
             }
         }
 
-        private static CT_RegularTextRun[] a(string A_0)
+        private static CT_RegularTextRun[] a(string text)
         {
-            if (string.IsNullOrEmpty(A_0))
+            if (string.IsNullOrEmpty(text))
                 return null;
             List<CT_RegularTextRun> listCtRegularTextRuns = new List<CT_RegularTextRun>();
             CT_RegularTextRun ctRegularTextRun = new CT_RegularTextRun();
-            ctRegularTextRun.t = A_0;
+            ctRegularTextRun.t = text;
             listCtRegularTextRuns.Add(ctRegularTextRun);
             return listCtRegularTextRuns.ToArray();
         }
 
-        private static void a(CT_TextParagraphProperties A_0, Font A_1, Color A_2)
+        private static void a(CT_TextParagraphProperties paragraphProperties, Font font, Color color)
         {
-            if (A_1 != null)
+            if (font != null)
             {
                 CT_TextCharacterProperties characterProperties = new CT_TextCharacterProperties();
-                characterProperties.sz = (int)Math.Round((A_1.Size * 100f));
+                characterProperties.sz = (int)Math.Round((font.Size * 100f));
                 characterProperties.szSpecified = true;
-                characterProperties.i = A_1.Italic;
+                characterProperties.i = font.Italic;
                 characterProperties.iSpecified = true;
-                characterProperties.b = A_1.Bold;
+                characterProperties.b = font.Bold;
                 characterProperties.bSpecified = true;
-                if (A_1.Strikeout)
+                if (font.Strikeout)
                     characterProperties.strike = ST_TextStrikeType.sngStrike;
                 else
                     characterProperties.strike = ST_TextStrikeType.noStrike;
                 characterProperties.strikeSpecified = true;
-                if (A_1.Underline)
+                if (font.Underline)
                     characterProperties.u = ST_TextUnderlineType.sng;
                 else
                     characterProperties.u = ST_TextUnderlineType.none;
                 characterProperties.uSpecified = true;
                 characterProperties.latin = new CT_TextFont();
-                characterProperties.latin.typeface = A_1.Name;
-                characterProperties.latin.charset = (sbyte)A_1.GdiCharSet;
+                characterProperties.latin.typeface = font.Name;
+                characterProperties.latin.charset = (sbyte)font.GdiCharSet;
                 characterProperties.ea = new CT_TextFont();
-                characterProperties.ea.typeface = A_1.Name;
-                characterProperties.ea.charset = (sbyte)A_1.GdiCharSet;
+                characterProperties.ea.typeface = font.Name;
+                characterProperties.ea.charset = (sbyte)font.GdiCharSet;
                 characterProperties.sym = new CT_TextFont();
-                characterProperties.sym.typeface = A_1.Name;
-                characterProperties.sym.charset = (sbyte)A_1.GdiCharSet;
+                characterProperties.sym.typeface = font.Name;
+                characterProperties.sym.charset = (sbyte)font.GdiCharSet;
                 characterProperties.cs = new CT_TextFont();
-                characterProperties.cs.typeface = A_1.Name;
-                characterProperties.cs.charset = (sbyte)A_1.GdiCharSet;
+                characterProperties.cs.typeface = font.Name;
+                characterProperties.cs.charset = (sbyte)font.GdiCharSet;
                 characterProperties.solidFill = new CT_SolidColorFillProperties();
-                characterProperties.solidFill.srgbClr = ExcelXMLHelpers.GetDrawingColorByColor(A_2);
-                A_0.defRPr = characterProperties;
+                characterProperties.solidFill.srgbClr = ExcelXMLHelpers.GetDrawingColorByColor(color);
+                paragraphProperties.defRPr = characterProperties;
             }
         }
 
-        private static void a(CT_Layout A_0, PointF A_1, SizeF A_2, bool A_3)
+        private static void a(CT_Layout layout, PointF position, SizeF size, bool inner)
         {
-            if (A_0 != null)
+            if (layout != null)
             {
-                A_0.manualLayout = new CT_ManualLayout();
+                layout.manualLayout = new CT_ManualLayout();
                 CT_LayoutMode ctLayoutMode = new CT_LayoutMode();
-                if (A_3)
+                if (inner)
                 {
-                    A_0.manualLayout.layoutTarget = new CT_LayoutTarget();
-                    A_0.manualLayout.layoutTarget.val = ST_LayoutTarget.inner;
+                    layout.manualLayout.layoutTarget = new CT_LayoutTarget();
+                    layout.manualLayout.layoutTarget.val = ST_LayoutTarget.inner;
                 }
                 ctLayoutMode.val = ST_LayoutMode.edge;
-                A_0.manualLayout.xMode = ctLayoutMode;
-                A_0.manualLayout.yMode = ctLayoutMode;
-                A_0.manualLayout.x = new CT_Double();
-                A_0.manualLayout.x.val = A_1.X;
-                A_0.manualLayout.y = new CT_Double();
-                A_0.manualLayout.y.val = A_1.Y;
-                if (!A_2.IsEmpty)
+                layout.manualLayout.xMode = ctLayoutMode;
+                layout.manualLayout.yMode = ctLayoutMode;
+                layout.manualLayout.x = new CT_Double();
+                layout.manualLayout.x.val = position.X;
+                layout.manualLayout.y = new CT_Double();
+                layout.manualLayout.y.val = position.Y;
+                if (!size.IsEmpty)
                 {
-                    A_0.manualLayout.w = new CT_Double();
-                    A_0.manualLayout.w.val = A_2.Width;
-                    A_0.manualLayout.h = new CT_Double();
-                    A_0.manualLayout.h.val = A_2.Height;
+                    layout.manualLayout.w = new CT_Double();
+                    layout.manualLayout.w.val = size.Width;
+                    layout.manualLayout.h = new CT_Double();
+                    layout.manualLayout.h.val = size.Height;
                 }
             }
         }
 
-        private static void a(CT_ShapeProperties A_0, Pattern A_1)
+        private static void a(CT_ShapeProperties shapeProperties, Pattern pattern)
         {
-            if (A_1 != null && A_0 != null)
+            if (pattern != null && shapeProperties != null)
             {
-                a(A_0, A_1.Border);
-                a(A_0, A_1.Fill);
+                a(shapeProperties, pattern.Border);
+                a(shapeProperties, pattern.Fill);
             }
         }
 
-        private static void a(CT_ShapeProperties A_0, FillInfo A_1)
+        private static void a(CT_ShapeProperties shapeProperties, FillInfo fill)
         {
-            if (A_1 != null && A_0 != null)
+            if (fill != null && shapeProperties != null)
             {
-                if (A_1.Image != null)
+                if (fill.Image != null)
                     return;
-                Color backColor = A_1.BackColor;
+                Color backColor = fill.BackColor;
                 if (!backColor.IsEmpty)
                 {
-                    Color foreColor = A_1.ForeColor;
+                    Color foreColor = fill.ForeColor;
                     if (!foreColor.IsEmpty)
                     {
-                        A_0.gradFill = new CT_GradientFillProperties();
+                        shapeProperties.gradFill = new CT_GradientFillProperties();
                         List<CT_GradientStop> ctGradientStopList = new List<CT_GradientStop>();
-                        CT_GradientStop ctGradientStop1 = a(A_1.ForeColor, 0);
+                        CT_GradientStop ctGradientStop1 = a(fill.ForeColor, 0);
                         ctGradientStopList.Add(ctGradientStop1);
-                        CT_GradientStop ctGradientStop2 = a(A_1.BackColor, 100);
+                        CT_GradientStop ctGradientStop2 = a(fill.BackColor, 100);
                         ctGradientStopList.Add(ctGradientStop2);
-                        A_0.gradFill.gsLst = ctGradientStopList.ToArray();
-                        if (A_1.ShadingStyle != ShadingStyle.None)
+                        shapeProperties.gradFill.gsLst = ctGradientStopList.ToArray();
+                        if (fill.ShadingStyle != ShadingStyle.None)
                         {
-                            A_0.gradFill.lin = new CT_LinearShadeProperties();
-                            A_0.gradFill.lin.ang = a(A_1.ShadingStyle);
-                            A_0.gradFill.lin.angSpecified = true;
+                            shapeProperties.gradFill.lin = new CT_LinearShadeProperties();
+                            shapeProperties.gradFill.lin.ang = a(fill.ShadingStyle);
+                            shapeProperties.gradFill.lin.angSpecified = true;
                         }
                         return;
                     }
                 }
-                if (!A_1.EmptyColors || A_1.ShadingStyle != ShadingStyle.None)
+                if (!fill.EmptyColors || fill.ShadingStyle != ShadingStyle.None)
                 {
-                    if (!A_1.ForeColor.IsEmpty)
+                    if (!fill.ForeColor.IsEmpty)
                     {
-                        A_0.solidFill = new CT_SolidColorFillProperties();
-                        A_0.solidFill.srgbClr = ExcelXMLHelpers.GetDrawingColorByColor(A_1.ForeColor);
+                        shapeProperties.solidFill = new CT_SolidColorFillProperties();
+                        shapeProperties.solidFill.srgbClr = ExcelXMLHelpers.GetDrawingColorByColor(fill.ForeColor);
                     }
                     return;
                 }
                 
-                A_0.noFill = new CT_NoFillProperties();
+                shapeProperties.noFill = new CT_NoFillProperties();
             }
         }
 
-        private static int a(ShadingStyle A_0)
+        private static int a(ShadingStyle shadingStyle)
         {
             int num = 0;
-            switch (A_0)
+            switch (shadingStyle)
             {
                 case ShadingStyle.DiagonalDown:
                     num = 135;
@@ -352,60 +352,60 @@ using FarPoint.Excel;
             return (num * 60000);
         }
 
-        private static CT_GradientStop a(Color A_0, int A_1)
+        private static CT_GradientStop a(Color color, int percent)
         {
-            if (A_0.IsEmpty)
+            if (color.IsEmpty)
             {
                 return null;
             }
             CT_GradientStop result = new CT_GradientStop();
-            result.pos = A_1 * 1000;
-            result.srgbClr = ExcelXMLHelpers.GetDrawingColorByColor(A_0);
+            result.pos = percent * 1000;
+            result.srgbClr = ExcelXMLHelpers.GetDrawingColorByColor(color);
             return result;
         }
 
-        private static void a(CT_ShapeProperties A_0, BorderLine A_1)
+        private static void a(CT_ShapeProperties shapeProperties, BorderLine border)
         {
-            if (A_1 != null && A_0 != null)
+            if (border != null && shapeProperties != null)
             {
-                A_0.ln = new CT_LineProperties();
-                if (A_1.Width > 0f)
+                shapeProperties.ln = new CT_LineProperties();
+                if (border.Width > 0f)
                 {
-                    A_0.ln.w = (int)Math.Round((A_1.Width * 12700f));
-                    A_0.ln.wSpecified = true;
+                    shapeProperties.ln.w = (int)Math.Round((border.Width * 12700f));
+                    shapeProperties.ln.wSpecified = true;
                 }
-                if (A_1.Style == LineStyle.None)
+                if (border.Style == LineStyle.None)
                 {
-                    A_0.ln.noFill = new CT_NoFillProperties();
+                    shapeProperties.ln.noFill = new CT_NoFillProperties();
                     return;
                 }
-                if (A_1.LineColor.IsEmpty)
+                if (border.LineColor.IsEmpty)
                     return;
                 
-                A_0.ln.solidFill = new CT_SolidColorFillProperties();
-                A_0.ln.solidFill.srgbClr = ExcelXMLHelpers.GetDrawingColorByColor(A_1.LineColor);
-                if (A_1.Style != LineStyle.Solid)
+                shapeProperties.ln.solidFill = new CT_SolidColorFillProperties();
+                shapeProperties.ln.solidFill.srgbClr = ExcelXMLHelpers.GetDrawingColorByColor(border.LineColor);
+                if (border.Style != LineStyle.Solid)
                 {
-                    A_0.ln.prstDash = new CT_PresetLineDashProperties();
-                    A_0.ln.prstDash.valSpecified = true;
-                    A_0.ln.prstDash.val = a(A_1.Style);
+                    shapeProperties.ln.prstDash = new CT_PresetLineDashProperties();
+                    shapeProperties.ln.prstDash.valSpecified = true;
+                    shapeProperties.ln.prstDash.val = a(border.Style);
                 }
             }
         }
 
-        private static ST_PresetLineDashVal a(LineStyle A_0)
+        private static ST_PresetLineDashVal a(LineStyle lineStyle)
         {
-            if (A_0 != LineStyle.Dash)
+            if (lineStyle != LineStyle.Dash)
             {
-                if (A_0 == LineStyle.Dash_dot)
+                if (lineStyle == LineStyle.Dash_dot)
                 {
                     return ST_PresetLineDashVal.dashDot;
                 }
-                if (A_0 == LineStyle.Dash_dot_dot)
+                if (lineStyle == LineStyle.Dash_dot_dot)
                 {
                     return ST_PresetLineDashVal.lgDashDotDot;
                 }
-                if (A_0 == LineStyle.Dot)
+                if (lineStyle == LineStyle.Dot)
                 {
                     return ST_PresetLineDashVal.dot;
                 }
@@ -414,12 +414,12 @@ using FarPoint.Excel;
             return ST_PresetLineDashVal.dash;
         }
 
-        public static bool a(IExcelRead A_0, PackageItem A_1, Int16 A_2, int A_3, string A_4, bool A_5, string A_6, Object A_7, CT_OfficeStyleSheet A_8, PackagePartReader A_9, Rectangle A_10)
+        public static bool a(IExcelRead reader, PackageItem chartPart, Int16 sheet, int chartIndex, string name, bool isGroup, string relationshipId, Object anchor, CT_OfficeStyleSheet theme, PackagePartReader parts, Rectangle viewableBounds)
         {
             bool pbRM = false;
-            if (A_0 == null || A_1 == null || A_0.ExcelChartReader == null)
+            if (reader == null || chartPart == null || reader.ExcelChartReader == null)
                 return false;
-            CT_ChartSpace ctChartSpace = A_9.Read<CT_ChartSpace>(A_1.PartName);
+            CT_ChartSpace ctChartSpace = parts.Read<CT_ChartSpace>(chartPart.PartName);
             if (ctChartSpace != null)
             {
                 CT_Chart ctChart = ctChartSpace.chart;
@@ -432,55 +432,55 @@ using FarPoint.Excel;
                         PlotAreaType plotAreaType = PlotAreaType.YPlotArea;
                         plotAreaType = PlotAreaTypes[0];
                         if (PlotAreaTypes.Count > 1)
-                            A_0.ExcelChartReader.AddImportChartWaring(true, A_4, A_2, A_3);
-                        bool pbRM2 = b(A_7);
-                        A_0.ExcelChartReader.ExcelAddChart(A_2, A_3, A_4, pbRM2);
-                        A_0.ExcelChartReader.ExcelSetChartPosAndSize(A_2, A_3, A_6, A_7, ref A_10);
+                            reader.ExcelChartReader.AddImportChartWaring(true, name, sheet, chartIndex);
+                        bool pbRM2 = b(anchor);
+                        reader.ExcelChartReader.ExcelAddChart(sheet, chartIndex, name, pbRM2);
+                        reader.ExcelChartReader.ExcelSetChartPosAndSize(sheet, chartIndex, relationshipId, anchor, ref viewableBounds);
                         bool flag = false;
                         if (ctChartSpace.roundedCorners != null)
                             flag = ctChartSpace.roundedCorners.val;
                         else
                             flag = true;
-                        a(A_0.ExcelChartReader, A_2, A_3, ctChartSpace.spPr, A_8, flag);
+                        a(reader.ExcelChartReader, sheet, chartIndex, ctChartSpace.spPr, theme, flag);
                         CT_TextBody ctTextBody = ctChartSpace.txPr;
                         FontStyle fs;
-                        ChartXmlConverter.CurrentFont = GetTextBodyFont(A_0, ctTextBody, A_8, 10f, out fs);
-                        ChartXmlConverter.CurrentColor = GetTextBodyColor(ctTextBody, A_8);
+                        ChartXmlConverter.CurrentFont = GetTextBodyFont(reader, ctTextBody, theme, 10f, out fs);
+                        ChartXmlConverter.CurrentColor = GetTextBodyColor(ctTextBody, theme);
                         if (ChartXmlConverter.CurrentFont == null)
-                            UpdateDefaultFont(A_8);
+                            UpdateDefaultFont(theme);
 
                         ChartXmlConverter.ero = "Chart Title";
                         ChartXmlConverter.erp = string.Empty;
                         ChartXmlConverter.i = "Axis Title";
                         SeriesType seriesType;
-                        a(A_0.ExcelChartReader, A_8, ctChart, A_2, A_3, plotAreaType, out seriesType);
-                        Write3DView(A_0.ExcelChartReader, ctChart.view3D, A_2, A_3, seriesType);
-                        WriteFloor(A_0.ExcelChartReader, A_8, ctChart.floor, A_2, A_3);
-                        WriteBackWall(A_0.ExcelChartReader, A_8, ctChart, ctChart.plotArea, A_2, A_3);
-                        WriteSideWall(A_0.ExcelChartReader, A_8, ctChart.sideWall, A_2, A_3);
-                        ReadChartTitle(A_0.ExcelChartReader, A_8, ctChart.title, A_2, A_3);
-                        ReadLegend(A_0.ExcelChartReader, A_8, ctChart.legend, A_2, A_3);
-                        a(A_0.ExcelChartReader, A_2, A_3, ctChart.plotVisOnly, ctChart.dispBlanksAs);
+                        a(reader.ExcelChartReader, theme, ctChart, sheet, chartIndex, plotAreaType, out seriesType);
+                        Write3DView(reader.ExcelChartReader, ctChart.view3D, sheet, chartIndex, seriesType);
+                        WriteFloor(reader.ExcelChartReader, theme, ctChart.floor, sheet, chartIndex);
+                        WriteBackWall(reader.ExcelChartReader, theme, ctChart, ctChart.plotArea, sheet, chartIndex);
+                        WriteSideWall(reader.ExcelChartReader, theme, ctChart.sideWall, sheet, chartIndex);
+                        ReadChartTitle(reader.ExcelChartReader, theme, ctChart.title, sheet, chartIndex);
+                        ReadLegend(reader.ExcelChartReader, theme, ctChart.legend, sheet, chartIndex);
+                        a(reader.ExcelChartReader, sheet, chartIndex, ctChart.plotVisOnly, ctChart.dispBlanksAs);
                         if (ctChartSpace.userShapes != null)
                         {
-                            PackageItem userShapesPart = A_1.GetById(ctChartSpace.userShapes.id);
+                            PackageItem userShapesPart = chartPart.GetById(ctChartSpace.userShapes.id);
                             if (userShapesPart != null)
                             {
-                                ChartShapeReader.ReadCharts(A_0, A_8, A_2, A_3, userShapesPart, A_9, A_10);
+                                ChartShapeReader.ReadCharts(reader, theme, sheet, chartIndex, userShapesPart, parts, viewableBounds);
                             }
                         }
                     }
                 }
             }
-            A_9.GetPackage().RemovePart(A_1.PartName);
+            parts.GetPackage().RemovePart(chartPart.PartName);
             return pbRM;
         }
 
-        private static bool b(Object A_0)
+        private static bool b(Object anchor)
         {
             bool visible = true;
-            CT_TwoCellAnchor ctTwoCellAnchor = A_0 as CT_TwoCellAnchor;
-            CT_AbsoluteAnchor ctAbsoluteAnchor = A_0 as CT_AbsoluteAnchor;
+            CT_TwoCellAnchor ctTwoCellAnchor = anchor as CT_TwoCellAnchor;
+            CT_AbsoluteAnchor ctAbsoluteAnchor = anchor as CT_AbsoluteAnchor;
             CT_GraphicalObjectFrame ctGraphicalObjectFrame = null;
             if (ctTwoCellAnchor != null)
             {
@@ -494,62 +494,62 @@ using FarPoint.Excel;
             return visible;
         }
 
-        private static void a(IExcelChartReader A_0, short A_1, int A_2, CT_ShapeProperties A_3, CT_OfficeStyleSheet A_4, bool A_5)
+        private static void a(IExcelChartReader chartReader, short sheet, int chartIndex, CT_ShapeProperties shapeProperties, CT_OfficeStyleSheet theme, bool roundedCorners)
         {
-            if (A_0 != null)
+            if (chartReader != null)
             {
-                if (A_3 != null)
+                if (shapeProperties != null)
                 {
                     Pattern pattern;
-                    ReadPattern(A_3, A_4, out pattern);
+                    ReadPattern(shapeProperties, theme, out pattern);
                     if (pattern.Border != null)
                     {
-                        A_0.ExcelSetChartBorder(A_1, A_2, pattern.Border, false, A_5);
+                        chartReader.ExcelSetChartBorder(sheet, chartIndex, pattern.Border, false, roundedCorners);
                     }
                     if (pattern.Fill != null)
                     {
-                        A_0.ExcelSetChartArea(A_1, A_2, pattern.Fill);
+                        chartReader.ExcelSetChartArea(sheet, chartIndex, pattern.Fill);
                         return;
                     }
                 }
-                else if (A_5)
+                else if (roundedCorners)
                 {
-                    A_0.ExcelSetChartBorder(A_1, A_2, null, false, A_5);
+                    chartReader.ExcelSetChartBorder(sheet, chartIndex, null, false, roundedCorners);
                 }
             }
         }
 
-        private static void a(IExcelChartReader A_0, short A_1, int A_2, CT_Boolean A_3, CT_DispBlanksAs A_4)
+        private static void a(IExcelChartReader chartReader, short sheet, int chartIndex, CT_Boolean plotVisibleOnly, CT_DispBlanksAs displayBlanksAs)
         {
-            if (A_0 != null)
+            if (chartReader != null)
             {
-                if (A_3 == null && A_4 == null)
+                if (plotVisibleOnly == null && displayBlanksAs == null)
                 {
-                    A_0.ExcelSetShowHiddenData(A_1, A_2, 0, true);
+                    chartReader.ExcelSetShowHiddenData(sheet, chartIndex, 0, true);
                 }
                 else
                 {
-                    Int16 iHidden = a(A_4);
+                    Int16 iHidden = a(displayBlanksAs);
                     bool pbHidden;
-                    if (A_3 != null)
+                    if (plotVisibleOnly != null)
                     {
-                        pbHidden = !A_3.val;
+                        pbHidden = !plotVisibleOnly.val;
                     }
                     else
                     {
                         pbHidden = true;
                     }
-                    A_0.ExcelSetShowHiddenData(A_1, A_2, iHidden, pbHidden);
+                    chartReader.ExcelSetShowHiddenData(sheet, chartIndex, iHidden, pbHidden);
                 }
             }
         }
 
-        private static Int16 a(CT_DispBlanksAs A_0)
+        private static Int16 a(CT_DispBlanksAs displayBlanksAs)
         {
             Int16 result = 0;
-            if (A_0 != null)
+            if (displayBlanksAs != null)
             {
-                switch (A_0.val)
+                switch (displayBlanksAs.val)
                 {
                     case ST_DispBlanksAs.gap:
                         result = 0;
@@ -565,11 +565,11 @@ using FarPoint.Excel;
             return result;
         }
 
-        private static bool a(IExcelChartReader A_0, CT_OfficeStyleSheet A_1, CT_Chart A_2, Int16 A_3, int A_4, PlotAreaType A_5, out SeriesType A_6)
+        private static bool a(IExcelChartReader chartReader, CT_OfficeStyleSheet theme, CT_Chart chart, Int16 sheet, int chartIndex, PlotAreaType plotAreaType, out SeriesType seriesType)
         {
             bool result = false;
-            CT_PlotArea ctPlotArea = A_2.plotArea;
-            A_6 = SeriesType.None;
+            CT_PlotArea ctPlotArea = chart.plotArea;
+            seriesType = SeriesType.None;
             if (ctPlotArea != null)
             {
                 Dictionary<PlotAreaType, List<uint>> axisIDToNewPXLGroup = new Dictionary<PlotAreaType, List<uint>>();
@@ -577,22 +577,22 @@ using FarPoint.Excel;
                 bool xReverse;
                 bool yReverse;
                 List<SeriesCache> listSeries;
-                ReadPlotAreaSeries(A_0, ctPlotArea.Items, A_1, A_3, A_4, axisIDToNewPXLGroup, axisIDToNewExcelGroup, A_5, out xReverse, out yReverse, out A_6, out listSeries);
+                ReadPlotAreaSeries(chartReader, ctPlotArea.Items, theme, sheet, chartIndex, axisIDToNewPXLGroup, axisIDToNewExcelGroup, plotAreaType, out xReverse, out yReverse, out seriesType, out listSeries);
                 if (listSeries != null && listSeries.Count > 0)
                 {
                     result = true;
                     PointF ptfPos;
                     SizeF stfSize;
                     ReadManualLayout(ctPlotArea.layout, out ptfPos, out stfSize);
-                    GetDefaultPlotBounds(A_2, ref stfSize, ref ptfPos);
-                    A_0.ExcelSetPlotAreaLayout(A_3, A_4, ptfPos, stfSize, xReverse, yReverse, A_5);
+                    GetDefaultPlotBounds(chart, ref stfSize, ref ptfPos);
+                    chartReader.ExcelSetPlotAreaLayout(sheet, chartIndex, ptfPos, stfSize, xReverse, yReverse, plotAreaType);
                     int gapWidth;
                     int yAxisId;
-                    a(A_0, ctPlotArea.Items1, A_1, A_3, A_4, A_6, axisIDToNewPXLGroup, axisIDToNewExcelGroup, out gapWidth, out yAxisId, listSeries);
-                    IExcelChart excelChart = A_0 as IExcelChart;
+                    a(chartReader, ctPlotArea.Items1, theme, sheet, chartIndex, seriesType, axisIDToNewPXLGroup, axisIDToNewExcelGroup, out gapWidth, out yAxisId, listSeries);
+                    IExcelChart excelChart = chartReader as IExcelChart;
                     if (excelChart != null && !excelChart.SupportCrossAxis())
                     {
-                        excelChart.AdjustAxisLocation(A_3, A_4);
+                        excelChart.AdjustAxisLocation(sheet, chartIndex);
                     }
                     foreach (SeriesCache seriesCache in listSeries)
                     {
@@ -605,9 +605,9 @@ using FarPoint.Excel;
                             seriesCache.XAxisID = 0;
                             seriesCache.YAxisID = 0;
                         }
-                        A_0.ExcelSetSeires(A_3, A_4, false, seriesCache);
+                        chartReader.ExcelSetSeires(sheet, chartIndex, false, seriesCache);
                     }
-                    A_0.ChangedSeriesTypeInSpreadChart(A_3, A_4);
+                    chartReader.ChangedSeriesTypeInSpreadChart(sheet, chartIndex);
                 }
             }
 
