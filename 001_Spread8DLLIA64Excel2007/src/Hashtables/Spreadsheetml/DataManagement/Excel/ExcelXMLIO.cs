@@ -609,8 +609,8 @@ namespace FarPoint.Excel
 		}
 		#endregion
 
-		#region GetXLSIOStyle( Font[] fontHT,Color[] color,d0[] fill,Border[] border,Hashtable format,CT_Xf xf,ExcelXMLStyle excelXMlStyle)
-		private static void GetXLSIOStyle( Font[] fontHT,Color[] color,d0[] fill,FarPoint.Excel.Border[] border,Hashtable format,CT_Xf xf,ExcelXMLStyle excelXMlStyle)
+		#region GetXLSIOStyle( Font[] fontHT,Color[] color,CellFill[] fill,Border[] border,Hashtable format,CT_Xf xf,ExcelXMLStyle excelXMlStyle)
+		private static void GetXLSIOStyle( Font[] fontHT,Color[] color,CellFill[] fill,FarPoint.Excel.Border[] border,Hashtable format,CT_Xf xf,ExcelXMLStyle excelXMlStyle)
 		{
 			if(excelXMlStyle == null)
 				excelXMlStyle = new ExcelXMLStyle();
@@ -670,7 +670,7 @@ namespace FarPoint.Excel
 					&& fill != null
 					&& xf.fillId >= 0
 					&& xf.fillId < fill.Length)
-						excelXMlStyle.BackColor = fill[xf.fillId].c();
+						excelXMlStyle.BackColor = fill[xf.fillId].GetColor();
 			}
 			else if(!xf.applyFill)
 				excelXMlStyle.ResetBackColor();
@@ -759,7 +759,7 @@ namespace FarPoint.Excel
 			Font[] fontHT;
 			Color[] color;
 			GetFontHashtable( excelXMLStylesheet, colors, out fontHT, out color, indexedColors, (object) excelXLS);
-			d0[] fill = GetFillHashtable( excelXMLStylesheet, colors,indexedColors, (object) excelXLS);
+			CellFill[] fill = GetFillHashtable( excelXMLStylesheet, colors,indexedColors, (object) excelXLS);
 			FarPoint.Excel.Border[] border = GetBorderHashtable( excelXMLStylesheet, colors, indexedColors, (object) excelXLS);
 			SetAllXlsIOExcelXMLStyle(excelXLS,excelXMLStylesheet,format,fontHT,color,fill,border);
 			return true;
@@ -767,7 +767,7 @@ namespace FarPoint.Excel
 		#endregion
 
 		#region SetAllXlsIOExcelXMLStyle
-		private static void SetAllXlsIOExcelXMLStyle(IExcelRead excelXLS,CT_Stylesheet excelXMLStylesheet,Hashtable format,Font[] fontHT,Color[] color,d0[] fill,FarPoint.Excel.Border[] border)
+		private static void SetAllXlsIOExcelXMLStyle(IExcelRead excelXLS,CT_Stylesheet excelXMLStylesheet,Hashtable format,Font[] fontHT,Color[] color,CellFill[] fill,FarPoint.Excel.Border[] border)
 		{
 			if (excelXMLStylesheet.cellXfs != null)
 			{
@@ -823,28 +823,28 @@ namespace FarPoint.Excel
 		#endregion
 
 		#region GetFillHashtable
-		private static d0[] GetFillHashtable(CT_Stylesheet excelXMLStylesheet,ArrayList colorHT, CT_RgbColor[] indexedColors, object SourceObject)
+		private static CellFill[] GetFillHashtable(CT_Stylesheet excelXMLStylesheet,ArrayList colorHT, CT_RgbColor[] indexedColors, object SourceObject)
 		{
-			d0[] backGroundsFills = null;
+			CellFill[] backGroundsFills = null;
 			if (excelXMLStylesheet.fills != null)
 			{
                 if (excelXMLStylesheet.fills.fill != null)
                 {
-                    backGroundsFills = new d0[excelXMLStylesheet.fills.fill.Length];
+                    backGroundsFills = new CellFill[excelXMLStylesheet.fills.fill.Length];
                     int i = 0;
                     foreach (CT_Fill tempCT_Fill in excelXMLStylesheet.fills.fill)
                     {
-                        d0 backGroundsFill = new d0();
+                        CellFill backGroundsFill = new CellFill();
                         if (tempCT_Fill.Item != null)
                         {
                             CT_PatternFill pf = tempCT_Fill.Item as CT_PatternFill;
                             if (pf != null && pf.patternTypeSpecified && pf.patternType != FarPoint.Excel.EntityClassLibrary.SpreadsheetML.ST_PatternType.none)
                             {
-                                backGroundsFill.a(pf.patternType);
+                                backGroundsFill.SetPattern(pf.patternType);
                                 if (pf.bgColor != null)
-                                    backGroundsFill.a(ExcelXMLHelpers.GetColorByCT_Color(pf.bgColor, colorHT, indexedColors, SourceObject));
+                                    backGroundsFill.SetBackground(ExcelXMLHelpers.GetColorByCT_Color(pf.bgColor, colorHT, indexedColors, SourceObject));
                                 if (pf.fgColor != null)
-                                    backGroundsFill.b(ExcelXMLHelpers.GetPatternedColor(ExcelXMLHelpers.GetColorByCT_Color(pf.fgColor, colorHT, indexedColors, SourceObject), pf.patternType));
+                                    backGroundsFill.SetForeground(ExcelXMLHelpers.GetPatternedColor(ExcelXMLHelpers.GetColorByCT_Color(pf.fgColor, colorHT, indexedColors, SourceObject), pf.patternType));
                             }
                         }
                         backGroundsFills[i] = backGroundsFill;
