@@ -198,6 +198,17 @@ public class XlsxWriterTests
     }
 
     [Fact]
+    public void ASheetNamedTrueKeepsItsName()
+    {
+        var book = TwoSheets();
+        book.Calls["ExcelGetSheetInfo"] = a => { a[1] = false; return (short) a[0] == 0 ? "true" : "false"; };
+        var sheets = Write(book.Writer, ExcelSaveFlags.NoFlagsSet)["xl/workbook.xml"].Root.Descendants(Sml + "sheet").ToArray();
+        Assert.Equal(new[] { "true", "false" }, sheets.Select(s => (string) s.Attribute("name")));
+        // the booleans are written as 1 and 0 still
+        Assert.Equal("1", (string) sheets[0].Parent.Parent.Descendants(Sml + "calcPr").Single().Attribute("fullCalcOnLoad"));
+    }
+
+    [Fact]
     public void TextWithSpacesAtItsEndsKeepsThem()
     {
         var book = TwoSheets();

@@ -15,7 +15,8 @@ namespace FarPoint.Excel
 
         public override void WriteStartAttribute(string prefix, string localName, string ns)
         {
-            _bIsAttribute = true;
+            // a name (of a sheet, a defined name, a style) is text, even one that reads "true" or "false"
+            _bIsAttribute = localName != "name";
             base.WriteStartAttribute(prefix, localName, ns);
         }
         public override void WriteEndAttribute()
