@@ -54,17 +54,17 @@ internal class DrawingPartHelper
             int chartIndex = 0;
             for (int i = 0; i < (int) charts.Length; i++)
             {
-                var m = charts[i];
-                string str = drawingPart.GetId(charts[i].PartName);
-                string empty = string.Empty;
-                bool flag;
-                object obj;
-                FindChartAnchor(drawing, str, ref empty, out flag, out obj);
-                bool imported = ChartXmlConverter.a(reader, m, sheet, chartIndex, empty, flag, str, obj, styleSheet, package, new Rectangle());
+                var chart = charts[i];
+                string relationshipId = drawingPart.GetId(charts[i].PartName);
+                string name = string.Empty;
+                bool isGroup;
+                object anchor;
+                FindChartAnchor(drawing, relationshipId, ref name, out isGroup, out anchor);
+                bool imported = ChartXmlConverter.a(reader, chart, sheet, chartIndex, name, isGroup, relationshipId, anchor, styleSheet, package, new Rectangle());
                 if (imported)
                     chartIndex++;
                 else if (reader.ExcelChartReader != null)
-                    reader.ExcelChartReader.AddImportChartWaring(false, empty, sheet, i);
+                    reader.ExcelChartReader.AddImportChartWaring(false, name, sheet, i);
             }
         }
         if ((openFlags & FarPoint.Excel.ExcelOpenFlags.DocumentCachingOnly) == FarPoint.Excel.ExcelOpenFlags.DocumentCachingOnly && drawingPart != null)
