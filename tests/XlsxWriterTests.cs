@@ -198,6 +198,22 @@ public class XlsxWriterTests
     }
 
     [Fact]
+    public void FormatsInOneFontShareOneFontEntry()
+    {
+        // 600 formats that differ in their fill only: one font, not one per format (Excel keeps at most 512 fonts)
+        var book = TwoSheets();
+        book.Calls["ExcelGetFormats"] = a =>
+        {
+            for (int i = 0; i < 600; i++)
+                ((ArrayList) a[0]).Add(new ExcelXFormat { Font = new Font("Arial", 10), BackForeColor = Color.FromArgb(i % 256, i / 256, 0) });
+            return true;
+        };
+        var styles = Write(book.Writer, ExcelSaveFlags.NoFlagsSet)["xl/styles.xml"].Root;
+        Assert.Single(styles.Element(Sml + "fonts").Elements());
+        Assert.All(styles.Element(Sml + "cellXfs").Elements(), xf => Assert.Equal("0", (string) xf.Attribute("fontId")));
+    }
+
+    [Fact]
     public void ASheetNamedTrueKeepsItsName()
     {
         var book = TwoSheets();

@@ -364,11 +364,13 @@ namespace FarPoint.Excel
 		{
 			fonts = new ArrayList();
 			ArrayList fontColors = new ArrayList();
+			ArrayList fontObjects = new ArrayList();
 			indexes = new int[ excelXLSIO.Count];
 			if( excelXLSIO.Count > 0)
 			{
 				fonts.Add( GetCT_FontByFont( ((IExcelXF) excelXLSIO[ 0]).Font, ((IExcelXF) excelXLSIO[ 0]).ForeColor));
 				fontColors.Add( ((IExcelXF) excelXLSIO[ 0]).ForeColor);
+				fontObjects.Add( ((IExcelXF) excelXLSIO[ 0]).Font);
 				indexes[ 0] = (short) (fonts.Count -1);
 				DefaultFont = ((IExcelXF) excelXLSIO[ 0]).Font;
 				DefaultFontIndex = -1;
@@ -384,7 +386,7 @@ namespace FarPoint.Excel
 				int i = 0;
 				for( ; i < fonts.Count; i++)
 				{
-					if( ( xf.Font == null && fonts[i] == null) || ( xf.Font != null && xf.Font.Equals( fonts[i]) ))
+					if( ( xf.Font == null && fontObjects[i] == null) || ( xf.Font != null && xf.Font.Equals( fontObjects[i]) ))
 					{
 						if( xf.ForeColor == (Color) fontColors[i])
 						{
@@ -397,6 +399,7 @@ namespace FarPoint.Excel
 				{
 					fonts.Add( GetCT_FontByFont( xf.Font, xf.ForeColor));
 					fontColors.Add( xf.ForeColor);
+					fontObjects.Add( xf.Font);
 					indexes[ toneId] =  fonts.Count -1 ;
 				}
 				else
