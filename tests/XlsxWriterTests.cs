@@ -90,17 +90,17 @@ public class XlsxWriterTests
         return book;
     }
 
-    static Dictionary<string, XDocument> Write(IExcelWrite writer, ExcelSaveFlags flags, es handler = null)
+    static Dictionary<string, XDocument> Write(IExcelWrite writer, ExcelSaveFlags flags, ExcelXMLFile handler = null)
     {
         var zip = new MemoryStream();
-        Assert.True((handler ?? new es()).a(writer, null, zip, flags));
+        Assert.True((handler ?? new ExcelXMLFile()).Write(writer, null, zip, flags));
         zip.Position = 0;
-        var package = bne.Load(zip);
+        var package = ZipPackage.Load(zip);
         var parts = new Dictionary<string, XDocument>();
         foreach (var name in new[] { "[Content_Types].xml", "_rels/.rels", "xl/workbook.xml", "xl/_rels/workbook.xml.rels", "xl/styles.xml", "xl/sharedStrings.xml",
                                      "xl/worksheets/sheet1.xml", "xl/worksheets/_rels/sheet1.xml.rels", "xl/comments1.xml", "xl/drawings/vmlDrawing1.vml", "xl/theme/theme1.xml" })
         {
-            var data = package.d(name);
+            var data = package.GetPart(name);
             if (data != null)
                 parts[name] = XDocument.Load(data);
         }
@@ -155,16 +155,16 @@ public class XlsxWriterTests
     {
         const string Theme = "application/vnd.openxmlformats-officedocument.theme+xml";
         var zip = new MemoryStream();
-        new es().a(TwoSheets().Writer, null, zip, ExcelSaveFlags.NoFlagsSet);
+        new ExcelXMLFile().Write(TwoSheets().Writer, null, zip, ExcelSaveFlags.NoFlagsSet);
         zip.Position = 0;
-        var cache = bne.Load(zip);
-        var types = (CT_Types) XmlSerializerCollection.GetXmlSerializer(typeof(CT_Types)).Deserialize(cache.d("[Content_Types].xml"));
+        var cache = ZipPackage.Load(zip);
+        var types = (CT_Types) XmlSerializerCollection.GetXmlSerializer(typeof(CT_Types)).Deserialize(cache.GetPart("[Content_Types].xml"));
         types.Override = types.Override.Concat(new[] { new CT_Override { PartName = "/xl/theme/theme1.xml", ContentType = Theme } }).ToArray();
-        cache.a("[Content_Types].xml", ExcelXMLHelpers.CreateStreamFromObject(types, typeof(CT_Types)));
-        cache.a("xl/theme/theme1.xml", new MemoryStream(Encoding.UTF8.GetBytes("<a:theme xmlns:a='http://schemas.openxmlformats.org/drawingml/2006/main'/>")));
+        cache.SetPart("[Content_Types].xml", ExcelXMLHelpers.CreateStreamFromObject(types, typeof(CT_Types)));
+        cache.SetPart("xl/theme/theme1.xml", new MemoryStream(Encoding.UTF8.GetBytes("<a:theme xmlns:a='http://schemas.openxmlformats.org/drawingml/2006/main'/>")));
 
-        var handler = new es();
-        handler.a(cache);
+        var handler = new ExcelXMLFile();
+        handler.SetPackage(cache);
         Assert.False(Write(TwoSheets().Writer, ExcelSaveFlags.NoFlagsSet, handler).ContainsKey("xl/theme/theme1.xml"));
         var parts = Write(TwoSheets().Writer, ExcelSaveFlags.DocumentCaching, handler);
         Assert.True(parts.ContainsKey("xl/theme/theme1.xml"));
@@ -176,9 +176,9 @@ public class XlsxWriterTests
     public void WrittenWorkbookReadsBack()
     {
         var zip = new MemoryStream();
-        new es().a(TwoSheets().Writer, null, zip, ExcelSaveFlags.NoFlagsSet);
+        new ExcelXMLFile().Write(TwoSheets().Writer, null, zip, ExcelSaveFlags.NoFlagsSet);
         var read = new Workbook(typeof(IExcelRead));
-        Assert.True(new es().a((IExcelRead) read.GetTransparentProxy(), null, zip, -1, null, false, ExcelOpenFlags.NoFlagsSet));
+        Assert.True(new ExcelXMLFile().Read((IExcelRead) read.GetTransparentProxy(), null, zip, -1, null, false, ExcelOpenFlags.NoFlagsSet));
 
         Assert.Equal(new[] { "Data", "Hidden" }, read.Of("ExcelAddSheet").Select(a => (string) a[0]));
         Assert.Contains(read.Of("ExcelSetVisible"), a => (short) a[0] == 1 && !(bool) a[1]);
@@ -195,6 +195,62 @@ public class XlsxWriterTests
         Assert.Equal(Color.Blue.ToArgb(), ((Color) read.Of("ExcelSetRowColGridColor").Single()[1]).ToArgb());
         Assert.Equal("hello", read.Of("ExcelSetCellNote").Single()[4]);
         Assert.Contains("MyName", ((ArrayList) read.Of("ExcelSetCustomNames").Single()[1]).Cast<string>());
+    }
+
+    [Fact]
+    public void FormatsInOneFontShareOneFontEntry()
+    {
+        // 600 formats that differ in their fill only: one font, not one per format (Excel keeps at most 512 fonts)
+        var book = TwoSheets();
+        book.Calls["ExcelGetFormats"] = a =>
+        {
+            for (int i = 0; i < 600; i++)
+                ((ArrayList) a[0]).Add(new ExcelXFormat { Font = new Font("Arial", 10), BackForeColor = Color.FromArgb(i % 256, i / 256, 0) });
+            return true;
+        };
+        var styles = Write(book.Writer, ExcelSaveFlags.NoFlagsSet)["xl/styles.xml"].Root;
+        Assert.Single(styles.Element(Sml + "fonts").Elements());
+        Assert.All(styles.Element(Sml + "cellXfs").Elements(), xf => Assert.Equal("0", (string) xf.Attribute("fontId")));
+    }
+
+    [Fact]
+    public void ASheetNamedTrueKeepsItsName()
+    {
+        var book = TwoSheets();
+        book.Calls["ExcelGetSheetInfo"] = a => { a[1] = false; return (short) a[0] == 0 ? "true" : "false"; };
+        var sheets = Write(book.Writer, ExcelSaveFlags.NoFlagsSet)["xl/workbook.xml"].Root.Descendants(Sml + "sheet").ToArray();
+        Assert.Equal(new[] { "true", "false" }, sheets.Select(s => (string) s.Attribute("name")));
+        // the booleans are written as 1 and 0 still
+        Assert.Equal("1", (string) sheets[0].Parent.Parent.Descendants(Sml + "calcPr").Single().Attribute("fullCalcOnLoad"));
+    }
+
+    [Fact]
+    public void TextWithSpacesAtItsEndsKeepsThem()
+    {
+        var book = TwoSheets();
+        book.Calls["ExcelGetCellInfo"] = a =>
+        {
+            if ((short) a[0] == 0)
+                foreach (var text in new[] { "  indented", "in the middle", "trailing " })
+                {
+                    ((ArrayList) a[1]).Add(new TriCoord(0, ((ArrayList) a[1]).Count, 0)); ((ArrayList) a[2]).Add(text); ((ArrayList) a[3]).Add(null); ((ArrayList) a[4]).Add((short) -1);
+                }
+            return true;
+        };
+        XNamespace xml = "http://www.w3.org/XML/1998/namespace";
+        var texts = Write(book.Writer, ExcelSaveFlags.NoFlagsSet)["xl/sharedStrings.xml"].Root.Descendants(Sml + "t").ToArray();
+        Assert.Equal(new[] { "  indented", "in the middle", "trailing " }, texts.Select(t => t.Value));
+        Assert.Equal(new[] { "preserve", null, "preserve" }, texts.Select(t => (string) t.Attribute(xml + "space")));
+    }
+
+    [Fact]
+    public void ANoteInAnUnderlinedFontIsWritten()
+    {
+        var book = TwoSheets();
+        book.Calls["ExcelGetNoteAsShape"] = a => (int) a[0] == 0 ? new ExcelShape[] { new ExcelNoteShape { Row = 0, Column = 0, Text = "hello", Font = new Font("Arial", 9, FontStyle.Underline) } } : new ExcelShape[0];
+        var run = Write(book.Writer, ExcelSaveFlags.NoFlagsSet)["xl/comments1.xml"].Root.Descendants(Sml + "r").Single();
+        Assert.Single(run.Descendants(Sml + "u"));
+        Assert.Equal("hello", (string) run.Element(Sml + "t"));
     }
 
     static string Text(Action<StringBuilder> get)

@@ -12,11 +12,11 @@ internal class DrawingPartHelper
     private const int MaxColumns = 16384;
     private const int MaxRows = 1048576;
 
-    public static bool ReadDrawing(IExcelRead reader, CT_OfficeStyleSheet styleSheet, short sheet, m drawingPart, bi package, FarPoint.Excel.ExcelOpenFlags openFlags)
+    public static bool ReadDrawing(IExcelRead reader, CT_OfficeStyleSheet styleSheet, short sheet, PackageItem drawingPart, PackagePartReader package, FarPoint.Excel.ExcelOpenFlags openFlags)
     {
-        CT_Drawing1 drawing = package.b<CT_Drawing1>(drawingPart.PartName);
+        CT_Drawing1 drawing = package.Read<CT_Drawing1>(drawingPart.PartName);
         var images = drawingPart.GetByContentType("http://schemas.openxmlformats.org/officeDocument/2006/relationships/image");
-        var bne = package.a();
+        var zipPackage = package.GetPackage();
         if (reader is IOptimizedExcel2)
         {
             var blipTable = new Hashtable();
@@ -27,7 +27,7 @@ internal class DrawingPartHelper
                     Id = drawingPart.GetId(images[i].PartName),
                     Name = Path.GetFileName(images[i].PartName.Replace('\\', '/'))
                 };
-                var stream = bne.a(images[i].PartName, true, true);
+                var stream = zipPackage.GetPart(images[i].PartName, true, true);
                 blip.Stream = stream;
                 blipTable.Add(blip.Id, blip);
             }
@@ -42,7 +42,7 @@ internal class DrawingPartHelper
                 {
                     Id = drawingPart.GetId(images[i].PartName),
                     Name = Path.GetFileName(images[i].PartName.Replace('\\', '/')),
-                    Stream = bne.d(images[i].PartName)
+                    Stream = zipPackage.GetPart(images[i].PartName)
                 };
                 blips.Add(blip);
             }
@@ -54,24 +54,24 @@ internal class DrawingPartHelper
             int chartIndex = 0;
             for (int i = 0; i < (int) charts.Length; i++)
             {
-                var m = charts[i];
-                string str = drawingPart.GetId(charts[i].PartName);
-                string empty = string.Empty;
-                bool flag;
-                object obj;
-                FindChartAnchor(drawing, str, ref empty, out flag, out obj);
-                bool imported = bmf.a(reader, m, sheet, chartIndex, empty, flag, str, obj, styleSheet, package, new Rectangle());
+                var chart = charts[i];
+                string relationshipId = drawingPart.GetId(charts[i].PartName);
+                string name = string.Empty;
+                bool isGroup;
+                object anchor;
+                FindChartAnchor(drawing, relationshipId, ref name, out isGroup, out anchor);
+                bool imported = ChartXmlConverter.a(reader, chart, sheet, chartIndex, name, isGroup, relationshipId, anchor, styleSheet, package, new Rectangle());
                 if (imported)
                     chartIndex++;
                 else if (reader.ExcelChartReader != null)
-                    reader.ExcelChartReader.AddImportChartWaring(false, empty, sheet, i);
+                    reader.ExcelChartReader.AddImportChartWaring(false, name, sheet, i);
             }
         }
         if ((openFlags & FarPoint.Excel.ExcelOpenFlags.DocumentCachingOnly) == FarPoint.Excel.ExcelOpenFlags.DocumentCachingOnly && drawingPart != null)
         {
-            bne.c(drawingPart.PartName);
+            zipPackage.RemovePart(drawingPart.PartName);
             if (drawing != null && (drawing.absoluteAnchor != null || drawing.oneCellAnchor != null || drawing.twoCellAnchor != null))
-                bne.a(drawingPart.PartName, FarPoint.Excel.ExcelXMLHelpers.CreateStreamFromObject(drawing, drawing.GetType()));
+                zipPackage.SetPart(drawingPart.PartName, FarPoint.Excel.ExcelXMLHelpers.CreateStreamFromObject(drawing, drawing.GetType()));
         }
         return true;
     }
@@ -198,7 +198,7 @@ internal class DrawingPartHelper
                     {
                         Name = name
                     };
-                    var cTChartSpace = bmf.b(writer, sheet, i);
+                    var cTChartSpace = ChartXmlConverter.b(writer, sheet, i);
                     blipChart.ChartSpace = cTChartSpace;
                     if (cTTwoCellAnchor.Item is CT_GraphicalObjectFrame)
                     {

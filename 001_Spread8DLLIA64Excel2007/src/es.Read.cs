@@ -9,7 +9,7 @@ using DML = FarPoint.Excel.EntityClassLibrary.DrawingML;
 
 namespace FarPoint.Excel
 {
-    internal partial class es
+    internal partial class ExcelXMLFile
     {
         private const string RelationshipBase = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/";
         /// <summary>The maximum digit width, in pixels, of the default font (Calibri 11 at 96 dpi), for column widths (ECMA-376 18.3.1.13).</summary>
@@ -23,7 +23,7 @@ namespace FarPoint.Excel
         /// <paramref name="checkOnly"/> it only tells whether the source is a zip package with a workbook part.
         /// False: not an .xlsx. The reader's <see cref="IExcelBiffRead.Finish"/> ends a read.
         /// </summary>
-        public bool a(IExcelRead reader, string fileName, Stream stream, int excelSheetIndex, ArrayList sheetNames, bool checkOnly, ExcelOpenFlags openFlags)
+        public bool Read(IExcelRead reader, string fileName, Stream stream, int excelSheetIndex, ArrayList sheetNames, bool checkOnly, ExcelOpenFlags openFlags)
         {
             if (!this.LoadPackage(fileName, stream))
                 return false;
@@ -32,8 +32,8 @@ namespace FarPoint.Excel
                 return false;
             if (checkOnly)
                 return true;
-            CT_Workbook workbook = this.parts.b<CT_Workbook>(workbookPart);
-            m workbookItem = PackageRelationships.ReadRelationships(this.parts).GetByPartName(workbookPart);
+            CT_Workbook workbook = this.parts.Read<CT_Workbook>(workbookPart);
+            PackageItem workbookItem = PackageRelationships.ReadRelationships(this.parts).GetByPartName(workbookPart);
             if (workbook == null || workbook.sheets == null || workbookItem == null)
                 return false;
             // the worksheets; the chart sheets too when the whole workbook is read by a reader with a chart reader, which
@@ -43,7 +43,7 @@ namespace FarPoint.Excel
             var worksheets = new List<CT_Sheet>();
             foreach (CT_Sheet sheet in workbook.sheets)
             {
-                m sheetItem = workbookItem.d(sheet.id);
+                PackageItem sheetItem = workbookItem.GetById(sheet.id);
                 if (sheetItem != null && (sheetItem.ContentType == RelationshipBase + "worksheet" || (chartSheets && sheetItem.ContentType == RelationshipBase + "chartsheet")))
                     worksheets.Add(sheet);
             }
@@ -89,17 +89,17 @@ namespace FarPoint.Excel
             ReadDefinedNames(reader, workbook, targets);
             foreach (KeyValuePair<short, CT_Sheet> sheet in read)
             {
-                m sheetItem = workbookItem.d(sheet.Value.id);
+                PackageItem sheetItem = workbookItem.GetById(sheet.Value.id);
                 if (sheetItem.ContentType == RelationshipBase + "chartsheet")
                 {
-                    CT_Chartsheet chartsheet = this.parts.b<CT_Chartsheet>(sheetItem.PartName);
+                    CT_Chartsheet chartsheet = this.parts.Read<CT_Chartsheet>(sheetItem.PartName);
                     bool selected = false;
                     if (!dataOnly)
                         ChartsheetXmlReader.ReadChartsheet(reader, chartsheet, styles, theme, sheet.Key, sheetItem, ref selected, openFlags);
                     ChartsheetXmlReader.ReadChartsheetDrawing(reader, chartsheet, theme, sheet.Key, sheetItem, this.parts, openFlags);
                     continue;
                 }
-                CT_Worksheet worksheet = this.parts.b<CT_Worksheet>(sheetItem.PartName);
+                CT_Worksheet worksheet = this.parts.Read<CT_Worksheet>(sheetItem.PartName);
                 if (worksheet == null)
                     continue;
                 this.ReadSheet(reader, sheet.Key, worksheet, sheetItem, sharedStrings, theme, openFlags);
@@ -109,10 +109,10 @@ namespace FarPoint.Excel
         }
 
         /// <summary>The part the item relates to by a relationship of that type (the last word of its URI), deserialized.</summary>
-        private T Part<T>(m item, string relationship) where T : class
+        private T Part<T>(PackageItem item, string relationship) where T : class
         {
-            m part = item == null ? null : item.GetFirstByContentType(RelationshipBase + relationship);
-            return part == null ? null : this.parts.b<T>(part.PartName);
+            PackageItem part = item == null ? null : item.GetFirstByContentType(RelationshipBase + relationship);
+            return part == null ? null : this.parts.Read<T>(part.PartName);
         }
 
         /// <summary>
@@ -177,7 +177,7 @@ namespace FarPoint.Excel
                 reader.ExcelSetCustomNames(sheets, names, definitions);
         }
 
-        private void ReadSheet(IExcelRead reader, short sheet, CT_Worksheet worksheet, m sheetItem, CT_Sst sharedStrings, DML.CT_OfficeStyleSheet theme, ExcelOpenFlags openFlags)
+        private void ReadSheet(IExcelRead reader, short sheet, CT_Worksheet worksheet, PackageItem sheetItem, CT_Sst sharedStrings, DML.CT_OfficeStyleSheet theme, ExcelOpenFlags openFlags)
         {
             bool dataOnly = (openFlags & ExcelOpenFlags.DataOnly) == ExcelOpenFlags.DataOnly;
             int rowCount, columnCount;
@@ -208,7 +208,7 @@ namespace FarPoint.Excel
                 reader.ExcelSetProtect(sheet, true);
             this.ReadComments(reader, sheet, worksheet, sheetItem, theme, openFlags);
             // pictures and shapes to the reader's ExcelSetShapes, charts to its chart reader
-            m drawingPart = worksheet.drawing == null ? null : sheetItem.d(worksheet.drawing.id);
+            PackageItem drawingPart = worksheet.drawing == null ? null : sheetItem.GetById(worksheet.drawing.id);
             if (drawingPart != null)
                 DrawingPartHelper.ReadDrawing(reader, theme, sheet, drawingPart, this.parts, openFlags);
         }
@@ -516,13 +516,13 @@ namespace FarPoint.Excel
         /// <summary>
         /// The comments of the sheet, as cell notes; a note whose VML shape (legacy drawing) is visible stays shown.
         /// </summary>
-        private void ReadComments(IExcelRead reader, short sheet, CT_Worksheet worksheet, m sheetItem, DML.CT_OfficeStyleSheet theme, ExcelOpenFlags openFlags)
+        private void ReadComments(IExcelRead reader, short sheet, CT_Worksheet worksheet, PackageItem sheetItem, DML.CT_OfficeStyleSheet theme, ExcelOpenFlags openFlags)
         {
             Hashtable comments = CommentConverter.ParseComment(this.Part<CT_Comments>(sheetItem, "comments"));
             if (comments == null)
                 return;
             var shown = new Hashtable();
-            m drawing = worksheet.legacyDrawing == null ? null : sheetItem.d(worksheet.legacyDrawing.id);
+            PackageItem drawing = worksheet.legacyDrawing == null ? null : sheetItem.GetById(worksheet.legacyDrawing.id);
             if (drawing != null)
                 ExcelXMLDrawingVML.ExcelOpen(reader, theme, sheet, drawing, this.parts, shown, new Hashtable(), openFlags);
             foreach (DictionaryEntry comment in comments)

@@ -10,15 +10,15 @@ using FarPoint.Excel.EntityClassLibrary.DrawingVML;
 using FarPoint.Excel.EntityClassLibrary.Package;
 using FarPoint.Excel.EntityClassLibrary.SpreadsheetML;
 using DML = FarPoint.Excel.EntityClassLibrary.DrawingML;
-using go = GrapeCity.Office.Package;
+using GrapeCity.Office.Package;
 
 namespace FarPoint.Excel
 {
     /// <summary>
-    /// The writing half of <see cref="es"/>: the workbook of an <see cref="IExcelWrite"/> as a SpreadsheetML package
+    /// The writing half of <see cref="ExcelXMLFile"/>: the workbook of an <see cref="IExcelWrite"/> as a SpreadsheetML package
     /// (ECMA-376 Part 1, 18; Part 2 for the package), to a file or a stream.
     /// </summary>
-    internal partial class es
+    internal partial class ExcelXMLFile
     {
         private const string ContentTypeBase = "application/vnd.openxmlformats-officedocument.";
         private const int MaxColumn = 16383;
@@ -29,13 +29,13 @@ namespace FarPoint.Excel
         /// no file name. With <see cref="ExcelSaveFlags.DocumentCaching"/> the parts of the package kept from the last
         /// open that this writer does not make (theme, document properties) are written again.
         /// </summary>
-        public bool a(IExcelWrite xmlWriter, string fileName, Stream stream, ExcelSaveFlags saveFlags)
+        public bool Write(IExcelWrite xmlWriter, string fileName, Stream stream, ExcelSaveFlags saveFlags)
         {
             if (xmlWriter == null || (string.IsNullOrEmpty(fileName) && stream == null))
                 return false;
-            go.bne target = new go.bne();
+            ZipPackage target = new ZipPackage();
             // the content types part first, as the zip readers that sniff a package expect; its data comes last.
-            target.a("\\[Content_Types].xml", new MemoryStream());
+            target.SetPart("\\[Content_Types].xml", new MemoryStream());
             Hashtable keptTypes = new Hashtable(StringComparer.OrdinalIgnoreCase);
             if (this.package != null && (saveFlags & ExcelSaveFlags.DocumentCaching) == ExcelSaveFlags.DocumentCaching)
                 this.KeepParts(target, keptTypes);
@@ -45,18 +45,18 @@ namespace FarPoint.Excel
             defaults.Add(new CT_Default() { Extension = "xml", ContentType = "application/xml" });
             List<CT_Override> overrides = new List<CT_Override>();
 
-            m root = new m(string.Empty, string.Empty);
-            m workbookPart = new m("\\xl\\workbook.xml", RelationshipBase + "officeDocument");
+            PackageItem root = new PackageItem(string.Empty, string.Empty);
+            PackageItem workbookPart = new PackageItem("\\xl\\workbook.xml", RelationshipBase + "officeDocument");
             root.Add(workbookPart);
             foreach (DictionaryEntry kept in keptTypes)
             {
                 string name = (string) kept.Key;
                 if (name.StartsWith("\\docProps\\core", StringComparison.OrdinalIgnoreCase))
-                    root.Add(new m(name, "http://schemas.openxmlformats.org/package/2006/relationships/metadata/core-properties"));
+                    root.Add(new PackageItem(name, "http://schemas.openxmlformats.org/package/2006/relationships/metadata/core-properties"));
                 else if (name.StartsWith("\\docProps\\app", StringComparison.OrdinalIgnoreCase))
-                    root.Add(new m(name, RelationshipBase + "extended-properties"));
+                    root.Add(new PackageItem(name, RelationshipBase + "extended-properties"));
                 else if (name.StartsWith("\\xl\\theme\\", StringComparison.OrdinalIgnoreCase))
-                    workbookPart.Add(new m(name, RelationshipBase + "theme"));
+                    workbookPart.Add(new PackageItem(name, RelationshipBase + "theme"));
                 else
                     continue;
                 overrides.Add(new CT_Override() { PartName = name.Replace('\\', '/'), ContentType = (string) kept.Value });
@@ -95,7 +95,7 @@ namespace FarPoint.Excel
                 bool hidden = false;
                 string sheetName = xmlWriter.ExcelGetSheetInfo(sheet, ref hidden);
                 int number = sheet + 1;
-                m sheetPart = new m("\\xl\\worksheets\\sheet" + number + ".xml", RelationshipBase + "worksheet");
+                PackageItem sheetPart = new PackageItem("\\xl\\worksheets\\sheet" + number + ".xml", RelationshipBase + "worksheet");
                 CT_Sheet entry = new CT_Sheet();
                 entry.name = string.IsNullOrEmpty(sheetName) ? "Sheet" + number : sheetName;
                 entry.sheetId = (uint) number;
@@ -121,19 +121,19 @@ namespace FarPoint.Excel
                 {
                     CT_Comments comments = CommentConverter.SaveComment(xmlWriter, sheet, noteShapes.ToArray());
                     string commentsName = "\\xl\\comments" + number + ".xml";
-                    sheetPart.Add(new m(commentsName, RelationshipBase + "comments"));
-                    target.a(commentsName, ExcelXMLHelpers.CreateStreamFromObject(comments, typeof(CT_Comments)));
+                    sheetPart.Add(new PackageItem(commentsName, RelationshipBase + "comments"));
+                    target.SetPart(commentsName, ExcelXMLHelpers.CreateStreamFromObject(comments, typeof(CT_Comments)));
                     overrides.Add(new CT_Override() { PartName = commentsName.Replace('\\', '/'), ContentType = ContentTypeBase + "spreadsheetml.comments+xml" });
                     CT_VMLDrawing drawing = ExcelXMLDrawingVML.CreateVMLDrawing(xmlWriter, sheet, number, noteShapes.ToArray());
                     string drawingName = "\\xl\\drawings\\vmlDrawing" + number + ".vml";
                     worksheet.legacyDrawing = new CT_LegacyDrawing();
-                    worksheet.legacyDrawing.id = sheetPart.Add(new m(drawingName, RelationshipBase + "vmlDrawing"));
-                    target.a(drawingName, ExcelXMLHelpers.CreateStreamFromObject(drawing, typeof(CT_VMLDrawing)));
+                    worksheet.legacyDrawing.id = sheetPart.Add(new PackageItem(drawingName, RelationshipBase + "vmlDrawing"));
+                    target.SetPart(drawingName, ExcelXMLHelpers.CreateStreamFromObject(drawing, typeof(CT_VMLDrawing)));
                     if (defaults.Find(d => d.Extension == "vml") == null)
                         defaults.Add(new CT_Default() { Extension = "vml", ContentType = ContentTypeBase + "vmlDrawing" });
                 }
                 AddDrawing(xmlWriter, sheet, number, worksheet, sheetPart, target, defaults, overrides, ref images, ref charts);
-                target.a(sheetPart.PartName, ExcelXMLHelpers.CreateStreamFromObject(worksheet, typeof(CT_Worksheet)));
+                target.SetPart(sheetPart.PartName, ExcelXMLHelpers.CreateStreamFromObject(worksheet, typeof(CT_Worksheet)));
             }
             workbook.sheets = sheets.ToArray();
 
@@ -161,22 +161,22 @@ namespace FarPoint.Excel
 
             if (styles != null)
             {
-                workbookPart.Add(new m("\\xl\\styles.xml", RelationshipBase + "styles"));
-                target.a("\\xl\\styles.xml", ExcelXMLHelpers.CreateStreamFromObject(styles, typeof(CT_Stylesheet)));
+                workbookPart.Add(new PackageItem("\\xl\\styles.xml", RelationshipBase + "styles"));
+                target.SetPart("\\xl\\styles.xml", ExcelXMLHelpers.CreateStreamFromObject(styles, typeof(CT_Stylesheet)));
                 overrides.Add(new CT_Override() { PartName = "/xl/styles.xml", ContentType = ContentTypeBase + "spreadsheetml.styles+xml" });
             }
             if (strings.Count > 0)
             {
-                workbookPart.Add(new m("\\xl\\sharedStrings.xml", RelationshipBase + "sharedStrings"));
-                target.a("\\xl\\sharedStrings.xml", ExcelXMLHelpers.CreateStreamFromObject(strings.ToSst(), typeof(CT_Sst)));
+                workbookPart.Add(new PackageItem("\\xl\\sharedStrings.xml", RelationshipBase + "sharedStrings"));
+                target.SetPart("\\xl\\sharedStrings.xml", ExcelXMLHelpers.CreateStreamFromObject(strings.ToSst(), typeof(CT_Sst)));
                 overrides.Add(new CT_Override() { PartName = "/xl/sharedStrings.xml", ContentType = ContentTypeBase + "spreadsheetml.sharedStrings+xml" });
             }
-            target.a(workbookPart.PartName, ExcelXMLHelpers.CreateStreamFromObject(workbook, typeof(CT_Workbook)));
+            target.SetPart(workbookPart.PartName, ExcelXMLHelpers.CreateStreamFromObject(workbook, typeof(CT_Workbook)));
             overrides.Insert(0, new CT_Override() { PartName = "/xl/workbook.xml", ContentType = ContentTypeBase + "spreadsheetml.sheet.main+xml" });
             PackageRelationships.WriteRelationships(root, target);
             types.Default = defaults.ToArray();
             types.Override = overrides.ToArray();
-            target.a("\\[Content_Types].xml", ExcelXMLHelpers.CreateStreamFromObject(types, typeof(CT_Types)));
+            target.SetPart("\\[Content_Types].xml", ExcelXMLHelpers.CreateStreamFromObject(types, typeof(CT_Types)));
 
             if (!string.IsNullOrEmpty(fileName))
             {
@@ -193,7 +193,7 @@ namespace FarPoint.Excel
         /// picture under the relationship id its anchor embeds, and the charts of its chart writer as chart parts, each
         /// frame referring to its part. Nothing when the sheet has neither.
         /// </summary>
-        private static void AddDrawing(IExcelWrite w, short sheet, int number, CT_Worksheet worksheet, m sheetPart, go.bne target, List<CT_Default> defaults, List<CT_Override> overrides, ref int images, ref int charts)
+        private static void AddDrawing(IExcelWrite w, short sheet, int number, CT_Worksheet worksheet, PackageItem sheetPart, ZipPackage target, List<CT_Default> defaults, List<CT_Override> overrides, ref int images, ref int charts)
         {
             List<Blip> blips = new List<Blip>();
             List<BlipChart> blipCharts = new List<BlipChart>();
@@ -201,7 +201,7 @@ namespace FarPoint.Excel
             if (drawing == null)
                 return;
             string drawingName = "\\xl\\drawings\\drawing" + number + ".xml";
-            m drawingPart = new m(drawingName, RelationshipBase + "drawing");
+            PackageItem drawingPart = new PackageItem(drawingName, RelationshipBase + "drawing");
             worksheet.drawing = new CT_Drawing() { id = sheetPart.Add(drawingPart) };
             overrides.Add(new CT_Override() { PartName = drawingName.Replace('\\', '/'), ContentType = ContentTypeBase + "drawing+xml" });
             foreach (Blip blip in blips)
@@ -210,15 +210,15 @@ namespace FarPoint.Excel
                 if (extension.Length == 0)
                     extension = "png";
                 string imageName = "\\xl\\media\\image" + (++images) + "." + extension;
-                drawingPart.Parts[blip.Id] = new m(imageName, RelationshipBase + "image");
-                target.a(imageName, blip.Stream);
+                drawingPart.Parts[blip.Id] = new PackageItem(imageName, RelationshipBase + "image");
+                target.SetPart(imageName, blip.Stream);
                 if (defaults.Find(d => d.Extension == extension) == null)
                     defaults.Add(new CT_Default() { Extension = extension, ContentType = ImageContentType(extension) });
             }
             foreach (BlipChart chart in blipCharts)
             {
                 string chartName = "\\xl\\charts\\chart" + (++charts) + ".xml";
-                string id = drawingPart.Add(new m(chartName, RelationshipBase + "chart"));
+                string id = drawingPart.Add(new PackageItem(chartName, RelationshipBase + "chart"));
                 if (chart.GraphicalObject != null)
                 {
                     // <c:chart r:id="..."/> (ECMA-376 Part 1, 21.2.2.27)
@@ -226,10 +226,10 @@ namespace FarPoint.Excel
                     reference.SetAttribute("id", "http://schemas.openxmlformats.org/officeDocument/2006/relationships", id);
                     chart.GraphicalObject.graphicData.Any = new XmlElement[] { reference };
                 }
-                target.a(chartName, ExcelXMLHelpers.CreateStreamFromObject(chart.ChartSpace, typeof(DML.CT_ChartSpace)));
+                target.SetPart(chartName, ExcelXMLHelpers.CreateStreamFromObject(chart.ChartSpace, typeof(DML.CT_ChartSpace)));
                 overrides.Add(new CT_Override() { PartName = chartName.Replace('\\', '/'), ContentType = ContentTypeBase + "drawingml.chart+xml" });
             }
-            target.a(drawingName, ExcelXMLHelpers.CreateStreamFromObject(drawing, typeof(DML.CT_Drawing1)));
+            target.SetPart(drawingName, ExcelXMLHelpers.CreateStreamFromObject(drawing, typeof(DML.CT_Drawing1)));
         }
 
         /// <summary>The content type of a picture by its file extension.</summary>
@@ -253,15 +253,15 @@ namespace FarPoint.Excel
         /// Copies to <paramref name="target"/> the parts of the kept package that are no part this writer makes, with
         /// their content types (by part name) from the kept package's content types part.
         /// </summary>
-        private void KeepParts(go.bne target, Hashtable keptTypes)
+        private void KeepParts(ZipPackage target, Hashtable keptTypes)
         {
-            bi kept = this.parts != null && this.parts.a() == this.package ? this.parts : new bi(this.package);
-            CT_Types types = kept.b<CT_Types>("\\[Content_Types].xml");
+            PackagePartReader kept = this.parts != null && this.parts.GetPackage() == this.package ? this.parts : new PackagePartReader(this.package);
+            CT_Types types = kept.Read<CT_Types>("\\[Content_Types].xml");
             if (types == null)
                 return;
             foreach (string name in new string[] { "\\docProps\\core.xml", "\\docProps\\app.xml", "\\xl\\theme\\theme1.xml" })
             {
-                Stream data = this.package.a(name, true, false);
+                Stream data = this.package.GetPart(name, true, false);
                 if (data == null)
                     continue;
                 string type = null;
@@ -272,7 +272,7 @@ namespace FarPoint.Excel
                 }
                 if (type == null)
                     continue;
-                target.a(name, data);
+                target.SetPart(name, data);
                 keptTypes[name] = type;
             }
         }
@@ -581,7 +581,7 @@ namespace FarPoint.Excel
                 setup.fitToHeight = (uint) Math.Max((short) 0, fitHeight);
                 setup.pageOrder = leftToRight ? ST_PageOrder.overThenDown : ST_PageOrder.downThenOver;
                 setup.orientation = noOrient ? ST_Orientation.@default : isPortrait ? ST_Orientation.portrait : ST_Orientation.landscape;
-                setup.usePrinterDefaults = !noPls; // as the readers take it (ci, es.Read): noPls = !usePrinterDefaults
+                setup.usePrinterDefaults = !noPls; // as the readers take it (ChartsheetXmlReader, ExcelXMLFile.Read): noPls = !usePrinterDefaults
                 setup.blackAndWhite = noColor;
                 setup.draft = draft;
                 setup.cellComments = notes == 0 ? ST_CellComments.none : notes == 1 ? ST_CellComments.asDisplayed : ST_CellComments.atEnd;
@@ -752,7 +752,11 @@ namespace FarPoint.Excel
                 {
                     sst.si[i] = new CT_Rst();
                     // control characters, which XML cannot hold, as _xHHHH_ (ECMA-376 Part 1, 22.9.2.19).
-                    sst.si[i].t = new CT_XStringElement() { Value = ExcelXMLHelpers.RemoveInvalidXMLCharacter(this.items[i]) };
+                    string text = ExcelXMLHelpers.RemoveInvalidXMLCharacter(this.items[i]);
+                    sst.si[i].t = new CT_XStringElement() { Value = text };
+                    // white space at either end is the text's only under xml:space="preserve"
+                    if (text.Length > 0 && (char.IsWhiteSpace(text[0]) || char.IsWhiteSpace(text[text.Length - 1])))
+                        sst.si[i].t.space = "preserve";
                 }
                 sst.count = (uint) this.references;
                 sst.countSpecified = true;

@@ -1,15 +1,15 @@
 using System;
 using System.Collections;
 using System.IO;
-using go = GrapeCity.Office.Package;
+using GrapeCity.Office.Package;
 
 namespace FarPoint.Excel
 {
     /// <summary>
     /// The .xlsx (ECMA-376 SpreadsheetML package) reader and writer that <see cref="ExcelFileHandler"/> creates, one per
-    /// operation. It keeps the package it read (<see cref="c"/>) and its parts (<see cref="b"/>) for a later save.
+    /// operation. It keeps the package it read (<see cref="GetPackage"/>) and its parts (<see cref="GetPackageParts"/>) for a later save.
     /// </summary>
-    internal partial class es
+    internal partial class ExcelXMLFile
     {
         private const string OfficeDocumentRelationship = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/officeDocument";
         private const string StrictOfficeDocumentRelationship = "http://purl.oclc.org/ooxml/officeDocument/relationships/officeDocument";
@@ -17,36 +17,36 @@ namespace FarPoint.Excel
         /// <summary>The package is (to be) ECMA-376-encrypted: it is read from, or written to, the stream handed over.</summary>
         private bool isEncrypted;
         /// <summary>The package read, or the one kept from a former read (document caching).</summary>
-        private go.bne package;
+        private ZipPackage package;
         /// <summary>The parts of <see cref="package"/>, deserialized on demand.</summary>
-        private bi parts;
+        private PackagePartReader parts;
 
         /// <summary>The source or the target is an encrypted package (f7 does the crypto).</summary>
-        public void a(bool isEncrypted)
+        public void SetEncrypted(bool isEncrypted)
         {
             this.isEncrypted = isEncrypted;
         }
 
         /// <summary>The parts kept from a former read.</summary>
-        public void a(bi packageParts)
+        public void SetPackageParts(PackagePartReader packageParts)
         {
             this.parts = packageParts;
         }
 
         /// <summary>The package kept from a former read.</summary>
-        public void a(go.bne packageCache)
+        public void SetPackage(ZipPackage packageCache)
         {
             this.package = packageCache;
         }
 
         /// <summary>The package read (or kept).</summary>
-        public go.bne c()
+        public ZipPackage GetPackage()
         {
             return this.package;
         }
 
         /// <summary>The parts of the package read (or kept).</summary>
-        public bi b()
+        public PackagePartReader GetPackageParts()
         {
             return this.parts;
         }
@@ -59,8 +59,8 @@ namespace FarPoint.Excel
         {
             if (this.package != null)
             {
-                if (this.parts == null || this.parts.a() != this.package)
-                    this.parts = new bi(this.package);
+                if (this.parts == null || this.parts.GetPackage() != this.package)
+                    this.parts = new PackagePartReader(this.package);
                 return true;
             }
             try
@@ -71,12 +71,12 @@ namespace FarPoint.Excel
                         return false;
                     if (stream.CanSeek)
                         stream.Seek(0L, SeekOrigin.Begin);
-                    this.package = go.bne.Load(stream);
+                    this.package = ZipPackage.Load(stream);
                 }
                 else
                 {
                     using (FileStream file = File.Open(fileName, FileMode.Open, FileAccess.Read, FileShare.Read))
-                        this.package = go.bne.Load(file);
+                        this.package = ZipPackage.Load(file);
                 }
             }
             catch (ICSharpCode.SharpZipLib.SharpZipBaseException)
@@ -84,14 +84,14 @@ namespace FarPoint.Excel
                 this.package = null;
                 return false;
             }
-            this.parts = new bi(this.package);
+            this.parts = new PackagePartReader(this.package);
             return true;
         }
 
         /// <summary>The name of the workbook part, from the package relationships; null when there is none.</summary>
         private string WorkbookPartName()
         {
-            Hashtable relationships = a2.a(string.Empty, this.parts);
+            Hashtable relationships = RelationshipParts.Read(string.Empty, this.parts);
             if (relationships == null)
                 return null;
             foreach (string[] target in relationships.Values)
@@ -99,7 +99,7 @@ namespace FarPoint.Excel
                 if (target[1] == OfficeDocumentRelationship || target[1] == StrictOfficeDocumentRelationship)
                 {
                     string name = "\\" + target[0].TrimStart('/').Replace('/', '\\');
-                    return this.package.d(name) == null ? null : name;
+                    return this.package.GetPart(name) == null ? null : name;
                 }
             }
             return null;

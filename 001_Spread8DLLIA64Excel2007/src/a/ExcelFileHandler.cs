@@ -25,8 +25,8 @@ public class ExcelFileHandler
   private bool isEncrypted;
   private k compoundFile;
   private SubstreamContainer biffCache;
-  private go.bne packageCache;
-  private bi packageParts;
+  private go.ZipPackage packageCache;
+  private PackagePartReader packageParts;
   private string cachedFileName;
   internal static FarPoint.Localization.LocalizationResourceManager resources;
 
@@ -44,16 +44,16 @@ public class ExcelFileHandler
       isBIFF = result == 0L;
       if (isBIFF)
         return isBIFF;
-      es handler = new es();
+      ExcelXMLFile handler = new ExcelXMLFile();
       ISupportedProduct supportedProduct = this.biffReader as ISupportedProduct;
       if (supportedProduct == null || supportedProduct.Product != SupportedProduct.Document)
-        return handler.a((IExcelRead) null, fileName, (Stream) null, -1, (ArrayList) null, true, ExcelOpenFlags.NoFlagsSet);
+        return handler.Read((IExcelRead) null, fileName, (Stream) null, -1, (ArrayList) null, true, ExcelOpenFlags.NoFlagsSet);
       if (this.cachedFileName == fileName)
-        handler.a(this.packageCache);
-      bool isExcelFile = handler.a((IExcelRead) null, fileName, (Stream) null, -1, (ArrayList) null, true, ExcelOpenFlags.NoFlagsSet);
+        handler.SetPackage(this.packageCache);
+      bool isExcelFile = handler.Read((IExcelRead) null, fileName, (Stream) null, -1, (ArrayList) null, true, ExcelOpenFlags.NoFlagsSet);
       if (isExcelFile)
       {
-        this.packageCache = handler.c();
+        this.packageCache = handler.GetPackage();
         this.openingWorkbookType = ExcelWorkbookType.OOXML;
         this.cachedFileName = fileName;
       }
@@ -75,15 +75,15 @@ public class ExcelFileHandler
       stream.Seek(0L, SeekOrigin.Begin);
       if (this.compoundFile != null && this.compoundFile.f(em.a, this.compoundFile.o()) && this.compoundFile.f(em.b, this.compoundFile.o()))
         return true;
-      es handler = new es();
+      ExcelXMLFile handler = new ExcelXMLFile();
       ISupportedProduct supportedProduct = this.biffReader as ISupportedProduct;
       if (supportedProduct == null || supportedProduct.Product != SupportedProduct.Document)
-        return handler.a((IExcelRead) null, (string) null, stream, -1, (ArrayList) null, true, ExcelOpenFlags.NoFlagsSet);
-      handler.a(this.packageCache);
-      bool isExcelStream = handler.a((IExcelRead) null, (string) null, stream, -1, (ArrayList) null, true, ExcelOpenFlags.NoFlagsSet);
+        return handler.Read((IExcelRead) null, (string) null, stream, -1, (ArrayList) null, true, ExcelOpenFlags.NoFlagsSet);
+      handler.SetPackage(this.packageCache);
+      bool isExcelStream = handler.Read((IExcelRead) null, (string) null, stream, -1, (ArrayList) null, true, ExcelOpenFlags.NoFlagsSet);
       if (isExcelStream)
       {
-        this.packageCache = handler.c();
+        this.packageCache = handler.GetPackage();
         this.openingWorkbookType = ExcelWorkbookType.OOXML;
       }
       return isExcelStream;
@@ -243,17 +243,17 @@ public class ExcelFileHandler
         }
         else
         {
-          es xlsx = new es();
+          ExcelXMLFile xlsx = new ExcelXMLFile();
           if (this.isEncrypted)
-            xlsx.a(this.isEncrypted);
+            xlsx.SetEncrypted(this.isEncrypted);
           ISupportedProduct supportedProduct = this.biffReader as ISupportedProduct;
           try
           {
             try
             {
               this.openingWorkbookType = ExcelWorkbookType.OOXML;
-              xlsx.a(this.packageParts);
-              opened = xlsx.a(this.xmlReader, fileName, stream, excelSheetIndex, sheetNames, false, openFlags);
+              xlsx.SetPackageParts(this.packageParts);
+              opened = xlsx.Read(this.xmlReader, fileName, stream, excelSheetIndex, sheetNames, false, openFlags);
             }
             catch (ExcelException ex)
             {
@@ -266,10 +266,10 @@ public class ExcelFileHandler
           {
             this.openingWorkbookType = ExcelWorkbookType.None;
           }
-          this.packageCache = xlsx.c();
+          this.packageCache = xlsx.GetPackage();
           if (supportedProduct != null && supportedProduct.Product == SupportedProduct.Document)
             this.cachedFileName = fileName;
-          this.packageParts = xlsx.b();
+          this.packageParts = xlsx.GetPackageParts();
           if (!opened)
             throw new ExcelException(fileName + this.GetResourceString("errNotStructuredStorageFile"), ExcelExceptionCode.NotStructuredStorage);
         }
@@ -447,7 +447,7 @@ public class ExcelFileHandler
 
     private void ClearOpenXmlCache()
     {
-      this.packageCache = (go.bne) null;
+      this.packageCache = (go.ZipPackage) null;
     }
 
     internal void ClearCache()
@@ -679,19 +679,19 @@ public class ExcelFileHandler
 
     internal long SaveOpenXml(Stream stream, ExcelSaveFlags saveFlags)
     {
-      es xlsx = new es();
-      xlsx.a(this.isEncrypted);
+      ExcelXMLFile xlsx = new ExcelXMLFile();
+      xlsx.SetEncrypted(this.isEncrypted);
       if (this.packageCache != null && (saveFlags & ExcelSaveFlags.DocumentCaching) == ExcelSaveFlags.DocumentCaching)
-        xlsx.a(this.packageCache);
-      return !xlsx.a(this.xmlWriter, (string) null, stream, saveFlags) ? -1L : 0L;
+        xlsx.SetPackage(this.packageCache);
+      return !xlsx.Write(this.xmlWriter, (string) null, stream, saveFlags) ? -1L : 0L;
     }
 
     internal long SaveOpenXml(string fileName, ExcelSaveFlags saveFlags)
     {
-      es xlsx = new es();
+      ExcelXMLFile xlsx = new ExcelXMLFile();
       if (this.packageCache != null && (saveFlags & ExcelSaveFlags.DocumentCaching) == ExcelSaveFlags.DocumentCaching)
-        xlsx.a(this.packageCache);
-      return !xlsx.a(this.xmlWriter, fileName, (Stream) null, saveFlags) ? -1L : 0L;
+        xlsx.SetPackage(this.packageCache);
+      return !xlsx.Write(this.xmlWriter, fileName, (Stream) null, saveFlags) ? -1L : 0L;
     }
 
     internal long SaveBiff(string fileName, ExcelSaveFlags saveFlags)
