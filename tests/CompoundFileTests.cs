@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using FarPoint.Excel;
 using Xunit;
 
@@ -54,6 +55,30 @@ public class CompoundFileTests
         Assert.False(afterDelete.a("Storage", afterDelete.o()));
         Assert.Null(afterDelete.b("Inner", "Storage"));
         Assert.Equal(10000, afterDelete.f(bm.t).Length);
+    }
+
+    [Fact]
+    public void WritesAFileOverTheHeadersHundredAndNineFatSectorsWithADifatChain()
+    {
+        MemoryStream data = Data(8 * 1024 * 1024, 4);   // 16384 sectors: more FAT sectors than the header's 109
+        k file = new k(null);
+        Assert.True(file.a(bm.t, data));
+        MemoryStream image = new MemoryStream();
+        Assert.True(file.b(image));
+        BinaryReader reader = new BinaryReader(image);
+        image.Position = 0x2C;
+        int fatSectors = reader.ReadInt32();
+        Assert.InRange(fatSectors, 110, 109 + 127);
+        image.Position = 0x44;
+        int difat = reader.ReadInt32();
+        Assert.Equal(1, reader.ReadInt32());                    // DIFAT sectors
+        image.Position = 512 + 512L * difat;
+        Assert.Equal(fatSectors - 109, Enumerable.Range(0, 127).Count(i => reader.ReadInt32() != -1));
+        Assert.Equal(-2, reader.ReadInt32());                   // the last DIFAT sector ends with ENDOFCHAIN
+        k copy = new k(null);
+        image.Position = 0;
+        Assert.True(copy.c(image));
+        Assert.Equal(data.ToArray(), ((MemoryStream) copy.f(bm.t)).ToArray());
     }
 
     [Fact]

@@ -993,7 +993,7 @@ internal class k : IDisposable
             }
             else
             {
-                A_0.Write(etb);
+                A_0.Write(eta);
             }
         }
         A_0.Flush();
