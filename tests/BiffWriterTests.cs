@@ -21,6 +21,7 @@ public class BiffWriterTests
         {
             return new TriCoordCellData(0, row, col) { Value = value, StyleIndex = style, Formula = formula };
         }
+        public string[] Texts;   // more text cells on "Other", below its "Name"
         public SupportedProduct Product { get { return SupportedProduct.SpreadWin; } }
         public bool ExcelGetSheetCount(ref short count) { count = 2; return true; }
         public string ExcelGetSheetInfo(short sheet, ref bool hidden) { return sheet == 0 ? "Data" : "Other"; }
@@ -37,6 +38,8 @@ public class BiffWriterTests
                     Cell(4, 0, CalcError.DivideByZero), Cell(5, 0, 85.0, -1, "A2*2"), Cell(6, 0, null, 0) });
             else
                 coords.Add(Cell(0, 0, "Name"));
+            for (int i = 0; sheet == 1 && Texts != null && i < Texts.Length; i++)
+                coords.Add(Cell(i + 1, 0, Texts[i]));
             return true;
         }
         public ArrayList ExcelGetCellFormula(short sheet, int row, int col, object formula)
@@ -115,10 +118,10 @@ public class BiffWriterTests
     }
 
     // Writes the book as SaveBiff does and returns the Workbook stream read back from the compound file.
-    static byte[] Save(bool encrypt, string path = null)
+    static byte[] Save(bool encrypt, string path = null, Book book = null)
     {
         MemoryStream workbook = new MemoryStream();
-        gv writer = new gv(new Book(), workbook);
+        gv writer = new gv(book ?? new Book(), workbook);
         writer.a(false);
         writer.b(encrypt);
         Assert.True(writer.a(ExcelSaveFlags.NoFlagsSet));
@@ -201,6 +204,47 @@ public class BiffWriterTests
         Assert.Equal(new ushort[] { 1, 7, 7, 0, 2 }, new[] { merge.ReadUInt16(), merge.ReadUInt16(), merge.ReadUInt16(), merge.ReadUInt16(), merge.ReadUInt16() });
         Assert.Equal(BiffRec.BOF, Records(data, (int) sheets[1].lbPlyPos)[0].Item1);
         Assert.Equal(data.Length, Records(data, (int) sheets[1].lbPlyPos).FindLast(r => true).Item2);
+    }
+
+    // The shared strings of the SST record and its CONTINUE records (MS-XLS 2.4.265, 2.5.293): a string split
+    // between records goes on after a flag byte that says whether its characters are 8 or 16 bits wide.
+    static List<string> SharedStrings(byte[] data)
+    {
+        var globals = Records(data, 0);
+        int first = globals.FindIndex(r => r.Item1 == BiffRec.SST);
+        var parts = new List<byte[]>();
+        for (int i = first; i == first || globals[i].Item1 == BiffRec.CONTINUE; i++)
+            parts.Add(data.Skip(globals[i].Item2).Take(globals[i].Item3).ToArray());
+        var strings = new List<string>();
+        int part = 0, offset = 8, count = BitConverter.ToInt32(parts[0], 4);
+        while (strings.Count < count)
+        {
+            if (offset == parts[part].Length) { part++; offset = 0; }
+            int length = BitConverter.ToUInt16(parts[part], offset);
+            bool wide = (parts[part][offset + 2] & 1) == 1;
+            offset += 3;
+            var text = new StringBuilder();
+            while (text.Length < length)
+            {
+                if (offset == parts[part].Length) { part++; wide = (parts[part][0] & 1) == 1; offset = 1; }
+                int n = Math.Min(length - text.Length, (parts[part].Length - offset) / (wide ? 2 : 1));
+                Assert.True(n > 0, "a character split between two records");
+                text.Append(wide ? Encoding.Unicode.GetString(parts[part], offset, 2 * n) : Encoding.ASCII.GetString(parts[part], offset, n));
+                offset += wide ? 2 * n : n;
+            }
+            strings.Add(text.ToString());
+        }
+        return strings;
+    }
+
+    [Fact]
+    public void SplitsLongSharedStringsOverContinueRecords()
+    {
+        // "Name" and the first text leave 3 bytes in the SST record: too few for the next string's header, which
+        // begins the first CONTINUE record; that string of 16-bit characters is longer than a record.
+        string[] texts = { new string('a', 8224 - 8 - 7 - 3 - 3), new string('\u3042', 4200), "b\u3044" };
+        byte[] data = Save(false, null, new Book { Texts = texts });
+        Assert.Equal(new[] { "Name" }.Concat(texts), SharedStrings(data));
     }
 
     [Fact]

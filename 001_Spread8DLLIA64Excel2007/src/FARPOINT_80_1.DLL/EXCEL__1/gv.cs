@@ -570,7 +570,7 @@ internal partial class gv
                         position += remaining;
                         recordLength += remaining;
                     }
-                    firstChunk = false;
+                    firstChunk = position == 0;
                 }
                 firstChunk = true;
             }
