@@ -248,6 +248,25 @@ public class BiffWriterTests
     }
 
     [Fact]
+    public void WritesWhereEachEighthSharedStringBeginsInExtsst()
+    {
+        string[] texts = Enumerable.Range(0, 300).Select(i => i + new string('x', 90 + i % 7)).ToArray();
+        byte[] data = Save(false, null, new Book { Texts = texts });
+        List<string> strings = SharedStrings(data);
+        var extsst = Body(data, Records(data, 0).Find(r => r.Item1 == BiffRec.EXTSST));
+        Assert.Equal(8, extsst.ReadUInt16());                                 // dsst: at least 8 strings a bucket
+        Assert.Equal(2 + 8 * ((strings.Count + 7) / 8), extsst.BaseStream.Length);
+        for (int i = 0; i < strings.Count; i += 8)
+        {
+            int position = extsst.ReadInt32(), inRecord = extsst.ReadUInt16();
+            extsst.ReadUInt16();
+            Assert.Equal(strings[i].Length, BitConverter.ToUInt16(data, position));
+            var record = (BiffRec) BitConverter.ToUInt16(data, position - inRecord);
+            Assert.True(record == BiffRec.SST || record == BiffRec.CONTINUE);
+        }
+    }
+
+    [Fact]
     public void WritesFilepassAfterTheBofSoThatRc4EncryptsTheStream()
     {
         byte[] plain = Save(true);

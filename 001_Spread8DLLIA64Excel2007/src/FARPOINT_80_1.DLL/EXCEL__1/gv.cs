@@ -494,7 +494,8 @@ internal partial class gv
         return false;
     }
 
-    internal bool a(ref MemoryStream stream)
+    /// <summary>The SST record with its CONTINUE records, then EXTSST (MS-XLS 2.4.107); the SST begins at sstPosition of the stream.</summary>
+    internal bool a(ref MemoryStream stream, long sstPosition)
     {
         if( ebx != null && ebx.Count > 0 ) {
             g1 header;
@@ -520,6 +521,10 @@ internal partial class gv
             fu.a(count, recordStream);
             bool firstChunk;
             firstChunk = true;
+            int bucketSize = Math.Max(8, (count + 127) / 128);
+            List<int> bucketOffsets = new List<int>();
+            List<int> bucketRecordOffsets = new List<int>();
+            int written = 0;
             for( int i = 0; i < count; i++ ) {
                 text = (byte[])this.ebx[i];
                 int position = 0;
@@ -544,6 +549,10 @@ internal partial class gv
                             if( highByte && ((firstChunk && (chunk - 3) % 2 == 1) || (!firstChunk && chunk % 2 == 1)) ) {
                                 chunk--;
                             }
+                            if( position == 0 && i % bucketSize == 0 ) {
+                                bucketOffsets.Add(written + 4 + recordLength);
+                                bucketRecordOffsets.Add(4 + recordLength);
+                            }
                             fu.a(text, recordStream, position, chunk);
                             position += chunk;
                             recordLength += chunk;
@@ -553,6 +562,7 @@ internal partial class gv
                         header.b = (short)recordLength;
                         records.Add(header);
                         records.Add(recordStream.ToArray());
+                        written += 4 + recordLength;
                         recordStream.Close();
                         recordStream = new MemoryStream();
                         header = new g1();
@@ -564,6 +574,10 @@ internal partial class gv
                             recordLength = 0;
                         }
                     } else {
+                        if( position == 0 && i % bucketSize == 0 ) {
+                            bucketOffsets.Add(written + 4 + recordLength);
+                            bucketRecordOffsets.Add(4 + recordLength);
+                        }
                         int remaining;
                         remaining = textLength - position;
                         fu.a(text, recordStream, position, remaining);
@@ -587,14 +601,16 @@ internal partial class gv
                     fu.a((byte[])o, stream);
                 }
             }
-            byte[] buckets;
-            buckets = new byte[1024];
             header = new g1();
             header.dyb = BiffRec.EXTSST;
-            header.b = 1026;
+            header.b = (short)(2 + 8 * bucketOffsets.Count);
             fu.a(header, stream);
-            fu.a((short)1, stream);
-            fu.a(buckets, stream);
+            fu.a((short)bucketSize, stream);
+            for( int i = 0; i < bucketOffsets.Count; i++ ) {
+                fu.a((int)(sstPosition + bucketOffsets[i]), stream);
+                fu.a((short)bucketRecordOffsets[i], stream);
+                fu.a((short)0, stream);
+            }
         }
         return true;
     }

@@ -138,7 +138,7 @@ internal partial class gv
             this.WriteExternSheet(ref nameRecords);
         }
         MemoryStream sharedStrings = null;
-        this.a(ref sharedStrings);
+        this.a(ref sharedStrings, this.ebu.Position + boundSheetsLength + nameRecords.Length);
         long position = this.ebu.Position + boundSheetsLength + nameRecords.Length + (sharedStrings == null ? 0 : sharedStrings.Length) + 4;
         for (short sheet = 0; sheet < this.eca; sheet++)
         {
