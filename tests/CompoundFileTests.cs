@@ -107,5 +107,11 @@ public class CompoundFileTests
         Assert.False(k.a(zip));
         Assert.Equal(0, zip.Position);
         Assert.False(new k(null).c(zip));
+
+        string tiny = Path.GetTempFileName();                // shorter than the signature: the probe fails
+        File.WriteAllBytes(tiny, new byte[] { 1, 2, 3 });
+        Record.Exception(() => k.a(tiny));
+        using (File.Open(tiny, FileMode.Open, FileAccess.ReadWrite, FileShare.None)) { }   // and leaves the file closed
+        File.Delete(tiny);
     }
 }

@@ -584,10 +584,10 @@ internal class k : IDisposable
 	}
 	public static bool a(string A_0)
 	{
-		FileStream file = File.Open(A_0, FileMode.Open, FileAccess.Read);
-		bool result = a((Stream)file);
-		file.Close();
-		return result;
+		using (FileStream file = File.Open(A_0, FileMode.Open, FileAccess.Read))
+		{
+			return a((Stream)file);
+		}
 	}
 	public static bool a(Stream A_0)
 	{
