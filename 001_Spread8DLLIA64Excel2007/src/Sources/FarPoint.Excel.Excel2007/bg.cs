@@ -1,7 +1,7 @@
 // What a run of FAT entries holds: a sector chain, FAT sectors or DIFAT sectors (MS-CFB 2.3).
 internal enum bg
 {
-	a,
-	b,
-	c
+	Chain,
+	FatSectors,
+	DifatSectors
 }

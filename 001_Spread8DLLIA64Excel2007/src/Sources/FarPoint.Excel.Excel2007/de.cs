@@ -5,14 +5,14 @@ using System.Text;
 // Compound file directory entry (MS-CFB 2.6), 128 bytes on disk.
 internal class de
 {
-	public static int etk = -1;
+	public static int NoStream = -1;
 
 	private string name = string.Empty;
-	private global::h type = global::h.a;
-	private a8 color = a8.f132a;
-	private int left = etk;
-	private int right = etk;
-	private int child = etk;
+	private global::h type = global::h.Unallocated;
+	private a8 color = a8.Black;
+	private int left = NoStream;
+	private int right = NoStream;
+	private int child = NoStream;
 	private byte[] clsid = new byte[16];
 	private int stateBits;
 	private DateTime created = DateTime.MinValue;
@@ -100,12 +100,12 @@ internal class de
 	// A stream below the cutoff lives in the mini stream.
 	public bool a()
 	{
-		return DataLength() < k.etd;
+		return DataLength() < k.MiniStreamCutoff;
 	}
 	// Root, storages and unused entries own no sectors of their own.
 	public bool p()
 	{
-		return type != global::h.c;
+		return type != global::h.Stream;
 	}
 	public int n()
 	{
@@ -113,7 +113,7 @@ internal class de
 		{
 			return 0;
 		}
-		return (int)((DataLength() + k.esu - 1) / k.esu);
+		return (int)((DataLength() + k.SectorSize - 1) / k.SectorSize);
 	}
 	public int c()
 	{
@@ -121,7 +121,7 @@ internal class de
 		{
 			return 0;
 		}
-		return (int)((DataLength() + k.esv - 1) / k.esv);
+		return (int)((DataLength() + k.MiniSectorSize - 1) / k.MiniSectorSize);
 	}
 	private long DataLength()
 	{
@@ -170,10 +170,10 @@ internal class de
 		A_0.Write(clsid);
 		A_0.Write(stateBits);
 		// MS-CFB: stream objects carry no times, the root no creation time.
-		A_0.Write(type == global::h.b ? ToFileTime(created) : 0L);
-		A_0.Write(type == global::h.b || type == global::h.d ? ToFileTime(modified) : 0L);
-		A_0.Write(type == global::h.a ? 0 : startSector);
-		A_0.Write(type == global::h.a ? 0 : size);
+		A_0.Write(type == global::h.Storage ? ToFileTime(created) : 0L);
+		A_0.Write(type == global::h.Storage || type == global::h.Root ? ToFileTime(modified) : 0L);
+		A_0.Write(type == global::h.Unallocated ? 0 : startSector);
+		A_0.Write(type == global::h.Unallocated ? 0 : size);
 		A_0.Write(0);
 	}
 	private static DateTime FromFileTime(long A_0)

@@ -1,8 +1,8 @@
 // Compound file object types (MS-CFB 2.6.1, Object Type).
 internal enum h : byte
 {
-	a = 0,
-	b = 1,
-	c = 2,
-	d = 5
+	Unallocated = 0,
+	Storage = 1,
+	Stream = 2,
+	Root = 5
 }

@@ -15,20 +15,20 @@ internal class k : IDisposable
 	private PackageRelationshipsList fat = new PackageRelationshipsList();
 	private PackageRelationshipsList miniFat = new PackageRelationshipsList();
 	private List<int> removedIds = new List<int>();
-	private string rootName = etc;
+	private string rootName = RootEntryName;
 	public k(ISupportedProduct A_0)
 	{
 		de d = new de();
-		d.a(etc);
-		d.a(a8.f132a);
-		d.e(de.etk);
+		d.a(RootEntryName);
+		d.a(a8.Black);
+		d.e(de.NoStream);
 		d.a(System.DateTime.Now);
 		d.b(System.DateTime.Now);
-		d.a(de.etk);
-		d.b(de.etk);
-		d.e(de.etk);
-		d.a(global::h.d);
-        d.c(eta);
+		d.a(de.NoStream);
+		d.b(de.NoStream);
+		d.e(de.NoStream);
+		d.a(global::h.Root);
+        d.c(EndOfChain);
         d.d(0);
 		d.a((Stream)null);
 		entries.Add(d);
@@ -46,7 +46,7 @@ internal class k : IDisposable
         {
             if (entries.a(i).m().ToUpper().StartsWith((A_1.ToUpper()[0]).ToString()))
             {
-                if (entries.a(i).o() == global::h.b || entries.a(i).o() == global::h.d)
+                if (entries.a(i).o() == global::h.Storage || entries.a(i).o() == global::h.Root)
                 {
                     n = i;
                     break;
@@ -65,19 +65,19 @@ internal class k : IDisposable
 		}
 		de d = new de();
 		d.a(A_0);
-		d.a(global::h.b);
-        d.a(a8.f132a);
-		d.e(de.etk);
+		d.a(global::h.Storage);
+        d.a(a8.Black);
+		d.e(de.NoStream);
 		d.a(System.DateTime.Now);
 		d.b(System.DateTime.Now);
 		d.c(0);
 		d.d(0);
 		entries.Add(d);
 		int m = entries.c() - 1;
-		if (entries.a(n).j() == de.etk)
+		if (entries.a(n).j() == de.NoStream)
 		{
-			d.a(de.etk);
-			d.b(de.etk);
+			d.a(de.NoStream);
+			d.b(de.NoStream);
 			entries.a(n).e(m);
 		}
 		else
@@ -101,7 +101,7 @@ internal class k : IDisposable
         {
             if (entries.a(i).m().ToUpper().StartsWith((A_1.ToUpper()[0]).ToString()))
             {
-                if (entries.a(i).o() == global::h.b || entries.a(i).o() == global::h.d)
+                if (entries.a(i).o() == global::h.Storage || entries.a(i).o() == global::h.Root)
                 {
                     n = i;
                     break;
@@ -114,7 +114,7 @@ internal class k : IDisposable
 		{
 			return false;
 		}
-		if (entries.a(n).j() == de.etk)
+		if (entries.a(n).j() == de.NoStream)
 		{
 			return false;
 		}
@@ -124,7 +124,7 @@ internal class k : IDisposable
         {
             for (int j = 0; j < list.Count; j++)
             {
-                if ((entries.a(((int) list[j])).m().ToUpper().StartsWith(A_0.ToUpper())) && entries.a(((int) list[j])).o() == global::h.b)
+                if ((entries.a(((int) list[j])).m().ToUpper().StartsWith(A_0.ToUpper())) && entries.a(((int) list[j])).o() == global::h.Storage)
                 {
                     return true;
                 }
@@ -141,7 +141,7 @@ internal class k : IDisposable
         {
             if (entries.a(i).m().ToUpper().StartsWith((A_1.ToUpper()[0]).ToString()))
             {
-                if (entries.a(i).o() == global::h.b || entries.a(i).o() == global::h.d)
+                if (entries.a(i).o() == global::h.Storage || entries.a(i).o() == global::h.Root)
                 {
                     n = i;
                     break;
@@ -154,7 +154,7 @@ internal class k : IDisposable
 		{
 			return false;
 		}
-		if (entries.a(n).j() == de.etk)
+		if (entries.a(n).j() == de.NoStream)
 		{
 			return false;
 		}
@@ -167,7 +167,7 @@ internal class k : IDisposable
         {
             for (int j = 0; j < deIdList.Count; j++)
             {
-                if ((entries.a(((int) deIdList[j])).m().ToUpper().StartsWith(A_0.ToUpper())) && entries.a(((int) deIdList[j])).o() == global::h.b)
+                if ((entries.a(((int) deIdList[j])).m().ToUpper().StartsWith(A_0.ToUpper())) && entries.a(((int) deIdList[j])).o() == global::h.Storage)
                 {
                     found = ((int)deIdList[j]);
                     deIdList.RemoveAt(j);
@@ -182,7 +182,7 @@ internal class k : IDisposable
 		}
 		if (deIdList.Count == 0)
 		{
-			entries.a(n).e(de.etk);
+			entries.a(n).e(de.NoStream);
 		}
 		else
 		{
@@ -207,7 +207,7 @@ internal class k : IDisposable
         {
             if (entries.a(i).m().ToUpper().StartsWith((A_2.ToUpper()[0]).ToString()))
             {
-                if (entries.a(i).o() == global::h.b || entries.a(i).o() == global::h.d)
+                if (entries.a(i).o() == global::h.Storage || entries.a(i).o() == global::h.Root)
                 {
                     n = i;
                     break;
@@ -227,9 +227,9 @@ internal class k : IDisposable
 		}
 		de d = new de();
 		d.a(A_0);
-		d.a(global::h.c);
-		d.a(a8.f132a);
-		d.e(de.etk);
+		d.a(global::h.Stream);
+		d.a(a8.Black);
+		d.e(de.NoStream);
 		d.a(System.DateTime.Now);
 		d.b(System.DateTime.Now);
 		d.c(0);
@@ -237,10 +237,10 @@ internal class k : IDisposable
 		d.a(A_1);
 		entries.Add(d);
 		int m = entries.c() - 1;
-		if (entries.a(n).j() == de.etk)
+		if (entries.a(n).j() == de.NoStream)
 		{
-			d.a(de.etk);
-			d.b(de.etk);
+			d.a(de.NoStream);
+			d.b(de.NoStream);
 			entries.a(n).e(m);
 		}
 		else
@@ -264,7 +264,7 @@ internal class k : IDisposable
         {
             if (entries.a(i).m().ToUpper().StartsWith((A_1.ToUpper()[0]).ToString()))
             {
-                if (entries.a(i).o() == global::h.b || entries.a(i).o() == global::h.d)
+                if (entries.a(i).o() == global::h.Storage || entries.a(i).o() == global::h.Root)
                 {
                     n = i;
                     break;
@@ -277,7 +277,7 @@ internal class k : IDisposable
 		{
 			return false;
 		}
-		if (entries.a(n).j() == de.etk)
+		if (entries.a(n).j() == de.NoStream)
 		{
 			return false;
 		}
@@ -288,12 +288,12 @@ internal class k : IDisposable
         {
             if ((A_0.ToUpper() == bm.t.ToUpper()) || (A_0.ToUpper() == bm.ad.ToUpper()))
             {
-                if (entries.a(((int) list[j])).m().ToUpper().Contains(bm.ad.ToUpper()) && entries.a(((int) list[j])).o() == global::h.c)
+                if (entries.a(((int) list[j])).m().ToUpper().Contains(bm.ad.ToUpper()) && entries.a(((int) list[j])).o() == global::h.Stream)
                 {
                     return true;
                 }
             }
-            if ((entries.a(((int) list[j])).m().ToUpper().StartsWith(A_0.ToUpper())) && entries.a(((int) list[j])).o() == global::h.c)
+            if ((entries.a(((int) list[j])).m().ToUpper().StartsWith(A_0.ToUpper())) && entries.a(((int) list[j])).o() == global::h.Stream)
             {
                 return true;
             }
@@ -308,7 +308,7 @@ internal class k : IDisposable
         {
             if (entries.a(i).m().ToUpper().StartsWith((A_1.ToUpper()[0]).ToString()))
             {
-                if (entries.a(i).o() == global::h.b || entries.a(i).o() == global::h.d)
+                if (entries.a(i).o() == global::h.Storage || entries.a(i).o() == global::h.Root)
                 {
                     n = i;
                     break;
@@ -320,7 +320,7 @@ internal class k : IDisposable
 		{
 			return false;
 		}
-		if (entries.a(n).j() == de.etk)
+		if (entries.a(n).j() == de.NoStream)
 		{
 			return false;
 		}
@@ -335,14 +335,14 @@ internal class k : IDisposable
             {
                 if ((A_0.ToUpper() == bm.t.ToUpper()) || (A_0.ToUpper() == bm.ad.ToUpper()))
                 {
-                    if (entries.a(((int) deIdList[j])).m().ToUpper().Contains(bm.ad) && entries.a(((int) deIdList[j])).o() == global::h.c)
+                    if (entries.a(((int) deIdList[j])).m().ToUpper().Contains(bm.ad) && entries.a(((int) deIdList[j])).o() == global::h.Stream)
                     {
                         found = ((int) deIdList[j]);
                         deIdList.RemoveAt(j);
                         break;
                     }
                 }
-                if ((entries.a(((int) deIdList[j])).m().ToUpper().StartsWith(A_0.ToUpper())) && entries.a(((int) deIdList[j])).o() == global::h.c)
+                if ((entries.a(((int) deIdList[j])).m().ToUpper().StartsWith(A_0.ToUpper())) && entries.a(((int) deIdList[j])).o() == global::h.Stream)
                 {
                     found = ((int) deIdList[j]);
                     deIdList.RemoveAt(j);
@@ -357,7 +357,7 @@ internal class k : IDisposable
 		}
 		if (deIdList.Count == 0)
 		{
-			entries.a(n).e(de.etk);
+			entries.a(n).e(de.NoStream);
 		}
 		else
 		{
@@ -382,7 +382,7 @@ internal class k : IDisposable
         {
             if (entries.a(i).m().ToUpper().StartsWith((A_1.ToUpper()[0]).ToString()))
             {
-                if (entries.a(i).o() == global::h.b || entries.a(i).o() == global::h.d)
+                if (entries.a(i).o() == global::h.Storage || entries.a(i).o() == global::h.Root)
                 {
                     n = i;
                     break;
@@ -395,7 +395,7 @@ internal class k : IDisposable
 		{
 			return null;
 		}
-		if (entries.a(n).j() == de.etk)
+		if (entries.a(n).j() == de.NoStream)
 		{
 			return null;
 		}
@@ -407,12 +407,12 @@ internal class k : IDisposable
             {
                 if ((A_0.ToUpper() == bm.t.ToUpper()) || (A_0.ToUpper() == bm.ad.ToUpper()))
                 {
-                    if (entries.a(((int) list[j])).m().ToUpper().Contains(bm.ad.ToUpper()) && entries.a(((int) list[j])).o() == global::h.c)
+                    if (entries.a(((int) list[j])).m().ToUpper().Contains(bm.ad.ToUpper()) && entries.a(((int) list[j])).o() == global::h.Stream)
                     {
                         return entries.a(((int) list[j])).i();
                     }
                 }
-                if ((entries.a(((int) list[j])).m().ToUpper().StartsWith(A_0.ToUpper())) && entries.a(((int) list[j])).o() == global::h.c)
+                if ((entries.a(((int) list[j])).m().ToUpper().StartsWith(A_0.ToUpper())) && entries.a(((int) list[j])).o() == global::h.Stream)
                 {
                     return entries.a(((int) list[j])).i();
                 }
@@ -425,7 +425,7 @@ internal class k : IDisposable
 	{
 		for (int i = 0; i < entries.c(); i++)
 		{
-			if (entries.a(i).j() == de.etk)
+			if (entries.a(i).j() == de.NoStream)
 			{
 				continue;
 			}
@@ -450,7 +450,7 @@ internal class k : IDisposable
         {
             if (entries.a(i).m().ToUpper().StartsWith(A_0.ToUpper()))
             {
-                if (entries.a(i).o() == global::h.b || entries.a(i).o() == global::h.d)
+                if (entries.a(i).o() == global::h.Storage || entries.a(i).o() == global::h.Root)
                 {
                     n = i;
                     break;
@@ -463,7 +463,7 @@ internal class k : IDisposable
 		{
 			return null;
 		}
-		if (entries.a(n).j() == de.etk)
+		if (entries.a(n).j() == de.NoStream)
 		{
 			return null;
 		}
@@ -474,7 +474,7 @@ internal class k : IDisposable
         {
             for (int j = 0; j < deIdList.Count; j++)
             {
-                if (entries.a(((int)deIdList[j])).o() == global::h.c)
+                if (entries.a(((int)deIdList[j])).o() == global::h.Stream)
                 {
                     list.Add(entries.a(((int)deIdList[j])).m());
                 }
@@ -491,7 +491,7 @@ internal class k : IDisposable
         {
             if (entries.a(i).m().ToUpper().StartsWith(A_0.ToUpper()))
             {
-                if (entries.a(i).o() == global::h.b || entries.a(i).o() == global::h.d)
+                if (entries.a(i).o() == global::h.Storage || entries.a(i).o() == global::h.Root)
                 {
                     n = i;
                     break;
@@ -504,7 +504,7 @@ internal class k : IDisposable
 		{
 			return null;
 		}
-		if (entries.a(n).j() == de.etk)
+		if (entries.a(n).j() == de.NoStream)
 		{
 			return null;
 		}
@@ -515,7 +515,7 @@ internal class k : IDisposable
         {
             for (int j = 0; j < deIdList.Count; j++)
             {
-                if (entries.a(((int) deIdList[j])).o() == global::h.b)
+                if (entries.a(((int) deIdList[j])).o() == global::h.Storage)
                 {
                     list.Add(entries.a(((int)deIdList[j])).m());
                 }
@@ -594,7 +594,7 @@ internal class k : IDisposable
 		BinaryReader reader = new BinaryReader(A_0);
 		ulong signature = reader.ReadUInt64();
 		bool result = false;
-		if (signature == est)
+		if (signature == Signature)
 		{
 			result = true;
 		}
@@ -604,21 +604,21 @@ internal class k : IDisposable
 	private bool HasSignature(BinaryReader A_0)
 	{
 		A_0.BaseStream.Seek(0, SeekOrigin.Begin);
-		return A_0.ReadUInt64() == est;
+		return A_0.ReadUInt64() == Signature;
 	}
 	private void ReadHeader(BinaryReader A_0)
 	{
 		A_0.BaseStream.Seek(0, SeekOrigin.Begin);
 		header.ReadFromStream(A_0);
-		esu = header.SectorSize;
-		esv = header.MiniSectorSize;
+		SectorSize = header.SectorSize;
+		MiniSectorSize = header.MiniSectorSize;
 	}
 	private void ReadAllocationTables(BinaryReader A_0)
 	{
 		fatSectors.AddRange((IEnumerable<int>)header.Difat);
 		int remaining = header.FatSectorCount - (header.Difat).Length;
 		int sector = header.FirstDifatSector;
-		int perSector = (esu - 4) / 4;
+		int perSector = (SectorSize - 4) / 4;
 		while (remaining > 0)
 		{
 			SeekSector(sector, A_0);
@@ -633,13 +633,13 @@ internal class k : IDisposable
 		for (int index = 0; index < fatSectors.Count; index++)
 		{
 			SeekSector(fatSectors[index], A_0);
-			fat.CustomPropertiesFromBinaryStream(A_0, esu / 4);
+			fat.CustomPropertiesFromBinaryStream(A_0, SectorSize / 4);
 		}
         List <int> list = fat.GetRelChainFromRoot(header.FirstMiniFatSector);
         foreach (int index in list)
         {
             SeekSector(index, A_0);
-            this.miniFat.CustomPropertiesFromBinaryStream(A_0, esu / 4);
+            this.miniFat.CustomPropertiesFromBinaryStream(A_0, SectorSize / 4);
         }
     }
     private void ReadDirectory(BinaryReader A_0)
@@ -651,14 +651,14 @@ internal class k : IDisposable
         foreach (int index in list)
         {
             SeekSector(index, A_0);
-            entries.a(A_0, Convert.ToInt32((long)esu / (long)esw));
+            entries.a(A_0, Convert.ToInt32((long)SectorSize / (long)DirectoryEntrySize));
         }
 
-        if (entries.a((int)0).m().ToUpper() == etc.Replace(" ", "").ToUpper())
+        if (entries.a((int)0).m().ToUpper() == RootEntryName.Replace(" ", "").ToUpper())
         {
-            entries.a(0).a(etc);
+            entries.a(0).a(RootEntryName);
         }
-        if (!entries.a(0).m().ToUpper().StartsWith(etc.ToUpper()[0].ToString()))
+        if (!entries.a(0).m().ToUpper().StartsWith(RootEntryName.ToUpper()[0].ToString()))
         {
             throw new Exception(dy.a.GetString("PriraLio.InputStreamIsNotAValidCompoundFileStream"));
         }
@@ -666,7 +666,7 @@ internal class k : IDisposable
 
         for (int index1 = 1; index1 < entries.c(); index1++)
         {
-            if (entries.a(index1).o() == global::h.c)
+            if (entries.a(index1).o() == global::h.Stream)
             {
                 entries.a(index1).a(ReadEntryStream(entries.a(index1), A_0));
             }
@@ -693,10 +693,10 @@ internal class k : IDisposable
 			for (int index = 0; index < runList.Count; index++)
 			{
 				SeekSector(runList[index].Start, A_2);
-				int length = Convert.ToInt32( esu * runList[index].Count);
-				if (index == runList.Count - 1 && A_1 % esu != 0)
+				int length = Convert.ToInt32( SectorSize * runList[index].Count);
+				if (index == runList.Count - 1 && A_1 % SectorSize != 0)
 				{
-					length = length - (esu - (A_1 % esu));
+					length = length - (SectorSize - (A_1 % SectorSize));
 				}
 				length = System.Math.Min(length, Convert.ToInt32(A_2.BaseStream.Length - A_2.BaseStream.Position));
                 memoryStream.Write(A_2.ReadBytes(length), 0, length);
@@ -723,10 +723,10 @@ internal class k : IDisposable
 			for (int index = 0; index < intList.Count; index++)
             {
                 SeekMiniSector(Convert.ToInt32(intList[index]), A_2);
-				int length = esv;
-				if (index == intList.Count - 1 && A_1 % esv != 0)
+				int length = MiniSectorSize;
+				if (index == intList.Count - 1 && A_1 % MiniSectorSize != 0)
 				{
-					length = A_1 % esv;
+					length = A_1 % MiniSectorSize;
 				}
 				memoryStream.Write(A_2.ReadBytes(length), 0, length);
 			}
@@ -777,11 +777,11 @@ internal class k : IDisposable
 		{
 			throw new Exception(dy.a.GetString("PriraLio.InvalidRootEntry"));
 		}
-		if (d.o() != global::h.d || d.d() != de.etk || d.f() != de.etk)
+		if (d.o() != global::h.Root || d.d() != de.NoStream || d.f() != de.NoStream)
 		{
 			throw new System.ArgumentException(dy.a.GetString("PriraLio.InvalidRootEntryProperties"));
 		}
-		if (entries.c() > 1 && d.j() == de.etk)
+		if (entries.c() > 1 && d.j() == de.NoStream)
 		{
 			throw new Exception(dy.a.GetString("PriraLio.InvalidChildIDOfRootEntry"));
 		}
@@ -789,13 +789,13 @@ internal class k : IDisposable
 		fatSectors = new PackageRelationshipsList();
 		fat = new PackageRelationshipsList();
 		miniFat = new PackageRelationshipsList();
-		int directorySectors = (int) (System.Math.Ceiling((double) entries.c() * (double) esw / (double) esu));
+		int directorySectors = (int) (System.Math.Ceiling((double) entries.c() * (double) DirectoryEntrySize / (double) SectorSize));
 		int dataSectors = CountStandardSectors() + directorySectors;
-		int miniStreamSectors = (int) (System.Math.Ceiling((double) CountMiniSectors() / (double) (esu / esv)));
+		int miniStreamSectors = (int) (System.Math.Ceiling((double) CountMiniSectors() / (double) (SectorSize / MiniSectorSize)));
 		int total = dataSectors + miniStreamSectors;
-		int fatEntriesPerSector = esu / 4;
-		int miniFatEntriesPerSector = esu / 4;
-		int difatEntriesPerSector = (esu - 4) / 4;
+		int fatEntriesPerSector = SectorSize / 4;
+		int miniFatEntriesPerSector = SectorSize / 4;
+		int difatEntriesPerSector = (SectorSize - 4) / 4;
 		int fatSectorCount = (int) (System.Math.Ceiling((double) total / (double) fatEntriesPerSector));
 		int difatSectorCount = (int) (System.Math.Ceiling((double) System.Math.Max(0, fatSectorCount - MapHeader.ENTRY_KEYS_NUM) / (double) difatEntriesPerSector));
 		int miniFatSectorCount = (int) (System.Math.Ceiling((double) CountMiniSectors() / (double) miniFatEntriesPerSector));
@@ -808,17 +808,17 @@ internal class k : IDisposable
 			newTotal = dataSectors + miniStreamSectors + fatSectorCount + difatSectorCount + miniFatSectorCount;
 		}
 		AllocateStreams();
-		int miniFatStart = eta;
+		int miniFatStart = EndOfChain;
 		if (miniStreamSectors > 0)
 		{
-			int miniStreamStart = fat.Add(miniStreamSectors, bg.a);
+			int miniStreamStart = fat.Add(miniStreamSectors, bg.Chain);
 			d.c(miniStreamStart);
-			d.d(CountMiniSectors() * esv);
-			miniFatStart = fat.Add(miniFatSectorCount, bg.a);
+			d.d(CountMiniSectors() * MiniSectorSize);
+			miniFatStart = fat.Add(miniFatSectorCount, bg.Chain);
 		}
-		int directoryStart = fat.Add(directorySectors, bg.a);
-		int fatStart = fat.Add(fatSectorCount, bg.b);
-		int difatStart = fat.Add(difatSectorCount, bg.c);
+		int directoryStart = fat.Add(directorySectors, bg.Chain);
+		int fatStart = fat.Add(fatSectorCount, bg.FatSectors);
+		int difatStart = fat.Add(difatSectorCount, bg.DifatSectors);
 		for (int index = fatStart; index < fatStart + fatSectorCount; index++)
 		{
 			fatSectors.Add(index);
@@ -829,7 +829,7 @@ internal class k : IDisposable
 		header.FirstDirectorySector = directoryStart;
 		header.FatSectorCount = fatSectors.Count;
 		header.DifatSectorCount = difatSectorCount;
-		header.FirstDifatSector = (difatSectorCount > 0 ? difatStart : eta);
+		header.FirstDifatSector = (difatSectorCount > 0 ? difatStart : EndOfChain);
 		if (difatSectorCount > 0)
 		{
 			header.Difat = new int[MapHeader.ENTRY_KEYS_NUM];
@@ -845,17 +845,17 @@ internal class k : IDisposable
 	}
 	private void PadDirectory()
 	{
-		int num = esu / esw;
+		int num = SectorSize / DirectoryEntrySize;
 		if (entries.c() % num != 0)
 		{
 			int missing = num - (entries.c() % num);
 			for (int index = 0; index < missing; index++)
 			{
 				de d = entries.d("");
-				d.a(de.etk);
-				d.b(de.etk);
-				d.e(de.etk);
-				d.a(global::h.a);
+				d.a(de.NoStream);
+				d.b(de.NoStream);
+				d.e(de.NoStream);
+				d.a(global::h.Unallocated);
 			}
 		}
 	}
@@ -894,16 +894,16 @@ internal class k : IDisposable
 			{
 				continue;
 			}
-			if (d.o() == global::h.c && d.a())
+			if (d.o() == global::h.Stream && d.a())
 			{
                 int num = d.c();
-				d.c(miniFat.Add(num, bg.a));
+				d.c(miniFat.Add(num, bg.Chain));
                 d.d((int)d.i().Length);
             }
-			else if (d.o() == global::h.c)
+			else if (d.o() == global::h.Stream)
 			{
 				int num = d.n();
-				d.c(fat.Add(num, bg.a));
+				d.c(fat.Add(num, bg.Chain));
 				d.d((int)d.i().Length);
 			}
 		}
@@ -936,9 +936,9 @@ internal class k : IDisposable
         while (i < entries.c())
         {
             de d = entries.a(i);
-            if (d.o() == global::h.c)
+            if (d.o() == global::h.Stream)
             {
-                if (d.e() != eta)
+                if (d.e() != EndOfChain)
                 {
                     if (d.a())
                     {
@@ -965,7 +965,7 @@ internal class k : IDisposable
         {
             entries.a(i).a(A_0);
         }
-        if (header.FirstMiniFatSector != eta)
+        if (header.FirstMiniFatSector != EndOfChain)
         {
             SeekSector(header.FirstMiniFatSector, A_0);
             miniFat.AddToBinaryStreamFrom(A_0, 0, miniFat.Count);
@@ -974,7 +974,7 @@ internal class k : IDisposable
         for (int index = 0; index < fatSectors.Count; index++)
         {
             SeekSector(fatSectors[index], A_0);
-            int perSector = esu / 4;
+            int perSector = SectorSize / 4;
             fat.AddToBinaryStreamFrom(A_0, n, perSector);
             n += perSector;
         }
@@ -983,7 +983,7 @@ internal class k : IDisposable
         while (n < header.FatSectorCount)
         {
             SeekSector(startPosition, A_0);
-            int perDifatSector = (esu - 4) / 4;
+            int perDifatSector = (SectorSize - 4) / 4;
             fatSectors.AddToBinaryStreamFrom(A_0, n, perDifatSector);
             n += perDifatSector;
             if (n < header.FatSectorCount)
@@ -993,47 +993,47 @@ internal class k : IDisposable
             }
             else
             {
-                A_0.Write(eta);
+                A_0.Write(EndOfChain);
             }
         }
         A_0.Flush();
     }
     private void SeekSector(int A_0, BinaryReader A_1)
 	{
-		long position = MapHeader.SECTOR_SIZE + (long)esu * (long)A_0;
+		long position = MapHeader.SECTOR_SIZE + (long)SectorSize * (long)A_0;
 		A_1.BaseStream.Seek(position, SeekOrigin.Begin);
 	}
 	private void SeekSector(int A_0, BinaryWriter A_1)
 	{
-		long position = MapHeader.SECTOR_SIZE + (long)esu * (long)A_0;
+		long position = MapHeader.SECTOR_SIZE + (long)SectorSize * (long)A_0;
 		A_1.BaseStream.Seek(position, SeekOrigin.Begin);
 	}
 	private void SeekMiniSector(int A_0, BinaryReader A_1)
 	{
-		int num = esu / esv;
+		int num = SectorSize / MiniSectorSize;
 		int index = (int) System.Math.Floor((float) A_0 / (float) num);
         List<int> list = fat.GetRelChainFromRoot(entries.a(0).e());
 		SeekSector(list[index], A_1);
-		long offset = (long) (A_0 % num * esv);
+		long offset = (long) (A_0 % num * MiniSectorSize);
 		A_1.BaseStream.Seek(offset, SeekOrigin.Current);
 	}
 	private void SeekMiniSector(int A_0, BinaryWriter A_1)
 	{
-		int num = esu / esv;
+		int num = SectorSize / MiniSectorSize;
 		int index = (int) System.Math.Floor((float) A_0 / (float) num);
         List<int> list = fat.GetRelChainFromRoot(entries.a(0).e());
         SeekSector(list[index], A_1);
-		long offset = (long) (A_0 % num * esv);
+		long offset = (long) (A_0 % num * MiniSectorSize);
 		A_1.BaseStream.Seek(offset, SeekOrigin.Current);
 	}
 	private void CollectSiblings(int A_0, List<int> A_1)
 	{
-		if (entries.a(A_0).d() != de.etk)
+		if (entries.a(A_0).d() != de.NoStream)
 		{
 			A_1.Add(entries.a(A_0).d());
             CollectSiblings(entries.a(A_0).d(), A_1);
 		}
-		if (entries.a(A_0).f() != de.etk)
+		if (entries.a(A_0).f() != de.NoStream)
 		{
 			A_1.Add(entries.a(A_0).f());
 			CollectSiblings(entries.a(A_0).f(), A_1);
@@ -1069,16 +1069,16 @@ internal class k : IDisposable
 	{
 		for (int index = 0; index < A_0.Count; index++)
 		{
-			entries.a(((int) A_0[index])).a(de.etk);
-			entries.a(((int) A_0[index])).b(de.etk);
+			entries.a(((int) A_0[index])).a(de.NoStream);
+			entries.a(((int) A_0[index])).b(de.NoStream);
 		}
 	}
 	private void MarkForRemoval(int A_0)
 	{
 		de d = entries.a(A_0);
-		if (d.o() == global::h.d || d.o() == global::h.b)
+		if (d.o() == global::h.Root || d.o() == global::h.Storage)
 		{
-			if (entries.a(A_0).j() != de.etk)
+			if (entries.a(A_0).j() != de.NoStream)
 			{
                 List<int> deIdList = new List<int>();
 				deIdList.Add(entries.a(A_0).j());
@@ -1151,17 +1151,17 @@ internal class k : IDisposable
 		return rootName;
 	}
 
-    public static ulong est = 16220472316735377360ul;
-    public static int esu = 512;
-    public static int esv = 64;
-    public static int esw = 128;
-    public static int esx = -6;
-    public static int esy = -4;
-    public static int esz = -3;
-    public static int eta = -2;
-    public static int etb = -1;
-    public static string etc = "Root Entry";
-    public static int etd = 4096;
+    public static ulong Signature = 16220472316735377360ul;
+    public static int SectorSize = 512;
+    public static int MiniSectorSize = 64;
+    public static int DirectoryEntrySize = 128;
+    public static int MaxRegularSector = -6;
+    public static int DifatSector = -4;
+    public static int FatSector = -3;
+    public static int EndOfChain = -2;
+    public static int FreeSector = -1;
+    public static string RootEntryName = "Root Entry";
+    public static int MiniStreamCutoff = 4096;
 
 	private struct SectorRun
 	{

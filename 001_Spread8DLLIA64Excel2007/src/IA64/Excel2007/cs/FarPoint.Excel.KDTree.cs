@@ -28,7 +28,7 @@ namespace FarPoint.Excel
         {
             System.Collections.Generic.List<int> list = new System.Collections.Generic.List<int>();
             int i = start;
-            while (i > k.etb || i <= k.esx)
+            while (i > k.FreeSector || i <= k.MaxRegularSector)
             {
                 if (i < 0 || i >= this.el.Count || list.Count >= this.el.Count)
                 {
@@ -44,30 +44,30 @@ namespace FarPoint.Excel
         {
             if (count == 0)
             {
-                return k.eta;
+                return k.EndOfChain;
             }
             int start = this.el.Count;
             int i;
-            if (kind == bg.a)
+            if (kind == bg.Chain)
             {
                 for (i = 0; i < count - 1; i++)
                 {
                     this.el.Add(this.el.Count + 1);
                 }
-                this.el.Add(k.eta);
+                this.el.Add(k.EndOfChain);
             }
-            else if (kind == bg.b)
+            else if (kind == bg.FatSectors)
             {
                 for (i = 0; i < count; i++)
                 {
-                    this.el.Add(k.esz);
+                    this.el.Add(k.FatSector);
                 }
             }
-            else if (kind == bg.c)
+            else if (kind == bg.DifatSectors)
             {
                 for (i = 0; i < count; i++)
                 {
-                    this.el.Add(k.esy);
+                    this.el.Add(k.DifatSector);
                 }
             }
             return start;
@@ -114,7 +114,7 @@ namespace FarPoint.Excel
                 {
                     for (int j = i; j < count; j++)
                     {
-                        bw.Write(k.etb);
+                        bw.Write(k.FreeSector);
                     }
                     return;
                 }
