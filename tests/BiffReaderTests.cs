@@ -48,7 +48,7 @@ public class BiffReaderTests
         k storage = new k(null);
         using (FileStream stream = File.OpenRead(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", file)))
             Assert.True(storage.c(stream));
-        return storage.f(bm.t);
+        return storage.f(bm.Workbook);
     }
 
     static string Cell(IntPtr hWnd, int col, int row, bool formula)

@@ -28,16 +28,16 @@ public class CompoundFileTests
     public void WritesStreamsAndAStorageAndReadsThemBack()
     {
         k file = new k(null);
-        Assert.True(file.a(bm.t, Data(10000, 1)));     // standard sectors
-        Assert.True(file.a(bm.p, Data(100, 2)));       // mini stream
-        Assert.True(file.a(bm.d, new MemoryStream())); // empty
+        Assert.True(file.a(bm.Workbook, Data(10000, 1)));     // standard sectors
+        Assert.True(file.a(bm.SummaryInformation, Data(100, 2)));       // mini stream
+        Assert.True(file.a(bm.DocumentSummaryInformation, new MemoryStream())); // empty
         Assert.True(file.e("Storage"));
         Assert.True(file.a("Inner", Data(5000, 3), "Storage"));
 
         k copy = Reread(file);
-        Assert.Equal(Data(10000, 1).ToArray(), ((MemoryStream) copy.f(bm.t)).ToArray());
-        Assert.Equal(Data(100, 2).ToArray(), ((MemoryStream) copy.f(bm.p)).ToArray());
-        Assert.Equal(0, copy.f(bm.d).Length);
+        Assert.Equal(Data(10000, 1).ToArray(), ((MemoryStream) copy.f(bm.Workbook)).ToArray());
+        Assert.Equal(Data(100, 2).ToArray(), ((MemoryStream) copy.f(bm.SummaryInformation)).ToArray());
+        Assert.Equal(0, copy.f(bm.DocumentSummaryInformation).Length);
         Assert.True(copy.a("Storage", copy.o()));
         Assert.Equal(Data(5000, 3).ToArray(), ((MemoryStream) copy.b("Inner", "Storage")).ToArray());
         Assert.Equal(new[] { "Storage" }, copy.d(copy.o()));
@@ -48,13 +48,13 @@ public class CompoundFileTests
         Action<int> inOrder = null;
         inOrder = i => { if (i == -1) return; inOrder(entries.a(i).d()); names.Add(entries.a(i).m()); inOrder(entries.a(i).f()); };
         inOrder(entries.a(0).j());
-        Assert.Equal(new[] { "Storage", bm.t, bm.p, bm.d }, names);
+        Assert.Equal(new[] { "Storage", bm.Workbook, bm.SummaryInformation, bm.DocumentSummaryInformation }, names);
 
         Assert.True(copy.d("Storage", copy.o()));       // a deleted storage takes its streams along
         k afterDelete = Reread(copy);
         Assert.False(afterDelete.a("Storage", afterDelete.o()));
         Assert.Null(afterDelete.b("Inner", "Storage"));
-        Assert.Equal(10000, afterDelete.f(bm.t).Length);
+        Assert.Equal(10000, afterDelete.f(bm.Workbook).Length);
     }
 
     [Fact]
@@ -62,7 +62,7 @@ public class CompoundFileTests
     {
         MemoryStream data = Data(8 * 1024 * 1024, 4);   // 16384 sectors: more FAT sectors than the header's 109
         k file = new k(null);
-        Assert.True(file.a(bm.t, data));
+        Assert.True(file.a(bm.Workbook, data));
         MemoryStream image = new MemoryStream();
         Assert.True(file.b(image));
         BinaryReader reader = new BinaryReader(image);
@@ -78,7 +78,7 @@ public class CompoundFileTests
         k copy = new k(null);
         image.Position = 0;
         Assert.True(copy.c(image));
-        Assert.Equal(data.ToArray(), ((MemoryStream) copy.f(bm.t)).ToArray());
+        Assert.Equal(data.ToArray(), ((MemoryStream) copy.f(bm.Workbook)).ToArray());
     }
 
     [Fact]
@@ -89,15 +89,15 @@ public class CompoundFileTests
         k file = new k(null);
         using (FileStream stream = File.OpenRead(path))
             Assert.True(file.c(stream));
-        Assert.True(file.f(bm.t, file.o()));
-        Assert.True(file.f(bm.ad, file.o()));           // "Book" finds the Workbook stream too
-        BinaryReader workbook = new BinaryReader(file.f(bm.t));
+        Assert.True(file.f(bm.Workbook, file.o()));
+        Assert.True(file.f(bm.Book, file.o()));           // "Book" finds the Workbook stream too
+        BinaryReader workbook = new BinaryReader(file.f(bm.Workbook));
         Assert.Equal(0x0809, workbook.ReadUInt16());    // BOF
         workbook.ReadUInt16();
         Assert.Equal(0x0600, workbook.ReadUInt16());    // BIFF8
 
         k copy = Reread(file.j());
-        Assert.Equal(((MemoryStream) file.f(bm.t)).ToArray(), ((MemoryStream) copy.f(bm.t)).ToArray());
+        Assert.Equal(((MemoryStream) file.f(bm.Workbook)).ToArray(), ((MemoryStream) copy.f(bm.Workbook)).ToArray());
     }
 
     [Fact]

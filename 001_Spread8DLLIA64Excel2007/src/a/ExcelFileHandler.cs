@@ -73,7 +73,7 @@ public class ExcelFileHandler
       if (isBIFF)
         return isBIFF;
       stream.Seek(0L, SeekOrigin.Begin);
-      if (this.compoundFile != null && this.compoundFile.f(em.a, this.compoundFile.o()) && this.compoundFile.f(em.b, this.compoundFile.o()))
+      if (this.compoundFile != null && this.compoundFile.f(em.EncryptionInfo, this.compoundFile.o()) && this.compoundFile.f(em.EncryptedPackage, this.compoundFile.o()))
         return true;
       es handler = new es();
       ISupportedProduct supportedProduct = this.biffReader as ISupportedProduct;
@@ -119,7 +119,7 @@ public class ExcelFileHandler
         if (isExcelStream)
         {
           stream.Seek(0L, SeekOrigin.Begin);
-          if (this.compoundFile != null && this.compoundFile.f(em.a, this.compoundFile.o()) && this.compoundFile.f(em.b, this.compoundFile.o()))
+          if (this.compoundFile != null && this.compoundFile.f(em.EncryptionInfo, this.compoundFile.o()) && this.compoundFile.f(em.EncryptedPackage, this.compoundFile.o()))
           {
             isEncrypt = true;
             isBiff = false;
@@ -437,9 +437,9 @@ public class ExcelFileHandler
       if (storage == null)
         throw new ArgumentNullException();
       MemoryStream firstStream = new MemoryStream(64);
-      storage.a(bm.p, (Stream) firstStream);
+      storage.a(bm.SummaryInformation, (Stream) firstStream);
       MemoryStream secondStream = new MemoryStream(64);
-      storage.a(bm.d, (Stream) secondStream);
+      storage.a(bm.DocumentSummaryInformation, (Stream) secondStream);
     }
 
     private void ClearBiffCache()
@@ -514,7 +514,7 @@ public class ExcelFileHandler
         try
         {
           this.compoundFile.c(stream);
-          this.compoundFile.d(bm.u, this.compoundFile.o());
+          this.compoundFile.d(bm.MsoDataStore, this.compoundFile.o());
         }
         catch
         {
@@ -530,13 +530,13 @@ public class ExcelFileHandler
           else
             stream.Seek(0L, SeekOrigin.Begin);
         }
-        if (!checkOnly && this.compoundFile.f(em.a, this.compoundFile.o()) && this.compoundFile.f(em.b, this.compoundFile.o()))
+        if (!checkOnly && this.compoundFile.f(em.EncryptionInfo, this.compoundFile.o()) && this.compoundFile.f(em.EncryptedPackage, this.compoundFile.o()))
           throw new ExcelException(this.GetResourceString("errExcelIncorrectPassword"), ExcelExceptionCode.IncorrectPassword);
-        bool hasWorkbook = this.compoundFile.f(bm.t, this.compoundFile.o());
-        bool hasBook = !hasWorkbook && this.compoundFile.f(bm.ad, this.compoundFile.o());
+        bool hasWorkbook = this.compoundFile.f(bm.Workbook, this.compoundFile.o());
+        bool hasBook = !hasWorkbook && this.compoundFile.f(bm.Book, this.compoundFile.o());
         if (!hasWorkbook && !hasBook)
           return 1L;
-        Stream workbookStream = this.compoundFile.f(hasWorkbook ? bm.t : bm.ad);
+        Stream workbookStream = this.compoundFile.f(hasWorkbook ? bm.Workbook : bm.Book);
         if (status == dm.a)
           this.CheckBiffVersion(workbookStream);
         if (!checkOnly)
@@ -625,7 +625,7 @@ public class ExcelFileHandler
         return;
       k storage = new k(this.biffReader as ISupportedProduct);
       storage.c(stream);
-      MemoryStream workbookStream = (MemoryStream) storage.f(bm.t);
+      MemoryStream workbookStream = (MemoryStream) storage.f(bm.Workbook);
       if (this.IsBiffEncrypted((Stream) workbookStream))
         throw new Exception("PasswordProtected");
     }
@@ -640,7 +640,7 @@ public class ExcelFileHandler
       int num = this.biffWriter is ISupportedProduct && (this.biffWriter as ISupportedProduct).Product == SupportedProduct.SpreadWin ? 1 : 0;
       MemoryStream memoryStream = num != 0 ? (MemoryStream) new aw() : new MemoryStream();
       gv gvVar = new gv(this.biffWriter, (Stream) memoryStream);
-      if (this.compoundFile != null && this.compoundFile.a(bm.r, this.compoundFile.o()) && (saveFlags & ExcelSaveFlags.DocumentCaching) == ExcelSaveFlags.DocumentCaching)
+      if (this.compoundFile != null && this.compoundFile.a(bm.VbaProject, this.compoundFile.o()) && (saveFlags & ExcelSaveFlags.DocumentCaching) == ExcelSaveFlags.DocumentCaching)
         gvVar.a(true);
       else
         gvVar.a(false);
@@ -669,7 +669,7 @@ public class ExcelFileHandler
       }
       else
         kVar = this.compoundFile.j();
-      kVar.a(bm.t, (Stream) memoryStream);
+      kVar.a(bm.Workbook, (Stream) memoryStream);
       try
       {
         kVar.b(stream);
@@ -708,7 +708,7 @@ public class ExcelFileHandler
       int num = this.biffWriter is ISupportedProduct && (this.biffWriter as ISupportedProduct).Product == SupportedProduct.SpreadWin ? 1 : 0;
       MemoryStream memoryStream = num != 0 ? (MemoryStream) new aw() : new MemoryStream();
       gv gvVar = new gv(this.biffWriter, (Stream) memoryStream);
-      if (this.compoundFile != null && this.compoundFile.a(bm.r, this.compoundFile.o()) && (saveFlags & ExcelSaveFlags.DocumentCaching) == ExcelSaveFlags.DocumentCaching)
+      if (this.compoundFile != null && this.compoundFile.a(bm.VbaProject, this.compoundFile.o()) && (saveFlags & ExcelSaveFlags.DocumentCaching) == ExcelSaveFlags.DocumentCaching)
         gvVar.a(true);
       else
         gvVar.a(false);
@@ -738,7 +738,7 @@ public class ExcelFileHandler
         }
         else
           kVar = this.compoundFile.j();
-        kVar.a(bm.t, (Stream) memoryStream);
+        kVar.a(bm.Workbook, (Stream) memoryStream);
         try
         {
           FileStream fileStream = File.Create(fileName);

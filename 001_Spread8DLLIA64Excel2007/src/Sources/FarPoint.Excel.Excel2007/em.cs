@@ -1,6 +1,6 @@
 // Streams of an encrypted OOXML file (MS-OFFCRYPTO 2.3.4).
 internal static class em
 {
-	public static string a = "EncryptionInfo";
-	public static string b = "EncryptedPackage";
+	public static string EncryptionInfo = "EncryptionInfo";
+	public static string EncryptedPackage = "EncryptedPackage";
 }

@@ -46,12 +46,12 @@ namespace FarPoint.Excel
 					return false;
 				}
 				global::k storage = new global::k(A_4);
-				if (!storage.c(input) || !storage.f(em.a, storage.o()) || !storage.f(em.b, storage.o()))
+				if (!storage.c(input) || !storage.f(em.EncryptionInfo, storage.o()) || !storage.f(em.EncryptedPackage, storage.o()))
 				{
 					return false;
 				}
-				byte[] info = ReadAll(storage.f(em.a));
-				byte[] package = ReadAll(storage.f(em.b));
+				byte[] info = ReadAll(storage.f(em.EncryptionInfo));
+				byte[] package = ReadAll(storage.f(em.EncryptedPackage));
 				int major = BitConverter.ToUInt16(info, 0);
 				int minor = BitConverter.ToUInt16(info, 2);
 				byte[] plain = null;
@@ -133,8 +133,8 @@ namespace FarPoint.Excel
 
 			global::k storage = new global::k(null);
 			AddDataSpaces(storage);
-			storage.a(em.a, (Stream)info);
-			storage.a(em.b, (Stream)new MemoryStream(packageBytes));
+			storage.a(em.EncryptionInfo, (Stream)info);
+			storage.a(em.EncryptedPackage, (Stream)new MemoryStream(packageBytes));
 			MemoryStream output = new MemoryStream();
 			if (!storage.b(output))
 			{
@@ -256,7 +256,7 @@ namespace FarPoint.Excel
 
 			MemoryStream entry = new MemoryStream();
 			WriteInts(entry, 1, 0);
-			WriteString(entry, em.b);
+			WriteString(entry, em.EncryptedPackage);
 			WriteString(entry, dataSpaceName);
 			MemoryStream map = new MemoryStream();
 			WriteInts(map, 8, 1, (int)entry.Length + 4);

@@ -286,9 +286,9 @@ internal class k : IDisposable
 		CollectSiblings(entries.a(n).j(), list);
 		for (int j = 0; j < list.Count; j++)
         {
-            if ((A_0.ToUpper() == bm.t.ToUpper()) || (A_0.ToUpper() == bm.ad.ToUpper()))
+            if ((A_0.ToUpper() == bm.Workbook.ToUpper()) || (A_0.ToUpper() == bm.Book.ToUpper()))
             {
-                if (entries.a(((int) list[j])).m().ToUpper().Contains(bm.ad.ToUpper()) && entries.a(((int) list[j])).o() == global::h.Stream)
+                if (entries.a(((int) list[j])).m().ToUpper().Contains(bm.Book.ToUpper()) && entries.a(((int) list[j])).o() == global::h.Stream)
                 {
                     return true;
                 }
@@ -333,9 +333,9 @@ internal class k : IDisposable
         {
             for (int j = 0; j < deIdList.Count; j++)
             {
-                if ((A_0.ToUpper() == bm.t.ToUpper()) || (A_0.ToUpper() == bm.ad.ToUpper()))
+                if ((A_0.ToUpper() == bm.Workbook.ToUpper()) || (A_0.ToUpper() == bm.Book.ToUpper()))
                 {
-                    if (entries.a(((int) deIdList[j])).m().ToUpper().Contains(bm.ad) && entries.a(((int) deIdList[j])).o() == global::h.Stream)
+                    if (entries.a(((int) deIdList[j])).m().ToUpper().Contains(bm.Book) && entries.a(((int) deIdList[j])).o() == global::h.Stream)
                     {
                         found = ((int) deIdList[j]);
                         deIdList.RemoveAt(j);
@@ -405,9 +405,9 @@ internal class k : IDisposable
         {
             for (int j = 0; j < list.Count; j++)
             {
-                if ((A_0.ToUpper() == bm.t.ToUpper()) || (A_0.ToUpper() == bm.ad.ToUpper()))
+                if ((A_0.ToUpper() == bm.Workbook.ToUpper()) || (A_0.ToUpper() == bm.Book.ToUpper()))
                 {
-                    if (entries.a(((int) list[j])).m().ToUpper().Contains(bm.ad.ToUpper()) && entries.a(((int) list[j])).o() == global::h.Stream)
+                    if (entries.a(((int) list[j])).m().ToUpper().Contains(bm.Book.ToUpper()) && entries.a(((int) list[j])).o() == global::h.Stream)
                     {
                         return entries.a(((int) list[j])).i();
                     }
