@@ -47,8 +47,8 @@ public class BiffReaderTests
     {
         k storage = new k(null);
         using (FileStream stream = File.OpenRead(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", file)))
-            Assert.True(storage.c(stream));
-        return storage.f(bm.Workbook);
+            Assert.True(storage.Read(stream));
+        return storage.GetStream(bm.Workbook);
     }
 
     static string Cell(IntPtr hWnd, int col, int row, bool formula)

@@ -126,14 +126,14 @@ public class BiffWriterTests
         writer.b(encrypt);
         Assert.True(writer.a(ExcelSaveFlags.NoFlagsSet));
         k file = new k(null);
-        Assert.True(file.a(bm.Workbook, workbook));
+        Assert.True(file.AddStream(bm.Workbook, workbook));
         MemoryStream image = new MemoryStream();
-        Assert.True(file.b(image));
+        Assert.True(file.Write(image));
         if (path != null) File.WriteAllBytes(path, image.ToArray());
         k copy = new k(null);
         image.Position = 0;
-        Assert.True(copy.c(image));
-        return ((MemoryStream) copy.f(bm.Workbook)).ToArray();
+        Assert.True(copy.Read(image));
+        return ((MemoryStream) copy.GetStream(bm.Workbook)).ToArray();
     }
 
     // (record type, body offset, body length) of each record from an offset up to its substream's EOF.

@@ -17,10 +17,10 @@ public class CompoundFileTests
     static k Reread(k file)
     {
         MemoryStream image = new MemoryStream();
-        Assert.True(file.b(image));
+        Assert.True(file.Write(image));
         k copy = new k(null);
         image.Position = 0;
-        Assert.True(copy.c(image));
+        Assert.True(copy.Read(image));
         return copy;
     }
 
@@ -28,33 +28,33 @@ public class CompoundFileTests
     public void WritesStreamsAndAStorageAndReadsThemBack()
     {
         k file = new k(null);
-        Assert.True(file.a(bm.Workbook, Data(10000, 1)));     // standard sectors
-        Assert.True(file.a(bm.SummaryInformation, Data(100, 2)));       // mini stream
-        Assert.True(file.a(bm.DocumentSummaryInformation, new MemoryStream())); // empty
-        Assert.True(file.e("Storage"));
-        Assert.True(file.a("Inner", Data(5000, 3), "Storage"));
+        Assert.True(file.AddStream(bm.Workbook, Data(10000, 1)));     // standard sectors
+        Assert.True(file.AddStream(bm.SummaryInformation, Data(100, 2)));       // mini stream
+        Assert.True(file.AddStream(bm.DocumentSummaryInformation, new MemoryStream())); // empty
+        Assert.True(file.AddStorage("Storage"));
+        Assert.True(file.AddStream("Inner", Data(5000, 3), "Storage"));
 
         k copy = Reread(file);
-        Assert.Equal(Data(10000, 1).ToArray(), ((MemoryStream) copy.f(bm.Workbook)).ToArray());
-        Assert.Equal(Data(100, 2).ToArray(), ((MemoryStream) copy.f(bm.SummaryInformation)).ToArray());
-        Assert.Equal(0, copy.f(bm.DocumentSummaryInformation).Length);
-        Assert.True(copy.a("Storage", copy.o()));
-        Assert.Equal(Data(5000, 3).ToArray(), ((MemoryStream) copy.b("Inner", "Storage")).ToArray());
-        Assert.Equal(new[] { "Storage" }, copy.d(copy.o()));
+        Assert.Equal(Data(10000, 1).ToArray(), ((MemoryStream) copy.GetStream(bm.Workbook)).ToArray());
+        Assert.Equal(Data(100, 2).ToArray(), ((MemoryStream) copy.GetStream(bm.SummaryInformation)).ToArray());
+        Assert.Equal(0, copy.GetStream(bm.DocumentSummaryInformation).Length);
+        Assert.True(copy.HasStorage("Storage", copy.GetRootName()));
+        Assert.Equal(Data(5000, 3).ToArray(), ((MemoryStream) copy.GetStream("Inner", "Storage")).ToArray());
+        Assert.Equal(new[] { "Storage" }, copy.GetStorageNames(copy.GetRootName()));
 
         // the root's children form a tree in MS-CFB's order: shorter names first, then by upper-case name
         var names = new System.Collections.Generic.List<string>();
-        fr entries = copy.m();
+        fr entries = copy.GetEntries();
         Action<int> inOrder = null;
         inOrder = i => { if (i == -1) return; inOrder(entries.a(i).d()); names.Add(entries.a(i).m()); inOrder(entries.a(i).f()); };
         inOrder(entries.a(0).j());
         Assert.Equal(new[] { "Storage", bm.Workbook, bm.SummaryInformation, bm.DocumentSummaryInformation }, names);
 
-        Assert.True(copy.d("Storage", copy.o()));       // a deleted storage takes its streams along
+        Assert.True(copy.RemoveStorage("Storage", copy.GetRootName()));       // a deleted storage takes its streams along
         k afterDelete = Reread(copy);
-        Assert.False(afterDelete.a("Storage", afterDelete.o()));
-        Assert.Null(afterDelete.b("Inner", "Storage"));
-        Assert.Equal(10000, afterDelete.f(bm.Workbook).Length);
+        Assert.False(afterDelete.HasStorage("Storage", afterDelete.GetRootName()));
+        Assert.Null(afterDelete.GetStream("Inner", "Storage"));
+        Assert.Equal(10000, afterDelete.GetStream(bm.Workbook).Length);
     }
 
     [Fact]
@@ -62,9 +62,9 @@ public class CompoundFileTests
     {
         MemoryStream data = Data(8 * 1024 * 1024, 4);   // 16384 sectors: more FAT sectors than the header's 109
         k file = new k(null);
-        Assert.True(file.a(bm.Workbook, data));
+        Assert.True(file.AddStream(bm.Workbook, data));
         MemoryStream image = new MemoryStream();
-        Assert.True(file.b(image));
+        Assert.True(file.Write(image));
         BinaryReader reader = new BinaryReader(image);
         image.Position = 0x2C;
         int fatSectors = reader.ReadInt32();
@@ -77,40 +77,40 @@ public class CompoundFileTests
         Assert.Equal(-2, reader.ReadInt32());                   // the last DIFAT sector ends with ENDOFCHAIN
         k copy = new k(null);
         image.Position = 0;
-        Assert.True(copy.c(image));
-        Assert.Equal(data.ToArray(), ((MemoryStream) copy.f(bm.Workbook)).ToArray());
+        Assert.True(copy.Read(image));
+        Assert.Equal(data.ToArray(), ((MemoryStream) copy.GetStream(bm.Workbook)).ToArray());
     }
 
     [Fact]
     public void FindsTheWorkbookStreamOfAnXlsFromLibreOffice()
     {
         string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "small.xls");
-        Assert.True(k.a(path));
+        Assert.True(k.IsCompoundFile(path));
         k file = new k(null);
         using (FileStream stream = File.OpenRead(path))
-            Assert.True(file.c(stream));
-        Assert.True(file.f(bm.Workbook, file.o()));
-        Assert.True(file.f(bm.Book, file.o()));           // "Book" finds the Workbook stream too
-        BinaryReader workbook = new BinaryReader(file.f(bm.Workbook));
+            Assert.True(file.Read(stream));
+        Assert.True(file.HasStream(bm.Workbook, file.GetRootName()));
+        Assert.True(file.HasStream(bm.Book, file.GetRootName()));           // "Book" finds the Workbook stream too
+        BinaryReader workbook = new BinaryReader(file.GetStream(bm.Workbook));
         Assert.Equal(0x0809, workbook.ReadUInt16());    // BOF
         workbook.ReadUInt16();
         Assert.Equal(0x0600, workbook.ReadUInt16());    // BIFF8
 
-        k copy = Reread(file.j());
-        Assert.Equal(((MemoryStream) file.f(bm.Workbook)).ToArray(), ((MemoryStream) copy.f(bm.Workbook)).ToArray());
+        k copy = Reread(file.Copy());
+        Assert.Equal(((MemoryStream) file.GetStream(bm.Workbook)).ToArray(), ((MemoryStream) copy.GetStream(bm.Workbook)).ToArray());
     }
 
     [Fact]
     public void RejectsWhatIsNoCompoundFile()
     {
         MemoryStream zip = new MemoryStream(new byte[] { 0x50, 0x4B, 3, 4, 0, 0, 0, 0, 0, 0, 0, 0 });
-        Assert.False(k.a(zip));
+        Assert.False(k.IsCompoundFile(zip));
         Assert.Equal(0, zip.Position);
-        Assert.False(new k(null).c(zip));
+        Assert.False(new k(null).Read(zip));
 
         string tiny = Path.GetTempFileName();                // shorter than the signature: the probe fails
         File.WriteAllBytes(tiny, new byte[] { 1, 2, 3 });
-        Record.Exception(() => k.a(tiny));
+        Record.Exception(() => k.IsCompoundFile(tiny));
         using (File.Open(tiny, FileMode.Open, FileAccess.ReadWrite, FileShare.None)) { }   // and leaves the file closed
         File.Delete(tiny);
     }

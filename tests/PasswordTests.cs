@@ -66,9 +66,9 @@ public class PasswordTests
         byte[] encrypted = ((MemoryStream) args[1]).ToArray();
 
         object storage = Activator.CreateInstance(Library.GetType("k", true), new object[] { null });
-        Assert.True((bool) Call(storage, "c", new MemoryStream(encrypted)));
-        Assert.True((bool) Call(storage, "f", "EncryptionInfo", Call(storage, "o")));
-        Assert.True((bool) Call(storage, "f", "EncryptedPackage", Call(storage, "o")));
+        Assert.True((bool) Call(storage, "Read", new MemoryStream(encrypted)));
+        Assert.True((bool) Call(storage, "HasStream", "EncryptionInfo", Call(storage, "GetRootName")));
+        Assert.True((bool) Call(storage, "HasStream", "EncryptedPackage", Call(storage, "GetRootName")));
 
         Assert.Equal(package, Open(null, new MemoryStream(encrypted), "pw"));
         Assert.Null(Open(null, new MemoryStream(encrypted), "pW"));
@@ -90,8 +90,8 @@ public class PasswordTests
     {
         object storage = Activator.CreateInstance(Library.GetType("k", true), new object[] { null });
         using (FileStream file = File.OpenRead(Data("rc4_pw.xls")))
-            Assert.True((bool) Call(storage, "c", file));
-        Stream workbook = (Stream) Call(storage, "f", "Workbook");
+            Assert.True((bool) Call(storage, "Read", file));
+        Stream workbook = (Stream) Call(storage, "GetStream", "Workbook");
         Assert.Null(DecryptWorkbook(workbook, "wrong"));
 
         byte[] plain = DecryptWorkbook(workbook, "pw");

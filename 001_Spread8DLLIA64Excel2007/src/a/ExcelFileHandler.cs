@@ -73,7 +73,7 @@ public class ExcelFileHandler
       if (isBIFF)
         return isBIFF;
       stream.Seek(0L, SeekOrigin.Begin);
-      if (this.compoundFile != null && this.compoundFile.f(em.EncryptionInfo, this.compoundFile.o()) && this.compoundFile.f(em.EncryptedPackage, this.compoundFile.o()))
+      if (this.compoundFile != null && this.compoundFile.HasStream(em.EncryptionInfo, this.compoundFile.GetRootName()) && this.compoundFile.HasStream(em.EncryptedPackage, this.compoundFile.GetRootName()))
         return true;
       es handler = new es();
       ISupportedProduct supportedProduct = this.biffReader as ISupportedProduct;
@@ -119,7 +119,7 @@ public class ExcelFileHandler
         if (isExcelStream)
         {
           stream.Seek(0L, SeekOrigin.Begin);
-          if (this.compoundFile != null && this.compoundFile.f(em.EncryptionInfo, this.compoundFile.o()) && this.compoundFile.f(em.EncryptedPackage, this.compoundFile.o()))
+          if (this.compoundFile != null && this.compoundFile.HasStream(em.EncryptionInfo, this.compoundFile.GetRootName()) && this.compoundFile.HasStream(em.EncryptedPackage, this.compoundFile.GetRootName()))
           {
             isEncrypt = true;
             isBiff = false;
@@ -186,11 +186,11 @@ public class ExcelFileHandler
         long num = 0;
         if (isFile)
         {
-          num = global::k.a(fileName) ? 0L : 1L;
+          num = global::k.IsCompoundFile(fileName) ? 0L : 1L;
         }
         else
         {
-          num = global::k.a(stream) ? 0L : 1L;
+          num = global::k.IsCompoundFile(stream) ? 0L : 1L;
         }
         if (this.biffReader is IProtectionSupport)
         {
@@ -437,9 +437,9 @@ public class ExcelFileHandler
       if (storage == null)
         throw new ArgumentNullException();
       MemoryStream firstStream = new MemoryStream(64);
-      storage.a(bm.SummaryInformation, (Stream) firstStream);
+      storage.AddStream(bm.SummaryInformation, (Stream) firstStream);
       MemoryStream secondStream = new MemoryStream(64);
-      storage.a(bm.DocumentSummaryInformation, (Stream) secondStream);
+      storage.AddStream(bm.DocumentSummaryInformation, (Stream) secondStream);
     }
 
     private void ClearBiffCache()
@@ -513,8 +513,8 @@ public class ExcelFileHandler
           return 1L;
         try
         {
-          this.compoundFile.c(stream);
-          this.compoundFile.d(bm.MsoDataStore, this.compoundFile.o());
+          this.compoundFile.Read(stream);
+          this.compoundFile.RemoveStorage(bm.MsoDataStore, this.compoundFile.GetRootName());
         }
         catch
         {
@@ -530,13 +530,13 @@ public class ExcelFileHandler
           else
             stream.Seek(0L, SeekOrigin.Begin);
         }
-        if (!checkOnly && this.compoundFile.f(em.EncryptionInfo, this.compoundFile.o()) && this.compoundFile.f(em.EncryptedPackage, this.compoundFile.o()))
+        if (!checkOnly && this.compoundFile.HasStream(em.EncryptionInfo, this.compoundFile.GetRootName()) && this.compoundFile.HasStream(em.EncryptedPackage, this.compoundFile.GetRootName()))
           throw new ExcelException(this.GetResourceString("errExcelIncorrectPassword"), ExcelExceptionCode.IncorrectPassword);
-        bool hasWorkbook = this.compoundFile.f(bm.Workbook, this.compoundFile.o());
-        bool hasBook = !hasWorkbook && this.compoundFile.f(bm.Book, this.compoundFile.o());
+        bool hasWorkbook = this.compoundFile.HasStream(bm.Workbook, this.compoundFile.GetRootName());
+        bool hasBook = !hasWorkbook && this.compoundFile.HasStream(bm.Book, this.compoundFile.GetRootName());
         if (!hasWorkbook && !hasBook)
           return 1L;
-        Stream workbookStream = this.compoundFile.f(hasWorkbook ? bm.Workbook : bm.Book);
+        Stream workbookStream = this.compoundFile.GetStream(hasWorkbook ? bm.Workbook : bm.Book);
         if (status == dm.a)
           this.CheckBiffVersion(workbookStream);
         if (!checkOnly)
@@ -624,8 +624,8 @@ public class ExcelFileHandler
       if (stream == null)
         return;
       k storage = new k(this.biffReader as ISupportedProduct);
-      storage.c(stream);
-      MemoryStream workbookStream = (MemoryStream) storage.f(bm.Workbook);
+      storage.Read(stream);
+      MemoryStream workbookStream = (MemoryStream) storage.GetStream(bm.Workbook);
       if (this.IsBiffEncrypted((Stream) workbookStream))
         throw new Exception("PasswordProtected");
     }
@@ -640,7 +640,7 @@ public class ExcelFileHandler
       int num = this.biffWriter is ISupportedProduct && (this.biffWriter as ISupportedProduct).Product == SupportedProduct.SpreadWin ? 1 : 0;
       MemoryStream memoryStream = num != 0 ? (MemoryStream) new aw() : new MemoryStream();
       gv gvVar = new gv(this.biffWriter, (Stream) memoryStream);
-      if (this.compoundFile != null && this.compoundFile.a(bm.VbaProject, this.compoundFile.o()) && (saveFlags & ExcelSaveFlags.DocumentCaching) == ExcelSaveFlags.DocumentCaching)
+      if (this.compoundFile != null && this.compoundFile.HasStorage(bm.VbaProject, this.compoundFile.GetRootName()) && (saveFlags & ExcelSaveFlags.DocumentCaching) == ExcelSaveFlags.DocumentCaching)
         gvVar.a(true);
       else
         gvVar.a(false);
@@ -668,11 +668,11 @@ public class ExcelFileHandler
         FarPoint.Excel.ExcelFileHandler.InitializeStorage(kVar);
       }
       else
-        kVar = this.compoundFile.j();
-      kVar.a(bm.Workbook, (Stream) memoryStream);
+        kVar = this.compoundFile.Copy();
+      kVar.AddStream(bm.Workbook, (Stream) memoryStream);
       try
       {
-        kVar.b(stream);
+        kVar.Write(stream);
       }
       catch
       {
@@ -708,7 +708,7 @@ public class ExcelFileHandler
       int num = this.biffWriter is ISupportedProduct && (this.biffWriter as ISupportedProduct).Product == SupportedProduct.SpreadWin ? 1 : 0;
       MemoryStream memoryStream = num != 0 ? (MemoryStream) new aw() : new MemoryStream();
       gv gvVar = new gv(this.biffWriter, (Stream) memoryStream);
-      if (this.compoundFile != null && this.compoundFile.a(bm.VbaProject, this.compoundFile.o()) && (saveFlags & ExcelSaveFlags.DocumentCaching) == ExcelSaveFlags.DocumentCaching)
+      if (this.compoundFile != null && this.compoundFile.HasStorage(bm.VbaProject, this.compoundFile.GetRootName()) && (saveFlags & ExcelSaveFlags.DocumentCaching) == ExcelSaveFlags.DocumentCaching)
         gvVar.a(true);
       else
         gvVar.a(false);
@@ -737,12 +737,12 @@ public class ExcelFileHandler
           FarPoint.Excel.ExcelFileHandler.InitializeStorage(kVar);
         }
         else
-          kVar = this.compoundFile.j();
-        kVar.a(bm.Workbook, (Stream) memoryStream);
+          kVar = this.compoundFile.Copy();
+        kVar.AddStream(bm.Workbook, (Stream) memoryStream);
         try
         {
           FileStream fileStream = File.Create(fileName);
-          kVar.b((Stream) fileStream);
+          kVar.Write((Stream) fileStream);
           fileStream.Close();
         }
         catch

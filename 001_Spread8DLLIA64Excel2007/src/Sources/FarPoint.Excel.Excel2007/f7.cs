@@ -41,17 +41,17 @@ namespace FarPoint.Excel
 			}
 			try
 			{
-				if (!global::k.a(input))
+				if (!global::k.IsCompoundFile(input))
 				{
 					return false;
 				}
 				global::k storage = new global::k(A_4);
-				if (!storage.c(input) || !storage.f(em.EncryptionInfo, storage.o()) || !storage.f(em.EncryptedPackage, storage.o()))
+				if (!storage.Read(input) || !storage.HasStream(em.EncryptionInfo, storage.GetRootName()) || !storage.HasStream(em.EncryptedPackage, storage.GetRootName()))
 				{
 					return false;
 				}
-				byte[] info = ReadAll(storage.f(em.EncryptionInfo));
-				byte[] package = ReadAll(storage.f(em.EncryptedPackage));
+				byte[] info = ReadAll(storage.GetStream(em.EncryptionInfo));
+				byte[] package = ReadAll(storage.GetStream(em.EncryptedPackage));
 				int major = BitConverter.ToUInt16(info, 0);
 				int minor = BitConverter.ToUInt16(info, 2);
 				byte[] plain = null;
@@ -133,10 +133,10 @@ namespace FarPoint.Excel
 
 			global::k storage = new global::k(null);
 			AddDataSpaces(storage);
-			storage.a(em.EncryptionInfo, (Stream)info);
-			storage.a(em.EncryptedPackage, (Stream)new MemoryStream(packageBytes));
+			storage.AddStream(em.EncryptionInfo, (Stream)info);
+			storage.AddStream(em.EncryptedPackage, (Stream)new MemoryStream(packageBytes));
 			MemoryStream output = new MemoryStream();
-			if (!storage.b(output))
+			if (!storage.Write(output))
 			{
 				return false;
 			}
@@ -247,12 +247,12 @@ namespace FarPoint.Excel
 			const string transformInfo = "TransformInfo";
 			const string dataSpaceName = "StrongEncryptionDataSpace";
 			const string transformName = "StrongEncryptionTransform";
-			storage.c(dataSpaces, storage.o());
+			storage.AddStorage(dataSpaces, storage.GetRootName());
 
 			MemoryStream version = new MemoryStream();
 			WriteString(version, "Microsoft.Container.DataSpaces");
 			WriteInts(version, 1, 1, 1);
-			storage.a("Version", version, dataSpaces);
+			storage.AddStream("Version", version, dataSpaces);
 
 			MemoryStream entry = new MemoryStream();
 			WriteInts(entry, 1, 0);
@@ -261,23 +261,23 @@ namespace FarPoint.Excel
 			MemoryStream map = new MemoryStream();
 			WriteInts(map, 8, 1, (int)entry.Length + 4);
 			entry.WriteTo(map);
-			storage.a("DataSpaceMap", map, dataSpaces);
+			storage.AddStream("DataSpaceMap", map, dataSpaces);
 
-			storage.c(dataSpaceInfo, dataSpaces);
+			storage.AddStorage(dataSpaceInfo, dataSpaces);
 			MemoryStream definition = new MemoryStream();
 			WriteInts(definition, 8, 1);
 			WriteString(definition, transformName);
-			storage.a(dataSpaceName, definition, dataSpaceInfo);
+			storage.AddStream(dataSpaceName, definition, dataSpaceInfo);
 
-			storage.c(transformInfo, dataSpaces);
-			storage.c(transformName, transformInfo);
+			storage.AddStorage(transformInfo, dataSpaces);
+			storage.AddStorage(transformName, transformInfo);
 			MemoryStream primary = new MemoryStream();
 			string transformId = "{FF9A3F03-56EF-4613-BDD5-5A41C1D07246}";
 			WriteInts(primary, 12 + transformId.Length * 2, 1);
 			WriteString(primary, transformId);
 			WriteString(primary, "Microsoft.Container.EncryptionTransform");
 			WriteInts(primary, 1, 1, 1, 0, 0, 0, 4);
-			storage.a("\u0006Primary", primary, transformName);
+			storage.AddStream("\u0006Primary", primary, transformName);
 		}
 
 		private static void WriteInts(MemoryStream stream, params int[] values)

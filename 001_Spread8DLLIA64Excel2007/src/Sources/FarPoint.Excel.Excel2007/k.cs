@@ -34,11 +34,11 @@ internal class k : IDisposable
 		entries.Add(d);
 		product = A_0;
 	}
-	public bool e(string A_0)
+	public bool AddStorage(string A_0)
 	{
-		return c(A_0, rootName);
+		return AddStorage(A_0, rootName);
 	}
-	public bool c(string A_0, string A_1)
+	public bool AddStorage(string A_0, string A_1)
 	{
         int n = -1;
         int i = 0;
@@ -59,7 +59,7 @@ internal class k : IDisposable
 		{
 			return false;
 		}
-		if (a(A_0, A_1))
+		if (HasStorage(A_0, A_1))
 		{
 			return false;
 		}
@@ -93,7 +93,7 @@ internal class k : IDisposable
 		}
 		return true;
 	}
-	public bool a(string A_0, string A_1)
+	public bool HasStorage(string A_0, string A_1)
 	{
         int n = -1;
         int i = 0;
@@ -133,7 +133,7 @@ internal class k : IDisposable
 
 		return false;
 	}
-	public bool d(string A_0, string A_1)
+	public bool RemoveStorage(string A_0, string A_1)
 	{
         int n = -1;
         int i = 0;
@@ -195,11 +195,11 @@ internal class k : IDisposable
 		ApplyRemovals();
 		return true;
 	}
-	public bool a(string A_0, Stream A_1)
+	public bool AddStream(string A_0, Stream A_1)
 	{
-		return a(A_0, A_1, rootName);
+		return AddStream(A_0, A_1, rootName);
 	}
-	public bool a(string A_0, Stream A_1, string A_2)
+	public bool AddStream(string A_0, Stream A_1, string A_2)
 	{
         int n = -1;
         int i = 0;
@@ -220,9 +220,9 @@ internal class k : IDisposable
 		{
 			return false;
 		}
-		if (this.f(A_0, A_2))
+		if (this.HasStream(A_0, A_2))
 		{
-			this.b(A_0).a(A_1);
+			this.GetEntry(A_0).a(A_1);
 			return true;
 		}
 		de d = new de();
@@ -256,7 +256,7 @@ internal class k : IDisposable
 		}
 		return true;
 	}
-	public bool f(string A_0, string A_1)
+	public bool HasStream(string A_0, string A_1)
 	{
         int n = -1;
         int i = 0;
@@ -300,7 +300,7 @@ internal class k : IDisposable
         }
 		return false;
 	}
-	public bool e(string A_0, string A_1)
+	public bool RemoveStream(string A_0, string A_1)
 	{
         int n = -1;
         int i = 0;
@@ -370,11 +370,11 @@ internal class k : IDisposable
 		ApplyRemovals();
 		return true;
 	}
-	public Stream f(string A_0)
+	public Stream GetStream(string A_0)
 	{
-		return b(A_0, rootName);
+		return GetStream(A_0, rootName);
 	}
-	public Stream b(string A_0, string A_1)
+	public Stream GetStream(string A_0, string A_1)
 	{
         int n = -1;
         int i = 0;
@@ -421,7 +421,7 @@ internal class k : IDisposable
 
 		return null;
 	}
-	public string g(string A_0)
+	public string GetParentName(string A_0)
 	{
 		for (int i = 0; i < entries.c(); i++)
 		{
@@ -442,7 +442,7 @@ internal class k : IDisposable
 		}
 		return null;
 	}
-	public string[] c(string A_0)
+	public string[] GetStreamNames(string A_0)
 	{
         int n = -1;
         int i = 0;
@@ -483,7 +483,7 @@ internal class k : IDisposable
 
 		return list.ToArray();
 	}
-	public string[] d(string A_0)
+	public string[] GetStorageNames(string A_0)
 	{
         int n = -1;
         int i = 0;
@@ -523,12 +523,12 @@ internal class k : IDisposable
         }
 		return list.ToArray();
 	}
-	public de b(string A_0)
+	public de GetEntry(string A_0)
 	{
 		de d = entries.b(A_0);
 		return d;
 	}
-	public void a(de A_0)
+	public void SetEntry(de A_0)
 	{
 		if (entries.c(A_0.m()))
 		{
@@ -536,7 +536,7 @@ internal class k : IDisposable
 		}
 		entries.Add(A_0);
 	}
-	public bool c(Stream A_0)
+	public bool Read(Stream A_0)
 	{
 		BinaryReader reader = null;
 		try
@@ -556,7 +556,7 @@ internal class k : IDisposable
 		}
 		return true;
 	}
-    public bool b(Stream A_0)
+    public bool Write(Stream A_0)
     {
         BinaryWriter writer = null;
         try
@@ -571,7 +571,7 @@ internal class k : IDisposable
         }
         return true;
     }
-	public k j()
+	public k Copy()
 	{
 		k copy = new k(product);
 		copy.fatSectors = fatSectors.myClone();
@@ -582,14 +582,14 @@ internal class k : IDisposable
 		copy.removedIds = new List<int>();
 		return copy;
 	}
-	public static bool a(string A_0)
+	public static bool IsCompoundFile(string A_0)
 	{
 		using (FileStream file = File.Open(A_0, FileMode.Open, FileAccess.Read))
 		{
-			return a((Stream)file);
+			return IsCompoundFile((Stream)file);
 		}
 	}
-	public static bool a(Stream A_0)
+	public static bool IsCompoundFile(Stream A_0)
 	{
 		BinaryReader reader = new BinaryReader(A_0);
 		ulong signature = reader.ReadUInt64();
@@ -1126,27 +1126,27 @@ internal class k : IDisposable
 		}
 		removedIds.Clear();
 	}
-	internal MapHeader eti()
+	internal MapHeader GetHeader()
 	{
 		return header;
 	}
-	internal fr m()
+	internal fr GetEntries()
 	{
 		return entries;
 	}
-	internal PackageRelationshipsList i()
+	internal PackageRelationshipsList GetFatSectors()
 	{
 		return fatSectors;
 	}
-	internal PackageRelationshipsList l()
+	internal PackageRelationshipsList GetFat()
 	{
 		return fat;
 	}
-	internal PackageRelationshipsList h()
+	internal PackageRelationshipsList GetMiniFat()
 	{
 		return miniFat;
 	}
-	internal string o()
+	internal string GetRootName()
 	{
 		return rootName;
 	}
