@@ -45,7 +45,7 @@ public class BiffReaderTests
 
     static Stream Workbook(string file)
     {
-        k storage = new k(null);
+        CompoundFile storage = new CompoundFile(null);
         using (FileStream stream = File.OpenRead(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", file)))
             Assert.True(storage.Read(stream));
         return storage.GetStream(bm.Workbook);

@@ -125,12 +125,12 @@ public class BiffWriterTests
         writer.a(false);
         writer.b(encrypt);
         Assert.True(writer.a(ExcelSaveFlags.NoFlagsSet));
-        k file = new k(null);
+        CompoundFile file = new CompoundFile(null);
         Assert.True(file.AddStream(bm.Workbook, workbook));
         MemoryStream image = new MemoryStream();
         Assert.True(file.Write(image));
         if (path != null) File.WriteAllBytes(path, image.ToArray());
-        k copy = new k(null);
+        CompoundFile copy = new CompoundFile(null);
         image.Position = 0;
         Assert.True(copy.Read(image));
         return ((MemoryStream) copy.GetStream(bm.Workbook)).ToArray();

@@ -14,11 +14,11 @@ public class CompoundFileTests
         return new MemoryStream(bytes);
     }
 
-    static k Reread(k file)
+    static CompoundFile Reread(CompoundFile file)
     {
         MemoryStream image = new MemoryStream();
         Assert.True(file.Write(image));
-        k copy = new k(null);
+        CompoundFile copy = new CompoundFile(null);
         image.Position = 0;
         Assert.True(copy.Read(image));
         return copy;
@@ -27,14 +27,14 @@ public class CompoundFileTests
     [Fact]
     public void WritesStreamsAndAStorageAndReadsThemBack()
     {
-        k file = new k(null);
+        CompoundFile file = new CompoundFile(null);
         Assert.True(file.AddStream(bm.Workbook, Data(10000, 1)));     // standard sectors
         Assert.True(file.AddStream(bm.SummaryInformation, Data(100, 2)));       // mini stream
         Assert.True(file.AddStream(bm.DocumentSummaryInformation, new MemoryStream())); // empty
         Assert.True(file.AddStorage("Storage"));
         Assert.True(file.AddStream("Inner", Data(5000, 3), "Storage"));
 
-        k copy = Reread(file);
+        CompoundFile copy = Reread(file);
         Assert.Equal(Data(10000, 1).ToArray(), ((MemoryStream) copy.GetStream(bm.Workbook)).ToArray());
         Assert.Equal(Data(100, 2).ToArray(), ((MemoryStream) copy.GetStream(bm.SummaryInformation)).ToArray());
         Assert.Equal(0, copy.GetStream(bm.DocumentSummaryInformation).Length);
@@ -51,7 +51,7 @@ public class CompoundFileTests
         Assert.Equal(new[] { "Storage", bm.Workbook, bm.SummaryInformation, bm.DocumentSummaryInformation }, names);
 
         Assert.True(copy.RemoveStorage("Storage", copy.GetRootName()));       // a deleted storage takes its streams along
-        k afterDelete = Reread(copy);
+        CompoundFile afterDelete = Reread(copy);
         Assert.False(afterDelete.HasStorage("Storage", afterDelete.GetRootName()));
         Assert.Null(afterDelete.GetStream("Inner", "Storage"));
         Assert.Equal(10000, afterDelete.GetStream(bm.Workbook).Length);
@@ -61,7 +61,7 @@ public class CompoundFileTests
     public void WritesAFileOverTheHeadersHundredAndNineFatSectorsWithADifatChain()
     {
         MemoryStream data = Data(8 * 1024 * 1024, 4);   // 16384 sectors: more FAT sectors than the header's 109
-        k file = new k(null);
+        CompoundFile file = new CompoundFile(null);
         Assert.True(file.AddStream(bm.Workbook, data));
         MemoryStream image = new MemoryStream();
         Assert.True(file.Write(image));
@@ -75,7 +75,7 @@ public class CompoundFileTests
         image.Position = 512 + 512L * difat;
         Assert.Equal(fatSectors - 109, Enumerable.Range(0, 127).Count(i => reader.ReadInt32() != -1));
         Assert.Equal(-2, reader.ReadInt32());                   // the last DIFAT sector ends with ENDOFCHAIN
-        k copy = new k(null);
+        CompoundFile copy = new CompoundFile(null);
         image.Position = 0;
         Assert.True(copy.Read(image));
         Assert.Equal(data.ToArray(), ((MemoryStream) copy.GetStream(bm.Workbook)).ToArray());
@@ -85,8 +85,8 @@ public class CompoundFileTests
     public void FindsTheWorkbookStreamOfAnXlsFromLibreOffice()
     {
         string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "small.xls");
-        Assert.True(k.IsCompoundFile(path));
-        k file = new k(null);
+        Assert.True(CompoundFile.IsCompoundFile(path));
+        CompoundFile file = new CompoundFile(null);
         using (FileStream stream = File.OpenRead(path))
             Assert.True(file.Read(stream));
         Assert.True(file.HasStream(bm.Workbook, file.GetRootName()));
@@ -96,7 +96,7 @@ public class CompoundFileTests
         workbook.ReadUInt16();
         Assert.Equal(0x0600, workbook.ReadUInt16());    // BIFF8
 
-        k copy = Reread(file.Copy());
+        CompoundFile copy = Reread(file.Copy());
         Assert.Equal(((MemoryStream) file.GetStream(bm.Workbook)).ToArray(), ((MemoryStream) copy.GetStream(bm.Workbook)).ToArray());
     }
 
@@ -104,13 +104,13 @@ public class CompoundFileTests
     public void RejectsWhatIsNoCompoundFile()
     {
         MemoryStream zip = new MemoryStream(new byte[] { 0x50, 0x4B, 3, 4, 0, 0, 0, 0, 0, 0, 0, 0 });
-        Assert.False(k.IsCompoundFile(zip));
+        Assert.False(CompoundFile.IsCompoundFile(zip));
         Assert.Equal(0, zip.Position);
-        Assert.False(new k(null).Read(zip));
+        Assert.False(new CompoundFile(null).Read(zip));
 
         string tiny = Path.GetTempFileName();                // shorter than the signature: the probe fails
         File.WriteAllBytes(tiny, new byte[] { 1, 2, 3 });
-        Record.Exception(() => k.IsCompoundFile(tiny));
+        Record.Exception(() => CompoundFile.IsCompoundFile(tiny));
         using (File.Open(tiny, FileMode.Open, FileAccess.ReadWrite, FileShare.None)) { }   // and leaves the file closed
         File.Delete(tiny);
     }

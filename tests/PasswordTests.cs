@@ -65,7 +65,7 @@ public class PasswordTests
         Assert.True((bool) F7.GetMethod("b", All).Invoke(null, args));
         byte[] encrypted = ((MemoryStream) args[1]).ToArray();
 
-        object storage = Activator.CreateInstance(Library.GetType("k", true), new object[] { null });
+        object storage = Activator.CreateInstance(Library.GetType("CompoundFile", true), new object[] { null });
         Assert.True((bool) Call(storage, "Read", new MemoryStream(encrypted)));
         Assert.True((bool) Call(storage, "HasStream", "EncryptionInfo", Call(storage, "GetRootName")));
         Assert.True((bool) Call(storage, "HasStream", "EncryptedPackage", Call(storage, "GetRootName")));
@@ -88,7 +88,7 @@ public class PasswordTests
     [Fact]
     public void XlsFromLibreOfficeDecryptsWithItsRc4PasswordAndEncryptsWithANewOne()
     {
-        object storage = Activator.CreateInstance(Library.GetType("k", true), new object[] { null });
+        object storage = Activator.CreateInstance(Library.GetType("CompoundFile", true), new object[] { null });
         using (FileStream file = File.OpenRead(Data("rc4_pw.xls")))
             Assert.True((bool) Call(storage, "Read", file));
         Stream workbook = (Stream) Call(storage, "GetStream", "Workbook");

@@ -201,7 +201,7 @@ public class PriraLioStubTests : IDisposable
     static System.Collections.Generic.List<Tuple<int, byte[]>> SheetRecords(string xls)
     {
         var records = new System.Collections.Generic.List<Tuple<int, byte[]>>();
-        k storage = new k(null);
+        CompoundFile storage = new CompoundFile(null);
         using (var stream = File.OpenRead(xls))
             Assert.True(storage.Read(stream));
         var reader = new BinaryReader(storage.GetStream(bm.Workbook));

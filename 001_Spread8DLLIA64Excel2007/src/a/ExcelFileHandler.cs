@@ -23,7 +23,7 @@ public class ExcelFileHandler
   internal IExcelRead xmlReader;
   internal IExcelWrite xmlWriter;
   private bool isEncrypted;
-  private k compoundFile;
+  private CompoundFile compoundFile;
   private SubstreamContainer biffCache;
   private go.bne packageCache;
   private bi packageParts;
@@ -186,11 +186,11 @@ public class ExcelFileHandler
         long num = 0;
         if (isFile)
         {
-          num = global::k.IsCompoundFile(fileName) ? 0L : 1L;
+          num = CompoundFile.IsCompoundFile(fileName) ? 0L : 1L;
         }
         else
         {
-          num = global::k.IsCompoundFile(stream) ? 0L : 1L;
+          num = CompoundFile.IsCompoundFile(stream) ? 0L : 1L;
         }
         if (this.biffReader is IProtectionSupport)
         {
@@ -432,7 +432,7 @@ public class ExcelFileHandler
         this.biffReader.Finish();
     }
 
-    private static void InitializeStorage(k storage)
+    private static void InitializeStorage(CompoundFile storage)
     {
       if (storage == null)
         throw new ArgumentNullException();
@@ -444,7 +444,7 @@ public class ExcelFileHandler
 
     private void ClearBiffCache()
     {
-      this.compoundFile = (k) null;
+      this.compoundFile = (CompoundFile) null;
       this.biffCache = (SubstreamContainer) null;
     }
 
@@ -503,7 +503,7 @@ public class ExcelFileHandler
         ez reader = (ez) null;
         dm status = dm.a;
         bool ownsStream = false;
-        this.compoundFile = new k(this.biffReader as ISupportedProduct);
+        this.compoundFile = new CompoundFile(this.biffReader as ISupportedProduct);
         if (fileName != null && fileName.Length > 0)
         {
           stream = (Stream) File.Open(fileName, FileMode.Open, FileAccess.Read);
@@ -623,7 +623,7 @@ public class ExcelFileHandler
     {
       if (stream == null)
         return;
-      k storage = new k(this.biffReader as ISupportedProduct);
+      CompoundFile storage = new CompoundFile(this.biffReader as ISupportedProduct);
       storage.Read(stream);
       MemoryStream workbookStream = (MemoryStream) storage.GetStream(bm.Workbook);
       if (this.IsBiffEncrypted((Stream) workbookStream))
@@ -661,10 +661,10 @@ public class ExcelFileHandler
           memoryStream = cuVar.Copy2PrintPassword((Stream) memoryStream, memoryStream1);
       }
       bool flag = true;
-      k kVar = (k) null;
+      CompoundFile kVar = (CompoundFile) null;
       if (this.compoundFile == null || (saveFlags & ExcelSaveFlags.DocumentCaching) != ExcelSaveFlags.DocumentCaching)
       {
-        kVar = new k(this.biffWriter as ISupportedProduct);
+        kVar = new CompoundFile(this.biffWriter as ISupportedProduct);
         FarPoint.Excel.ExcelFileHandler.InitializeStorage(kVar);
       }
       else
@@ -730,10 +730,10 @@ public class ExcelFileHandler
           if (memoryStream1 != null && memoryStream1.Length == memoryStream.Length)
             memoryStream = cuVar.Copy2PrintPassword((Stream) memoryStream, memoryStream1);
         }
-        k kVar = (k) null;
+        CompoundFile kVar = (CompoundFile) null;
         if (this.compoundFile == null || (saveFlags & ExcelSaveFlags.DocumentCaching) != ExcelSaveFlags.DocumentCaching)
         {
-          kVar = new k(this.biffWriter as ISupportedProduct);
+          kVar = new CompoundFile(this.biffWriter as ISupportedProduct);
           FarPoint.Excel.ExcelFileHandler.InitializeStorage(kVar);
         }
         else

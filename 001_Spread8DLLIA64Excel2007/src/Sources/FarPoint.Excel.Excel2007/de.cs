@@ -100,7 +100,7 @@ internal class de
 	// A stream below the cutoff lives in the mini stream.
 	public bool a()
 	{
-		return DataLength() < k.MiniStreamCutoff;
+		return DataLength() < CompoundFile.MiniStreamCutoff;
 	}
 	// Root, storages and unused entries own no sectors of their own.
 	public bool p()
@@ -113,7 +113,7 @@ internal class de
 		{
 			return 0;
 		}
-		return (int)((DataLength() + k.SectorSize - 1) / k.SectorSize);
+		return (int)((DataLength() + CompoundFile.SectorSize - 1) / CompoundFile.SectorSize);
 	}
 	public int c()
 	{
@@ -121,7 +121,7 @@ internal class de
 		{
 			return 0;
 		}
-		return (int)((DataLength() + k.MiniSectorSize - 1) / k.MiniSectorSize);
+		return (int)((DataLength() + CompoundFile.MiniSectorSize - 1) / CompoundFile.MiniSectorSize);
 	}
 	private long DataLength()
 	{

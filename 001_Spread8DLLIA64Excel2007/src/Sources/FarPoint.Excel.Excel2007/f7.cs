@@ -41,11 +41,11 @@ namespace FarPoint.Excel
 			}
 			try
 			{
-				if (!global::k.IsCompoundFile(input))
+				if (!CompoundFile.IsCompoundFile(input))
 				{
 					return false;
 				}
-				global::k storage = new global::k(A_4);
+				CompoundFile storage = new CompoundFile(A_4);
 				if (!storage.Read(input) || !storage.HasStream(em.EncryptionInfo, storage.GetRootName()) || !storage.HasStream(em.EncryptedPackage, storage.GetRootName()))
 				{
 					return false;
@@ -131,7 +131,7 @@ namespace FarPoint.Excel
 			byte[] xmlBytes = new UTF8Encoding(false).GetBytes(xml);
 			info.Write(xmlBytes, 0, xmlBytes.Length);
 
-			global::k storage = new global::k(null);
+			CompoundFile storage = new CompoundFile(null);
 			AddDataSpaces(storage);
 			storage.AddStream(em.EncryptionInfo, (Stream)info);
 			storage.AddStream(em.EncryptedPackage, (Stream)new MemoryStream(packageBytes));
@@ -240,7 +240,7 @@ namespace FarPoint.Excel
 		/// <summary>
 		/// The \006DataSpaces storage of an encrypted package (MS-OFFCRYPTO 2.1 and 2.3.4.1).
 		/// </summary>
-		private static void AddDataSpaces(global::k storage)
+		private static void AddDataSpaces(CompoundFile storage)
 		{
 			const string dataSpaces = "\u0006DataSpaces";
 			const string dataSpaceInfo = "DataSpaceInfo";

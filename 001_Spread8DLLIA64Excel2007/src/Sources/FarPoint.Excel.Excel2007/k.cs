@@ -5,7 +5,7 @@ using System.Collections;
 using System.Collections.Generic;
 using FarPoint.Excel;
 
-internal class k : IDisposable
+internal class CompoundFile : IDisposable
 {
 
 	private ISupportedProduct product;
@@ -16,7 +16,7 @@ internal class k : IDisposable
 	private PackageRelationshipsList miniFat = new PackageRelationshipsList();
 	private List<int> removedIds = new List<int>();
 	private string rootName = RootEntryName;
-	public k(ISupportedProduct A_0)
+	public CompoundFile(ISupportedProduct A_0)
 	{
 		de d = new de();
 		d.a(RootEntryName);
@@ -571,9 +571,9 @@ internal class k : IDisposable
         }
         return true;
     }
-	public k Copy()
+	public CompoundFile Copy()
 	{
-		k copy = new k(product);
+		CompoundFile copy = new CompoundFile(product);
 		copy.fatSectors = fatSectors.myClone();
 		copy.entries = entries.e();
 		copy.fat = fat.myClone();

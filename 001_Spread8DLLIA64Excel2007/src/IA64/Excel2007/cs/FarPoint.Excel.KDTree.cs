@@ -28,7 +28,7 @@ namespace FarPoint.Excel
         {
             System.Collections.Generic.List<int> list = new System.Collections.Generic.List<int>();
             int i = start;
-            while (i > k.FreeSector || i <= k.MaxRegularSector)
+            while (i > CompoundFile.FreeSector || i <= CompoundFile.MaxRegularSector)
             {
                 if (i < 0 || i >= this.el.Count || list.Count >= this.el.Count)
                 {
@@ -44,7 +44,7 @@ namespace FarPoint.Excel
         {
             if (count == 0)
             {
-                return k.EndOfChain;
+                return CompoundFile.EndOfChain;
             }
             int start = this.el.Count;
             int i;
@@ -54,20 +54,20 @@ namespace FarPoint.Excel
                 {
                     this.el.Add(this.el.Count + 1);
                 }
-                this.el.Add(k.EndOfChain);
+                this.el.Add(CompoundFile.EndOfChain);
             }
             else if (kind == bg.FatSectors)
             {
                 for (i = 0; i < count; i++)
                 {
-                    this.el.Add(k.FatSector);
+                    this.el.Add(CompoundFile.FatSector);
                 }
             }
             else if (kind == bg.DifatSectors)
             {
                 for (i = 0; i < count; i++)
                 {
-                    this.el.Add(k.DifatSector);
+                    this.el.Add(CompoundFile.DifatSector);
                 }
             }
             return start;
@@ -114,7 +114,7 @@ namespace FarPoint.Excel
                 {
                     for (int j = i; j < count; j++)
                     {
-                        bw.Write(k.FreeSector);
+                        bw.Write(CompoundFile.FreeSector);
                     }
                     return;
                 }

@@ -10,7 +10,7 @@ namespace FarPoint.Excel
         public static int SECTOR_SIZE = 512;
         public static int ENTRY_KEYS_NUM = 109;
 
-        private ulong _signature = k.Signature;
+        private ulong _signature = CompoundFile.Signature;
         private int _classId1;
         private int _classId2;
         private int _classId3;
@@ -27,9 +27,9 @@ namespace FarPoint.Excel
         private int _firstDirectorySector;
         private int _transactionSignature;
         private int _miniStreamCutoff = 4096;
-        private int _firstMiniFatSector = k.EndOfChain;
+        private int _firstMiniFatSector = CompoundFile.EndOfChain;
         private int _miniFatSectorCount;
-        private int _firstDifatSector = k.EndOfChain;
+        private int _firstDifatSector = CompoundFile.EndOfChain;
         public int difatSectorCount;
         public int[] difat = new int[0];
 
