@@ -5,12 +5,12 @@ using System.Reflection;
 using System.Text;
 using Xunit;
 
-// Passwords: ECMA-376 package encryption (f7) and the .xls RC4 password (Standard97), the internal classes
+// Passwords: ECMA-376 package encryption (PackageEncryption) and the .xls RC4 password (Standard97), the internal classes
 // ExcelFileHandler calls, driven the way it calls them.
 public class PasswordTests
 {
     static readonly Assembly Library = typeof(FarPoint.Excel.BiffRec).Assembly;
-    static readonly Type F7 = Library.GetType("FarPoint.Excel.f7", true);
+    static readonly Type Encryption = Library.GetType("FarPoint.Excel.PackageEncryption", true);
     const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance;
 
     static string Data(string name)
@@ -35,11 +35,11 @@ public class PasswordTests
         throw new MissingMethodException(type.Name, name);
     }
 
-    // f7.a(file, stream, out decrypted, password, product): the package, or null when it does not open.
+    // PackageEncryption.Decrypt(file, stream, out decrypted, password, product): the package, or null when it does not open.
     static byte[] Open(string file, Stream stream, string password)
     {
         object[] args = { file, stream, null, password, null };
-        bool opened = (bool) F7.GetMethod("a", All).Invoke(null, args);
+        bool opened = (bool) Encryption.GetMethod("Decrypt", All).Invoke(null, args);
         Assert.Equal(opened, args[2] != null);
         return opened ? ((MemoryStream) args[2]).ToArray() : null;
     }
@@ -62,7 +62,7 @@ public class PasswordTests
         for (int i = 0; i < package.Length; i++)
             package[i] = (byte) (i * 7);
         object[] args = { new MemoryStream(package), null, "pw" };
-        Assert.True((bool) F7.GetMethod("b", All).Invoke(null, args));
+        Assert.True((bool) Encryption.GetMethod("Encrypt", All).Invoke(null, args));
         byte[] encrypted = ((MemoryStream) args[1]).ToArray();
 
         object storage = Activator.CreateInstance(Library.GetType("CompoundFile", true), new object[] { null });

@@ -133,7 +133,7 @@ public class XlsxReaderTests
     {
         string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "standard_pw.xlsx");
         Stream decrypted;
-        Assert.True(f7.a(file, null, out decrypted, "pw", null));
+        Assert.True(PackageEncryption.Decrypt(file, null, out decrypted, "pw", null));
         var handler = new es();
         handler.a(true);
         Assert.False(handler.a(new Recorder().GetTransparentProxy() as IExcelRead, file, null, -1, null, false, ExcelOpenFlags.NoFlagsSet));

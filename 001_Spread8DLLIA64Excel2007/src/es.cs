@@ -21,7 +21,7 @@ namespace FarPoint.Excel
         /// <summary>The parts of <see cref="package"/>, deserialized on demand.</summary>
         private bi parts;
 
-        /// <summary>The source or the target is an encrypted package (f7 does the crypto).</summary>
+        /// <summary>The source or the target is an encrypted package (PackageEncryption does the crypto).</summary>
         public void a(bool isEncrypted)
         {
             this.isEncrypted = isEncrypted;

@@ -195,14 +195,14 @@ public class ExcelFileHandler
         if (this.biffReader is IProtectionSupport)
         {
           Stream decryptedStream;
-          this.isEncrypted = f7.a(fileName, stream, out decryptedStream, string.IsNullOrEmpty(password) ? DefaultPassword : password, this.biffReader as ISupportedProduct);
+          this.isEncrypted = PackageEncryption.Decrypt(fileName, stream, out decryptedStream, string.IsNullOrEmpty(password) ? DefaultPassword : password, this.biffReader as ISupportedProduct);
           if (this.isEncrypted && decryptedStream != null)
             stream = decryptedStream;
         }
         else if (num == 0L && password != null)
         {
           Stream decryptedStream;
-          this.isEncrypted = f7.a(fileName, stream, out decryptedStream, password, this.biffReader as ISupportedProduct);
+          this.isEncrypted = PackageEncryption.Decrypt(fileName, stream, out decryptedStream, password, this.biffReader as ISupportedProduct);
           if (this.isEncrypted && decryptedStream != null)
             stream = decryptedStream;
         }
@@ -335,7 +335,7 @@ public class ExcelFileHandler
         {
           stream.Seek(0L, SeekOrigin.Begin);
           MemoryStream outputStream;
-          flag = f7.b(stream, out outputStream, password);
+          flag = PackageEncryption.Encrypt(stream, out outputStream, password);
           if (flag && outputStream != null)
             outputStream.WriteTo(output);
         }
@@ -372,7 +372,7 @@ public class ExcelFileHandler
       {
         memoryStream.Seek(0L, SeekOrigin.Begin);
         MemoryStream outputStream;
-        flag = f7.b(memoryStream, out outputStream, password);
+        flag = PackageEncryption.Encrypt(memoryStream, out outputStream, password);
         if (flag && outputStream != null)
         {
           using (FileStream fileStream = File.Open(fileName, FileMode.Create, FileAccess.ReadWrite))

@@ -10,7 +10,7 @@ namespace FarPoint.Excel
 	/// ECMA-376 document encryption (MS-OFFCRYPTO 2.3.4): opens a package encrypted with Standard or Agile
 	/// encryption from its compound file, and encrypts a package with Agile encryption.
 	/// </summary>
-	internal class f7
+	internal class PackageEncryption
 	{
 		private const int SegmentLength = 4096;
 		private const int StandardSpinCount = 50000;
@@ -29,7 +29,7 @@ namespace FarPoint.Excel
 		/// Opens the encrypted package of a compound file (the file A_0, else the stream A_1) with the password A_3.
 		/// Returns false, with A_2 null, when the file is no encrypted package or the password does not open it.
 		/// </summary>
-		public static bool a(string A_0, Stream A_1, out Stream A_2, string A_3, ISupportedProduct A_4)
+		public static bool Decrypt(string A_0, Stream A_1, out Stream A_2, string A_3, ISupportedProduct A_4)
 		{
 			A_2 = null;
 			Stream input = A_1;
@@ -86,7 +86,7 @@ namespace FarPoint.Excel
 		/// <summary>
 		/// Encrypts the package A_0 with the password A_2 (Agile encryption, AES-256, SHA-512) into a new compound file A_1.
 		/// </summary>
-		public static bool b(Stream A_0, out MemoryStream A_1, string A_2)
+		public static bool Encrypt(Stream A_0, out MemoryStream A_1, string A_2)
 		{
 			A_1 = null;
 			byte[] plain = ReadAll(A_0);
