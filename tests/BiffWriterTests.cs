@@ -9,7 +9,7 @@ using FarPoint.CalcEngine;
 using FarPoint.Excel;
 using Xunit;
 
-// The BIFF8 writer gv: a workbook handed over through IExcelBiffWrite, written as the Workbook stream of a
+// The BIFF8 writer (BiffWriter): a workbook handed over through IExcelBiffWrite, written as the Workbook stream of a
 // compound file (as ExcelFileHandler.SaveBiff does), read back record by record.
 public class BiffWriterTests
 {
@@ -121,7 +121,7 @@ public class BiffWriterTests
     static byte[] Save(bool encrypt, string path = null, Book book = null)
     {
         MemoryStream workbook = new MemoryStream();
-        gv writer = new gv(book ?? new Book(), workbook);
+        BiffWriter writer = new BiffWriter(book ?? new Book(), workbook);
         writer.a(false);
         writer.b(encrypt);
         Assert.True(writer.a(ExcelSaveFlags.NoFlagsSet));
@@ -304,7 +304,7 @@ public class BiffWriterTests
         cache.GetBlocks().Add(block);                                  // the block of the sheet named "Other"
         cache.SetItems(new List<c1> { c1.a });
         MemoryStream workbook = new MemoryStream();
-        gv writer = new gv(new Book(), workbook);
+        BiffWriter writer = new BiffWriter(new Book(), workbook);
         writer.a(true);
         writer.a(cache);
         Assert.True(writer.a(ExcelSaveFlags.NoFlagsSet));

@@ -2,7 +2,7 @@ using System;
 using System.Globalization;
 using FarPoint.Excel;
 
-internal partial class gv {
+internal partial class BiffWriter {
         internal bool WriteCells(short sheetIndex, System.IO.MemoryStream stream, System.Collections.ArrayList rows, System.Collections.ArrayList columns, ExcelSaveFlags flags) {
             System.Collections.ArrayList cells = new System.Collections.ArrayList();
             System.Collections.ArrayList values = new System.Collections.ArrayList();

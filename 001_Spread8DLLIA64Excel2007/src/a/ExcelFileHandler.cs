@@ -472,7 +472,7 @@ public class ExcelFileHandler
     {
       if (FarPoint.Excel.ExcelFileHandler.resources == null)
       {
-        FarPoint.Excel.ExcelFileHandler.resources = new FarPoint.Localization.LocalizationResourceManager("ExcelStrings", typeof (gv).Assembly);
+        FarPoint.Excel.ExcelFileHandler.resources = new FarPoint.Localization.LocalizationResourceManager("ExcelStrings", typeof (BiffWriter).Assembly);
       }
       return (ResourceManager) FarPoint.Excel.ExcelFileHandler.resources;
     }
@@ -639,16 +639,16 @@ public class ExcelFileHandler
     {
       int num = this.biffWriter is ISupportedProduct && (this.biffWriter as ISupportedProduct).Product == SupportedProduct.SpreadWin ? 1 : 0;
       MemoryStream memoryStream = num != 0 ? (MemoryStream) new aw() : new MemoryStream();
-      gv gvVar = new gv(this.biffWriter, (Stream) memoryStream);
+      BiffWriter workbookWriter = new BiffWriter(this.biffWriter, (Stream) memoryStream);
       if (this.compoundFile != null && this.compoundFile.HasStorage(bm.VbaProject, this.compoundFile.GetRootName()) && (saveFlags & ExcelSaveFlags.DocumentCaching) == ExcelSaveFlags.DocumentCaching)
-        gvVar.a(true);
+        workbookWriter.a(true);
       else
-        gvVar.a(false);
+        workbookWriter.a(false);
       if (this.compoundFile != null && this.biffCache != null && (saveFlags & ExcelSaveFlags.DocumentCaching) == ExcelSaveFlags.DocumentCaching)
-        gvVar.a(this.biffCache);
+        workbookWriter.a(this.biffCache);
       if (!string.IsNullOrEmpty(password) && password.Length > 0 && password.Length < 256)
-        gvVar.b(true);
-      if (gvVar.a(saveFlags) && this.IsBiffEncrypted((Stream) memoryStream))
+        workbookWriter.b(true);
+      if (workbookWriter.a(saveFlags) && this.IsBiffEncrypted((Stream) memoryStream))
       {
         if (this.biffReader is IProtectionSupport && string.IsNullOrEmpty(password))
           password = DefaultPassword;
@@ -707,16 +707,16 @@ public class ExcelFileHandler
     {
       int num = this.biffWriter is ISupportedProduct && (this.biffWriter as ISupportedProduct).Product == SupportedProduct.SpreadWin ? 1 : 0;
       MemoryStream memoryStream = num != 0 ? (MemoryStream) new aw() : new MemoryStream();
-      gv gvVar = new gv(this.biffWriter, (Stream) memoryStream);
+      BiffWriter workbookWriter = new BiffWriter(this.biffWriter, (Stream) memoryStream);
       if (this.compoundFile != null && this.compoundFile.HasStorage(bm.VbaProject, this.compoundFile.GetRootName()) && (saveFlags & ExcelSaveFlags.DocumentCaching) == ExcelSaveFlags.DocumentCaching)
-        gvVar.a(true);
+        workbookWriter.a(true);
       else
-        gvVar.a(false);
+        workbookWriter.a(false);
       if (this.compoundFile != null && this.biffCache != null && (saveFlags & ExcelSaveFlags.DocumentCaching) == ExcelSaveFlags.DocumentCaching)
-        gvVar.a(this.biffCache);
+        workbookWriter.a(this.biffCache);
       if (!string.IsNullOrEmpty(password) && password.Length > 0 && password.Length < 256)
-        gvVar.b(true);
-      if (gvVar.a(saveFlags))
+        workbookWriter.b(true);
+      if (workbookWriter.a(saveFlags))
       {
         if (this.IsBiffEncrypted((Stream) memoryStream))
         {

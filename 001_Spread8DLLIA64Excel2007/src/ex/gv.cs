@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using System.Reflection;
 using FarPoint.Excel;
 
-	partial class gv
+	partial class BiffWriter
 	{
 		private static dn[] BuildShapes(IList<OfficeArtSpContainer> shapes, IList<IBiff8Structure> records, IList<int> objIndices, IList<IBiff8Structure> textRecords)
 		{

@@ -5,7 +5,7 @@ using System.Linq;
 using System.IO;
 using FarPoint.Excel;
 
-internal partial class gv
+internal partial class BiffWriter
 {
     private void a(ObjectParsedFormula formula, IList<Lbl> names, IList<SupBookBiff8Structure> supBooks, IList<ExternName> externNames, ExternSheet externSheet)
     {
@@ -633,7 +633,7 @@ internal partial class gv
         additionalFlags = new ArrayList();
         ArrayList otherFlags;
         otherFlags = new ArrayList();
-        gv.bmy axisInfo;
+        BiffWriter.bmy axisInfo;
         axisInfo = null;
         bool isColumns;
         isColumns = ((columns != null) ? true : false);
@@ -645,7 +645,7 @@ internal partial class gv
         this.ebq.ExcelGetAxisInfo(sheet, indexes, sizes, hiddenStates, levels, collapsedStates, isColumns, ref lastIndex);
         count = indexes.Count;
         for( int i = 0; i < count; i++ ) {
-            axisInfo = new gv.bmy();
+            axisInfo = new BiffWriter.bmy();
             if( isColumns ) {
                 axisInfo.ezw = Convert.ToUInt16(indexes[i]);
                 axisInfo.c = (ushort)(lastIndex + 1);

@@ -7,11 +7,11 @@ using System.Resources;
 using FarPoint.Excel;
 
 /// <summary>
-/// The BIFF8 workbook writer: the core of gv (state, constructor, driver). The record writers are in the other
+/// The BIFF8 workbook writer: the core of BiffWriter (state, constructor, driver). The record writers are in the other
 /// parts. It writes the Workbook stream of MS-XLS 2.1.7 onto the stream it is given: the globals substream, then
 /// one worksheet substream per sheet; the caller puts it into a compound file (and encrypts it after FILEPASS).
 /// </summary>
-internal partial class gv
+internal partial class BiffWriter
 {
     private IExcelBiffWrite ebq;
     private BiffStreamWriter ebv;
@@ -38,12 +38,12 @@ internal partial class gv
     private List<short> al = new List<short>();
     private List<OBJ> an = new List<OBJ>();
 
-    internal gv(IExcelBiffWrite writer, Stream stream)
+    internal BiffWriter(IExcelBiffWrite writer, Stream stream)
     {
         this.ebq = writer;
         this.ebu = stream;
         this.ebv = new BiffStreamWriter(stream);
-        this.ebp = new FarPoint.Localization.LocalizationResourceManager("ExcelStrings", typeof(gv).Assembly);
+        this.ebp = new FarPoint.Localization.LocalizationResourceManager("ExcelStrings", typeof(BiffWriter).Assembly);
         this.ecl = gd.c();
         this.eck = new bool[this.ecl.GetLength(0)];
     }

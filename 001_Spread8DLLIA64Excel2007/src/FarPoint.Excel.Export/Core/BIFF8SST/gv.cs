@@ -9,7 +9,7 @@ using System.Text;
 using System.Windows.Forms;
 using FarPoint.Excel;
 
-    internal partial class gv
+    internal partial class BiffWriter
     {
         internal bool a(short sheet, MemoryStream stream)
         {

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using FarPoint.Excel;
 
-internal partial class gv
+internal partial class BiffWriter
 {
     /// <summary>
     /// Grab sheet protection features pass it off to ibiff write

@@ -7,7 +7,7 @@ using System.Drawing;
 using FarPoint.Excel;
 
 
-internal partial class gv
+internal partial class BiffWriter
 {
     internal bool f(g1 header, System.IO.MemoryStream stream, short sheet)
     {
