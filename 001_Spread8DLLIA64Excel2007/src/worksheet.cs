@@ -21,14 +21,14 @@ internal partial class BiffWriter {
             short errorCode = 0;
             int maxCol = 0;
 
-            bool isSpreadWin = this.ebq is ISupportedProduct && ((ISupportedProduct)this.ebq).Product == SupportedProduct.SpreadWin;
+            bool isSpreadWin = this.source is ISupportedProduct && ((ISupportedProduct)this.source).Product == SupportedProduct.SpreadWin;
             if (isSpreadWin)
             {
-                ebq.ExcelGetCellInfo(sheetIndex, cells, values, formulas, styles); // the COM adapter (SpreadWin too) fills the lists, not TriCoordCellData
+                source.ExcelGetCellInfo(sheetIndex, cells, values, formulas, styles); // the COM adapter (SpreadWin too) fills the lists, not TriCoordCellData
             }
             else 
             {
-                ebq.ExcelGetCellInfo(sheetIndex, cells, values, formulas, styles);
+                source.ExcelGetCellInfo(sheetIndex, cells, values, formulas, styles);
             }
             cellCount = cells.Count;
             for (int i = 0; i < cells.Count; i++) {
@@ -46,7 +46,7 @@ internal partial class BiffWriter {
                     rowInfo.c = (ushort) (maxCol + 1);
                 }
             }
-            if (!this.ecf) {
+            if (!this.dataOnly) {
                 if (columnCount > 0 && ((bmy) columns[0]).i) {
                     defaultColumn = (bmy) columns[0];
                     columns.RemoveAt(0);
@@ -121,8 +121,8 @@ internal partial class BiffWriter {
                     } else {
                         options = 1;
                     }
-                    short widthInChars = (short) (column.d / this.ecb);
-                    if (widthInChars != this.ae) {
+                    short widthInChars = (short) (column.d / this.charWidth);
+                    if (widthInChars != this.defaultColumnWidth) {
                         options = (short) (options | 2);
                     }
                     options = (short) (options | ((ushort) (column.k << 8)));
@@ -132,7 +132,7 @@ internal partial class BiffWriter {
                     fu.a(header, stream);
                     fu.a(column.ezw, stream);
                     fu.a(column.c, stream);
-                    fu.a((ushort) (column.d * 256 / this.ecb), stream);
+                    fu.a((ushort) (column.d * 256 / this.charWidth), stream);
                     fu.a(column.f, stream);
                     fu.a(options, stream);
                     fu.a((short) 2, stream);
@@ -140,7 +140,7 @@ internal partial class BiffWriter {
             }
             for (int i = 0; i < rowCount; i++) {
                 row = (bmy) rows[i];
-                if (!this.ecf) {
+                if (!this.dataOnly) {
                     if (row.f == -1) {
                         row.f = 15;
                     } else {
@@ -185,7 +185,7 @@ internal partial class BiffWriter {
                         row.ezw = (ushort) (cell.Row);
                         row.b = (ushort) (cell.Col);
                         row.c = (ushort) (cell.Col + 1);
-                        row.d = (ushort) this.ebz;
+                        row.d = (ushort) this.defaultRowHeight;
                         row.h = true;
                         row.g = true;
                         if (insertAt == -1) {
@@ -210,7 +210,7 @@ internal partial class BiffWriter {
                 header.b = 16;
                 fu.a(header, stream);
                 if (row.e) {
-                    if (!this.ecf || isSpreadWin) {
+                    if (!this.dataOnly || isSpreadWin) {
                         if ((flags & ExcelSaveFlags.AutoRowHeight) == ExcelSaveFlags.AutoRowHeight) {
                             options = 0;
                         } else {
@@ -220,7 +220,7 @@ internal partial class BiffWriter {
                     if (!isSpreadWin) {
                         options = (short) (options | 288);
                     }
-                    if (!this.ecf) {
+                    if (!this.dataOnly) {
                         options = (short) (options | row.k);
                         options = (short) (options | (row.j ? 16 : 0));
                         options = (short) (options | ((row.l || row.e) ? 32 : 0));
@@ -239,7 +239,7 @@ internal partial class BiffWriter {
                     if (row.g) {
                         options = (short) (options | 256);
                     }
-                } else if (!this.ecf) {
+                } else if (!this.dataOnly) {
                     if ((flags & ExcelSaveFlags.AutoRowHeight) == ExcelSaveFlags.AutoRowHeight) {
                         options = 0;
                     } else {
@@ -265,7 +265,7 @@ internal partial class BiffWriter {
                     fu.a(row.ezw, stream);
                     fu.a(row.b, stream);
                     fu.a(row.c, stream);
-                    fu.a(this.ebz, stream);
+                    fu.a(this.defaultRowHeight, stream);
                     fu.a((ushort) 0, stream);
                     fu.a((ushort) 0, stream);
                     options = 0;
@@ -290,7 +290,7 @@ internal partial class BiffWriter {
                     try {
                         if (writeFormulas && formula != null) {
                             bool needsString = false;
-                            System.Collections.ArrayList parsed = (System.Collections.ArrayList) ebq.ExcelGetCellFormula(sheetIndex, ((TriCoord) cells[i]).Row, ((TriCoord) cells[i]).Col, formula);
+                            System.Collections.ArrayList parsed = (System.Collections.ArrayList) source.ExcelGetCellFormula(sheetIndex, ((TriCoord) cells[i]).Row, ((TriCoord) cells[i]).Col, formula);
                             header.dyb = BiffRec.FORMULA2;
                             header.b = (short) (22 + ((byte[]) parsed[0]).Length);
                             if (parsed.Count > 1) {
@@ -299,7 +299,7 @@ internal partial class BiffWriter {
                             fu.a(header, stream);
                             fu.a((ushort) ((TriCoord) cells[i]).Row, stream);
                             fu.a((ushort) ((TriCoord) cells[i]).Col, stream);
-                            if (!this.ecf) {
+                            if (!this.dataOnly) {
                                 fu.a((ushort) style, stream);
                             } else {
                                 fu.a((ushort) 15, stream);
@@ -332,7 +332,7 @@ internal partial class BiffWriter {
                                         fu.a((byte) 0, stream);
                                         fu.a((ushort) 65535, stream);
                                     }
-                                } else if (ebq.ExcelIsCalcError(value, ref errorCode)) {
+                                } else if (source.ExcelIsCalcError(value, ref errorCode)) {
                                     if (errorCode != 255) {
                                         fu.a((byte) 2, stream);
                                         fu.a((byte) 0, stream);
@@ -468,7 +468,7 @@ internal partial class BiffWriter {
                             fu.a((ushort) style, stream);
                             fu.a((byte) boolByte, stream);
                             fu.a((byte) 0, stream);
-                        } else if (ebq.ExcelIsCalcError(value, ref errorCode)) {
+                        } else if (source.ExcelIsCalcError(value, ref errorCode)) {
                             header.dyb = BiffRec.BOOLERR;
                             header.b = 8;
                             fu.a(header, stream);
@@ -509,7 +509,7 @@ internal partial class BiffWriter {
             for (int paneIndex = 3; paneIndex >= 0; paneIndex--) {
                 pane = (byte) paneIndex;
                 ranges.Clear();
-                if (!ebq.ExcelGetSelectionList(sheetIndex, ranges, ref activeCell, ref pane)) {
+                if (!source.ExcelGetSelectionList(sheetIndex, ranges, ref activeCell, ref pane)) {
                     continue;
                 }
                 if (activeCell.X > 255 || activeCell.Y > 65535) {

@@ -237,7 +237,7 @@ using FarPoint.Excel;
 			{
 				return dgg;
 			}
-			for (int i = 0; i < eca; i++)
+			for (int i = 0; i < sheetCount; i++)
 			{
 				dn[] shapes = c((short) i);
 				for (int j = 0; j < shapes.Length; j++)
@@ -286,7 +286,7 @@ using FarPoint.Excel;
 							target.blipStore.rh.recLen = (uint) (target.blipStore.Size - 8);
 						}
 					}
-					an.Add(shapes[j].a());
+					objRecords.Add(shapes[j].a());
 				}
 			}
 			target.rh.recLen = (uint) (target.Size - 8);
@@ -299,7 +299,7 @@ using FarPoint.Excel;
 			ArrayList sheetNames = new ArrayList();
 			List<short> sheetIndices = null;
             List<SupBookBiff8Structure> supBooks = new List<SupBookBiff8Structure>();
-            ebq.ExcelGetNames(null, null, sheetNames, false);
+            source.ExcelGetNames(null, null, sheetNames, false);
 			ExternSheet externSheet = new ExternSheet();
 			stream = new MemoryStream();
 			if (sheetNames.Count > 0)
@@ -335,15 +335,15 @@ using FarPoint.Excel;
             ArrayList sheetRefs = new ArrayList();
 			List<short> nameScopes = new List<short>();
 			bool hasNames = false;
-            ebq.ExcelGetExternNames(externNames);
+            source.ExcelGetExternNames(externNames);
             bool hasExternNames = a(externNames);
-			if (ebq is IExcelBiffWrite2)
+			if (source is IExcelBiffWrite2)
 			{
-				((IExcelBiffWrite2) ebq).ExcelGetNames(names, nameValues, sheetRefs, hasExternNames, nameScopes);
+				((IExcelBiffWrite2) source).ExcelGetNames(names, nameValues, sheetRefs, hasExternNames, nameScopes);
 			}
 			else
 			{
-				ebq.ExcelGetNames(names, nameValues, sheetRefs, hasExternNames);
+				source.ExcelGetNames(names, nameValues, sheetRefs, hasExternNames);
 				for (int i = 0; i < names.Count; i++)
 				{
 					nameScopes.Add(-1);
@@ -353,10 +353,10 @@ using FarPoint.Excel;
 			List<SupBookBiff8Structure> supBooks = new List<SupBookBiff8Structure>();
 			List<ExternName> externNameRecords = new List<ExternName>();
 			ExternSheet externSheet = new ExternSheet();
-			if (!ecf)
+			if (!dataOnly)
 			{
 				List<Lbl> builtInLabels;
-				if (((ISupportedProduct) ebq).Product == SupportedProduct.SpreadWeb)
+				if (((ISupportedProduct) source).Product == SupportedProduct.SpreadWeb)
 				{
 					builtInLabels = b(sheetRefs);
 				}
@@ -459,7 +459,7 @@ using FarPoint.Excel;
 			}
 			CollectFormulaReferences(labels, supBooks, externNameRecords, externSheet);
 			MemoryStream memoryStream;
-			if (ebq is ISupportedProduct && ((ISupportedProduct) ebq).Product == SupportedProduct.SpreadWin)
+			if (source is ISupportedProduct && ((ISupportedProduct) source).Product == SupportedProduct.SpreadWin)
 			{
 				memoryStream = new aw();
 			}
@@ -521,7 +521,7 @@ using FarPoint.Excel;
 				}
 			}
 			dn[] shapes;
-			for (int i = 0; i < eca; i++)
+			for (int i = 0; i < sheetCount; i++)
 			{
 				shapes = c((short) i);
 				for (int j = 0; j < shapes.Length; j++)

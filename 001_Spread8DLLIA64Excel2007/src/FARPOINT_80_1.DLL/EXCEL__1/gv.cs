@@ -268,10 +268,10 @@ internal partial class BiffWriter
                         formulaBytes.AddRange((byte[])parts[j]);
                     }
                 }
-                if( this.au == null ) {
-                    this.au = new ExcelHelper();
+                if( this.helper == null ) {
+                    this.helper = new ExcelHelper();
                 }
-                int builtInCode = this.au.GetBuiltInDefinedNameCode(text);
+                int builtInCode = this.helper.GetBuiltInDefinedNameCode(text);
                 short sheet;
                 sheet = (short)sheets[i];
                 bool builtIn;
@@ -381,16 +381,16 @@ internal partial class BiffWriter
     {
         List<Lbl> list;
         list = new List<Lbl>();
-        for( short sheet = 0; sheet < this.eca; sheet++ ) {
+        for( short sheet = 0; sheet < this.sheetCount; sheet++ ) {
             int titleRow = -1;
             int titleRowCount = -1;
             int titleColumn = -1;
             int titleColumnCount = -1;
             byte[] formula = null;
             bool hasTitles = false;
-            this.ebq.ExcelGetPrintTitles(sheet, ref titleRow, ref titleColumn, ref titleRowCount, ref titleColumnCount);
+            this.source.ExcelGetPrintTitles(sheet, ref titleRow, ref titleColumn, ref titleRowCount, ref titleColumnCount);
             short sheetIndex;
-            if( ((ISupportedProduct)this.ebq).Product == SupportedProduct.SpreadWeb ) {
+            if( ((ISupportedProduct)this.source).Product == SupportedProduct.SpreadWeb ) {
                 sheetIndex = (short)sheetOrder.IndexOf(sheet);
                 if( sheetIndex == -1 ) {
                     continue;
@@ -497,7 +497,7 @@ internal partial class BiffWriter
     /// <summary>The SST record with its CONTINUE records, then EXTSST (MS-XLS 2.4.107); the SST begins at sstPosition of the stream.</summary>
     internal bool a(ref MemoryStream stream, long sstPosition)
     {
-        if( ebx != null && ebx.Count > 0 ) {
+        if( stringTable != null && stringTable.Count > 0 ) {
             g1 header;
             header = new g1();
             ArrayList records;
@@ -513,7 +513,7 @@ internal partial class BiffWriter
             int textLength;
             textLength = 0;
             int count;
-            count = this.ebx.Count;
+            count = this.stringTable.Count;
             MemoryStream recordStream;
             recordStream = new MemoryStream();
             header.dyb = BiffRec.SST;
@@ -526,7 +526,7 @@ internal partial class BiffWriter
             List<int> bucketRecordOffsets = new List<int>();
             int written = 0;
             for( int i = 0; i < count; i++ ) {
-                text = (byte[])this.ebx[i];
+                text = (byte[])this.stringTable[i];
                 int position = 0;
                 highByte = false;
                 textLength = text.Length;
@@ -641,8 +641,8 @@ internal partial class BiffWriter
         count = 0;
         int lastIndex;
         lastIndex = 0;
-        this.ebq.ExcelGetAxisInfo(sheet, indexes, sizes, hiddenStates, levels, collapsedStates, formats, otherFlags, additionalFlags, isColumns, ref lastIndex);
-        this.ebq.ExcelGetAxisInfo(sheet, indexes, sizes, hiddenStates, levels, collapsedStates, isColumns, ref lastIndex);
+        this.source.ExcelGetAxisInfo(sheet, indexes, sizes, hiddenStates, levels, collapsedStates, formats, otherFlags, additionalFlags, isColumns, ref lastIndex);
+        this.source.ExcelGetAxisInfo(sheet, indexes, sizes, hiddenStates, levels, collapsedStates, isColumns, ref lastIndex);
         count = indexes.Count;
         for( int i = 0; i < count; i++ ) {
             axisInfo = new BiffWriter.bmy();

@@ -13,120 +13,120 @@ using FarPoint.Excel;
 /// </summary>
 internal partial class BiffWriter
 {
-    private IExcelBiffWrite ebq;
-    private BiffStreamWriter ebv;
-    private Stream ebu;
-    private ResourceManager ebp;
-    private ArrayList ebx = new ArrayList();
-    private Hashtable eby = new Hashtable();
-    private short ebz;
-    private short eca;
-    private short ecb = -1;
-    private bool ecf;
-    private int eci;
-    private bool ecj;
-    private bool[] eck;
-    private byte[,] ecl;
-    private SubstreamContainer ecc;
-    private bool ecd;
-    private bool ece;
-    private short ae;
-    private bool av;
-    private ExcelHelper au;
-    private Hashtable aw = new Hashtable();
-    private Dictionary<short, int> ap = new Dictionary<short, int>();
-    private List<short> al = new List<short>();
-    private List<OBJ> an = new List<OBJ>();
+    private IExcelBiffWrite source;
+    private BiffStreamWriter recordWriter;
+    private Stream workbookStream;
+    private ResourceManager resources;
+    private ArrayList stringTable = new ArrayList();
+    private Hashtable stringIndexes = new Hashtable();
+    private short defaultRowHeight;
+    private short sheetCount;
+    private short charWidth = -1;
+    private bool dataOnly;
+    private int paletteAdded;
+    private bool paletteChanged;
+    private bool[] paletteUsed;
+    private byte[,] palette;
+    private SubstreamContainer cache;
+    private bool hasVbaProject;
+    private bool encrypt;
+    private short defaultColumnWidth;
+    private bool measureFailed;
+    private ExcelHelper helper;
+    private Hashtable featureHeaders = new Hashtable();
+    private Dictionary<short, int> sheetBlocks = new Dictionary<short, int>();
+    private List<short> insertedSheets = new List<short>();
+    private List<OBJ> objRecords = new List<OBJ>();
 
     internal BiffWriter(IExcelBiffWrite writer, Stream stream)
     {
-        this.ebq = writer;
-        this.ebu = stream;
-        this.ebv = new BiffStreamWriter(stream);
-        this.ebp = new FarPoint.Localization.LocalizationResourceManager("ExcelStrings", typeof(BiffWriter).Assembly);
-        this.ecl = gd.c();
-        this.eck = new bool[this.ecl.GetLength(0)];
+        this.source = writer;
+        this.workbookStream = stream;
+        this.recordWriter = new BiffStreamWriter(stream);
+        this.resources = new FarPoint.Localization.LocalizationResourceManager("ExcelStrings", typeof(BiffWriter).Assembly);
+        this.palette = gd.c();
+        this.paletteUsed = new bool[this.palette.GetLength(0)];
     }
 
     /// <summary>The kept file has a VBA project: its CODENAME records are written again.</summary>
     internal void a(bool hasVbaProject)
     {
-        this.ecd = hasVbaProject;
+        this.hasVbaProject = hasVbaProject;
     }
 
     /// <summary>The records kept from the file that was opened (DocumentCaching).</summary>
     internal void a(SubstreamContainer cache)
     {
-        this.ecc = cache;
+        this.cache = cache;
     }
 
     internal SubstreamContainer n()
     {
-        return this.ecc;
+        return this.cache;
     }
 
     /// <summary>Writes a FILEPASS record (RC4) after the globals BOF, so that the stream gets encrypted.</summary>
     internal void b(bool encrypt)
     {
-        this.ece = encrypt;
+        this.encrypt = encrypt;
     }
 
     /// <summary>Writes the workbook: the globals substream, then each sheet.</summary>
     internal bool a(ExcelSaveFlags flags)
     {
-        this.ecf = (flags & ExcelSaveFlags.DataOnly) == ExcelSaveFlags.DataOnly;
+        this.dataOnly = (flags & ExcelSaveFlags.DataOnly) == ExcelSaveFlags.DataOnly;
         short sheetCount = 0;
-        this.ebq.ExcelGetSheetCount(ref sheetCount);
-        this.eca = sheetCount;
+        this.source.ExcelGetSheetCount(ref sheetCount);
+        this.sheetCount = sheetCount;
         g1 header = new g1();
         header.dyb = BiffRec.BOF;
         this.a(header, (object) null);
-        if (this.ece)
+        if (this.encrypt)
         {
             header = new g1();
             header.dyb = BiffRec.FILEPASS;
             header.b = 54;
             this.a(header);
         }
-        if (this.ecd && this.ecc != null)
+        if (this.hasVbaProject && this.cache != null)
         {
-            foreach (IBiff8Structure codeName in BiffRecordFinder.FindAll(this.ecc.GetRecords(), BiffRec.CODENAME))
+            foreach (IBiff8Structure codeName in BiffRecordFinder.FindAll(this.cache.GetRecords(), BiffRec.CODENAME))
             {
-                this.ebv.a(codeName);
+                this.recordWriter.a(codeName);
             }
         }
-        this.b(this.ebu);
+        this.b(this.workbookStream);
         header = new g1();
         header.dyb = BiffRec.WINDOW1;
         header.b = 18;
         this.b(header);
         this.c();
 
-        MemoryStream[] sheets = new MemoryStream[this.eca];
-        for (short sheet = 0; sheet < this.eca; sheet++)
+        MemoryStream[] sheets = new MemoryStream[this.sheetCount];
+        for (short sheet = 0; sheet < this.sheetCount; sheet++)
         {
             sheets[sheet] = this.a(sheet, flags);
         }
-        if (this.ecj)
+        if (this.paletteChanged)
         {
             header = new g1();
             header.dyb = BiffRec.PALETTE;
-            header.b = (short) (2 + this.ecl.GetLength(0) * 4);
-            this.ebv.a(header);
-            this.ebv.a((short) this.ecl.GetLength(0));
-            for (int i = 0; i < this.ecl.GetLength(0); i++)
+            header.b = (short) (2 + this.palette.GetLength(0) * 4);
+            this.recordWriter.a(header);
+            this.recordWriter.a((short) this.palette.GetLength(0));
+            for (int i = 0; i < this.palette.GetLength(0); i++)
             {
-                this.ebv.a(new byte[] { this.ecl[i, 0], this.ecl[i, 1], this.ecl[i, 2], 0 });
+                this.recordWriter.a(new byte[] { this.palette[i, 0], this.palette[i, 1], this.palette[i, 2], 0 });
             }
         }
         this.a(PivotDataType.Cache);
 
-        MemoryStream[] names = new MemoryStream[this.eca];
-        bool[] hidden = new bool[this.eca];
+        MemoryStream[] names = new MemoryStream[this.sheetCount];
+        bool[] hidden = new bool[this.sheetCount];
         long boundSheetsLength = 0;
-        for (short sheet = 0; sheet < this.eca; sheet++)
+        for (short sheet = 0; sheet < this.sheetCount; sheet++)
         {
-            string name = this.ebq.ExcelGetSheetInfo(sheet, ref hidden[sheet]);
+            string name = this.source.ExcelGetSheetInfo(sheet, ref hidden[sheet]);
             names[sheet] = new MemoryStream();
             this.a(name, false, false, false, false, names[sheet], (short) 1);
             boundSheetsLength += 10 + names[sheet].Length;
@@ -138,9 +138,9 @@ internal partial class BiffWriter
             this.WriteExternSheet(ref nameRecords);
         }
         MemoryStream sharedStrings = null;
-        this.a(ref sharedStrings, this.ebu.Position + boundSheetsLength + nameRecords.Length);
-        long position = this.ebu.Position + boundSheetsLength + nameRecords.Length + (sharedStrings == null ? 0 : sharedStrings.Length) + 4;
-        for (short sheet = 0; sheet < this.eca; sheet++)
+        this.a(ref sharedStrings, this.workbookStream.Position + boundSheetsLength + nameRecords.Length);
+        long position = this.workbookStream.Position + boundSheetsLength + nameRecords.Length + (sharedStrings == null ? 0 : sharedStrings.Length) + 4;
+        for (short sheet = 0; sheet < this.sheetCount; sheet++)
         {
             header = new g1();
             header.dyb = BiffRec.BOUNDSHEET;
@@ -148,17 +148,17 @@ internal partial class BiffWriter
             this.a(header, (int) position, names[sheet], hidden[sheet]);
             position += sheets[sheet].Length;
         }
-        this.ebv.a(nameRecords);
+        this.recordWriter.a(nameRecords);
         if (sharedStrings != null)
         {
-            this.ebv.a(sharedStrings);
+            this.recordWriter.a(sharedStrings);
         }
         header = new g1();
         header.dyb = BiffRec.EOF;
         this.a(header, (object) null);
-        for (short sheet = 0; sheet < this.eca; sheet++)
+        for (short sheet = 0; sheet < this.sheetCount; sheet++)
         {
-            this.ebv.a(sheets[sheet]);
+            this.recordWriter.a(sheets[sheet]);
         }
         return true;
     }
@@ -171,7 +171,7 @@ internal partial class BiffWriter
     private void c()
     {
         ArrayList formats = new ArrayList();
-        this.ebq.ExcelGetFormats(formats);
+        this.source.ExcelGetFormats(formats);
         if (formats.Count == 0)
         {
             formats.Add(new ExcelXFormat());
@@ -244,7 +244,7 @@ internal partial class BiffWriter
     private MemoryStream a(short sheet, ExcelSaveFlags flags)
     {
         MemoryStream stream = new MemoryStream();
-        bool protection = this.ebq is IProtectionSupport;
+        bool protection = this.source is IProtectionSupport;
         g1 header = new g1();
         header.dyb = BiffRec.BOF;
         this.a(header, (object) stream);
@@ -255,7 +255,7 @@ internal partial class BiffWriter
         this.a(BiffRec.ITERATION, 2, stream, sheet);
         this.a(BiffRec.DELTA, 8, stream, sheet);
         this.a(BiffRec.SAVERECALC, 2, stream, sheet);
-        if (!this.ecf)
+        if (!this.dataOnly)
         {
             this.a(BiffRec.PRINTHEADERS, 2, stream, sheet);
             this.a(BiffRec.PRINTGRIDLINES, 2, stream, sheet);
@@ -265,7 +265,7 @@ internal partial class BiffWriter
         header.b = 4;
         this.a(header, (object) stream, (object) sheet, (object) flags);
         this.a(BiffRec.WSBOOL, 2, stream, sheet);
-        if (!this.ecf)
+        if (!this.dataOnly)
         {
             this.a(BiffRec.HEADER, 0, stream, sheet);
             this.a(BiffRec.FOOTER, 0, stream, sheet);
@@ -297,7 +297,7 @@ internal partial class BiffWriter
         this.a(BiffRec.GUTS, 8, stream, sheet);
         this.a(sheet, PivotDataType.Definition, stream);
         this.a(BiffRec.WINDOW2, 18, stream, sheet);
-        if (!this.ecf)
+        if (!this.dataOnly)
         {
             this.a(BiffRec.PANE, 10, stream, sheet);
             this.a(BiffRec.SCL, 4, stream, sheet);
@@ -305,7 +305,7 @@ internal partial class BiffWriter
             this.a(BiffRec.MERGECELLS, 0, stream, sheet);
         }
         this.a(sheet, stream);
-        if (this.ecd)
+        if (this.hasVbaProject)
         {
             WorkbookBlock block = this.b(sheet);
             if (block != null)
@@ -335,12 +335,12 @@ internal partial class BiffWriter
     /// <summary>The drawing group (MSODRAWINGGROUP) kept from the opened file, or null.</summary>
     private OfficeArtDggContainer l()
     {
-        if (this.ecc == null)
+        if (this.cache == null)
         {
             return null;
         }
         MemoryStream data = new MemoryStream();
-        foreach (IBiff8Structure record in BiffRecordFinder.FindAll(this.ecc.GetRecords(), BiffRec.MSODRAWINGGROUP))
+        foreach (IBiff8Structure record in BiffRecordFinder.FindAll(this.cache.GetRecords(), BiffRec.MSODRAWINGGROUP))
         {
             byte[] bytes = ((MsoDrawingGroup) record).rgChildRec;
             if (bytes != null)

@@ -21,8 +21,8 @@ using FarPoint.Excel;
             ArrayList[] secondFormulas = null;
             ArrayList[] operators = null;
             int formatCount = 0;
-            ebq.ExcelGetConditionalFormats(sheet, ref rowRanges, ref columnRanges, ref formats, ref firstFormulas, ref secondFormulas, ref operators);
-            if (formats != null && (!(ebq is IExcelBiffWrite3) || ((IExcelBiffWrite3)ebq).IsExistOldConditionalFormat(sheet)))
+            source.ExcelGetConditionalFormats(sheet, ref rowRanges, ref columnRanges, ref formats, ref firstFormulas, ref secondFormulas, ref operators);
+            if (formats != null && (!(source is IExcelBiffWrite3) || ((IExcelBiffWrite3)source).IsExistOldConditionalFormat(sheet)))
             {
                 this.ExpandRanges(ref rowRanges, ref columnRanges, ref formats, ref firstFormulas, ref secondFormulas, ref operators);
                 this.MergeDuplicateRanges(ref rowRanges, ref columnRanges, ref formats, ref firstFormulas, ref secondFormulas, ref operators);
@@ -44,7 +44,7 @@ using FarPoint.Excel;
                 fu.a(record, stream);
                 fu.a((short)ruleCount, stream);
                 fu.a((short)1, stream);
-                bool isSpreadWin = (ebq is ISupportedProduct) && ((ISupportedProduct)ebq).Product == SupportedProduct.SpreadWin;
+                bool isSpreadWin = (source is ISupportedProduct) && ((ISupportedProduct)source).Product == SupportedProduct.SpreadWin;
                 int maxRow = 65535;
                 int firstRowValue = rowRanges[index * 2];
                 int firstRow = firstRowValue > maxRow ? maxRow : firstRowValue;
@@ -235,7 +235,7 @@ using FarPoint.Excel;
                             if (format.Font == null)
                             {
                                 bool useDefaultFont = false;
-                                ebq.ExcelGetFontInfo(ref useDefaultFont);
+                                source.ExcelGetFontInfo(ref useDefaultFont);
                                 byte charSet = 1;
                                 bool verticalFont = false;
                                 string fontName;
@@ -244,18 +244,18 @@ using FarPoint.Excel;
                                     int lcid = CultureInfo.CurrentCulture.LCID;
                                     if ((lcid & 0xFF) == 9)
                                     {
-                                        fontName = ebp.GetString("DefaultFontNameUS");
+                                        fontName = resources.GetString("DefaultFontNameUS");
                                         fontSize = 8.5f;
                                     }
                                     else if ((lcid & 0xFF) == 17)
                                     {
-                                        fontName = ebp.GetString("DefaultFontNameJapan");
+                                        fontName = resources.GetString("DefaultFontNameJapan");
                                         fontSize = 10.5f;
                                     }
                                     else
                                     {
                                         fontSize = 8.5f;
-                                        fontName = ebp.GetString("DefaultFontNameUS");
+                                        fontName = resources.GetString("DefaultFontNameUS");
                                     }
                                 }
                                 else
@@ -323,7 +323,7 @@ using FarPoint.Excel;
                         fu.a((byte)(isUnderline ? 1 : 0), stream);
                         buffer = new byte[3];
                         fu.a(buffer, stream);
-                        int colorIndex = gd.a(ref eci, ecl, eck, ref ecj, format.ForeColor, -1);
+                        int colorIndex = gd.a(ref paletteAdded, palette, paletteUsed, ref paletteChanged, format.ForeColor, -1);
                         fu.a(colorIndex, stream);
                         fu.a(0, stream);
                         fu.a(modifiedFlags, stream);
@@ -344,7 +344,7 @@ using FarPoint.Excel;
                     if (hasBorder)
                     {
                         int borderStyleBits = borderStyles[0] + (borderStyles[2] << 4) + (borderStyles[1] << 8) + (borderStyles[3] << 12);
-                        int borderColorBits = gd.a(ref eci, ecl, eck, ref ecj, borderColors[0], 0) + (gd.a(ref eci, ecl, eck, ref ecj, borderColors[2], 0) << 7) + (gd.a(ref eci, ecl, eck, ref ecj, borderColors[1], 0) << 16) + (gd.a(ref eci, ecl, eck, ref ecj, borderColors[3], 0) << 23);
+                        int borderColorBits = gd.a(ref paletteAdded, palette, paletteUsed, ref paletteChanged, borderColors[0], 0) + (gd.a(ref paletteAdded, palette, paletteUsed, ref paletteChanged, borderColors[2], 0) << 7) + (gd.a(ref paletteAdded, palette, paletteUsed, ref paletteChanged, borderColors[1], 0) << 16) + (gd.a(ref paletteAdded, palette, paletteUsed, ref paletteChanged, borderColors[3], 0) << 23);
                         fu.a((ushort)borderStyleBits, stream);
                         fu.a(borderColorBits, stream);
                         fu.a((short)0, stream);
@@ -354,11 +354,11 @@ using FarPoint.Excel;
                         fu.a((ushort)(pattern << 10), stream);
                         if (pattern == 0)
                         {
-                            fu.a((ushort)(0x4000 | (gd.a(ref eci, ecl, eck, ref ecj, format.BackForeColor, 0) << 7)), stream);
+                            fu.a((ushort)(0x4000 | (gd.a(ref paletteAdded, palette, paletteUsed, ref paletteChanged, format.BackForeColor, 0) << 7)), stream);
                         }
                         else
                         {
-                            fu.a((short)gd.a(ref eci, ecl, eck, ref ecj, format.BackForeColor, 0), stream);
+                            fu.a((short)gd.a(ref paletteAdded, palette, paletteUsed, ref paletteChanged, format.BackForeColor, 0), stream);
                         }
                     }
                     if (firstFormula != null && firstFormula[0] != null && ((byte[])firstFormula[0]).Length > 0)
@@ -384,7 +384,7 @@ using FarPoint.Excel;
 
         internal bool b(g1 record)
         {
-            ebv.a(record);
+            recordWriter.a(record);
             BiffRec recordType = record.dyb;
 
             if (recordType == BiffRec.WINDOW1)
@@ -396,14 +396,14 @@ using FarPoint.Excel;
 
         internal void a(g1 record, bool value)
         {
-            ebv.a(record);
+            recordWriter.a(record);
             if (value)
             {
-                ebv.a((short)0);
+                recordWriter.a((short)0);
             }
             else
             {
-                ebv.a((short)2);
+                recordWriter.a((short)2);
             }
         }
 
@@ -419,7 +419,7 @@ using FarPoint.Excel;
                 }
                 else
                 {
-                    ebv.a(record);
+                    recordWriter.a(record);
                 }
             }
             else if (recordType == BiffRec.BOF)
@@ -586,13 +586,13 @@ using FarPoint.Excel;
             record.b = 16;
             if (stream == null)
             {
-                ebv.a(record);
-                ebv.a((ushort)1536);
-                ebv.a((ushort)5);
-                ebv.a((ushort)8124);
-                ebv.a((ushort)1997);
-                ebv.a(32961);
-                ebv.a(518);
+                recordWriter.a(record);
+                recordWriter.a((ushort)1536);
+                recordWriter.a((ushort)5);
+                recordWriter.a((ushort)8124);
+                recordWriter.a((ushort)1997);
+                recordWriter.a(32961);
+                recordWriter.a(518);
             }
             else
             {
@@ -609,18 +609,18 @@ using FarPoint.Excel;
 
         internal bool a(g1 record)
         {
-            ebv.a(record);
-            ebv.a((ushort)1);
-            ebv.a((ushort)1);
-            ebv.a((ushort)1);
-            ebv.a(new byte[48]);
+            recordWriter.a(record);
+            recordWriter.a((ushort)1);
+            recordWriter.a((ushort)1);
+            recordWriter.a((ushort)1);
+            recordWriter.a(new byte[48]);
             return true;
         }
 
         internal bool ad(g1 record, MemoryStream stream, short sheet)
         {
             short calcCount = 0;
-            ebq.ExcelGetCalcCount(sheet, ref calcCount);
+            source.ExcelGetCalcCount(sheet, ref calcCount);
             fu.a(record, stream);
             fu.a(calcCount, stream);
             return true;
@@ -629,7 +629,7 @@ using FarPoint.Excel;
         internal bool x(g1 record, MemoryStream stream, short sheet)
         {
             short calcMode = 0;
-            ebq.ExcelGetCalcMode(sheet, ref calcMode);
+            source.ExcelGetCalcMode(sheet, ref calcMode);
             fu.a(record, stream);
             fu.a(calcMode, stream);
             return true;
@@ -638,7 +638,7 @@ using FarPoint.Excel;
         internal bool u(g1 record, MemoryStream stream, short sheet)
         {
             double delta = 0;
-            ebq.ExcelGetDelta(sheet, ref delta);
+            source.ExcelGetDelta(sheet, ref delta);
             fu.a(record, stream);
             fu.a(delta, stream);
             return true;
@@ -654,7 +654,7 @@ using FarPoint.Excel;
             bool isBold;
             bool isUnderline;
             bool useDefaultFont = false;
-            ebq.ExcelGetFontInfo(ref useDefaultFont);
+            source.ExcelGetFontInfo(ref useDefaultFont);
             if (font != null)
             {
                 options = (ushort)((font.Italic ? 2 : 0) | (font.Strikeout ? 8 : 0));
@@ -674,18 +674,18 @@ using FarPoint.Excel;
                     int lcid = CultureInfo.CurrentCulture.LCID;
                     if ((lcid & 0xFF) == 9)
                     {
-                        fontName = ebp.GetString("DefaultFontNameUS");
+                        fontName = resources.GetString("DefaultFontNameUS");
                         pointSize = 8.5f;
                     }
                     else if ((lcid & 0xFF) == 17)
                     {
-                        fontName = ebp.GetString("DefaultFontNameJapan");
+                        fontName = resources.GetString("DefaultFontNameJapan");
                         pointSize = 10.5f;
                     }
                     else
                     {
                         pointSize = 8.5f;
-                        fontName = ebp.GetString("DefaultFontNameUS");
+                        fontName = resources.GetString("DefaultFontNameUS");
                     }
                 }
                 else
@@ -701,7 +701,7 @@ using FarPoint.Excel;
                 isUnderline = false;
                 baseFont = new Font(fontName, pointSize, FontStyle.Regular, GraphicsUnit.Point, charSet, verticalFont);
             }
-            if (ecb == -1)
+            if (charWidth == -1)
             {
                 if (!useDefaultFont)
                 {
@@ -728,11 +728,11 @@ using FarPoint.Excel;
                     SizeF measured = this.a(measureFont, format);
                     if (baseFont.GdiCharSet == 128 || baseFont.GdiCharSet == 129 || baseFont.GdiCharSet == 134 || baseFont.GdiCharSet == 136)
                     {
-                        ecb = (short)(Math.Ceiling((double)measured.Width));
+                        charWidth = (short)(Math.Ceiling((double)measured.Width));
                     }
                     else
                     {
-                        ecb = (short)(Math.Round((double)measured.Width));
+                        charWidth = (short)(Math.Round((double)measured.Width));
                     }
                 }
                 else
@@ -761,37 +761,37 @@ using FarPoint.Excel;
                     SizeF measured = this.a(measureFont, format);
                     if (baseFont.GdiCharSet == 128 || baseFont.GdiCharSet == 129 || baseFont.GdiCharSet == 134 || baseFont.GdiCharSet == 136)
                     {
-                        ecb = (short)(Math.Ceiling((double)measured.Width));
+                        charWidth = (short)(Math.Ceiling((double)measured.Width));
                     }
                     else
                     {
-                        ecb = (short)(Math.Round((double)measured.Width));
+                        charWidth = (short)(Math.Round((double)measured.Width));
                     }
                 }
             }
             record.b += (short)(2 + fontName.Length * 2);
-            ebv.a(record);
+            recordWriter.a(record);
             float height = pointSize * 20;
             if (height > 65535)
             {
                 height = 65535f;
             }
-            ebv.a((ushort)height);
-            ebv.a(options);
+            recordWriter.a((ushort)height);
+            recordWriter.a(options);
             if (color.IsEmpty)
             {
-                ebv.a((ushort)32767);
+                recordWriter.a((ushort)32767);
             }
             else
             {
-                ebv.a((ushort)gd.a(ref eci, ecl, eck, ref ecj, color, 32767));
+                recordWriter.a((ushort)gd.a(ref paletteAdded, palette, paletteUsed, ref paletteChanged, color, 32767));
             }
-            ebv.a((ushort)(isBold ? 700 : 400));
-            ebv.a((ushort)0);
-            ebv.a((byte)(isUnderline ? 1 : 0));
-            ebv.a((byte)0);
-            ebv.a(charSet);
-            ebv.a((byte)0);
+            recordWriter.a((ushort)(isBold ? 700 : 400));
+            recordWriter.a((ushort)0);
+            recordWriter.a((byte)(isUnderline ? 1 : 0));
+            recordWriter.a((byte)0);
+            recordWriter.a(charSet);
+            recordWriter.a((byte)0);
             a(fontName, true, true, false, false, (MemoryStream)null, (short)1);
             return true;
         }
@@ -799,7 +799,7 @@ using FarPoint.Excel;
         internal SizeF a(Font font, StringFormat format)
         {
             SizeF size = SizeF.Empty;
-            if (!av)
+            if (!measureFailed)
             {
                 try
                 {
@@ -814,7 +814,7 @@ using FarPoint.Excel;
                 }
                 catch
                 {
-                    av = true;
+                    measureFailed = true;
                 }
             }
             size = new SizeF(a(font.Size), a(font.Height));
@@ -845,7 +845,7 @@ using FarPoint.Excel;
         internal bool l(g1 record, MemoryStream stream, short sheet)
         {
             short iteration = 0;
-            ebq.ExcelGetIteration(sheet, ref iteration);
+            source.ExcelGetIteration(sheet, ref iteration);
             fu.a(record, stream);
             fu.a(iteration, stream);
             return true;
@@ -862,10 +862,10 @@ using FarPoint.Excel;
             {
                 return false;
             }
-            ebq.ExcelGetDefaultRowHeight(sheet, ref ebz);
+            source.ExcelGetDefaultRowHeight(sheet, ref defaultRowHeight);
             fu.a(record, stream);
             fu.a(options, stream);
-            fu.a(ebz, stream);
+            fu.a(defaultRowHeight, stream);
             return true;
         }
 
@@ -876,8 +876,8 @@ using FarPoint.Excel;
             {
                 return false;
             }
-            ebq.ExcelGetDefColWidth(sheet, ref width);
-            ae = width;
+            source.ExcelGetDefColWidth(sheet, ref width);
+            defaultColumnWidth = width;
             fu.a(record, stream);
             fu.a(width, stream);
             return true;
@@ -891,7 +891,7 @@ using FarPoint.Excel;
             {
                 return false;
             }
-            ebq.ExcelGetDimensions(sheet, ref columnCount, ref rowCount);
+            source.ExcelGetDimensions(sheet, ref columnCount, ref rowCount);
             if (columnCount > 256)
             {
                 columnCount = 256;
@@ -909,7 +909,7 @@ using FarPoint.Excel;
         {
             MemoryStream content = new MemoryStream();
             StringBuilder text = new StringBuilder();
-            ebq.ExcelGetFooter(sheet, text);
+            source.ExcelGetFooter(sheet, text);
             if (text != null && text.Length > 0)
             {
                 a(text.ToString(), false, false, false, false, content, (short)2);
@@ -924,7 +924,7 @@ using FarPoint.Excel;
         {
             MemoryStream content = new MemoryStream();
             StringBuilder text = new StringBuilder();
-            ebq.ExcelGetHeader(sheet, text);
+            source.ExcelGetHeader(sheet, text);
             if (text != null && text.Length > 0)
             {
                 a(text.ToString(), false, false, false, false, content, (short)2);

@@ -11,7 +11,7 @@ internal partial class BiffWriter
     /// </summary>
     private void e(MemoryStream stream, short sheetIndex)
     {
-        if (this.ebq is IProtectionSupport)
+        if (this.source is IProtectionSupport)
         {
             byte[] password = null;
             bool isProtected = false;
@@ -31,7 +31,7 @@ internal partial class BiffWriter
             bool pivotTables = false;
             bool selectUnlockedCells = false;
 
-            if (((IProtectionSupport)this.ebq).ExcelGetSheetViewProtection(
+            if (((IProtectionSupport)this.source).ExcelGetSheetViewProtection(
                 sheetIndex, ref password, ref isProtected,
                 ref objects, ref scenarios, ref formatCells,
                 ref formatColumns, ref formatRows, ref insertColumns,
@@ -99,18 +99,18 @@ internal partial class BiffWriter
                 protection.iprotSort = !sort;
                 featureHeader.rgbHdrData = protection;
 
-                this.aw.Add(sheetIndex, featureHeader);
+                this.featureHeaders.Add(sheetIndex, featureHeader);
             }
         }
     }
 
     private void c(short sheetIndex, MemoryStream stream)
     {
-        if (this.ebq is IProtectionSupport)
+        if (this.source is IProtectionSupport)
         {
             FeatHdr header;
 
-            if ((header = this.aw[sheetIndex] as FeatHdr) != null)
+            if ((header = this.featureHeaders[sheetIndex] as FeatHdr) != null)
             {
                 g1 record = new g1();
                 record.dyb = BiffRec.FEATHDR;
@@ -119,7 +119,7 @@ internal partial class BiffWriter
                 BinaryWriter writer = new BinaryWriter(stream);
                 header.Write(writer);
 
-                this.aw.Remove(sheetIndex);
+                this.featureHeaders.Remove(sheetIndex);
             }
         }
     }
@@ -131,7 +131,7 @@ internal partial class BiffWriter
             List<IBiff8Structure> structures = PivotRecordHelper.GetPivotRecords(target, this.n().GetRecords());
             foreach (IBiff8Structure structure in structures)
             {
-                this.ebv.a(structure);
+                this.recordWriter.a(structure);
             }
         }
     }
@@ -208,7 +208,7 @@ internal partial class BiffWriter
             }
         }
 
-        for (int sheetIndex = 0; sheetIndex < this.eca; sheetIndex++)
+        for (int sheetIndex = 0; sheetIndex < this.sheetCount; sheetIndex++)
         {
             dn[] drawings = this.c((short)sheetIndex);
             //Font info for charts
@@ -290,21 +290,21 @@ internal partial class BiffWriter
     {
         if (this.n() != null)
         {
-            if (this.ap.ContainsKey(sheetIndex))
+            if (this.sheetBlocks.ContainsKey(sheetIndex))
             {
-                return this.n().GetBlocks()[this.ap[sheetIndex]] as WorkbookBlock;
+                return this.n().GetBlocks()[this.sheetBlocks[sheetIndex]] as WorkbookBlock;
             }
 
             bool hidden = false;
-            string sheetName = this.ebq.ExcelGetSheetInfo(sheetIndex, ref hidden);
+            string sheetName = this.source.ExcelGetSheetInfo(sheetIndex, ref hidden);
 
             List<IBiff8Structure> boundSheets = BiffRecordFinder.FindAll(this.n().GetRecords(), BiffRec.BOUNDSHEET);
 
             for (int index = 0; sheetName != null && index < boundSheets.Count; index++)
             {
-                if (sheetName.Equals(((BoundSheet8)boundSheets[index]).stName.Text) && !this.ap.ContainsValue(index))
+                if (sheetName.Equals(((BoundSheet8)boundSheets[index]).stName.Text) && !this.sheetBlocks.ContainsValue(index))
                 {
-                    this.ap.Add(sheetIndex, index);
+                    this.sheetBlocks.Add(sheetIndex, index);
                     return this.n().GetBlocks()[index] as WorkbookBlock;
                 }
             }
@@ -314,13 +314,13 @@ internal partial class BiffWriter
 
     private List<short> a(List<short> indices)
     {
-        if (this.al != null && this.al.Count != 0)
+        if (this.insertedSheets != null && this.insertedSheets.Count != 0)
         {
-            for (int insertedIndex = 0; insertedIndex < this.al.Count; insertedIndex++)
+            for (int insertedIndex = 0; insertedIndex < this.insertedSheets.Count; insertedIndex++)
             {
                 for (int index = 0; index < indices.Count; index++)
                 {
-                    if (indices[index] >= 0 && indices[index] >= this.al[insertedIndex])
+                    if (indices[index] >= 0 && indices[index] >= this.insertedSheets[insertedIndex])
                     {
                         indices[index] = (short)(indices[index] + 1);
                     }
@@ -333,16 +333,16 @@ internal partial class BiffWriter
 
     private short a(short index)
     {
-        if (this.al != null && this.al.Count != 0)
+        if (this.insertedSheets != null && this.insertedSheets.Count != 0)
         {
             if (index < 0)
             {
                 return index;
             }
 
-            for (int insertedIndex = 0; insertedIndex < this.al.Count; insertedIndex++)
+            for (int insertedIndex = 0; insertedIndex < this.insertedSheets.Count; insertedIndex++)
             {
-                if (index >= this.al[insertedIndex])
+                if (index >= this.insertedSheets[insertedIndex])
                 {
                     index++;
                 }

@@ -17,7 +17,7 @@ internal partial class BiffWriter
         ArrayList firstColumns = new ArrayList();
         ArrayList lastColumns = new ArrayList();
         int written = 0;
-        this.ebq.ExcelGetMergeCells(sheet, ref count, firstRows, lastRows, firstColumns, lastColumns);
+        this.source.ExcelGetMergeCells(sheet, ref count, firstRows, lastRows, firstColumns, lastColumns);
         int index = 0;
         while (index < count)
         {
@@ -92,7 +92,7 @@ internal partial class BiffWriter
         int leftColumn = 0;
         int topRow = 0;
         int activePane = 3;
-        this.ebq.ExcelGetFrozen(sheet, ref splitRows, ref splitColumns, ref reserved2, ref reserved1);
+        this.source.ExcelGetFrozen(sheet, ref splitRows, ref splitColumns, ref reserved2, ref reserved1);
         if ((splitColumns > 0) || (splitRows > 0))
         {
             if (splitColumns > 0)
@@ -132,7 +132,7 @@ internal partial class BiffWriter
         }
         else
         {
-            this.ebq.ExcelGetPane(sheet, ref splitColumns, ref splitRows, ref topRow, ref leftColumn, ref activePane);
+            this.source.ExcelGetPane(sheet, ref splitColumns, ref splitRows, ref topRow, ref leftColumn, ref activePane);
             if ((splitColumns > 0) || (splitRows > 0))
             {
                 if (splitColumns == 0)
@@ -157,7 +157,7 @@ internal partial class BiffWriter
     internal bool p(g1 header, System.IO.MemoryStream stream, short sheet)
     {
         bool printGridlines = false;
-        this.ebq.ExcelGetPrintGridlines(sheet, ref printGridlines);
+        this.source.ExcelGetPrintGridlines(sheet, ref printGridlines);
         fu.a(header, stream);
         fu.a((short) (!printGridlines ? 0 : 1), stream);
         return true;
@@ -166,7 +166,7 @@ internal partial class BiffWriter
     internal bool aa(g1 header, System.IO.MemoryStream stream, short sheet)
     {
         bool printHeaders = false;
-        this.ebq.ExcelGetPrintHeaders(sheet, ref printHeaders);
+        this.source.ExcelGetPrintHeaders(sheet, ref printHeaders);
         fu.a(header, stream);
         fu.a((short) (!printHeaders ? 0 : 1), stream);
         return true;
@@ -175,8 +175,8 @@ internal partial class BiffWriter
     internal bool e(g1 header, System.IO.MemoryStream stream, short sheet)
     {
         bool isProtected = false;
-        this.ebq.ExcelGetProtect(sheet, ref isProtected);
-        if (!isProtected && (this.ebq is IProtectionSupport))
+        this.source.ExcelGetProtect(sheet, ref isProtected);
+        if (!isProtected && (this.source is IProtectionSupport))
         {
             return false;
         }
@@ -188,7 +188,7 @@ internal partial class BiffWriter
     internal bool s(g1 header, System.IO.MemoryStream stream, short sheet)
     {
         bool isProtected = false;
-        this.ebq.ExcelGetProtect(sheet, ref isProtected);
+        this.source.ExcelGetProtect(sheet, ref isProtected);
         fu.a(header, stream);
         fu.a((short) (!isProtected ? 0 : 1), stream);
         return true;
@@ -197,7 +197,7 @@ internal partial class BiffWriter
     internal bool q(g1 header, System.IO.MemoryStream stream, short sheet)
     {
         int refMode = 0;
-        this.ebq.ExcelGetRefMode(sheet, ref refMode);
+        this.source.ExcelGetRefMode(sheet, ref refMode);
         fu.a(header, stream);
         fu.a((short) refMode, stream);
         return true;
@@ -215,7 +215,7 @@ internal partial class BiffWriter
         float zoom = 0f;
         short numerator = 0;
         short denominator = 100;
-        if (this.ebq.ExcelGetZoom(sheet, ref zoom))
+        if (this.source.ExcelGetZoom(sheet, ref zoom))
         {
             while (denominator < 0x3e8)
             {
@@ -236,7 +236,7 @@ internal partial class BiffWriter
     internal bool c(g1 header, System.IO.MemoryStream stream, short sheet)
     {
         ArrayList breaks = new ArrayList();
-        this.ebq.ExcelGetRowPageBreaks(sheet, breaks);
+        this.source.ExcelGetRowPageBreaks(sheet, breaks);
         if (breaks.Count > 0)
         {
             header.b = (short) (2 + (breaks.Count * 6));
@@ -255,7 +255,7 @@ internal partial class BiffWriter
     internal bool o(g1 header, System.IO.MemoryStream stream, short sheet)
     {
         ArrayList breaks = new ArrayList();
-        this.ebq.ExcelGetColumnPageBreaks(sheet, breaks);
+        this.source.ExcelGetColumnPageBreaks(sheet, breaks);
         if (breaks.Count > 0)
         {
             header.b = (short) (2 + (breaks.Count * 6));
@@ -274,7 +274,7 @@ internal partial class BiffWriter
     internal bool b(g1 header, System.IO.MemoryStream stream, short sheet)
     {
         double margin = 0d;
-        bool hasMargin = this.ebq.ExcelGetLeftMargin(sheet, ref margin);
+        bool hasMargin = this.source.ExcelGetLeftMargin(sheet, ref margin);
         if (hasMargin)
         {
             fu.a(header, stream);
@@ -286,7 +286,7 @@ internal partial class BiffWriter
     internal bool j(g1 header, System.IO.MemoryStream stream, short sheet)
     {
         double margin = 0d;
-        bool hasMargin = this.ebq.ExcelGetTopMargin(sheet, ref margin);
+        bool hasMargin = this.source.ExcelGetTopMargin(sheet, ref margin);
         if (hasMargin)
         {
             fu.a(header, stream);
@@ -298,7 +298,7 @@ internal partial class BiffWriter
     internal bool ab(g1 header, System.IO.MemoryStream stream, short sheet)
     {
         double margin = 0d;
-        bool hasMargin = this.ebq.ExcelGetRightMargin(sheet, ref margin);
+        bool hasMargin = this.source.ExcelGetRightMargin(sheet, ref margin);
         if (hasMargin)
         {
             fu.a(header, stream);
@@ -310,7 +310,7 @@ internal partial class BiffWriter
     internal bool n(g1 header, System.IO.MemoryStream stream, short sheet)
     {
         double margin = 0d;
-        bool hasMargin = this.ebq.ExcelGetBottomMargin(sheet, ref margin);
+        bool hasMargin = this.source.ExcelGetBottomMargin(sheet, ref margin);
         if (hasMargin)
         {
             fu.a(header, stream);
@@ -342,7 +342,7 @@ internal partial class BiffWriter
         short copies = 0;
         short options = 0;
         bool fitToPage = false;
-        this.ebq.ExcelGetPageSetup(sheet, ref paperSize, ref scale, ref pageStart, ref fitWidth, ref fitHeight, ref leftToRight, ref portrait, ref noPrinterSettings, ref blackAndWhite, ref draft, ref printNotes, ref noOrientation, ref usePageStart, ref endNotes, ref horizontalResolution, ref verticalResolution, ref headerMargin, ref footerMargin, ref copies, ref fitToPage);
+        this.source.ExcelGetPageSetup(sheet, ref paperSize, ref scale, ref pageStart, ref fitWidth, ref fitHeight, ref leftToRight, ref portrait, ref noPrinterSettings, ref blackAndWhite, ref draft, ref printNotes, ref noOrientation, ref usePageStart, ref endNotes, ref horizontalResolution, ref verticalResolution, ref headerMargin, ref footerMargin, ref copies, ref fitToPage);
         options = (short) ((((((((((!leftToRight ? 0 : 1)) + (!portrait ? 0 : 2)) + (!noPrinterSettings ? 0 : 4)) + (!blackAndWhite ? 0 : 8)) + (!draft ? 0 : 0x10)) + (!printNotes ? 0 : 0x20)) + (!noOrientation ? 0 : 0x40)) + (!usePageStart ? 0 : 0x80)) + (!endNotes ? 0 : 0x200));
         if (fitWidth == -1)
         {
@@ -380,15 +380,15 @@ internal partial class BiffWriter
         int selectedTabCount = 1;
         int tabRatio = 600;
         int options = 0;
-        this.ebq.ExcelGetWindow(rect, ref hidden, ref iconic);
-        this.ebq.ExcelGetTabs(ref showTabs, ref activeTab, ref firstVisibleTab, ref selectedTabCount, ref tabRatio);
-        this.ebq.ExcelGetScroll(ref showHorzScrollBar, ref showVertScrollBar);
-        this.ebv.a((short) rect.Left);
-        this.ebv.a((short) rect.Top);
-        this.ebv.a((short) rect.Width);
-        this.ebv.a((short) rect.Height);
+        this.source.ExcelGetWindow(rect, ref hidden, ref iconic);
+        this.source.ExcelGetTabs(ref showTabs, ref activeTab, ref firstVisibleTab, ref selectedTabCount, ref tabRatio);
+        this.source.ExcelGetScroll(ref showHorzScrollBar, ref showVertScrollBar);
+        this.recordWriter.a((short) rect.Left);
+        this.recordWriter.a((short) rect.Top);
+        this.recordWriter.a((short) rect.Width);
+        this.recordWriter.a((short) rect.Height);
         options = (!hidden ? 0 : 1) | (!iconic ? 0 : 2) | (!showHorzScrollBar ? 0 : 8) | (!showVertScrollBar ? 0 : 0x10) | (!showTabs ? 0 : 0x20);
-        this.ebv.a((short) options);
+        this.recordWriter.a((short) options);
         if (this.n() != null)
         {
             int index = 0;
@@ -401,15 +401,15 @@ internal partial class BiffWriter
                 }
                 index++;
             }
-            this.ebv.a((short) (index - 1));
+            this.recordWriter.a((short) (index - 1));
         }
         else
         {
-            this.ebv.a((short) activeTab);
+            this.recordWriter.a((short) activeTab);
         }
-        this.ebv.a((short) firstVisibleTab);
-        this.ebv.a((short) selectedTabCount);
-        this.ebv.a((short) tabRatio);
+        this.recordWriter.a((short) firstVisibleTab);
+        this.recordWriter.a((short) selectedTabCount);
+        this.recordWriter.a((short) tabRatio);
         return true;
     }
 
@@ -438,26 +438,26 @@ internal partial class BiffWriter
             return false;
         }
         fu.a(header, stream);
-        this.ebq.ExcelGetTabs(ref showTabs, ref activeTab, ref firstVisibleTab, ref selectedTabCount, ref tabRatio);
-        if (!this.ecf)
+        this.source.ExcelGetTabs(ref showTabs, ref activeTab, ref firstVisibleTab, ref selectedTabCount, ref tabRatio);
+        if (!this.dataOnly)
         {
-            this.ebq.ExcelGetFrozen(sheet, ref frozenRows, ref frozenColumns, ref reserved1, ref reserved2);
-            this.ebq.ExcelGetDisplayElements(sheet, ref showFormulas, ref showZeros, ref showGridlines, ref showRowColHeadings, ref rightToLeft);
+            this.source.ExcelGetFrozen(sheet, ref frozenRows, ref frozenColumns, ref reserved1, ref reserved2);
+            this.source.ExcelGetDisplayElements(sheet, ref showFormulas, ref showZeros, ref showGridlines, ref showRowColHeadings, ref rightToLeft);
         }
         options = (ushort) (options | (ushort) ((!showFormulas ? 0 : 1) | (!showGridlines ? 0 : 2) | (!showRowColHeadings ? 0 : 4) | (((frozenRows <= 0) && (frozenColumns <= 0)) ? 0 : 8) | (!showZeros ? 0 : 0x10) | ((sheet != activeTab) ? 0 : 0x600)));
         options = (ushort) (options | ((ushort) (!rightToLeft ? 0 : 0x40)));
         fu.a(options, stream);
-        if (!this.ecf)
+        if (!this.dataOnly)
         {
-            this.ebq.ExcelGetTopLeft(sheet, ref topRow, ref leftColumn);
+            this.source.ExcelGetTopLeft(sheet, ref topRow, ref leftColumn);
         }
         fu.a((short) topRow, stream);
         fu.a((short) leftColumn, stream);
-        if (!this.ecf)
+        if (!this.dataOnly)
         {
-            gridColor = this.ebq.ExcelGetRowColGridColor(sheet);
+            gridColor = this.source.ExcelGetRowColGridColor(sheet);
         }
-        fu.a(gd.a(ref this.eci, this.ecl, this.eck, ref this.ecj, gridColor, 0x40), stream);
+        fu.a(gd.a(ref this.paletteAdded, this.palette, this.paletteUsed, ref this.paletteChanged, gridColor, 0x40), stream);
         fu.a((short) 0, stream);
         fu.a((short) 0, stream);
         fu.a(0, stream);
@@ -487,7 +487,7 @@ internal partial class BiffWriter
         short copies = 0;
         short flags = 0;
         bool fitToPage = false;
-        this.ebq.ExcelGetPageSetup(sheet, ref paperSize, ref scale, ref pageStart, ref fitWidth, ref fitHeight, ref leftToRight, ref portrait, ref noPrinterSettings, ref blackAndWhite, ref draft, ref printNotes, ref noOrientation, ref usePageStart, ref endNotes, ref horizontalResolution, ref verticalResolution, ref headerMargin, ref footerMargin, ref copies, ref fitToPage);
+        this.source.ExcelGetPageSetup(sheet, ref paperSize, ref scale, ref pageStart, ref fitWidth, ref fitHeight, ref leftToRight, ref portrait, ref noPrinterSettings, ref blackAndWhite, ref draft, ref printNotes, ref noOrientation, ref usePageStart, ref endNotes, ref horizontalResolution, ref verticalResolution, ref headerMargin, ref footerMargin, ref copies, ref fitToPage);
         if (fitToPage)
         {
             flags = 0x5c1;
@@ -504,7 +504,7 @@ internal partial class BiffWriter
     internal bool z(g1 header, System.IO.MemoryStream stream, short sheet)
     {
         bool centered = false;
-        this.ebq.ExcelGetHCenter(sheet, ref centered);
+        this.source.ExcelGetHCenter(sheet, ref centered);
         short value = (short) (!centered ? 0 : 1);
         fu.a(header, stream);
         fu.a(value, stream);
@@ -514,7 +514,7 @@ internal partial class BiffWriter
     internal bool k(g1 header, System.IO.MemoryStream stream, short sheet)
     {
         bool centered = false;
-        this.ebq.ExcelGetVCenter(sheet, ref centered);
+        this.source.ExcelGetVCenter(sheet, ref centered);
         short value = (short) (!centered ? 0 : 1);
         fu.a(header, stream);
         fu.a(value, stream);
@@ -523,11 +523,11 @@ internal partial class BiffWriter
 
     internal bool ac(g1 header, System.IO.MemoryStream stream, short sheet)
     {
-        if (!this.ecf)
+        if (!this.dataOnly)
         {
             int rowLevels = 0;
             int columnLevels = 0;
-            this.ebq.ExcelGetGutters(sheet, ref rowLevels, ref columnLevels);
+            this.source.ExcelGetGutters(sheet, ref rowLevels, ref columnLevels);
             int rowPadding = (rowLevels <= 0) ? 0 : 5;
             int rowGutter = rowPadding + (12 * rowLevels);
             int columnPadding = (columnLevels <= 0) ? 0 : 5;
@@ -553,16 +553,16 @@ internal partial class BiffWriter
         {
             header.b = (short) (header.b + 2);
         }
-        this.ebv.a(header);
-        this.ebv.a((uint) position);
-        this.ebv.a(state);
+        this.recordWriter.a(header);
+        this.recordWriter.a((uint) position);
+        this.recordWriter.a(state);
         if ((name != null) && (name.Length > 0L))
         {
-            this.ebv.a(name);
+            this.recordWriter.a(name);
         }
         else
         {
-            this.ebv.a((ushort) 0);
+            this.recordWriter.a((ushort) 0);
         }
         return true;
     }
@@ -574,9 +574,9 @@ internal partial class BiffWriter
         header.dyb = BiffRec.NUMBERFORMAT;
         this.a(formatText, false, false, false, false, output, (short) 2);
         header.b = (short) (2L + output.Length);
-        this.ebv.a(header);
-        this.ebv.a(formatIndex);
-        this.ebv.a(output);
+        this.recordWriter.a(header);
+        this.recordWriter.a(formatIndex);
+        this.recordWriter.a(output);
         output.Close();
         return true;
     }
@@ -601,8 +601,8 @@ internal partial class BiffWriter
             int alpha = format.BackForeColor.A;
             if (alpha > 0)
             {
-                foreColorIndex = (short) gd.a(ref this.eci, this.ecl, this.eck, ref this.ecj, format.BackForeColor, 0x40);
-                backColorIndex = (short) gd.a(ref this.eci, this.ecl, this.eck, ref this.ecj, format.BackBackColor, 0x41);
+                foreColorIndex = (short) gd.a(ref this.paletteAdded, this.palette, this.paletteUsed, ref this.paletteChanged, format.BackForeColor, 0x40);
+                backColorIndex = (short) gd.a(ref this.paletteAdded, this.palette, this.paletteUsed, ref this.paletteChanged, format.BackBackColor, 0x41);
                 fillSet = true;
                 if (alpha < 15)
                 {
@@ -632,37 +632,37 @@ internal partial class BiffWriter
         }
         else if (!format.BackBackColor.IsEmpty)
         {
-            backColorIndex = (short) gd.a(ref this.eci, this.ecl, this.eck, ref this.ecj, format.BackBackColor, 0x41);
+            backColorIndex = (short) gd.a(ref this.paletteAdded, this.palette, this.paletteUsed, ref this.paletteChanged, format.BackBackColor, 0x41);
         }
         header.dyb = BiffRec.XF;
         header.b = 20;
-        this.ebv.a(header);
-        this.ebv.a((ushort) ((format.FontID <= 3) ? format.FontID : (format.FontID + 1)));
-        this.ebv.a((ushort) format.FormatID);
+        this.recordWriter.a(header);
+        this.recordWriter.a((ushort) ((format.FontID <= 3) ? format.FontID : (format.FontID + 1)));
+        this.recordWriter.a((ushort) format.FormatID);
         bits = (ushort) ((!format.Locked ? 0 : 1) | (!format.Hidden ? 0 : 2) | (!format.L123Prefix ? 0 : 8) | (isStyle ? 0xfff4 : 0));
-        this.ebv.a(bits);
+        this.recordWriter.a(bits);
         bits = (ushort) ((format.AlignHorz & 7) | (format.AlignVert << 4) | (!format.Wrap ? 0 : 8) | (format.Rotation << 8));
-        this.ebv.a(bits);
+        this.recordWriter.a(bits);
         bits = (ushort) (format.Indent | (!format.ShrinkToFit ? 0 : 0x10) | (!format.MergeCell ? 0 : 0x20) | (format.ReadingOrder << 4) | ((format.FontID == 0) ? 0 : 0x800) | (!format.BorderSet ? 0 : 0x2000) | (!fillSet ? 0 : 0x4000) | (!format.Wrap ? 0 : 0x1000) | (isStyle ? ((format.FormatID != 0) ? 0xf800 : 0) : ((format.FormatID != 0) ? 0x400 : 0)));
-        this.ebv.a(bits);
+        this.recordWriter.a(bits);
         bits = (ushort) (borderStyle[0] | (borderStyle[2] << 4) | (borderStyle[1] << 8) | (borderStyle[3] << 12));
-        this.ebv.a(bits);
+        this.recordWriter.a(bits);
         if (!format.BorderSet)
         {
             bits = 0;
-            this.ebv.a(bits);
+            this.recordWriter.a(bits);
             colorBits = (uint) ((pattern << 0x1a) & -67108864);
-            this.ebv.a(colorBits);
+            this.recordWriter.a(colorBits);
         }
         else
         {
-            bits = (ushort) ((gd.a(ref this.eci, this.ecl, this.eck, ref this.ecj, borderColor[0], 0x40) & 0x7f) | ((gd.a(ref this.eci, this.ecl, this.eck, ref this.ecj, borderColor[2], 0x40) << 7) & 0x3f80));
-            this.ebv.a(bits);
-            colorBits = (uint) ((gd.a(ref this.eci, this.ecl, this.eck, ref this.ecj, borderColor[1], 0x40) & 0x7f) | ((gd.a(ref this.eci, this.ecl, this.eck, ref this.ecj, borderColor[3], 0x40) << 7) & 0x3f80) | ((pattern << 0x1a) & -67108864));
-            this.ebv.a(colorBits);
+            bits = (ushort) ((gd.a(ref this.paletteAdded, this.palette, this.paletteUsed, ref this.paletteChanged, borderColor[0], 0x40) & 0x7f) | ((gd.a(ref this.paletteAdded, this.palette, this.paletteUsed, ref this.paletteChanged, borderColor[2], 0x40) << 7) & 0x3f80));
+            this.recordWriter.a(bits);
+            colorBits = (uint) ((gd.a(ref this.paletteAdded, this.palette, this.paletteUsed, ref this.paletteChanged, borderColor[1], 0x40) & 0x7f) | ((gd.a(ref this.paletteAdded, this.palette, this.paletteUsed, ref this.paletteChanged, borderColor[3], 0x40) << 7) & 0x3f80) | ((pattern << 0x1a) & -67108864));
+            this.recordWriter.a(colorBits);
         }
         bits = (ushort) ((foreColorIndex & 0x7f) | ((backColorIndex << 7) & 0x3f80));
-        this.ebv.a(bits);
+        this.recordWriter.a(bits);
         return true;
     }
 
@@ -671,30 +671,30 @@ internal partial class BiffWriter
         g1 header = new g1();
         header.dyb = BiffRec.STYLE;
         header.b = 4;
-        this.ebv.a(header);
-        this.ebv.a((ushort) 0x8010);
-        this.ebv.a((byte) 3);
-        this.ebv.a((byte) 0xff);
-        this.ebv.a(header);
-        this.ebv.a((ushort) 0x8011);
-        this.ebv.a((byte) 6);
-        this.ebv.a((byte) 0xff);
-        this.ebv.a(header);
-        this.ebv.a((ushort) 0x8012);
-        this.ebv.a((byte) 4);
-        this.ebv.a((byte) 0xff);
-        this.ebv.a(header);
-        this.ebv.a((ushort) 0x8013);
-        this.ebv.a((byte) 7);
-        this.ebv.a((byte) 0xff);
-        this.ebv.a(header);
-        this.ebv.a((ushort) 0x8000);
-        this.ebv.a((byte) 0);
-        this.ebv.a((byte) 0xff);
-        this.ebv.a(header);
-        this.ebv.a((ushort) 0x8014);
-        this.ebv.a((byte) 5);
-        this.ebv.a((byte) 0xff);
+        this.recordWriter.a(header);
+        this.recordWriter.a((ushort) 0x8010);
+        this.recordWriter.a((byte) 3);
+        this.recordWriter.a((byte) 0xff);
+        this.recordWriter.a(header);
+        this.recordWriter.a((ushort) 0x8011);
+        this.recordWriter.a((byte) 6);
+        this.recordWriter.a((byte) 0xff);
+        this.recordWriter.a(header);
+        this.recordWriter.a((ushort) 0x8012);
+        this.recordWriter.a((byte) 4);
+        this.recordWriter.a((byte) 0xff);
+        this.recordWriter.a(header);
+        this.recordWriter.a((ushort) 0x8013);
+        this.recordWriter.a((byte) 7);
+        this.recordWriter.a((byte) 0xff);
+        this.recordWriter.a(header);
+        this.recordWriter.a((ushort) 0x8000);
+        this.recordWriter.a((byte) 0);
+        this.recordWriter.a((byte) 0xff);
+        this.recordWriter.a(header);
+        this.recordWriter.a((ushort) 0x8014);
+        this.recordWriter.a((byte) 5);
+        this.recordWriter.a((byte) 0xff);
         return true;
     }
 
@@ -716,14 +716,14 @@ internal partial class BiffWriter
         {
             if (lengthSize == 1)
             {
-                this.ebv.a((byte) length);
+                this.recordWriter.a((byte) length);
             }
             else
             {
-                this.ebv.a((ushort) length);
+                this.recordWriter.a((ushort) length);
             }
-            this.ebv.a(options);
-            this.ebv.a(data);
+            this.recordWriter.a(options);
+            this.recordWriter.a(data);
         }
         else
         {
@@ -810,7 +810,7 @@ internal partial class BiffWriter
     internal int a(string text)
     {
         int index = -1;
-        object existing = this.eby[text];
+        object existing = this.stringIndexes[text];
         if (existing != null)
         {
             index = (int) existing;
@@ -820,8 +820,8 @@ internal partial class BiffWriter
             MemoryStream output = new MemoryStream();
             bool unicode = false;
             this.a(text, false, ref unicode, false, false, output, (short) 2);
-            index = this.ebx.Add(output.ToArray());
-            this.eby.Add(text, index);
+            index = this.stringTable.Add(output.ToArray());
+            this.stringIndexes.Add(text, index);
             output.Close();
         }
         return index;
@@ -829,7 +829,7 @@ internal partial class BiffWriter
 
     private bool b(Stream output)
     {
-        if (!(this.ebq is IProtectionSupport))
+        if (!(this.source is IProtectionSupport))
         {
             return false;
         }
@@ -838,7 +838,7 @@ internal partial class BiffWriter
         bool structureLocked = false;
         bool windowsLocked = false;
         bool revisionLocked = false;
-        if (!((IProtectionSupport) this.ebq).ExcelGetWorkbookProtection(ref protectionKey, ref revisionKey, ref structureLocked, ref windowsLocked, ref revisionLocked))
+        if (!((IProtectionSupport) this.source).ExcelGetWorkbookProtection(ref protectionKey, ref revisionKey, ref structureLocked, ref windowsLocked, ref revisionLocked))
         {
             return false;
         }
@@ -846,19 +846,19 @@ internal partial class BiffWriter
         BinaryWriter writer = new BinaryWriter(output);
         header.dyb = BiffRec.WINDOWPROTECT;
         header.b = 2;
-        this.ebv.a(header);
+        this.recordWriter.a(header);
         WindowProtect windowProtect = new WindowProtect();
         windowProtect.fLockWn = windowsLocked;
         windowProtect.Write(writer);
         header.dyb = BiffRec.PROTECT;
         header.b = 2;
-        this.ebv.a(header);
+        this.recordWriter.a(header);
         FarPoint.Excel.Protect protect = new FarPoint.Excel.Protect();
         protect.fLock = structureLocked;
         protect.Write(writer);
         header.dyb = BiffRec.PASSWORD;
         header.b = 2;
-        this.ebv.a(header);
+        this.recordWriter.a(header);
         Password password = new Password();
         short passwordHash = 0;
         if (protectionKey != null)
@@ -869,13 +869,13 @@ internal partial class BiffWriter
         password.Write(writer);
         header.dyb = BiffRec.PROT4REV;
         header.b = 2;
-        this.ebv.a(header);
+        this.recordWriter.a(header);
         Prot4Rev revision = new Prot4Rev();
         revision.fRevLock = revisionLocked;
         revision.Write(writer);
         header.dyb = BiffRec.PROT4REVPASS;
         header.b = 2;
-        this.ebv.a(header);
+        this.recordWriter.a(header);
         Prot4RevPass revisionPassword = new Prot4RevPass();
         short revisionHash = 0;
         if (revisionKey != null)
