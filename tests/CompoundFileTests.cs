@@ -44,7 +44,7 @@ public class CompoundFileTests
 
         // the root's children form a tree in MS-CFB's order: shorter names first, then by upper-case name
         var names = new System.Collections.Generic.List<string>();
-        fr entries = copy.GetEntries();
+        DirectoryEntryList entries = copy.GetEntries();
         Action<int> inOrder = null;
         inOrder = i => { if (i == -1) return; inOrder(entries.a(i).d()); names.Add(entries.a(i).m()); inOrder(entries.a(i).f()); };
         inOrder(entries.a(0).j());

@@ -3,13 +3,13 @@ using System.IO;
 using System.Text;
 
 // Compound file directory entry (MS-CFB 2.6), 128 bytes on disk.
-internal class de
+internal class DirectoryEntry
 {
 	public static int NoStream = -1;
 
 	private string name = string.Empty;
-	private global::h type = global::h.Unallocated;
-	private a8 color = a8.Black;
+	private DirectoryObjectType type = DirectoryObjectType.Unallocated;
+	private NodeColor color = NodeColor.Black;
 	private int left = NoStream;
 	private int right = NoStream;
 	private int child = NoStream;
@@ -29,15 +29,15 @@ internal class de
 	{
 		return name;
 	}
-	public void a(a8 A_0)
+	public void a(NodeColor A_0)
 	{
 		color = A_0;
 	}
-	public void a(global::h A_0)
+	public void a(DirectoryObjectType A_0)
 	{
 		type = A_0;
 	}
-	public global::h o()
+	public DirectoryObjectType o()
 	{
 		return type;
 	}
@@ -105,7 +105,7 @@ internal class de
 	// Root, storages and unused entries own no sectors of their own.
 	public bool p()
 	{
-		return type != global::h.Stream;
+		return type != DirectoryObjectType.Stream;
 	}
 	public int n()
 	{
@@ -127,9 +127,9 @@ internal class de
 	{
 		return data == null ? 0 : data.Length;
 	}
-	public de Clone()
+	public DirectoryEntry Clone()
 	{
-		de copy = (de)MemberwiseClone();
+		DirectoryEntry copy = (DirectoryEntry)MemberwiseClone();
 		copy.clsid = (byte[])clsid.Clone();
 		return copy;
 	}
@@ -138,8 +138,8 @@ internal class de
 		byte[] nameBytes = A_0.ReadBytes(64);
 		int nameLength = A_0.ReadUInt16();
 		name = nameLength >= 2 ? Encoding.Unicode.GetString(nameBytes, 0, Math.Min(nameLength, 64) - 2) : string.Empty;
-		type = (global::h)A_0.ReadByte();
-		color = (a8)A_0.ReadByte();
+		type = (DirectoryObjectType)A_0.ReadByte();
+		color = (NodeColor)A_0.ReadByte();
 		left = A_0.ReadInt32();
 		right = A_0.ReadInt32();
 		child = A_0.ReadInt32();
@@ -170,10 +170,10 @@ internal class de
 		A_0.Write(clsid);
 		A_0.Write(stateBits);
 		// MS-CFB: stream objects carry no times, the root no creation time.
-		A_0.Write(type == global::h.Storage ? ToFileTime(created) : 0L);
-		A_0.Write(type == global::h.Storage || type == global::h.Root ? ToFileTime(modified) : 0L);
-		A_0.Write(type == global::h.Unallocated ? 0 : startSector);
-		A_0.Write(type == global::h.Unallocated ? 0 : size);
+		A_0.Write(type == DirectoryObjectType.Storage ? ToFileTime(created) : 0L);
+		A_0.Write(type == DirectoryObjectType.Storage || type == DirectoryObjectType.Root ? ToFileTime(modified) : 0L);
+		A_0.Write(type == DirectoryObjectType.Unallocated ? 0 : startSector);
+		A_0.Write(type == DirectoryObjectType.Unallocated ? 0 : size);
 		A_0.Write(0);
 	}
 	private static DateTime FromFileTime(long A_0)

@@ -3,13 +3,13 @@ using System.Collections.Generic;
 using System.IO;
 
 // The directory entries of a compound file, in stream ID order.
-internal class fr : List<de>
+internal class DirectoryEntryList : List<DirectoryEntry>
 {
 	public int c()
 	{
 		return Count;
 	}
-	public de a(int A_0)
+	public DirectoryEntry a(int A_0)
 	{
 		return this[A_0];
 	}
@@ -17,17 +17,17 @@ internal class fr : List<de>
 	{
 		RemoveAt(A_0);
 	}
-	public de b(string A_0)
+	public DirectoryEntry b(string A_0)
 	{
-		return Find(delegate(de d) { return string.Equals(d.m(), A_0, StringComparison.OrdinalIgnoreCase); });
+		return Find(delegate(DirectoryEntry d) { return string.Equals(d.m(), A_0, StringComparison.OrdinalIgnoreCase); });
 	}
 	public bool c(string A_0)
 	{
 		return b(A_0) != null;
 	}
-	public de d(string A_0)
+	public DirectoryEntry d(string A_0)
 	{
-		de d = new de();
+		DirectoryEntry d = new DirectoryEntry();
 		d.a(A_0);
 		Add(d);
 		return d;
@@ -36,10 +36,10 @@ internal class fr : List<de>
 	{
 		Remove(b(A_0));
 	}
-	public fr e()
+	public DirectoryEntryList e()
 	{
-		fr copy = new fr();
-		foreach (de d in this)
+		DirectoryEntryList copy = new DirectoryEntryList();
+		foreach (DirectoryEntry d in this)
 		{
 			copy.Add(d.Clone());
 		}
@@ -49,7 +49,7 @@ internal class fr : List<de>
 	{
 		for (int i = 0; i < A_1; i++)
 		{
-			de d = new de();
+			DirectoryEntry d = new DirectoryEntry();
 			d.a(A_0);
 			Add(d);
 		}

@@ -1,5 +1,5 @@
 // Compound file object types (MS-CFB 2.6.1, Object Type).
-internal enum h : byte
+internal enum DirectoryObjectType : byte
 {
 	Unallocated = 0,
 	Storage = 1,

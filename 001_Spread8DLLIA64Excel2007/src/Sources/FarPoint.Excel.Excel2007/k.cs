@@ -10,7 +10,7 @@ internal class CompoundFile : IDisposable
 
 	private ISupportedProduct product;
 	private MapHeader header = new MapHeader();
-	private fr entries = new fr();
+	private DirectoryEntryList entries = new DirectoryEntryList();
 	private PackageRelationshipsList fatSectors = new PackageRelationshipsList();
 	private PackageRelationshipsList fat = new PackageRelationshipsList();
 	private PackageRelationshipsList miniFat = new PackageRelationshipsList();
@@ -18,16 +18,16 @@ internal class CompoundFile : IDisposable
 	private string rootName = RootEntryName;
 	public CompoundFile(ISupportedProduct A_0)
 	{
-		de d = new de();
+		DirectoryEntry d = new DirectoryEntry();
 		d.a(RootEntryName);
-		d.a(a8.Black);
-		d.e(de.NoStream);
+		d.a(NodeColor.Black);
+		d.e(DirectoryEntry.NoStream);
 		d.a(System.DateTime.Now);
 		d.b(System.DateTime.Now);
-		d.a(de.NoStream);
-		d.b(de.NoStream);
-		d.e(de.NoStream);
-		d.a(global::h.Root);
+		d.a(DirectoryEntry.NoStream);
+		d.b(DirectoryEntry.NoStream);
+		d.e(DirectoryEntry.NoStream);
+		d.a(DirectoryObjectType.Root);
         d.c(EndOfChain);
         d.d(0);
 		d.a((Stream)null);
@@ -46,7 +46,7 @@ internal class CompoundFile : IDisposable
         {
             if (entries.a(i).m().ToUpper().StartsWith((A_1.ToUpper()[0]).ToString()))
             {
-                if (entries.a(i).o() == global::h.Storage || entries.a(i).o() == global::h.Root)
+                if (entries.a(i).o() == DirectoryObjectType.Storage || entries.a(i).o() == DirectoryObjectType.Root)
                 {
                     n = i;
                     break;
@@ -63,21 +63,21 @@ internal class CompoundFile : IDisposable
 		{
 			return false;
 		}
-		de d = new de();
+		DirectoryEntry d = new DirectoryEntry();
 		d.a(A_0);
-		d.a(global::h.Storage);
-        d.a(a8.Black);
-		d.e(de.NoStream);
+		d.a(DirectoryObjectType.Storage);
+        d.a(NodeColor.Black);
+		d.e(DirectoryEntry.NoStream);
 		d.a(System.DateTime.Now);
 		d.b(System.DateTime.Now);
 		d.c(0);
 		d.d(0);
 		entries.Add(d);
 		int m = entries.c() - 1;
-		if (entries.a(n).j() == de.NoStream)
+		if (entries.a(n).j() == DirectoryEntry.NoStream)
 		{
-			d.a(de.NoStream);
-			d.b(de.NoStream);
+			d.a(DirectoryEntry.NoStream);
+			d.b(DirectoryEntry.NoStream);
 			entries.a(n).e(m);
 		}
 		else
@@ -101,7 +101,7 @@ internal class CompoundFile : IDisposable
         {
             if (entries.a(i).m().ToUpper().StartsWith((A_1.ToUpper()[0]).ToString()))
             {
-                if (entries.a(i).o() == global::h.Storage || entries.a(i).o() == global::h.Root)
+                if (entries.a(i).o() == DirectoryObjectType.Storage || entries.a(i).o() == DirectoryObjectType.Root)
                 {
                     n = i;
                     break;
@@ -114,7 +114,7 @@ internal class CompoundFile : IDisposable
 		{
 			return false;
 		}
-		if (entries.a(n).j() == de.NoStream)
+		if (entries.a(n).j() == DirectoryEntry.NoStream)
 		{
 			return false;
 		}
@@ -124,7 +124,7 @@ internal class CompoundFile : IDisposable
         {
             for (int j = 0; j < list.Count; j++)
             {
-                if ((entries.a(((int) list[j])).m().ToUpper().StartsWith(A_0.ToUpper())) && entries.a(((int) list[j])).o() == global::h.Storage)
+                if ((entries.a(((int) list[j])).m().ToUpper().StartsWith(A_0.ToUpper())) && entries.a(((int) list[j])).o() == DirectoryObjectType.Storage)
                 {
                     return true;
                 }
@@ -141,7 +141,7 @@ internal class CompoundFile : IDisposable
         {
             if (entries.a(i).m().ToUpper().StartsWith((A_1.ToUpper()[0]).ToString()))
             {
-                if (entries.a(i).o() == global::h.Storage || entries.a(i).o() == global::h.Root)
+                if (entries.a(i).o() == DirectoryObjectType.Storage || entries.a(i).o() == DirectoryObjectType.Root)
                 {
                     n = i;
                     break;
@@ -154,7 +154,7 @@ internal class CompoundFile : IDisposable
 		{
 			return false;
 		}
-		if (entries.a(n).j() == de.NoStream)
+		if (entries.a(n).j() == DirectoryEntry.NoStream)
 		{
 			return false;
 		}
@@ -167,7 +167,7 @@ internal class CompoundFile : IDisposable
         {
             for (int j = 0; j < deIdList.Count; j++)
             {
-                if ((entries.a(((int) deIdList[j])).m().ToUpper().StartsWith(A_0.ToUpper())) && entries.a(((int) deIdList[j])).o() == global::h.Storage)
+                if ((entries.a(((int) deIdList[j])).m().ToUpper().StartsWith(A_0.ToUpper())) && entries.a(((int) deIdList[j])).o() == DirectoryObjectType.Storage)
                 {
                     found = ((int)deIdList[j]);
                     deIdList.RemoveAt(j);
@@ -182,7 +182,7 @@ internal class CompoundFile : IDisposable
 		}
 		if (deIdList.Count == 0)
 		{
-			entries.a(n).e(de.NoStream);
+			entries.a(n).e(DirectoryEntry.NoStream);
 		}
 		else
 		{
@@ -207,7 +207,7 @@ internal class CompoundFile : IDisposable
         {
             if (entries.a(i).m().ToUpper().StartsWith((A_2.ToUpper()[0]).ToString()))
             {
-                if (entries.a(i).o() == global::h.Storage || entries.a(i).o() == global::h.Root)
+                if (entries.a(i).o() == DirectoryObjectType.Storage || entries.a(i).o() == DirectoryObjectType.Root)
                 {
                     n = i;
                     break;
@@ -225,11 +225,11 @@ internal class CompoundFile : IDisposable
 			this.GetEntry(A_0).a(A_1);
 			return true;
 		}
-		de d = new de();
+		DirectoryEntry d = new DirectoryEntry();
 		d.a(A_0);
-		d.a(global::h.Stream);
-		d.a(a8.Black);
-		d.e(de.NoStream);
+		d.a(DirectoryObjectType.Stream);
+		d.a(NodeColor.Black);
+		d.e(DirectoryEntry.NoStream);
 		d.a(System.DateTime.Now);
 		d.b(System.DateTime.Now);
 		d.c(0);
@@ -237,10 +237,10 @@ internal class CompoundFile : IDisposable
 		d.a(A_1);
 		entries.Add(d);
 		int m = entries.c() - 1;
-		if (entries.a(n).j() == de.NoStream)
+		if (entries.a(n).j() == DirectoryEntry.NoStream)
 		{
-			d.a(de.NoStream);
-			d.b(de.NoStream);
+			d.a(DirectoryEntry.NoStream);
+			d.b(DirectoryEntry.NoStream);
 			entries.a(n).e(m);
 		}
 		else
@@ -264,7 +264,7 @@ internal class CompoundFile : IDisposable
         {
             if (entries.a(i).m().ToUpper().StartsWith((A_1.ToUpper()[0]).ToString()))
             {
-                if (entries.a(i).o() == global::h.Storage || entries.a(i).o() == global::h.Root)
+                if (entries.a(i).o() == DirectoryObjectType.Storage || entries.a(i).o() == DirectoryObjectType.Root)
                 {
                     n = i;
                     break;
@@ -277,7 +277,7 @@ internal class CompoundFile : IDisposable
 		{
 			return false;
 		}
-		if (entries.a(n).j() == de.NoStream)
+		if (entries.a(n).j() == DirectoryEntry.NoStream)
 		{
 			return false;
 		}
@@ -288,12 +288,12 @@ internal class CompoundFile : IDisposable
         {
             if ((A_0.ToUpper() == bm.Workbook.ToUpper()) || (A_0.ToUpper() == bm.Book.ToUpper()))
             {
-                if (entries.a(((int) list[j])).m().ToUpper().Contains(bm.Book.ToUpper()) && entries.a(((int) list[j])).o() == global::h.Stream)
+                if (entries.a(((int) list[j])).m().ToUpper().Contains(bm.Book.ToUpper()) && entries.a(((int) list[j])).o() == DirectoryObjectType.Stream)
                 {
                     return true;
                 }
             }
-            if ((entries.a(((int) list[j])).m().ToUpper().StartsWith(A_0.ToUpper())) && entries.a(((int) list[j])).o() == global::h.Stream)
+            if ((entries.a(((int) list[j])).m().ToUpper().StartsWith(A_0.ToUpper())) && entries.a(((int) list[j])).o() == DirectoryObjectType.Stream)
             {
                 return true;
             }
@@ -308,7 +308,7 @@ internal class CompoundFile : IDisposable
         {
             if (entries.a(i).m().ToUpper().StartsWith((A_1.ToUpper()[0]).ToString()))
             {
-                if (entries.a(i).o() == global::h.Storage || entries.a(i).o() == global::h.Root)
+                if (entries.a(i).o() == DirectoryObjectType.Storage || entries.a(i).o() == DirectoryObjectType.Root)
                 {
                     n = i;
                     break;
@@ -320,7 +320,7 @@ internal class CompoundFile : IDisposable
 		{
 			return false;
 		}
-		if (entries.a(n).j() == de.NoStream)
+		if (entries.a(n).j() == DirectoryEntry.NoStream)
 		{
 			return false;
 		}
@@ -335,14 +335,14 @@ internal class CompoundFile : IDisposable
             {
                 if ((A_0.ToUpper() == bm.Workbook.ToUpper()) || (A_0.ToUpper() == bm.Book.ToUpper()))
                 {
-                    if (entries.a(((int) deIdList[j])).m().ToUpper().Contains(bm.Book) && entries.a(((int) deIdList[j])).o() == global::h.Stream)
+                    if (entries.a(((int) deIdList[j])).m().ToUpper().Contains(bm.Book) && entries.a(((int) deIdList[j])).o() == DirectoryObjectType.Stream)
                     {
                         found = ((int) deIdList[j]);
                         deIdList.RemoveAt(j);
                         break;
                     }
                 }
-                if ((entries.a(((int) deIdList[j])).m().ToUpper().StartsWith(A_0.ToUpper())) && entries.a(((int) deIdList[j])).o() == global::h.Stream)
+                if ((entries.a(((int) deIdList[j])).m().ToUpper().StartsWith(A_0.ToUpper())) && entries.a(((int) deIdList[j])).o() == DirectoryObjectType.Stream)
                 {
                     found = ((int) deIdList[j]);
                     deIdList.RemoveAt(j);
@@ -357,7 +357,7 @@ internal class CompoundFile : IDisposable
 		}
 		if (deIdList.Count == 0)
 		{
-			entries.a(n).e(de.NoStream);
+			entries.a(n).e(DirectoryEntry.NoStream);
 		}
 		else
 		{
@@ -382,7 +382,7 @@ internal class CompoundFile : IDisposable
         {
             if (entries.a(i).m().ToUpper().StartsWith((A_1.ToUpper()[0]).ToString()))
             {
-                if (entries.a(i).o() == global::h.Storage || entries.a(i).o() == global::h.Root)
+                if (entries.a(i).o() == DirectoryObjectType.Storage || entries.a(i).o() == DirectoryObjectType.Root)
                 {
                     n = i;
                     break;
@@ -395,7 +395,7 @@ internal class CompoundFile : IDisposable
 		{
 			return null;
 		}
-		if (entries.a(n).j() == de.NoStream)
+		if (entries.a(n).j() == DirectoryEntry.NoStream)
 		{
 			return null;
 		}
@@ -407,12 +407,12 @@ internal class CompoundFile : IDisposable
             {
                 if ((A_0.ToUpper() == bm.Workbook.ToUpper()) || (A_0.ToUpper() == bm.Book.ToUpper()))
                 {
-                    if (entries.a(((int) list[j])).m().ToUpper().Contains(bm.Book.ToUpper()) && entries.a(((int) list[j])).o() == global::h.Stream)
+                    if (entries.a(((int) list[j])).m().ToUpper().Contains(bm.Book.ToUpper()) && entries.a(((int) list[j])).o() == DirectoryObjectType.Stream)
                     {
                         return entries.a(((int) list[j])).i();
                     }
                 }
-                if ((entries.a(((int) list[j])).m().ToUpper().StartsWith(A_0.ToUpper())) && entries.a(((int) list[j])).o() == global::h.Stream)
+                if ((entries.a(((int) list[j])).m().ToUpper().StartsWith(A_0.ToUpper())) && entries.a(((int) list[j])).o() == DirectoryObjectType.Stream)
                 {
                     return entries.a(((int) list[j])).i();
                 }
@@ -425,7 +425,7 @@ internal class CompoundFile : IDisposable
 	{
 		for (int i = 0; i < entries.c(); i++)
 		{
-			if (entries.a(i).j() == de.NoStream)
+			if (entries.a(i).j() == DirectoryEntry.NoStream)
 			{
 				continue;
 			}
@@ -450,7 +450,7 @@ internal class CompoundFile : IDisposable
         {
             if (entries.a(i).m().ToUpper().StartsWith(A_0.ToUpper()))
             {
-                if (entries.a(i).o() == global::h.Storage || entries.a(i).o() == global::h.Root)
+                if (entries.a(i).o() == DirectoryObjectType.Storage || entries.a(i).o() == DirectoryObjectType.Root)
                 {
                     n = i;
                     break;
@@ -463,7 +463,7 @@ internal class CompoundFile : IDisposable
 		{
 			return null;
 		}
-		if (entries.a(n).j() == de.NoStream)
+		if (entries.a(n).j() == DirectoryEntry.NoStream)
 		{
 			return null;
 		}
@@ -474,7 +474,7 @@ internal class CompoundFile : IDisposable
         {
             for (int j = 0; j < deIdList.Count; j++)
             {
-                if (entries.a(((int)deIdList[j])).o() == global::h.Stream)
+                if (entries.a(((int)deIdList[j])).o() == DirectoryObjectType.Stream)
                 {
                     list.Add(entries.a(((int)deIdList[j])).m());
                 }
@@ -491,7 +491,7 @@ internal class CompoundFile : IDisposable
         {
             if (entries.a(i).m().ToUpper().StartsWith(A_0.ToUpper()))
             {
-                if (entries.a(i).o() == global::h.Storage || entries.a(i).o() == global::h.Root)
+                if (entries.a(i).o() == DirectoryObjectType.Storage || entries.a(i).o() == DirectoryObjectType.Root)
                 {
                     n = i;
                     break;
@@ -504,7 +504,7 @@ internal class CompoundFile : IDisposable
 		{
 			return null;
 		}
-		if (entries.a(n).j() == de.NoStream)
+		if (entries.a(n).j() == DirectoryEntry.NoStream)
 		{
 			return null;
 		}
@@ -515,7 +515,7 @@ internal class CompoundFile : IDisposable
         {
             for (int j = 0; j < deIdList.Count; j++)
             {
-                if (entries.a(((int) deIdList[j])).o() == global::h.Storage)
+                if (entries.a(((int) deIdList[j])).o() == DirectoryObjectType.Storage)
                 {
                     list.Add(entries.a(((int)deIdList[j])).m());
                 }
@@ -523,12 +523,12 @@ internal class CompoundFile : IDisposable
         }
 		return list.ToArray();
 	}
-	public de GetEntry(string A_0)
+	public DirectoryEntry GetEntry(string A_0)
 	{
-		de d = entries.b(A_0);
+		DirectoryEntry d = entries.b(A_0);
 		return d;
 	}
-	public void SetEntry(de A_0)
+	public void SetEntry(DirectoryEntry A_0)
 	{
 		if (entries.c(A_0.m()))
 		{
@@ -666,14 +666,14 @@ internal class CompoundFile : IDisposable
 
         for (int index1 = 1; index1 < entries.c(); index1++)
         {
-            if (entries.a(index1).o() == global::h.Stream)
+            if (entries.a(index1).o() == DirectoryObjectType.Stream)
             {
                 entries.a(index1).a(ReadEntryStream(entries.a(index1), A_0));
             }
         }
     }
 
-    private Stream ReadEntryStream(de A_0, BinaryReader A_1)
+    private Stream ReadEntryStream(DirectoryEntry A_0, BinaryReader A_1)
 	{
         if (A_0 == null) { return null; }
 		if (A_0.g() < header.MiniStreamCutoff)
@@ -772,16 +772,16 @@ internal class CompoundFile : IDisposable
     }
 	private void PrepareLayout()
 	{
-		de d = entries.a(0);
+		DirectoryEntry d = entries.a(0);
 		if (!d.p())
 		{
 			throw new Exception(dy.a.GetString("PriraLio.InvalidRootEntry"));
 		}
-		if (d.o() != global::h.Root || d.d() != de.NoStream || d.f() != de.NoStream)
+		if (d.o() != DirectoryObjectType.Root || d.d() != DirectoryEntry.NoStream || d.f() != DirectoryEntry.NoStream)
 		{
 			throw new System.ArgumentException(dy.a.GetString("PriraLio.InvalidRootEntryProperties"));
 		}
-		if (entries.c() > 1 && d.j() == de.NoStream)
+		if (entries.c() > 1 && d.j() == DirectoryEntry.NoStream)
 		{
 			throw new Exception(dy.a.GetString("PriraLio.InvalidChildIDOfRootEntry"));
 		}
@@ -811,14 +811,14 @@ internal class CompoundFile : IDisposable
 		int miniFatStart = EndOfChain;
 		if (miniStreamSectors > 0)
 		{
-			int miniStreamStart = fat.Add(miniStreamSectors, bg.Chain);
+			int miniStreamStart = fat.Add(miniStreamSectors, SectorRunKind.Chain);
 			d.c(miniStreamStart);
 			d.d(CountMiniSectors() * MiniSectorSize);
-			miniFatStart = fat.Add(miniFatSectorCount, bg.Chain);
+			miniFatStart = fat.Add(miniFatSectorCount, SectorRunKind.Chain);
 		}
-		int directoryStart = fat.Add(directorySectors, bg.Chain);
-		int fatStart = fat.Add(fatSectorCount, bg.FatSectors);
-		int difatStart = fat.Add(difatSectorCount, bg.DifatSectors);
+		int directoryStart = fat.Add(directorySectors, SectorRunKind.Chain);
+		int fatStart = fat.Add(fatSectorCount, SectorRunKind.FatSectors);
+		int difatStart = fat.Add(difatSectorCount, SectorRunKind.DifatSectors);
 		for (int index = fatStart; index < fatStart + fatSectorCount; index++)
 		{
 			fatSectors.Add(index);
@@ -851,11 +851,11 @@ internal class CompoundFile : IDisposable
 			int missing = num - (entries.c() % num);
 			for (int index = 0; index < missing; index++)
 			{
-				de d = entries.d("");
-				d.a(de.NoStream);
-				d.b(de.NoStream);
-				d.e(de.NoStream);
-				d.a(global::h.Unallocated);
+				DirectoryEntry d = entries.d("");
+				d.a(DirectoryEntry.NoStream);
+				d.b(DirectoryEntry.NoStream);
+				d.e(DirectoryEntry.NoStream);
+				d.a(DirectoryObjectType.Unallocated);
 			}
 		}
 	}
@@ -864,7 +864,7 @@ internal class CompoundFile : IDisposable
 		int num = 0;
 		for (int index = 0; index < entries.c(); index++)
 		{
-			de d = entries.a(index);
+			DirectoryEntry d = entries.a(index);
 			if (!d.p())
 			{
 				num = num + d.n();
@@ -877,7 +877,7 @@ internal class CompoundFile : IDisposable
 		int num = 0;
 		for (int index = 0; index < entries.c(); index++)
 		{
-			de d = entries.a(index);
+			DirectoryEntry d = entries.a(index);
 			if (!d.p())
 			{
 				num = num + d.c();
@@ -889,21 +889,21 @@ internal class CompoundFile : IDisposable
 	{
 		for (int index = 0; index < entries.c(); index++)
 		{
-			de d = entries.a(index);
+			DirectoryEntry d = entries.a(index);
 			if (d.p())
 			{
 				continue;
 			}
-			if (d.o() == global::h.Stream && d.a())
+			if (d.o() == DirectoryObjectType.Stream && d.a())
 			{
                 int num = d.c();
-				d.c(miniFat.Add(num, bg.Chain));
+				d.c(miniFat.Add(num, SectorRunKind.Chain));
                 d.d((int)d.i().Length);
             }
-			else if (d.o() == global::h.Stream)
+			else if (d.o() == DirectoryObjectType.Stream)
 			{
 				int num = d.n();
-				d.c(fat.Add(num, bg.Chain));
+				d.c(fat.Add(num, SectorRunKind.Chain));
 				d.d((int)d.i().Length);
 			}
 		}
@@ -913,7 +913,7 @@ internal class CompoundFile : IDisposable
         bool flag = product != null && this.product.Product == SupportedProduct.SpreadWin;
         if (flag && entries != null && entries.c() > 0)
         {
-            foreach (de current in entries)
+            foreach (DirectoryEntry current in entries)
             {
                 flag = current.i() != null;
                 if (flag)
@@ -935,8 +935,8 @@ internal class CompoundFile : IDisposable
         int i = 0;
         while (i < entries.c())
         {
-            de d = entries.a(i);
-            if (d.o() == global::h.Stream)
+            DirectoryEntry d = entries.a(i);
+            if (d.o() == DirectoryObjectType.Stream)
             {
                 if (d.e() != EndOfChain)
                 {
@@ -1028,12 +1028,12 @@ internal class CompoundFile : IDisposable
 	}
 	private void CollectSiblings(int A_0, List<int> A_1)
 	{
-		if (entries.a(A_0).d() != de.NoStream)
+		if (entries.a(A_0).d() != DirectoryEntry.NoStream)
 		{
 			A_1.Add(entries.a(A_0).d());
             CollectSiblings(entries.a(A_0).d(), A_1);
 		}
-		if (entries.a(A_0).f() != de.NoStream)
+		if (entries.a(A_0).f() != DirectoryEntry.NoStream)
 		{
 			A_1.Add(entries.a(A_0).f());
 			CollectSiblings(entries.a(A_0).f(), A_1);
@@ -1069,16 +1069,16 @@ internal class CompoundFile : IDisposable
 	{
 		for (int index = 0; index < A_0.Count; index++)
 		{
-			entries.a(((int) A_0[index])).a(de.NoStream);
-			entries.a(((int) A_0[index])).b(de.NoStream);
+			entries.a(((int) A_0[index])).a(DirectoryEntry.NoStream);
+			entries.a(((int) A_0[index])).b(DirectoryEntry.NoStream);
 		}
 	}
 	private void MarkForRemoval(int A_0)
 	{
-		de d = entries.a(A_0);
-		if (d.o() == global::h.Root || d.o() == global::h.Storage)
+		DirectoryEntry d = entries.a(A_0);
+		if (d.o() == DirectoryObjectType.Root || d.o() == DirectoryObjectType.Storage)
 		{
-			if (entries.a(A_0).j() != de.NoStream)
+			if (entries.a(A_0).j() != DirectoryEntry.NoStream)
 			{
                 List<int> deIdList = new List<int>();
 				deIdList.Add(entries.a(A_0).j());
@@ -1130,7 +1130,7 @@ internal class CompoundFile : IDisposable
 	{
 		return header;
 	}
-	internal fr GetEntries()
+	internal DirectoryEntryList GetEntries()
 	{
 		return entries;
 	}

@@ -40,7 +40,7 @@ namespace FarPoint.Excel
             return list;
         }
 
-        public int Add(int count, bg kind)
+        public int Add(int count, SectorRunKind kind)
         {
             if (count == 0)
             {
@@ -48,7 +48,7 @@ namespace FarPoint.Excel
             }
             int start = this.el.Count;
             int i;
-            if (kind == bg.Chain)
+            if (kind == SectorRunKind.Chain)
             {
                 for (i = 0; i < count - 1; i++)
                 {
@@ -56,14 +56,14 @@ namespace FarPoint.Excel
                 }
                 this.el.Add(CompoundFile.EndOfChain);
             }
-            else if (kind == bg.FatSectors)
+            else if (kind == SectorRunKind.FatSectors)
             {
                 for (i = 0; i < count; i++)
                 {
                     this.el.Add(CompoundFile.FatSector);
                 }
             }
-            else if (kind == bg.DifatSectors)
+            else if (kind == SectorRunKind.DifatSectors)
             {
                 for (i = 0; i < count; i++)
                 {
