@@ -28,7 +28,7 @@ public class BiffWriterTests
         public bool ExcelGetFormats(ArrayList formats)
         {
             formats.Add(new ExcelXFormat { Font = new Font("Arial", 10f), Locked = true });
-            formats.Add(new ExcelXFormat { Font = new Font("Arial", 12f, FontStyle.Bold), ForeColor = Color.FromArgb(200, 10, 10), FormatID = -1, Format = "0.000", BackForeColor = Color.FromArgb(255, 1, 2, 3), Locked = true });
+            formats.Add(new ExcelXFormat { Font = new Font("Arial", 12f, FontStyle.Bold), ForeColor = Color.FromArgb(200, 10, 10), FormatID = -1, Format = "0.000", BackForeColor = Color.FromArgb(255, 1, 2, 3), Locked = true, Rotation = 255, ReadingOrder = 1 });
             return true;
         }
         public bool ExcelGetCellInfo(short sheet, ArrayList coords, ArrayList values, ArrayList formulas, ArrayList styles)
@@ -167,6 +167,11 @@ public class BiffWriterTests
         Assert.Equal(22, globals.FindAll(r => r.Item1 == BiffRec.XF).Count);                   // 21 fixed + 1 style
         var xf21 = Body(data, globals.FindAll(r => r.Item1 == BiffRec.XF)[21]);
         Assert.Equal(new ushort[] { 1, 164 }, new[] { xf21.ReadUInt16(), xf21.ReadUInt16() }); // font 1, format 164
+        xf21.ReadUInt16();
+        Assert.Equal(255, xf21.ReadUInt16() >> 8);                                            // trot: stacked
+        ushort xf21Flags = xf21.ReadUInt16();
+        Assert.Equal(0, xf21Flags & 0x10);                                                   // not fShrinkToFit
+        Assert.Equal(1, (xf21Flags >> 6) & 3);                                               // iReadOrder: left to right
         var format = Body(data, globals.Find(r => r.Item1 == BiffRec.NUMBERFORMAT));
         Assert.Equal(164, format.ReadUInt16());
         Assert.Equal("0.000", Encoding.ASCII.GetString(format.ReadBytes(format.ReadUInt16() + 1), 1, 5));
