@@ -21,103 +21,103 @@ internal class DirectoryEntry
 	private int size;
 	private Stream data;
 
-	public void a(string A_0)
+	public void SetName(string A_0)
 	{
 		name = A_0;
 	}
-	public string m()
+	public string GetName()
 	{
 		return name;
 	}
-	public void a(NodeColor A_0)
+	public void SetColor(NodeColor A_0)
 	{
 		color = A_0;
 	}
-	public void a(DirectoryObjectType A_0)
+	public void SetObjectType(DirectoryObjectType A_0)
 	{
 		type = A_0;
 	}
-	public DirectoryObjectType o()
+	public DirectoryObjectType GetObjectType()
 	{
 		return type;
 	}
-	public void a(int A_0)
+	public void SetLeft(int A_0)
 	{
 		left = A_0;
 	}
-	public int d()
+	public int GetLeft()
 	{
 		return left;
 	}
-	public void b(int A_0)
+	public void SetRight(int A_0)
 	{
 		right = A_0;
 	}
-	public int f()
+	public int GetRight()
 	{
 		return right;
 	}
-	public void e(int A_0)
+	public void SetChild(int A_0)
 	{
 		child = A_0;
 	}
-	public int j()
+	public int GetChild()
 	{
 		return child;
 	}
-	public void a(DateTime A_0)
+	public void SetCreated(DateTime A_0)
 	{
 		created = A_0;
 	}
-	public void b(DateTime A_0)
+	public void SetModified(DateTime A_0)
 	{
 		modified = A_0;
 	}
-	public void c(int A_0)
+	public void SetStartSector(int A_0)
 	{
 		startSector = A_0;
 	}
-	public int e()
+	public int GetStartSector()
 	{
 		return startSector;
 	}
-	public void d(int A_0)
+	public void SetSize(int A_0)
 	{
 		size = A_0;
 	}
-	public int g()
+	public int GetSize()
 	{
 		return size;
 	}
-	public void a(Stream A_0)
+	public void SetData(Stream A_0)
 	{
 		data = A_0;
 	}
-	public Stream i()
+	public Stream GetData()
 	{
 		return data;
 	}
 	// A stream below the cutoff lives in the mini stream.
-	public bool a()
+	public bool IsInMiniStream()
 	{
 		return DataLength() < CompoundFile.MiniStreamCutoff;
 	}
 	// Root, storages and unused entries own no sectors of their own.
-	public bool p()
+	public bool OwnsNoSectors()
 	{
 		return type != DirectoryObjectType.Stream;
 	}
-	public int n()
+	public int SectorCount()
 	{
-		if (a())
+		if (IsInMiniStream())
 		{
 			return 0;
 		}
 		return (int)((DataLength() + CompoundFile.SectorSize - 1) / CompoundFile.SectorSize);
 	}
-	public int c()
+	public int MiniSectorCount()
 	{
-		if (!a())
+		if (!IsInMiniStream())
 		{
 			return 0;
 		}
@@ -133,7 +133,7 @@ internal class DirectoryEntry
 		copy.clsid = (byte[])clsid.Clone();
 		return copy;
 	}
-	public void a(BinaryReader A_0)
+	public void Read(BinaryReader A_0)
 	{
 		byte[] nameBytes = A_0.ReadBytes(64);
 		int nameLength = A_0.ReadUInt16();
@@ -151,7 +151,7 @@ internal class DirectoryEntry
 		size = A_0.ReadInt32();
 		A_0.ReadInt32();
 	}
-	public void a(BinaryWriter A_0)
+	public void Write(BinaryWriter A_0)
 	{
 		byte[] nameBytes = new byte[64];
 		int nameLength = 0;

@@ -19,7 +19,7 @@ internal class DirectoryEntryList : List<DirectoryEntry>
 	}
 	public DirectoryEntry b(string A_0)
 	{
-		return Find(delegate(DirectoryEntry d) { return string.Equals(d.m(), A_0, StringComparison.OrdinalIgnoreCase); });
+		return Find(delegate(DirectoryEntry d) { return string.Equals(d.GetName(), A_0, StringComparison.OrdinalIgnoreCase); });
 	}
 	public bool c(string A_0)
 	{
@@ -28,7 +28,7 @@ internal class DirectoryEntryList : List<DirectoryEntry>
 	public DirectoryEntry d(string A_0)
 	{
 		DirectoryEntry d = new DirectoryEntry();
-		d.a(A_0);
+		d.SetName(A_0);
 		Add(d);
 		return d;
 	}
@@ -50,7 +50,7 @@ internal class DirectoryEntryList : List<DirectoryEntry>
 		for (int i = 0; i < A_1; i++)
 		{
 			DirectoryEntry d = new DirectoryEntry();
-			d.a(A_0);
+			d.Read(A_0);
 			Add(d);
 		}
 	}

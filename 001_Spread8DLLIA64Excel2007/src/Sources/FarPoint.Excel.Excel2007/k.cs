@@ -19,18 +19,18 @@ internal class CompoundFile : IDisposable
 	public CompoundFile(ISupportedProduct A_0)
 	{
 		DirectoryEntry d = new DirectoryEntry();
-		d.a(RootEntryName);
-		d.a(NodeColor.Black);
-		d.e(DirectoryEntry.NoStream);
-		d.a(System.DateTime.Now);
-		d.b(System.DateTime.Now);
-		d.a(DirectoryEntry.NoStream);
-		d.b(DirectoryEntry.NoStream);
-		d.e(DirectoryEntry.NoStream);
-		d.a(DirectoryObjectType.Root);
-        d.c(EndOfChain);
-        d.d(0);
-		d.a((Stream)null);
+		d.SetName(RootEntryName);
+		d.SetColor(NodeColor.Black);
+		d.SetChild(DirectoryEntry.NoStream);
+		d.SetCreated(System.DateTime.Now);
+		d.SetModified(System.DateTime.Now);
+		d.SetLeft(DirectoryEntry.NoStream);
+		d.SetRight(DirectoryEntry.NoStream);
+		d.SetChild(DirectoryEntry.NoStream);
+		d.SetObjectType(DirectoryObjectType.Root);
+        d.SetStartSector(EndOfChain);
+        d.SetSize(0);
+		d.SetData((Stream)null);
 		entries.Add(d);
 		product = A_0;
 	}
@@ -44,9 +44,9 @@ internal class CompoundFile : IDisposable
         int i = 0;
         while (i < entries.c())
         {
-            if (entries.a(i).m().ToUpper().StartsWith((A_1.ToUpper()[0]).ToString()))
+            if (entries.a(i).GetName().ToUpper().StartsWith((A_1.ToUpper()[0]).ToString()))
             {
-                if (entries.a(i).o() == DirectoryObjectType.Storage || entries.a(i).o() == DirectoryObjectType.Root)
+                if (entries.a(i).GetObjectType() == DirectoryObjectType.Storage || entries.a(i).GetObjectType() == DirectoryObjectType.Root)
                 {
                     n = i;
                     break;
@@ -64,30 +64,30 @@ internal class CompoundFile : IDisposable
 			return false;
 		}
 		DirectoryEntry d = new DirectoryEntry();
-		d.a(A_0);
-		d.a(DirectoryObjectType.Storage);
-        d.a(NodeColor.Black);
-		d.e(DirectoryEntry.NoStream);
-		d.a(System.DateTime.Now);
-		d.b(System.DateTime.Now);
-		d.c(0);
-		d.d(0);
+		d.SetName(A_0);
+		d.SetObjectType(DirectoryObjectType.Storage);
+        d.SetColor(NodeColor.Black);
+		d.SetChild(DirectoryEntry.NoStream);
+		d.SetCreated(System.DateTime.Now);
+		d.SetModified(System.DateTime.Now);
+		d.SetStartSector(0);
+		d.SetSize(0);
 		entries.Add(d);
 		int m = entries.c() - 1;
-		if (entries.a(n).j() == DirectoryEntry.NoStream)
+		if (entries.a(n).GetChild() == DirectoryEntry.NoStream)
 		{
-			d.a(DirectoryEntry.NoStream);
-			d.b(DirectoryEntry.NoStream);
-			entries.a(n).e(m);
+			d.SetLeft(DirectoryEntry.NoStream);
+			d.SetRight(DirectoryEntry.NoStream);
+			entries.a(n).SetChild(m);
 		}
 		else
 		{
             List<int> deIdList = new List<int>();
-			deIdList.Add(entries.a(n).j());
+			deIdList.Add(entries.a(n).GetChild());
 			deIdList.Add(m);
-			CollectSiblings(entries.a(n).j(), deIdList);
+			CollectSiblings(entries.a(n).GetChild(), deIdList);
 			deIdList.Sort(CompareNames);
-			entries.a(n).e(((int) deIdList[(-1 + deIdList.Count) / 2]));
+			entries.a(n).SetChild(((int) deIdList[(-1 + deIdList.Count) / 2]));
 			ResetSiblings(deIdList);
 			BuildTree((-1 + deIdList.Count) / 2, 0, -1 + deIdList.Count, deIdList);
 		}
@@ -99,9 +99,9 @@ internal class CompoundFile : IDisposable
         int i = 0;
         while (i < entries.c())
         {
-            if (entries.a(i).m().ToUpper().StartsWith((A_1.ToUpper()[0]).ToString()))
+            if (entries.a(i).GetName().ToUpper().StartsWith((A_1.ToUpper()[0]).ToString()))
             {
-                if (entries.a(i).o() == DirectoryObjectType.Storage || entries.a(i).o() == DirectoryObjectType.Root)
+                if (entries.a(i).GetObjectType() == DirectoryObjectType.Storage || entries.a(i).GetObjectType() == DirectoryObjectType.Root)
                 {
                     n = i;
                     break;
@@ -114,17 +114,17 @@ internal class CompoundFile : IDisposable
 		{
 			return false;
 		}
-		if (entries.a(n).j() == DirectoryEntry.NoStream)
+		if (entries.a(n).GetChild() == DirectoryEntry.NoStream)
 		{
 			return false;
 		}
         List<int> list = new List<int>();
-		list.Add(entries.a(n).j());
-		CollectSiblings(entries.a(n).j(), list);
+		list.Add(entries.a(n).GetChild());
+		CollectSiblings(entries.a(n).GetChild(), list);
         {
             for (int j = 0; j < list.Count; j++)
             {
-                if ((entries.a(((int) list[j])).m().ToUpper().StartsWith(A_0.ToUpper())) && entries.a(((int) list[j])).o() == DirectoryObjectType.Storage)
+                if ((entries.a(((int) list[j])).GetName().ToUpper().StartsWith(A_0.ToUpper())) && entries.a(((int) list[j])).GetObjectType() == DirectoryObjectType.Storage)
                 {
                     return true;
                 }
@@ -139,9 +139,9 @@ internal class CompoundFile : IDisposable
         int i = 0;
         while (i < entries.c())
         {
-            if (entries.a(i).m().ToUpper().StartsWith((A_1.ToUpper()[0]).ToString()))
+            if (entries.a(i).GetName().ToUpper().StartsWith((A_1.ToUpper()[0]).ToString()))
             {
-                if (entries.a(i).o() == DirectoryObjectType.Storage || entries.a(i).o() == DirectoryObjectType.Root)
+                if (entries.a(i).GetObjectType() == DirectoryObjectType.Storage || entries.a(i).GetObjectType() == DirectoryObjectType.Root)
                 {
                     n = i;
                     break;
@@ -154,20 +154,20 @@ internal class CompoundFile : IDisposable
 		{
 			return false;
 		}
-		if (entries.a(n).j() == DirectoryEntry.NoStream)
+		if (entries.a(n).GetChild() == DirectoryEntry.NoStream)
 		{
 			return false;
 		}
 
         int found = -1;
         List<int> deIdList = new List<int>();
-		deIdList.Add(entries.a(n).j());
-		CollectSiblings(entries.a(n).j(), deIdList);
+		deIdList.Add(entries.a(n).GetChild());
+		CollectSiblings(entries.a(n).GetChild(), deIdList);
 		deIdList.Sort(CompareNames);
         {
             for (int j = 0; j < deIdList.Count; j++)
             {
-                if ((entries.a(((int) deIdList[j])).m().ToUpper().StartsWith(A_0.ToUpper())) && entries.a(((int) deIdList[j])).o() == DirectoryObjectType.Storage)
+                if ((entries.a(((int) deIdList[j])).GetName().ToUpper().StartsWith(A_0.ToUpper())) && entries.a(((int) deIdList[j])).GetObjectType() == DirectoryObjectType.Storage)
                 {
                     found = ((int)deIdList[j]);
                     deIdList.RemoveAt(j);
@@ -182,11 +182,11 @@ internal class CompoundFile : IDisposable
 		}
 		if (deIdList.Count == 0)
 		{
-			entries.a(n).e(DirectoryEntry.NoStream);
+			entries.a(n).SetChild(DirectoryEntry.NoStream);
 		}
 		else
 		{
-			entries.a(n).e(((int) deIdList[(-1 + deIdList.Count) / 2]));
+			entries.a(n).SetChild(((int) deIdList[(-1 + deIdList.Count) / 2]));
 			ResetSiblings(deIdList);
 			BuildTree((-1 + deIdList.Count) / 2, 0, -1 + deIdList.Count, deIdList);
 		}
@@ -205,9 +205,9 @@ internal class CompoundFile : IDisposable
         int i = 0;
         while (i < entries.c())
         {
-            if (entries.a(i).m().ToUpper().StartsWith((A_2.ToUpper()[0]).ToString()))
+            if (entries.a(i).GetName().ToUpper().StartsWith((A_2.ToUpper()[0]).ToString()))
             {
-                if (entries.a(i).o() == DirectoryObjectType.Storage || entries.a(i).o() == DirectoryObjectType.Root)
+                if (entries.a(i).GetObjectType() == DirectoryObjectType.Storage || entries.a(i).GetObjectType() == DirectoryObjectType.Root)
                 {
                     n = i;
                     break;
@@ -222,35 +222,35 @@ internal class CompoundFile : IDisposable
 		}
 		if (this.HasStream(A_0, A_2))
 		{
-			this.GetEntry(A_0).a(A_1);
+			this.GetEntry(A_0).SetData(A_1);
 			return true;
 		}
 		DirectoryEntry d = new DirectoryEntry();
-		d.a(A_0);
-		d.a(DirectoryObjectType.Stream);
-		d.a(NodeColor.Black);
-		d.e(DirectoryEntry.NoStream);
-		d.a(System.DateTime.Now);
-		d.b(System.DateTime.Now);
-		d.c(0);
-		d.d(0);
-		d.a(A_1);
+		d.SetName(A_0);
+		d.SetObjectType(DirectoryObjectType.Stream);
+		d.SetColor(NodeColor.Black);
+		d.SetChild(DirectoryEntry.NoStream);
+		d.SetCreated(System.DateTime.Now);
+		d.SetModified(System.DateTime.Now);
+		d.SetStartSector(0);
+		d.SetSize(0);
+		d.SetData(A_1);
 		entries.Add(d);
 		int m = entries.c() - 1;
-		if (entries.a(n).j() == DirectoryEntry.NoStream)
+		if (entries.a(n).GetChild() == DirectoryEntry.NoStream)
 		{
-			d.a(DirectoryEntry.NoStream);
-			d.b(DirectoryEntry.NoStream);
-			entries.a(n).e(m);
+			d.SetLeft(DirectoryEntry.NoStream);
+			d.SetRight(DirectoryEntry.NoStream);
+			entries.a(n).SetChild(m);
 		}
 		else
 		{
             List<int> deIdList = new List<int>();
-			deIdList.Add(entries.a(n).j());
+			deIdList.Add(entries.a(n).GetChild());
 			deIdList.Add(m);
-			CollectSiblings(entries.a(n).j(), deIdList);
+			CollectSiblings(entries.a(n).GetChild(), deIdList);
 			deIdList.Sort(CompareNames);
-            entries.a(n).e(((int)deIdList[(-1 + deIdList.Count) / 2]));
+            entries.a(n).SetChild(((int)deIdList[(-1 + deIdList.Count) / 2]));
 			ResetSiblings(deIdList);
 			BuildTree((-1 + deIdList.Count) / 2, 0, -1 + deIdList.Count, deIdList);
 		}
@@ -262,9 +262,9 @@ internal class CompoundFile : IDisposable
         int i = 0;
         while (i < entries.c())
         {
-            if (entries.a(i).m().ToUpper().StartsWith((A_1.ToUpper()[0]).ToString()))
+            if (entries.a(i).GetName().ToUpper().StartsWith((A_1.ToUpper()[0]).ToString()))
             {
-                if (entries.a(i).o() == DirectoryObjectType.Storage || entries.a(i).o() == DirectoryObjectType.Root)
+                if (entries.a(i).GetObjectType() == DirectoryObjectType.Storage || entries.a(i).GetObjectType() == DirectoryObjectType.Root)
                 {
                     n = i;
                     break;
@@ -277,23 +277,23 @@ internal class CompoundFile : IDisposable
 		{
 			return false;
 		}
-		if (entries.a(n).j() == DirectoryEntry.NoStream)
+		if (entries.a(n).GetChild() == DirectoryEntry.NoStream)
 		{
 			return false;
 		}
         List<int> list = new List<int>();
-		list.Add(entries.a(n).j());
-		CollectSiblings(entries.a(n).j(), list);
+		list.Add(entries.a(n).GetChild());
+		CollectSiblings(entries.a(n).GetChild(), list);
 		for (int j = 0; j < list.Count; j++)
         {
             if ((A_0.ToUpper() == bm.Workbook.ToUpper()) || (A_0.ToUpper() == bm.Book.ToUpper()))
             {
-                if (entries.a(((int) list[j])).m().ToUpper().Contains(bm.Book.ToUpper()) && entries.a(((int) list[j])).o() == DirectoryObjectType.Stream)
+                if (entries.a(((int) list[j])).GetName().ToUpper().Contains(bm.Book.ToUpper()) && entries.a(((int) list[j])).GetObjectType() == DirectoryObjectType.Stream)
                 {
                     return true;
                 }
             }
-            if ((entries.a(((int) list[j])).m().ToUpper().StartsWith(A_0.ToUpper())) && entries.a(((int) list[j])).o() == DirectoryObjectType.Stream)
+            if ((entries.a(((int) list[j])).GetName().ToUpper().StartsWith(A_0.ToUpper())) && entries.a(((int) list[j])).GetObjectType() == DirectoryObjectType.Stream)
             {
                 return true;
             }
@@ -306,9 +306,9 @@ internal class CompoundFile : IDisposable
         int i = 0;
         while (i < entries.c())
         {
-            if (entries.a(i).m().ToUpper().StartsWith((A_1.ToUpper()[0]).ToString()))
+            if (entries.a(i).GetName().ToUpper().StartsWith((A_1.ToUpper()[0]).ToString()))
             {
-                if (entries.a(i).o() == DirectoryObjectType.Storage || entries.a(i).o() == DirectoryObjectType.Root)
+                if (entries.a(i).GetObjectType() == DirectoryObjectType.Storage || entries.a(i).GetObjectType() == DirectoryObjectType.Root)
                 {
                     n = i;
                     break;
@@ -320,29 +320,29 @@ internal class CompoundFile : IDisposable
 		{
 			return false;
 		}
-		if (entries.a(n).j() == DirectoryEntry.NoStream)
+		if (entries.a(n).GetChild() == DirectoryEntry.NoStream)
 		{
 			return false;
 		}
 
         int found = -1;
         List<int> deIdList = new List<int>();
-		deIdList.Add(entries.a(n).j());
-		CollectSiblings(entries.a(n).j(), deIdList);
+		deIdList.Add(entries.a(n).GetChild());
+		CollectSiblings(entries.a(n).GetChild(), deIdList);
 		deIdList.Sort(CompareNames);
         {
             for (int j = 0; j < deIdList.Count; j++)
             {
                 if ((A_0.ToUpper() == bm.Workbook.ToUpper()) || (A_0.ToUpper() == bm.Book.ToUpper()))
                 {
-                    if (entries.a(((int) deIdList[j])).m().ToUpper().Contains(bm.Book) && entries.a(((int) deIdList[j])).o() == DirectoryObjectType.Stream)
+                    if (entries.a(((int) deIdList[j])).GetName().ToUpper().Contains(bm.Book) && entries.a(((int) deIdList[j])).GetObjectType() == DirectoryObjectType.Stream)
                     {
                         found = ((int) deIdList[j]);
                         deIdList.RemoveAt(j);
                         break;
                     }
                 }
-                if ((entries.a(((int) deIdList[j])).m().ToUpper().StartsWith(A_0.ToUpper())) && entries.a(((int) deIdList[j])).o() == DirectoryObjectType.Stream)
+                if ((entries.a(((int) deIdList[j])).GetName().ToUpper().StartsWith(A_0.ToUpper())) && entries.a(((int) deIdList[j])).GetObjectType() == DirectoryObjectType.Stream)
                 {
                     found = ((int) deIdList[j]);
                     deIdList.RemoveAt(j);
@@ -357,11 +357,11 @@ internal class CompoundFile : IDisposable
 		}
 		if (deIdList.Count == 0)
 		{
-			entries.a(n).e(DirectoryEntry.NoStream);
+			entries.a(n).SetChild(DirectoryEntry.NoStream);
 		}
 		else
 		{
-            entries.a(n).e(((int)deIdList[(-1 + deIdList.Count) / 2]));
+            entries.a(n).SetChild(((int)deIdList[(-1 + deIdList.Count) / 2]));
 			ResetSiblings(deIdList);
 			BuildTree((-1 + deIdList.Count) / 2, 0, -1 + deIdList.Count, deIdList);
 		}
@@ -380,9 +380,9 @@ internal class CompoundFile : IDisposable
         int i = 0;
         while (i < entries.c())
         {
-            if (entries.a(i).m().ToUpper().StartsWith((A_1.ToUpper()[0]).ToString()))
+            if (entries.a(i).GetName().ToUpper().StartsWith((A_1.ToUpper()[0]).ToString()))
             {
-                if (entries.a(i).o() == DirectoryObjectType.Storage || entries.a(i).o() == DirectoryObjectType.Root)
+                if (entries.a(i).GetObjectType() == DirectoryObjectType.Storage || entries.a(i).GetObjectType() == DirectoryObjectType.Root)
                 {
                     n = i;
                     break;
@@ -395,26 +395,26 @@ internal class CompoundFile : IDisposable
 		{
 			return null;
 		}
-		if (entries.a(n).j() == DirectoryEntry.NoStream)
+		if (entries.a(n).GetChild() == DirectoryEntry.NoStream)
 		{
 			return null;
 		}
         List<int> list = new List<int>();
-		list.Add(entries.a(n).j());
-		CollectSiblings(entries.a(n).j(), list);
+		list.Add(entries.a(n).GetChild());
+		CollectSiblings(entries.a(n).GetChild(), list);
         {
             for (int j = 0; j < list.Count; j++)
             {
                 if ((A_0.ToUpper() == bm.Workbook.ToUpper()) || (A_0.ToUpper() == bm.Book.ToUpper()))
                 {
-                    if (entries.a(((int) list[j])).m().ToUpper().Contains(bm.Book.ToUpper()) && entries.a(((int) list[j])).o() == DirectoryObjectType.Stream)
+                    if (entries.a(((int) list[j])).GetName().ToUpper().Contains(bm.Book.ToUpper()) && entries.a(((int) list[j])).GetObjectType() == DirectoryObjectType.Stream)
                     {
-                        return entries.a(((int) list[j])).i();
+                        return entries.a(((int) list[j])).GetData();
                     }
                 }
-                if ((entries.a(((int) list[j])).m().ToUpper().StartsWith(A_0.ToUpper())) && entries.a(((int) list[j])).o() == DirectoryObjectType.Stream)
+                if ((entries.a(((int) list[j])).GetName().ToUpper().StartsWith(A_0.ToUpper())) && entries.a(((int) list[j])).GetObjectType() == DirectoryObjectType.Stream)
                 {
-                    return entries.a(((int) list[j])).i();
+                    return entries.a(((int) list[j])).GetData();
                 }
             }
         }
@@ -425,18 +425,18 @@ internal class CompoundFile : IDisposable
 	{
 		for (int i = 0; i < entries.c(); i++)
 		{
-			if (entries.a(i).j() == DirectoryEntry.NoStream)
+			if (entries.a(i).GetChild() == DirectoryEntry.NoStream)
 			{
 				continue;
 			}
             List<int> list = new List<int>();
-			list.Add(entries.a(i).j());
-			CollectSiblings(entries.a(i).j(), list);
+			list.Add(entries.a(i).GetChild());
+			CollectSiblings(entries.a(i).GetChild(), list);
 			for (int j = 0; j < list.Count; j++)
             {
-                if (entries.a((int)list[j]).m().ToUpper().StartsWith(A_0.ToUpper()))
+                if (entries.a((int)list[j]).GetName().ToUpper().StartsWith(A_0.ToUpper()))
                 {
-                    return entries.a(i).m();
+                    return entries.a(i).GetName();
                 }
             }
 		}
@@ -448,9 +448,9 @@ internal class CompoundFile : IDisposable
         int i = 0;
         while (i < entries.c())
         {
-            if (entries.a(i).m().ToUpper().StartsWith(A_0.ToUpper()))
+            if (entries.a(i).GetName().ToUpper().StartsWith(A_0.ToUpper()))
             {
-                if (entries.a(i).o() == DirectoryObjectType.Storage || entries.a(i).o() == DirectoryObjectType.Root)
+                if (entries.a(i).GetObjectType() == DirectoryObjectType.Storage || entries.a(i).GetObjectType() == DirectoryObjectType.Root)
                 {
                     n = i;
                     break;
@@ -463,20 +463,20 @@ internal class CompoundFile : IDisposable
 		{
 			return null;
 		}
-		if (entries.a(n).j() == DirectoryEntry.NoStream)
+		if (entries.a(n).GetChild() == DirectoryEntry.NoStream)
 		{
 			return null;
 		}
         List<int> deIdList = new List<int>();
         List<string> list = new List<string>();
-		deIdList.Add(entries.a(n).j());
-		CollectSiblings(entries.a(n).j(), deIdList);
+		deIdList.Add(entries.a(n).GetChild());
+		CollectSiblings(entries.a(n).GetChild(), deIdList);
         {
             for (int j = 0; j < deIdList.Count; j++)
             {
-                if (entries.a(((int)deIdList[j])).o() == DirectoryObjectType.Stream)
+                if (entries.a(((int)deIdList[j])).GetObjectType() == DirectoryObjectType.Stream)
                 {
-                    list.Add(entries.a(((int)deIdList[j])).m());
+                    list.Add(entries.a(((int)deIdList[j])).GetName());
                 }
             }
         }
@@ -489,9 +489,9 @@ internal class CompoundFile : IDisposable
         int i = 0;
         while (i < entries.c())
         {
-            if (entries.a(i).m().ToUpper().StartsWith(A_0.ToUpper()))
+            if (entries.a(i).GetName().ToUpper().StartsWith(A_0.ToUpper()))
             {
-                if (entries.a(i).o() == DirectoryObjectType.Storage || entries.a(i).o() == DirectoryObjectType.Root)
+                if (entries.a(i).GetObjectType() == DirectoryObjectType.Storage || entries.a(i).GetObjectType() == DirectoryObjectType.Root)
                 {
                     n = i;
                     break;
@@ -504,20 +504,20 @@ internal class CompoundFile : IDisposable
 		{
 			return null;
 		}
-		if (entries.a(n).j() == DirectoryEntry.NoStream)
+		if (entries.a(n).GetChild() == DirectoryEntry.NoStream)
 		{
 			return null;
 		}
         List<int> deIdList = new List<int>();
         List<string> list = new List<string>();
-		deIdList.Add(entries.a(n).j());
-		CollectSiblings(entries.a(n).j(), deIdList);
+		deIdList.Add(entries.a(n).GetChild());
+		CollectSiblings(entries.a(n).GetChild(), deIdList);
         {
             for (int j = 0; j < deIdList.Count; j++)
             {
-                if (entries.a(((int) deIdList[j])).o() == DirectoryObjectType.Storage)
+                if (entries.a(((int) deIdList[j])).GetObjectType() == DirectoryObjectType.Storage)
                 {
-                    list.Add(entries.a(((int)deIdList[j])).m());
+                    list.Add(entries.a(((int)deIdList[j])).GetName());
                 }
             }
         }
@@ -530,9 +530,9 @@ internal class CompoundFile : IDisposable
 	}
 	public void SetEntry(DirectoryEntry A_0)
 	{
-		if (entries.c(A_0.m()))
+		if (entries.c(A_0.GetName()))
 		{
-			entries.e(A_0.m());
+			entries.e(A_0.GetName());
 		}
 		entries.Add(A_0);
 	}
@@ -654,21 +654,21 @@ internal class CompoundFile : IDisposable
             entries.a(A_0, Convert.ToInt32((long)SectorSize / (long)DirectoryEntrySize));
         }
 
-        if (entries.a((int)0).m().ToUpper() == RootEntryName.Replace(" ", "").ToUpper())
+        if (entries.a((int)0).GetName().ToUpper() == RootEntryName.Replace(" ", "").ToUpper())
         {
-            entries.a(0).a(RootEntryName);
+            entries.a(0).SetName(RootEntryName);
         }
-        if (!entries.a(0).m().ToUpper().StartsWith(RootEntryName.ToUpper()[0].ToString()))
+        if (!entries.a(0).GetName().ToUpper().StartsWith(RootEntryName.ToUpper()[0].ToString()))
         {
             throw new Exception(dy.a.GetString("PriraLio.InputStreamIsNotAValidCompoundFileStream"));
         }
-        rootName = entries.a(0).m();
+        rootName = entries.a(0).GetName();
 
         for (int index1 = 1; index1 < entries.c(); index1++)
         {
-            if (entries.a(index1).o() == DirectoryObjectType.Stream)
+            if (entries.a(index1).GetObjectType() == DirectoryObjectType.Stream)
             {
-                entries.a(index1).a(ReadEntryStream(entries.a(index1), A_0));
+                entries.a(index1).SetData(ReadEntryStream(entries.a(index1), A_0));
             }
         }
     }
@@ -676,11 +676,11 @@ internal class CompoundFile : IDisposable
     private Stream ReadEntryStream(DirectoryEntry A_0, BinaryReader A_1)
 	{
         if (A_0 == null) { return null; }
-		if (A_0.g() < header.MiniStreamCutoff)
+		if (A_0.GetSize() < header.MiniStreamCutoff)
 		{
-			return ReadMiniStream(A_0.e(), A_0.g(), A_1);
+			return ReadMiniStream(A_0.GetStartSector(), A_0.GetSize(), A_1);
 		}
-		return ReadStandardStream(A_0.e(), A_0.g(), A_1);
+		return ReadStandardStream(A_0.GetStartSector(), A_0.GetSize(), A_1);
 	}
 	private Stream ReadStandardStream(int A_0, int A_1, BinaryReader A_2)
 	{
@@ -773,15 +773,15 @@ internal class CompoundFile : IDisposable
 	private void PrepareLayout()
 	{
 		DirectoryEntry d = entries.a(0);
-		if (!d.p())
+		if (!d.OwnsNoSectors())
 		{
 			throw new Exception(dy.a.GetString("PriraLio.InvalidRootEntry"));
 		}
-		if (d.o() != DirectoryObjectType.Root || d.d() != DirectoryEntry.NoStream || d.f() != DirectoryEntry.NoStream)
+		if (d.GetObjectType() != DirectoryObjectType.Root || d.GetLeft() != DirectoryEntry.NoStream || d.GetRight() != DirectoryEntry.NoStream)
 		{
 			throw new System.ArgumentException(dy.a.GetString("PriraLio.InvalidRootEntryProperties"));
 		}
-		if (entries.c() > 1 && d.j() == DirectoryEntry.NoStream)
+		if (entries.c() > 1 && d.GetChild() == DirectoryEntry.NoStream)
 		{
 			throw new Exception(dy.a.GetString("PriraLio.InvalidChildIDOfRootEntry"));
 		}
@@ -812,8 +812,8 @@ internal class CompoundFile : IDisposable
 		if (miniStreamSectors > 0)
 		{
 			int miniStreamStart = fat.Add(miniStreamSectors, SectorRunKind.Chain);
-			d.c(miniStreamStart);
-			d.d(CountMiniSectors() * MiniSectorSize);
+			d.SetStartSector(miniStreamStart);
+			d.SetSize(CountMiniSectors() * MiniSectorSize);
 			miniFatStart = fat.Add(miniFatSectorCount, SectorRunKind.Chain);
 		}
 		int directoryStart = fat.Add(directorySectors, SectorRunKind.Chain);
@@ -852,10 +852,10 @@ internal class CompoundFile : IDisposable
 			for (int index = 0; index < missing; index++)
 			{
 				DirectoryEntry d = entries.d("");
-				d.a(DirectoryEntry.NoStream);
-				d.b(DirectoryEntry.NoStream);
-				d.e(DirectoryEntry.NoStream);
-				d.a(DirectoryObjectType.Unallocated);
+				d.SetLeft(DirectoryEntry.NoStream);
+				d.SetRight(DirectoryEntry.NoStream);
+				d.SetChild(DirectoryEntry.NoStream);
+				d.SetObjectType(DirectoryObjectType.Unallocated);
 			}
 		}
 	}
@@ -865,9 +865,9 @@ internal class CompoundFile : IDisposable
 		for (int index = 0; index < entries.c(); index++)
 		{
 			DirectoryEntry d = entries.a(index);
-			if (!d.p())
+			if (!d.OwnsNoSectors())
 			{
-				num = num + d.n();
+				num = num + d.SectorCount();
 			}
 		}
 		return num;
@@ -878,9 +878,9 @@ internal class CompoundFile : IDisposable
 		for (int index = 0; index < entries.c(); index++)
 		{
 			DirectoryEntry d = entries.a(index);
-			if (!d.p())
+			if (!d.OwnsNoSectors())
 			{
-				num = num + d.c();
+				num = num + d.MiniSectorCount();
 			}
 		}
 		return num;
@@ -890,21 +890,21 @@ internal class CompoundFile : IDisposable
 		for (int index = 0; index < entries.c(); index++)
 		{
 			DirectoryEntry d = entries.a(index);
-			if (d.p())
+			if (d.OwnsNoSectors())
 			{
 				continue;
 			}
-			if (d.o() == DirectoryObjectType.Stream && d.a())
+			if (d.GetObjectType() == DirectoryObjectType.Stream && d.IsInMiniStream())
 			{
-                int num = d.c();
-				d.c(miniFat.Add(num, SectorRunKind.Chain));
-                d.d((int)d.i().Length);
+                int num = d.MiniSectorCount();
+				d.SetStartSector(miniFat.Add(num, SectorRunKind.Chain));
+                d.SetSize((int)d.GetData().Length);
             }
-			else if (d.o() == DirectoryObjectType.Stream)
+			else if (d.GetObjectType() == DirectoryObjectType.Stream)
 			{
-				int num = d.n();
-				d.c(fat.Add(num, SectorRunKind.Chain));
-				d.d((int)d.i().Length);
+				int num = d.SectorCount();
+				d.SetStartSector(fat.Add(num, SectorRunKind.Chain));
+				d.SetSize((int)d.GetData().Length);
 			}
 		}
 	}
@@ -915,10 +915,10 @@ internal class CompoundFile : IDisposable
         {
             foreach (DirectoryEntry current in entries)
             {
-                flag = current.i() != null;
+                flag = current.GetData() != null;
                 if (flag)
                 {
-                    current.i().Close();
+                    current.GetData().Close();
                 }
             }
         }
@@ -936,25 +936,25 @@ internal class CompoundFile : IDisposable
         while (i < entries.c())
         {
             DirectoryEntry d = entries.a(i);
-            if (d.o() == DirectoryObjectType.Stream)
+            if (d.GetObjectType() == DirectoryObjectType.Stream)
             {
-                if (d.e() != EndOfChain)
+                if (d.GetStartSector() != EndOfChain)
                 {
-                    if (d.a())
+                    if (d.IsInMiniStream())
                     {
-                        SeekMiniSector(d.e(), A_0);
+                        SeekMiniSector(d.GetStartSector(), A_0);
                     }
                     else
                     {
-                        SeekSector(d.e(), A_0);
+                        SeekSector(d.GetStartSector(), A_0);
                     }
-                    if (flag || !(d.i() is MemoryStream))
+                    if (flag || !(d.GetData() is MemoryStream))
                     {
-                        aw.a(d.i(), A_0.BaseStream);
+                        aw.a(d.GetData(), A_0.BaseStream);
                     }
                     else
                     {
-                        ((MemoryStream)d.i()).WriteTo(A_0.BaseStream);
+                        ((MemoryStream)d.GetData()).WriteTo(A_0.BaseStream);
                     }
                 }
             }
@@ -963,7 +963,7 @@ internal class CompoundFile : IDisposable
         SeekSector(header.FirstDirectorySector, A_0);
         for (i = 0; i < entries.c(); i++)
         {
-            entries.a(i).a(A_0);
+            entries.a(i).Write(A_0);
         }
         if (header.FirstMiniFatSector != EndOfChain)
         {
@@ -1012,7 +1012,7 @@ internal class CompoundFile : IDisposable
 	{
 		int num = SectorSize / MiniSectorSize;
 		int index = (int) System.Math.Floor((float) A_0 / (float) num);
-        List<int> list = fat.GetRelChainFromRoot(entries.a(0).e());
+        List<int> list = fat.GetRelChainFromRoot(entries.a(0).GetStartSector());
 		SeekSector(list[index], A_1);
 		long offset = (long) (A_0 % num * MiniSectorSize);
 		A_1.BaseStream.Seek(offset, SeekOrigin.Current);
@@ -1021,28 +1021,28 @@ internal class CompoundFile : IDisposable
 	{
 		int num = SectorSize / MiniSectorSize;
 		int index = (int) System.Math.Floor((float) A_0 / (float) num);
-        List<int> list = fat.GetRelChainFromRoot(entries.a(0).e());
+        List<int> list = fat.GetRelChainFromRoot(entries.a(0).GetStartSector());
         SeekSector(list[index], A_1);
 		long offset = (long) (A_0 % num * MiniSectorSize);
 		A_1.BaseStream.Seek(offset, SeekOrigin.Current);
 	}
 	private void CollectSiblings(int A_0, List<int> A_1)
 	{
-		if (entries.a(A_0).d() != DirectoryEntry.NoStream)
+		if (entries.a(A_0).GetLeft() != DirectoryEntry.NoStream)
 		{
-			A_1.Add(entries.a(A_0).d());
-            CollectSiblings(entries.a(A_0).d(), A_1);
+			A_1.Add(entries.a(A_0).GetLeft());
+            CollectSiblings(entries.a(A_0).GetLeft(), A_1);
 		}
-		if (entries.a(A_0).f() != DirectoryEntry.NoStream)
+		if (entries.a(A_0).GetRight() != DirectoryEntry.NoStream)
 		{
-			A_1.Add(entries.a(A_0).f());
-			CollectSiblings(entries.a(A_0).f(), A_1);
+			A_1.Add(entries.a(A_0).GetRight());
+			CollectSiblings(entries.a(A_0).GetRight(), A_1);
 		}
 	}
 	// siblings in the order of MS-CFB 2.6.4: shorter names first, then by upper-case name
 	private int CompareNames(int A_0, int A_1)
 	{
-		string x = entries.a(A_0).m(), y = entries.a(A_1).m();
+		string x = entries.a(A_0).GetName(), y = entries.a(A_1).GetName();
 		return x.Length != y.Length ? x.Length.CompareTo(y.Length) : string.CompareOrdinal(x.ToUpperInvariant(), y.ToUpperInvariant());
 	}
 	private void BuildTree(int A_0, int A_1, int A_2, List<int> A_3)
@@ -1055,13 +1055,13 @@ internal class CompoundFile : IDisposable
 		if (A_1 != A_0)
 		{
 			int left = A_1 + (A_0 - A_1) / 2;
-			entries.a(num).a((int)A_3[left]);
+			entries.a(num).SetLeft((int)A_3[left]);
 			BuildTree(left, A_1, A_0 - 1, A_3);
 		}
 		if (A_0 != A_2)
 		{
 			int right = A_0 + 1 + (A_2 - A_0) / 2;
-			entries.a(num).b((int)A_3[right]);
+			entries.a(num).SetRight((int)A_3[right]);
 			BuildTree(right, A_0 + 1, A_2, A_3);
 		}
 	}
@@ -1069,20 +1069,20 @@ internal class CompoundFile : IDisposable
 	{
 		for (int index = 0; index < A_0.Count; index++)
 		{
-			entries.a(((int) A_0[index])).a(DirectoryEntry.NoStream);
-			entries.a(((int) A_0[index])).b(DirectoryEntry.NoStream);
+			entries.a(((int) A_0[index])).SetLeft(DirectoryEntry.NoStream);
+			entries.a(((int) A_0[index])).SetRight(DirectoryEntry.NoStream);
 		}
 	}
 	private void MarkForRemoval(int A_0)
 	{
 		DirectoryEntry d = entries.a(A_0);
-		if (d.o() == DirectoryObjectType.Root || d.o() == DirectoryObjectType.Storage)
+		if (d.GetObjectType() == DirectoryObjectType.Root || d.GetObjectType() == DirectoryObjectType.Storage)
 		{
-			if (entries.a(A_0).j() != DirectoryEntry.NoStream)
+			if (entries.a(A_0).GetChild() != DirectoryEntry.NoStream)
 			{
                 List<int> deIdList = new List<int>();
-				deIdList.Add(entries.a(A_0).j());
-                CollectSiblings(entries.a(A_0).j(), deIdList);
+				deIdList.Add(entries.a(A_0).GetChild());
+                CollectSiblings(entries.a(A_0).GetChild(), deIdList);
                 for (int index = 0; index < deIdList.Count; index++)
                 {
 					MarkForRemoval((int)deIdList[index]);
@@ -1103,17 +1103,17 @@ internal class CompoundFile : IDisposable
 			entries.b(num);
 			for (int index1 = 0; index1 < entries.c(); index1++)
 			{
-				if (entries.a(index1).d() > num)
+				if (entries.a(index1).GetLeft() > num)
 				{
-					entries.a(index1).a(entries.a(index1).d() - 1);
+					entries.a(index1).SetLeft(entries.a(index1).GetLeft() - 1);
 				}
-				if (entries.a(index1).f() > num)
+				if (entries.a(index1).GetRight() > num)
 				{
-					entries.a(index1).b(entries.a(index1).f() - 1);
+					entries.a(index1).SetRight(entries.a(index1).GetRight() - 1);
 				}
-				if (entries.a(index1).j() > num)
+				if (entries.a(index1).GetChild() > num)
 				{
-					entries.a(index1).e(entries.a(index1).j() - 1);
+					entries.a(index1).SetChild(entries.a(index1).GetChild() - 1);
 				}
 			}
 			for (int j = index + 1; j < removedIds.Count; j++)
