@@ -46,8 +46,8 @@ public class CompoundFileTests
         var names = new System.Collections.Generic.List<string>();
         DirectoryEntryList entries = copy.GetEntries();
         Action<int> inOrder = null;
-        inOrder = i => { if (i == -1) return; inOrder(entries.a(i).GetLeft()); names.Add(entries.a(i).GetName()); inOrder(entries.a(i).GetRight()); };
-        inOrder(entries.a(0).GetChild());
+        inOrder = i => { if (i == -1) return; inOrder(entries.Get(i).GetLeft()); names.Add(entries.Get(i).GetName()); inOrder(entries.Get(i).GetRight()); };
+        inOrder(entries.Get(0).GetChild());
         Assert.Equal(new[] { "Storage", bm.Workbook, bm.SummaryInformation, bm.DocumentSummaryInformation }, names);
 
         Assert.True(copy.RemoveStorage("Storage", copy.GetRootName()));       // a deleted storage takes its streams along

@@ -5,38 +5,38 @@ using System.IO;
 // The directory entries of a compound file, in stream ID order.
 internal class DirectoryEntryList : List<DirectoryEntry>
 {
-	public int c()
+	public int GetCount()
 	{
 		return Count;
 	}
-	public DirectoryEntry a(int A_0)
+	public DirectoryEntry Get(int A_0)
 	{
 		return this[A_0];
 	}
-	public void b(int A_0)
+	public void RemoveEntry(int A_0)
 	{
 		RemoveAt(A_0);
 	}
-	public DirectoryEntry b(string A_0)
+	public DirectoryEntry FindByName(string A_0)
 	{
 		return Find(delegate(DirectoryEntry d) { return string.Equals(d.GetName(), A_0, StringComparison.OrdinalIgnoreCase); });
 	}
-	public bool c(string A_0)
+	public bool ContainsName(string A_0)
 	{
-		return b(A_0) != null;
+		return FindByName(A_0) != null;
 	}
-	public DirectoryEntry d(string A_0)
+	public DirectoryEntry AddNew(string A_0)
 	{
 		DirectoryEntry d = new DirectoryEntry();
 		d.SetName(A_0);
 		Add(d);
 		return d;
 	}
-	public void e(string A_0)
+	public void RemoveByName(string A_0)
 	{
-		Remove(b(A_0));
+		Remove(FindByName(A_0));
 	}
-	public DirectoryEntryList e()
+	public DirectoryEntryList Copy()
 	{
 		DirectoryEntryList copy = new DirectoryEntryList();
 		foreach (DirectoryEntry d in this)
@@ -45,7 +45,7 @@ internal class DirectoryEntryList : List<DirectoryEntry>
 		}
 		return copy;
 	}
-	public void a(BinaryReader A_0, int A_1)
+	public void Read(BinaryReader A_0, int A_1)
 	{
 		for (int i = 0; i < A_1; i++)
 		{

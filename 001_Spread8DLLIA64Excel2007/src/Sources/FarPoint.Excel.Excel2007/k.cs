@@ -42,11 +42,11 @@ internal class CompoundFile : IDisposable
 	{
         int n = -1;
         int i = 0;
-        while (i < entries.c())
+        while (i < entries.GetCount())
         {
-            if (entries.a(i).GetName().ToUpper().StartsWith((A_1.ToUpper()[0]).ToString()))
+            if (entries.Get(i).GetName().ToUpper().StartsWith((A_1.ToUpper()[0]).ToString()))
             {
-                if (entries.a(i).GetObjectType() == DirectoryObjectType.Storage || entries.a(i).GetObjectType() == DirectoryObjectType.Root)
+                if (entries.Get(i).GetObjectType() == DirectoryObjectType.Storage || entries.Get(i).GetObjectType() == DirectoryObjectType.Root)
                 {
                     n = i;
                     break;
@@ -73,21 +73,21 @@ internal class CompoundFile : IDisposable
 		d.SetStartSector(0);
 		d.SetSize(0);
 		entries.Add(d);
-		int m = entries.c() - 1;
-		if (entries.a(n).GetChild() == DirectoryEntry.NoStream)
+		int m = entries.GetCount() - 1;
+		if (entries.Get(n).GetChild() == DirectoryEntry.NoStream)
 		{
 			d.SetLeft(DirectoryEntry.NoStream);
 			d.SetRight(DirectoryEntry.NoStream);
-			entries.a(n).SetChild(m);
+			entries.Get(n).SetChild(m);
 		}
 		else
 		{
             List<int> deIdList = new List<int>();
-			deIdList.Add(entries.a(n).GetChild());
+			deIdList.Add(entries.Get(n).GetChild());
 			deIdList.Add(m);
-			CollectSiblings(entries.a(n).GetChild(), deIdList);
+			CollectSiblings(entries.Get(n).GetChild(), deIdList);
 			deIdList.Sort(CompareNames);
-			entries.a(n).SetChild(((int) deIdList[(-1 + deIdList.Count) / 2]));
+			entries.Get(n).SetChild(((int) deIdList[(-1 + deIdList.Count) / 2]));
 			ResetSiblings(deIdList);
 			BuildTree((-1 + deIdList.Count) / 2, 0, -1 + deIdList.Count, deIdList);
 		}
@@ -97,11 +97,11 @@ internal class CompoundFile : IDisposable
 	{
         int n = -1;
         int i = 0;
-        while (i < entries.c())
+        while (i < entries.GetCount())
         {
-            if (entries.a(i).GetName().ToUpper().StartsWith((A_1.ToUpper()[0]).ToString()))
+            if (entries.Get(i).GetName().ToUpper().StartsWith((A_1.ToUpper()[0]).ToString()))
             {
-                if (entries.a(i).GetObjectType() == DirectoryObjectType.Storage || entries.a(i).GetObjectType() == DirectoryObjectType.Root)
+                if (entries.Get(i).GetObjectType() == DirectoryObjectType.Storage || entries.Get(i).GetObjectType() == DirectoryObjectType.Root)
                 {
                     n = i;
                     break;
@@ -114,17 +114,17 @@ internal class CompoundFile : IDisposable
 		{
 			return false;
 		}
-		if (entries.a(n).GetChild() == DirectoryEntry.NoStream)
+		if (entries.Get(n).GetChild() == DirectoryEntry.NoStream)
 		{
 			return false;
 		}
         List<int> list = new List<int>();
-		list.Add(entries.a(n).GetChild());
-		CollectSiblings(entries.a(n).GetChild(), list);
+		list.Add(entries.Get(n).GetChild());
+		CollectSiblings(entries.Get(n).GetChild(), list);
         {
             for (int j = 0; j < list.Count; j++)
             {
-                if ((entries.a(((int) list[j])).GetName().ToUpper().StartsWith(A_0.ToUpper())) && entries.a(((int) list[j])).GetObjectType() == DirectoryObjectType.Storage)
+                if ((entries.Get(((int) list[j])).GetName().ToUpper().StartsWith(A_0.ToUpper())) && entries.Get(((int) list[j])).GetObjectType() == DirectoryObjectType.Storage)
                 {
                     return true;
                 }
@@ -137,11 +137,11 @@ internal class CompoundFile : IDisposable
 	{
         int n = -1;
         int i = 0;
-        while (i < entries.c())
+        while (i < entries.GetCount())
         {
-            if (entries.a(i).GetName().ToUpper().StartsWith((A_1.ToUpper()[0]).ToString()))
+            if (entries.Get(i).GetName().ToUpper().StartsWith((A_1.ToUpper()[0]).ToString()))
             {
-                if (entries.a(i).GetObjectType() == DirectoryObjectType.Storage || entries.a(i).GetObjectType() == DirectoryObjectType.Root)
+                if (entries.Get(i).GetObjectType() == DirectoryObjectType.Storage || entries.Get(i).GetObjectType() == DirectoryObjectType.Root)
                 {
                     n = i;
                     break;
@@ -154,20 +154,20 @@ internal class CompoundFile : IDisposable
 		{
 			return false;
 		}
-		if (entries.a(n).GetChild() == DirectoryEntry.NoStream)
+		if (entries.Get(n).GetChild() == DirectoryEntry.NoStream)
 		{
 			return false;
 		}
 
         int found = -1;
         List<int> deIdList = new List<int>();
-		deIdList.Add(entries.a(n).GetChild());
-		CollectSiblings(entries.a(n).GetChild(), deIdList);
+		deIdList.Add(entries.Get(n).GetChild());
+		CollectSiblings(entries.Get(n).GetChild(), deIdList);
 		deIdList.Sort(CompareNames);
         {
             for (int j = 0; j < deIdList.Count; j++)
             {
-                if ((entries.a(((int) deIdList[j])).GetName().ToUpper().StartsWith(A_0.ToUpper())) && entries.a(((int) deIdList[j])).GetObjectType() == DirectoryObjectType.Storage)
+                if ((entries.Get(((int) deIdList[j])).GetName().ToUpper().StartsWith(A_0.ToUpper())) && entries.Get(((int) deIdList[j])).GetObjectType() == DirectoryObjectType.Storage)
                 {
                     found = ((int)deIdList[j]);
                     deIdList.RemoveAt(j);
@@ -182,11 +182,11 @@ internal class CompoundFile : IDisposable
 		}
 		if (deIdList.Count == 0)
 		{
-			entries.a(n).SetChild(DirectoryEntry.NoStream);
+			entries.Get(n).SetChild(DirectoryEntry.NoStream);
 		}
 		else
 		{
-			entries.a(n).SetChild(((int) deIdList[(-1 + deIdList.Count) / 2]));
+			entries.Get(n).SetChild(((int) deIdList[(-1 + deIdList.Count) / 2]));
 			ResetSiblings(deIdList);
 			BuildTree((-1 + deIdList.Count) / 2, 0, -1 + deIdList.Count, deIdList);
 		}
@@ -203,11 +203,11 @@ internal class CompoundFile : IDisposable
 	{
         int n = -1;
         int i = 0;
-        while (i < entries.c())
+        while (i < entries.GetCount())
         {
-            if (entries.a(i).GetName().ToUpper().StartsWith((A_2.ToUpper()[0]).ToString()))
+            if (entries.Get(i).GetName().ToUpper().StartsWith((A_2.ToUpper()[0]).ToString()))
             {
-                if (entries.a(i).GetObjectType() == DirectoryObjectType.Storage || entries.a(i).GetObjectType() == DirectoryObjectType.Root)
+                if (entries.Get(i).GetObjectType() == DirectoryObjectType.Storage || entries.Get(i).GetObjectType() == DirectoryObjectType.Root)
                 {
                     n = i;
                     break;
@@ -236,21 +236,21 @@ internal class CompoundFile : IDisposable
 		d.SetSize(0);
 		d.SetData(A_1);
 		entries.Add(d);
-		int m = entries.c() - 1;
-		if (entries.a(n).GetChild() == DirectoryEntry.NoStream)
+		int m = entries.GetCount() - 1;
+		if (entries.Get(n).GetChild() == DirectoryEntry.NoStream)
 		{
 			d.SetLeft(DirectoryEntry.NoStream);
 			d.SetRight(DirectoryEntry.NoStream);
-			entries.a(n).SetChild(m);
+			entries.Get(n).SetChild(m);
 		}
 		else
 		{
             List<int> deIdList = new List<int>();
-			deIdList.Add(entries.a(n).GetChild());
+			deIdList.Add(entries.Get(n).GetChild());
 			deIdList.Add(m);
-			CollectSiblings(entries.a(n).GetChild(), deIdList);
+			CollectSiblings(entries.Get(n).GetChild(), deIdList);
 			deIdList.Sort(CompareNames);
-            entries.a(n).SetChild(((int)deIdList[(-1 + deIdList.Count) / 2]));
+            entries.Get(n).SetChild(((int)deIdList[(-1 + deIdList.Count) / 2]));
 			ResetSiblings(deIdList);
 			BuildTree((-1 + deIdList.Count) / 2, 0, -1 + deIdList.Count, deIdList);
 		}
@@ -260,11 +260,11 @@ internal class CompoundFile : IDisposable
 	{
         int n = -1;
         int i = 0;
-        while (i < entries.c())
+        while (i < entries.GetCount())
         {
-            if (entries.a(i).GetName().ToUpper().StartsWith((A_1.ToUpper()[0]).ToString()))
+            if (entries.Get(i).GetName().ToUpper().StartsWith((A_1.ToUpper()[0]).ToString()))
             {
-                if (entries.a(i).GetObjectType() == DirectoryObjectType.Storage || entries.a(i).GetObjectType() == DirectoryObjectType.Root)
+                if (entries.Get(i).GetObjectType() == DirectoryObjectType.Storage || entries.Get(i).GetObjectType() == DirectoryObjectType.Root)
                 {
                     n = i;
                     break;
@@ -277,23 +277,23 @@ internal class CompoundFile : IDisposable
 		{
 			return false;
 		}
-		if (entries.a(n).GetChild() == DirectoryEntry.NoStream)
+		if (entries.Get(n).GetChild() == DirectoryEntry.NoStream)
 		{
 			return false;
 		}
         List<int> list = new List<int>();
-		list.Add(entries.a(n).GetChild());
-		CollectSiblings(entries.a(n).GetChild(), list);
+		list.Add(entries.Get(n).GetChild());
+		CollectSiblings(entries.Get(n).GetChild(), list);
 		for (int j = 0; j < list.Count; j++)
         {
             if ((A_0.ToUpper() == bm.Workbook.ToUpper()) || (A_0.ToUpper() == bm.Book.ToUpper()))
             {
-                if (entries.a(((int) list[j])).GetName().ToUpper().Contains(bm.Book.ToUpper()) && entries.a(((int) list[j])).GetObjectType() == DirectoryObjectType.Stream)
+                if (entries.Get(((int) list[j])).GetName().ToUpper().Contains(bm.Book.ToUpper()) && entries.Get(((int) list[j])).GetObjectType() == DirectoryObjectType.Stream)
                 {
                     return true;
                 }
             }
-            if ((entries.a(((int) list[j])).GetName().ToUpper().StartsWith(A_0.ToUpper())) && entries.a(((int) list[j])).GetObjectType() == DirectoryObjectType.Stream)
+            if ((entries.Get(((int) list[j])).GetName().ToUpper().StartsWith(A_0.ToUpper())) && entries.Get(((int) list[j])).GetObjectType() == DirectoryObjectType.Stream)
             {
                 return true;
             }
@@ -304,11 +304,11 @@ internal class CompoundFile : IDisposable
 	{
         int n = -1;
         int i = 0;
-        while (i < entries.c())
+        while (i < entries.GetCount())
         {
-            if (entries.a(i).GetName().ToUpper().StartsWith((A_1.ToUpper()[0]).ToString()))
+            if (entries.Get(i).GetName().ToUpper().StartsWith((A_1.ToUpper()[0]).ToString()))
             {
-                if (entries.a(i).GetObjectType() == DirectoryObjectType.Storage || entries.a(i).GetObjectType() == DirectoryObjectType.Root)
+                if (entries.Get(i).GetObjectType() == DirectoryObjectType.Storage || entries.Get(i).GetObjectType() == DirectoryObjectType.Root)
                 {
                     n = i;
                     break;
@@ -320,29 +320,29 @@ internal class CompoundFile : IDisposable
 		{
 			return false;
 		}
-		if (entries.a(n).GetChild() == DirectoryEntry.NoStream)
+		if (entries.Get(n).GetChild() == DirectoryEntry.NoStream)
 		{
 			return false;
 		}
 
         int found = -1;
         List<int> deIdList = new List<int>();
-		deIdList.Add(entries.a(n).GetChild());
-		CollectSiblings(entries.a(n).GetChild(), deIdList);
+		deIdList.Add(entries.Get(n).GetChild());
+		CollectSiblings(entries.Get(n).GetChild(), deIdList);
 		deIdList.Sort(CompareNames);
         {
             for (int j = 0; j < deIdList.Count; j++)
             {
                 if ((A_0.ToUpper() == bm.Workbook.ToUpper()) || (A_0.ToUpper() == bm.Book.ToUpper()))
                 {
-                    if (entries.a(((int) deIdList[j])).GetName().ToUpper().Contains(bm.Book) && entries.a(((int) deIdList[j])).GetObjectType() == DirectoryObjectType.Stream)
+                    if (entries.Get(((int) deIdList[j])).GetName().ToUpper().Contains(bm.Book) && entries.Get(((int) deIdList[j])).GetObjectType() == DirectoryObjectType.Stream)
                     {
                         found = ((int) deIdList[j]);
                         deIdList.RemoveAt(j);
                         break;
                     }
                 }
-                if ((entries.a(((int) deIdList[j])).GetName().ToUpper().StartsWith(A_0.ToUpper())) && entries.a(((int) deIdList[j])).GetObjectType() == DirectoryObjectType.Stream)
+                if ((entries.Get(((int) deIdList[j])).GetName().ToUpper().StartsWith(A_0.ToUpper())) && entries.Get(((int) deIdList[j])).GetObjectType() == DirectoryObjectType.Stream)
                 {
                     found = ((int) deIdList[j]);
                     deIdList.RemoveAt(j);
@@ -357,11 +357,11 @@ internal class CompoundFile : IDisposable
 		}
 		if (deIdList.Count == 0)
 		{
-			entries.a(n).SetChild(DirectoryEntry.NoStream);
+			entries.Get(n).SetChild(DirectoryEntry.NoStream);
 		}
 		else
 		{
-            entries.a(n).SetChild(((int)deIdList[(-1 + deIdList.Count) / 2]));
+            entries.Get(n).SetChild(((int)deIdList[(-1 + deIdList.Count) / 2]));
 			ResetSiblings(deIdList);
 			BuildTree((-1 + deIdList.Count) / 2, 0, -1 + deIdList.Count, deIdList);
 		}
@@ -378,11 +378,11 @@ internal class CompoundFile : IDisposable
 	{
         int n = -1;
         int i = 0;
-        while (i < entries.c())
+        while (i < entries.GetCount())
         {
-            if (entries.a(i).GetName().ToUpper().StartsWith((A_1.ToUpper()[0]).ToString()))
+            if (entries.Get(i).GetName().ToUpper().StartsWith((A_1.ToUpper()[0]).ToString()))
             {
-                if (entries.a(i).GetObjectType() == DirectoryObjectType.Storage || entries.a(i).GetObjectType() == DirectoryObjectType.Root)
+                if (entries.Get(i).GetObjectType() == DirectoryObjectType.Storage || entries.Get(i).GetObjectType() == DirectoryObjectType.Root)
                 {
                     n = i;
                     break;
@@ -395,26 +395,26 @@ internal class CompoundFile : IDisposable
 		{
 			return null;
 		}
-		if (entries.a(n).GetChild() == DirectoryEntry.NoStream)
+		if (entries.Get(n).GetChild() == DirectoryEntry.NoStream)
 		{
 			return null;
 		}
         List<int> list = new List<int>();
-		list.Add(entries.a(n).GetChild());
-		CollectSiblings(entries.a(n).GetChild(), list);
+		list.Add(entries.Get(n).GetChild());
+		CollectSiblings(entries.Get(n).GetChild(), list);
         {
             for (int j = 0; j < list.Count; j++)
             {
                 if ((A_0.ToUpper() == bm.Workbook.ToUpper()) || (A_0.ToUpper() == bm.Book.ToUpper()))
                 {
-                    if (entries.a(((int) list[j])).GetName().ToUpper().Contains(bm.Book.ToUpper()) && entries.a(((int) list[j])).GetObjectType() == DirectoryObjectType.Stream)
+                    if (entries.Get(((int) list[j])).GetName().ToUpper().Contains(bm.Book.ToUpper()) && entries.Get(((int) list[j])).GetObjectType() == DirectoryObjectType.Stream)
                     {
-                        return entries.a(((int) list[j])).GetData();
+                        return entries.Get(((int) list[j])).GetData();
                     }
                 }
-                if ((entries.a(((int) list[j])).GetName().ToUpper().StartsWith(A_0.ToUpper())) && entries.a(((int) list[j])).GetObjectType() == DirectoryObjectType.Stream)
+                if ((entries.Get(((int) list[j])).GetName().ToUpper().StartsWith(A_0.ToUpper())) && entries.Get(((int) list[j])).GetObjectType() == DirectoryObjectType.Stream)
                 {
-                    return entries.a(((int) list[j])).GetData();
+                    return entries.Get(((int) list[j])).GetData();
                 }
             }
         }
@@ -423,20 +423,20 @@ internal class CompoundFile : IDisposable
 	}
 	public string GetParentName(string A_0)
 	{
-		for (int i = 0; i < entries.c(); i++)
+		for (int i = 0; i < entries.GetCount(); i++)
 		{
-			if (entries.a(i).GetChild() == DirectoryEntry.NoStream)
+			if (entries.Get(i).GetChild() == DirectoryEntry.NoStream)
 			{
 				continue;
 			}
             List<int> list = new List<int>();
-			list.Add(entries.a(i).GetChild());
-			CollectSiblings(entries.a(i).GetChild(), list);
+			list.Add(entries.Get(i).GetChild());
+			CollectSiblings(entries.Get(i).GetChild(), list);
 			for (int j = 0; j < list.Count; j++)
             {
-                if (entries.a((int)list[j]).GetName().ToUpper().StartsWith(A_0.ToUpper()))
+                if (entries.Get((int)list[j]).GetName().ToUpper().StartsWith(A_0.ToUpper()))
                 {
-                    return entries.a(i).GetName();
+                    return entries.Get(i).GetName();
                 }
             }
 		}
@@ -446,11 +446,11 @@ internal class CompoundFile : IDisposable
 	{
         int n = -1;
         int i = 0;
-        while (i < entries.c())
+        while (i < entries.GetCount())
         {
-            if (entries.a(i).GetName().ToUpper().StartsWith(A_0.ToUpper()))
+            if (entries.Get(i).GetName().ToUpper().StartsWith(A_0.ToUpper()))
             {
-                if (entries.a(i).GetObjectType() == DirectoryObjectType.Storage || entries.a(i).GetObjectType() == DirectoryObjectType.Root)
+                if (entries.Get(i).GetObjectType() == DirectoryObjectType.Storage || entries.Get(i).GetObjectType() == DirectoryObjectType.Root)
                 {
                     n = i;
                     break;
@@ -463,20 +463,20 @@ internal class CompoundFile : IDisposable
 		{
 			return null;
 		}
-		if (entries.a(n).GetChild() == DirectoryEntry.NoStream)
+		if (entries.Get(n).GetChild() == DirectoryEntry.NoStream)
 		{
 			return null;
 		}
         List<int> deIdList = new List<int>();
         List<string> list = new List<string>();
-		deIdList.Add(entries.a(n).GetChild());
-		CollectSiblings(entries.a(n).GetChild(), deIdList);
+		deIdList.Add(entries.Get(n).GetChild());
+		CollectSiblings(entries.Get(n).GetChild(), deIdList);
         {
             for (int j = 0; j < deIdList.Count; j++)
             {
-                if (entries.a(((int)deIdList[j])).GetObjectType() == DirectoryObjectType.Stream)
+                if (entries.Get(((int)deIdList[j])).GetObjectType() == DirectoryObjectType.Stream)
                 {
-                    list.Add(entries.a(((int)deIdList[j])).GetName());
+                    list.Add(entries.Get(((int)deIdList[j])).GetName());
                 }
             }
         }
@@ -487,11 +487,11 @@ internal class CompoundFile : IDisposable
 	{
         int n = -1;
         int i = 0;
-        while (i < entries.c())
+        while (i < entries.GetCount())
         {
-            if (entries.a(i).GetName().ToUpper().StartsWith(A_0.ToUpper()))
+            if (entries.Get(i).GetName().ToUpper().StartsWith(A_0.ToUpper()))
             {
-                if (entries.a(i).GetObjectType() == DirectoryObjectType.Storage || entries.a(i).GetObjectType() == DirectoryObjectType.Root)
+                if (entries.Get(i).GetObjectType() == DirectoryObjectType.Storage || entries.Get(i).GetObjectType() == DirectoryObjectType.Root)
                 {
                     n = i;
                     break;
@@ -504,20 +504,20 @@ internal class CompoundFile : IDisposable
 		{
 			return null;
 		}
-		if (entries.a(n).GetChild() == DirectoryEntry.NoStream)
+		if (entries.Get(n).GetChild() == DirectoryEntry.NoStream)
 		{
 			return null;
 		}
         List<int> deIdList = new List<int>();
         List<string> list = new List<string>();
-		deIdList.Add(entries.a(n).GetChild());
-		CollectSiblings(entries.a(n).GetChild(), deIdList);
+		deIdList.Add(entries.Get(n).GetChild());
+		CollectSiblings(entries.Get(n).GetChild(), deIdList);
         {
             for (int j = 0; j < deIdList.Count; j++)
             {
-                if (entries.a(((int) deIdList[j])).GetObjectType() == DirectoryObjectType.Storage)
+                if (entries.Get(((int) deIdList[j])).GetObjectType() == DirectoryObjectType.Storage)
                 {
-                    list.Add(entries.a(((int)deIdList[j])).GetName());
+                    list.Add(entries.Get(((int)deIdList[j])).GetName());
                 }
             }
         }
@@ -525,14 +525,14 @@ internal class CompoundFile : IDisposable
 	}
 	public DirectoryEntry GetEntry(string A_0)
 	{
-		DirectoryEntry d = entries.b(A_0);
+		DirectoryEntry d = entries.FindByName(A_0);
 		return d;
 	}
 	public void SetEntry(DirectoryEntry A_0)
 	{
-		if (entries.c(A_0.GetName()))
+		if (entries.ContainsName(A_0.GetName()))
 		{
-			entries.e(A_0.GetName());
+			entries.RemoveByName(A_0.GetName());
 		}
 		entries.Add(A_0);
 	}
@@ -575,7 +575,7 @@ internal class CompoundFile : IDisposable
 	{
 		CompoundFile copy = new CompoundFile(product);
 		copy.fatSectors = fatSectors.myClone();
-		copy.entries = entries.e();
+		copy.entries = entries.Copy();
 		copy.fat = fat.myClone();
 		copy.header = header.myClone();
 		copy.miniFat = this.miniFat.myClone();
@@ -651,24 +651,24 @@ internal class CompoundFile : IDisposable
         foreach (int index in list)
         {
             SeekSector(index, A_0);
-            entries.a(A_0, Convert.ToInt32((long)SectorSize / (long)DirectoryEntrySize));
+            entries.Read(A_0, Convert.ToInt32((long)SectorSize / (long)DirectoryEntrySize));
         }
 
-        if (entries.a((int)0).GetName().ToUpper() == RootEntryName.Replace(" ", "").ToUpper())
+        if (entries.Get((int)0).GetName().ToUpper() == RootEntryName.Replace(" ", "").ToUpper())
         {
-            entries.a(0).SetName(RootEntryName);
+            entries.Get(0).SetName(RootEntryName);
         }
-        if (!entries.a(0).GetName().ToUpper().StartsWith(RootEntryName.ToUpper()[0].ToString()))
+        if (!entries.Get(0).GetName().ToUpper().StartsWith(RootEntryName.ToUpper()[0].ToString()))
         {
             throw new Exception(dy.a.GetString("PriraLio.InputStreamIsNotAValidCompoundFileStream"));
         }
-        rootName = entries.a(0).GetName();
+        rootName = entries.Get(0).GetName();
 
-        for (int index1 = 1; index1 < entries.c(); index1++)
+        for (int index1 = 1; index1 < entries.GetCount(); index1++)
         {
-            if (entries.a(index1).GetObjectType() == DirectoryObjectType.Stream)
+            if (entries.Get(index1).GetObjectType() == DirectoryObjectType.Stream)
             {
-                entries.a(index1).SetData(ReadEntryStream(entries.a(index1), A_0));
+                entries.Get(index1).SetData(ReadEntryStream(entries.Get(index1), A_0));
             }
         }
     }
@@ -772,7 +772,7 @@ internal class CompoundFile : IDisposable
     }
 	private void PrepareLayout()
 	{
-		DirectoryEntry d = entries.a(0);
+		DirectoryEntry d = entries.Get(0);
 		if (!d.OwnsNoSectors())
 		{
 			throw new Exception(dy.a.GetString("PriraLio.InvalidRootEntry"));
@@ -781,7 +781,7 @@ internal class CompoundFile : IDisposable
 		{
 			throw new System.ArgumentException(dy.a.GetString("PriraLio.InvalidRootEntryProperties"));
 		}
-		if (entries.c() > 1 && d.GetChild() == DirectoryEntry.NoStream)
+		if (entries.GetCount() > 1 && d.GetChild() == DirectoryEntry.NoStream)
 		{
 			throw new Exception(dy.a.GetString("PriraLio.InvalidChildIDOfRootEntry"));
 		}
@@ -789,7 +789,7 @@ internal class CompoundFile : IDisposable
 		fatSectors = new PackageRelationshipsList();
 		fat = new PackageRelationshipsList();
 		miniFat = new PackageRelationshipsList();
-		int directorySectors = (int) (System.Math.Ceiling((double) entries.c() * (double) DirectoryEntrySize / (double) SectorSize));
+		int directorySectors = (int) (System.Math.Ceiling((double) entries.GetCount() * (double) DirectoryEntrySize / (double) SectorSize));
 		int dataSectors = CountStandardSectors() + directorySectors;
 		int miniStreamSectors = (int) (System.Math.Ceiling((double) CountMiniSectors() / (double) (SectorSize / MiniSectorSize)));
 		int total = dataSectors + miniStreamSectors;
@@ -846,12 +846,12 @@ internal class CompoundFile : IDisposable
 	private void PadDirectory()
 	{
 		int num = SectorSize / DirectoryEntrySize;
-		if (entries.c() % num != 0)
+		if (entries.GetCount() % num != 0)
 		{
-			int missing = num - (entries.c() % num);
+			int missing = num - (entries.GetCount() % num);
 			for (int index = 0; index < missing; index++)
 			{
-				DirectoryEntry d = entries.d("");
+				DirectoryEntry d = entries.AddNew("");
 				d.SetLeft(DirectoryEntry.NoStream);
 				d.SetRight(DirectoryEntry.NoStream);
 				d.SetChild(DirectoryEntry.NoStream);
@@ -862,9 +862,9 @@ internal class CompoundFile : IDisposable
 	private int CountStandardSectors()
 	{
 		int num = 0;
-		for (int index = 0; index < entries.c(); index++)
+		for (int index = 0; index < entries.GetCount(); index++)
 		{
-			DirectoryEntry d = entries.a(index);
+			DirectoryEntry d = entries.Get(index);
 			if (!d.OwnsNoSectors())
 			{
 				num = num + d.SectorCount();
@@ -875,9 +875,9 @@ internal class CompoundFile : IDisposable
 	private int CountMiniSectors()
 	{
 		int num = 0;
-		for (int index = 0; index < entries.c(); index++)
+		for (int index = 0; index < entries.GetCount(); index++)
 		{
-			DirectoryEntry d = entries.a(index);
+			DirectoryEntry d = entries.Get(index);
 			if (!d.OwnsNoSectors())
 			{
 				num = num + d.MiniSectorCount();
@@ -887,9 +887,9 @@ internal class CompoundFile : IDisposable
 	}
 	private void AllocateStreams()
 	{
-		for (int index = 0; index < entries.c(); index++)
+		for (int index = 0; index < entries.GetCount(); index++)
 		{
-			DirectoryEntry d = entries.a(index);
+			DirectoryEntry d = entries.Get(index);
 			if (d.OwnsNoSectors())
 			{
 				continue;
@@ -911,7 +911,7 @@ internal class CompoundFile : IDisposable
 	void System.IDisposable.Dispose()
 	{
         bool flag = product != null && this.product.Product == SupportedProduct.SpreadWin;
-        if (flag && entries != null && entries.c() > 0)
+        if (flag && entries != null && entries.GetCount() > 0)
         {
             foreach (DirectoryEntry current in entries)
             {
@@ -933,9 +933,9 @@ internal class CompoundFile : IDisposable
         }
 
         int i = 0;
-        while (i < entries.c())
+        while (i < entries.GetCount())
         {
-            DirectoryEntry d = entries.a(i);
+            DirectoryEntry d = entries.Get(i);
             if (d.GetObjectType() == DirectoryObjectType.Stream)
             {
                 if (d.GetStartSector() != EndOfChain)
@@ -961,9 +961,9 @@ internal class CompoundFile : IDisposable
             i++;
         }
         SeekSector(header.FirstDirectorySector, A_0);
-        for (i = 0; i < entries.c(); i++)
+        for (i = 0; i < entries.GetCount(); i++)
         {
-            entries.a(i).Write(A_0);
+            entries.Get(i).Write(A_0);
         }
         if (header.FirstMiniFatSector != EndOfChain)
         {
@@ -1012,7 +1012,7 @@ internal class CompoundFile : IDisposable
 	{
 		int num = SectorSize / MiniSectorSize;
 		int index = (int) System.Math.Floor((float) A_0 / (float) num);
-        List<int> list = fat.GetRelChainFromRoot(entries.a(0).GetStartSector());
+        List<int> list = fat.GetRelChainFromRoot(entries.Get(0).GetStartSector());
 		SeekSector(list[index], A_1);
 		long offset = (long) (A_0 % num * MiniSectorSize);
 		A_1.BaseStream.Seek(offset, SeekOrigin.Current);
@@ -1021,28 +1021,28 @@ internal class CompoundFile : IDisposable
 	{
 		int num = SectorSize / MiniSectorSize;
 		int index = (int) System.Math.Floor((float) A_0 / (float) num);
-        List<int> list = fat.GetRelChainFromRoot(entries.a(0).GetStartSector());
+        List<int> list = fat.GetRelChainFromRoot(entries.Get(0).GetStartSector());
         SeekSector(list[index], A_1);
 		long offset = (long) (A_0 % num * MiniSectorSize);
 		A_1.BaseStream.Seek(offset, SeekOrigin.Current);
 	}
 	private void CollectSiblings(int A_0, List<int> A_1)
 	{
-		if (entries.a(A_0).GetLeft() != DirectoryEntry.NoStream)
+		if (entries.Get(A_0).GetLeft() != DirectoryEntry.NoStream)
 		{
-			A_1.Add(entries.a(A_0).GetLeft());
-            CollectSiblings(entries.a(A_0).GetLeft(), A_1);
+			A_1.Add(entries.Get(A_0).GetLeft());
+            CollectSiblings(entries.Get(A_0).GetLeft(), A_1);
 		}
-		if (entries.a(A_0).GetRight() != DirectoryEntry.NoStream)
+		if (entries.Get(A_0).GetRight() != DirectoryEntry.NoStream)
 		{
-			A_1.Add(entries.a(A_0).GetRight());
-			CollectSiblings(entries.a(A_0).GetRight(), A_1);
+			A_1.Add(entries.Get(A_0).GetRight());
+			CollectSiblings(entries.Get(A_0).GetRight(), A_1);
 		}
 	}
 	// siblings in the order of MS-CFB 2.6.4: shorter names first, then by upper-case name
 	private int CompareNames(int A_0, int A_1)
 	{
-		string x = entries.a(A_0).GetName(), y = entries.a(A_1).GetName();
+		string x = entries.Get(A_0).GetName(), y = entries.Get(A_1).GetName();
 		return x.Length != y.Length ? x.Length.CompareTo(y.Length) : string.CompareOrdinal(x.ToUpperInvariant(), y.ToUpperInvariant());
 	}
 	private void BuildTree(int A_0, int A_1, int A_2, List<int> A_3)
@@ -1055,13 +1055,13 @@ internal class CompoundFile : IDisposable
 		if (A_1 != A_0)
 		{
 			int left = A_1 + (A_0 - A_1) / 2;
-			entries.a(num).SetLeft((int)A_3[left]);
+			entries.Get(num).SetLeft((int)A_3[left]);
 			BuildTree(left, A_1, A_0 - 1, A_3);
 		}
 		if (A_0 != A_2)
 		{
 			int right = A_0 + 1 + (A_2 - A_0) / 2;
-			entries.a(num).SetRight((int)A_3[right]);
+			entries.Get(num).SetRight((int)A_3[right]);
 			BuildTree(right, A_0 + 1, A_2, A_3);
 		}
 	}
@@ -1069,20 +1069,20 @@ internal class CompoundFile : IDisposable
 	{
 		for (int index = 0; index < A_0.Count; index++)
 		{
-			entries.a(((int) A_0[index])).SetLeft(DirectoryEntry.NoStream);
-			entries.a(((int) A_0[index])).SetRight(DirectoryEntry.NoStream);
+			entries.Get(((int) A_0[index])).SetLeft(DirectoryEntry.NoStream);
+			entries.Get(((int) A_0[index])).SetRight(DirectoryEntry.NoStream);
 		}
 	}
 	private void MarkForRemoval(int A_0)
 	{
-		DirectoryEntry d = entries.a(A_0);
+		DirectoryEntry d = entries.Get(A_0);
 		if (d.GetObjectType() == DirectoryObjectType.Root || d.GetObjectType() == DirectoryObjectType.Storage)
 		{
-			if (entries.a(A_0).GetChild() != DirectoryEntry.NoStream)
+			if (entries.Get(A_0).GetChild() != DirectoryEntry.NoStream)
 			{
                 List<int> deIdList = new List<int>();
-				deIdList.Add(entries.a(A_0).GetChild());
-                CollectSiblings(entries.a(A_0).GetChild(), deIdList);
+				deIdList.Add(entries.Get(A_0).GetChild());
+                CollectSiblings(entries.Get(A_0).GetChild(), deIdList);
                 for (int index = 0; index < deIdList.Count; index++)
                 {
 					MarkForRemoval((int)deIdList[index]);
@@ -1100,20 +1100,20 @@ internal class CompoundFile : IDisposable
 		for (int index = 0; index < removedIds.Count; index++)
 		{
 			int num = (int) removedIds[index];
-			entries.b(num);
-			for (int index1 = 0; index1 < entries.c(); index1++)
+			entries.RemoveEntry(num);
+			for (int index1 = 0; index1 < entries.GetCount(); index1++)
 			{
-				if (entries.a(index1).GetLeft() > num)
+				if (entries.Get(index1).GetLeft() > num)
 				{
-					entries.a(index1).SetLeft(entries.a(index1).GetLeft() - 1);
+					entries.Get(index1).SetLeft(entries.Get(index1).GetLeft() - 1);
 				}
-				if (entries.a(index1).GetRight() > num)
+				if (entries.Get(index1).GetRight() > num)
 				{
-					entries.a(index1).SetRight(entries.a(index1).GetRight() - 1);
+					entries.Get(index1).SetRight(entries.Get(index1).GetRight() - 1);
 				}
-				if (entries.a(index1).GetChild() > num)
+				if (entries.Get(index1).GetChild() > num)
 				{
-					entries.a(index1).SetChild(entries.a(index1).GetChild() - 1);
+					entries.Get(index1).SetChild(entries.Get(index1).GetChild() - 1);
 				}
 			}
 			for (int j = index + 1; j < removedIds.Count; j++)
