@@ -122,9 +122,9 @@ public class BiffWriterTests
     {
         MemoryStream workbook = new MemoryStream();
         BiffWriter writer = new BiffWriter(book ?? new Book(), workbook);
-        writer.a(false);
-        writer.b(encrypt);
-        Assert.True(writer.a(ExcelSaveFlags.NoFlagsSet));
+        writer.SetHasVbaProject(false);
+        writer.SetEncrypt(encrypt);
+        Assert.True(writer.Write(ExcelSaveFlags.NoFlagsSet));
         CompoundFile file = new CompoundFile(null);
         Assert.True(file.AddStream(bm.Workbook, workbook));
         MemoryStream image = new MemoryStream();
@@ -310,9 +310,9 @@ public class BiffWriterTests
         cache.SetItems(new List<c1> { c1.a });
         MemoryStream workbook = new MemoryStream();
         BiffWriter writer = new BiffWriter(new Book(), workbook);
-        writer.a(true);
-        writer.a(cache);
-        Assert.True(writer.a(ExcelSaveFlags.NoFlagsSet));
+        writer.SetHasVbaProject(true);
+        writer.SetCache(cache);
+        Assert.True(writer.Write(ExcelSaveFlags.NoFlagsSet));
         byte[] data = workbook.ToArray();
         var globals = Records(data, 0);
         Assert.Equal(BiffRec.CODENAME, globals[1].Item1);

@@ -641,14 +641,14 @@ public class ExcelFileHandler
       MemoryStream memoryStream = num != 0 ? (MemoryStream) new aw() : new MemoryStream();
       BiffWriter workbookWriter = new BiffWriter(this.biffWriter, (Stream) memoryStream);
       if (this.compoundFile != null && this.compoundFile.HasStorage(bm.VbaProject, this.compoundFile.GetRootName()) && (saveFlags & ExcelSaveFlags.DocumentCaching) == ExcelSaveFlags.DocumentCaching)
-        workbookWriter.a(true);
+        workbookWriter.SetHasVbaProject(true);
       else
-        workbookWriter.a(false);
+        workbookWriter.SetHasVbaProject(false);
       if (this.compoundFile != null && this.biffCache != null && (saveFlags & ExcelSaveFlags.DocumentCaching) == ExcelSaveFlags.DocumentCaching)
-        workbookWriter.a(this.biffCache);
+        workbookWriter.SetCache(this.biffCache);
       if (!string.IsNullOrEmpty(password) && password.Length > 0 && password.Length < 256)
-        workbookWriter.b(true);
-      if (workbookWriter.a(saveFlags) && this.IsBiffEncrypted((Stream) memoryStream))
+        workbookWriter.SetEncrypt(true);
+      if (workbookWriter.Write(saveFlags) && this.IsBiffEncrypted((Stream) memoryStream))
       {
         if (this.biffReader is IProtectionSupport && string.IsNullOrEmpty(password))
           password = DefaultPassword;
@@ -709,14 +709,14 @@ public class ExcelFileHandler
       MemoryStream memoryStream = num != 0 ? (MemoryStream) new aw() : new MemoryStream();
       BiffWriter workbookWriter = new BiffWriter(this.biffWriter, (Stream) memoryStream);
       if (this.compoundFile != null && this.compoundFile.HasStorage(bm.VbaProject, this.compoundFile.GetRootName()) && (saveFlags & ExcelSaveFlags.DocumentCaching) == ExcelSaveFlags.DocumentCaching)
-        workbookWriter.a(true);
+        workbookWriter.SetHasVbaProject(true);
       else
-        workbookWriter.a(false);
+        workbookWriter.SetHasVbaProject(false);
       if (this.compoundFile != null && this.biffCache != null && (saveFlags & ExcelSaveFlags.DocumentCaching) == ExcelSaveFlags.DocumentCaching)
-        workbookWriter.a(this.biffCache);
+        workbookWriter.SetCache(this.biffCache);
       if (!string.IsNullOrEmpty(password) && password.Length > 0 && password.Length < 256)
-        workbookWriter.b(true);
-      if (workbookWriter.a(saveFlags))
+        workbookWriter.SetEncrypt(true);
+      if (workbookWriter.Write(saveFlags))
       {
         if (this.IsBiffEncrypted((Stream) memoryStream))
         {

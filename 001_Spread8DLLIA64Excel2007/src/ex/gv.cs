@@ -395,9 +395,9 @@ using FarPoint.Excel;
 			{
 				hasNames = true;
 			}
-			if (n() != null)
+			if (GetCache() != null)
 			{
-				List<IBiff8Structure> existingNames = BiffRecordFinder.FindAll(n().GetRecords(), BiffRec._NAME);
+				List<IBiff8Structure> existingNames = BiffRecordFinder.FindAll(GetCache().GetRecords(), BiffRec._NAME);
                 foreach (IBiff8Structure current in existingNames)
 				{
 					Lbl lbl = current as Lbl;
@@ -495,19 +495,19 @@ using FarPoint.Excel;
 
 		private void CollectFormulaReferences(List<Lbl> labels, List<SupBookBiff8Structure> supBooks, List<ExternName> externNames, ExternSheet externSheet)
 		{
-			if (n() == null)
+			if (GetCache() == null)
 			{
 				return;
 			}
-			for (int i = 0; i < n().GetBlocks().Count; i++)
+			for (int i = 0; i < GetCache().GetBlocks().Count; i++)
 			{
-				if (n().GetItems()[i] == c1.b)
+				if (GetCache().GetItems()[i] == c1.b)
 				{
-					for (int j = 0; n().GetBlocks()[i].GetRecords() != null && j < n().GetBlocks()[i].GetRecords().Count; j++)
+					for (int j = 0; GetCache().GetBlocks()[i].GetRecords() != null && j < GetCache().GetBlocks()[i].GetRecords().Count; j++)
 					{
-						if (n().GetBlocks()[i].GetRecords()[j] is OBJ)
+						if (GetCache().GetBlocks()[i].GetRecords()[j] is OBJ)
 						{
-							OBJ obj = (OBJ) n().GetBlocks()[i].GetRecords()[j];
+							OBJ obj = (OBJ) GetCache().GetBlocks()[i].GetRecords()[j];
 							if (obj.macro != null && obj.macro.fmla != null && obj.macro.fmla.fmla != null)
 							{
 								a(obj.macro.fmla.fmla, labels, supBooks, externNames, externSheet);

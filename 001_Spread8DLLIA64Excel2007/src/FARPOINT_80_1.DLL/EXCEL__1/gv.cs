@@ -81,15 +81,15 @@ internal partial class BiffWriter
 
     private void a(ref ushort sheetIndex, ref uint nameIndex, IList<Lbl> names, IList<SupBookBiff8Structure> supBooks, IList<ExternName> externNames, ExternSheet externSheet)
     {
-        if( this.n() == null ) {
+        if( this.GetCache() == null ) {
             return;
         }
         if( sheetIndex == 65535 ) {
             return;
         }
-        List<IBiff8Structure> sourceExternSheets = BiffRecordFinder.FindAll(this.n().GetRecords(), BiffRec.EXTERNSHEET);
+        List<IBiff8Structure> sourceExternSheets = BiffRecordFinder.FindAll(this.GetCache().GetRecords(), BiffRec.EXTERNSHEET);
         ExternSheet sourceExternSheet = sourceExternSheets[0] as ExternSheet;
-        List<IBiff8Structure> sourceSupBooks = BiffRecordFinder.FindAll(this.n().GetRecords(), BiffRec.SUPBOOK);
+        List<IBiff8Structure> sourceSupBooks = BiffRecordFinder.FindAll(this.GetCache().GetRecords(), BiffRec.SUPBOOK);
         if( sourceExternSheet == null ) {
             return;
         }

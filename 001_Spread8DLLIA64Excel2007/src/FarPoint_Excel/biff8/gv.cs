@@ -49,30 +49,30 @@ internal partial class BiffWriter
     }
 
     /// <summary>The kept file has a VBA project: its CODENAME records are written again.</summary>
-    internal void a(bool hasVbaProject)
+    internal void SetHasVbaProject(bool hasVbaProject)
     {
         this.hasVbaProject = hasVbaProject;
     }
 
     /// <summary>The records kept from the file that was opened (DocumentCaching).</summary>
-    internal void a(SubstreamContainer cache)
+    internal void SetCache(SubstreamContainer cache)
     {
         this.cache = cache;
     }
 
-    internal SubstreamContainer n()
+    internal SubstreamContainer GetCache()
     {
         return this.cache;
     }
 
     /// <summary>Writes a FILEPASS record (RC4) after the globals BOF, so that the stream gets encrypted.</summary>
-    internal void b(bool encrypt)
+    internal void SetEncrypt(bool encrypt)
     {
         this.encrypt = encrypt;
     }
 
     /// <summary>Writes the workbook: the globals substream, then each sheet.</summary>
-    internal bool a(ExcelSaveFlags flags)
+    internal bool Write(ExcelSaveFlags flags)
     {
         this.dataOnly = (flags & ExcelSaveFlags.DataOnly) == ExcelSaveFlags.DataOnly;
         short sheetCount = 0;

@@ -126,9 +126,9 @@ internal partial class BiffWriter
 
     private void a(PivotDataType target)
     {
-        if (this.n() != null)
+        if (this.GetCache() != null)
         {
-            List<IBiff8Structure> structures = PivotRecordHelper.GetPivotRecords(target, this.n().GetRecords());
+            List<IBiff8Structure> structures = PivotRecordHelper.GetPivotRecords(target, this.GetCache().GetRecords());
             foreach (IBiff8Structure structure in structures)
             {
                 this.recordWriter.a(structure);
@@ -141,7 +141,7 @@ internal partial class BiffWriter
         WorkbookBlock sheet = this.b(sheetIndex);
         if (sheet != null)
         {
-            if (this.n() != null && sheetIndex < this.n().GetBlocks().Count)
+            if (this.GetCache() != null && sheetIndex < this.GetCache().GetBlocks().Count)
             {
                 List<IBiff8Structure> structures = PivotRecordHelper.GetPivotRecords(target, sheet.GetRecords());
                 foreach (IBiff8Structure structure in structures)
@@ -154,15 +154,15 @@ internal partial class BiffWriter
 
     private void a(IList fonts, IList fontColors)
     {
-        if (this.n() == null)
+        if (this.GetCache() == null)
         {
             return;
         }
 
         List<IBiff8Structure> textRuns = new List<IBiff8Structure>();
-        for (int index = 0, count = (this.n() != null) ? this.n().GetBlocks().Count : 0; index < count; index++)
+        for (int index = 0, count = (this.GetCache() != null) ? this.GetCache().GetBlocks().Count : 0; index < count; index++)
         {
-            var sheet = this.n().GetBlocks()[index] as WorksheetBlock;
+            var sheet = this.GetCache().GetBlocks()[index] as WorksheetBlock;
             if (sheet != null)
             {
                 var children = sheet.GetRecords();
@@ -288,24 +288,24 @@ internal partial class BiffWriter
 
     private WorkbookBlock b(short sheetIndex)
     {
-        if (this.n() != null)
+        if (this.GetCache() != null)
         {
             if (this.sheetBlocks.ContainsKey(sheetIndex))
             {
-                return this.n().GetBlocks()[this.sheetBlocks[sheetIndex]] as WorkbookBlock;
+                return this.GetCache().GetBlocks()[this.sheetBlocks[sheetIndex]] as WorkbookBlock;
             }
 
             bool hidden = false;
             string sheetName = this.source.ExcelGetSheetInfo(sheetIndex, ref hidden);
 
-            List<IBiff8Structure> boundSheets = BiffRecordFinder.FindAll(this.n().GetRecords(), BiffRec.BOUNDSHEET);
+            List<IBiff8Structure> boundSheets = BiffRecordFinder.FindAll(this.GetCache().GetRecords(), BiffRec.BOUNDSHEET);
 
             for (int index = 0; sheetName != null && index < boundSheets.Count; index++)
             {
                 if (sheetName.Equals(((BoundSheet8)boundSheets[index]).stName.Text) && !this.sheetBlocks.ContainsValue(index))
                 {
                     this.sheetBlocks.Add(sheetIndex, index);
-                    return this.n().GetBlocks()[index] as WorkbookBlock;
+                    return this.GetCache().GetBlocks()[index] as WorkbookBlock;
                 }
             }
         }

@@ -389,13 +389,13 @@ internal partial class BiffWriter
         this.recordWriter.a((short) rect.Height);
         options = (!hidden ? 0 : 1) | (!iconic ? 0 : 2) | (!showHorzScrollBar ? 0 : 8) | (!showVertScrollBar ? 0 : 0x10) | (!showTabs ? 0 : 0x20);
         this.recordWriter.a((short) options);
-        if (this.n() != null)
+        if (this.GetCache() != null)
         {
             int index = 0;
             int visibleCount = 0;
-            while ((visibleCount <= activeTab) && (index < this.n().GetBlocks().Count))
+            while ((visibleCount <= activeTab) && (index < this.GetCache().GetBlocks().Count))
             {
-                if ((int) this.n().GetItems()[index] == 0)
+                if ((int) this.GetCache().GetItems()[index] == 0)
                 {
                     visibleCount++;
                 }
