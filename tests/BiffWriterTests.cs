@@ -70,7 +70,11 @@ public class BiffWriterTests
         public bool ExcelGetDefColWidth(short sheet, ref short width) { width = 8; return true; }
         public bool ExcelGetTabs(ref bool show, ref int current, ref int first, ref int selected, ref int ratio) { current = 0; selected = 1; ratio = 600; return true; }
         public bool ExcelGetDimensions(short sheet, ref int col, ref int row) { col = 3; row = 8; return true; }
-        public bool ExcelGetSelectionList(short sheet, ArrayList list, ref Point active, ref byte pane) { return pane == 3; }
+        public bool ExcelGetSelectionList(short sheet, ArrayList list, ref Point active, ref byte pane)
+        {
+            if (sheet == 0 && pane == 3) list.Add(new Rectangle(1, -1, 1, -1));   // all of column B
+            return pane == 3;
+        }
         public bool ExcelGetFontInfo(ref bool fromResource) { fromResource = false; return true; }
         public IExcelChartWriter ExcelChartWriter { get { return null; } }
         public void Finish() { }
@@ -205,6 +209,11 @@ public class BiffWriterTests
         var formula = Body(data, data1.Find(r => r.Item1 == BiffRec.FORMULA2));
         formula.ReadBytes(6);
         Assert.Equal(85.0, formula.ReadDouble());
+        var selection = Body(data, data1.Find(r => r.Item1 == BiffRec.SELECTION));
+        selection.ReadBytes(7);
+        Assert.Equal(1, selection.ReadUInt16());
+        Assert.Equal(new ushort[] { 0, 65535 }, new[] { selection.ReadUInt16(), selection.ReadUInt16() });   // rows 1 to 65536
+        Assert.Equal(new byte[] { 1, 1 }, selection.ReadBytes(2));
         var merge = Body(data, data1.Find(r => r.Item1 == BiffRec.MERGECELLS));
         Assert.Equal(new ushort[] { 1, 7, 7, 0, 2 }, new[] { merge.ReadUInt16(), merge.ReadUInt16(), merge.ReadUInt16(), merge.ReadUInt16(), merge.ReadUInt16() });
         Assert.Equal(BiffRec.BOF, Records(data, (int) sheets[1].lbPlyPos)[0].Item1);

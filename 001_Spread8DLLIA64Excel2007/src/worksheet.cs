@@ -565,11 +565,11 @@ internal partial class BiffWriter {
                     }
                     if (range.Y == -1 || range.Y > 65535) {
                         fu.a((ushort) 0, stream);
-                        fu.a((ushort) 16383, stream);
+                        fu.a((ushort) 65535, stream);
                     } else {
                         if ((range.Y + range.Height - 1) > 65535) {
                             fu.a((ushort) 0, stream);
-                            fu.a((ushort) 16383, stream);
+                            fu.a((ushort) 65535, stream);
                         } else {
                             fu.a((ushort) range.Y, stream);
                             fu.a((ushort) (range.Y + range.Height - 1), stream);
