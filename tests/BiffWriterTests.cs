@@ -49,6 +49,7 @@ public class BiffWriterTests
         public bool ExcelIsCalcError(object value, ref short error) { error = 7; return value is CalcError; }
         public bool ExcelGetAxisInfo(short sheet, ArrayList index, ArrayList size, ArrayList hidden, ArrayList style, ArrayList formatted, ArrayList level, ArrayList zero, ArrayList collapsed, bool rows, ref int max)
         {
+            if (rows) { index.Add(9); size.Add(300); hidden.Add(true); style.Add((short) -1); }   // a hidden row, handed before row 0
             index.Add(rows ? 0 : 1); size.Add(rows ? 400 : 150); hidden.Add(false); style.Add((short) -1);
             return true;
         }
@@ -214,6 +215,8 @@ public class BiffWriterTests
         Assert.Equal(1, selection.ReadUInt16());
         Assert.Equal(new ushort[] { 0, 65535 }, new[] { selection.ReadUInt16(), selection.ReadUInt16() });   // rows 1 to 65536
         Assert.Equal(new byte[] { 1, 1 }, selection.ReadBytes(2));
+        var rowNumbers = data1.FindAll(r => r.Item1 == BiffRec.ROW).ConvertAll(r => (int) BitConverter.ToUInt16(data, r.Item2));
+        Assert.Equal(new[] { 0, 1, 2, 3, 4, 5, 6, 9 }, rowNumbers);                         // ascending, each once
         var merge = Body(data, data1.Find(r => r.Item1 == BiffRec.MERGECELLS));
         Assert.Equal(new ushort[] { 1, 7, 7, 0, 2 }, new[] { merge.ReadUInt16(), merge.ReadUInt16(), merge.ReadUInt16(), merge.ReadUInt16(), merge.ReadUInt16() });
         Assert.Equal(BiffRec.BOF, Records(data, (int) sheets[1].lbPlyPos)[0].Item1);

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Resources;
 using FarPoint.Excel;
 
@@ -292,6 +293,7 @@ internal partial class BiffWriter
         ArrayList rows = new ArrayList();
         ArrayList columns = new ArrayList();
         this.a(sheet, rows, (ArrayList) null);   // the first list of a(sheet, x, y) is the rows (the adapter's rowAxis)
+        rows = new ArrayList(rows.Cast<bmy>().OrderBy(row => row.ezw).ToList());   // in row order, as ROW records go and WriteCells looks rows up
         this.a(sheet, (ArrayList) null, columns);
         this.WriteCells(sheet, stream, rows, columns, flags);
         this.a(BiffRec.GUTS, 8, stream, sheet);
