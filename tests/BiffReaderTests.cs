@@ -48,7 +48,7 @@ public class BiffReaderTests
         CompoundFile storage = new CompoundFile(null);
         using (FileStream stream = File.OpenRead(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", file)))
             Assert.True(storage.Read(stream));
-        return storage.GetStream(bm.Workbook);
+        return storage.GetStream(WorkbookStreamNames.Workbook);
     }
 
     static string Cell(IntPtr hWnd, int col, int row, bool formula)

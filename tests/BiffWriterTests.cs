@@ -131,14 +131,14 @@ public class BiffWriterTests
         writer.SetEncrypt(encrypt);
         Assert.True(writer.Write(ExcelSaveFlags.NoFlagsSet));
         CompoundFile file = new CompoundFile(null);
-        Assert.True(file.AddStream(bm.Workbook, workbook));
+        Assert.True(file.AddStream(WorkbookStreamNames.Workbook, workbook));
         MemoryStream image = new MemoryStream();
         Assert.True(file.Write(image));
         if (path != null) File.WriteAllBytes(path, image.ToArray());
         CompoundFile copy = new CompoundFile(null);
         image.Position = 0;
         Assert.True(copy.Read(image));
-        return ((MemoryStream) copy.GetStream(bm.Workbook)).ToArray();
+        return ((MemoryStream) copy.GetStream(WorkbookStreamNames.Workbook)).ToArray();
     }
 
     // (record type, body offset, body length) of each record from an offset up to its substream's EOF.

@@ -28,16 +28,16 @@ public class CompoundFileTests
     public void WritesStreamsAndAStorageAndReadsThemBack()
     {
         CompoundFile file = new CompoundFile(null);
-        Assert.True(file.AddStream(bm.Workbook, Data(10000, 1)));     // standard sectors
-        Assert.True(file.AddStream(bm.SummaryInformation, Data(100, 2)));       // mini stream
-        Assert.True(file.AddStream(bm.DocumentSummaryInformation, new MemoryStream())); // empty
+        Assert.True(file.AddStream(WorkbookStreamNames.Workbook, Data(10000, 1)));     // standard sectors
+        Assert.True(file.AddStream(WorkbookStreamNames.SummaryInformation, Data(100, 2)));       // mini stream
+        Assert.True(file.AddStream(WorkbookStreamNames.DocumentSummaryInformation, new MemoryStream())); // empty
         Assert.True(file.AddStorage("Storage"));
         Assert.True(file.AddStream("Inner", Data(5000, 3), "Storage"));
 
         CompoundFile copy = Reread(file);
-        Assert.Equal(Data(10000, 1).ToArray(), ((MemoryStream) copy.GetStream(bm.Workbook)).ToArray());
-        Assert.Equal(Data(100, 2).ToArray(), ((MemoryStream) copy.GetStream(bm.SummaryInformation)).ToArray());
-        Assert.Equal(0, copy.GetStream(bm.DocumentSummaryInformation).Length);
+        Assert.Equal(Data(10000, 1).ToArray(), ((MemoryStream) copy.GetStream(WorkbookStreamNames.Workbook)).ToArray());
+        Assert.Equal(Data(100, 2).ToArray(), ((MemoryStream) copy.GetStream(WorkbookStreamNames.SummaryInformation)).ToArray());
+        Assert.Equal(0, copy.GetStream(WorkbookStreamNames.DocumentSummaryInformation).Length);
         Assert.True(copy.HasStorage("Storage", copy.GetRootName()));
         Assert.Equal(Data(5000, 3).ToArray(), ((MemoryStream) copy.GetStream("Inner", "Storage")).ToArray());
         Assert.Equal(new[] { "Storage" }, copy.GetStorageNames(copy.GetRootName()));
@@ -48,13 +48,13 @@ public class CompoundFileTests
         Action<int> inOrder = null;
         inOrder = i => { if (i == -1) return; inOrder(entries.Get(i).GetLeft()); names.Add(entries.Get(i).GetName()); inOrder(entries.Get(i).GetRight()); };
         inOrder(entries.Get(0).GetChild());
-        Assert.Equal(new[] { "Storage", bm.Workbook, bm.SummaryInformation, bm.DocumentSummaryInformation }, names);
+        Assert.Equal(new[] { "Storage", WorkbookStreamNames.Workbook, WorkbookStreamNames.SummaryInformation, WorkbookStreamNames.DocumentSummaryInformation }, names);
 
         Assert.True(copy.RemoveStorage("Storage", copy.GetRootName()));       // a deleted storage takes its streams along
         CompoundFile afterDelete = Reread(copy);
         Assert.False(afterDelete.HasStorage("Storage", afterDelete.GetRootName()));
         Assert.Null(afterDelete.GetStream("Inner", "Storage"));
-        Assert.Equal(10000, afterDelete.GetStream(bm.Workbook).Length);
+        Assert.Equal(10000, afterDelete.GetStream(WorkbookStreamNames.Workbook).Length);
     }
 
     [Fact]
@@ -62,7 +62,7 @@ public class CompoundFileTests
     {
         MemoryStream data = Data(8 * 1024 * 1024, 4);   // 16384 sectors: more FAT sectors than the header's 109
         CompoundFile file = new CompoundFile(null);
-        Assert.True(file.AddStream(bm.Workbook, data));
+        Assert.True(file.AddStream(WorkbookStreamNames.Workbook, data));
         MemoryStream image = new MemoryStream();
         Assert.True(file.Write(image));
         BinaryReader reader = new BinaryReader(image);
@@ -78,7 +78,7 @@ public class CompoundFileTests
         CompoundFile copy = new CompoundFile(null);
         image.Position = 0;
         Assert.True(copy.Read(image));
-        Assert.Equal(data.ToArray(), ((MemoryStream) copy.GetStream(bm.Workbook)).ToArray());
+        Assert.Equal(data.ToArray(), ((MemoryStream) copy.GetStream(WorkbookStreamNames.Workbook)).ToArray());
     }
 
     [Fact]
@@ -89,15 +89,15 @@ public class CompoundFileTests
         CompoundFile file = new CompoundFile(null);
         using (FileStream stream = File.OpenRead(path))
             Assert.True(file.Read(stream));
-        Assert.True(file.HasStream(bm.Workbook, file.GetRootName()));
-        Assert.True(file.HasStream(bm.Book, file.GetRootName()));           // "Book" finds the Workbook stream too
-        BinaryReader workbook = new BinaryReader(file.GetStream(bm.Workbook));
+        Assert.True(file.HasStream(WorkbookStreamNames.Workbook, file.GetRootName()));
+        Assert.True(file.HasStream(WorkbookStreamNames.Book, file.GetRootName()));           // "Book" finds the Workbook stream too
+        BinaryReader workbook = new BinaryReader(file.GetStream(WorkbookStreamNames.Workbook));
         Assert.Equal(0x0809, workbook.ReadUInt16());    // BOF
         workbook.ReadUInt16();
         Assert.Equal(0x0600, workbook.ReadUInt16());    // BIFF8
 
         CompoundFile copy = Reread(file.Copy());
-        Assert.Equal(((MemoryStream) file.GetStream(bm.Workbook)).ToArray(), ((MemoryStream) copy.GetStream(bm.Workbook)).ToArray());
+        Assert.Equal(((MemoryStream) file.GetStream(WorkbookStreamNames.Workbook)).ToArray(), ((MemoryStream) copy.GetStream(WorkbookStreamNames.Workbook)).ToArray());
     }
 
     [Fact]

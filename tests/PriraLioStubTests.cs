@@ -204,7 +204,7 @@ public class PriraLioStubTests : IDisposable
         CompoundFile storage = new CompoundFile(null);
         using (var stream = File.OpenRead(xls))
             Assert.True(storage.Read(stream));
-        var reader = new BinaryReader(storage.GetStream(bm.Workbook));
+        var reader = new BinaryReader(storage.GetStream(WorkbookStreamNames.Workbook));
         while (records.Count == 0 || records[records.Count - 1].Item1 != 0x0A || records.Count(r => r.Item1 == 0x809) < 2)
             records.Add(Tuple.Create((int) reader.ReadUInt16(), reader.ReadBytes(reader.ReadUInt16())));
         return records.SkipWhile(r => r.Item1 != 0x0A).Skip(1).SkipWhile(r => r.Item1 != 0x809).ToList();

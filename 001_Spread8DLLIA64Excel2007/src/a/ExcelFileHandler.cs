@@ -73,7 +73,7 @@ public class ExcelFileHandler
       if (isBIFF)
         return isBIFF;
       stream.Seek(0L, SeekOrigin.Begin);
-      if (this.compoundFile != null && this.compoundFile.HasStream(em.EncryptionInfo, this.compoundFile.GetRootName()) && this.compoundFile.HasStream(em.EncryptedPackage, this.compoundFile.GetRootName()))
+      if (this.compoundFile != null && this.compoundFile.HasStream(EncryptionStreamNames.EncryptionInfo, this.compoundFile.GetRootName()) && this.compoundFile.HasStream(EncryptionStreamNames.EncryptedPackage, this.compoundFile.GetRootName()))
         return true;
       es handler = new es();
       ISupportedProduct supportedProduct = this.biffReader as ISupportedProduct;
@@ -119,7 +119,7 @@ public class ExcelFileHandler
         if (isExcelStream)
         {
           stream.Seek(0L, SeekOrigin.Begin);
-          if (this.compoundFile != null && this.compoundFile.HasStream(em.EncryptionInfo, this.compoundFile.GetRootName()) && this.compoundFile.HasStream(em.EncryptedPackage, this.compoundFile.GetRootName()))
+          if (this.compoundFile != null && this.compoundFile.HasStream(EncryptionStreamNames.EncryptionInfo, this.compoundFile.GetRootName()) && this.compoundFile.HasStream(EncryptionStreamNames.EncryptedPackage, this.compoundFile.GetRootName()))
           {
             isEncrypt = true;
             isBiff = false;
@@ -437,9 +437,9 @@ public class ExcelFileHandler
       if (storage == null)
         throw new ArgumentNullException();
       MemoryStream firstStream = new MemoryStream(64);
-      storage.AddStream(bm.SummaryInformation, (Stream) firstStream);
+      storage.AddStream(WorkbookStreamNames.SummaryInformation, (Stream) firstStream);
       MemoryStream secondStream = new MemoryStream(64);
-      storage.AddStream(bm.DocumentSummaryInformation, (Stream) secondStream);
+      storage.AddStream(WorkbookStreamNames.DocumentSummaryInformation, (Stream) secondStream);
     }
 
     private void ClearBiffCache()
@@ -514,7 +514,7 @@ public class ExcelFileHandler
         try
         {
           this.compoundFile.Read(stream);
-          this.compoundFile.RemoveStorage(bm.MsoDataStore, this.compoundFile.GetRootName());
+          this.compoundFile.RemoveStorage(WorkbookStreamNames.MsoDataStore, this.compoundFile.GetRootName());
         }
         catch
         {
@@ -530,13 +530,13 @@ public class ExcelFileHandler
           else
             stream.Seek(0L, SeekOrigin.Begin);
         }
-        if (!checkOnly && this.compoundFile.HasStream(em.EncryptionInfo, this.compoundFile.GetRootName()) && this.compoundFile.HasStream(em.EncryptedPackage, this.compoundFile.GetRootName()))
+        if (!checkOnly && this.compoundFile.HasStream(EncryptionStreamNames.EncryptionInfo, this.compoundFile.GetRootName()) && this.compoundFile.HasStream(EncryptionStreamNames.EncryptedPackage, this.compoundFile.GetRootName()))
           throw new ExcelException(this.GetResourceString("errExcelIncorrectPassword"), ExcelExceptionCode.IncorrectPassword);
-        bool hasWorkbook = this.compoundFile.HasStream(bm.Workbook, this.compoundFile.GetRootName());
-        bool hasBook = !hasWorkbook && this.compoundFile.HasStream(bm.Book, this.compoundFile.GetRootName());
+        bool hasWorkbook = this.compoundFile.HasStream(WorkbookStreamNames.Workbook, this.compoundFile.GetRootName());
+        bool hasBook = !hasWorkbook && this.compoundFile.HasStream(WorkbookStreamNames.Book, this.compoundFile.GetRootName());
         if (!hasWorkbook && !hasBook)
           return 1L;
-        Stream workbookStream = this.compoundFile.GetStream(hasWorkbook ? bm.Workbook : bm.Book);
+        Stream workbookStream = this.compoundFile.GetStream(hasWorkbook ? WorkbookStreamNames.Workbook : WorkbookStreamNames.Book);
         if (status == dm.a)
           this.CheckBiffVersion(workbookStream);
         if (!checkOnly)
@@ -625,7 +625,7 @@ public class ExcelFileHandler
         return;
       CompoundFile storage = new CompoundFile(this.biffReader as ISupportedProduct);
       storage.Read(stream);
-      MemoryStream workbookStream = (MemoryStream) storage.GetStream(bm.Workbook);
+      MemoryStream workbookStream = (MemoryStream) storage.GetStream(WorkbookStreamNames.Workbook);
       if (this.IsBiffEncrypted((Stream) workbookStream))
         throw new Exception("PasswordProtected");
     }
@@ -640,7 +640,7 @@ public class ExcelFileHandler
       int num = this.biffWriter is ISupportedProduct && (this.biffWriter as ISupportedProduct).Product == SupportedProduct.SpreadWin ? 1 : 0;
       MemoryStream memoryStream = num != 0 ? (MemoryStream) new aw() : new MemoryStream();
       BiffWriter workbookWriter = new BiffWriter(this.biffWriter, (Stream) memoryStream);
-      if (this.compoundFile != null && this.compoundFile.HasStorage(bm.VbaProject, this.compoundFile.GetRootName()) && (saveFlags & ExcelSaveFlags.DocumentCaching) == ExcelSaveFlags.DocumentCaching)
+      if (this.compoundFile != null && this.compoundFile.HasStorage(WorkbookStreamNames.VbaProject, this.compoundFile.GetRootName()) && (saveFlags & ExcelSaveFlags.DocumentCaching) == ExcelSaveFlags.DocumentCaching)
         workbookWriter.SetHasVbaProject(true);
       else
         workbookWriter.SetHasVbaProject(false);
@@ -669,7 +669,7 @@ public class ExcelFileHandler
       }
       else
         kVar = this.compoundFile.Copy();
-      kVar.AddStream(bm.Workbook, (Stream) memoryStream);
+      kVar.AddStream(WorkbookStreamNames.Workbook, (Stream) memoryStream);
       try
       {
         kVar.Write(stream);
@@ -708,7 +708,7 @@ public class ExcelFileHandler
       int num = this.biffWriter is ISupportedProduct && (this.biffWriter as ISupportedProduct).Product == SupportedProduct.SpreadWin ? 1 : 0;
       MemoryStream memoryStream = num != 0 ? (MemoryStream) new aw() : new MemoryStream();
       BiffWriter workbookWriter = new BiffWriter(this.biffWriter, (Stream) memoryStream);
-      if (this.compoundFile != null && this.compoundFile.HasStorage(bm.VbaProject, this.compoundFile.GetRootName()) && (saveFlags & ExcelSaveFlags.DocumentCaching) == ExcelSaveFlags.DocumentCaching)
+      if (this.compoundFile != null && this.compoundFile.HasStorage(WorkbookStreamNames.VbaProject, this.compoundFile.GetRootName()) && (saveFlags & ExcelSaveFlags.DocumentCaching) == ExcelSaveFlags.DocumentCaching)
         workbookWriter.SetHasVbaProject(true);
       else
         workbookWriter.SetHasVbaProject(false);
@@ -738,7 +738,7 @@ public class ExcelFileHandler
         }
         else
           kVar = this.compoundFile.Copy();
-        kVar.AddStream(bm.Workbook, (Stream) memoryStream);
+        kVar.AddStream(WorkbookStreamNames.Workbook, (Stream) memoryStream);
         try
         {
           FileStream fileStream = File.Create(fileName);

@@ -1,5 +1,5 @@
 // Stream and storage names of an Excel compound file (MS-XLS 2.1.2, MS-OSHARED 2.3.3).
-internal static class bm
+internal static class WorkbookStreamNames
 {
 	public static string DocumentSummaryInformation = "\u0005DocumentSummaryInformation";
 	public static string SummaryInformation = "\u0005SummaryInformation";

@@ -46,12 +46,12 @@ namespace FarPoint.Excel
 					return false;
 				}
 				CompoundFile storage = new CompoundFile(A_4);
-				if (!storage.Read(input) || !storage.HasStream(em.EncryptionInfo, storage.GetRootName()) || !storage.HasStream(em.EncryptedPackage, storage.GetRootName()))
+				if (!storage.Read(input) || !storage.HasStream(EncryptionStreamNames.EncryptionInfo, storage.GetRootName()) || !storage.HasStream(EncryptionStreamNames.EncryptedPackage, storage.GetRootName()))
 				{
 					return false;
 				}
-				byte[] info = ReadAll(storage.GetStream(em.EncryptionInfo));
-				byte[] package = ReadAll(storage.GetStream(em.EncryptedPackage));
+				byte[] info = ReadAll(storage.GetStream(EncryptionStreamNames.EncryptionInfo));
+				byte[] package = ReadAll(storage.GetStream(EncryptionStreamNames.EncryptedPackage));
 				int major = BitConverter.ToUInt16(info, 0);
 				int minor = BitConverter.ToUInt16(info, 2);
 				byte[] plain = null;
@@ -133,8 +133,8 @@ namespace FarPoint.Excel
 
 			CompoundFile storage = new CompoundFile(null);
 			AddDataSpaces(storage);
-			storage.AddStream(em.EncryptionInfo, (Stream)info);
-			storage.AddStream(em.EncryptedPackage, (Stream)new MemoryStream(packageBytes));
+			storage.AddStream(EncryptionStreamNames.EncryptionInfo, (Stream)info);
+			storage.AddStream(EncryptionStreamNames.EncryptedPackage, (Stream)new MemoryStream(packageBytes));
 			MemoryStream output = new MemoryStream();
 			if (!storage.Write(output))
 			{
@@ -256,7 +256,7 @@ namespace FarPoint.Excel
 
 			MemoryStream entry = new MemoryStream();
 			WriteInts(entry, 1, 0);
-			WriteString(entry, em.EncryptedPackage);
+			WriteString(entry, EncryptionStreamNames.EncryptedPackage);
 			WriteString(entry, dataSpaceName);
 			MemoryStream map = new MemoryStream();
 			WriteInts(map, 8, 1, (int)entry.Length + 4);

@@ -286,9 +286,9 @@ internal class CompoundFile : IDisposable
 		CollectSiblings(entries.Get(n).GetChild(), list);
 		for (int j = 0; j < list.Count; j++)
         {
-            if ((A_0.ToUpper() == bm.Workbook.ToUpper()) || (A_0.ToUpper() == bm.Book.ToUpper()))
+            if ((A_0.ToUpper() == WorkbookStreamNames.Workbook.ToUpper()) || (A_0.ToUpper() == WorkbookStreamNames.Book.ToUpper()))
             {
-                if (entries.Get(((int) list[j])).GetName().ToUpper().Contains(bm.Book.ToUpper()) && entries.Get(((int) list[j])).GetObjectType() == DirectoryObjectType.Stream)
+                if (entries.Get(((int) list[j])).GetName().ToUpper().Contains(WorkbookStreamNames.Book.ToUpper()) && entries.Get(((int) list[j])).GetObjectType() == DirectoryObjectType.Stream)
                 {
                     return true;
                 }
@@ -333,9 +333,9 @@ internal class CompoundFile : IDisposable
         {
             for (int j = 0; j < deIdList.Count; j++)
             {
-                if ((A_0.ToUpper() == bm.Workbook.ToUpper()) || (A_0.ToUpper() == bm.Book.ToUpper()))
+                if ((A_0.ToUpper() == WorkbookStreamNames.Workbook.ToUpper()) || (A_0.ToUpper() == WorkbookStreamNames.Book.ToUpper()))
                 {
-                    if (entries.Get(((int) deIdList[j])).GetName().ToUpper().Contains(bm.Book) && entries.Get(((int) deIdList[j])).GetObjectType() == DirectoryObjectType.Stream)
+                    if (entries.Get(((int) deIdList[j])).GetName().ToUpper().Contains(WorkbookStreamNames.Book) && entries.Get(((int) deIdList[j])).GetObjectType() == DirectoryObjectType.Stream)
                     {
                         found = ((int) deIdList[j]);
                         deIdList.RemoveAt(j);
@@ -405,9 +405,9 @@ internal class CompoundFile : IDisposable
         {
             for (int j = 0; j < list.Count; j++)
             {
-                if ((A_0.ToUpper() == bm.Workbook.ToUpper()) || (A_0.ToUpper() == bm.Book.ToUpper()))
+                if ((A_0.ToUpper() == WorkbookStreamNames.Workbook.ToUpper()) || (A_0.ToUpper() == WorkbookStreamNames.Book.ToUpper()))
                 {
-                    if (entries.Get(((int) list[j])).GetName().ToUpper().Contains(bm.Book.ToUpper()) && entries.Get(((int) list[j])).GetObjectType() == DirectoryObjectType.Stream)
+                    if (entries.Get(((int) list[j])).GetName().ToUpper().Contains(WorkbookStreamNames.Book.ToUpper()) && entries.Get(((int) list[j])).GetObjectType() == DirectoryObjectType.Stream)
                     {
                         return entries.Get(((int) list[j])).GetData();
                     }
