@@ -21,77 +21,77 @@ internal class DirectoryEntry
 	private int size;
 	private Stream data;
 
-	public void SetName(string A_0)
+	public void SetName(string value)
 	{
-		name = A_0;
+		name = value;
 	}
 	public string GetName()
 	{
 		return name;
 	}
-	public void SetColor(NodeColor A_0)
+	public void SetColor(NodeColor value)
 	{
-		color = A_0;
+		color = value;
 	}
-	public void SetObjectType(DirectoryObjectType A_0)
+	public void SetObjectType(DirectoryObjectType value)
 	{
-		type = A_0;
+		type = value;
 	}
 	public DirectoryObjectType GetObjectType()
 	{
 		return type;
 	}
-	public void SetLeft(int A_0)
+	public void SetLeft(int value)
 	{
-		left = A_0;
+		left = value;
 	}
 	public int GetLeft()
 	{
 		return left;
 	}
-	public void SetRight(int A_0)
+	public void SetRight(int value)
 	{
-		right = A_0;
+		right = value;
 	}
 	public int GetRight()
 	{
 		return right;
 	}
-	public void SetChild(int A_0)
+	public void SetChild(int value)
 	{
-		child = A_0;
+		child = value;
 	}
 	public int GetChild()
 	{
 		return child;
 	}
-	public void SetCreated(DateTime A_0)
+	public void SetCreated(DateTime value)
 	{
-		created = A_0;
+		created = value;
 	}
-	public void SetModified(DateTime A_0)
+	public void SetModified(DateTime value)
 	{
-		modified = A_0;
+		modified = value;
 	}
-	public void SetStartSector(int A_0)
+	public void SetStartSector(int value)
 	{
-		startSector = A_0;
+		startSector = value;
 	}
 	public int GetStartSector()
 	{
 		return startSector;
 	}
-	public void SetSize(int A_0)
+	public void SetSize(int value)
 	{
-		size = A_0;
+		size = value;
 	}
 	public int GetSize()
 	{
 		return size;
 	}
-	public void SetData(Stream A_0)
+	public void SetData(Stream value)
 	{
-		data = A_0;
+		data = value;
 	}
 	public Stream GetData()
 	{
@@ -133,25 +133,25 @@ internal class DirectoryEntry
 		copy.clsid = (byte[])clsid.Clone();
 		return copy;
 	}
-	public void Read(BinaryReader A_0)
+	public void Read(BinaryReader reader)
 	{
-		byte[] nameBytes = A_0.ReadBytes(64);
-		int nameLength = A_0.ReadUInt16();
+		byte[] nameBytes = reader.ReadBytes(64);
+		int nameLength = reader.ReadUInt16();
 		name = nameLength >= 2 ? Encoding.Unicode.GetString(nameBytes, 0, Math.Min(nameLength, 64) - 2) : string.Empty;
-		type = (DirectoryObjectType)A_0.ReadByte();
-		color = (NodeColor)A_0.ReadByte();
-		left = A_0.ReadInt32();
-		right = A_0.ReadInt32();
-		child = A_0.ReadInt32();
-		clsid = A_0.ReadBytes(16);
-		stateBits = A_0.ReadInt32();
-		created = FromFileTime(A_0.ReadInt64());
-		modified = FromFileTime(A_0.ReadInt64());
-		startSector = A_0.ReadInt32();
-		size = A_0.ReadInt32();
-		A_0.ReadInt32();
+		type = (DirectoryObjectType)reader.ReadByte();
+		color = (NodeColor)reader.ReadByte();
+		left = reader.ReadInt32();
+		right = reader.ReadInt32();
+		child = reader.ReadInt32();
+		clsid = reader.ReadBytes(16);
+		stateBits = reader.ReadInt32();
+		created = FromFileTime(reader.ReadInt64());
+		modified = FromFileTime(reader.ReadInt64());
+		startSector = reader.ReadInt32();
+		size = reader.ReadInt32();
+		reader.ReadInt32();
 	}
-	public void Write(BinaryWriter A_0)
+	public void Write(BinaryWriter writer)
 	{
 		byte[] nameBytes = new byte[64];
 		int nameLength = 0;
@@ -160,36 +160,36 @@ internal class DirectoryEntry
 			string text = name.Length > 31 ? name.Substring(0, 31) : name;
 			nameLength = Encoding.Unicode.GetBytes(text, 0, text.Length, nameBytes, 0) + 2;
 		}
-		A_0.Write(nameBytes);
-		A_0.Write((ushort)nameLength);
-		A_0.Write((byte)type);
-		A_0.Write((byte)color);
-		A_0.Write(left);
-		A_0.Write(right);
-		A_0.Write(child);
-		A_0.Write(clsid);
-		A_0.Write(stateBits);
+		writer.Write(nameBytes);
+		writer.Write((ushort)nameLength);
+		writer.Write((byte)type);
+		writer.Write((byte)color);
+		writer.Write(left);
+		writer.Write(right);
+		writer.Write(child);
+		writer.Write(clsid);
+		writer.Write(stateBits);
 		// MS-CFB: stream objects carry no times, the root no creation time.
-		A_0.Write(type == DirectoryObjectType.Storage ? ToFileTime(created) : 0L);
-		A_0.Write(type == DirectoryObjectType.Storage || type == DirectoryObjectType.Root ? ToFileTime(modified) : 0L);
-		A_0.Write(type == DirectoryObjectType.Unallocated ? 0 : startSector);
-		A_0.Write(type == DirectoryObjectType.Unallocated ? 0 : size);
-		A_0.Write(0);
+		writer.Write(type == DirectoryObjectType.Storage ? ToFileTime(created) : 0L);
+		writer.Write(type == DirectoryObjectType.Storage || type == DirectoryObjectType.Root ? ToFileTime(modified) : 0L);
+		writer.Write(type == DirectoryObjectType.Unallocated ? 0 : startSector);
+		writer.Write(type == DirectoryObjectType.Unallocated ? 0 : size);
+		writer.Write(0);
 	}
-	private static DateTime FromFileTime(long A_0)
+	private static DateTime FromFileTime(long fileTime)
 	{
-		if (A_0 <= 0 || A_0 > DateTime.MaxValue.ToFileTimeUtc())
+		if (fileTime <= 0 || fileTime > DateTime.MaxValue.ToFileTimeUtc())
 		{
 			return DateTime.MinValue;
 		}
-		return DateTime.FromFileTime(A_0);
+		return DateTime.FromFileTime(fileTime);
 	}
-	private static long ToFileTime(DateTime A_0)
+	private static long ToFileTime(DateTime time)
 	{
-		if (A_0 <= new DateTime(1601, 1, 2))
+		if (time <= new DateTime(1601, 1, 2))
 		{
 			return 0L;
 		}
-		return A_0.ToFileTimeUtc();
+		return time.ToFileTimeUtc();
 	}
 }

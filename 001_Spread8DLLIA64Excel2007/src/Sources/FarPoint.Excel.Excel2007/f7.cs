@@ -26,17 +26,17 @@ namespace FarPoint.Excel
 		private static readonly byte[] HmacValueBlockKey = new byte[] { 0xa0, 0x67, 0x7f, 0x02, 0xb2, 0x2c, 0x84, 0x33 };
 
 		/// <summary>
-		/// Opens the encrypted package of a compound file (the file A_0, else the stream A_1) with the password A_3.
-		/// Returns false, with A_2 null, when the file is no encrypted package or the password does not open it.
+		/// Opens the encrypted package of a compound file (the file fileName, else the stream) with the password.
+		/// Returns false, with decrypted null, when the file is no encrypted package or the password does not open it.
 		/// </summary>
-		public static bool Decrypt(string A_0, Stream A_1, out Stream A_2, string A_3, ISupportedProduct A_4)
+		public static bool Decrypt(string fileName, Stream stream, out Stream decrypted, string password, ISupportedProduct product)
 		{
-			A_2 = null;
-			Stream input = A_1;
+			decrypted = null;
+			Stream input = stream;
 			bool ownsStream = false;
-			if (A_0 != null && A_0.Length > 0)
+			if (fileName != null && fileName.Length > 0)
 			{
-				input = File.Open(A_0, FileMode.Open, FileAccess.Read);
+				input = File.Open(fileName, FileMode.Open, FileAccess.Read);
 				ownsStream = true;
 			}
 			try
@@ -45,7 +45,7 @@ namespace FarPoint.Excel
 				{
 					return false;
 				}
-				CompoundFile storage = new CompoundFile(A_4);
+				CompoundFile storage = new CompoundFile(product);
 				if (!storage.Read(input) || !storage.HasStream(EncryptionStreamNames.EncryptionInfo, storage.GetRootName()) || !storage.HasStream(EncryptionStreamNames.EncryptedPackage, storage.GetRootName()))
 				{
 					return false;
@@ -57,17 +57,17 @@ namespace FarPoint.Excel
 				byte[] plain = null;
 				if (minor == 2 && major >= 2 && major <= 4)
 				{
-					plain = DecryptStandard(info, package, A_3);
+					plain = DecryptStandard(info, package, password);
 				}
 				else if (major == 4 && minor == 4)
 				{
-					plain = DecryptAgile(info, package, A_3);
+					plain = DecryptAgile(info, package, password);
 				}
 				if (plain == null)
 				{
 					return false;
 				}
-				A_2 = new MemoryStream(plain);
+				decrypted = new MemoryStream(plain);
 				return true;
 			}
 			finally
@@ -84,12 +84,12 @@ namespace FarPoint.Excel
 		}
 
 		/// <summary>
-		/// Encrypts the package A_0 with the password A_2 (Agile encryption, AES-256, SHA-512) into a new compound file A_1.
+		/// Encrypts the package with the password (Agile encryption, AES-256, SHA-512) into a new compound file.
 		/// </summary>
-		public static bool Encrypt(Stream A_0, out MemoryStream A_1, string A_2)
+		public static bool Encrypt(Stream plainPackage, out MemoryStream encryptedFile, string password)
 		{
-			A_1 = null;
-			byte[] plain = ReadAll(A_0);
+			encryptedFile = null;
+			byte[] plain = ReadAll(plainPackage);
 			byte[] secretKey = Random(32);
 			byte[] keySalt = Random(16);
 			byte[] passwordSalt = Random(16);
@@ -108,7 +108,7 @@ namespace FarPoint.Excel
 			byte[] packageBytes = package.ToArray();
 			byte[] hmacValue = new HMACSHA512(hmacKey).ComputeHash(packageBytes);
 
-			byte[] passwordHash = HashPassword("SHA512", passwordSalt, A_2, AgileSpinCount);
+			byte[] passwordHash = HashPassword("SHA512", passwordSalt, password, AgileSpinCount);
 			byte[] encryptedVerifierHashInput = Aes(true, AgileKey("SHA512", passwordHash, VerifierHashInputBlockKey, 32), passwordSalt, verifier);
 			byte[] encryptedVerifierHashValue = Aes(true, AgileKey("SHA512", passwordHash, VerifierHashValueBlockKey, 32), passwordSalt, SHA512.Create().ComputeHash(verifier));
 			byte[] encryptedKeyValue = Aes(true, AgileKey("SHA512", passwordHash, KeyValueBlockKey, 32), passwordSalt, secretKey);
@@ -141,7 +141,7 @@ namespace FarPoint.Excel
 				return false;
 			}
 			output.Seek(0L, SeekOrigin.Begin);
-			A_1 = output;
+			encryptedFile = output;
 			return true;
 		}
 

@@ -9,32 +9,32 @@ internal class DirectoryEntryList : List<DirectoryEntry>
 	{
 		return Count;
 	}
-	public DirectoryEntry Get(int A_0)
+	public DirectoryEntry Get(int index)
 	{
-		return this[A_0];
+		return this[index];
 	}
-	public void RemoveEntry(int A_0)
+	public void RemoveEntry(int index)
 	{
-		RemoveAt(A_0);
+		RemoveAt(index);
 	}
-	public DirectoryEntry FindByName(string A_0)
+	public DirectoryEntry FindByName(string name)
 	{
-		return Find(delegate(DirectoryEntry d) { return string.Equals(d.GetName(), A_0, StringComparison.OrdinalIgnoreCase); });
+		return Find(delegate(DirectoryEntry d) { return string.Equals(d.GetName(), name, StringComparison.OrdinalIgnoreCase); });
 	}
-	public bool ContainsName(string A_0)
+	public bool ContainsName(string name)
 	{
-		return FindByName(A_0) != null;
+		return FindByName(name) != null;
 	}
-	public DirectoryEntry AddNew(string A_0)
+	public DirectoryEntry AddNew(string name)
 	{
 		DirectoryEntry d = new DirectoryEntry();
-		d.SetName(A_0);
+		d.SetName(name);
 		Add(d);
 		return d;
 	}
-	public void RemoveByName(string A_0)
+	public void RemoveByName(string name)
 	{
-		Remove(FindByName(A_0));
+		Remove(FindByName(name));
 	}
 	public DirectoryEntryList Copy()
 	{
@@ -45,12 +45,12 @@ internal class DirectoryEntryList : List<DirectoryEntry>
 		}
 		return copy;
 	}
-	public void Read(BinaryReader A_0, int A_1)
+	public void Read(BinaryReader reader, int count)
 	{
-		for (int i = 0; i < A_1; i++)
+		for (int i = 0; i < count; i++)
 		{
 			DirectoryEntry d = new DirectoryEntry();
-			d.Read(A_0);
+			d.Read(reader);
 			Add(d);
 		}
 	}

@@ -16,7 +16,7 @@ internal class CompoundFile : IDisposable
 	private PackageRelationshipsList miniFat = new PackageRelationshipsList();
 	private List<int> removedIds = new List<int>();
 	private string rootName = RootEntryName;
-	public CompoundFile(ISupportedProduct A_0)
+	public CompoundFile(ISupportedProduct product)
 	{
 		DirectoryEntry d = new DirectoryEntry();
 		d.SetName(RootEntryName);
@@ -32,19 +32,19 @@ internal class CompoundFile : IDisposable
         d.SetSize(0);
 		d.SetData((Stream)null);
 		entries.Add(d);
-		product = A_0;
+		this.product = product;
 	}
-	public bool AddStorage(string A_0)
+	public bool AddStorage(string name)
 	{
-		return AddStorage(A_0, rootName);
+		return AddStorage(name, rootName);
 	}
-	public bool AddStorage(string A_0, string A_1)
+	public bool AddStorage(string name, string parent)
 	{
         int n = -1;
         int i = 0;
         while (i < entries.GetCount())
         {
-            if (entries.Get(i).GetName().ToUpper().StartsWith((A_1.ToUpper()[0]).ToString()))
+            if (entries.Get(i).GetName().ToUpper().StartsWith((parent.ToUpper()[0]).ToString()))
             {
                 if (entries.Get(i).GetObjectType() == DirectoryObjectType.Storage || entries.Get(i).GetObjectType() == DirectoryObjectType.Root)
                 {
@@ -59,12 +59,12 @@ internal class CompoundFile : IDisposable
 		{
 			return false;
 		}
-		if (HasStorage(A_0, A_1))
+		if (HasStorage(name, parent))
 		{
 			return false;
 		}
 		DirectoryEntry d = new DirectoryEntry();
-		d.SetName(A_0);
+		d.SetName(name);
 		d.SetObjectType(DirectoryObjectType.Storage);
         d.SetColor(NodeColor.Black);
 		d.SetChild(DirectoryEntry.NoStream);
@@ -93,13 +93,13 @@ internal class CompoundFile : IDisposable
 		}
 		return true;
 	}
-	public bool HasStorage(string A_0, string A_1)
+	public bool HasStorage(string name, string parent)
 	{
         int n = -1;
         int i = 0;
         while (i < entries.GetCount())
         {
-            if (entries.Get(i).GetName().ToUpper().StartsWith((A_1.ToUpper()[0]).ToString()))
+            if (entries.Get(i).GetName().ToUpper().StartsWith((parent.ToUpper()[0]).ToString()))
             {
                 if (entries.Get(i).GetObjectType() == DirectoryObjectType.Storage || entries.Get(i).GetObjectType() == DirectoryObjectType.Root)
                 {
@@ -124,7 +124,7 @@ internal class CompoundFile : IDisposable
         {
             for (int j = 0; j < list.Count; j++)
             {
-                if ((entries.Get(((int) list[j])).GetName().ToUpper().StartsWith(A_0.ToUpper())) && entries.Get(((int) list[j])).GetObjectType() == DirectoryObjectType.Storage)
+                if ((entries.Get(((int) list[j])).GetName().ToUpper().StartsWith(name.ToUpper())) && entries.Get(((int) list[j])).GetObjectType() == DirectoryObjectType.Storage)
                 {
                     return true;
                 }
@@ -133,13 +133,13 @@ internal class CompoundFile : IDisposable
 
 		return false;
 	}
-	public bool RemoveStorage(string A_0, string A_1)
+	public bool RemoveStorage(string name, string parent)
 	{
         int n = -1;
         int i = 0;
         while (i < entries.GetCount())
         {
-            if (entries.Get(i).GetName().ToUpper().StartsWith((A_1.ToUpper()[0]).ToString()))
+            if (entries.Get(i).GetName().ToUpper().StartsWith((parent.ToUpper()[0]).ToString()))
             {
                 if (entries.Get(i).GetObjectType() == DirectoryObjectType.Storage || entries.Get(i).GetObjectType() == DirectoryObjectType.Root)
                 {
@@ -167,7 +167,7 @@ internal class CompoundFile : IDisposable
         {
             for (int j = 0; j < deIdList.Count; j++)
             {
-                if ((entries.Get(((int) deIdList[j])).GetName().ToUpper().StartsWith(A_0.ToUpper())) && entries.Get(((int) deIdList[j])).GetObjectType() == DirectoryObjectType.Storage)
+                if ((entries.Get(((int) deIdList[j])).GetName().ToUpper().StartsWith(name.ToUpper())) && entries.Get(((int) deIdList[j])).GetObjectType() == DirectoryObjectType.Storage)
                 {
                     found = ((int)deIdList[j]);
                     deIdList.RemoveAt(j);
@@ -195,17 +195,17 @@ internal class CompoundFile : IDisposable
 		ApplyRemovals();
 		return true;
 	}
-	public bool AddStream(string A_0, Stream A_1)
+	public bool AddStream(string name, Stream data)
 	{
-		return AddStream(A_0, A_1, rootName);
+		return AddStream(name, data, rootName);
 	}
-	public bool AddStream(string A_0, Stream A_1, string A_2)
+	public bool AddStream(string name, Stream data, string parent)
 	{
         int n = -1;
         int i = 0;
         while (i < entries.GetCount())
         {
-            if (entries.Get(i).GetName().ToUpper().StartsWith((A_2.ToUpper()[0]).ToString()))
+            if (entries.Get(i).GetName().ToUpper().StartsWith((parent.ToUpper()[0]).ToString()))
             {
                 if (entries.Get(i).GetObjectType() == DirectoryObjectType.Storage || entries.Get(i).GetObjectType() == DirectoryObjectType.Root)
                 {
@@ -220,13 +220,13 @@ internal class CompoundFile : IDisposable
 		{
 			return false;
 		}
-		if (this.HasStream(A_0, A_2))
+		if (this.HasStream(name, parent))
 		{
-			this.GetEntry(A_0).SetData(A_1);
+			this.GetEntry(name).SetData(data);
 			return true;
 		}
 		DirectoryEntry d = new DirectoryEntry();
-		d.SetName(A_0);
+		d.SetName(name);
 		d.SetObjectType(DirectoryObjectType.Stream);
 		d.SetColor(NodeColor.Black);
 		d.SetChild(DirectoryEntry.NoStream);
@@ -234,7 +234,7 @@ internal class CompoundFile : IDisposable
 		d.SetModified(System.DateTime.Now);
 		d.SetStartSector(0);
 		d.SetSize(0);
-		d.SetData(A_1);
+		d.SetData(data);
 		entries.Add(d);
 		int m = entries.GetCount() - 1;
 		if (entries.Get(n).GetChild() == DirectoryEntry.NoStream)
@@ -256,13 +256,13 @@ internal class CompoundFile : IDisposable
 		}
 		return true;
 	}
-	public bool HasStream(string A_0, string A_1)
+	public bool HasStream(string name, string parent)
 	{
         int n = -1;
         int i = 0;
         while (i < entries.GetCount())
         {
-            if (entries.Get(i).GetName().ToUpper().StartsWith((A_1.ToUpper()[0]).ToString()))
+            if (entries.Get(i).GetName().ToUpper().StartsWith((parent.ToUpper()[0]).ToString()))
             {
                 if (entries.Get(i).GetObjectType() == DirectoryObjectType.Storage || entries.Get(i).GetObjectType() == DirectoryObjectType.Root)
                 {
@@ -286,27 +286,27 @@ internal class CompoundFile : IDisposable
 		CollectSiblings(entries.Get(n).GetChild(), list);
 		for (int j = 0; j < list.Count; j++)
         {
-            if ((A_0.ToUpper() == WorkbookStreamNames.Workbook.ToUpper()) || (A_0.ToUpper() == WorkbookStreamNames.Book.ToUpper()))
+            if ((name.ToUpper() == WorkbookStreamNames.Workbook.ToUpper()) || (name.ToUpper() == WorkbookStreamNames.Book.ToUpper()))
             {
                 if (entries.Get(((int) list[j])).GetName().ToUpper().Contains(WorkbookStreamNames.Book.ToUpper()) && entries.Get(((int) list[j])).GetObjectType() == DirectoryObjectType.Stream)
                 {
                     return true;
                 }
             }
-            if ((entries.Get(((int) list[j])).GetName().ToUpper().StartsWith(A_0.ToUpper())) && entries.Get(((int) list[j])).GetObjectType() == DirectoryObjectType.Stream)
+            if ((entries.Get(((int) list[j])).GetName().ToUpper().StartsWith(name.ToUpper())) && entries.Get(((int) list[j])).GetObjectType() == DirectoryObjectType.Stream)
             {
                 return true;
             }
         }
 		return false;
 	}
-	public bool RemoveStream(string A_0, string A_1)
+	public bool RemoveStream(string name, string parent)
 	{
         int n = -1;
         int i = 0;
         while (i < entries.GetCount())
         {
-            if (entries.Get(i).GetName().ToUpper().StartsWith((A_1.ToUpper()[0]).ToString()))
+            if (entries.Get(i).GetName().ToUpper().StartsWith((parent.ToUpper()[0]).ToString()))
             {
                 if (entries.Get(i).GetObjectType() == DirectoryObjectType.Storage || entries.Get(i).GetObjectType() == DirectoryObjectType.Root)
                 {
@@ -333,7 +333,7 @@ internal class CompoundFile : IDisposable
         {
             for (int j = 0; j < deIdList.Count; j++)
             {
-                if ((A_0.ToUpper() == WorkbookStreamNames.Workbook.ToUpper()) || (A_0.ToUpper() == WorkbookStreamNames.Book.ToUpper()))
+                if ((name.ToUpper() == WorkbookStreamNames.Workbook.ToUpper()) || (name.ToUpper() == WorkbookStreamNames.Book.ToUpper()))
                 {
                     if (entries.Get(((int) deIdList[j])).GetName().ToUpper().Contains(WorkbookStreamNames.Book) && entries.Get(((int) deIdList[j])).GetObjectType() == DirectoryObjectType.Stream)
                     {
@@ -342,7 +342,7 @@ internal class CompoundFile : IDisposable
                         break;
                     }
                 }
-                if ((entries.Get(((int) deIdList[j])).GetName().ToUpper().StartsWith(A_0.ToUpper())) && entries.Get(((int) deIdList[j])).GetObjectType() == DirectoryObjectType.Stream)
+                if ((entries.Get(((int) deIdList[j])).GetName().ToUpper().StartsWith(name.ToUpper())) && entries.Get(((int) deIdList[j])).GetObjectType() == DirectoryObjectType.Stream)
                 {
                     found = ((int) deIdList[j]);
                     deIdList.RemoveAt(j);
@@ -370,17 +370,17 @@ internal class CompoundFile : IDisposable
 		ApplyRemovals();
 		return true;
 	}
-	public Stream GetStream(string A_0)
+	public Stream GetStream(string name)
 	{
-		return GetStream(A_0, rootName);
+		return GetStream(name, rootName);
 	}
-	public Stream GetStream(string A_0, string A_1)
+	public Stream GetStream(string name, string parent)
 	{
         int n = -1;
         int i = 0;
         while (i < entries.GetCount())
         {
-            if (entries.Get(i).GetName().ToUpper().StartsWith((A_1.ToUpper()[0]).ToString()))
+            if (entries.Get(i).GetName().ToUpper().StartsWith((parent.ToUpper()[0]).ToString()))
             {
                 if (entries.Get(i).GetObjectType() == DirectoryObjectType.Storage || entries.Get(i).GetObjectType() == DirectoryObjectType.Root)
                 {
@@ -405,14 +405,14 @@ internal class CompoundFile : IDisposable
         {
             for (int j = 0; j < list.Count; j++)
             {
-                if ((A_0.ToUpper() == WorkbookStreamNames.Workbook.ToUpper()) || (A_0.ToUpper() == WorkbookStreamNames.Book.ToUpper()))
+                if ((name.ToUpper() == WorkbookStreamNames.Workbook.ToUpper()) || (name.ToUpper() == WorkbookStreamNames.Book.ToUpper()))
                 {
                     if (entries.Get(((int) list[j])).GetName().ToUpper().Contains(WorkbookStreamNames.Book.ToUpper()) && entries.Get(((int) list[j])).GetObjectType() == DirectoryObjectType.Stream)
                     {
                         return entries.Get(((int) list[j])).GetData();
                     }
                 }
-                if ((entries.Get(((int) list[j])).GetName().ToUpper().StartsWith(A_0.ToUpper())) && entries.Get(((int) list[j])).GetObjectType() == DirectoryObjectType.Stream)
+                if ((entries.Get(((int) list[j])).GetName().ToUpper().StartsWith(name.ToUpper())) && entries.Get(((int) list[j])).GetObjectType() == DirectoryObjectType.Stream)
                 {
                     return entries.Get(((int) list[j])).GetData();
                 }
@@ -421,7 +421,7 @@ internal class CompoundFile : IDisposable
 
 		return null;
 	}
-	public string GetParentName(string A_0)
+	public string GetParentName(string name)
 	{
 		for (int i = 0; i < entries.GetCount(); i++)
 		{
@@ -434,7 +434,7 @@ internal class CompoundFile : IDisposable
 			CollectSiblings(entries.Get(i).GetChild(), list);
 			for (int j = 0; j < list.Count; j++)
             {
-                if (entries.Get((int)list[j]).GetName().ToUpper().StartsWith(A_0.ToUpper()))
+                if (entries.Get((int)list[j]).GetName().ToUpper().StartsWith(name.ToUpper()))
                 {
                     return entries.Get(i).GetName();
                 }
@@ -442,13 +442,13 @@ internal class CompoundFile : IDisposable
 		}
 		return null;
 	}
-	public string[] GetStreamNames(string A_0)
+	public string[] GetStreamNames(string storage)
 	{
         int n = -1;
         int i = 0;
         while (i < entries.GetCount())
         {
-            if (entries.Get(i).GetName().ToUpper().StartsWith(A_0.ToUpper()))
+            if (entries.Get(i).GetName().ToUpper().StartsWith(storage.ToUpper()))
             {
                 if (entries.Get(i).GetObjectType() == DirectoryObjectType.Storage || entries.Get(i).GetObjectType() == DirectoryObjectType.Root)
                 {
@@ -483,13 +483,13 @@ internal class CompoundFile : IDisposable
 
 		return list.ToArray();
 	}
-	public string[] GetStorageNames(string A_0)
+	public string[] GetStorageNames(string storage)
 	{
         int n = -1;
         int i = 0;
         while (i < entries.GetCount())
         {
-            if (entries.Get(i).GetName().ToUpper().StartsWith(A_0.ToUpper()))
+            if (entries.Get(i).GetName().ToUpper().StartsWith(storage.ToUpper()))
             {
                 if (entries.Get(i).GetObjectType() == DirectoryObjectType.Storage || entries.Get(i).GetObjectType() == DirectoryObjectType.Root)
                 {
@@ -523,25 +523,25 @@ internal class CompoundFile : IDisposable
         }
 		return list.ToArray();
 	}
-	public DirectoryEntry GetEntry(string A_0)
+	public DirectoryEntry GetEntry(string name)
 	{
-		DirectoryEntry d = entries.FindByName(A_0);
+		DirectoryEntry d = entries.FindByName(name);
 		return d;
 	}
-	public void SetEntry(DirectoryEntry A_0)
+	public void SetEntry(DirectoryEntry entry)
 	{
-		if (entries.ContainsName(A_0.GetName()))
+		if (entries.ContainsName(entry.GetName()))
 		{
-			entries.RemoveByName(A_0.GetName());
+			entries.RemoveByName(entry.GetName());
 		}
-		entries.Add(A_0);
+		entries.Add(entry);
 	}
-	public bool Read(Stream A_0)
+	public bool Read(Stream stream)
 	{
 		BinaryReader reader = null;
 		try
 		{
-            reader = new BinaryReader(A_0, System.Text.Encoding.Unicode);
+            reader = new BinaryReader(stream, System.Text.Encoding.Unicode);
 			if (!HasSignature(reader))
 			{
 				return false;
@@ -556,12 +556,12 @@ internal class CompoundFile : IDisposable
 		}
 		return true;
 	}
-    public bool Write(Stream A_0)
+    public bool Write(Stream stream)
     {
         BinaryWriter writer = null;
         try
         {
-            writer = new BinaryWriter(A_0, System.Text.Encoding.Unicode);
+            writer = new BinaryWriter(stream, System.Text.Encoding.Unicode);
             PrepareLayout();
             WriteFile(writer);
         }
@@ -582,16 +582,16 @@ internal class CompoundFile : IDisposable
 		copy.removedIds = new List<int>();
 		return copy;
 	}
-	public static bool IsCompoundFile(string A_0)
+	public static bool IsCompoundFile(string path)
 	{
-		using (FileStream file = File.Open(A_0, FileMode.Open, FileAccess.Read))
+		using (FileStream file = File.Open(path, FileMode.Open, FileAccess.Read))
 		{
 			return IsCompoundFile((Stream)file);
 		}
 	}
-	public static bool IsCompoundFile(Stream A_0)
+	public static bool IsCompoundFile(Stream stream)
 	{
-		BinaryReader reader = new BinaryReader(A_0);
+		BinaryReader reader = new BinaryReader(stream);
 		ulong signature = reader.ReadUInt64();
 		bool result = false;
 		if (signature == Signature)
@@ -601,19 +601,19 @@ internal class CompoundFile : IDisposable
 		reader.BaseStream.Seek(0, SeekOrigin.Begin);
 		return result;
 	}
-	private bool HasSignature(BinaryReader A_0)
+	private bool HasSignature(BinaryReader reader)
 	{
-		A_0.BaseStream.Seek(0, SeekOrigin.Begin);
-		return A_0.ReadUInt64() == Signature;
+		reader.BaseStream.Seek(0, SeekOrigin.Begin);
+		return reader.ReadUInt64() == Signature;
 	}
-	private void ReadHeader(BinaryReader A_0)
+	private void ReadHeader(BinaryReader reader)
 	{
-		A_0.BaseStream.Seek(0, SeekOrigin.Begin);
-		header.ReadFromStream(A_0);
+		reader.BaseStream.Seek(0, SeekOrigin.Begin);
+		header.ReadFromStream(reader);
 		SectorSize = header.SectorSize;
 		MiniSectorSize = header.MiniSectorSize;
 	}
-	private void ReadAllocationTables(BinaryReader A_0)
+	private void ReadAllocationTables(BinaryReader reader)
 	{
 		fatSectors.AddRange((IEnumerable<int>)header.Difat);
 		int remaining = header.FatSectorCount - (header.Difat).Length;
@@ -621,28 +621,28 @@ internal class CompoundFile : IDisposable
 		int perSector = (SectorSize - 4) / 4;
 		while (remaining > 0)
 		{
-			SeekSector(sector, A_0);
-			fatSectors.CustomPropertiesFromBinaryStream(A_0, System.Math.Min(perSector, remaining));
+			SeekSector(sector, reader);
+			fatSectors.CustomPropertiesFromBinaryStream(reader, System.Math.Min(perSector, remaining));
 			remaining = remaining - (System.Math.Min(perSector, remaining));
 			if (remaining <= 0)
 			{
 				continue;
 			}
-			sector = A_0.ReadInt32();
+			sector = reader.ReadInt32();
 		}
 		for (int index = 0; index < fatSectors.Count; index++)
 		{
-			SeekSector(fatSectors[index], A_0);
-			fat.CustomPropertiesFromBinaryStream(A_0, SectorSize / 4);
+			SeekSector(fatSectors[index], reader);
+			fat.CustomPropertiesFromBinaryStream(reader, SectorSize / 4);
 		}
         List <int> list = fat.GetRelChainFromRoot(header.FirstMiniFatSector);
         foreach (int index in list)
         {
-            SeekSector(index, A_0);
-            this.miniFat.CustomPropertiesFromBinaryStream(A_0, SectorSize / 4);
+            SeekSector(index, reader);
+            this.miniFat.CustomPropertiesFromBinaryStream(reader, SectorSize / 4);
         }
     }
-    private void ReadDirectory(BinaryReader A_0)
+    private void ReadDirectory(BinaryReader reader)
     {
         entries.Clear();
         int start = header.FirstDirectorySector;
@@ -650,8 +650,8 @@ internal class CompoundFile : IDisposable
 
         foreach (int index in list)
         {
-            SeekSector(index, A_0);
-            entries.Read(A_0, Convert.ToInt32((long)SectorSize / (long)DirectoryEntrySize));
+            SeekSector(index, reader);
+            entries.Read(reader, Convert.ToInt32((long)SectorSize / (long)DirectoryEntrySize));
         }
 
         if (entries.Get((int)0).GetName().ToUpper() == RootEntryName.Replace(" ", "").ToUpper())
@@ -668,23 +668,23 @@ internal class CompoundFile : IDisposable
         {
             if (entries.Get(index1).GetObjectType() == DirectoryObjectType.Stream)
             {
-                entries.Get(index1).SetData(ReadEntryStream(entries.Get(index1), A_0));
+                entries.Get(index1).SetData(ReadEntryStream(entries.Get(index1), reader));
             }
         }
     }
 
-    private Stream ReadEntryStream(DirectoryEntry A_0, BinaryReader A_1)
+    private Stream ReadEntryStream(DirectoryEntry entry, BinaryReader reader)
 	{
-        if (A_0 == null) { return null; }
-		if (A_0.GetSize() < header.MiniStreamCutoff)
+        if (entry == null) { return null; }
+		if (entry.GetSize() < header.MiniStreamCutoff)
 		{
-			return ReadMiniStream(A_0.GetStartSector(), A_0.GetSize(), A_1);
+			return ReadMiniStream(entry.GetStartSector(), entry.GetSize(), reader);
 		}
-		return ReadStandardStream(A_0.GetStartSector(), A_0.GetSize(), A_1);
+		return ReadStandardStream(entry.GetStartSector(), entry.GetSize(), reader);
 	}
-	private Stream ReadStandardStream(int A_0, int A_1, BinaryReader A_2)
+	private Stream ReadStandardStream(int start, int size, BinaryReader reader)
 	{
-        List<int> intList = fat.GetRelChainFromRoot(A_0);
+        List<int> intList = fat.GetRelChainFromRoot(start);
         List<SectorRun> runList = GetRuns(intList);
 		MemoryStream memoryStream = null;
 		try
@@ -692,14 +692,14 @@ internal class CompoundFile : IDisposable
 			memoryStream = new MemoryStream();
 			for (int index = 0; index < runList.Count; index++)
 			{
-				SeekSector(runList[index].Start, A_2);
+				SeekSector(runList[index].Start, reader);
 				int length = Convert.ToInt32( SectorSize * runList[index].Count);
-				if (index == runList.Count - 1 && A_1 % SectorSize != 0)
+				if (index == runList.Count - 1 && size % SectorSize != 0)
 				{
-					length = length - (SectorSize - (A_1 % SectorSize));
+					length = length - (SectorSize - (size % SectorSize));
 				}
-				length = System.Math.Min(length, Convert.ToInt32(A_2.BaseStream.Length - A_2.BaseStream.Position));
-                memoryStream.Write(A_2.ReadBytes(length), 0, length);
+				length = System.Math.Min(length, Convert.ToInt32(reader.BaseStream.Length - reader.BaseStream.Position));
+                memoryStream.Write(reader.ReadBytes(length), 0, length);
 			}
 			memoryStream.Seek(0, SeekOrigin.Begin);
 			return memoryStream;
@@ -713,22 +713,22 @@ internal class CompoundFile : IDisposable
 		}
 		return null;
 	}
-	private Stream ReadMiniStream(int A_0, int A_1, BinaryReader A_2)
+	private Stream ReadMiniStream(int start, int size, BinaryReader reader)
 	{
 		MemoryStream memoryStream = null;
 		try
 		{
-            List<int> intList = this.miniFat.GetRelChainFromRoot(A_0);
+            List<int> intList = this.miniFat.GetRelChainFromRoot(start);
 			memoryStream = new MemoryStream();
 			for (int index = 0; index < intList.Count; index++)
             {
-                SeekMiniSector(Convert.ToInt32(intList[index]), A_2);
+                SeekMiniSector(Convert.ToInt32(intList[index]), reader);
 				int length = MiniSectorSize;
-				if (index == intList.Count - 1 && A_1 % MiniSectorSize != 0)
+				if (index == intList.Count - 1 && size % MiniSectorSize != 0)
 				{
-					length = A_1 % MiniSectorSize;
+					length = size % MiniSectorSize;
 				}
-				memoryStream.Write(A_2.ReadBytes(length), 0, length);
+				memoryStream.Write(reader.ReadBytes(length), 0, length);
 			}
 			memoryStream.Seek(0, SeekOrigin.Begin);
 			return memoryStream;
@@ -742,20 +742,20 @@ internal class CompoundFile : IDisposable
 		}
 		return null;
 	}
-    private List<SectorRun> GetRuns(List<int> A_0)
+    private List<SectorRun> GetRuns(List<int> chain)
     {
         SectorRun run = new SectorRun(0, 0);
         List<SectorRun> runList = new List<SectorRun>();
-        for (int i = 0; i < A_0.Count; i++)
+        for (int i = 0; i < chain.Count; i++)
         {
             if (run.Count == 0)
             {
-                run.Start = A_0[i];
+                run.Start = chain[i];
                 run.Count = 1;
             }
             else
             {
-                if (A_0[i] == run.Count + run.Start)
+                if (chain[i] == run.Count + run.Start)
                 {
                     run.Count = run.Count + 1;
                 }
@@ -923,9 +923,9 @@ internal class CompoundFile : IDisposable
             }
         }
     }
-    private void WriteFile(BinaryWriter A_0)
+    private void WriteFile(BinaryWriter writer)
     {
-        header.WriteToStream(A_0);
+        header.WriteToStream(writer);
         bool flag = false;
         if (product != null)
         {
@@ -942,154 +942,154 @@ internal class CompoundFile : IDisposable
                 {
                     if (d.IsInMiniStream())
                     {
-                        SeekMiniSector(d.GetStartSector(), A_0);
+                        SeekMiniSector(d.GetStartSector(), writer);
                     }
                     else
                     {
-                        SeekSector(d.GetStartSector(), A_0);
+                        SeekSector(d.GetStartSector(), writer);
                     }
                     if (flag || !(d.GetData() is MemoryStream))
                     {
-                        aw.a(d.GetData(), A_0.BaseStream);
+                        aw.a(d.GetData(), writer.BaseStream);
                     }
                     else
                     {
-                        ((MemoryStream)d.GetData()).WriteTo(A_0.BaseStream);
+                        ((MemoryStream)d.GetData()).WriteTo(writer.BaseStream);
                     }
                 }
             }
             i++;
         }
-        SeekSector(header.FirstDirectorySector, A_0);
+        SeekSector(header.FirstDirectorySector, writer);
         for (i = 0; i < entries.GetCount(); i++)
         {
-            entries.Get(i).Write(A_0);
+            entries.Get(i).Write(writer);
         }
         if (header.FirstMiniFatSector != EndOfChain)
         {
-            SeekSector(header.FirstMiniFatSector, A_0);
-            miniFat.AddToBinaryStreamFrom(A_0, 0, miniFat.Count);
+            SeekSector(header.FirstMiniFatSector, writer);
+            miniFat.AddToBinaryStreamFrom(writer, 0, miniFat.Count);
         }
         int n = 0;
         for (int index = 0; index < fatSectors.Count; index++)
         {
-            SeekSector(fatSectors[index], A_0);
+            SeekSector(fatSectors[index], writer);
             int perSector = SectorSize / 4;
-            fat.AddToBinaryStreamFrom(A_0, n, perSector);
+            fat.AddToBinaryStreamFrom(writer, n, perSector);
             n += perSector;
         }
         n = MapHeader.ENTRY_KEYS_NUM;
         int startPosition = header.FirstDifatSector;
         while (n < header.FatSectorCount)
         {
-            SeekSector(startPosition, A_0);
+            SeekSector(startPosition, writer);
             int perDifatSector = (SectorSize - 4) / 4;
-            fatSectors.AddToBinaryStreamFrom(A_0, n, perDifatSector);
+            fatSectors.AddToBinaryStreamFrom(writer, n, perDifatSector);
             n += perDifatSector;
             if (n < header.FatSectorCount)
             {
                 startPosition++;
-                A_0.Write(startPosition);
+                writer.Write(startPosition);
             }
             else
             {
-                A_0.Write(EndOfChain);
+                writer.Write(EndOfChain);
             }
         }
-        A_0.Flush();
+        writer.Flush();
     }
-    private void SeekSector(int A_0, BinaryReader A_1)
+    private void SeekSector(int sector, BinaryReader reader)
 	{
-		long position = MapHeader.SECTOR_SIZE + (long)SectorSize * (long)A_0;
-		A_1.BaseStream.Seek(position, SeekOrigin.Begin);
+		long position = MapHeader.SECTOR_SIZE + (long)SectorSize * (long)sector;
+		reader.BaseStream.Seek(position, SeekOrigin.Begin);
 	}
-	private void SeekSector(int A_0, BinaryWriter A_1)
+	private void SeekSector(int sector, BinaryWriter writer)
 	{
-		long position = MapHeader.SECTOR_SIZE + (long)SectorSize * (long)A_0;
-		A_1.BaseStream.Seek(position, SeekOrigin.Begin);
+		long position = MapHeader.SECTOR_SIZE + (long)SectorSize * (long)sector;
+		writer.BaseStream.Seek(position, SeekOrigin.Begin);
 	}
-	private void SeekMiniSector(int A_0, BinaryReader A_1)
+	private void SeekMiniSector(int miniSector, BinaryReader reader)
 	{
 		int num = SectorSize / MiniSectorSize;
-		int index = (int) System.Math.Floor((float) A_0 / (float) num);
+		int index = (int) System.Math.Floor((float) miniSector / (float) num);
         List<int> list = fat.GetRelChainFromRoot(entries.Get(0).GetStartSector());
-		SeekSector(list[index], A_1);
-		long offset = (long) (A_0 % num * MiniSectorSize);
-		A_1.BaseStream.Seek(offset, SeekOrigin.Current);
+		SeekSector(list[index], reader);
+		long offset = (long) (miniSector % num * MiniSectorSize);
+		reader.BaseStream.Seek(offset, SeekOrigin.Current);
 	}
-	private void SeekMiniSector(int A_0, BinaryWriter A_1)
+	private void SeekMiniSector(int miniSector, BinaryWriter writer)
 	{
 		int num = SectorSize / MiniSectorSize;
-		int index = (int) System.Math.Floor((float) A_0 / (float) num);
+		int index = (int) System.Math.Floor((float) miniSector / (float) num);
         List<int> list = fat.GetRelChainFromRoot(entries.Get(0).GetStartSector());
-        SeekSector(list[index], A_1);
-		long offset = (long) (A_0 % num * MiniSectorSize);
-		A_1.BaseStream.Seek(offset, SeekOrigin.Current);
+        SeekSector(list[index], writer);
+		long offset = (long) (miniSector % num * MiniSectorSize);
+		writer.BaseStream.Seek(offset, SeekOrigin.Current);
 	}
-	private void CollectSiblings(int A_0, List<int> A_1)
+	private void CollectSiblings(int id, List<int> siblings)
 	{
-		if (entries.Get(A_0).GetLeft() != DirectoryEntry.NoStream)
+		if (entries.Get(id).GetLeft() != DirectoryEntry.NoStream)
 		{
-			A_1.Add(entries.Get(A_0).GetLeft());
-            CollectSiblings(entries.Get(A_0).GetLeft(), A_1);
+			siblings.Add(entries.Get(id).GetLeft());
+            CollectSiblings(entries.Get(id).GetLeft(), siblings);
 		}
-		if (entries.Get(A_0).GetRight() != DirectoryEntry.NoStream)
+		if (entries.Get(id).GetRight() != DirectoryEntry.NoStream)
 		{
-			A_1.Add(entries.Get(A_0).GetRight());
-			CollectSiblings(entries.Get(A_0).GetRight(), A_1);
+			siblings.Add(entries.Get(id).GetRight());
+			CollectSiblings(entries.Get(id).GetRight(), siblings);
 		}
 	}
 	// siblings in the order of MS-CFB 2.6.4: shorter names first, then by upper-case name
-	private int CompareNames(int A_0, int A_1)
+	private int CompareNames(int first, int second)
 	{
-		string x = entries.Get(A_0).GetName(), y = entries.Get(A_1).GetName();
+		string x = entries.Get(first).GetName(), y = entries.Get(second).GetName();
 		return x.Length != y.Length ? x.Length.CompareTo(y.Length) : string.CompareOrdinal(x.ToUpperInvariant(), y.ToUpperInvariant());
 	}
-	private void BuildTree(int A_0, int A_1, int A_2, List<int> A_3)
+	private void BuildTree(int middle, int low, int high, List<int> ids)
 	{
-		if (A_1 >= A_2)
+		if (low >= high)
 		{
 			return;
 		}
-		int num = (int) A_3[A_0];
-		if (A_1 != A_0)
+		int num = (int) ids[middle];
+		if (low != middle)
 		{
-			int left = A_1 + (A_0 - A_1) / 2;
-			entries.Get(num).SetLeft((int)A_3[left]);
-			BuildTree(left, A_1, A_0 - 1, A_3);
+			int left = low + (middle - low) / 2;
+			entries.Get(num).SetLeft((int)ids[left]);
+			BuildTree(left, low, middle - 1, ids);
 		}
-		if (A_0 != A_2)
+		if (middle != high)
 		{
-			int right = A_0 + 1 + (A_2 - A_0) / 2;
-			entries.Get(num).SetRight((int)A_3[right]);
-			BuildTree(right, A_0 + 1, A_2, A_3);
-		}
-	}
-	private void ResetSiblings(List<int> A_0)
-	{
-		for (int index = 0; index < A_0.Count; index++)
-		{
-			entries.Get(((int) A_0[index])).SetLeft(DirectoryEntry.NoStream);
-			entries.Get(((int) A_0[index])).SetRight(DirectoryEntry.NoStream);
+			int right = middle + 1 + (high - middle) / 2;
+			entries.Get(num).SetRight((int)ids[right]);
+			BuildTree(right, middle + 1, high, ids);
 		}
 	}
-	private void MarkForRemoval(int A_0)
+	private void ResetSiblings(List<int> ids)
 	{
-		DirectoryEntry d = entries.Get(A_0);
+		for (int index = 0; index < ids.Count; index++)
+		{
+			entries.Get(((int) ids[index])).SetLeft(DirectoryEntry.NoStream);
+			entries.Get(((int) ids[index])).SetRight(DirectoryEntry.NoStream);
+		}
+	}
+	private void MarkForRemoval(int id)
+	{
+		DirectoryEntry d = entries.Get(id);
 		if (d.GetObjectType() == DirectoryObjectType.Root || d.GetObjectType() == DirectoryObjectType.Storage)
 		{
-			if (entries.Get(A_0).GetChild() != DirectoryEntry.NoStream)
+			if (entries.Get(id).GetChild() != DirectoryEntry.NoStream)
 			{
                 List<int> deIdList = new List<int>();
-				deIdList.Add(entries.Get(A_0).GetChild());
-                CollectSiblings(entries.Get(A_0).GetChild(), deIdList);
+				deIdList.Add(entries.Get(id).GetChild());
+                CollectSiblings(entries.Get(id).GetChild(), deIdList);
                 for (int index = 0; index < deIdList.Count; index++)
                 {
 					MarkForRemoval((int)deIdList[index]);
 				}
 			}
 		}
-		removedIds.Add(A_0);
+		removedIds.Add(id);
 	}
 	private void ClearRemovals()
 	{
@@ -1167,10 +1167,10 @@ internal class CompoundFile : IDisposable
 	{
 		public int Start;
 		public int Count;
-		public SectorRun(int A_0, int A_1)
+		public SectorRun(int start, int count)
 		{
-			Start = A_0;  // 1st sector
-			Count = A_1;  // occupied sector count
+			Start = start;  // 1st sector
+			Count = count;  // occupied sector count
 		}
 	}
 }
