@@ -45,10 +45,10 @@ public class BiffReaderTests
 
     static Stream Workbook(string file)
     {
-        k storage = new k(null);
+        CompoundFile storage = new CompoundFile(null);
         using (FileStream stream = File.OpenRead(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", file)))
-            Assert.True(storage.c(stream));
-        return storage.f(bm.t);
+            Assert.True(storage.Read(stream));
+        return storage.GetStream(WorkbookStreamNames.Workbook);
     }
 
     static string Cell(IntPtr hWnd, int col, int row, bool formula)

@@ -9,7 +9,7 @@ using FarPoint.CalcEngine;
 using FarPoint.Excel;
 using Xunit;
 
-// The BIFF8 writer gv: a workbook handed over through IExcelBiffWrite, written as the Workbook stream of a
+// The BIFF8 writer (BiffWriter): a workbook handed over through IExcelBiffWrite, written as the Workbook stream of a
 // compound file (as ExcelFileHandler.SaveBiff does), read back record by record.
 public class BiffWriterTests
 {
@@ -21,13 +21,14 @@ public class BiffWriterTests
         {
             return new TriCoordCellData(0, row, col) { Value = value, StyleIndex = style, Formula = formula };
         }
+        public string[] Texts;   // more text cells on "Other", below its "Name"
         public SupportedProduct Product { get { return SupportedProduct.SpreadWin; } }
         public bool ExcelGetSheetCount(ref short count) { count = 2; return true; }
         public string ExcelGetSheetInfo(short sheet, ref bool hidden) { return sheet == 0 ? "Data" : "Other"; }
         public bool ExcelGetFormats(ArrayList formats)
         {
             formats.Add(new ExcelXFormat { Font = new Font("Arial", 10f), Locked = true });
-            formats.Add(new ExcelXFormat { Font = new Font("Arial", 12f, FontStyle.Bold), ForeColor = Color.FromArgb(200, 10, 10), FormatID = -1, Format = "0.000", BackForeColor = Color.FromArgb(255, 1, 2, 3), Locked = true });
+            formats.Add(new ExcelXFormat { Font = new Font("Arial", 12f, FontStyle.Bold), ForeColor = Color.FromArgb(200, 10, 10), FormatID = -1, Format = "0.000", BackForeColor = Color.FromArgb(255, 1, 2, 3), Locked = true, Rotation = 255, ReadingOrder = 1 });
             return true;
         }
         public bool ExcelGetCellInfo(short sheet, ArrayList coords, ArrayList values, ArrayList formulas, ArrayList styles)
@@ -37,6 +38,8 @@ public class BiffWriterTests
                     Cell(4, 0, CalcError.DivideByZero), Cell(5, 0, 85.0, -1, "A2*2"), Cell(6, 0, null, 0) });
             else
                 coords.Add(Cell(0, 0, "Name"));
+            for (int i = 0; sheet == 1 && Texts != null && i < Texts.Length; i++)
+                coords.Add(Cell(i + 1, 0, Texts[i]));
             return true;
         }
         public ArrayList ExcelGetCellFormula(short sheet, int row, int col, object formula)
@@ -46,6 +49,7 @@ public class BiffWriterTests
         public bool ExcelIsCalcError(object value, ref short error) { error = 7; return value is CalcError; }
         public bool ExcelGetAxisInfo(short sheet, ArrayList index, ArrayList size, ArrayList hidden, ArrayList style, ArrayList formatted, ArrayList level, ArrayList zero, ArrayList collapsed, bool rows, ref int max)
         {
+            if (rows) { index.Add(9); size.Add(300); hidden.Add(true); style.Add((short) -1); }   // a hidden row, handed before row 0
             index.Add(rows ? 0 : 1); size.Add(rows ? 400 : 150); hidden.Add(false); style.Add((short) -1);
             return true;
         }
@@ -67,7 +71,11 @@ public class BiffWriterTests
         public bool ExcelGetDefColWidth(short sheet, ref short width) { width = 8; return true; }
         public bool ExcelGetTabs(ref bool show, ref int current, ref int first, ref int selected, ref int ratio) { current = 0; selected = 1; ratio = 600; return true; }
         public bool ExcelGetDimensions(short sheet, ref int col, ref int row) { col = 3; row = 8; return true; }
-        public bool ExcelGetSelectionList(short sheet, ArrayList list, ref Point active, ref byte pane) { return pane == 3; }
+        public bool ExcelGetSelectionList(short sheet, ArrayList list, ref Point active, ref byte pane)
+        {
+            if (sheet == 0 && pane == 3) list.Add(new Rectangle(1, -1, 1, -1));   // all of column B
+            return pane == 3;
+        }
         public bool ExcelGetFontInfo(ref bool fromResource) { fromResource = false; return true; }
         public IExcelChartWriter ExcelChartWriter { get { return null; } }
         public void Finish() { }
@@ -115,22 +123,22 @@ public class BiffWriterTests
     }
 
     // Writes the book as SaveBiff does and returns the Workbook stream read back from the compound file.
-    static byte[] Save(bool encrypt, string path = null)
+    static byte[] Save(bool encrypt, string path = null, Book book = null)
     {
         MemoryStream workbook = new MemoryStream();
-        gv writer = new gv(new Book(), workbook);
-        writer.a(false);
-        writer.b(encrypt);
-        Assert.True(writer.a(ExcelSaveFlags.NoFlagsSet));
-        k file = new k(null);
-        Assert.True(file.a(bm.t, workbook));
+        BiffWriter writer = new BiffWriter(book ?? new Book(), workbook);
+        writer.SetHasVbaProject(false);
+        writer.SetEncrypt(encrypt);
+        Assert.True(writer.Write(ExcelSaveFlags.NoFlagsSet));
+        CompoundFile file = new CompoundFile(null);
+        Assert.True(file.AddStream(WorkbookStreamNames.Workbook, workbook));
         MemoryStream image = new MemoryStream();
-        Assert.True(file.b(image));
+        Assert.True(file.Write(image));
         if (path != null) File.WriteAllBytes(path, image.ToArray());
-        k copy = new k(null);
+        CompoundFile copy = new CompoundFile(null);
         image.Position = 0;
-        Assert.True(copy.c(image));
-        return ((MemoryStream) copy.f(bm.t)).ToArray();
+        Assert.True(copy.Read(image));
+        return ((MemoryStream) copy.GetStream(WorkbookStreamNames.Workbook)).ToArray();
     }
 
     // (record type, body offset, body length) of each record from an offset up to its substream's EOF.
@@ -164,6 +172,11 @@ public class BiffWriterTests
         Assert.Equal(22, globals.FindAll(r => r.Item1 == BiffRec.XF).Count);                   // 21 fixed + 1 style
         var xf21 = Body(data, globals.FindAll(r => r.Item1 == BiffRec.XF)[21]);
         Assert.Equal(new ushort[] { 1, 164 }, new[] { xf21.ReadUInt16(), xf21.ReadUInt16() }); // font 1, format 164
+        xf21.ReadUInt16();
+        Assert.Equal(255, xf21.ReadUInt16() >> 8);                                            // trot: stacked
+        ushort xf21Flags = xf21.ReadUInt16();
+        Assert.Equal(0, xf21Flags & 0x10);                                                   // not fShrinkToFit
+        Assert.Equal(1, (xf21Flags >> 6) & 3);                                               // iReadOrder: left to right
         var format = Body(data, globals.Find(r => r.Item1 == BiffRec.NUMBERFORMAT));
         Assert.Equal(164, format.ReadUInt16());
         Assert.Equal("0.000", Encoding.ASCII.GetString(format.ReadBytes(format.ReadUInt16() + 1), 1, 5));
@@ -197,10 +210,77 @@ public class BiffWriterTests
         var formula = Body(data, data1.Find(r => r.Item1 == BiffRec.FORMULA2));
         formula.ReadBytes(6);
         Assert.Equal(85.0, formula.ReadDouble());
+        var selection = Body(data, data1.Find(r => r.Item1 == BiffRec.SELECTION));
+        selection.ReadBytes(7);
+        Assert.Equal(1, selection.ReadUInt16());
+        Assert.Equal(new ushort[] { 0, 65535 }, new[] { selection.ReadUInt16(), selection.ReadUInt16() });   // rows 1 to 65536
+        Assert.Equal(new byte[] { 1, 1 }, selection.ReadBytes(2));
+        var rowNumbers = data1.FindAll(r => r.Item1 == BiffRec.ROW).ConvertAll(r => (int) BitConverter.ToUInt16(data, r.Item2));
+        Assert.Equal(new[] { 0, 1, 2, 3, 4, 5, 6, 9 }, rowNumbers);                         // ascending, each once
         var merge = Body(data, data1.Find(r => r.Item1 == BiffRec.MERGECELLS));
         Assert.Equal(new ushort[] { 1, 7, 7, 0, 2 }, new[] { merge.ReadUInt16(), merge.ReadUInt16(), merge.ReadUInt16(), merge.ReadUInt16(), merge.ReadUInt16() });
         Assert.Equal(BiffRec.BOF, Records(data, (int) sheets[1].lbPlyPos)[0].Item1);
         Assert.Equal(data.Length, Records(data, (int) sheets[1].lbPlyPos).FindLast(r => true).Item2);
+    }
+
+    // The shared strings of the SST record and its CONTINUE records (MS-XLS 2.4.265, 2.5.293): a string split
+    // between records goes on after a flag byte that says whether its characters are 8 or 16 bits wide.
+    static List<string> SharedStrings(byte[] data)
+    {
+        var globals = Records(data, 0);
+        int first = globals.FindIndex(r => r.Item1 == BiffRec.SST);
+        var parts = new List<byte[]>();
+        for (int i = first; i == first || globals[i].Item1 == BiffRec.CONTINUE; i++)
+            parts.Add(data.Skip(globals[i].Item2).Take(globals[i].Item3).ToArray());
+        var strings = new List<string>();
+        int part = 0, offset = 8, count = BitConverter.ToInt32(parts[0], 4);
+        while (strings.Count < count)
+        {
+            if (offset == parts[part].Length) { part++; offset = 0; }
+            int length = BitConverter.ToUInt16(parts[part], offset);
+            bool wide = (parts[part][offset + 2] & 1) == 1;
+            offset += 3;
+            var text = new StringBuilder();
+            while (text.Length < length)
+            {
+                if (offset == parts[part].Length) { part++; wide = (parts[part][0] & 1) == 1; offset = 1; }
+                int n = Math.Min(length - text.Length, (parts[part].Length - offset) / (wide ? 2 : 1));
+                Assert.True(n > 0, "a character split between two records");
+                text.Append(wide ? Encoding.Unicode.GetString(parts[part], offset, 2 * n) : Encoding.ASCII.GetString(parts[part], offset, n));
+                offset += wide ? 2 * n : n;
+            }
+            strings.Add(text.ToString());
+        }
+        return strings;
+    }
+
+    [Fact]
+    public void SplitsLongSharedStringsOverContinueRecords()
+    {
+        // "Name" and the first text leave 3 bytes in the SST record: too few for the next string's header, which
+        // begins the first CONTINUE record; that string of 16-bit characters is longer than a record.
+        string[] texts = { new string('a', 8224 - 8 - 7 - 3 - 3), new string('\u3042', 4200), "b\u3044" };
+        byte[] data = Save(false, null, new Book { Texts = texts });
+        Assert.Equal(new[] { "Name" }.Concat(texts), SharedStrings(data));
+    }
+
+    [Fact]
+    public void WritesWhereEachEighthSharedStringBeginsInExtsst()
+    {
+        string[] texts = Enumerable.Range(0, 300).Select(i => i + new string('x', 90 + i % 7)).ToArray();
+        byte[] data = Save(false, null, new Book { Texts = texts });
+        List<string> strings = SharedStrings(data);
+        var extsst = Body(data, Records(data, 0).Find(r => r.Item1 == BiffRec.EXTSST));
+        Assert.Equal(8, extsst.ReadUInt16());                                 // dsst: at least 8 strings a bucket
+        Assert.Equal(2 + 8 * ((strings.Count + 7) / 8), extsst.BaseStream.Length);
+        for (int i = 0; i < strings.Count; i += 8)
+        {
+            int position = extsst.ReadInt32(), inRecord = extsst.ReadUInt16();
+            extsst.ReadUInt16();
+            Assert.Equal(strings[i].Length, BitConverter.ToUInt16(data, position));
+            var record = (BiffRec) BitConverter.ToUInt16(data, position - inRecord);
+            Assert.True(record == BiffRec.SST || record == BiffRec.CONTINUE);
+        }
     }
 
     [Fact]
@@ -241,10 +321,10 @@ public class BiffWriterTests
         cache.GetBlocks().Add(block);                                  // the block of the sheet named "Other"
         cache.SetItems(new List<c1> { c1.a });
         MemoryStream workbook = new MemoryStream();
-        gv writer = new gv(new Book(), workbook);
-        writer.a(true);
-        writer.a(cache);
-        Assert.True(writer.a(ExcelSaveFlags.NoFlagsSet));
+        BiffWriter writer = new BiffWriter(new Book(), workbook);
+        writer.SetHasVbaProject(true);
+        writer.SetCache(cache);
+        Assert.True(writer.Write(ExcelSaveFlags.NoFlagsSet));
         byte[] data = workbook.ToArray();
         var globals = Records(data, 0);
         Assert.Equal(BiffRec.CODENAME, globals[1].Item1);

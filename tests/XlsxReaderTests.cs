@@ -143,7 +143,7 @@ public class XlsxReaderTests
     {
         string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "standard_pw.xlsx");
         Stream decrypted;
-        Assert.True(f7.a(file, null, out decrypted, "pw", null));
+        Assert.True(PackageEncryption.Decrypt(file, null, out decrypted, "pw", null));
         var handler = new ExcelXMLFile();
         handler.SetEncrypted(true);
         Assert.False(handler.Read(new Recorder().GetTransparentProxy() as IExcelRead, file, null, -1, null, false, ExcelOpenFlags.NoFlagsSet));

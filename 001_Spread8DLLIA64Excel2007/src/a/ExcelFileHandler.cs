@@ -23,7 +23,7 @@ public class ExcelFileHandler
   internal IExcelRead xmlReader;
   internal IExcelWrite xmlWriter;
   private bool isEncrypted;
-  private k compoundFile;
+  private CompoundFile compoundFile;
   private SubstreamContainer biffCache;
   private go.ZipPackage packageCache;
   private PackagePartReader packageParts;
@@ -73,7 +73,7 @@ public class ExcelFileHandler
       if (isBIFF)
         return isBIFF;
       stream.Seek(0L, SeekOrigin.Begin);
-      if (this.compoundFile != null && this.compoundFile.f(em.a, this.compoundFile.o()) && this.compoundFile.f(em.b, this.compoundFile.o()))
+      if (this.compoundFile != null && this.compoundFile.HasStream(EncryptionStreamNames.EncryptionInfo, this.compoundFile.GetRootName()) && this.compoundFile.HasStream(EncryptionStreamNames.EncryptedPackage, this.compoundFile.GetRootName()))
         return true;
       ExcelXMLFile handler = new ExcelXMLFile();
       ISupportedProduct supportedProduct = this.biffReader as ISupportedProduct;
@@ -119,7 +119,7 @@ public class ExcelFileHandler
         if (isExcelStream)
         {
           stream.Seek(0L, SeekOrigin.Begin);
-          if (this.compoundFile != null && this.compoundFile.f(em.a, this.compoundFile.o()) && this.compoundFile.f(em.b, this.compoundFile.o()))
+          if (this.compoundFile != null && this.compoundFile.HasStream(EncryptionStreamNames.EncryptionInfo, this.compoundFile.GetRootName()) && this.compoundFile.HasStream(EncryptionStreamNames.EncryptedPackage, this.compoundFile.GetRootName()))
           {
             isEncrypt = true;
             isBiff = false;
@@ -186,23 +186,23 @@ public class ExcelFileHandler
         long result = 0;
         if (isFile)
         {
-          result = global::k.a(fileName) ? 0L : 1L;
+          result = CompoundFile.IsCompoundFile(fileName) ? 0L : 1L;
         }
         else
         {
-          result = global::k.a(stream) ? 0L : 1L;
+          result = CompoundFile.IsCompoundFile(stream) ? 0L : 1L;
         }
         if (this.biffReader is IProtectionSupport)
         {
           Stream decryptedStream;
-          this.isEncrypted = f7.a(fileName, stream, out decryptedStream, string.IsNullOrEmpty(password) ? DefaultPassword : password, this.biffReader as ISupportedProduct);
+          this.isEncrypted = PackageEncryption.Decrypt(fileName, stream, out decryptedStream, string.IsNullOrEmpty(password) ? DefaultPassword : password, this.biffReader as ISupportedProduct);
           if (this.isEncrypted && decryptedStream != null)
             stream = decryptedStream;
         }
         else if (result == 0L && password != null)
         {
           Stream decryptedStream;
-          this.isEncrypted = f7.a(fileName, stream, out decryptedStream, password, this.biffReader as ISupportedProduct);
+          this.isEncrypted = PackageEncryption.Decrypt(fileName, stream, out decryptedStream, password, this.biffReader as ISupportedProduct);
           if (this.isEncrypted && decryptedStream != null)
             stream = decryptedStream;
         }
@@ -332,7 +332,7 @@ public class ExcelFileHandler
         {
           stream.Seek(0L, SeekOrigin.Begin);
           MemoryStream outputStream;
-          saved = f7.b(stream, out outputStream, password);
+          saved = PackageEncryption.Encrypt(stream, out outputStream, password);
           if (saved && outputStream != null)
             outputStream.WriteTo(output);
         }
@@ -369,7 +369,7 @@ public class ExcelFileHandler
       {
         memoryStream.Seek(0L, SeekOrigin.Begin);
         MemoryStream outputStream;
-        saved = f7.b(memoryStream, out outputStream, password);
+        saved = PackageEncryption.Encrypt(memoryStream, out outputStream, password);
         if (saved && outputStream != null)
         {
           using (FileStream fileStream = File.Open(fileName, FileMode.Create, FileAccess.ReadWrite))
@@ -429,19 +429,19 @@ public class ExcelFileHandler
         this.biffReader.Finish();
     }
 
-    private static void InitializeStorage(k storage)
+    private static void InitializeStorage(CompoundFile storage)
     {
       if (storage == null)
         throw new ArgumentNullException();
       MemoryStream firstStream = new MemoryStream(64);
-      storage.a(bm.p, (Stream) firstStream);
+      storage.AddStream(WorkbookStreamNames.SummaryInformation, (Stream) firstStream);
       MemoryStream secondStream = new MemoryStream(64);
-      storage.a(bm.d, (Stream) secondStream);
+      storage.AddStream(WorkbookStreamNames.DocumentSummaryInformation, (Stream) secondStream);
     }
 
     private void ClearBiffCache()
     {
-      this.compoundFile = (k) null;
+      this.compoundFile = (CompoundFile) null;
       this.biffCache = (SubstreamContainer) null;
     }
 
@@ -469,7 +469,7 @@ public class ExcelFileHandler
     {
       if (FarPoint.Excel.ExcelFileHandler.resources == null)
       {
-        FarPoint.Excel.ExcelFileHandler.resources = new FarPoint.Localization.LocalizationResourceManager("ExcelStrings", typeof (gv).Assembly);
+        FarPoint.Excel.ExcelFileHandler.resources = new FarPoint.Localization.LocalizationResourceManager("ExcelStrings", typeof (BiffWriter).Assembly);
       }
       return (ResourceManager) FarPoint.Excel.ExcelFileHandler.resources;
     }
@@ -499,7 +499,7 @@ public class ExcelFileHandler
         Biff8Reader reader = (Biff8Reader) null;
         BiffReadResult status = BiffReadResult.Done;
         bool ownsStream = false;
-        this.compoundFile = new k(this.biffReader as ISupportedProduct);
+        this.compoundFile = new CompoundFile(this.biffReader as ISupportedProduct);
         if (fileName != null && fileName.Length > 0)
         {
           stream = (Stream) File.Open(fileName, FileMode.Open, FileAccess.Read);
@@ -509,8 +509,8 @@ public class ExcelFileHandler
           return 1L;
         try
         {
-          this.compoundFile.c(stream);
-          this.compoundFile.d(bm.u, this.compoundFile.o());
+          this.compoundFile.Read(stream);
+          this.compoundFile.RemoveStorage(WorkbookStreamNames.MsoDataStore, this.compoundFile.GetRootName());
         }
         catch
         {
@@ -526,13 +526,13 @@ public class ExcelFileHandler
           else
             stream.Seek(0L, SeekOrigin.Begin);
         }
-        if (!checkOnly && this.compoundFile.f(em.a, this.compoundFile.o()) && this.compoundFile.f(em.b, this.compoundFile.o()))
+        if (!checkOnly && this.compoundFile.HasStream(EncryptionStreamNames.EncryptionInfo, this.compoundFile.GetRootName()) && this.compoundFile.HasStream(EncryptionStreamNames.EncryptedPackage, this.compoundFile.GetRootName()))
           throw new ExcelException(this.GetResourceString("errExcelIncorrectPassword"), ExcelExceptionCode.IncorrectPassword);
-        bool hasWorkbook = this.compoundFile.f(bm.t, this.compoundFile.o());
-        bool hasBook = !hasWorkbook && this.compoundFile.f(bm.ad, this.compoundFile.o());
+        bool hasWorkbook = this.compoundFile.HasStream(WorkbookStreamNames.Workbook, this.compoundFile.GetRootName());
+        bool hasBook = !hasWorkbook && this.compoundFile.HasStream(WorkbookStreamNames.Book, this.compoundFile.GetRootName());
         if (!hasWorkbook && !hasBook)
           return 1L;
-        Stream workbookStream = this.compoundFile.f(hasWorkbook ? bm.t : bm.ad);
+        Stream workbookStream = this.compoundFile.GetStream(hasWorkbook ? WorkbookStreamNames.Workbook : WorkbookStreamNames.Book);
         if (status == BiffReadResult.Done)
           this.CheckBiffVersion(workbookStream);
         if (!checkOnly)
@@ -619,9 +619,9 @@ public class ExcelFileHandler
     {
       if (stream == null)
         return;
-      k storage = new k(this.biffReader as ISupportedProduct);
-      storage.c(stream);
-      MemoryStream workbookStream = (MemoryStream) storage.f(bm.t);
+      CompoundFile storage = new CompoundFile(this.biffReader as ISupportedProduct);
+      storage.Read(stream);
+      MemoryStream workbookStream = (MemoryStream) storage.GetStream(WorkbookStreamNames.Workbook);
       if (this.IsBiffEncrypted((Stream) workbookStream))
         throw new Exception("PasswordProtected");
     }
@@ -635,16 +635,16 @@ public class ExcelFileHandler
     {
       bool spreadWin = this.biffWriter is ISupportedProduct && (this.biffWriter as ISupportedProduct).Product == SupportedProduct.SpreadWin;
       MemoryStream memoryStream = spreadWin ? (MemoryStream) new aw() : new MemoryStream();
-      gv writer = new gv(this.biffWriter, (Stream) memoryStream);
-      if (this.compoundFile != null && this.compoundFile.a(bm.r, this.compoundFile.o()) && (saveFlags & ExcelSaveFlags.DocumentCaching) == ExcelSaveFlags.DocumentCaching)
-        writer.a(true);
+      BiffWriter writer = new BiffWriter(this.biffWriter, (Stream) memoryStream);
+      if (this.compoundFile != null && this.compoundFile.HasStorage(WorkbookStreamNames.VbaProject, this.compoundFile.GetRootName()) && (saveFlags & ExcelSaveFlags.DocumentCaching) == ExcelSaveFlags.DocumentCaching)
+        writer.SetHasVbaProject(true);
       else
-        writer.a(false);
+        writer.SetHasVbaProject(false);
       if (this.compoundFile != null && this.biffCache != null && (saveFlags & ExcelSaveFlags.DocumentCaching) == ExcelSaveFlags.DocumentCaching)
-        writer.a(this.biffCache);
+        writer.SetCache(this.biffCache);
       if (!string.IsNullOrEmpty(password) && password.Length > 0 && password.Length < 256)
-        writer.b(true);
-      if (writer.a(saveFlags) && this.IsBiffEncrypted((Stream) memoryStream))
+        writer.SetEncrypt(true);
+      if (writer.Write(saveFlags) && this.IsBiffEncrypted((Stream) memoryStream))
       {
         if (this.biffReader is IProtectionSupport && string.IsNullOrEmpty(password))
           password = DefaultPassword;
@@ -657,18 +657,18 @@ public class ExcelFileHandler
           memoryStream = encryptor.Copy2PrintPassword((Stream) memoryStream, encryptedStream);
       }
       bool written = true;
-      k storage = (k) null;
+      CompoundFile storage = (CompoundFile) null;
       if (this.compoundFile == null || (saveFlags & ExcelSaveFlags.DocumentCaching) != ExcelSaveFlags.DocumentCaching)
       {
-        storage = new k(this.biffWriter as ISupportedProduct);
+        storage = new CompoundFile(this.biffWriter as ISupportedProduct);
         FarPoint.Excel.ExcelFileHandler.InitializeStorage(storage);
       }
       else
-        storage = this.compoundFile.j();
-      storage.a(bm.t, (Stream) memoryStream);
+        storage = this.compoundFile.Copy();
+      storage.AddStream(WorkbookStreamNames.Workbook, (Stream) memoryStream);
       try
       {
-        written = storage.b(stream);
+        written = storage.Write(stream);
       }
       catch
       {
@@ -703,16 +703,16 @@ public class ExcelFileHandler
     {
       bool spreadWin = this.biffWriter is ISupportedProduct && (this.biffWriter as ISupportedProduct).Product == SupportedProduct.SpreadWin;
       MemoryStream memoryStream = spreadWin ? (MemoryStream) new aw() : new MemoryStream();
-      gv writer = new gv(this.biffWriter, (Stream) memoryStream);
-      if (this.compoundFile != null && this.compoundFile.a(bm.r, this.compoundFile.o()) && (saveFlags & ExcelSaveFlags.DocumentCaching) == ExcelSaveFlags.DocumentCaching)
-        writer.a(true);
+      BiffWriter writer = new BiffWriter(this.biffWriter, (Stream) memoryStream);
+      if (this.compoundFile != null && this.compoundFile.HasStorage(WorkbookStreamNames.VbaProject, this.compoundFile.GetRootName()) && (saveFlags & ExcelSaveFlags.DocumentCaching) == ExcelSaveFlags.DocumentCaching)
+        writer.SetHasVbaProject(true);
       else
-        writer.a(false);
+        writer.SetHasVbaProject(false);
       if (this.compoundFile != null && this.biffCache != null && (saveFlags & ExcelSaveFlags.DocumentCaching) == ExcelSaveFlags.DocumentCaching)
-        writer.a(this.biffCache);
+        writer.SetCache(this.biffCache);
       if (!string.IsNullOrEmpty(password) && password.Length > 0 && password.Length < 256)
-        writer.b(true);
-      if (writer.a(saveFlags))
+        writer.SetEncrypt(true);
+      if (writer.Write(saveFlags))
       {
         if (this.IsBiffEncrypted((Stream) memoryStream))
         {
@@ -726,19 +726,19 @@ public class ExcelFileHandler
           if (encryptedStream != null && encryptedStream.Length == memoryStream.Length)
             memoryStream = encryptor.Copy2PrintPassword((Stream) memoryStream, encryptedStream);
         }
-        k storage = (k) null;
+        CompoundFile storage = (CompoundFile) null;
         if (this.compoundFile == null || (saveFlags & ExcelSaveFlags.DocumentCaching) != ExcelSaveFlags.DocumentCaching)
         {
-          storage = new k(this.biffWriter as ISupportedProduct);
+          storage = new CompoundFile(this.biffWriter as ISupportedProduct);
           FarPoint.Excel.ExcelFileHandler.InitializeStorage(storage);
         }
         else
-          storage = this.compoundFile.j();
-        storage.a(bm.t, (Stream) memoryStream);
+          storage = this.compoundFile.Copy();
+        storage.AddStream(WorkbookStreamNames.Workbook, (Stream) memoryStream);
         try
         {
           FileStream fileStream = File.Create(fileName);
-          bool written = storage.b((Stream) fileStream);
+          bool written = storage.Write((Stream) fileStream);
           fileStream.Close();
           if (!written)
             return 1L;

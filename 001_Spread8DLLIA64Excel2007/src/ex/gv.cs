@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using System.Reflection;
 using FarPoint.Excel;
 
-	partial class gv
+	partial class BiffWriter
 	{
 		private static dn[] BuildShapes(IList<OfficeArtSpContainer> shapes, IList<IBiff8Structure> records, IList<int> objIndices, IList<IBiff8Structure> textRecords)
 		{
@@ -237,7 +237,7 @@ using FarPoint.Excel;
 			{
 				return dgg;
 			}
-			for (int i = 0; i < eca; i++)
+			for (int i = 0; i < sheetCount; i++)
 			{
 				dn[] shapes = c((short) i);
 				for (int j = 0; j < shapes.Length; j++)
@@ -286,7 +286,7 @@ using FarPoint.Excel;
 							target.blipStore.rh.recLen = (uint) (target.blipStore.Size - 8);
 						}
 					}
-					an.Add(shapes[j].a());
+					objRecords.Add(shapes[j].a());
 				}
 			}
 			target.rh.recLen = (uint) (target.Size - 8);
@@ -299,7 +299,7 @@ using FarPoint.Excel;
 			ArrayList sheetNames = new ArrayList();
 			List<short> sheetIndices = null;
             List<SupBookBiff8Structure> supBooks = new List<SupBookBiff8Structure>();
-            ebq.ExcelGetNames(null, null, sheetNames, false);
+            source.ExcelGetNames(null, null, sheetNames, false);
 			ExternSheet externSheet = new ExternSheet();
 			stream = new MemoryStream();
 			if (sheetNames.Count > 0)
@@ -335,15 +335,15 @@ using FarPoint.Excel;
             ArrayList sheetRefs = new ArrayList();
 			List<short> nameScopes = new List<short>();
 			bool hasNames = false;
-            ebq.ExcelGetExternNames(externNames);
+            source.ExcelGetExternNames(externNames);
             bool hasExternNames = a(externNames);
-			if (ebq is IExcelBiffWrite2)
+			if (source is IExcelBiffWrite2)
 			{
-				((IExcelBiffWrite2) ebq).ExcelGetNames(names, nameValues, sheetRefs, hasExternNames, nameScopes);
+				((IExcelBiffWrite2) source).ExcelGetNames(names, nameValues, sheetRefs, hasExternNames, nameScopes);
 			}
 			else
 			{
-				ebq.ExcelGetNames(names, nameValues, sheetRefs, hasExternNames);
+				source.ExcelGetNames(names, nameValues, sheetRefs, hasExternNames);
 				for (int i = 0; i < names.Count; i++)
 				{
 					nameScopes.Add(-1);
@@ -353,10 +353,10 @@ using FarPoint.Excel;
 			List<SupBookBiff8Structure> supBooks = new List<SupBookBiff8Structure>();
 			List<ExternName> externNameRecords = new List<ExternName>();
 			ExternSheet externSheet = new ExternSheet();
-			if (!ecf)
+			if (!dataOnly)
 			{
 				List<Lbl> builtInLabels;
-				if (((ISupportedProduct) ebq).Product == SupportedProduct.SpreadWeb)
+				if (((ISupportedProduct) source).Product == SupportedProduct.SpreadWeb)
 				{
 					builtInLabels = b(sheetRefs);
 				}
@@ -395,9 +395,9 @@ using FarPoint.Excel;
 			{
 				hasNames = true;
 			}
-			if (n() != null)
+			if (GetCache() != null)
 			{
-				List<IBiff8Structure> existingNames = BiffRecordFinder.FindAll(n().GetRecords(), BiffRec._NAME);
+				List<IBiff8Structure> existingNames = BiffRecordFinder.FindAll(GetCache().GetRecords(), BiffRec._NAME);
                 foreach (IBiff8Structure current in existingNames)
 				{
 					Lbl lbl = current as Lbl;
@@ -459,7 +459,7 @@ using FarPoint.Excel;
 			}
 			CollectFormulaReferences(labels, supBooks, externNameRecords, externSheet);
 			MemoryStream memoryStream;
-			if (ebq is ISupportedProduct && ((ISupportedProduct) ebq).Product == SupportedProduct.SpreadWin)
+			if (source is ISupportedProduct && ((ISupportedProduct) source).Product == SupportedProduct.SpreadWin)
 			{
 				memoryStream = new aw();
 			}
@@ -495,19 +495,19 @@ using FarPoint.Excel;
 
 		private void CollectFormulaReferences(List<Lbl> labels, List<SupBookBiff8Structure> supBooks, List<ExternName> externNames, ExternSheet externSheet)
 		{
-			if (n() == null)
+			if (GetCache() == null)
 			{
 				return;
 			}
-			for (int i = 0; i < n().GetBlocks().Count; i++)
+			for (int i = 0; i < GetCache().GetBlocks().Count; i++)
 			{
-				if (n().GetItems()[i] == c1.b)
+				if (GetCache().GetItems()[i] == c1.b)
 				{
-					for (int j = 0; n().GetBlocks()[i].GetRecords() != null && j < n().GetBlocks()[i].GetRecords().Count; j++)
+					for (int j = 0; GetCache().GetBlocks()[i].GetRecords() != null && j < GetCache().GetBlocks()[i].GetRecords().Count; j++)
 					{
-						if (n().GetBlocks()[i].GetRecords()[j] is OBJ)
+						if (GetCache().GetBlocks()[i].GetRecords()[j] is OBJ)
 						{
-							OBJ obj = (OBJ) n().GetBlocks()[i].GetRecords()[j];
+							OBJ obj = (OBJ) GetCache().GetBlocks()[i].GetRecords()[j];
 							if (obj.macro != null && obj.macro.fmla != null && obj.macro.fmla.fmla != null)
 							{
 								a(obj.macro.fmla.fmla, labels, supBooks, externNames, externSheet);
@@ -521,7 +521,7 @@ using FarPoint.Excel;
 				}
 			}
 			dn[] shapes;
-			for (int i = 0; i < eca; i++)
+			for (int i = 0; i < sheetCount; i++)
 			{
 				shapes = c((short) i);
 				for (int j = 0; j < shapes.Length; j++)

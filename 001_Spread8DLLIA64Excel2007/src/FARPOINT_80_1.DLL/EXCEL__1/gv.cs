@@ -5,7 +5,7 @@ using System.Linq;
 using System.IO;
 using FarPoint.Excel;
 
-internal partial class gv
+internal partial class BiffWriter
 {
     private void a(ObjectParsedFormula formula, IList<Lbl> names, IList<SupBookBiff8Structure> supBooks, IList<ExternName> externNames, ExternSheet externSheet)
     {
@@ -81,15 +81,15 @@ internal partial class gv
 
     private void a(ref ushort sheetIndex, ref uint nameIndex, IList<Lbl> names, IList<SupBookBiff8Structure> supBooks, IList<ExternName> externNames, ExternSheet externSheet)
     {
-        if( this.n() == null ) {
+        if( this.GetCache() == null ) {
             return;
         }
         if( sheetIndex == 65535 ) {
             return;
         }
-        List<IBiff8Structure> sourceExternSheets = BiffRecordFinder.FindAll(this.n().GetRecords(), BiffRec.EXTERNSHEET);
+        List<IBiff8Structure> sourceExternSheets = BiffRecordFinder.FindAll(this.GetCache().GetRecords(), BiffRec.EXTERNSHEET);
         ExternSheet sourceExternSheet = sourceExternSheets[0] as ExternSheet;
-        List<IBiff8Structure> sourceSupBooks = BiffRecordFinder.FindAll(this.n().GetRecords(), BiffRec.SUPBOOK);
+        List<IBiff8Structure> sourceSupBooks = BiffRecordFinder.FindAll(this.GetCache().GetRecords(), BiffRec.SUPBOOK);
         if( sourceExternSheet == null ) {
             return;
         }
@@ -268,10 +268,10 @@ internal partial class gv
                         formulaBytes.AddRange((byte[])parts[j]);
                     }
                 }
-                if( this.au == null ) {
-                    this.au = new ExcelHelper();
+                if( this.helper == null ) {
+                    this.helper = new ExcelHelper();
                 }
-                int builtInCode = this.au.GetBuiltInDefinedNameCode(text);
+                int builtInCode = this.helper.GetBuiltInDefinedNameCode(text);
                 short sheet;
                 sheet = (short)sheets[i];
                 bool builtIn;
@@ -381,16 +381,16 @@ internal partial class gv
     {
         List<Lbl> list;
         list = new List<Lbl>();
-        for( short sheet = 0; sheet < this.eca; sheet++ ) {
+        for( short sheet = 0; sheet < this.sheetCount; sheet++ ) {
             int titleRow = -1;
             int titleRowCount = -1;
             int titleColumn = -1;
             int titleColumnCount = -1;
             byte[] formula = null;
             bool hasTitles = false;
-            this.ebq.ExcelGetPrintTitles(sheet, ref titleRow, ref titleColumn, ref titleRowCount, ref titleColumnCount);
+            this.source.ExcelGetPrintTitles(sheet, ref titleRow, ref titleColumn, ref titleRowCount, ref titleColumnCount);
             short sheetIndex;
-            if( ((ISupportedProduct)this.ebq).Product == SupportedProduct.SpreadWeb ) {
+            if( ((ISupportedProduct)this.source).Product == SupportedProduct.SpreadWeb ) {
                 sheetIndex = (short)sheetOrder.IndexOf(sheet);
                 if( sheetIndex == -1 ) {
                     continue;
@@ -494,9 +494,10 @@ internal partial class gv
         return false;
     }
 
-    internal bool a(ref MemoryStream stream)
+    /// <summary>The SST record with its CONTINUE records, then EXTSST (MS-XLS 2.4.107); the SST begins at sstPosition of the stream.</summary>
+    internal bool a(ref MemoryStream stream, long sstPosition)
     {
-        if( ebx != null && ebx.Count > 0 ) {
+        if( stringTable != null && stringTable.Count > 0 ) {
             g1 header;
             header = new g1();
             ArrayList records;
@@ -512,7 +513,7 @@ internal partial class gv
             int textLength;
             textLength = 0;
             int count;
-            count = this.ebx.Count;
+            count = this.stringTable.Count;
             MemoryStream recordStream;
             recordStream = new MemoryStream();
             header.dyb = BiffRec.SST;
@@ -520,8 +521,12 @@ internal partial class gv
             fu.a(count, recordStream);
             bool firstChunk;
             firstChunk = true;
+            int bucketSize = Math.Max(8, (count + 127) / 128);
+            List<int> bucketOffsets = new List<int>();
+            List<int> bucketRecordOffsets = new List<int>();
+            int written = 0;
             for( int i = 0; i < count; i++ ) {
-                text = (byte[])this.ebx[i];
+                text = (byte[])this.stringTable[i];
                 int position = 0;
                 highByte = false;
                 textLength = text.Length;
@@ -544,6 +549,10 @@ internal partial class gv
                             if( highByte && ((firstChunk && (chunk - 3) % 2 == 1) || (!firstChunk && chunk % 2 == 1)) ) {
                                 chunk--;
                             }
+                            if( position == 0 && i % bucketSize == 0 ) {
+                                bucketOffsets.Add(written + 4 + recordLength);
+                                bucketRecordOffsets.Add(4 + recordLength);
+                            }
                             fu.a(text, recordStream, position, chunk);
                             position += chunk;
                             recordLength += chunk;
@@ -553,6 +562,7 @@ internal partial class gv
                         header.b = (short)recordLength;
                         records.Add(header);
                         records.Add(recordStream.ToArray());
+                        written += 4 + recordLength;
                         recordStream.Close();
                         recordStream = new MemoryStream();
                         header = new g1();
@@ -564,13 +574,17 @@ internal partial class gv
                             recordLength = 0;
                         }
                     } else {
+                        if( position == 0 && i % bucketSize == 0 ) {
+                            bucketOffsets.Add(written + 4 + recordLength);
+                            bucketRecordOffsets.Add(4 + recordLength);
+                        }
                         int remaining;
                         remaining = textLength - position;
                         fu.a(text, recordStream, position, remaining);
                         position += remaining;
                         recordLength += remaining;
                     }
-                    firstChunk = false;
+                    firstChunk = position == 0;
                 }
                 firstChunk = true;
             }
@@ -587,14 +601,16 @@ internal partial class gv
                     fu.a((byte[])o, stream);
                 }
             }
-            byte[] buckets;
-            buckets = new byte[1024];
             header = new g1();
             header.dyb = BiffRec.EXTSST;
-            header.b = 1026;
+            header.b = (short)(2 + 8 * bucketOffsets.Count);
             fu.a(header, stream);
-            fu.a((short)1, stream);
-            fu.a(buckets, stream);
+            fu.a((short)bucketSize, stream);
+            for( int i = 0; i < bucketOffsets.Count; i++ ) {
+                fu.a((int)(sstPosition + bucketOffsets[i]), stream);
+                fu.a((short)bucketRecordOffsets[i], stream);
+                fu.a((short)0, stream);
+            }
         }
         return true;
     }
@@ -617,7 +633,7 @@ internal partial class gv
         additionalFlags = new ArrayList();
         ArrayList otherFlags;
         otherFlags = new ArrayList();
-        gv.bmy axisInfo;
+        BiffWriter.bmy axisInfo;
         axisInfo = null;
         bool isColumns;
         isColumns = ((columns != null) ? true : false);
@@ -625,11 +641,11 @@ internal partial class gv
         count = 0;
         int lastIndex;
         lastIndex = 0;
-        this.ebq.ExcelGetAxisInfo(sheet, indexes, sizes, hiddenStates, levels, collapsedStates, formats, otherFlags, additionalFlags, isColumns, ref lastIndex);
-        this.ebq.ExcelGetAxisInfo(sheet, indexes, sizes, hiddenStates, levels, collapsedStates, isColumns, ref lastIndex);
+        this.source.ExcelGetAxisInfo(sheet, indexes, sizes, hiddenStates, levels, collapsedStates, formats, otherFlags, additionalFlags, isColumns, ref lastIndex);
+        this.source.ExcelGetAxisInfo(sheet, indexes, sizes, hiddenStates, levels, collapsedStates, isColumns, ref lastIndex);
         count = indexes.Count;
         for( int i = 0; i < count; i++ ) {
-            axisInfo = new gv.bmy();
+            axisInfo = new BiffWriter.bmy();
             if( isColumns ) {
                 axisInfo.ezw = Convert.ToUInt16(indexes[i]);
                 axisInfo.c = (ushort)(lastIndex + 1);

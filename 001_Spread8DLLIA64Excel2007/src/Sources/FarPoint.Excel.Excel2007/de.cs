@@ -3,16 +3,16 @@ using System.IO;
 using System.Text;
 
 // Compound file directory entry (MS-CFB 2.6), 128 bytes on disk.
-internal class de
+internal class DirectoryEntry
 {
-	public static int etk = -1;
+	public static int NoStream = -1;
 
 	private string name = string.Empty;
-	private global::h type = global::h.a;
-	private a8 color = a8.f132a;
-	private int left = etk;
-	private int right = etk;
-	private int child = etk;
+	private DirectoryObjectType type = DirectoryObjectType.Unallocated;
+	private NodeColor color = NodeColor.Black;
+	private int left = NoStream;
+	private int right = NoStream;
+	private int child = NoStream;
 	private byte[] clsid = new byte[16];
 	private int stateBits;
 	private DateTime created = DateTime.MinValue;
@@ -21,137 +21,137 @@ internal class de
 	private int size;
 	private Stream data;
 
-	public void a(string A_0)
+	public void SetName(string value)
 	{
-		name = A_0;
+		name = value;
 	}
-	public string m()
+	public string GetName()
 	{
 		return name;
 	}
-	public void a(a8 A_0)
+	public void SetColor(NodeColor value)
 	{
-		color = A_0;
+		color = value;
 	}
-	public void a(global::h A_0)
+	public void SetObjectType(DirectoryObjectType value)
 	{
-		type = A_0;
+		type = value;
 	}
-	public global::h o()
+	public DirectoryObjectType GetObjectType()
 	{
 		return type;
 	}
-	public void a(int A_0)
+	public void SetLeft(int value)
 	{
-		left = A_0;
+		left = value;
 	}
-	public int d()
+	public int GetLeft()
 	{
 		return left;
 	}
-	public void b(int A_0)
+	public void SetRight(int value)
 	{
-		right = A_0;
+		right = value;
 	}
-	public int f()
+	public int GetRight()
 	{
 		return right;
 	}
-	public void e(int A_0)
+	public void SetChild(int value)
 	{
-		child = A_0;
+		child = value;
 	}
-	public int j()
+	public int GetChild()
 	{
 		return child;
 	}
-	public void a(DateTime A_0)
+	public void SetCreated(DateTime value)
 	{
-		created = A_0;
+		created = value;
 	}
-	public void b(DateTime A_0)
+	public void SetModified(DateTime value)
 	{
-		modified = A_0;
+		modified = value;
 	}
-	public void c(int A_0)
+	public void SetStartSector(int value)
 	{
-		startSector = A_0;
+		startSector = value;
 	}
-	public int e()
+	public int GetStartSector()
 	{
 		return startSector;
 	}
-	public void d(int A_0)
+	public void SetSize(int value)
 	{
-		size = A_0;
+		size = value;
 	}
-	public int g()
+	public int GetSize()
 	{
 		return size;
 	}
-	public void a(Stream A_0)
+	public void SetData(Stream value)
 	{
-		data = A_0;
+		data = value;
 	}
-	public Stream i()
+	public Stream GetData()
 	{
 		return data;
 	}
 	// A stream below the cutoff lives in the mini stream.
-	public bool a()
+	public bool IsInMiniStream()
 	{
-		return DataLength() < k.etd;
+		return DataLength() < CompoundFile.MiniStreamCutoff;
 	}
 	// Root, storages and unused entries own no sectors of their own.
-	public bool p()
+	public bool OwnsNoSectors()
 	{
-		return type != global::h.c;
+		return type != DirectoryObjectType.Stream;
 	}
-	public int n()
+	public int SectorCount()
 	{
-		if (a())
+		if (IsInMiniStream())
 		{
 			return 0;
 		}
-		return (int)((DataLength() + k.esu - 1) / k.esu);
+		return (int)((DataLength() + CompoundFile.SectorSize - 1) / CompoundFile.SectorSize);
 	}
-	public int c()
+	public int MiniSectorCount()
 	{
-		if (!a())
+		if (!IsInMiniStream())
 		{
 			return 0;
 		}
-		return (int)((DataLength() + k.esv - 1) / k.esv);
+		return (int)((DataLength() + CompoundFile.MiniSectorSize - 1) / CompoundFile.MiniSectorSize);
 	}
 	private long DataLength()
 	{
 		return data == null ? 0 : data.Length;
 	}
-	public de Clone()
+	public DirectoryEntry Clone()
 	{
-		de copy = (de)MemberwiseClone();
+		DirectoryEntry copy = (DirectoryEntry)MemberwiseClone();
 		copy.clsid = (byte[])clsid.Clone();
 		return copy;
 	}
-	public void a(BinaryReader A_0)
+	public void Read(BinaryReader reader)
 	{
-		byte[] nameBytes = A_0.ReadBytes(64);
-		int nameLength = A_0.ReadUInt16();
+		byte[] nameBytes = reader.ReadBytes(64);
+		int nameLength = reader.ReadUInt16();
 		name = nameLength >= 2 ? Encoding.Unicode.GetString(nameBytes, 0, Math.Min(nameLength, 64) - 2) : string.Empty;
-		type = (global::h)A_0.ReadByte();
-		color = (a8)A_0.ReadByte();
-		left = A_0.ReadInt32();
-		right = A_0.ReadInt32();
-		child = A_0.ReadInt32();
-		clsid = A_0.ReadBytes(16);
-		stateBits = A_0.ReadInt32();
-		created = FromFileTime(A_0.ReadInt64());
-		modified = FromFileTime(A_0.ReadInt64());
-		startSector = A_0.ReadInt32();
-		size = A_0.ReadInt32();
-		A_0.ReadInt32();
+		type = (DirectoryObjectType)reader.ReadByte();
+		color = (NodeColor)reader.ReadByte();
+		left = reader.ReadInt32();
+		right = reader.ReadInt32();
+		child = reader.ReadInt32();
+		clsid = reader.ReadBytes(16);
+		stateBits = reader.ReadInt32();
+		created = FromFileTime(reader.ReadInt64());
+		modified = FromFileTime(reader.ReadInt64());
+		startSector = reader.ReadInt32();
+		size = reader.ReadInt32();
+		reader.ReadInt32();
 	}
-	public void a(BinaryWriter A_0)
+	public void Write(BinaryWriter writer)
 	{
 		byte[] nameBytes = new byte[64];
 		int nameLength = 0;
@@ -160,36 +160,36 @@ internal class de
 			string text = name.Length > 31 ? name.Substring(0, 31) : name;
 			nameLength = Encoding.Unicode.GetBytes(text, 0, text.Length, nameBytes, 0) + 2;
 		}
-		A_0.Write(nameBytes);
-		A_0.Write((ushort)nameLength);
-		A_0.Write((byte)type);
-		A_0.Write((byte)color);
-		A_0.Write(left);
-		A_0.Write(right);
-		A_0.Write(child);
-		A_0.Write(clsid);
-		A_0.Write(stateBits);
+		writer.Write(nameBytes);
+		writer.Write((ushort)nameLength);
+		writer.Write((byte)type);
+		writer.Write((byte)color);
+		writer.Write(left);
+		writer.Write(right);
+		writer.Write(child);
+		writer.Write(clsid);
+		writer.Write(stateBits);
 		// MS-CFB: stream objects carry no times, the root no creation time.
-		A_0.Write(type == global::h.b ? ToFileTime(created) : 0L);
-		A_0.Write(type == global::h.b || type == global::h.d ? ToFileTime(modified) : 0L);
-		A_0.Write(type == global::h.a ? 0 : startSector);
-		A_0.Write(type == global::h.a ? 0 : size);
-		A_0.Write(0);
+		writer.Write(type == DirectoryObjectType.Storage ? ToFileTime(created) : 0L);
+		writer.Write(type == DirectoryObjectType.Storage || type == DirectoryObjectType.Root ? ToFileTime(modified) : 0L);
+		writer.Write(type == DirectoryObjectType.Unallocated ? 0 : startSector);
+		writer.Write(type == DirectoryObjectType.Unallocated ? 0 : size);
+		writer.Write(0);
 	}
-	private static DateTime FromFileTime(long A_0)
+	private static DateTime FromFileTime(long fileTime)
 	{
-		if (A_0 <= 0 || A_0 > DateTime.MaxValue.ToFileTimeUtc())
+		if (fileTime <= 0 || fileTime > DateTime.MaxValue.ToFileTimeUtc())
 		{
 			return DateTime.MinValue;
 		}
-		return DateTime.FromFileTime(A_0);
+		return DateTime.FromFileTime(fileTime);
 	}
-	private static long ToFileTime(DateTime A_0)
+	private static long ToFileTime(DateTime time)
 	{
-		if (A_0 <= new DateTime(1601, 1, 2))
+		if (time <= new DateTime(1601, 1, 2))
 		{
 			return 0L;
 		}
-		return A_0.ToFileTimeUtc();
+		return time.ToFileTimeUtc();
 	}
 }

@@ -10,7 +10,7 @@ namespace FarPoint.Excel
 	/// ECMA-376 document encryption (MS-OFFCRYPTO 2.3.4): opens a package encrypted with Standard or Agile
 	/// encryption from its compound file, and encrypts a package with Agile encryption.
 	/// </summary>
-	internal class f7
+	internal class PackageEncryption
 	{
 		private const int SegmentLength = 4096;
 		private const int StandardSpinCount = 50000;
@@ -26,48 +26,48 @@ namespace FarPoint.Excel
 		private static readonly byte[] HmacValueBlockKey = new byte[] { 0xa0, 0x67, 0x7f, 0x02, 0xb2, 0x2c, 0x84, 0x33 };
 
 		/// <summary>
-		/// Opens the encrypted package of a compound file (the file A_0, else the stream A_1) with the password A_3.
-		/// Returns false, with A_2 null, when the file is no encrypted package or the password does not open it.
+		/// Opens the encrypted package of a compound file (the file fileName, else the stream) with the password.
+		/// Returns false, with decrypted null, when the file is no encrypted package or the password does not open it.
 		/// </summary>
-		public static bool a(string A_0, Stream A_1, out Stream A_2, string A_3, ISupportedProduct A_4)
+		public static bool Decrypt(string fileName, Stream stream, out Stream decrypted, string password, ISupportedProduct product)
 		{
-			A_2 = null;
-			Stream input = A_1;
+			decrypted = null;
+			Stream input = stream;
 			bool ownsStream = false;
-			if (A_0 != null && A_0.Length > 0)
+			if (fileName != null && fileName.Length > 0)
 			{
-				input = File.Open(A_0, FileMode.Open, FileAccess.Read);
+				input = File.Open(fileName, FileMode.Open, FileAccess.Read);
 				ownsStream = true;
 			}
 			try
 			{
-				if (!global::k.a(input))
+				if (!CompoundFile.IsCompoundFile(input))
 				{
 					return false;
 				}
-				global::k storage = new global::k(A_4);
-				if (!storage.c(input) || !storage.f(em.a, storage.o()) || !storage.f(em.b, storage.o()))
+				CompoundFile storage = new CompoundFile(product);
+				if (!storage.Read(input) || !storage.HasStream(EncryptionStreamNames.EncryptionInfo, storage.GetRootName()) || !storage.HasStream(EncryptionStreamNames.EncryptedPackage, storage.GetRootName()))
 				{
 					return false;
 				}
-				byte[] info = ReadAll(storage.f(em.a));
-				byte[] package = ReadAll(storage.f(em.b));
+				byte[] info = ReadAll(storage.GetStream(EncryptionStreamNames.EncryptionInfo));
+				byte[] package = ReadAll(storage.GetStream(EncryptionStreamNames.EncryptedPackage));
 				int major = BitConverter.ToUInt16(info, 0);
 				int minor = BitConverter.ToUInt16(info, 2);
 				byte[] plain = null;
 				if (minor == 2 && major >= 2 && major <= 4)
 				{
-					plain = DecryptStandard(info, package, A_3);
+					plain = DecryptStandard(info, package, password);
 				}
 				else if (major == 4 && minor == 4)
 				{
-					plain = DecryptAgile(info, package, A_3);
+					plain = DecryptAgile(info, package, password);
 				}
 				if (plain == null)
 				{
 					return false;
 				}
-				A_2 = new MemoryStream(plain);
+				decrypted = new MemoryStream(plain);
 				return true;
 			}
 			finally
@@ -84,12 +84,12 @@ namespace FarPoint.Excel
 		}
 
 		/// <summary>
-		/// Encrypts the package A_0 with the password A_2 (Agile encryption, AES-256, SHA-512) into a new compound file A_1.
+		/// Encrypts the package with the password (Agile encryption, AES-256, SHA-512) into a new compound file.
 		/// </summary>
-		public static bool b(Stream A_0, out MemoryStream A_1, string A_2)
+		public static bool Encrypt(Stream plainPackage, out MemoryStream encryptedFile, string password)
 		{
-			A_1 = null;
-			byte[] plain = ReadAll(A_0);
+			encryptedFile = null;
+			byte[] plain = ReadAll(plainPackage);
 			byte[] secretKey = Random(32);
 			byte[] keySalt = Random(16);
 			byte[] passwordSalt = Random(16);
@@ -108,7 +108,7 @@ namespace FarPoint.Excel
 			byte[] packageBytes = package.ToArray();
 			byte[] hmacValue = new HMACSHA512(hmacKey).ComputeHash(packageBytes);
 
-			byte[] passwordHash = HashPassword("SHA512", passwordSalt, A_2, AgileSpinCount);
+			byte[] passwordHash = HashPassword("SHA512", passwordSalt, password, AgileSpinCount);
 			byte[] encryptedVerifierHashInput = Aes(true, AgileKey("SHA512", passwordHash, VerifierHashInputBlockKey, 32), passwordSalt, verifier);
 			byte[] encryptedVerifierHashValue = Aes(true, AgileKey("SHA512", passwordHash, VerifierHashValueBlockKey, 32), passwordSalt, SHA512.Create().ComputeHash(verifier));
 			byte[] encryptedKeyValue = Aes(true, AgileKey("SHA512", passwordHash, KeyValueBlockKey, 32), passwordSalt, secretKey);
@@ -131,17 +131,17 @@ namespace FarPoint.Excel
 			byte[] xmlBytes = new UTF8Encoding(false).GetBytes(xml);
 			info.Write(xmlBytes, 0, xmlBytes.Length);
 
-			global::k storage = new global::k(null);
+			CompoundFile storage = new CompoundFile(null);
 			AddDataSpaces(storage);
-			storage.a(em.a, (Stream)info);
-			storage.a(em.b, (Stream)new MemoryStream(packageBytes));
+			storage.AddStream(EncryptionStreamNames.EncryptionInfo, (Stream)info);
+			storage.AddStream(EncryptionStreamNames.EncryptedPackage, (Stream)new MemoryStream(packageBytes));
 			MemoryStream output = new MemoryStream();
-			if (!storage.b(output))
+			if (!storage.Write(output))
 			{
 				return false;
 			}
 			output.Seek(0L, SeekOrigin.Begin);
-			A_1 = output;
+			encryptedFile = output;
 			return true;
 		}
 
@@ -240,44 +240,44 @@ namespace FarPoint.Excel
 		/// <summary>
 		/// The \006DataSpaces storage of an encrypted package (MS-OFFCRYPTO 2.1 and 2.3.4.1).
 		/// </summary>
-		private static void AddDataSpaces(global::k storage)
+		private static void AddDataSpaces(CompoundFile storage)
 		{
 			const string dataSpaces = "\u0006DataSpaces";
 			const string dataSpaceInfo = "DataSpaceInfo";
 			const string transformInfo = "TransformInfo";
 			const string dataSpaceName = "StrongEncryptionDataSpace";
 			const string transformName = "StrongEncryptionTransform";
-			storage.c(dataSpaces, storage.o());
+			storage.AddStorage(dataSpaces, storage.GetRootName());
 
 			MemoryStream version = new MemoryStream();
 			WriteString(version, "Microsoft.Container.DataSpaces");
 			WriteInts(version, 1, 1, 1);
-			storage.a("Version", version, dataSpaces);
+			storage.AddStream("Version", version, dataSpaces);
 
 			MemoryStream entry = new MemoryStream();
 			WriteInts(entry, 1, 0);
-			WriteString(entry, em.b);
+			WriteString(entry, EncryptionStreamNames.EncryptedPackage);
 			WriteString(entry, dataSpaceName);
 			MemoryStream map = new MemoryStream();
 			WriteInts(map, 8, 1, (int)entry.Length + 4);
 			entry.WriteTo(map);
-			storage.a("DataSpaceMap", map, dataSpaces);
+			storage.AddStream("DataSpaceMap", map, dataSpaces);
 
-			storage.c(dataSpaceInfo, dataSpaces);
+			storage.AddStorage(dataSpaceInfo, dataSpaces);
 			MemoryStream definition = new MemoryStream();
 			WriteInts(definition, 8, 1);
 			WriteString(definition, transformName);
-			storage.a(dataSpaceName, definition, dataSpaceInfo);
+			storage.AddStream(dataSpaceName, definition, dataSpaceInfo);
 
-			storage.c(transformInfo, dataSpaces);
-			storage.c(transformName, transformInfo);
+			storage.AddStorage(transformInfo, dataSpaces);
+			storage.AddStorage(transformName, transformInfo);
 			MemoryStream primary = new MemoryStream();
 			string transformId = "{FF9A3F03-56EF-4613-BDD5-5A41C1D07246}";
 			WriteInts(primary, 12 + transformId.Length * 2, 1);
 			WriteString(primary, transformId);
 			WriteString(primary, "Microsoft.Container.EncryptionTransform");
 			WriteInts(primary, 1, 1, 1, 0, 0, 0, 4);
-			storage.a("\u0006Primary", primary, transformName);
+			storage.AddStream("\u0006Primary", primary, transformName);
 		}
 
 		private static void WriteInts(MemoryStream stream, params int[] values)

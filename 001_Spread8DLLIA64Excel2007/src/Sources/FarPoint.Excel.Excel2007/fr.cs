@@ -3,54 +3,54 @@ using System.Collections.Generic;
 using System.IO;
 
 // The directory entries of a compound file, in stream ID order.
-internal class fr : List<de>
+internal class DirectoryEntryList : List<DirectoryEntry>
 {
-	public int c()
+	public int GetCount()
 	{
 		return Count;
 	}
-	public de a(int A_0)
+	public DirectoryEntry Get(int index)
 	{
-		return this[A_0];
+		return this[index];
 	}
-	public void b(int A_0)
+	public void RemoveEntry(int index)
 	{
-		RemoveAt(A_0);
+		RemoveAt(index);
 	}
-	public de b(string A_0)
+	public DirectoryEntry FindByName(string name)
 	{
-		return Find(delegate(de d) { return string.Equals(d.m(), A_0, StringComparison.OrdinalIgnoreCase); });
+		return Find(delegate(DirectoryEntry d) { return string.Equals(d.GetName(), name, StringComparison.OrdinalIgnoreCase); });
 	}
-	public bool c(string A_0)
+	public bool ContainsName(string name)
 	{
-		return b(A_0) != null;
+		return FindByName(name) != null;
 	}
-	public de d(string A_0)
+	public DirectoryEntry AddNew(string name)
 	{
-		de d = new de();
-		d.a(A_0);
+		DirectoryEntry d = new DirectoryEntry();
+		d.SetName(name);
 		Add(d);
 		return d;
 	}
-	public void e(string A_0)
+	public void RemoveByName(string name)
 	{
-		Remove(b(A_0));
+		Remove(FindByName(name));
 	}
-	public fr e()
+	public DirectoryEntryList Copy()
 	{
-		fr copy = new fr();
-		foreach (de d in this)
+		DirectoryEntryList copy = new DirectoryEntryList();
+		foreach (DirectoryEntry d in this)
 		{
 			copy.Add(d.Clone());
 		}
 		return copy;
 	}
-	public void a(BinaryReader A_0, int A_1)
+	public void Read(BinaryReader reader, int count)
 	{
-		for (int i = 0; i < A_1; i++)
+		for (int i = 0; i < count; i++)
 		{
-			de d = new de();
-			d.a(A_0);
+			DirectoryEntry d = new DirectoryEntry();
+			d.Read(reader);
 			Add(d);
 		}
 	}

@@ -5,48 +5,48 @@ using System.Collections;
 using System.Collections.Generic;
 using FarPoint.Excel;
 
-internal class k : IDisposable
+internal class CompoundFile : IDisposable
 {
 
 	private ISupportedProduct product;
 	private MapHeader header = new MapHeader();
-	private fr entries = new fr();
+	private DirectoryEntryList entries = new DirectoryEntryList();
 	private PackageRelationshipsList fatSectors = new PackageRelationshipsList();
 	private PackageRelationshipsList fat = new PackageRelationshipsList();
 	private PackageRelationshipsList miniFat = new PackageRelationshipsList();
 	private List<int> removedIds = new List<int>();
-	private string rootName = etc;
-	public k(ISupportedProduct A_0)
+	private string rootName = RootEntryName;
+	public CompoundFile(ISupportedProduct product)
 	{
-		de d = new de();
-		d.a(etc);
-		d.a(a8.f132a);
-		d.e(de.etk);
-		d.a(System.DateTime.Now);
-		d.b(System.DateTime.Now);
-		d.a(de.etk);
-		d.b(de.etk);
-		d.e(de.etk);
-		d.a(global::h.d);
-        d.c(eta);
-        d.d(0);
-		d.a((Stream)null);
+		DirectoryEntry d = new DirectoryEntry();
+		d.SetName(RootEntryName);
+		d.SetColor(NodeColor.Black);
+		d.SetChild(DirectoryEntry.NoStream);
+		d.SetCreated(System.DateTime.Now);
+		d.SetModified(System.DateTime.Now);
+		d.SetLeft(DirectoryEntry.NoStream);
+		d.SetRight(DirectoryEntry.NoStream);
+		d.SetChild(DirectoryEntry.NoStream);
+		d.SetObjectType(DirectoryObjectType.Root);
+        d.SetStartSector(EndOfChain);
+        d.SetSize(0);
+		d.SetData((Stream)null);
 		entries.Add(d);
-		product = A_0;
+		this.product = product;
 	}
-	public bool e(string A_0)
+	public bool AddStorage(string name)
 	{
-		return c(A_0, rootName);
+		return AddStorage(name, rootName);
 	}
-	public bool c(string A_0, string A_1)
+	public bool AddStorage(string name, string parent)
 	{
         int n = -1;
         int i = 0;
-        while (i < entries.c())
+        while (i < entries.GetCount())
         {
-            if (entries.a(i).m().ToUpper().StartsWith((A_1.ToUpper()[0]).ToString()))
+            if (entries.Get(i).GetName().ToUpper().StartsWith((parent.ToUpper()[0]).ToString()))
             {
-                if (entries.a(i).o() == global::h.b || entries.a(i).o() == global::h.d)
+                if (entries.Get(i).GetObjectType() == DirectoryObjectType.Storage || entries.Get(i).GetObjectType() == DirectoryObjectType.Root)
                 {
                     n = i;
                     break;
@@ -59,49 +59,49 @@ internal class k : IDisposable
 		{
 			return false;
 		}
-		if (a(A_0, A_1))
+		if (HasStorage(name, parent))
 		{
 			return false;
 		}
-		de d = new de();
-		d.a(A_0);
-		d.a(global::h.b);
-        d.a(a8.f132a);
-		d.e(de.etk);
-		d.a(System.DateTime.Now);
-		d.b(System.DateTime.Now);
-		d.c(0);
-		d.d(0);
+		DirectoryEntry d = new DirectoryEntry();
+		d.SetName(name);
+		d.SetObjectType(DirectoryObjectType.Storage);
+        d.SetColor(NodeColor.Black);
+		d.SetChild(DirectoryEntry.NoStream);
+		d.SetCreated(System.DateTime.Now);
+		d.SetModified(System.DateTime.Now);
+		d.SetStartSector(0);
+		d.SetSize(0);
 		entries.Add(d);
-		int m = entries.c() - 1;
-		if (entries.a(n).j() == de.etk)
+		int m = entries.GetCount() - 1;
+		if (entries.Get(n).GetChild() == DirectoryEntry.NoStream)
 		{
-			d.a(de.etk);
-			d.b(de.etk);
-			entries.a(n).e(m);
+			d.SetLeft(DirectoryEntry.NoStream);
+			d.SetRight(DirectoryEntry.NoStream);
+			entries.Get(n).SetChild(m);
 		}
 		else
 		{
             List<int> deIdList = new List<int>();
-			deIdList.Add(entries.a(n).j());
+			deIdList.Add(entries.Get(n).GetChild());
 			deIdList.Add(m);
-			CollectSiblings(entries.a(n).j(), deIdList);
+			CollectSiblings(entries.Get(n).GetChild(), deIdList);
 			deIdList.Sort(CompareNames);
-			entries.a(n).e(((int) deIdList[(-1 + deIdList.Count) / 2]));
+			entries.Get(n).SetChild(((int) deIdList[(-1 + deIdList.Count) / 2]));
 			ResetSiblings(deIdList);
 			BuildTree((-1 + deIdList.Count) / 2, 0, -1 + deIdList.Count, deIdList);
 		}
 		return true;
 	}
-	public bool a(string A_0, string A_1)
+	public bool HasStorage(string name, string parent)
 	{
         int n = -1;
         int i = 0;
-        while (i < entries.c())
+        while (i < entries.GetCount())
         {
-            if (entries.a(i).m().ToUpper().StartsWith((A_1.ToUpper()[0]).ToString()))
+            if (entries.Get(i).GetName().ToUpper().StartsWith((parent.ToUpper()[0]).ToString()))
             {
-                if (entries.a(i).o() == global::h.b || entries.a(i).o() == global::h.d)
+                if (entries.Get(i).GetObjectType() == DirectoryObjectType.Storage || entries.Get(i).GetObjectType() == DirectoryObjectType.Root)
                 {
                     n = i;
                     break;
@@ -114,17 +114,17 @@ internal class k : IDisposable
 		{
 			return false;
 		}
-		if (entries.a(n).j() == de.etk)
+		if (entries.Get(n).GetChild() == DirectoryEntry.NoStream)
 		{
 			return false;
 		}
         List<int> list = new List<int>();
-		list.Add(entries.a(n).j());
-		CollectSiblings(entries.a(n).j(), list);
+		list.Add(entries.Get(n).GetChild());
+		CollectSiblings(entries.Get(n).GetChild(), list);
         {
             for (int j = 0; j < list.Count; j++)
             {
-                if ((entries.a(((int) list[j])).m().ToUpper().StartsWith(A_0.ToUpper())) && entries.a(((int) list[j])).o() == global::h.b)
+                if ((entries.Get(((int) list[j])).GetName().ToUpper().StartsWith(name.ToUpper())) && entries.Get(((int) list[j])).GetObjectType() == DirectoryObjectType.Storage)
                 {
                     return true;
                 }
@@ -133,15 +133,15 @@ internal class k : IDisposable
 
 		return false;
 	}
-	public bool d(string A_0, string A_1)
+	public bool RemoveStorage(string name, string parent)
 	{
         int n = -1;
         int i = 0;
-        while (i < entries.c())
+        while (i < entries.GetCount())
         {
-            if (entries.a(i).m().ToUpper().StartsWith((A_1.ToUpper()[0]).ToString()))
+            if (entries.Get(i).GetName().ToUpper().StartsWith((parent.ToUpper()[0]).ToString()))
             {
-                if (entries.a(i).o() == global::h.b || entries.a(i).o() == global::h.d)
+                if (entries.Get(i).GetObjectType() == DirectoryObjectType.Storage || entries.Get(i).GetObjectType() == DirectoryObjectType.Root)
                 {
                     n = i;
                     break;
@@ -154,20 +154,20 @@ internal class k : IDisposable
 		{
 			return false;
 		}
-		if (entries.a(n).j() == de.etk)
+		if (entries.Get(n).GetChild() == DirectoryEntry.NoStream)
 		{
 			return false;
 		}
 
         int found = -1;
         List<int> deIdList = new List<int>();
-		deIdList.Add(entries.a(n).j());
-		CollectSiblings(entries.a(n).j(), deIdList);
+		deIdList.Add(entries.Get(n).GetChild());
+		CollectSiblings(entries.Get(n).GetChild(), deIdList);
 		deIdList.Sort(CompareNames);
         {
             for (int j = 0; j < deIdList.Count; j++)
             {
-                if ((entries.a(((int) deIdList[j])).m().ToUpper().StartsWith(A_0.ToUpper())) && entries.a(((int) deIdList[j])).o() == global::h.b)
+                if ((entries.Get(((int) deIdList[j])).GetName().ToUpper().StartsWith(name.ToUpper())) && entries.Get(((int) deIdList[j])).GetObjectType() == DirectoryObjectType.Storage)
                 {
                     found = ((int)deIdList[j]);
                     deIdList.RemoveAt(j);
@@ -182,11 +182,11 @@ internal class k : IDisposable
 		}
 		if (deIdList.Count == 0)
 		{
-			entries.a(n).e(de.etk);
+			entries.Get(n).SetChild(DirectoryEntry.NoStream);
 		}
 		else
 		{
-			entries.a(n).e(((int) deIdList[(-1 + deIdList.Count) / 2]));
+			entries.Get(n).SetChild(((int) deIdList[(-1 + deIdList.Count) / 2]));
 			ResetSiblings(deIdList);
 			BuildTree((-1 + deIdList.Count) / 2, 0, -1 + deIdList.Count, deIdList);
 		}
@@ -195,19 +195,19 @@ internal class k : IDisposable
 		ApplyRemovals();
 		return true;
 	}
-	public bool a(string A_0, Stream A_1)
+	public bool AddStream(string name, Stream data)
 	{
-		return a(A_0, A_1, rootName);
+		return AddStream(name, data, rootName);
 	}
-	public bool a(string A_0, Stream A_1, string A_2)
+	public bool AddStream(string name, Stream data, string parent)
 	{
         int n = -1;
         int i = 0;
-        while (i < entries.c())
+        while (i < entries.GetCount())
         {
-            if (entries.a(i).m().ToUpper().StartsWith((A_2.ToUpper()[0]).ToString()))
+            if (entries.Get(i).GetName().ToUpper().StartsWith((parent.ToUpper()[0]).ToString()))
             {
-                if (entries.a(i).o() == global::h.b || entries.a(i).o() == global::h.d)
+                if (entries.Get(i).GetObjectType() == DirectoryObjectType.Storage || entries.Get(i).GetObjectType() == DirectoryObjectType.Root)
                 {
                     n = i;
                     break;
@@ -220,51 +220,51 @@ internal class k : IDisposable
 		{
 			return false;
 		}
-		if (this.f(A_0, A_2))
+		if (this.HasStream(name, parent))
 		{
-			this.b(A_0).a(A_1);
+			this.GetEntry(name).SetData(data);
 			return true;
 		}
-		de d = new de();
-		d.a(A_0);
-		d.a(global::h.c);
-		d.a(a8.f132a);
-		d.e(de.etk);
-		d.a(System.DateTime.Now);
-		d.b(System.DateTime.Now);
-		d.c(0);
-		d.d(0);
-		d.a(A_1);
+		DirectoryEntry d = new DirectoryEntry();
+		d.SetName(name);
+		d.SetObjectType(DirectoryObjectType.Stream);
+		d.SetColor(NodeColor.Black);
+		d.SetChild(DirectoryEntry.NoStream);
+		d.SetCreated(System.DateTime.Now);
+		d.SetModified(System.DateTime.Now);
+		d.SetStartSector(0);
+		d.SetSize(0);
+		d.SetData(data);
 		entries.Add(d);
-		int m = entries.c() - 1;
-		if (entries.a(n).j() == de.etk)
+		int m = entries.GetCount() - 1;
+		if (entries.Get(n).GetChild() == DirectoryEntry.NoStream)
 		{
-			d.a(de.etk);
-			d.b(de.etk);
-			entries.a(n).e(m);
+			d.SetLeft(DirectoryEntry.NoStream);
+			d.SetRight(DirectoryEntry.NoStream);
+			entries.Get(n).SetChild(m);
 		}
 		else
 		{
             List<int> deIdList = new List<int>();
-			deIdList.Add(entries.a(n).j());
+			deIdList.Add(entries.Get(n).GetChild());
 			deIdList.Add(m);
-			CollectSiblings(entries.a(n).j(), deIdList);
+			CollectSiblings(entries.Get(n).GetChild(), deIdList);
 			deIdList.Sort(CompareNames);
-            entries.a(n).e(((int)deIdList[(-1 + deIdList.Count) / 2]));
+            entries.Get(n).SetChild(((int)deIdList[(-1 + deIdList.Count) / 2]));
 			ResetSiblings(deIdList);
 			BuildTree((-1 + deIdList.Count) / 2, 0, -1 + deIdList.Count, deIdList);
 		}
 		return true;
 	}
-	public bool f(string A_0, string A_1)
+	public bool HasStream(string name, string parent)
 	{
         int n = -1;
         int i = 0;
-        while (i < entries.c())
+        while (i < entries.GetCount())
         {
-            if (entries.a(i).m().ToUpper().StartsWith((A_1.ToUpper()[0]).ToString()))
+            if (entries.Get(i).GetName().ToUpper().StartsWith((parent.ToUpper()[0]).ToString()))
             {
-                if (entries.a(i).o() == global::h.b || entries.a(i).o() == global::h.d)
+                if (entries.Get(i).GetObjectType() == DirectoryObjectType.Storage || entries.Get(i).GetObjectType() == DirectoryObjectType.Root)
                 {
                     n = i;
                     break;
@@ -277,38 +277,38 @@ internal class k : IDisposable
 		{
 			return false;
 		}
-		if (entries.a(n).j() == de.etk)
+		if (entries.Get(n).GetChild() == DirectoryEntry.NoStream)
 		{
 			return false;
 		}
         List<int> list = new List<int>();
-		list.Add(entries.a(n).j());
-		CollectSiblings(entries.a(n).j(), list);
+		list.Add(entries.Get(n).GetChild());
+		CollectSiblings(entries.Get(n).GetChild(), list);
 		for (int j = 0; j < list.Count; j++)
         {
-            if ((A_0.ToUpper() == bm.t.ToUpper()) || (A_0.ToUpper() == bm.ad.ToUpper()))
+            if ((name.ToUpper() == WorkbookStreamNames.Workbook.ToUpper()) || (name.ToUpper() == WorkbookStreamNames.Book.ToUpper()))
             {
-                if (entries.a(((int) list[j])).m().ToUpper().Contains(bm.ad.ToUpper()) && entries.a(((int) list[j])).o() == global::h.c)
+                if (entries.Get(((int) list[j])).GetName().ToUpper().Contains(WorkbookStreamNames.Book.ToUpper()) && entries.Get(((int) list[j])).GetObjectType() == DirectoryObjectType.Stream)
                 {
                     return true;
                 }
             }
-            if ((entries.a(((int) list[j])).m().ToUpper().StartsWith(A_0.ToUpper())) && entries.a(((int) list[j])).o() == global::h.c)
+            if ((entries.Get(((int) list[j])).GetName().ToUpper().StartsWith(name.ToUpper())) && entries.Get(((int) list[j])).GetObjectType() == DirectoryObjectType.Stream)
             {
                 return true;
             }
         }
 		return false;
 	}
-	public bool e(string A_0, string A_1)
+	public bool RemoveStream(string name, string parent)
 	{
         int n = -1;
         int i = 0;
-        while (i < entries.c())
+        while (i < entries.GetCount())
         {
-            if (entries.a(i).m().ToUpper().StartsWith((A_1.ToUpper()[0]).ToString()))
+            if (entries.Get(i).GetName().ToUpper().StartsWith((parent.ToUpper()[0]).ToString()))
             {
-                if (entries.a(i).o() == global::h.b || entries.a(i).o() == global::h.d)
+                if (entries.Get(i).GetObjectType() == DirectoryObjectType.Storage || entries.Get(i).GetObjectType() == DirectoryObjectType.Root)
                 {
                     n = i;
                     break;
@@ -320,29 +320,29 @@ internal class k : IDisposable
 		{
 			return false;
 		}
-		if (entries.a(n).j() == de.etk)
+		if (entries.Get(n).GetChild() == DirectoryEntry.NoStream)
 		{
 			return false;
 		}
 
         int found = -1;
         List<int> deIdList = new List<int>();
-		deIdList.Add(entries.a(n).j());
-		CollectSiblings(entries.a(n).j(), deIdList);
+		deIdList.Add(entries.Get(n).GetChild());
+		CollectSiblings(entries.Get(n).GetChild(), deIdList);
 		deIdList.Sort(CompareNames);
         {
             for (int j = 0; j < deIdList.Count; j++)
             {
-                if ((A_0.ToUpper() == bm.t.ToUpper()) || (A_0.ToUpper() == bm.ad.ToUpper()))
+                if ((name.ToUpper() == WorkbookStreamNames.Workbook.ToUpper()) || (name.ToUpper() == WorkbookStreamNames.Book.ToUpper()))
                 {
-                    if (entries.a(((int) deIdList[j])).m().ToUpper().Contains(bm.ad) && entries.a(((int) deIdList[j])).o() == global::h.c)
+                    if (entries.Get(((int) deIdList[j])).GetName().ToUpper().Contains(WorkbookStreamNames.Book) && entries.Get(((int) deIdList[j])).GetObjectType() == DirectoryObjectType.Stream)
                     {
                         found = ((int) deIdList[j]);
                         deIdList.RemoveAt(j);
                         break;
                     }
                 }
-                if ((entries.a(((int) deIdList[j])).m().ToUpper().StartsWith(A_0.ToUpper())) && entries.a(((int) deIdList[j])).o() == global::h.c)
+                if ((entries.Get(((int) deIdList[j])).GetName().ToUpper().StartsWith(name.ToUpper())) && entries.Get(((int) deIdList[j])).GetObjectType() == DirectoryObjectType.Stream)
                 {
                     found = ((int) deIdList[j]);
                     deIdList.RemoveAt(j);
@@ -357,11 +357,11 @@ internal class k : IDisposable
 		}
 		if (deIdList.Count == 0)
 		{
-			entries.a(n).e(de.etk);
+			entries.Get(n).SetChild(DirectoryEntry.NoStream);
 		}
 		else
 		{
-            entries.a(n).e(((int)deIdList[(-1 + deIdList.Count) / 2]));
+            entries.Get(n).SetChild(((int)deIdList[(-1 + deIdList.Count) / 2]));
 			ResetSiblings(deIdList);
 			BuildTree((-1 + deIdList.Count) / 2, 0, -1 + deIdList.Count, deIdList);
 		}
@@ -370,19 +370,19 @@ internal class k : IDisposable
 		ApplyRemovals();
 		return true;
 	}
-	public Stream f(string A_0)
+	public Stream GetStream(string name)
 	{
-		return b(A_0, rootName);
+		return GetStream(name, rootName);
 	}
-	public Stream b(string A_0, string A_1)
+	public Stream GetStream(string name, string parent)
 	{
         int n = -1;
         int i = 0;
-        while (i < entries.c())
+        while (i < entries.GetCount())
         {
-            if (entries.a(i).m().ToUpper().StartsWith((A_1.ToUpper()[0]).ToString()))
+            if (entries.Get(i).GetName().ToUpper().StartsWith((parent.ToUpper()[0]).ToString()))
             {
-                if (entries.a(i).o() == global::h.b || entries.a(i).o() == global::h.d)
+                if (entries.Get(i).GetObjectType() == DirectoryObjectType.Storage || entries.Get(i).GetObjectType() == DirectoryObjectType.Root)
                 {
                     n = i;
                     break;
@@ -395,62 +395,62 @@ internal class k : IDisposable
 		{
 			return null;
 		}
-		if (entries.a(n).j() == de.etk)
+		if (entries.Get(n).GetChild() == DirectoryEntry.NoStream)
 		{
 			return null;
 		}
         List<int> list = new List<int>();
-		list.Add(entries.a(n).j());
-		CollectSiblings(entries.a(n).j(), list);
+		list.Add(entries.Get(n).GetChild());
+		CollectSiblings(entries.Get(n).GetChild(), list);
         {
             for (int j = 0; j < list.Count; j++)
             {
-                if ((A_0.ToUpper() == bm.t.ToUpper()) || (A_0.ToUpper() == bm.ad.ToUpper()))
+                if ((name.ToUpper() == WorkbookStreamNames.Workbook.ToUpper()) || (name.ToUpper() == WorkbookStreamNames.Book.ToUpper()))
                 {
-                    if (entries.a(((int) list[j])).m().ToUpper().Contains(bm.ad.ToUpper()) && entries.a(((int) list[j])).o() == global::h.c)
+                    if (entries.Get(((int) list[j])).GetName().ToUpper().Contains(WorkbookStreamNames.Book.ToUpper()) && entries.Get(((int) list[j])).GetObjectType() == DirectoryObjectType.Stream)
                     {
-                        return entries.a(((int) list[j])).i();
+                        return entries.Get(((int) list[j])).GetData();
                     }
                 }
-                if ((entries.a(((int) list[j])).m().ToUpper().StartsWith(A_0.ToUpper())) && entries.a(((int) list[j])).o() == global::h.c)
+                if ((entries.Get(((int) list[j])).GetName().ToUpper().StartsWith(name.ToUpper())) && entries.Get(((int) list[j])).GetObjectType() == DirectoryObjectType.Stream)
                 {
-                    return entries.a(((int) list[j])).i();
+                    return entries.Get(((int) list[j])).GetData();
                 }
             }
         }
 
 		return null;
 	}
-	public string g(string A_0)
+	public string GetParentName(string name)
 	{
-		for (int i = 0; i < entries.c(); i++)
+		for (int i = 0; i < entries.GetCount(); i++)
 		{
-			if (entries.a(i).j() == de.etk)
+			if (entries.Get(i).GetChild() == DirectoryEntry.NoStream)
 			{
 				continue;
 			}
             List<int> list = new List<int>();
-			list.Add(entries.a(i).j());
-			CollectSiblings(entries.a(i).j(), list);
+			list.Add(entries.Get(i).GetChild());
+			CollectSiblings(entries.Get(i).GetChild(), list);
 			for (int j = 0; j < list.Count; j++)
             {
-                if (entries.a((int)list[j]).m().ToUpper().StartsWith(A_0.ToUpper()))
+                if (entries.Get((int)list[j]).GetName().ToUpper().StartsWith(name.ToUpper()))
                 {
-                    return entries.a(i).m();
+                    return entries.Get(i).GetName();
                 }
             }
 		}
 		return null;
 	}
-	public string[] c(string A_0)
+	public string[] GetStreamNames(string storage)
 	{
         int n = -1;
         int i = 0;
-        while (i < entries.c())
+        while (i < entries.GetCount())
         {
-            if (entries.a(i).m().ToUpper().StartsWith(A_0.ToUpper()))
+            if (entries.Get(i).GetName().ToUpper().StartsWith(storage.ToUpper()))
             {
-                if (entries.a(i).o() == global::h.b || entries.a(i).o() == global::h.d)
+                if (entries.Get(i).GetObjectType() == DirectoryObjectType.Storage || entries.Get(i).GetObjectType() == DirectoryObjectType.Root)
                 {
                     n = i;
                     break;
@@ -463,35 +463,35 @@ internal class k : IDisposable
 		{
 			return null;
 		}
-		if (entries.a(n).j() == de.etk)
+		if (entries.Get(n).GetChild() == DirectoryEntry.NoStream)
 		{
 			return null;
 		}
         List<int> deIdList = new List<int>();
         List<string> list = new List<string>();
-		deIdList.Add(entries.a(n).j());
-		CollectSiblings(entries.a(n).j(), deIdList);
+		deIdList.Add(entries.Get(n).GetChild());
+		CollectSiblings(entries.Get(n).GetChild(), deIdList);
         {
             for (int j = 0; j < deIdList.Count; j++)
             {
-                if (entries.a(((int)deIdList[j])).o() == global::h.c)
+                if (entries.Get(((int)deIdList[j])).GetObjectType() == DirectoryObjectType.Stream)
                 {
-                    list.Add(entries.a(((int)deIdList[j])).m());
+                    list.Add(entries.Get(((int)deIdList[j])).GetName());
                 }
             }
         }
 
 		return list.ToArray();
 	}
-	public string[] d(string A_0)
+	public string[] GetStorageNames(string storage)
 	{
         int n = -1;
         int i = 0;
-        while (i < entries.c())
+        while (i < entries.GetCount())
         {
-            if (entries.a(i).m().ToUpper().StartsWith(A_0.ToUpper()))
+            if (entries.Get(i).GetName().ToUpper().StartsWith(storage.ToUpper()))
             {
-                if (entries.a(i).o() == global::h.b || entries.a(i).o() == global::h.d)
+                if (entries.Get(i).GetObjectType() == DirectoryObjectType.Storage || entries.Get(i).GetObjectType() == DirectoryObjectType.Root)
                 {
                     n = i;
                     break;
@@ -504,44 +504,44 @@ internal class k : IDisposable
 		{
 			return null;
 		}
-		if (entries.a(n).j() == de.etk)
+		if (entries.Get(n).GetChild() == DirectoryEntry.NoStream)
 		{
 			return null;
 		}
         List<int> deIdList = new List<int>();
         List<string> list = new List<string>();
-		deIdList.Add(entries.a(n).j());
-		CollectSiblings(entries.a(n).j(), deIdList);
+		deIdList.Add(entries.Get(n).GetChild());
+		CollectSiblings(entries.Get(n).GetChild(), deIdList);
         {
             for (int j = 0; j < deIdList.Count; j++)
             {
-                if (entries.a(((int) deIdList[j])).o() == global::h.b)
+                if (entries.Get(((int) deIdList[j])).GetObjectType() == DirectoryObjectType.Storage)
                 {
-                    list.Add(entries.a(((int)deIdList[j])).m());
+                    list.Add(entries.Get(((int)deIdList[j])).GetName());
                 }
             }
         }
 		return list.ToArray();
 	}
-	public de b(string A_0)
+	public DirectoryEntry GetEntry(string name)
 	{
-		de d = entries.b(A_0);
+		DirectoryEntry d = entries.FindByName(name);
 		return d;
 	}
-	public void a(de A_0)
+	public void SetEntry(DirectoryEntry entry)
 	{
-		if (entries.c(A_0.m()))
+		if (entries.ContainsName(entry.GetName()))
 		{
-			entries.e(A_0.m());
+			entries.RemoveByName(entry.GetName());
 		}
-		entries.Add(A_0);
+		entries.Add(entry);
 	}
-	public bool c(Stream A_0)
+	public bool Read(Stream stream)
 	{
 		BinaryReader reader = null;
 		try
 		{
-            reader = new BinaryReader(A_0, System.Text.Encoding.Unicode);
+            reader = new BinaryReader(stream, System.Text.Encoding.Unicode);
 			if (!HasSignature(reader))
 			{
 				return false;
@@ -556,12 +556,12 @@ internal class k : IDisposable
 		}
 		return true;
 	}
-    public bool b(Stream A_0)
+    public bool Write(Stream stream)
     {
         BinaryWriter writer = null;
         try
         {
-            writer = new BinaryWriter(A_0, System.Text.Encoding.Unicode);
+            writer = new BinaryWriter(stream, System.Text.Encoding.Unicode);
             PrepareLayout();
             WriteFile(writer);
         }
@@ -571,78 +571,78 @@ internal class k : IDisposable
         }
         return true;
     }
-	public k j()
+	public CompoundFile Copy()
 	{
-		k copy = new k(product);
+		CompoundFile copy = new CompoundFile(product);
 		copy.fatSectors = fatSectors.myClone();
-		copy.entries = entries.e();
+		copy.entries = entries.Copy();
 		copy.fat = fat.myClone();
 		copy.header = header.myClone();
 		copy.miniFat = this.miniFat.myClone();
 		copy.removedIds = new List<int>();
 		return copy;
 	}
-	public static bool a(string A_0)
+	public static bool IsCompoundFile(string path)
 	{
-		FileStream file = File.Open(A_0, FileMode.Open, FileAccess.Read);
-		bool result = a((Stream)file);
-		file.Close();
-		return result;
+		using (FileStream file = File.Open(path, FileMode.Open, FileAccess.Read))
+		{
+			return IsCompoundFile((Stream)file);
+		}
 	}
-	public static bool a(Stream A_0)
+	public static bool IsCompoundFile(Stream stream)
 	{
-		BinaryReader reader = new BinaryReader(A_0);
+		BinaryReader reader = new BinaryReader(stream);
 		ulong signature = reader.ReadUInt64();
 		bool result = false;
-		if (signature == est)
+		if (signature == Signature)
 		{
 			result = true;
 		}
 		reader.BaseStream.Seek(0, SeekOrigin.Begin);
 		return result;
 	}
-	private bool HasSignature(BinaryReader A_0)
+	private bool HasSignature(BinaryReader reader)
 	{
-		A_0.BaseStream.Seek(0, SeekOrigin.Begin);
-		return A_0.ReadUInt64() == est;
+		reader.BaseStream.Seek(0, SeekOrigin.Begin);
+		return reader.ReadUInt64() == Signature;
 	}
-	private void ReadHeader(BinaryReader A_0)
+	private void ReadHeader(BinaryReader reader)
 	{
-		A_0.BaseStream.Seek(0, SeekOrigin.Begin);
-		header.ReadFromStream(A_0);
-		esu = header.SectorSize;
-		esv = header.MiniSectorSize;
+		reader.BaseStream.Seek(0, SeekOrigin.Begin);
+		header.ReadFromStream(reader);
+		SectorSize = header.SectorSize;
+		MiniSectorSize = header.MiniSectorSize;
 	}
-	private void ReadAllocationTables(BinaryReader A_0)
+	private void ReadAllocationTables(BinaryReader reader)
 	{
 		fatSectors.AddRange((IEnumerable<int>)header.Difat);
 		int remaining = header.FatSectorCount - (header.Difat).Length;
 		int sector = header.FirstDifatSector;
-		int perSector = (esu - 4) / 4;
+		int perSector = (SectorSize - 4) / 4;
 		while (remaining > 0)
 		{
-			SeekSector(sector, A_0);
-			fatSectors.CustomPropertiesFromBinaryStream(A_0, System.Math.Min(perSector, remaining));
+			SeekSector(sector, reader);
+			fatSectors.CustomPropertiesFromBinaryStream(reader, System.Math.Min(perSector, remaining));
 			remaining = remaining - (System.Math.Min(perSector, remaining));
 			if (remaining <= 0)
 			{
 				continue;
 			}
-			sector = A_0.ReadInt32();
+			sector = reader.ReadInt32();
 		}
 		for (int index = 0; index < fatSectors.Count; index++)
 		{
-			SeekSector(fatSectors[index], A_0);
-			fat.CustomPropertiesFromBinaryStream(A_0, esu / 4);
+			SeekSector(fatSectors[index], reader);
+			fat.CustomPropertiesFromBinaryStream(reader, SectorSize / 4);
 		}
         List <int> list = fat.GetRelChainFromRoot(header.FirstMiniFatSector);
         foreach (int index in list)
         {
-            SeekSector(index, A_0);
-            this.miniFat.CustomPropertiesFromBinaryStream(A_0, esu / 4);
+            SeekSector(index, reader);
+            this.miniFat.CustomPropertiesFromBinaryStream(reader, SectorSize / 4);
         }
     }
-    private void ReadDirectory(BinaryReader A_0)
+    private void ReadDirectory(BinaryReader reader)
     {
         entries.Clear();
         int start = header.FirstDirectorySector;
@@ -650,41 +650,41 @@ internal class k : IDisposable
 
         foreach (int index in list)
         {
-            SeekSector(index, A_0);
-            entries.a(A_0, Convert.ToInt32((long)esu / (long)esw));
+            SeekSector(index, reader);
+            entries.Read(reader, Convert.ToInt32((long)SectorSize / (long)DirectoryEntrySize));
         }
 
-        if (entries.a((int)0).m().ToUpper() == etc.Replace(" ", "").ToUpper())
+        if (entries.Get((int)0).GetName().ToUpper() == RootEntryName.Replace(" ", "").ToUpper())
         {
-            entries.a(0).a(etc);
+            entries.Get(0).SetName(RootEntryName);
         }
-        if (!entries.a(0).m().ToUpper().StartsWith(etc.ToUpper()[0].ToString()))
+        if (!entries.Get(0).GetName().ToUpper().StartsWith(RootEntryName.ToUpper()[0].ToString()))
         {
             throw new Exception(dy.a.GetString("PriraLio.InputStreamIsNotAValidCompoundFileStream"));
         }
-        rootName = entries.a(0).m();
+        rootName = entries.Get(0).GetName();
 
-        for (int index1 = 1; index1 < entries.c(); index1++)
+        for (int index1 = 1; index1 < entries.GetCount(); index1++)
         {
-            if (entries.a(index1).o() == global::h.c)
+            if (entries.Get(index1).GetObjectType() == DirectoryObjectType.Stream)
             {
-                entries.a(index1).a(ReadEntryStream(entries.a(index1), A_0));
+                entries.Get(index1).SetData(ReadEntryStream(entries.Get(index1), reader));
             }
         }
     }
 
-    private Stream ReadEntryStream(de A_0, BinaryReader A_1)
+    private Stream ReadEntryStream(DirectoryEntry entry, BinaryReader reader)
 	{
-        if (A_0 == null) { return null; }
-		if (A_0.g() < header.MiniStreamCutoff)
+        if (entry == null) { return null; }
+		if (entry.GetSize() < header.MiniStreamCutoff)
 		{
-			return ReadMiniStream(A_0.e(), A_0.g(), A_1);
+			return ReadMiniStream(entry.GetStartSector(), entry.GetSize(), reader);
 		}
-		return ReadStandardStream(A_0.e(), A_0.g(), A_1);
+		return ReadStandardStream(entry.GetStartSector(), entry.GetSize(), reader);
 	}
-	private Stream ReadStandardStream(int A_0, int A_1, BinaryReader A_2)
+	private Stream ReadStandardStream(int start, int size, BinaryReader reader)
 	{
-        List<int> intList = fat.GetRelChainFromRoot(A_0);
+        List<int> intList = fat.GetRelChainFromRoot(start);
         List<SectorRun> runList = GetRuns(intList);
 		MemoryStream memoryStream = null;
 		try
@@ -692,14 +692,14 @@ internal class k : IDisposable
 			memoryStream = new MemoryStream();
 			for (int index = 0; index < runList.Count; index++)
 			{
-				SeekSector(runList[index].Start, A_2);
-				int length = Convert.ToInt32( esu * runList[index].Count);
-				if (index == runList.Count - 1 && A_1 % esu != 0)
+				SeekSector(runList[index].Start, reader);
+				int length = Convert.ToInt32( SectorSize * runList[index].Count);
+				if (index == runList.Count - 1 && size % SectorSize != 0)
 				{
-					length = length - (esu - (A_1 % esu));
+					length = length - (SectorSize - (size % SectorSize));
 				}
-				length = System.Math.Min(length, Convert.ToInt32(A_2.BaseStream.Length - A_2.BaseStream.Position));
-                memoryStream.Write(A_2.ReadBytes(length), 0, length);
+				length = System.Math.Min(length, Convert.ToInt32(reader.BaseStream.Length - reader.BaseStream.Position));
+                memoryStream.Write(reader.ReadBytes(length), 0, length);
 			}
 			memoryStream.Seek(0, SeekOrigin.Begin);
 			return memoryStream;
@@ -713,22 +713,22 @@ internal class k : IDisposable
 		}
 		return null;
 	}
-	private Stream ReadMiniStream(int A_0, int A_1, BinaryReader A_2)
+	private Stream ReadMiniStream(int start, int size, BinaryReader reader)
 	{
 		MemoryStream memoryStream = null;
 		try
 		{
-            List<int> intList = this.miniFat.GetRelChainFromRoot(A_0);
+            List<int> intList = this.miniFat.GetRelChainFromRoot(start);
 			memoryStream = new MemoryStream();
 			for (int index = 0; index < intList.Count; index++)
             {
-                SeekMiniSector(Convert.ToInt32(intList[index]), A_2);
-				int length = esv;
-				if (index == intList.Count - 1 && A_1 % esv != 0)
+                SeekMiniSector(Convert.ToInt32(intList[index]), reader);
+				int length = MiniSectorSize;
+				if (index == intList.Count - 1 && size % MiniSectorSize != 0)
 				{
-					length = A_1 % esv;
+					length = size % MiniSectorSize;
 				}
-				memoryStream.Write(A_2.ReadBytes(length), 0, length);
+				memoryStream.Write(reader.ReadBytes(length), 0, length);
 			}
 			memoryStream.Seek(0, SeekOrigin.Begin);
 			return memoryStream;
@@ -742,20 +742,20 @@ internal class k : IDisposable
 		}
 		return null;
 	}
-    private List<SectorRun> GetRuns(List<int> A_0)
+    private List<SectorRun> GetRuns(List<int> chain)
     {
         SectorRun run = new SectorRun(0, 0);
         List<SectorRun> runList = new List<SectorRun>();
-        for (int i = 0; i < A_0.Count; i++)
+        for (int i = 0; i < chain.Count; i++)
         {
             if (run.Count == 0)
             {
-                run.Start = A_0[i];
+                run.Start = chain[i];
                 run.Count = 1;
             }
             else
             {
-                if (A_0[i] == run.Count + run.Start)
+                if (chain[i] == run.Count + run.Start)
                 {
                     run.Count = run.Count + 1;
                 }
@@ -772,16 +772,16 @@ internal class k : IDisposable
     }
 	private void PrepareLayout()
 	{
-		de d = entries.a(0);
-		if (!d.p())
+		DirectoryEntry d = entries.Get(0);
+		if (!d.OwnsNoSectors())
 		{
 			throw new Exception(dy.a.GetString("PriraLio.InvalidRootEntry"));
 		}
-		if (d.o() != global::h.d || d.d() != de.etk || d.f() != de.etk)
+		if (d.GetObjectType() != DirectoryObjectType.Root || d.GetLeft() != DirectoryEntry.NoStream || d.GetRight() != DirectoryEntry.NoStream)
 		{
 			throw new System.ArgumentException(dy.a.GetString("PriraLio.InvalidRootEntryProperties"));
 		}
-		if (entries.c() > 1 && d.j() == de.etk)
+		if (entries.GetCount() > 1 && d.GetChild() == DirectoryEntry.NoStream)
 		{
 			throw new Exception(dy.a.GetString("PriraLio.InvalidChildIDOfRootEntry"));
 		}
@@ -789,13 +789,13 @@ internal class k : IDisposable
 		fatSectors = new PackageRelationshipsList();
 		fat = new PackageRelationshipsList();
 		miniFat = new PackageRelationshipsList();
-		int directorySectors = (int) (System.Math.Ceiling((double) entries.c() * (double) esw / (double) esu));
+		int directorySectors = (int) (System.Math.Ceiling((double) entries.GetCount() * (double) DirectoryEntrySize / (double) SectorSize));
 		int dataSectors = CountStandardSectors() + directorySectors;
-		int miniStreamSectors = (int) (System.Math.Ceiling((double) CountMiniSectors() / (double) (esu / esv)));
+		int miniStreamSectors = (int) (System.Math.Ceiling((double) CountMiniSectors() / (double) (SectorSize / MiniSectorSize)));
 		int total = dataSectors + miniStreamSectors;
-		int fatEntriesPerSector = esu / 4;
-		int miniFatEntriesPerSector = esu / 4;
-		int difatEntriesPerSector = (esu - 4) / 4;
+		int fatEntriesPerSector = SectorSize / 4;
+		int miniFatEntriesPerSector = SectorSize / 4;
+		int difatEntriesPerSector = (SectorSize - 4) / 4;
 		int fatSectorCount = (int) (System.Math.Ceiling((double) total / (double) fatEntriesPerSector));
 		int difatSectorCount = (int) (System.Math.Ceiling((double) System.Math.Max(0, fatSectorCount - MapHeader.ENTRY_KEYS_NUM) / (double) difatEntriesPerSector));
 		int miniFatSectorCount = (int) (System.Math.Ceiling((double) CountMiniSectors() / (double) miniFatEntriesPerSector));
@@ -808,17 +808,17 @@ internal class k : IDisposable
 			newTotal = dataSectors + miniStreamSectors + fatSectorCount + difatSectorCount + miniFatSectorCount;
 		}
 		AllocateStreams();
-		int miniFatStart = eta;
+		int miniFatStart = EndOfChain;
 		if (miniStreamSectors > 0)
 		{
-			int miniStreamStart = fat.Add(miniStreamSectors, bg.a);
-			d.c(miniStreamStart);
-			d.d(CountMiniSectors() * esv);
-			miniFatStart = fat.Add(miniFatSectorCount, bg.a);
+			int miniStreamStart = fat.Add(miniStreamSectors, SectorRunKind.Chain);
+			d.SetStartSector(miniStreamStart);
+			d.SetSize(CountMiniSectors() * MiniSectorSize);
+			miniFatStart = fat.Add(miniFatSectorCount, SectorRunKind.Chain);
 		}
-		int directoryStart = fat.Add(directorySectors, bg.a);
-		int fatStart = fat.Add(fatSectorCount, bg.b);
-		int difatStart = fat.Add(difatSectorCount, bg.c);
+		int directoryStart = fat.Add(directorySectors, SectorRunKind.Chain);
+		int fatStart = fat.Add(fatSectorCount, SectorRunKind.FatSectors);
+		int difatStart = fat.Add(difatSectorCount, SectorRunKind.DifatSectors);
 		for (int index = fatStart; index < fatStart + fatSectorCount; index++)
 		{
 			fatSectors.Add(index);
@@ -829,7 +829,7 @@ internal class k : IDisposable
 		header.FirstDirectorySector = directoryStart;
 		header.FatSectorCount = fatSectors.Count;
 		header.DifatSectorCount = difatSectorCount;
-		header.FirstDifatSector = (difatSectorCount > 0 ? difatStart : eta);
+		header.FirstDifatSector = (difatSectorCount > 0 ? difatStart : EndOfChain);
 		if (difatSectorCount > 0)
 		{
 			header.Difat = new int[MapHeader.ENTRY_KEYS_NUM];
@@ -845,29 +845,29 @@ internal class k : IDisposable
 	}
 	private void PadDirectory()
 	{
-		int num = esu / esw;
-		if (entries.c() % num != 0)
+		int num = SectorSize / DirectoryEntrySize;
+		if (entries.GetCount() % num != 0)
 		{
-			int missing = num - (entries.c() % num);
+			int missing = num - (entries.GetCount() % num);
 			for (int index = 0; index < missing; index++)
 			{
-				de d = entries.d("");
-				d.a(de.etk);
-				d.b(de.etk);
-				d.e(de.etk);
-				d.a(global::h.a);
+				DirectoryEntry d = entries.AddNew("");
+				d.SetLeft(DirectoryEntry.NoStream);
+				d.SetRight(DirectoryEntry.NoStream);
+				d.SetChild(DirectoryEntry.NoStream);
+				d.SetObjectType(DirectoryObjectType.Unallocated);
 			}
 		}
 	}
 	private int CountStandardSectors()
 	{
 		int num = 0;
-		for (int index = 0; index < entries.c(); index++)
+		for (int index = 0; index < entries.GetCount(); index++)
 		{
-			de d = entries.a(index);
-			if (!d.p())
+			DirectoryEntry d = entries.Get(index);
+			if (!d.OwnsNoSectors())
 			{
-				num = num + d.n();
+				num = num + d.SectorCount();
 			}
 		}
 		return num;
@@ -875,57 +875,57 @@ internal class k : IDisposable
 	private int CountMiniSectors()
 	{
 		int num = 0;
-		for (int index = 0; index < entries.c(); index++)
+		for (int index = 0; index < entries.GetCount(); index++)
 		{
-			de d = entries.a(index);
-			if (!d.p())
+			DirectoryEntry d = entries.Get(index);
+			if (!d.OwnsNoSectors())
 			{
-				num = num + d.c();
+				num = num + d.MiniSectorCount();
 			}
 		}
 		return num;
 	}
 	private void AllocateStreams()
 	{
-		for (int index = 0; index < entries.c(); index++)
+		for (int index = 0; index < entries.GetCount(); index++)
 		{
-			de d = entries.a(index);
-			if (d.p())
+			DirectoryEntry d = entries.Get(index);
+			if (d.OwnsNoSectors())
 			{
 				continue;
 			}
-			if (d.o() == global::h.c && d.a())
+			if (d.GetObjectType() == DirectoryObjectType.Stream && d.IsInMiniStream())
 			{
-                int num = d.c();
-				d.c(miniFat.Add(num, bg.a));
-                d.d((int)d.i().Length);
+                int num = d.MiniSectorCount();
+				d.SetStartSector(miniFat.Add(num, SectorRunKind.Chain));
+                d.SetSize((int)d.GetData().Length);
             }
-			else if (d.o() == global::h.c)
+			else if (d.GetObjectType() == DirectoryObjectType.Stream)
 			{
-				int num = d.n();
-				d.c(fat.Add(num, bg.a));
-				d.d((int)d.i().Length);
+				int num = d.SectorCount();
+				d.SetStartSector(fat.Add(num, SectorRunKind.Chain));
+				d.SetSize((int)d.GetData().Length);
 			}
 		}
 	}
 	void System.IDisposable.Dispose()
 	{
         bool flag = product != null && this.product.Product == SupportedProduct.SpreadWin;
-        if (flag && entries != null && entries.c() > 0)
+        if (flag && entries != null && entries.GetCount() > 0)
         {
-            foreach (de current in entries)
+            foreach (DirectoryEntry current in entries)
             {
-                flag = current.i() != null;
+                flag = current.GetData() != null;
                 if (flag)
                 {
-                    current.i().Close();
+                    current.GetData().Close();
                 }
             }
         }
     }
-    private void WriteFile(BinaryWriter A_0)
+    private void WriteFile(BinaryWriter writer)
     {
-        header.WriteToStream(A_0);
+        header.WriteToStream(writer);
         bool flag = false;
         if (product != null)
         {
@@ -933,163 +933,163 @@ internal class k : IDisposable
         }
 
         int i = 0;
-        while (i < entries.c())
+        while (i < entries.GetCount())
         {
-            de d = entries.a(i);
-            if (d.o() == global::h.c)
+            DirectoryEntry d = entries.Get(i);
+            if (d.GetObjectType() == DirectoryObjectType.Stream)
             {
-                if (d.e() != eta)
+                if (d.GetStartSector() != EndOfChain)
                 {
-                    if (d.a())
+                    if (d.IsInMiniStream())
                     {
-                        SeekMiniSector(d.e(), A_0);
+                        SeekMiniSector(d.GetStartSector(), writer);
                     }
                     else
                     {
-                        SeekSector(d.e(), A_0);
+                        SeekSector(d.GetStartSector(), writer);
                     }
-                    if (flag || !(d.i() is MemoryStream))
+                    if (flag || !(d.GetData() is MemoryStream))
                     {
-                        aw.a(d.i(), A_0.BaseStream);
+                        aw.a(d.GetData(), writer.BaseStream);
                     }
                     else
                     {
-                        ((MemoryStream)d.i()).WriteTo(A_0.BaseStream);
+                        ((MemoryStream)d.GetData()).WriteTo(writer.BaseStream);
                     }
                 }
             }
             i++;
         }
-        SeekSector(header.FirstDirectorySector, A_0);
-        for (i = 0; i < entries.c(); i++)
+        SeekSector(header.FirstDirectorySector, writer);
+        for (i = 0; i < entries.GetCount(); i++)
         {
-            entries.a(i).a(A_0);
+            entries.Get(i).Write(writer);
         }
-        if (header.FirstMiniFatSector != eta)
+        if (header.FirstMiniFatSector != EndOfChain)
         {
-            SeekSector(header.FirstMiniFatSector, A_0);
-            miniFat.AddToBinaryStreamFrom(A_0, 0, miniFat.Count);
+            SeekSector(header.FirstMiniFatSector, writer);
+            miniFat.AddToBinaryStreamFrom(writer, 0, miniFat.Count);
         }
         int n = 0;
         for (int index = 0; index < fatSectors.Count; index++)
         {
-            SeekSector(fatSectors[index], A_0);
-            int perSector = esu / 4;
-            fat.AddToBinaryStreamFrom(A_0, n, perSector);
+            SeekSector(fatSectors[index], writer);
+            int perSector = SectorSize / 4;
+            fat.AddToBinaryStreamFrom(writer, n, perSector);
             n += perSector;
         }
         n = MapHeader.ENTRY_KEYS_NUM;
         int startPosition = header.FirstDifatSector;
         while (n < header.FatSectorCount)
         {
-            SeekSector(startPosition, A_0);
-            int perDifatSector = (esu - 4) / 4;
-            fatSectors.AddToBinaryStreamFrom(A_0, n, perDifatSector);
+            SeekSector(startPosition, writer);
+            int perDifatSector = (SectorSize - 4) / 4;
+            fatSectors.AddToBinaryStreamFrom(writer, n, perDifatSector);
             n += perDifatSector;
             if (n < header.FatSectorCount)
             {
                 startPosition++;
-                A_0.Write(startPosition);
+                writer.Write(startPosition);
             }
             else
             {
-                A_0.Write(etb);
+                writer.Write(EndOfChain);
             }
         }
-        A_0.Flush();
+        writer.Flush();
     }
-    private void SeekSector(int A_0, BinaryReader A_1)
+    private void SeekSector(int sector, BinaryReader reader)
 	{
-		long position = MapHeader.SECTOR_SIZE + (long)esu * (long)A_0;
-		A_1.BaseStream.Seek(position, SeekOrigin.Begin);
+		long position = MapHeader.SECTOR_SIZE + (long)SectorSize * (long)sector;
+		reader.BaseStream.Seek(position, SeekOrigin.Begin);
 	}
-	private void SeekSector(int A_0, BinaryWriter A_1)
+	private void SeekSector(int sector, BinaryWriter writer)
 	{
-		long position = MapHeader.SECTOR_SIZE + (long)esu * (long)A_0;
-		A_1.BaseStream.Seek(position, SeekOrigin.Begin);
+		long position = MapHeader.SECTOR_SIZE + (long)SectorSize * (long)sector;
+		writer.BaseStream.Seek(position, SeekOrigin.Begin);
 	}
-	private void SeekMiniSector(int A_0, BinaryReader A_1)
+	private void SeekMiniSector(int miniSector, BinaryReader reader)
 	{
-		int num = esu / esv;
-		int index = (int) System.Math.Floor((float) A_0 / (float) num);
-        List<int> list = fat.GetRelChainFromRoot(entries.a(0).e());
-		SeekSector(list[index], A_1);
-		long offset = (long) (A_0 % num * esv);
-		A_1.BaseStream.Seek(offset, SeekOrigin.Current);
+		int num = SectorSize / MiniSectorSize;
+		int index = (int) System.Math.Floor((float) miniSector / (float) num);
+        List<int> list = fat.GetRelChainFromRoot(entries.Get(0).GetStartSector());
+		SeekSector(list[index], reader);
+		long offset = (long) (miniSector % num * MiniSectorSize);
+		reader.BaseStream.Seek(offset, SeekOrigin.Current);
 	}
-	private void SeekMiniSector(int A_0, BinaryWriter A_1)
+	private void SeekMiniSector(int miniSector, BinaryWriter writer)
 	{
-		int num = esu / esv;
-		int index = (int) System.Math.Floor((float) A_0 / (float) num);
-        List<int> list = fat.GetRelChainFromRoot(entries.a(0).e());
-        SeekSector(list[index], A_1);
-		long offset = (long) (A_0 % num * esv);
-		A_1.BaseStream.Seek(offset, SeekOrigin.Current);
+		int num = SectorSize / MiniSectorSize;
+		int index = (int) System.Math.Floor((float) miniSector / (float) num);
+        List<int> list = fat.GetRelChainFromRoot(entries.Get(0).GetStartSector());
+        SeekSector(list[index], writer);
+		long offset = (long) (miniSector % num * MiniSectorSize);
+		writer.BaseStream.Seek(offset, SeekOrigin.Current);
 	}
-	private void CollectSiblings(int A_0, List<int> A_1)
+	private void CollectSiblings(int id, List<int> siblings)
 	{
-		if (entries.a(A_0).d() != de.etk)
+		if (entries.Get(id).GetLeft() != DirectoryEntry.NoStream)
 		{
-			A_1.Add(entries.a(A_0).d());
-            CollectSiblings(entries.a(A_0).d(), A_1);
+			siblings.Add(entries.Get(id).GetLeft());
+            CollectSiblings(entries.Get(id).GetLeft(), siblings);
 		}
-		if (entries.a(A_0).f() != de.etk)
+		if (entries.Get(id).GetRight() != DirectoryEntry.NoStream)
 		{
-			A_1.Add(entries.a(A_0).f());
-			CollectSiblings(entries.a(A_0).f(), A_1);
+			siblings.Add(entries.Get(id).GetRight());
+			CollectSiblings(entries.Get(id).GetRight(), siblings);
 		}
 	}
 	// siblings in the order of MS-CFB 2.6.4: shorter names first, then by upper-case name
-	private int CompareNames(int A_0, int A_1)
+	private int CompareNames(int first, int second)
 	{
-		string x = entries.a(A_0).m(), y = entries.a(A_1).m();
+		string x = entries.Get(first).GetName(), y = entries.Get(second).GetName();
 		return x.Length != y.Length ? x.Length.CompareTo(y.Length) : string.CompareOrdinal(x.ToUpperInvariant(), y.ToUpperInvariant());
 	}
-	private void BuildTree(int A_0, int A_1, int A_2, List<int> A_3)
+	private void BuildTree(int middle, int low, int high, List<int> ids)
 	{
-		if (A_1 >= A_2)
+		if (low >= high)
 		{
 			return;
 		}
-		int num = (int) A_3[A_0];
-		if (A_1 != A_0)
+		int num = (int) ids[middle];
+		if (low != middle)
 		{
-			int left = A_1 + (A_0 - A_1) / 2;
-			entries.a(num).a((int)A_3[left]);
-			BuildTree(left, A_1, A_0 - 1, A_3);
+			int left = low + (middle - low) / 2;
+			entries.Get(num).SetLeft((int)ids[left]);
+			BuildTree(left, low, middle - 1, ids);
 		}
-		if (A_0 != A_2)
+		if (middle != high)
 		{
-			int right = A_0 + 1 + (A_2 - A_0) / 2;
-			entries.a(num).b((int)A_3[right]);
-			BuildTree(right, A_0 + 1, A_2, A_3);
-		}
-	}
-	private void ResetSiblings(List<int> A_0)
-	{
-		for (int index = 0; index < A_0.Count; index++)
-		{
-			entries.a(((int) A_0[index])).a(de.etk);
-			entries.a(((int) A_0[index])).b(de.etk);
+			int right = middle + 1 + (high - middle) / 2;
+			entries.Get(num).SetRight((int)ids[right]);
+			BuildTree(right, middle + 1, high, ids);
 		}
 	}
-	private void MarkForRemoval(int A_0)
+	private void ResetSiblings(List<int> ids)
 	{
-		de d = entries.a(A_0);
-		if (d.o() == global::h.d || d.o() == global::h.b)
+		for (int index = 0; index < ids.Count; index++)
 		{
-			if (entries.a(A_0).j() != de.etk)
+			entries.Get(((int) ids[index])).SetLeft(DirectoryEntry.NoStream);
+			entries.Get(((int) ids[index])).SetRight(DirectoryEntry.NoStream);
+		}
+	}
+	private void MarkForRemoval(int id)
+	{
+		DirectoryEntry d = entries.Get(id);
+		if (d.GetObjectType() == DirectoryObjectType.Root || d.GetObjectType() == DirectoryObjectType.Storage)
+		{
+			if (entries.Get(id).GetChild() != DirectoryEntry.NoStream)
 			{
                 List<int> deIdList = new List<int>();
-				deIdList.Add(entries.a(A_0).j());
-                CollectSiblings(entries.a(A_0).j(), deIdList);
+				deIdList.Add(entries.Get(id).GetChild());
+                CollectSiblings(entries.Get(id).GetChild(), deIdList);
                 for (int index = 0; index < deIdList.Count; index++)
                 {
 					MarkForRemoval((int)deIdList[index]);
 				}
 			}
 		}
-		removedIds.Add(A_0);
+		removedIds.Add(id);
 	}
 	private void ClearRemovals()
 	{
@@ -1100,20 +1100,20 @@ internal class k : IDisposable
 		for (int index = 0; index < removedIds.Count; index++)
 		{
 			int num = (int) removedIds[index];
-			entries.b(num);
-			for (int index1 = 0; index1 < entries.c(); index1++)
+			entries.RemoveEntry(num);
+			for (int index1 = 0; index1 < entries.GetCount(); index1++)
 			{
-				if (entries.a(index1).d() > num)
+				if (entries.Get(index1).GetLeft() > num)
 				{
-					entries.a(index1).a(entries.a(index1).d() - 1);
+					entries.Get(index1).SetLeft(entries.Get(index1).GetLeft() - 1);
 				}
-				if (entries.a(index1).f() > num)
+				if (entries.Get(index1).GetRight() > num)
 				{
-					entries.a(index1).b(entries.a(index1).f() - 1);
+					entries.Get(index1).SetRight(entries.Get(index1).GetRight() - 1);
 				}
-				if (entries.a(index1).j() > num)
+				if (entries.Get(index1).GetChild() > num)
 				{
-					entries.a(index1).e(entries.a(index1).j() - 1);
+					entries.Get(index1).SetChild(entries.Get(index1).GetChild() - 1);
 				}
 			}
 			for (int j = index + 1; j < removedIds.Count; j++)
@@ -1126,51 +1126,51 @@ internal class k : IDisposable
 		}
 		removedIds.Clear();
 	}
-	internal MapHeader eti()
+	internal MapHeader GetHeader()
 	{
 		return header;
 	}
-	internal fr m()
+	internal DirectoryEntryList GetEntries()
 	{
 		return entries;
 	}
-	internal PackageRelationshipsList i()
+	internal PackageRelationshipsList GetFatSectors()
 	{
 		return fatSectors;
 	}
-	internal PackageRelationshipsList l()
+	internal PackageRelationshipsList GetFat()
 	{
 		return fat;
 	}
-	internal PackageRelationshipsList h()
+	internal PackageRelationshipsList GetMiniFat()
 	{
 		return miniFat;
 	}
-	internal string o()
+	internal string GetRootName()
 	{
 		return rootName;
 	}
 
-    public static ulong est = 16220472316735377360ul;
-    public static int esu = 512;
-    public static int esv = 64;
-    public static int esw = 128;
-    public static int esx = -6;
-    public static int esy = -4;
-    public static int esz = -3;
-    public static int eta = -2;
-    public static int etb = -1;
-    public static string etc = "Root Entry";
-    public static int etd = 4096;
+    public static ulong Signature = 16220472316735377360ul;
+    public static int SectorSize = 512;
+    public static int MiniSectorSize = 64;
+    public static int DirectoryEntrySize = 128;
+    public static int MaxRegularSector = -6;
+    public static int DifatSector = -4;
+    public static int FatSector = -3;
+    public static int EndOfChain = -2;
+    public static int FreeSector = -1;
+    public static string RootEntryName = "Root Entry";
+    public static int MiniStreamCutoff = 4096;
 
 	private struct SectorRun
 	{
 		public int Start;
 		public int Count;
-		public SectorRun(int A_0, int A_1)
+		public SectorRun(int start, int count)
 		{
-			Start = A_0;  // 1st sector
-			Count = A_1;  // occupied sector count
+			Start = start;  // 1st sector
+			Count = count;  // occupied sector count
 		}
 	}
 }

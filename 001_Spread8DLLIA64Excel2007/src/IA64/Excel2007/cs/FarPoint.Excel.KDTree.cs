@@ -28,7 +28,7 @@ namespace FarPoint.Excel
         {
             System.Collections.Generic.List<int> list = new System.Collections.Generic.List<int>();
             int i = start;
-            while (i > k.etb || i <= k.esx)
+            while (i > CompoundFile.FreeSector || i <= CompoundFile.MaxRegularSector)
             {
                 if (i < 0 || i >= this.el.Count || list.Count >= this.el.Count)
                 {
@@ -40,34 +40,34 @@ namespace FarPoint.Excel
             return list;
         }
 
-        public int Add(int count, bg kind)
+        public int Add(int count, SectorRunKind kind)
         {
             if (count == 0)
             {
-                return k.eta;
+                return CompoundFile.EndOfChain;
             }
             int start = this.el.Count;
             int i;
-            if (kind == bg.a)
+            if (kind == SectorRunKind.Chain)
             {
                 for (i = 0; i < count - 1; i++)
                 {
                     this.el.Add(this.el.Count + 1);
                 }
-                this.el.Add(k.eta);
+                this.el.Add(CompoundFile.EndOfChain);
             }
-            else if (kind == bg.b)
+            else if (kind == SectorRunKind.FatSectors)
             {
                 for (i = 0; i < count; i++)
                 {
-                    this.el.Add(k.esz);
+                    this.el.Add(CompoundFile.FatSector);
                 }
             }
-            else if (kind == bg.c)
+            else if (kind == SectorRunKind.DifatSectors)
             {
                 for (i = 0; i < count; i++)
                 {
-                    this.el.Add(k.esy);
+                    this.el.Add(CompoundFile.DifatSector);
                 }
             }
             return start;
@@ -114,7 +114,7 @@ namespace FarPoint.Excel
                 {
                     for (int j = i; j < count; j++)
                     {
-                        bw.Write(k.etb);
+                        bw.Write(CompoundFile.FreeSector);
                     }
                     return;
                 }
