@@ -307,6 +307,9 @@ public class PriraLioStubTests : IDisposable
             Assert.Equal(new[] { px * 15, 600 }, new[] { BitConverter.ToUInt16(records.Single(r => r.Item1 == 0x225).Item2, 2), height(2) });
             var widths = records.Where(r => r.Item1 == 0x7D).Select(r => BitConverter.ToUInt16(r.Item2, 4)).ToList();
             Assert.True(widths[0] > 1.5 * widths[1]);
+            // DEFCOLWIDTH in characters (of about 7 px), not the control's pixels
+            SpreadDll.SSGetColWidthInPixels(new IntPtr(0x6161), -1, ref px);
+            Assert.InRange(BitConverter.ToUInt16(records.Single(r => r.Item1 == 0x55).Item2, 0) * 7, px - 14, px);
             Assert.Equal(1, BitConverter.ToUInt16(records.Single(r => r.Item1 == 0x1A).Item2, 2));
             bool isBiff = false;
             var handler = new ExcelFileHandler(new FarPoint.Com.Excel.Excel(new FPCONTROL { hWnd = new IntPtr(0x6162) }));

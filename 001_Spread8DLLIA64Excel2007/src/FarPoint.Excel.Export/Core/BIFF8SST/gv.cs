@@ -877,6 +877,7 @@ using FarPoint.Excel;
                 return false;
             }
             source.ExcelGetDefColWidth(sheet, ref width);
+            width = (short) (width / charWidth);   // the adapter's pixels; DEFCOLWIDTH counts characters, as COLINFO's widths do
             defaultColumnWidth = width;
             fu.a(record, stream);
             fu.a(width, stream);
