@@ -11,7 +11,7 @@ public class AxralraNoTests
         {
             var sink = new AxralraNoEventMulticaster(ax);
             string log = "";
-            // an event declared in AxralraNo.cs (the others are declared in AxralraNo.Wrapper.cs)
+            // an event declared in AxralraNo.Methods.cs (the others are declared in AxralraNo.Wrapper.cs)
             ax.LeaveCell += (s, e) => { Assert.Same(ax, s); log += $"leave {e.col},{e.row}->{e.newCol},{e.newRow};"; e.cancel = true; };
             // plain events: by-ref object, string and int arguments
             ax.SheetChanging += (s, e) => { log += $"sheet {e.oldSheet}->{e.newSheet};"; e.cancel = "no"; };
