@@ -71,6 +71,7 @@ public partial class CalcEngineTests
     [InlineData("WORKDAY(DATE(2008,10,1),151,{39778,39786,39834})", 39938.0)]
     [InlineData("YEARFRAC(DATE(2012,1,1),DATE(2012,7,30))", 0.580555556)]
     [InlineData("YEARFRAC(DATE(2012,1,1),DATE(2012,7,30),1)", 0.576502732)]
+    [InlineData("YEARFRAC(DATE(2011,6,1),DATE(2012,1,29),1)", 0.663013699)]
     public void DateFunctionsFollowExcel(string formula, object expected)
     {
         Assert.Equal(expected, Calc(formula));

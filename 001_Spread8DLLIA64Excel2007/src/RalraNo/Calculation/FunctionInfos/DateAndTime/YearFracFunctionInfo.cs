@@ -31,7 +31,7 @@ namespace FarPoint.CalcEngine {
 						return FinancialMath.DaysUs30360(start, end) / 360.0;
 					case 1:
 						if (end <= start.AddYears(1)) {
-							bool leap = start.Year == end.Year ? DateTime.IsLeapYear(start.Year) : (DateTime.IsLeapYear(start.Year) && start.Month <= 2) || (DateTime.IsLeapYear(end.Year) && (end.Month > 2 || end.Day == 29));
+							bool leap = start.Year == end.Year ? DateTime.IsLeapYear(start.Year) : (DateTime.IsLeapYear(start.Year) && start.Month <= 2) || (DateTime.IsLeapYear(end.Year) && (end.Month > 2 || (end.Month == 2 && end.Day == 29)));
 							return days / (leap ? 366.0 : 365.0);
 						}
 						double years = end.Year - start.Year + 1;
