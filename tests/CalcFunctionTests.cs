@@ -70,6 +70,7 @@ public partial class CalcEngineTests
     [InlineData("NETWORKDAYS(DATE(2012,10,1),DATE(2013,3,1),{41235,41247})", 108.0)]
     [InlineData("WORKDAY(DATE(2008,10,1),151,{39778,39786,39834})", 39938.0)]
     [InlineData("YEARFRAC(DATE(2012,1,1),DATE(2012,7,30))", 0.580555556)]
+    [InlineData("YEARFRAC(DATE(2011,2,28),DATE(2011,6,15))", 0.291666667)]
     [InlineData("YEARFRAC(DATE(2012,1,1),DATE(2012,7,30),1)", 0.576502732)]
     [InlineData("YEARFRAC(DATE(2011,6,1),DATE(2012,1,29),1)", 0.663013699)]
     public void DateFunctionsFollowExcel(string formula, object expected)

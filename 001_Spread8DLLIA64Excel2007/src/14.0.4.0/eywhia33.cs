@@ -406,15 +406,16 @@ internal class FinancialMath
     int endYear = endDate.Year;
     int endMonth = endDate.Month;
     int endDay = endDate.Day;
-    if (startMonth == 2 && System.DateTime.DaysInMonth(startDate.Year, startDate.Month) == startDate.Day && endMonth == 2 && System.DateTime.DaysInMonth(endDate.Year, endDate.Month) == endDate.Day)
-    {
-      startDay = 30;
-      endDay = 30;
-    }
     if (endDay == 31 && startDay >= 30)
       endDay = 30;
     if (startDay == 31)
       startDay = 30;
+    if (startMonth == 2 && System.DateTime.DaysInMonth(startDate.Year, startDate.Month) == startDate.Day)
+    {
+      if (endMonth == 2 && System.DateTime.DaysInMonth(endDate.Year, endDate.Month) == endDate.Day)
+        endDay = 30;
+      startDay = 30;
+    }
     return (endYear - startYear) * 360 + (endMonth - startMonth) * 30 + (endDay - startDay);
   }
 
