@@ -287,6 +287,8 @@ public partial class CalcEngineTests
         Assert.Equal(new object[] { 2.0, 1.0, 1.0, 2.0 }, new[] { Math.Round((double)line.GetValue(0, 0), 9), Math.Round((double)line.GetValue(0, 1), 9), line.GetValue(2, 0), line.GetValue(3, 1) });
         CalcArray trend = (CalcArray)Evaluate(Parse("TREND({1,9,5,7},,{5})"));
         Assert.Equal(9.0, Math.Round((double)trend.GetValue(0, 0), 9));
+        CalcArray dated = (CalcArray)Evaluate(Parse("TREND({3.1,3.9,5.2,6.1,6.8,8.2,9.1},{39448.1,39448.2,39448.3,39448.4,39448.5,39448.6,39448.7},{39448.8})"));
+        Assert.Equal(10.085714286, Math.Round((double)dated.GetValue(0, 0), 9));
         CalcArray bins = (CalcArray)Evaluate(Parse("FREQUENCY({79,85,78,85,50,81,95,88,97},{70,79,89})"));
         Assert.Equal(new object[] { 1.0, 2.0, 4.0, 2.0 }, new[] { bins.GetValue(0, 0), bins.GetValue(1, 0), bins.GetValue(2, 0), bins.GetValue(3, 0) });
         Assert.Equal(0.196015785, Calc("TTEST({3,4,5,8,9,1,2,4,5},{6,19,3,2,14,4,5,17,1},2,1)"));

@@ -143,13 +143,16 @@ namespace FarPoint.CalcEngine
 
         /// <summary>
         /// The least-squares coefficients b, m1 ... mk (b = 0 without a constant), and the inverse of the normal
-        /// matrix (for the standard errors); null when the variables are collinear.
+        /// matrix (for the standard errors); null when the variables are collinear. With a constant the variables
+        /// are taken about their means, which keeps the normal matrix well conditioned (x as dates), and b and the
+        /// inverse are then turned back to the variables themselves.
         /// </summary>
         internal static double[] Fit(double[] y, double[][] x, bool constant, out double[,] normalInverse)
         {
             int offset = constant ? 0 : 1;
             int size = x[0].Length + 1 - offset;
-            Func<double[], int, double> term = (row, j) => j + offset == 0 ? 1.0 : row[j + offset - 1];
+            double[] means = Enumerable.Range(0, x[0].Length).Select(j => constant ? x.Average(row => row[j]) : 0.0).ToArray();
+            Func<double[], int, double> term = (row, j) => j + offset == 0 ? 1.0 : row[j + offset - 1] - means[j + offset - 1];
             double[,] normal = new double[size, size];
             double[] right = new double[size];
             for (int i = 0; i < y.Length; i++)
@@ -175,6 +178,19 @@ namespace FarPoint.CalcEngine
                 {
                     coefficients[j + offset] += normalInverse[j, k] * right[k];
                 }
+            }
+            for (int j = 0; constant && j < means.Length; j++)
+            {
+                coefficients[0] -= coefficients[j + 1] * means[j];
+                for (int k = 0; k < size; k++)
+                {
+                    normalInverse[0, k] -= means[j] * normalInverse[j + 1, k];
+                }
+            }
+            for (int j = 0; constant && j < means.Length; j++)
+            {
+                normalInverse[0, 0] -= means[j] * normalInverse[0, j + 1];
+                normalInverse[j + 1, 0] = normalInverse[0, j + 1];
             }
             return coefficients;
         }
