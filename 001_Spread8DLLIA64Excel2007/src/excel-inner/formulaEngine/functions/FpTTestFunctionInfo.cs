@@ -14,37 +14,6 @@ namespace FarPoint.CalcEngine
 	[ExcelFunction("TTest"), FpCategory("Statistical")]
 	public class TTestFunctionInfo : FunctionInfo
 	{
-		private class ValueRowArray : CalcArray
-		{
-			private object[] array;
-
-			public ValueRowArray(object[] values)
-			{
-				this.array = values;
-			}
-
-			public override int RowCount
-			{
-				get
-				{
-					return 1;
-				}
-			}
-
-			public override int ColumnCount
-			{
-				get
-				{
-					return array.Length;
-				}
-			}
-
-			public override object GetValue(int row, int column)
-			{
-				return array[column];
-			}
-		}
-
 		/// <summary>
 		/// Gets the name of the function.
 		/// </summary>
