@@ -174,6 +174,7 @@ public class CalcFunctions2Tests
     [InlineData(9000.0, "SLN", 30000.0, 7500.0, 2.5)]
     [InlineData(12857.142857, "SYD", 30000.0, 7500.0, 2.5, 1.0)]
     [InlineData(1920.0, "VDB", 2400.0, 300.0, 2.5, 0.0, 1.0)]
+    [InlineData(192.0, "VDB", 2400.0, 300.0, 10.0, 1.5, 2.0)]
     [InlineData(-60.0, "ISPMT", 0.1, 1.0, 2.5, 1000.0)]
     [InlineData("#VALUE!", "PMT", "x", 10.0, 10000.0)]
     [InlineData("#VALUE!", "SLN", "x", 7500.0, 10.0)]

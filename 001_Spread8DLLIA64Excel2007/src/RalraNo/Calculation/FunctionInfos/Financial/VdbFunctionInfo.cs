@@ -120,20 +120,20 @@ namespace FarPoint.CalcEngine {
                 }
                 return result;
             }
-            double remainingLife = life;
-            if ((start != Math.Floor(start)) && (factor > 1.0))
+            // the whole periods from the one holding the start to the one holding the end, less the shares of
+            // the first before the start and of the last after the end
+            double part = 0.0;
+            if (start != startFloor)
             {
-                if (start >= (life / 2.0))
-                {
-                    double excess = start - (life / 2.0);
-                    start = life / 2.0;
-                    end -= excess;
-                    remainingLife += 1.0;
-                }
+                part += (start - startFloor) * this.SwitchingDepreciation(cost - this.SwitchingDepreciation(cost, salvage, life, life, startFloor, factor), salvage, life, life - startFloor, 1.0, factor);
             }
-            cost -= this.SwitchingDepreciation(cost, salvage, life, remainingLife, start, factor);
-            result = this.SwitchingDepreciation(cost, salvage, life, life - start, end - start, factor);
-            return result;
+            if (end != endCeiling)
+            {
+                part += (endCeiling - end) * this.SwitchingDepreciation(cost - this.SwitchingDepreciation(cost, salvage, life, life, endCeiling - 1.0, factor), salvage, life, life - endCeiling + 1.0, 1.0, factor);
+            }
+            cost -= this.SwitchingDepreciation(cost, salvage, life, life, startFloor, factor);
+            result = this.SwitchingDepreciation(cost, salvage, life, life - startFloor, endCeiling - startFloor, factor);
+            return result - part;
         }
 
 		public override object Evaluate(object[] args) {
