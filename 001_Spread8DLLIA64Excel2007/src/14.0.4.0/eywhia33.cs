@@ -594,6 +594,8 @@ internal class FinancialMath
 
   internal static double DaysToNextCoupon(DateTime settlement, DateTime maturity, int frequency, int basis)
   {
+    if (basis == 0)
+      return FinancialMath.CouponDays(settlement, maturity, frequency, basis) - FinancialMath.DaysFromPreviousCoupon(settlement, maturity, frequency, basis);
     DateTime nextDate = FinancialMath.CouponDate(settlement, maturity, frequency, true);
     return FinancialMath.DaysBetween(settlement, nextDate, basis);
   }
