@@ -42,7 +42,8 @@ namespace FarPoint.CalcEngine {
 			}
 		}
 
-		// Translates an Excel number format to a .NET custom format: the number codes are the same; brackets,
+		// Translates an Excel number format to a .NET custom format: the number codes are the same (commas that
+		// scale after the decimals move before the point); brackets,
 		// padding and fill are dropped; date and time codes are renamed (m is minutes after h or before s);
 		// elapsed time ([h], [mm], [ss]) is written out from the number.
 		private static string ToNetFormat(string format, double value, out bool isDate) {
@@ -51,6 +52,7 @@ namespace FarPoint.CalcEngine {
 			isDate = false;
 			bool twelveHours = false;
 			char last = ' ';
+			int point = -1;
 			for (int i = 0; i < format.Length; i++) {
 				char c = format[i];
 				char lower = char.ToLowerInvariant(c);
@@ -90,7 +92,12 @@ namespace FarPoint.CalcEngine {
 					date.Append(lower == 'y' ? (count <= 2 ? "yy" : "yyyy") : lower == 'm' ? new string('M', Math.Min(count, 4)) : lower == 'n' ? new string('m', count) : lower == 'd' ? new string('d', Math.Min(count, 4)) : new string(lower == 'h' ? 'H' : 's', Math.Min(count, 2)));
 					last = lower;
 					isDate = true;
+				} else if (c == ',' && point >= 0 && "0#?,".IndexOf(format[i - 1]) >= 0) {
+					// commas after the decimals scale by 1000 each, as .NET's commas before the point do
+					number.Insert(point++, c);
+					date.Append("\\,");
 				} else {
+					point = c == '.' ? number.Length : c == ';' ? -1 : point;
 					number.Append(c == '?' ? '#' : c);
 					date.Append(c == '0' && last == 's' ? "f" : c == ' ' || c == '.' ? c.ToString() : "\\" + c);
 				}
