@@ -129,6 +129,7 @@ public class CalcFunctions2Tests
         Check(2.0, "RANK", 3.5, new double[] { 7, 3.5, 3.5, 1, 2 }, "~");
         Check(3.0, "COUNTA", new Grid(2, "a", null, CalcError.Value, 1.0));
         Check(2.0, "COUNT", new Grid(2, "a", 2.0, CalcError.Value, 1.0), "x");
+        Check(2.0, "COUNTBLANK", new Grid(2, "", 1.0, null, "x"));
         Check(0.997054, "CORREL", new double[] { 3, 2, 4, 5, 6 }, new double[] { 9, 7, 12, 15, 17 });
         Check(0.699379, "PEARSON", new double[] { 9, 7, 5, 3, 1 }, new double[] { 10, 6, 1, 5, 3 });
         Check(5.2, "COVAR", new double[] { 3, 2, 4, 5, 6 }, new double[] { 9, 7, 12, 15, 17 });

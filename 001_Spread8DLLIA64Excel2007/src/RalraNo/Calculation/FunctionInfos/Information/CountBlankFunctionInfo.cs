@@ -29,7 +29,9 @@ namespace FarPoint.CalcEngine {
             int length = CalcHelper.GetCount(args[0]);
             for (index = 0; index < length;index ++)
             {
-                if (CalcHelper.GetValueAt(args[0], index) == null)
+                // a cell holding empty text ("" of a formula) counts as blank, as in Excel
+                object value = CalcHelper.GetValueAt(args[0], index);
+                if (value == null || string.Empty.Equals(value))
                 {
                     count++;
                 }
