@@ -53,6 +53,7 @@ namespace FarPoint.CalcEngine {
 			bool twelveHours = false;
 			char last = ' ';
 			int point = -1;
+			int section = -1;
 			for (int i = 0; i < format.Length; i++) {
 				char c = format[i];
 				char lower = char.ToLowerInvariant(c);
@@ -98,6 +99,7 @@ namespace FarPoint.CalcEngine {
 					date.Append("\\,");
 				} else {
 					point = c == '.' ? number.Length : c == ';' ? -1 : point;
+					section = c == ';' && section < 0 ? date.Length : section;
 					number.Append(c == '?' ? '#' : c);
 					date.Append(c == '0' && last == 's' ? "f" : c == ' ' || c == '.' ? c.ToString() : "\\" + c);
 				}
@@ -106,7 +108,8 @@ namespace FarPoint.CalcEngine {
 			if (twelveHours) {
 				date.Replace('H', 'h');
 			}
-			return isDate ? date.ToString() : number.ToString();
+			// a date is never negative: the first section of a date format ("m/d/yyyy;@") is the one
+			return isDate ? date.ToString(0, section < 0 ? date.Length : section) : number.ToString();
 		}
 
 		// Excel's fraction formats ("# ?/?", "?/8"): the whole part if the format has one, then the closest
