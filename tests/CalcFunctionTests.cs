@@ -31,6 +31,7 @@ public partial class CalcEngineTests
     [InlineData("FIXED(-1234.567,-1,TRUE)", "-1230")]
     [InlineData("TEXT(1234.567,\"$#,##0.00\")", "$1,234.57")]
     [InlineData("TEXT(0.285,\"0.0%\")", "28.5%")]
+    [InlineData("TEXT(1234,\"[$$-409]#,##0.00\")", "$1,234.00")]
     [InlineData("TEXT(12345678,\"#,##0.0,,\"\"M\"\"\")", "12.3M")]
     [InlineData("TEXT(39448.75,\"yyyy-mm-dd h:mm AM/PM\")", "2008-01-01 6:00 PM")]
     [InlineData("TEXT(39448.75,\"m/d/yyyy;@\")", "1/1/2008")]

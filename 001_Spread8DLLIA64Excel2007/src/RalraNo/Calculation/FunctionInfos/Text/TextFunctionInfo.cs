@@ -43,7 +43,7 @@ namespace FarPoint.CalcEngine {
 		}
 
 		// Translates an Excel number format to a .NET custom format: the number codes are the same (commas that
-		// scale after the decimals move before the point); brackets,
+		// scale after the decimals move before the point); brackets but a currency's symbol,
 		// padding and fill are dropped; date and time codes are renamed (m is minutes after h or before s);
 		// elapsed time ([h], [mm], [ss]) is written out from the number.
 		private static string ToNetFormat(string format, double value, out bool isDate) {
@@ -77,6 +77,11 @@ namespace FarPoint.CalcEngine {
 						date.Append('"').Append(elapsed.ToString(new string('0', code.Length))).Append('"');
 						last = code[0] == 'm' ? 'n' : code[0];
 						isDate = true;
+					} else if (code.StartsWith("$", StringComparison.Ordinal)) {
+						// a currency [$$-409] shows its symbol (before the dash); a locale alone [$-409] shows nothing
+						string symbol = "\"" + format.Substring(i + 2, end - i - 2).Split('-')[0] + "\"";
+						number.Append(symbol);
+						date.Append(symbol);
 					}
 				} else if (string.Compare(format, i, "AM/PM", 0, 5, StringComparison.OrdinalIgnoreCase) == 0 || string.Compare(format, i, "A/P", 0, 3, StringComparison.OrdinalIgnoreCase) == 0) {
 					end = i + (char.ToUpperInvariant(format[i + 1]) == 'M' ? 4 : 2);
