@@ -24,10 +24,9 @@ namespace FarPoint.CalcEngine {
 			return true;
 		}
 		public override object Evaluate(object[] args) {
-            int index;
             int count = 0;
             int length = CalcHelper.GetCount(args[0]);
-            for (index = 0; index < length;index ++)
+            for (int index = 0; index < length; index++)
             {
                 // a cell holding empty text ("" of a formula) counts as blank, as in Excel
                 object value = CalcHelper.GetValueAt(args[0], index);

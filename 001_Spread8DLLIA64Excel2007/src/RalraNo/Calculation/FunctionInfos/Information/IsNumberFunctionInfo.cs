@@ -25,8 +25,7 @@ namespace FarPoint.CalcEngine {
 		}
         public override object Evaluate(object[] args)
         {
-            object value = args[0];
-            return CalcConvert.IsNumber(value);
+            return CalcConvert.IsNumber(args[0]);
         }
 	}
 }
