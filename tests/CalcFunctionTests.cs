@@ -104,6 +104,7 @@ public partial class CalcEngineTests
     [InlineData("VLOOKUP(1,A1:B3,3,FALSE)", "#REF!")]
     [InlineData("VLOOKUP(1,A1:B3,0)", "#VALUE!")]
     [InlineData("HLOOKUP(\"X\",B1:B3,2,FALSE)", true)]
+    [InlineData("HLOOKUP(2.5,{1,2,3;\"a\",\"b\",\"c\"},2,)", "#N/A")]
     [InlineData("MATCH(2,A1:A3,0)", 2.0)]
     [InlineData("MATCH(2.5,A1:A3)", 2.0)]
     [InlineData("MATCH(0,A1:A3)", "#N/A")]

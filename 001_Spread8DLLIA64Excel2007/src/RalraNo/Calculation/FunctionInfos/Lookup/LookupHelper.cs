@@ -49,7 +49,8 @@ namespace FarPoint.CalcEngine {
 			}
 			try {
 				int index = FunctionHelper.ToInt(args[2]);
-				bool approximate = !ArgumentHelper.IsGiven(args, 3) || FunctionHelper.ToBool(args[3]);
+				// left out, range_lookup is TRUE; left empty (HLOOKUP(x,t,2,)) it is FALSE, as in Excel
+				bool approximate = args.Length < 4 || FunctionHelper.ToBool(args[3]);
 				int lines = inRow ? CalcHelper.GetRowCount(args[1]) : CalcHelper.GetColumnCount(args[1]);
 				int count = inRow ? CalcHelper.GetColumnCount(args[1]) : CalcHelper.GetRowCount(args[1]);
 				if (index < 1) {
