@@ -85,7 +85,12 @@ namespace FarPoint.CalcEngine {
 					}
 				} else if (string.Compare(format, i, "AM/PM", 0, 5, StringComparison.OrdinalIgnoreCase) == 0 || string.Compare(format, i, "A/P", 0, 3, StringComparison.OrdinalIgnoreCase) == 0) {
 					end = i + (char.ToUpperInvariant(format[i + 1]) == 'M' ? 4 : 2);
-					date.Append(end - i == 4 ? "tt" : "t");
+					string designator = end - i == 4 ? "tt" : "t";
+					if (c == 'a') {
+						// am/pm and a/p show the designator in lower case
+						designator = "\"" + DateTime.FromOADate(value).ToString(end - i == 4 ? "tt" : "%t", System.Globalization.CultureInfo.CurrentCulture).ToLower(System.Globalization.CultureInfo.CurrentCulture) + "\"";
+					}
+					date.Append(designator);
 					isDate = twelveHours = true;
 				} else if ("ymdhs".IndexOf(lower) >= 0) {
 					while (end + 1 < format.Length && char.ToLowerInvariant(format[end + 1]) == lower) {
