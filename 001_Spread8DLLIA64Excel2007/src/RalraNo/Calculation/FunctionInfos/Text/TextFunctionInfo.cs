@@ -42,7 +42,8 @@ namespace FarPoint.CalcEngine {
 			}
 		}
 
-		// Translates an Excel number format to a .NET custom format: the number codes are the same; brackets,
+		// Translates an Excel number format to a .NET custom format: the number codes are the same (commas that
+		// scale after the decimals move before the point); brackets but a currency's symbol,
 		// padding and fill are dropped; date and time codes are renamed (m is minutes after h or before s);
 		// elapsed time ([h], [mm], [ss]) is written out from the number.
 		private static string ToNetFormat(string format, double value, out bool isDate) {
@@ -51,6 +52,8 @@ namespace FarPoint.CalcEngine {
 			isDate = false;
 			bool twelveHours = false;
 			char last = ' ';
+			int point = -1;
+			int section = -1;
 			for (int i = 0; i < format.Length; i++) {
 				char c = format[i];
 				char lower = char.ToLowerInvariant(c);
@@ -74,10 +77,20 @@ namespace FarPoint.CalcEngine {
 						date.Append('"').Append(elapsed.ToString(new string('0', code.Length))).Append('"');
 						last = code[0] == 'm' ? 'n' : code[0];
 						isDate = true;
+					} else if (code.StartsWith("$", StringComparison.Ordinal)) {
+						// a currency [$$-409] shows its symbol (before the dash); a locale alone [$-409] shows nothing
+						string symbol = "\"" + format.Substring(i + 2, end - i - 2).Split('-')[0] + "\"";
+						number.Append(symbol);
+						date.Append(symbol);
 					}
 				} else if (string.Compare(format, i, "AM/PM", 0, 5, StringComparison.OrdinalIgnoreCase) == 0 || string.Compare(format, i, "A/P", 0, 3, StringComparison.OrdinalIgnoreCase) == 0) {
 					end = i + (char.ToUpperInvariant(format[i + 1]) == 'M' ? 4 : 2);
-					date.Append(end - i == 4 ? "tt" : "t");
+					string designator = end - i == 4 ? "tt" : "t";
+					if (c == 'a') {
+						// am/pm and a/p show the designator in lower case
+						designator = "\"" + DateTime.FromOADate(value).ToString(end - i == 4 ? "tt" : "%t", System.Globalization.CultureInfo.CurrentCulture).ToLower(System.Globalization.CultureInfo.CurrentCulture) + "\"";
+					}
+					date.Append(designator);
 					isDate = twelveHours = true;
 				} else if ("ymdhs".IndexOf(lower) >= 0) {
 					while (end + 1 < format.Length && char.ToLowerInvariant(format[end + 1]) == lower) {
@@ -90,7 +103,13 @@ namespace FarPoint.CalcEngine {
 					date.Append(lower == 'y' ? (count <= 2 ? "yy" : "yyyy") : lower == 'm' ? new string('M', Math.Min(count, 4)) : lower == 'n' ? new string('m', count) : lower == 'd' ? new string('d', Math.Min(count, 4)) : new string(lower == 'h' ? 'H' : 's', Math.Min(count, 2)));
 					last = lower;
 					isDate = true;
+				} else if (c == ',' && point >= 0 && "0#?,".IndexOf(format[i - 1]) >= 0) {
+					// commas after the decimals scale by 1000 each, as .NET's commas before the point do
+					number.Insert(point++, c);
+					date.Append("\\,");
 				} else {
+					point = c == '.' ? number.Length : c == ';' ? -1 : point;
+					section = c == ';' && section < 0 ? date.Length : section;
 					number.Append(c == '?' ? '#' : c);
 					date.Append(c == '0' && last == 's' ? "f" : c == ' ' || c == '.' ? c.ToString() : "\\" + c);
 				}
@@ -99,7 +118,8 @@ namespace FarPoint.CalcEngine {
 			if (twelveHours) {
 				date.Replace('H', 'h');
 			}
-			return isDate ? date.ToString() : number.ToString();
+			// a date is never negative: the first section of a date format ("m/d/yyyy;@") is the one
+			return isDate ? date.ToString(0, section < 0 ? date.Length : section) : number.ToString();
 		}
 
 		// Excel's fraction formats ("# ?/?", "?/8"): the whole part if the format has one, then the closest
