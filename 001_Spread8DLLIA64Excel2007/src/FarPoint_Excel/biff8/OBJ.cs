@@ -145,7 +145,7 @@ namespace FarPoint.Excel
             //this, be forewarned.
             //The order is cmo -> gmo -> pictFormat -> pictFlags -> cbls -> rbo
             //-> sbs -> nts -> macro -> pictFmla(alt case) ->linkFmla (id=20) ->
-            //checkBox (if ot=12) -> radioButton (if ot =12) -> edit (if ot =13) ->
+            //checkBox (if ot=11|12) -> radioButton (if ot =12) -> edit (if ot =13) ->
             //list(if ot=18|20) -> gbo (if ot=19)
             // the fmlas can be found in the 5 possible alternative cases
             // (item =  4, 9, 14, 16, 17, 18, or 20) and they are denoted below;
@@ -258,7 +258,7 @@ namespace FarPoint.Excel
             }
 
             //CheckBox
-            if (cmo.ot == 12)
+            if (cmo.ot == 11 || cmo.ot == 12)
             {
                 checkBox = new FtCblsData();
                 checkBox.Read(reader);
