@@ -186,7 +186,7 @@ namespace FarPoint.Excel
             flags = flags >> 2;
             this.mrot = (byte)((flags & 0x0007) >> 0);
             this.mfAutoRot = (byte)((flags & 0x0008) >> 3);
-            flags = flags >> 8;
+            flags = flags >> 12;
             this.miReadingOrder = (byte)((flags & 0x0003) >> 0);
 
             this.micvText = reader.ReadInt16();
