@@ -42,7 +42,7 @@ namespace FarPoint.Excel
         {
             get
             {
-                return 4;
+                return 2;
             }
         }
     }
