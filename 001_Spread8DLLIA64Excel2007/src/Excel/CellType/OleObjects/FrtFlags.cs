@@ -36,22 +36,22 @@ namespace FarPoint.Excel
         public void Read(BinaryReader reader)
         {
             ushort num = reader.ReadUInt16();
-            this.frtRef = (num >> 15) == 1;
-            this.frtAlert = ((num >> 14) & 1) == 1;
+            this.frtRef = (num & 1) == 1;
+            this.frtAlert = ((num >> 1) & 1) == 1;
         }
 
         internal int ReadFromBuffer(byte[] buffer, int offset)
         {
             ushort num = (ushort)(buffer[offset++] | (buffer[offset++] << 8));
-            this.frtRef = (num >> 15) == 1;
-            this.frtAlert = ((num >> 14) & 1) == 1;
+            this.frtRef = (num & 1) == 1;
+            this.frtAlert = ((num >> 1) & 1) == 1;
             return offset;
         }
 
         public void Write(BinaryWriter writer)
         {
-            ushort num = (ushort)((this.frtRef ? 1 : 0) << 15);
-            num = (ushort)(num | ((this.frtAlert ? 1 : 0) << 14));
+            ushort num = (ushort)(this.frtRef ? 1 : 0);
+            num = (ushort)(num | ((this.frtAlert ? 1 : 0) << 1));
             writer.Write(num);
         }
 
