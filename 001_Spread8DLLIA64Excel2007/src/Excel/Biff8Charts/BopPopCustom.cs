@@ -49,7 +49,7 @@ namespace FarPoint.Excel
         {
             this._cxi = reader.ReadUInt16();
             int rggrbitSize = (int)(Math.Floor((double)(this._cxi / 8))) + 1;
-            this._rggrbit = new byte [rggrbitSize];
+            this._rggrbit = reader.ReadBytes(rggrbitSize);
         }
 
         /// <summary> Writes to binaryWriter stream</summary>
