@@ -8,7 +8,7 @@ internal partial class BiffWriter {
             System.Collections.ArrayList values = new System.Collections.ArrayList();
             System.Collections.ArrayList formulas = new System.Collections.ArrayList();
             System.Collections.ArrayList styles = new System.Collections.ArrayList();
-            g1 header = new g1();
+            BiffRecordHeader header = new BiffRecordHeader();
             int cellCount = 0;
             short options = 0;
             bmy row = null;
@@ -127,8 +127,8 @@ internal partial class BiffWriter {
                     }
                     options = (short) (options | ((ushort) (column.k << 8)));
                     options = (short) (options | ((ushort) ((column.j ? 16 : 0) << 8)));
-                    header.dyb = BiffRec.COLINFO;
-                    header.b = 12;
+                    header.Type = BiffRec.COLINFO;
+                    header.Length = 12;
                     fu.a(header, stream);
                     fu.a(column.ezw, stream);
                     fu.a(column.c, stream);
@@ -196,8 +196,8 @@ internal partial class BiffWriter {
                     }
                 }
             }
-            header.dyb = BiffRec.DIMENSIONS;
-            header.b = 14;
+            header.Type = BiffRec.DIMENSIONS;
+            header.Length = 14;
             int lastRow = 0;
             if (rows.Count > 0) {
                 lastRow = ((bmy) rows[rows.Count - 1]).ezw + 1;
@@ -206,8 +206,8 @@ internal partial class BiffWriter {
             rowCount = rows.Count;
             for (int i = 0; i < rowCount; i++) {
                 row = (bmy) rows[i];
-                header.dyb = BiffRec.ROW;
-                header.b = 16;
+                header.Type = BiffRec.ROW;
+                header.Length = 16;
                 fu.a(header, stream);
                 if (row.e) {
                     if (!this.dataOnly || isSpreadWin) {
@@ -291,10 +291,10 @@ internal partial class BiffWriter {
                         if (writeFormulas && formula != null) {
                             bool needsString = false;
                             System.Collections.ArrayList parsed = (System.Collections.ArrayList) source.ExcelGetCellFormula(sheetIndex, ((TriCoord) cells[i]).Row, ((TriCoord) cells[i]).Col, formula);
-                            header.dyb = BiffRec.FORMULA2;
-                            header.b = (short) (22 + ((byte[]) parsed[0]).Length);
+                            header.Type = BiffRec.FORMULA2;
+                            header.Length = (short) (22 + ((byte[]) parsed[0]).Length);
                             if (parsed.Count > 1) {
-                                header.b += (short) ((byte[]) parsed[1]).Length;
+                                header.Length += (short) ((byte[]) parsed[1]).Length;
                             }
                             fu.a(header, stream);
                             fu.a((ushort) ((TriCoord) cells[i]).Row, stream);
@@ -403,23 +403,23 @@ internal partial class BiffWriter {
                             if (needsString) {
                                 System.IO.MemoryStream stringStream = new System.IO.MemoryStream();
                                 bool richText = false;
-                                header.dyb = BiffRec.STRING;
+                                header.Type = BiffRec.STRING;
                                 this.a((string) value, false, richText, false, false, stringStream, (short) 2);
-                                header.b = (short) stringStream.Length;
+                                header.Length = (short) stringStream.Length;
                                 fu.a(header, stream);
                                 fu.a(stringStream, stream);
                                 stringStream.Close();
                             }
                         } else if (value == null) {
-                            header.dyb = BiffRec.BLANK;
-                            header.b = 6;
+                            header.Type = BiffRec.BLANK;
+                            header.Length = 6;
                             fu.a(header, stream);
                             fu.a((ushort) ((TriCoord) cells[i]).Row, stream);
                             fu.a((ushort) ((TriCoord) cells[i]).Col, stream);
                             fu.a((ushort) style, stream);
                         } else if (value is System.String) {
-                            header.dyb = BiffRec.LABELSST;
-                            header.b = 10;
+                            header.Type = BiffRec.LABELSST;
+                            header.Length = 10;
                             fu.a(header, stream);
                             fu.a((ushort) ((TriCoord) cells[i]).Row, stream);
                             fu.a((ushort) ((TriCoord) cells[i]).Col, stream);
@@ -432,8 +432,8 @@ internal partial class BiffWriter {
                                     value = dateValue.ToOADate();
                                 } catch {
                                     value = dateValue.ToShortDateString();
-                                    header.dyb = BiffRec.LABELSST;
-                                    header.b = 10;
+                                    header.Type = BiffRec.LABELSST;
+                                    header.Length = 10;
                                     fu.a(header, stream);
                                     fu.a((ushort) ((TriCoord) cells[i]).Row, stream);
                                     fu.a((ushort) ((TriCoord) cells[i]).Col, stream);
@@ -451,8 +451,8 @@ internal partial class BiffWriter {
                                 }
                             }
                             double numberValue = (double) Convert.ToDouble(value, CultureInfo.InvariantCulture);
-                            header.dyb = BiffRec.NUMBER;
-                            header.b = 14;
+                            header.Type = BiffRec.NUMBER;
+                            header.Length = 14;
                             fu.a(header, stream);
                             fu.a((ushort) ((TriCoord) cells[i]).Row, stream);
                             fu.a((ushort) ((TriCoord) cells[i]).Col, stream);
@@ -460,8 +460,8 @@ internal partial class BiffWriter {
                             fu.a((double) numberValue, stream);
                         } else if (value is bool) {
                             byte boolByte = (byte) ((bool) value ? 1 : 0);
-                            header.dyb = BiffRec.BOOLERR;
-                            header.b = 8;
+                            header.Type = BiffRec.BOOLERR;
+                            header.Length = 8;
                             fu.a(header, stream);
                             fu.a((ushort) ((TriCoord) cells[i]).Row, stream);
                             fu.a((ushort) ((TriCoord) cells[i]).Col, stream);
@@ -469,8 +469,8 @@ internal partial class BiffWriter {
                             fu.a((byte) boolByte, stream);
                             fu.a((byte) 0, stream);
                         } else if (source.ExcelIsCalcError(value, ref errorCode)) {
-                            header.dyb = BiffRec.BOOLERR;
-                            header.b = 8;
+                            header.Type = BiffRec.BOOLERR;
+                            header.Length = 8;
                             fu.a(header, stream);
                             fu.a((ushort) ((TriCoord) cells[i]).Row, stream);
                             fu.a((ushort) ((TriCoord) cells[i]).Col, stream);
@@ -478,8 +478,8 @@ internal partial class BiffWriter {
                             fu.a((byte) errorCode, stream);
                             fu.a((byte) 1, stream);
                         } else {
-                            header.dyb = BiffRec.BLANK;
-                            header.b = 6;
+                            header.Type = BiffRec.BLANK;
+                            header.Length = 6;
                             fu.a(header, stream);
                             fu.a((ushort) ((TriCoord) cells[i]).Row, stream);
                             fu.a((ushort) ((TriCoord) cells[i]).Col, stream);
@@ -498,7 +498,7 @@ internal partial class BiffWriter {
             return true;
         }
         internal bool WriteSelections(short sheetIndex, System.IO.MemoryStream stream) {
-            g1 header = new g1();
+            BiffRecordHeader header = new BiffRecordHeader();
             System.Collections.ArrayList ranges = new System.Collections.ArrayList();
             System.Drawing.Point activeCell = new System.Drawing.Point(0, 0);
             byte pane = 3;
@@ -517,8 +517,8 @@ internal partial class BiffWriter {
                 }
                 activeCell.X = System.Math.Max(0, activeCell.X);
                 activeCell.Y = System.Math.Max(0, activeCell.Y);
-                header.dyb = BiffRec.SELECTION;
-                header.b = (short) (9 + 6 * System.Math.Max(1, ranges.Count));
+                header.Type = BiffRec.SELECTION;
+                header.Length = (short) (9 + 6 * System.Math.Max(1, ranges.Count));
                 fu.a(header, stream);
                 fu.a(pane, stream);
                 rangeCount = (short) ranges.Count;

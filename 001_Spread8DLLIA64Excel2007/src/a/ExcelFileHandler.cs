@@ -586,11 +586,11 @@ public class ExcelFileHandler
 
     private void CheckBiffVersion(Stream stream)
     {
-      g1 record = new g1();
+      BiffRecordHeader record = new BiffRecordHeader();
       byte[] buffer = new byte[4];
       stream.Read(buffer, 0, 4);
       record.a(buffer);
-      if (record.dyb != BiffRec.BOF)
+      if (record.Type != BiffRec.BOF)
         throw new ExcelException(this.GetResourceString("errUnsupportedBiffVersion") + this.GetResourceString("errUnknownFormat"), ExcelExceptionCode.BiffStreamError);
       BOF bof = new BOF();
       bof.Read(new BinaryReader(stream));
@@ -759,15 +759,15 @@ public class ExcelFileHandler
       if (stream == null || stream.Length == 0L)
         return encrypted;
       byte[] buffer = new byte[4];
-      g1 first = new g1();
-      g1 second = new g1();
+      BiffRecordHeader first = new BiffRecordHeader();
+      BiffRecordHeader second = new BiffRecordHeader();
       stream.Seek(20L, SeekOrigin.Begin);
       stream.Read(buffer, 0, 4);
       first.a(buffer);
       stream.Seek(24L, SeekOrigin.Begin);
       stream.Read(buffer, 0, 4);
       second.a(buffer);
-      if (first.dyb == BiffRec.FILEPASS || second.dyb == BiffRec.FILEPASS)
+      if (first.Type == BiffRec.FILEPASS || second.Type == BiffRec.FILEPASS)
         encrypted = true;
       stream.Seek(0L, SeekOrigin.Begin);
       return encrypted;

@@ -295,7 +295,7 @@ using FarPoint.Excel;
 
 		internal bool WriteExternSheet(ref MemoryStream stream)
 		{
-			new g1();
+			new BiffRecordHeader();
 			ArrayList sheetNames = new ArrayList();
 			List<short> sheetIndices = null;
             List<SupBookBiff8Structure> supBooks = new List<SupBookBiff8Structure>();
@@ -328,7 +328,7 @@ using FarPoint.Excel;
 
 		internal bool WriteNames(ref MemoryStream stream)
 		{
-			new g1();
+			new BiffRecordHeader();
 			ArrayList externNames = new ArrayList();
 			ArrayList names = new ArrayList();
 			ArrayList nameValues = new ArrayList();

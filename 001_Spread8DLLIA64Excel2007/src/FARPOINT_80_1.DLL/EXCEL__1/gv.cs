@@ -498,8 +498,8 @@ internal partial class BiffWriter
     internal bool a(ref MemoryStream stream, long sstPosition)
     {
         if( stringTable != null && stringTable.Count > 0 ) {
-            g1 header;
-            header = new g1();
+            BiffRecordHeader header;
+            header = new BiffRecordHeader();
             ArrayList records;
             records = new ArrayList();
             int maxRecordLength;
@@ -516,7 +516,7 @@ internal partial class BiffWriter
             count = this.stringTable.Count;
             MemoryStream recordStream;
             recordStream = new MemoryStream();
-            header.dyb = BiffRec.SST;
+            header.Type = BiffRec.SST;
             fu.a(count, recordStream);
             fu.a(count, recordStream);
             bool firstChunk;
@@ -559,14 +559,14 @@ internal partial class BiffWriter
                         } else {
                             writeFlags = false;
                         }
-                        header.b = (short)recordLength;
+                        header.Length = (short)recordLength;
                         records.Add(header);
                         records.Add(recordStream.ToArray());
                         written += 4 + recordLength;
                         recordStream.Close();
                         recordStream = new MemoryStream();
-                        header = new g1();
-                        header.dyb = BiffRec.CONTINUE;
+                        header = new BiffRecordHeader();
+                        header.Type = BiffRec.CONTINUE;
                         if( writeFlags ) {
                             recordLength = 1;
                             fu.a((byte)(highByte ? 1 : 0), recordStream);
@@ -588,22 +588,22 @@ internal partial class BiffWriter
                 }
                 firstChunk = true;
             }
-            header.b = (short)recordLength;
+            header.Length = (short)recordLength;
             recordLength = 0;
             records.Add(header);
             records.Add(recordStream.ToArray());
             recordStream.Close();
             stream = new MemoryStream();
             foreach( object o in records ) {
-                if( o is g1 ) {
-                    fu.a((g1)o, stream);
+                if( o is BiffRecordHeader ) {
+                    fu.a((BiffRecordHeader)o, stream);
                 } else if( o is byte[] ) {
                     fu.a((byte[])o, stream);
                 }
             }
-            header = new g1();
-            header.dyb = BiffRec.EXTSST;
-            header.b = (short)(2 + 8 * bucketOffsets.Count);
+            header = new BiffRecordHeader();
+            header.Type = BiffRec.EXTSST;
+            header.Length = (short)(2 + 8 * bucketOffsets.Count);
             fu.a(header, stream);
             fu.a((short)bucketSize, stream);
             for( int i = 0; i < bucketOffsets.Count; i++ ) {

@@ -258,7 +258,7 @@ namespace FarPoint.Excel
             workingStream.Seek(0, SeekOrigin.Begin);
             BinaryReader reader = new BinaryReader(workingStream);
             int outCount = 0;
-            g1 header = new g1();
+            BiffRecordHeader header = new BiffRecordHeader();
 
             byte[] buf = new byte[100];
             while (outCount <= 24)
@@ -267,7 +267,7 @@ namespace FarPoint.Excel
                 workingStream.Read(buf, 0, 4);
                 outCount += 4;
                 header.a(buf);
-                if (header.dyb == BiffRec.FILEPASS && reader.ReadInt16() == 1) 
+                if (header.Type == BiffRec.FILEPASS && reader.ReadInt16() == 1) 
                 {
                     int vermain = reader.ReadInt16();
                     int vermajor = reader.ReadInt16();
@@ -279,17 +279,17 @@ namespace FarPoint.Excel
                     }
                 }
 
-                workingStream.Seek(header.b, SeekOrigin.Current);
-                outCount += header.b;
+                workingStream.Seek(header.Length, SeekOrigin.Current);
+                outCount += header.Length;
 
             }
             workingStream.Seek(0, SeekOrigin.Begin);
             return true;
         }
 
-        public bool HasPassword(g1 header) 
+        public bool HasPassword(BiffRecordHeader header) 
         {
-            if (header.dyb == BiffRec.BOF || header.dyb == (BiffRec)0x00E1) // InterfaceHdr is not encrypted either (MS-XLS 2.2.10)
+            if (header.Type == BiffRec.BOF || header.Type == (BiffRec)0x00E1) // InterfaceHdr is not encrypted either (MS-XLS 2.2.10)
             {
                 return true;
             }
@@ -365,7 +365,7 @@ namespace FarPoint.Excel
 
             byte[] inBytes = new byte[maxBytesToCopy];
             int count = 0;
-            g1 g1 = new g1();
+            BiffRecordHeader header = new BiffRecordHeader();
             int headSize = 4;
 
             try
@@ -373,37 +373,37 @@ namespace FarPoint.Excel
                 while (count < (int)encryptedInPut.Length)
                 {
                     encryptedInPut.Read(inBytes, 0, headSize);
-                    g1.a(inBytes);
+                    header.a(inBytes);
                     count += headSize;
                     newStream.Seek(headSize, SeekOrigin.Current);
 
-                    if (g1.dyb == BiffRec.FILEPASS)
+                    if (header.Type == BiffRec.FILEPASS)
                     {
-                        encryptedInPut.Read(inBytes, headSize, g1.b);
+                        encryptedInPut.Read(inBytes, headSize, header.Length);
                         // if has password,copy the new password
                         Array.Copy(salt, 0, inBytes, headSize + 6, 16);
                         Array.Copy(encryptedVerifier, 0, inBytes, headSize + 22, 16);
                         Array.Copy(encryptedVerifierHash, 0, inBytes, headSize + 38, 16);
                     }
-                    else if (g1.dyb == BiffRec.BUNDLESHEET)
+                    else if (header.Type == BiffRec.BUNDLESHEET)
                     {
                         encryptedInPut.Read(inBytes, (int)headSize, 4);
                         newStream.Seek(4, SeekOrigin.Current);
-                        newStream.Read(inBytes, (int)headSize + 4, g1.b - 4);
+                        newStream.Read(inBytes, (int)headSize + 4, header.Length - 4);
                     }
-                    else if (HasPassword(g1))
+                    else if (HasPassword(header))
                     {
-                        encryptedInPut.Read(inBytes, (int)headSize, g1.b);
+                        encryptedInPut.Read(inBytes, (int)headSize, header.Length);
                     }
                     else
                     {
-                        newStream.Read(inBytes, (int)headSize, g1.b);
+                        newStream.Read(inBytes, (int)headSize, header.Length);
                     }
-                    count += g1.b;
+                    count += header.Length;
                     encryptedInPut.Seek(count, SeekOrigin.Begin);
                     newStream.Seek(count, SeekOrigin.Begin);
 
-                    newOutPut.Write(inBytes, 0, g1.b + headSize);
+                    newOutPut.Write(inBytes, 0, header.Length + headSize);
 
                 }
             }

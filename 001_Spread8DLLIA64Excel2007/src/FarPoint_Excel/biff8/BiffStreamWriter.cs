@@ -15,10 +15,10 @@ internal class BiffStreamWriter
         this.stream = stream;
     }
 
-    internal void a(g1 header)
+    internal void a(BiffRecordHeader header)
     {
-        this.a((short) header.dyb);
-        this.a(header.b);
+        this.a((short) header.Type);
+        this.a(header.Length);
     }
 
     internal void a(IBiff8Structure record)

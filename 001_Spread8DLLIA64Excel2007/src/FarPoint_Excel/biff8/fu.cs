@@ -7,10 +7,10 @@ using FarPoint.Excel;
 /// </summary>
 internal static class fu
 {
-    internal static void a(g1 header, MemoryStream stream)
+    internal static void a(BiffRecordHeader header, MemoryStream stream)
     {
-        a((short) header.dyb, stream);
-        a(header.b, stream);
+        a((short) header.Type, stream);
+        a(header.Length, stream);
     }
 
     internal static void a(IBiff8Structure record, MemoryStream stream)

@@ -4,10 +4,10 @@ using FarPoint.Excel;
 /// <summary>
 /// BIFF8 record header (MS-XLS 2.1.4): record type and body length, 2 bytes each, little-endian.
 /// </summary>
-internal class g1
+internal class BiffRecordHeader
 {
-    internal BiffRec dyb;
-    internal short b;
+    internal BiffRec Type;
+    internal short Length;
 
     internal void a(byte[] buffer)
     {
@@ -16,20 +16,20 @@ internal class g1
 
     internal int a(byte[] buffer, int offset)
     {
-        this.dyb = (BiffRec) (short) (buffer[offset] | (buffer[offset + 1] << 8));
-        this.b = (short) (buffer[offset + 2] | (buffer[offset + 3] << 8));
+        this.Type = (BiffRec) (short) (buffer[offset] | (buffer[offset + 1] << 8));
+        this.Length = (short) (buffer[offset + 2] | (buffer[offset + 3] << 8));
         return offset + 4;
     }
 
     internal void a(BinaryReader reader)
     {
-        this.dyb = (BiffRec) reader.ReadInt16();
-        this.b = reader.ReadInt16();
+        this.Type = (BiffRec) reader.ReadInt16();
+        this.Length = reader.ReadInt16();
     }
 
     internal void a(BinaryWriter writer)
     {
-        writer.Write((short) this.dyb);
-        writer.Write(this.b);
+        writer.Write((short) this.Type);
+        writer.Write(this.Length);
     }
 }

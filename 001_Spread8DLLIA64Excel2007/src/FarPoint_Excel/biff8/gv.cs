@@ -79,14 +79,14 @@ internal partial class BiffWriter
         short sheetCount = 0;
         this.source.ExcelGetSheetCount(ref sheetCount);
         this.sheetCount = sheetCount;
-        g1 header = new g1();
-        header.dyb = BiffRec.BOF;
+        BiffRecordHeader header = new BiffRecordHeader();
+        header.Type = BiffRec.BOF;
         this.a(header, (object) null);
         if (this.encrypt)
         {
-            header = new g1();
-            header.dyb = BiffRec.FILEPASS;
-            header.b = 54;
+            header = new BiffRecordHeader();
+            header.Type = BiffRec.FILEPASS;
+            header.Length = 54;
             this.a(header);
         }
         if (this.hasVbaProject && this.cache != null)
@@ -97,9 +97,9 @@ internal partial class BiffWriter
             }
         }
         this.b(this.workbookStream);
-        header = new g1();
-        header.dyb = BiffRec.WINDOW1;
-        header.b = 18;
+        header = new BiffRecordHeader();
+        header.Type = BiffRec.WINDOW1;
+        header.Length = 18;
         this.b(header);
         this.c();
 
@@ -110,9 +110,9 @@ internal partial class BiffWriter
         }
         if (this.paletteChanged)
         {
-            header = new g1();
-            header.dyb = BiffRec.PALETTE;
-            header.b = (short) (2 + this.palette.GetLength(0) * 4);
+            header = new BiffRecordHeader();
+            header.Type = BiffRec.PALETTE;
+            header.Length = (short) (2 + this.palette.GetLength(0) * 4);
             this.recordWriter.a(header);
             this.recordWriter.a((short) this.palette.GetLength(0));
             for (int i = 0; i < this.palette.GetLength(0); i++)
@@ -143,9 +143,9 @@ internal partial class BiffWriter
         long position = this.workbookStream.Position + boundSheetsLength + nameRecords.Length + (sharedStrings == null ? 0 : sharedStrings.Length) + 4;
         for (short sheet = 0; sheet < this.sheetCount; sheet++)
         {
-            header = new g1();
-            header.dyb = BiffRec.BOUNDSHEET;
-            header.b = 6;
+            header = new BiffRecordHeader();
+            header.Type = BiffRec.BOUNDSHEET;
+            header.Length = 6;
             this.a(header, (int) position, names[sheet], hidden[sheet]);
             position += sheets[sheet].Length;
         }
@@ -154,8 +154,8 @@ internal partial class BiffWriter
         {
             this.recordWriter.a(sharedStrings);
         }
-        header = new g1();
-        header.dyb = BiffRec.EOF;
+        header = new BiffRecordHeader();
+        header.Type = BiffRec.EOF;
         this.a(header, (object) null);
         for (short sheet = 0; sheet < this.sheetCount; sheet++)
         {
@@ -211,9 +211,9 @@ internal partial class BiffWriter
         this.a((IList) fonts, (IList) fontColors);
         for (int i = 0; i < fonts.Count; i++)
         {
-            g1 header = new g1();
-            header.dyb = BiffRec.FONT;
-            header.b = 14;
+            BiffRecordHeader header = new BiffRecordHeader();
+            header.Type = BiffRec.FONT;
+            header.Length = 14;
             this.a(header, (Font) fonts[i], (Color) fontColors[i]);
         }
         for (int i = 0; i < formatTexts.Count; i++)
@@ -246,8 +246,8 @@ internal partial class BiffWriter
     {
         MemoryStream stream = new MemoryStream();
         bool protection = this.source is IProtectionSupport;
-        g1 header = new g1();
-        header.dyb = BiffRec.BOF;
+        BiffRecordHeader header = new BiffRecordHeader();
+        header.Type = BiffRec.BOF;
         this.a(header, (object) stream);
         this.a(BiffRec.INDEX, 16, stream, sheet);
         this.a(BiffRec.CALCMODE, 2, stream, sheet);
@@ -261,9 +261,9 @@ internal partial class BiffWriter
             this.a(BiffRec.PRINTHEADERS, 2, stream, sheet);
             this.a(BiffRec.PRINTGRIDLINES, 2, stream, sheet);
         }
-        header = new g1();
-        header.dyb = BiffRec.DEFAULTROWHEIGHT;
-        header.b = 4;
+        header = new BiffRecordHeader();
+        header.Type = BiffRec.DEFAULTROWHEIGHT;
+        header.Length = 4;
         this.a(header, (object) stream, (object) sheet, (object) flags);
         this.a(BiffRec.WSBOOL, 2, stream, sheet);
         if (!this.dataOnly)
@@ -319,8 +319,8 @@ internal partial class BiffWriter
             }
         }
         this.c(sheet, stream);
-        header = new g1();
-        header.dyb = BiffRec.EOF;
+        header = new BiffRecordHeader();
+        header.Type = BiffRec.EOF;
         this.a(header, (object) stream);
         return stream;
     }
@@ -328,9 +328,9 @@ internal partial class BiffWriter
     /// <summary>A record of the sheet writers' dispatch (m) with its fixed length.</summary>
     private void a(BiffRec type, short length, MemoryStream stream, short sheet)
     {
-        g1 header = new g1();
-        header.dyb = type;
-        header.b = length;
+        BiffRecordHeader header = new BiffRecordHeader();
+        header.Type = type;
+        header.Length = length;
         this.m(header, stream, sheet);
     }
 

@@ -86,15 +86,15 @@ namespace FarPoint.Excel
         {
             records = new List<Rec>();
             stream.Seek(0L, SeekOrigin.Begin);
-            g1 header = new g1();
+            BiffRecordHeader header = new BiffRecordHeader();
             while (stream.Position + 4 <= stream.Length)
             {
                 Rec rec = new Rec();
                 rec.Position = stream.Position;
                 header.a(streamReader);
-                rec.Type = header.dyb;
-                rec.Data = streamReader.ReadBytes((ushort) header.b);
-                if (rec.Data.Length < (ushort) header.b)
+                rec.Type = header.Type;
+                rec.Data = streamReader.ReadBytes((ushort) header.Length);
+                if (rec.Data.Length < (ushort) header.Length)
                 {
                     records = null;
                     return false;

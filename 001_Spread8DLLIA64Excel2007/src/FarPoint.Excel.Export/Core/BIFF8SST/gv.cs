@@ -13,7 +13,7 @@ using FarPoint.Excel;
     {
         internal bool a(short sheet, MemoryStream stream)
         {
-            g1 record = new g1();
+            BiffRecordHeader record = new BiffRecordHeader();
             int[] rowRanges = null;
             int[] columnRanges = null;
             ArrayList[] formats = null;
@@ -39,8 +39,8 @@ using FarPoint.Excel;
                 ArrayList secondFormulaList = secondFormulas[index];
                 ArrayList operatorList = operators[index];
                 int ruleCount = formatList.Count;
-                record.dyb = BiffRec.CONDFMT;
-                record.b = 22;
+                record.Type = BiffRec.CONDFMT;
+                record.Length = 22;
                 fu.a(record, stream);
                 fu.a((short)ruleCount, stream);
                 fu.a((short)1, stream);
@@ -183,8 +183,8 @@ using FarPoint.Excel;
                         }
                     }
                     recordLength += (short)((int)firstFormulaLength + (int)secondFormulaLength);
-                    record.dyb = BiffRec.CF;
-                    record.b = recordLength;
+                    record.Type = BiffRec.CF;
+                    record.Length = recordLength;
                     fu.a(record, stream);
                     fu.a((byte)(op == 0 ? 2 : 1), stream);
                     fu.a((byte)op, stream);
@@ -382,10 +382,10 @@ using FarPoint.Excel;
             return true;
         }
 
-        internal bool b(g1 record)
+        internal bool b(BiffRecordHeader record)
         {
             recordWriter.a(record);
-            BiffRec recordType = record.dyb;
+            BiffRec recordType = record.Type;
 
             if (recordType == BiffRec.WINDOW1)
             {
@@ -394,7 +394,7 @@ using FarPoint.Excel;
             return true;
         }
 
-        internal void a(g1 record, bool value)
+        internal void a(BiffRecordHeader record, bool value)
         {
             recordWriter.a(record);
             if (value)
@@ -407,9 +407,9 @@ using FarPoint.Excel;
             }
         }
 
-        internal bool a(g1 record, object stream)
+        internal bool a(BiffRecordHeader record, object stream)
         {
-            BiffRec recordType = record.dyb;
+            BiffRec recordType = record.Type;
 
             if (recordType == BiffRec.EOF)
             {
@@ -429,9 +429,9 @@ using FarPoint.Excel;
             return true;
         }
 
-        internal bool a(g1 record, object font, object color)
+        internal bool a(BiffRecordHeader record, object font, object color)
         {
-            BiffRec recordType = record.dyb;
+            BiffRec recordType = record.Type;
 
             if (recordType == BiffRec.FONT)
             {
@@ -440,9 +440,9 @@ using FarPoint.Excel;
             return true;
         }
 
-        internal bool a(g1 record, object first, object second, object third)
+        internal bool a(BiffRecordHeader record, object first, object second, object third)
         {
-            BiffRec recordType = record.dyb;
+            BiffRec recordType = record.Type;
             if (recordType == BiffRec.BUNDLESHEET)
             {
                 a(record, (int)first, (MemoryStream)second, (bool)third);
@@ -458,9 +458,9 @@ using FarPoint.Excel;
             return true;
         }
 
-        internal bool m(g1 record, MemoryStream stream, short sheet)
+        internal bool m(BiffRecordHeader record, MemoryStream stream, short sheet)
         {
-            BiffRec recordType = record.dyb;
+            BiffRec recordType = record.Type;
             if (recordType == BiffRec.CALCCOUNT)
             {
                 ad(record, stream, sheet);
@@ -580,10 +580,10 @@ using FarPoint.Excel;
             return true;
         }
 
-        internal bool a(g1 record, MemoryStream stream)
+        internal bool a(BiffRecordHeader record, MemoryStream stream)
         {
-            record.dyb = BiffRec.BOF;
-            record.b = 16;
+            record.Type = BiffRec.BOF;
+            record.Length = 16;
             if (stream == null)
             {
                 recordWriter.a(record);
@@ -607,7 +607,7 @@ using FarPoint.Excel;
             return true;
         }
 
-        internal bool a(g1 record)
+        internal bool a(BiffRecordHeader record)
         {
             recordWriter.a(record);
             recordWriter.a((ushort)1);
@@ -617,7 +617,7 @@ using FarPoint.Excel;
             return true;
         }
 
-        internal bool ad(g1 record, MemoryStream stream, short sheet)
+        internal bool ad(BiffRecordHeader record, MemoryStream stream, short sheet)
         {
             short calcCount = 0;
             source.ExcelGetCalcCount(sheet, ref calcCount);
@@ -626,7 +626,7 @@ using FarPoint.Excel;
             return true;
         }
 
-        internal bool x(g1 record, MemoryStream stream, short sheet)
+        internal bool x(BiffRecordHeader record, MemoryStream stream, short sheet)
         {
             short calcMode = 0;
             source.ExcelGetCalcMode(sheet, ref calcMode);
@@ -635,7 +635,7 @@ using FarPoint.Excel;
             return true;
         }
 
-        internal bool u(g1 record, MemoryStream stream, short sheet)
+        internal bool u(BiffRecordHeader record, MemoryStream stream, short sheet)
         {
             double delta = 0;
             source.ExcelGetDelta(sheet, ref delta);
@@ -644,7 +644,7 @@ using FarPoint.Excel;
             return true;
         }
 
-        internal bool a(g1 record, Font font, Color color)
+        internal bool a(BiffRecordHeader record, Font font, Color color)
         {
             Font baseFont;
             string fontName;
@@ -769,7 +769,7 @@ using FarPoint.Excel;
                     }
                 }
             }
-            record.b += (short)(2 + fontName.Length * 2);
+            record.Length += (short)(2 + fontName.Length * 2);
             recordWriter.a(record);
             float height = pointSize * 20;
             if (height > 65535)
@@ -828,7 +828,7 @@ using FarPoint.Excel;
             return (pixels * pointsPerInch) / screenDpi;
         }
 
-        internal bool h(g1 record, MemoryStream stream, short sheet)
+        internal bool h(BiffRecordHeader record, MemoryStream stream, short sheet)
         {
             if (stream == null)
             {
@@ -842,7 +842,7 @@ using FarPoint.Excel;
             return true;
         }
 
-        internal bool l(g1 record, MemoryStream stream, short sheet)
+        internal bool l(BiffRecordHeader record, MemoryStream stream, short sheet)
         {
             short iteration = 0;
             source.ExcelGetIteration(sheet, ref iteration);
@@ -851,7 +851,7 @@ using FarPoint.Excel;
             return true;
         }
 
-        internal bool a(g1 record, MemoryStream stream, short sheet, ExcelSaveFlags saveFlags)
+        internal bool a(BiffRecordHeader record, MemoryStream stream, short sheet, ExcelSaveFlags saveFlags)
         {
             short options = 1;
             if ((saveFlags & ExcelSaveFlags.AutoRowHeight) == ExcelSaveFlags.AutoRowHeight)
@@ -869,7 +869,7 @@ using FarPoint.Excel;
             return true;
         }
 
-        internal bool y(g1 record, MemoryStream stream, short sheet)
+        internal bool y(BiffRecordHeader record, MemoryStream stream, short sheet)
         {
             short width = 0;
             if (stream == null)
@@ -884,7 +884,7 @@ using FarPoint.Excel;
             return true;
         }
 
-        internal bool a(g1 record, MemoryStream stream, short sheet, int lastRow)
+        internal bool a(BiffRecordHeader record, MemoryStream stream, short sheet, int lastRow)
         {
             int columnCount = 0;
             int rowCount = 0;
@@ -906,7 +906,7 @@ using FarPoint.Excel;
             return true;
         }
 
-        internal bool w(g1 record, MemoryStream stream, short sheet)
+        internal bool w(BiffRecordHeader record, MemoryStream stream, short sheet)
         {
             MemoryStream content = new MemoryStream();
             StringBuilder text = new StringBuilder();
@@ -914,14 +914,14 @@ using FarPoint.Excel;
             if (text != null && text.Length > 0)
             {
                 a(text.ToString(), false, false, false, false, content, (short)2);
-                record.b = (short)(content.Length);
+                record.Length = (short)(content.Length);
                 fu.a(record, stream);
                 fu.a(content, stream);
             }
             return true;
         }
 
-        internal bool r(g1 record, MemoryStream stream, short sheet)
+        internal bool r(BiffRecordHeader record, MemoryStream stream, short sheet)
         {
             MemoryStream content = new MemoryStream();
             StringBuilder text = new StringBuilder();
@@ -929,7 +929,7 @@ using FarPoint.Excel;
             if (text != null && text.Length > 0)
             {
                 a(text.ToString(), false, false, false, false, content, (short)2);
-                record.b = (short)(content.Length);
+                record.Length = (short)(content.Length);
                 fu.a(record, stream);
                 fu.a(content, stream);
             }

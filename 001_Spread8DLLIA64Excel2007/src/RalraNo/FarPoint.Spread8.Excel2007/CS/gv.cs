@@ -39,10 +39,10 @@ internal partial class BiffWriter
                 ref deleteRows, ref selectLockedCells, ref sort,
                 ref autoFilter, ref pivotTables, ref selectUnlockedCells))
             {
-                g1 record = new g1();
+                BiffRecordHeader record = new BiffRecordHeader();
 
-                record.dyb = BiffRec.PROTECT;
-                record.b = 2;
+                record.Type = BiffRec.PROTECT;
+                record.Length = 2;
 
                 if (!this.e(record, stream, sheetIndex))
                 {
@@ -51,14 +51,14 @@ internal partial class BiffWriter
 
                 if (scenarios)
                 {
-                    record.dyb = BiffRec.SCENPROTECT;
+                    record.Type = BiffRec.SCENPROTECT;
                     fu.a(record, stream);
                     fu.a((short)1, stream);
                 }
 
                 if (objects)//write out protect objects
                 {
-                    record.dyb = BiffRec.OBJPROTECT;
+                    record.Type = BiffRec.OBJPROTECT;
                     this.s(record, stream, sheetIndex);
                 }
 
@@ -67,7 +67,7 @@ internal partial class BiffWriter
                     short passwordValue = BitConverter.ToInt16(gd.b(password), 0);
                     if (passwordValue != 0)
                     {
-                        record.dyb = BiffRec.PASSWORD;
+                        record.Type = BiffRec.PASSWORD;
                         fu.a(record, stream);
                         fu.a(passwordValue, stream);
                     }
@@ -112,9 +112,9 @@ internal partial class BiffWriter
 
             if ((header = this.featureHeaders[sheetIndex] as FeatHdr) != null)
             {
-                g1 record = new g1();
-                record.dyb = BiffRec.FEATHDR;
-                record.b = (short)header.Size;
+                BiffRecordHeader record = new BiffRecordHeader();
+                record.Type = BiffRec.FEATHDR;
+                record.Length = (short)header.Size;
                 fu.a(record, stream);
                 BinaryWriter writer = new BinaryWriter(stream);
                 header.Write(writer);

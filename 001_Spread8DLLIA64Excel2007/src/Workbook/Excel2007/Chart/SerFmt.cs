@@ -978,24 +978,24 @@ namespace FarPoint.Excel
         {
             frtHOld = new FrtHeaderOld();
             frtHOld.Read(reader);
-            g1 id = new g1();
+            BiffRecordHeader id = new BiffRecordHeader();
             id.a(reader);
-            byte[] data = reader.ReadBytes(id.b);
-            wrappedRecord = new UndefinedBiff8Structure(id.b, id.dyb, data);
+            byte[] data = reader.ReadBytes(id.Length);
+            wrappedRecord = new UndefinedBiff8Structure(id.Length, id.Type, data);
         }
 
         internal int Read(byte[] buffer, int offset)
         {
             frtHOld = new FrtHeaderOld();
             offset = frtHOld.ReadFromBuffer(buffer, offset);
-            g1 id = new g1();
+            BiffRecordHeader id = new BiffRecordHeader();
             offset = id.a(buffer, offset);
             
-            int size = id.b;
+            int size = id.Length;
             byte[] data = new byte[size];
             Array.Copy(buffer, offset, data, 0, size);
             offset += size;
-            wrappedRecord = new UndefinedBiff8Structure(size, id.dyb, data);
+            wrappedRecord = new UndefinedBiff8Structure(size, id.Type, data);
             return offset;
         }
 
@@ -1011,9 +1011,9 @@ namespace FarPoint.Excel
             }
             if (wrappedRecord != null)
             {
-                g1 len = new g1();
-                len.dyb = wrappedRecord.Type;
-                len.b = (short)wrappedRecord.Size;
+                BiffRecordHeader len = new BiffRecordHeader();
+                len.Type = wrappedRecord.Type;
+                len.Length = (short)wrappedRecord.Size;
                 len.a(writer);
                 wrappedRecord.Write(writer);
             }

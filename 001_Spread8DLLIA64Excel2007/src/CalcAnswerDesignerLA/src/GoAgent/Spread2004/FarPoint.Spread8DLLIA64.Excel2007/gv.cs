@@ -9,7 +9,7 @@ using FarPoint.Excel;
 
 internal partial class BiffWriter
 {
-    internal bool f(g1 header, System.IO.MemoryStream stream, short sheet)
+    internal bool f(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
     {
         int count = 0;
         ArrayList firstRows = new ArrayList();
@@ -69,7 +69,7 @@ internal partial class BiffWriter
                 if ((i % 0x401) == 0)
                 {
                     short blockCount = (short) Math.Min(0x401, count - written);
-                    header.b = (short) (2 + (blockCount * 8));
+                    header.Length = (short) (2 + (blockCount * 8));
                     fu.a(header, stream);
                     fu.a(blockCount, stream);
                 }
@@ -83,7 +83,7 @@ internal partial class BiffWriter
         return true;
     }
 
-    internal bool a(g1 header, System.IO.MemoryStream stream, short sheet)
+    internal bool a(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
     {
         int splitColumns = 0;
         int splitRows = 0;
@@ -154,7 +154,7 @@ internal partial class BiffWriter
         return true;
     }
 
-    internal bool p(g1 header, System.IO.MemoryStream stream, short sheet)
+    internal bool p(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
     {
         bool printGridlines = false;
         this.source.ExcelGetPrintGridlines(sheet, ref printGridlines);
@@ -163,7 +163,7 @@ internal partial class BiffWriter
         return true;
     }
 
-    internal bool aa(g1 header, System.IO.MemoryStream stream, short sheet)
+    internal bool aa(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
     {
         bool printHeaders = false;
         this.source.ExcelGetPrintHeaders(sheet, ref printHeaders);
@@ -172,7 +172,7 @@ internal partial class BiffWriter
         return true;
     }
 
-    internal bool e(g1 header, System.IO.MemoryStream stream, short sheet)
+    internal bool e(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
     {
         bool isProtected = false;
         this.source.ExcelGetProtect(sheet, ref isProtected);
@@ -185,7 +185,7 @@ internal partial class BiffWriter
         return true;
     }
 
-    internal bool s(g1 header, System.IO.MemoryStream stream, short sheet)
+    internal bool s(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
     {
         bool isProtected = false;
         this.source.ExcelGetProtect(sheet, ref isProtected);
@@ -194,7 +194,7 @@ internal partial class BiffWriter
         return true;
     }
 
-    internal bool q(g1 header, System.IO.MemoryStream stream, short sheet)
+    internal bool q(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
     {
         int refMode = 0;
         this.source.ExcelGetRefMode(sheet, ref refMode);
@@ -203,14 +203,14 @@ internal partial class BiffWriter
         return true;
     }
 
-    internal bool d(g1 header, System.IO.MemoryStream stream, short sheet)
+    internal bool d(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
     {
         fu.a(header, stream);
         fu.a((short) 1, stream);
         return true;
     }
 
-    internal bool i(g1 header, System.IO.MemoryStream stream, short sheet)
+    internal bool i(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
     {
         float zoom = 0f;
         short numerator = 0;
@@ -233,13 +233,13 @@ internal partial class BiffWriter
         return true;
     }
 
-    internal bool c(g1 header, System.IO.MemoryStream stream, short sheet)
+    internal bool c(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
     {
         ArrayList breaks = new ArrayList();
         this.source.ExcelGetRowPageBreaks(sheet, breaks);
         if (breaks.Count > 0)
         {
-            header.b = (short) (2 + (breaks.Count * 6));
+            header.Length = (short) (2 + (breaks.Count * 6));
             fu.a(header, stream);
             fu.a((ushort) breaks.Count, stream);
             for (int i = 0; i < breaks.Count; i++)
@@ -252,13 +252,13 @@ internal partial class BiffWriter
         return true;
     }
 
-    internal bool o(g1 header, System.IO.MemoryStream stream, short sheet)
+    internal bool o(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
     {
         ArrayList breaks = new ArrayList();
         this.source.ExcelGetColumnPageBreaks(sheet, breaks);
         if (breaks.Count > 0)
         {
-            header.b = (short) (2 + (breaks.Count * 6));
+            header.Length = (short) (2 + (breaks.Count * 6));
             fu.a(header, stream);
             fu.a((short) breaks.Count, stream);
             for (int i = 0; i < breaks.Count; i++)
@@ -271,7 +271,7 @@ internal partial class BiffWriter
         return true;
     }
 
-    internal bool b(g1 header, System.IO.MemoryStream stream, short sheet)
+    internal bool b(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
     {
         double margin = 0d;
         bool hasMargin = this.source.ExcelGetLeftMargin(sheet, ref margin);
@@ -283,7 +283,7 @@ internal partial class BiffWriter
         return true;
     }
 
-    internal bool j(g1 header, System.IO.MemoryStream stream, short sheet)
+    internal bool j(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
     {
         double margin = 0d;
         bool hasMargin = this.source.ExcelGetTopMargin(sheet, ref margin);
@@ -295,7 +295,7 @@ internal partial class BiffWriter
         return true;
     }
 
-    internal bool ab(g1 header, System.IO.MemoryStream stream, short sheet)
+    internal bool ab(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
     {
         double margin = 0d;
         bool hasMargin = this.source.ExcelGetRightMargin(sheet, ref margin);
@@ -307,7 +307,7 @@ internal partial class BiffWriter
         return true;
     }
 
-    internal bool n(g1 header, System.IO.MemoryStream stream, short sheet)
+    internal bool n(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
     {
         double margin = 0d;
         bool hasMargin = this.source.ExcelGetBottomMargin(sheet, ref margin);
@@ -319,7 +319,7 @@ internal partial class BiffWriter
         return true;
     }
 
-    internal bool g(g1 header, System.IO.MemoryStream stream, short sheet)
+    internal bool g(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
     {
         short paperSize = 0;
         short scale = 0;
@@ -367,7 +367,7 @@ internal partial class BiffWriter
         return true;
     }
 
-    internal bool c(g1 header)
+    internal bool c(BiffRecordHeader header)
     {
         Rectangle rect = new Rectangle(120, 15, 0x42ce, 0x277e);
         bool hidden = false;
@@ -413,7 +413,7 @@ internal partial class BiffWriter
         return true;
     }
 
-    internal bool v(g1 header, System.IO.MemoryStream stream, short sheet)
+    internal bool v(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
     {
         ushort options = 0x80;
         bool showFormulas = false;
@@ -464,7 +464,7 @@ internal partial class BiffWriter
         return true;
     }
 
-    internal bool t(g1 header, System.IO.MemoryStream stream, short sheet)
+    internal bool t(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
     {
         short paperSize = 0;
         short scale = 0;
@@ -501,7 +501,7 @@ internal partial class BiffWriter
         return true;
     }
 
-    internal bool z(g1 header, System.IO.MemoryStream stream, short sheet)
+    internal bool z(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
     {
         bool centered = false;
         this.source.ExcelGetHCenter(sheet, ref centered);
@@ -511,7 +511,7 @@ internal partial class BiffWriter
         return true;
     }
 
-    internal bool k(g1 header, System.IO.MemoryStream stream, short sheet)
+    internal bool k(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
     {
         bool centered = false;
         this.source.ExcelGetVCenter(sheet, ref centered);
@@ -521,7 +521,7 @@ internal partial class BiffWriter
         return true;
     }
 
-    internal bool ac(g1 header, System.IO.MemoryStream stream, short sheet)
+    internal bool ac(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
     {
         if (!this.dataOnly)
         {
@@ -541,17 +541,17 @@ internal partial class BiffWriter
         return true;
     }
 
-    internal bool a(g1 header, int position, System.IO.MemoryStream name, bool hidden)
+    internal bool a(BiffRecordHeader header, int position, System.IO.MemoryStream name, bool hidden)
     {
         short state = (short) (hidden ? 1 : 0);
-        header.dyb = BiffRec.BUNDLESHEET;
+        header.Type = BiffRec.BUNDLESHEET;
         if ((name != null) && (name.Length > 0L))
         {
-            header.b = (short) (header.b + name.Length);
+            header.Length = (short) (header.Length + name.Length);
         }
         else
         {
-            header.b = (short) (header.b + 2);
+            header.Length = (short) (header.Length + 2);
         }
         this.recordWriter.a(header);
         this.recordWriter.a((uint) position);
@@ -570,10 +570,10 @@ internal partial class BiffWriter
     internal bool a(short formatIndex, string formatText)
     {
         MemoryStream output = new MemoryStream();
-        g1 header = new g1();
-        header.dyb = BiffRec.NUMBERFORMAT;
+        BiffRecordHeader header = new BiffRecordHeader();
+        header.Type = BiffRec.NUMBERFORMAT;
         this.a(formatText, false, false, false, false, output, (short) 2);
-        header.b = (short) (2L + output.Length);
+        header.Length = (short) (2L + output.Length);
         this.recordWriter.a(header);
         this.recordWriter.a(formatIndex);
         this.recordWriter.a(output);
@@ -585,7 +585,7 @@ internal partial class BiffWriter
     {
         ushort bits = 0;
         uint colorBits = 0;
-        g1 header = new g1();
+        BiffRecordHeader header = new BiffRecordHeader();
         short backColorIndex = 0x41;
         short foreColorIndex = 0x40;
         bool fillSet = false;
@@ -634,8 +634,8 @@ internal partial class BiffWriter
         {
             backColorIndex = (short) gd.a(ref this.paletteAdded, this.palette, this.paletteUsed, ref this.paletteChanged, format.BackBackColor, 0x41);
         }
-        header.dyb = BiffRec.XF;
-        header.b = 20;
+        header.Type = BiffRec.XF;
+        header.Length = 20;
         this.recordWriter.a(header);
         this.recordWriter.a((ushort) ((format.FontID <= 3) ? format.FontID : (format.FontID + 1)));
         this.recordWriter.a((ushort) format.FormatID);
@@ -668,9 +668,9 @@ internal partial class BiffWriter
 
     internal bool i()
     {
-        g1 header = new g1();
-        header.dyb = BiffRec.STYLE;
-        header.b = 4;
+        BiffRecordHeader header = new BiffRecordHeader();
+        header.Type = BiffRec.STYLE;
+        header.Length = 4;
         this.recordWriter.a(header);
         this.recordWriter.a((ushort) 0x8010);
         this.recordWriter.a((byte) 3);
@@ -842,22 +842,22 @@ internal partial class BiffWriter
         {
             return false;
         }
-        g1 header = new g1();
+        BiffRecordHeader header = new BiffRecordHeader();
         BinaryWriter writer = new BinaryWriter(output);
-        header.dyb = BiffRec.WINDOWPROTECT;
-        header.b = 2;
+        header.Type = BiffRec.WINDOWPROTECT;
+        header.Length = 2;
         this.recordWriter.a(header);
         WindowProtect windowProtect = new WindowProtect();
         windowProtect.fLockWn = windowsLocked;
         windowProtect.Write(writer);
-        header.dyb = BiffRec.PROTECT;
-        header.b = 2;
+        header.Type = BiffRec.PROTECT;
+        header.Length = 2;
         this.recordWriter.a(header);
         FarPoint.Excel.Protect protect = new FarPoint.Excel.Protect();
         protect.fLock = structureLocked;
         protect.Write(writer);
-        header.dyb = BiffRec.PASSWORD;
-        header.b = 2;
+        header.Type = BiffRec.PASSWORD;
+        header.Length = 2;
         this.recordWriter.a(header);
         Password password = new Password();
         short passwordHash = 0;
@@ -867,14 +867,14 @@ internal partial class BiffWriter
         }
         password.wPassword = passwordHash;
         password.Write(writer);
-        header.dyb = BiffRec.PROT4REV;
-        header.b = 2;
+        header.Type = BiffRec.PROT4REV;
+        header.Length = 2;
         this.recordWriter.a(header);
         Prot4Rev revision = new Prot4Rev();
         revision.fRevLock = revisionLocked;
         revision.Write(writer);
-        header.dyb = BiffRec.PROT4REVPASS;
-        header.b = 2;
+        header.Type = BiffRec.PROT4REVPASS;
+        header.Length = 2;
         this.recordWriter.a(header);
         Prot4RevPass revisionPassword = new Prot4RevPass();
         short revisionHash = 0;

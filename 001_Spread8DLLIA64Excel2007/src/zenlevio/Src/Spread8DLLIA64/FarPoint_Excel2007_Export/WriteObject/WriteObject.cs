@@ -493,7 +493,7 @@ namespace FarPoint.Excel
             if (bs.Length == 0)
             {
                 pagerec.recLen = 0;
-                pagerec.dyb = biffRec;
+                pagerec.Type = biffRec;
                 if (ms == null)
                 {
                     _charitem.AddItem(pagerec);
@@ -513,7 +513,7 @@ namespace FarPoint.Excel
                 byte[] bs1 = new byte[MaxRecordDataSize];
                 Array.Copy(bs, 0, bs1, 0, MaxRecordDataSize);
                 pagerec.recLen = MaxRecordDataSize;
-                pagerec.dyb = biffRec;
+                pagerec.Type = biffRec;
                 if (ms == null)
                 {
                     _charitem.AddItem(pagerec);
@@ -533,7 +533,7 @@ namespace FarPoint.Excel
                         bs1 = new byte[nl];
                     Array.Copy(bs, idx, bs1, 0, nl);
                     pagerec.recLen = (short)nl;
-                    pagerec.dyb = i == 0 ? biffRec : BiffRec.CONTINUE;
+                    pagerec.Type = i == 0 ? biffRec : BiffRec.CONTINUE;
                     if (ms == null)
                     {
                         _charitem.AddItem(pagerec);
@@ -550,7 +550,7 @@ namespace FarPoint.Excel
             else
             {
                 pagerec.recLen = (short)bs.Length;
-                pagerec.dyb = biffRec;
+                pagerec.Type = biffRec;
                 if (ms == null)
                 {
                     _charitem.AddItem(pagerec);
