@@ -96,14 +96,14 @@ internal partial class aq : ae
         if (sIndex >= 0)
         {
             ff = (Font)ecz[sIndex];
-            fc = gd.a(
+            fc = Biff8Palette.a(
                 (int)(System.Int16)eda[sIndex],
                 (byte)255, this.edb);
         }
         else
         {
             ff = (Font)ecz[0];
-            fc = gd.a(
+            fc = Biff8Palette.a(
                 (int)(System.Int16)eda[0],
                 (byte)255, this.edb);
         }

@@ -6,7 +6,7 @@ namespace FarPoint.Excel
     /// The BIFF8 colour palette: colour indexes (icv) to colours and back. Indexes 8 to 63 are the palette's 56
     /// entries (the workbook's PALETTE record or the default one of MS-XLS 2.5.161); 0 to 7 repeat the first eight.
     /// </summary>
-    internal static class gd
+    internal static class Biff8Palette
     {
         private static readonly int[] defaultPalette = new int[]
         {

@@ -147,11 +147,11 @@ namespace FarPoint.Excel
         {
             get
             {
-                return gd.a(this.micvText);
+                return Biff8Palette.a(this.micvText);
             }
             set
             {
-                this.micvText = (short)gd.a(value, 78);
+                this.micvText = (short)Biff8Palette.a(value, 78);
             }
         }
 

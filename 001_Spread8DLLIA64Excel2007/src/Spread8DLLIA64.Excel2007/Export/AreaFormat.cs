@@ -51,8 +51,8 @@ namespace FarPoint.Excel
 
         public System.Drawing.Color icvForeColor
         {
-            get { return gd.a(_ieclrFore); }
-            set { _ieclrFore = (short)gd.a(value, 78); }
+            get { return Biff8Palette.a(_ieclrFore); }
+            set { _ieclrFore = (short)Biff8Palette.a(value, 78); }
         }
 
         short _ieclrBack;
@@ -60,8 +60,8 @@ namespace FarPoint.Excel
 
         public System.Drawing.Color icvBackColor
         {
-            get { return gd.a(_ieclrBack); }
-            set { _ieclrBack = (short)gd.a(value, 9); }
+            get { return Biff8Palette.a(_ieclrBack); }
+            set { _ieclrBack = (short)Biff8Palette.a(value, 9); }
         }
 
 

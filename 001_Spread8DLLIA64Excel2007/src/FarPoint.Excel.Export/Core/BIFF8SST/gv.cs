@@ -323,7 +323,7 @@ using FarPoint.Excel;
                         fu.a((byte)(isUnderline ? 1 : 0), stream);
                         buffer = new byte[3];
                         fu.a(buffer, stream);
-                        int colorIndex = gd.a(ref paletteAdded, palette, paletteUsed, ref paletteChanged, format.ForeColor, -1);
+                        int colorIndex = Biff8Palette.a(ref paletteAdded, palette, paletteUsed, ref paletteChanged, format.ForeColor, -1);
                         fu.a(colorIndex, stream);
                         fu.a(0, stream);
                         fu.a(modifiedFlags, stream);
@@ -344,7 +344,7 @@ using FarPoint.Excel;
                     if (hasBorder)
                     {
                         int borderStyleBits = borderStyles[0] + (borderStyles[2] << 4) + (borderStyles[1] << 8) + (borderStyles[3] << 12);
-                        int borderColorBits = gd.a(ref paletteAdded, palette, paletteUsed, ref paletteChanged, borderColors[0], 0) + (gd.a(ref paletteAdded, palette, paletteUsed, ref paletteChanged, borderColors[2], 0) << 7) + (gd.a(ref paletteAdded, palette, paletteUsed, ref paletteChanged, borderColors[1], 0) << 16) + (gd.a(ref paletteAdded, palette, paletteUsed, ref paletteChanged, borderColors[3], 0) << 23);
+                        int borderColorBits = Biff8Palette.a(ref paletteAdded, palette, paletteUsed, ref paletteChanged, borderColors[0], 0) + (Biff8Palette.a(ref paletteAdded, palette, paletteUsed, ref paletteChanged, borderColors[2], 0) << 7) + (Biff8Palette.a(ref paletteAdded, palette, paletteUsed, ref paletteChanged, borderColors[1], 0) << 16) + (Biff8Palette.a(ref paletteAdded, palette, paletteUsed, ref paletteChanged, borderColors[3], 0) << 23);
                         fu.a((ushort)borderStyleBits, stream);
                         fu.a(borderColorBits, stream);
                         fu.a((short)0, stream);
@@ -354,11 +354,11 @@ using FarPoint.Excel;
                         fu.a((ushort)(pattern << 10), stream);
                         if (pattern == 0)
                         {
-                            fu.a((ushort)(0x4000 | (gd.a(ref paletteAdded, palette, paletteUsed, ref paletteChanged, format.BackForeColor, 0) << 7)), stream);
+                            fu.a((ushort)(0x4000 | (Biff8Palette.a(ref paletteAdded, palette, paletteUsed, ref paletteChanged, format.BackForeColor, 0) << 7)), stream);
                         }
                         else
                         {
-                            fu.a((short)gd.a(ref paletteAdded, palette, paletteUsed, ref paletteChanged, format.BackForeColor, 0), stream);
+                            fu.a((short)Biff8Palette.a(ref paletteAdded, palette, paletteUsed, ref paletteChanged, format.BackForeColor, 0), stream);
                         }
                     }
                     if (firstFormula != null && firstFormula[0] != null && ((byte[])firstFormula[0]).Length > 0)
@@ -784,7 +784,7 @@ using FarPoint.Excel;
             }
             else
             {
-                recordWriter.a((ushort)gd.a(ref paletteAdded, palette, paletteUsed, ref paletteChanged, color, 32767));
+                recordWriter.a((ushort)Biff8Palette.a(ref paletteAdded, palette, paletteUsed, ref paletteChanged, color, 32767));
             }
             recordWriter.a((ushort)(isBold ? 700 : 400));
             recordWriter.a((ushort)0);

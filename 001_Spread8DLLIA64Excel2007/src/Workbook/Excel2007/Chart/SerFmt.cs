@@ -174,12 +174,12 @@ namespace FarPoint.Excel
                 {
                     return Color.Empty;
                 }
-                return gd.a(foreColorIndex);
+                return Biff8Palette.a(foreColorIndex);
             }
 
             set
             {
-                foreColorIndex = (short)(gd.a(value, DefaultColorIndex));
+                foreColorIndex = (short)(Biff8Palette.a(value, DefaultColorIndex));
             }
         }
 
@@ -188,14 +188,14 @@ namespace FarPoint.Excel
             int colorIndex = 0x20 + index;
             if (color.IsEmpty)
             {
-                color = gd.a(colorIndex);
+                color = Biff8Palette.a(colorIndex);
             }
             if (foreRgb == null)
             {
                 foreRgb = new LongRGB();
             }
             foreRgb.color = color;
-            foreColorIndex = (short)gd.a(color, colorIndex);
+            foreColorIndex = (short)Biff8Palette.a(color, colorIndex);
         }
 
         /// <summary>
@@ -209,12 +209,12 @@ namespace FarPoint.Excel
                 {
                     return Color.Empty;
                 }
-                return gd.a(backColorIndex);
+                return Biff8Palette.a(backColorIndex);
             }
 
             set
             {
-                backColorIndex = (short)(gd.a(value, AutoBackColorIndex));
+                backColorIndex = (short)(Biff8Palette.a(value, AutoBackColorIndex));
             }
         }
 
@@ -1312,8 +1312,8 @@ namespace FarPoint.Excel
         /// </summary>
         public System.Drawing.Color icvTextColor
         {
-            get { return gd.a(textColorIndex); }
-            set { textColorIndex = (short)(gd.a(value, 0)); }
+            get { return Biff8Palette.a(textColorIndex); }
+            set { textColorIndex = (short)(Biff8Palette.a(value, 0)); }
         }
 
         /// <summary>

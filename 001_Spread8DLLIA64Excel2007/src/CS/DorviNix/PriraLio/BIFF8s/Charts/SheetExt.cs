@@ -40,12 +40,12 @@ namespace FarPoint.Excel
 				}
 				else
 				{
-					return gd.a(unusedRecord);
+					return Biff8Palette.a(unusedRecord);
 				}
 			}
 			set
 			{
-				unusedRecord = gd.a(value,127);
+				unusedRecord = Biff8Palette.a(value,127);
 			}
 		}
 		/// <summary>
