@@ -228,7 +228,7 @@ using FarPoint.Excel;
 
 		private OfficeArtDggContainer MergeBlipStore(OfficeArtDggContainer target)
 		{
-			OfficeArtDggContainer dgg = l();
+			OfficeArtDggContainer dgg = GetKeptDrawingGroup();
 			if (dgg == null)
 			{
 				return target;
@@ -239,7 +239,7 @@ using FarPoint.Excel;
 			}
 			for (int i = 0; i < sheetCount; i++)
 			{
-				dn[] shapes = c((short) i);
+				dn[] shapes = GetKeptShapes((short) i);
 				for (int j = 0; j < shapes.Length; j++)
 				{
 					if (shapes[j].d().shapePrimaryOptions.fopt.HasProperty(OfficeArtFOPTEOPID.PIC_BLIP_ID))
@@ -304,12 +304,12 @@ using FarPoint.Excel;
 			stream = new MemoryStream();
 			if (sheetNames.Count > 0)
 			{
-				sheetIndices = a((IEnumerable) sheetNames);
+				sheetIndices = GetSheetIndices((IEnumerable) sheetNames);
 				for (int i = 0; sheetIndices != null && i < sheetIndices.Count; i++)
 				{
-					externSheet.AddXti(a(0, sheetIndices[i], sheetIndices[i]));
+					externSheet.AddXti(NewXti(0, sheetIndices[i], sheetIndices[i]));
                 }
-                supBooks.Add(h());
+                supBooks.Add(NewSelfSupBook());
             }
 			CollectFormulaReferences(new List<Lbl>(), supBooks, new List<ExternName>(), externSheet);
 			if (supBooks.Count > 0)
@@ -336,7 +336,7 @@ using FarPoint.Excel;
 			List<short> nameScopes = new List<short>();
 			bool hasNames = false;
             source.ExcelGetExternNames(externNames);
-            bool hasExternNames = a(externNames);
+            bool hasExternNames = HasExternNames(externNames);
 			if (source is IExcelBiffWrite2)
 			{
 				((IExcelBiffWrite2) source).ExcelGetNames(names, nameValues, sheetRefs, hasExternNames, nameScopes);
@@ -349,7 +349,7 @@ using FarPoint.Excel;
 					nameScopes.Add(-1);
 				}
 			}
-			List<Lbl> labels = a(names, nameValues, nameScopes);
+			List<Lbl> labels = BuildNames(names, nameValues, nameScopes);
 			List<SupBookBiff8Structure> supBooks = new List<SupBookBiff8Structure>();
 			List<ExternName> externNameRecords = new List<ExternName>();
 			ExternSheet externSheet = new ExternSheet();
@@ -358,11 +358,11 @@ using FarPoint.Excel;
 				List<Lbl> builtInLabels;
 				if (((ISupportedProduct) source).Product == SupportedProduct.SpreadWeb)
 				{
-					builtInLabels = b(sheetRefs);
+					builtInLabels = BuildPrintTitleNames(sheetRefs);
 				}
 				else
 				{
-					builtInLabels = b();
+					builtInLabels = BuildPrintTitleNames();
 				}
 				if (builtInLabels.Count > 0)
 				{
@@ -419,41 +419,41 @@ using FarPoint.Excel;
 				short addInBook = 0;
 				if (hasExternNames && hasNames)
 				{
-					supBooks.Add(h());
-					supBooks.Add(a((IList) externNames));
-					externNameRecords.AddRange(b((IList) externNames));
+					supBooks.Add(NewSelfSupBook());
+					supBooks.Add(NewAddInSupBook((IList) externNames));
+					externNameRecords.AddRange(NewAddInExternNames((IList) externNames));
                     addInBook = 1;
 					localBook = 0;
 				}
 				else if (hasExternNames)
 				{
-					supBooks.Add(a((IList) externNames));
-					externNameRecords.AddRange(b((IList) externNames));
-					supBooks.Add(h());
+					supBooks.Add(NewAddInSupBook((IList) externNames));
+					externNameRecords.AddRange(NewAddInExternNames((IList) externNames));
+					supBooks.Add(NewSelfSupBook());
                     addInBook = 0;
 					localBook = 1;
 				}
 				else
 				{
-					supBooks.Add(h());
+					supBooks.Add(NewSelfSupBook());
 				}
 				if (hasNames)
 				{
-					sheetIndices = a((IEnumerable) sheetRefs);
+					sheetIndices = GetSheetIndices((IEnumerable) sheetRefs);
 				}
 				if (hasExternNames)
 				{
-					externSheet.AddXti(a((ushort) addInBook, -2, -2));
+					externSheet.AddXti(NewXti((ushort) addInBook, -2, -2));
                     if (sheetIndices == null)
 					{
-						externSheet.AddXti(a((ushort) localBook, 0, 0));
+						externSheet.AddXti(NewXti((ushort) localBook, 0, 0));
 					}
 				}
 				if (hasNames)
 				{
 					for (int i = 0; sheetIndices != null && i < sheetIndices.Count; i++)
 					{
-						externSheet.AddXti(a((ushort) localBook, sheetIndices[i], sheetIndices[i]));
+						externSheet.AddXti(NewXti((ushort) localBook, sheetIndices[i], sheetIndices[i]));
 					}
 				}
 			}
@@ -510,11 +510,11 @@ using FarPoint.Excel;
 							OBJ obj = (OBJ) GetCache().GetBlocks()[i].GetRecords()[j];
 							if (obj.macro != null && obj.macro.fmla != null && obj.macro.fmla.fmla != null)
 							{
-								a(obj.macro.fmla.fmla, labels, supBooks, externNames, externSheet);
+								CollectFormulaReference(obj.macro.fmla.fmla, labels, supBooks, externNames, externSheet);
 							}
 							if (obj.list != null && obj.list.fmla != null && obj.list.fmla.fmla != null)
 							{
-								a(obj.list.fmla.fmla, labels, supBooks, externNames, externSheet);
+								CollectFormulaReference(obj.list.fmla.fmla, labels, supBooks, externNames, externSheet);
 							}
 						}
 					}
@@ -523,12 +523,12 @@ using FarPoint.Excel;
 			dn[] shapes;
 			for (int i = 0; i < sheetCount; i++)
 			{
-				shapes = c((short) i);
+				shapes = GetKeptShapes((short) i);
 				for (int j = 0; j < shapes.Length; j++)
 				{
 					if (shapes[j].a().macro != null && shapes[j].a().macro.fmla != null && shapes[j].a().macro.fmla.fmla != null)
 					{
-						a(shapes[j].a().macro.fmla.fmla, labels, supBooks, externNames, externSheet);
+						CollectFormulaReference(shapes[j].a().macro.fmla.fmla, labels, supBooks, externNames, externSheet);
 					}
 				}
 			}

@@ -7,7 +7,7 @@ using FarPoint.Excel;
 
 internal partial class BiffWriter
 {
-    private void a(ObjectParsedFormula formula, IList<Lbl> names, IList<SupBookBiff8Structure> supBooks, IList<ExternName> externNames, ExternSheet externSheet)
+    private void CollectFormulaReference(ObjectParsedFormula formula, IList<Lbl> names, IList<SupBookBiff8Structure> supBooks, IList<ExternName> externNames, ExternSheet externSheet)
     {
         if( formula == null ) {
             return;
@@ -17,7 +17,7 @@ internal partial class BiffWriter
         if( ptgName != null ) {
             ushort sheetIndex = 65535;
             uint nameIndex = ptgName.nameIndex;
-            a(ref sheetIndex, ref nameIndex, names, supBooks, externNames, externSheet);
+            MapExternSheetIndex(ref sheetIndex, ref nameIndex, names, supBooks, externNames, externSheet);
             ptgName.nameIndex = nameIndex;
             return;
         }
@@ -25,7 +25,7 @@ internal partial class BiffWriter
         if( ptgNameX != null ) {
             ushort sheetIndex = ptgNameX.ixti_bak.HasValue ? ptgNameX.ixti_bak.Value : ptgNameX.ixti;
             uint nameIndex = ptgNameX.nameIndex;
-            a(ref sheetIndex, ref nameIndex, names, supBooks, externNames, externSheet);
+            MapExternSheetIndex(ref sheetIndex, ref nameIndex, names, supBooks, externNames, externSheet);
             if( !ptgNameX.ixti_bak.HasValue ) {
                 ptgNameX.ixti_bak = ptgNameX.ixti;
                 ptgNameX.ixti = sheetIndex;
@@ -37,7 +37,7 @@ internal partial class BiffWriter
         if( ptgRef3d != null ) {
             ushort sheetIndex = ptgRef3d.ixti_bak.HasValue ? ptgRef3d.ixti_bak.Value : ptgRef3d.ixti;
             uint nameIndex = 0;
-            a(ref sheetIndex, ref nameIndex, names, supBooks, externNames, externSheet);
+            MapExternSheetIndex(ref sheetIndex, ref nameIndex, names, supBooks, externNames, externSheet);
             if( !ptgRef3d.ixti_bak.HasValue ) {
                 ptgRef3d.ixti_bak = ptgRef3d.ixti;
                 ptgRef3d.ixti = sheetIndex;
@@ -48,7 +48,7 @@ internal partial class BiffWriter
         if( ptgRefErr3d != null ) {
             ushort sheetIndex = ptgRefErr3d.ixti_bak.HasValue ? ptgRefErr3d.ixti_bak.Value : ptgRefErr3d.ixti;
             uint nameIndex = 0;
-            a(ref sheetIndex, ref nameIndex, names, supBooks, externNames, externSheet);
+            MapExternSheetIndex(ref sheetIndex, ref nameIndex, names, supBooks, externNames, externSheet);
             if( !ptgRefErr3d.ixti_bak.HasValue ) {
                 ptgRefErr3d.ixti_bak = ptgRefErr3d.ixti;
                 ptgRefErr3d.ixti = sheetIndex;
@@ -59,7 +59,7 @@ internal partial class BiffWriter
         if( ptgArea3d != null ) {
             ushort sheetIndex = ptgArea3d.ixti_bak.HasValue ? ptgArea3d.ixti_bak.Value : ptgArea3d.ixti;
             uint nameIndex = 0;
-            a(ref sheetIndex, ref nameIndex, names, supBooks, externNames, externSheet);
+            MapExternSheetIndex(ref sheetIndex, ref nameIndex, names, supBooks, externNames, externSheet);
             if( !ptgArea3d.ixti_bak.HasValue ) {
                 ptgArea3d.ixti_bak = ptgArea3d.ixti;
                 ptgArea3d.ixti = sheetIndex;
@@ -72,14 +72,14 @@ internal partial class BiffWriter
         }
         ushort areaErrSheetIndex = ptgAreaErr3d.ixti_bak.HasValue ? ptgAreaErr3d.ixti_bak.Value : ptgAreaErr3d.ixti;
         uint areaErrNameIndex = 0;
-        a(ref areaErrSheetIndex, ref areaErrNameIndex, names, supBooks, externNames, externSheet);
+        MapExternSheetIndex(ref areaErrSheetIndex, ref areaErrNameIndex, names, supBooks, externNames, externSheet);
         if( !ptgAreaErr3d.ixti_bak.HasValue ) {
             ptgAreaErr3d.ixti_bak = ptgAreaErr3d.ixti;
             ptgAreaErr3d.ixti = areaErrSheetIndex;
         }
     }
 
-    private void a(ref ushort sheetIndex, ref uint nameIndex, IList<Lbl> names, IList<SupBookBiff8Structure> supBooks, IList<ExternName> externNames, ExternSheet externSheet)
+    private void MapExternSheetIndex(ref ushort sheetIndex, ref uint nameIndex, IList<Lbl> names, IList<SupBookBiff8Structure> supBooks, IList<ExternName> externNames, ExternSheet externSheet)
     {
         if( this.GetCache() == null ) {
             return;
@@ -94,12 +94,12 @@ internal partial class BiffWriter
             return;
         }
         SupBookBiff8Structure supBook = sourceSupBooks[sourceExternSheet.rgXTI[sheetIndex].iSupBook] as SupBookBiff8Structure;
-        int supBookIndex = a(supBook, supBooks);
+        int supBookIndex = IndexOfSupBook(supBook, supBooks);
         if( supBookIndex == -1 ) {
             supBooks.Add(supBook);
             supBookIndex = supBooks.Count - 1;
         }
-        int xtiIndex = a((ushort)supBookIndex, sourceExternSheet.rgXTI[sheetIndex].itabFirst, sourceExternSheet.rgXTI[sheetIndex].itabLast, externSheet.rgXTI);
+        int xtiIndex = IndexOfXti((ushort)supBookIndex, sourceExternSheet.rgXTI[sheetIndex].itabFirst, sourceExternSheet.rgXTI[sheetIndex].itabLast, externSheet.rgXTI);
         if( xtiIndex == -1 ) {
             XTI xTI;
             xTI = new XTI();
@@ -112,7 +112,7 @@ internal partial class BiffWriter
         sheetIndex = (ushort)xtiIndex;
     }
 
-    private static int a(SupBookBiff8Structure supBook, IList<SupBookBiff8Structure> supBooks)
+    private static int IndexOfSupBook(SupBookBiff8Structure supBook, IList<SupBookBiff8Structure> supBooks)
     {
         for( int k = 0; supBooks != null && k < supBooks.Count; k++ ) {
             if( supBook.Equals(supBooks[k]) ) {
@@ -122,7 +122,7 @@ internal partial class BiffWriter
         return -1;
     }
 
-    private static int a(ushort supBookIndex, short firstSheet, short lastSheet, XTI[] xtis)
+    private static int IndexOfXti(ushort supBookIndex, short firstSheet, short lastSheet, XTI[] xtis)
     {
         for( int k = 0; xtis != null && k < xtis.Length; k++ ) {
             if( supBookIndex == xtis[k].iSupBook && firstSheet == xtis[k].itabFirst && lastSheet == xtis[k].itabLast ) {
@@ -132,7 +132,7 @@ internal partial class BiffWriter
         return -1;
     }
 
-    private static XTI a(ushort supBookIndex, short firstSheet, short lastSheet)
+    private static XTI NewXti(ushort supBookIndex, short firstSheet, short lastSheet)
     {
         XTI xTI;
         xTI = new XTI();
@@ -142,7 +142,7 @@ internal partial class BiffWriter
         return xTI;
     }
 
-    private List<short> a(IEnumerable values)
+    private List<short> GetSheetIndices(IEnumerable values)
     {
         List<short> list;
         list = new List<short>();
@@ -157,7 +157,7 @@ internal partial class BiffWriter
         return list;
     }
 
-    private static List<ExternName> b(IList functionNames)
+    private static List<ExternName> NewAddInExternNames(IList functionNames)
     {
         List<ExternName> list;
         list = new List<ExternName>();
@@ -189,7 +189,7 @@ internal partial class BiffWriter
         return list;
     }
 
-    private static SupBookBiff8Structure a(IList functionNames)
+    private static SupBookBiff8Structure NewAddInSupBook(IList functionNames)
     {
         SupBookBiff8Structure supBookBiff8Structure;
         supBookBiff8Structure = new SupBookBiff8Structure();
@@ -237,7 +237,7 @@ internal partial class BiffWriter
         return supBookBiff8Structure;
     }
 
-    private static SupBookBiff8Structure h()
+    private static SupBookBiff8Structure NewSelfSupBook()
     {
         SupBookBiff8Structure supBookBiff8Structure;
         supBookBiff8Structure = new SupBookBiff8Structure();
@@ -246,7 +246,7 @@ internal partial class BiffWriter
         return supBookBiff8Structure;
     }
 
-    private List<Lbl> a(IList nameTexts, IList formulas, IList sheets)
+    private List<Lbl> BuildNames(IList nameTexts, IList formulas, IList sheets)
     {
         List<Lbl> list;
         list = new List<Lbl>();
@@ -372,12 +372,12 @@ internal partial class BiffWriter
         return list;
     }
 
-    private List<Lbl> b()
+    private List<Lbl> BuildPrintTitleNames()
     {
-        return this.b((ArrayList)null);
+        return this.BuildPrintTitleNames((ArrayList)null);
     }
 
-    private List<Lbl> b(ArrayList sheetOrder)
+    private List<Lbl> BuildPrintTitleNames(ArrayList sheetOrder)
     {
         List<Lbl> list;
         list = new List<Lbl>();
@@ -478,7 +478,7 @@ internal partial class BiffWriter
         return list;
     }
 
-    private static bool a(ArrayList lists)
+    private static bool HasExternNames(ArrayList lists)
     {
         if( lists == null ) {
             return false;

@@ -335,7 +335,7 @@ internal partial class BiffWriter
     }
 
     /// <summary>The drawing group (MSODRAWINGGROUP) kept from the opened file, or null.</summary>
-    private OfficeArtDggContainer l()
+    private OfficeArtDggContainer GetKeptDrawingGroup()
     {
         if (this.cache == null)
         {
@@ -364,7 +364,7 @@ internal partial class BiffWriter
     /// The OLE objects and controls kept from the opened file on a sheet: its MSODRAWING records read as one
     /// drawing, groups flattened, each shape paired with its OBJ record (one per shape container, in order).
     /// </summary>
-    private dn[] c(short sheet)
+    private dn[] GetKeptShapes(short sheet)
     {
         WorkbookBlock block = this.b(sheet);
         if (block == null)
