@@ -295,7 +295,6 @@ using FarPoint.Excel;
 
 		internal bool WriteExternSheet(ref MemoryStream stream)
 		{
-			new BiffRecordHeader();
 			ArrayList sheetNames = new ArrayList();
 			List<short> sheetIndices = null;
             List<SupBookBiff8Structure> supBooks = new List<SupBookBiff8Structure>();
@@ -304,7 +303,7 @@ using FarPoint.Excel;
 			stream = new MemoryStream();
 			if (sheetNames.Count > 0)
 			{
-				sheetIndices = GetSheetIndices((IEnumerable) sheetNames);
+				sheetIndices = GetSheetIndices(sheetNames);
 				for (int i = 0; sheetIndices != null && i < sheetIndices.Count; i++)
 				{
 					externSheet.AddXti(NewXti(0, sheetIndices[i], sheetIndices[i]));
@@ -328,7 +327,6 @@ using FarPoint.Excel;
 
 		internal bool WriteNames(ref MemoryStream stream)
 		{
-			new BiffRecordHeader();
 			ArrayList externNames = new ArrayList();
 			ArrayList names = new ArrayList();
 			ArrayList nameValues = new ArrayList();
@@ -420,15 +418,15 @@ using FarPoint.Excel;
 				if (hasExternNames && hasNames)
 				{
 					supBooks.Add(NewSelfSupBook());
-					supBooks.Add(NewAddInSupBook((IList) externNames));
-					externNameRecords.AddRange(NewAddInExternNames((IList) externNames));
+					supBooks.Add(NewAddInSupBook(externNames));
+					externNameRecords.AddRange(NewAddInExternNames(externNames));
                     addInBook = 1;
 					localBook = 0;
 				}
 				else if (hasExternNames)
 				{
-					supBooks.Add(NewAddInSupBook((IList) externNames));
-					externNameRecords.AddRange(NewAddInExternNames((IList) externNames));
+					supBooks.Add(NewAddInSupBook(externNames));
+					externNameRecords.AddRange(NewAddInExternNames(externNames));
 					supBooks.Add(NewSelfSupBook());
                     addInBook = 0;
 					localBook = 1;
@@ -439,7 +437,7 @@ using FarPoint.Excel;
 				}
 				if (hasNames)
 				{
-					sheetIndices = GetSheetIndices((IEnumerable) sheetRefs);
+					sheetIndices = GetSheetIndices(sheetRefs);
 				}
 				if (hasExternNames)
 				{
