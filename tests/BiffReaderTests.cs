@@ -178,6 +178,34 @@ public class BiffReaderTests
     }
 
     [Fact]
+    public void ANoteKeepsItsTextWhenAnObjectAfterItIsNotReadWhole()
+    {
+        // globals: BOF, BOUNDSHEET "S" at 37, EOF
+        MemoryStream stream = new MemoryStream();
+        BinaryWriter w = new BinaryWriter(stream);
+        Record(w, 0x809, 0x600, 5, 0, 0, 0, 0, 0, 0);
+        Record(w, 0x85, 37u, 0, 1, new byte[] { (byte) 'S' });
+        Record(w, 0x0A);
+        Assert.Equal(37, stream.Length);
+        // the sheet: a note's OBJ (id 1: FtCmo, FtNts, end), its TXO and text "n"; a radio button's OBJ (id 2) as
+        // LibreOffice writes it, without the FtRbo the OBJ class looks for, with its TXO and text "R1"; the NOTE of A1
+        byte[] cmo = { 0x15, 0, 0x12, 0 };
+        Record(w, 0x5D, cmo, 0x19, 1, 0x11, new byte[12], 0x0D, 0x16, new byte[22], 0u);
+        Record(w, 0x1B6, 0x12, 0, 0, 0, 0, 1, 16, 0, 0, 0);
+        Record(w, 0x3C, new byte[] { 0, (byte) 'n' });
+        Record(w, 0x3C, new byte[16]);
+        Record(w, 0x5D, cmo, 0x0C, 2, 0x11, new byte[12], 0x0A, 0x0C, new byte[12], 0x0A, 0x08, new byte[8], 0u);
+        Record(w, 0x1B6, 0x12, 0, 0, 0, 0, 2, 16, 0, 0, 0);
+        Record(w, 0x3C, new byte[] { 0, (byte) 'R', (byte) '1' });
+        Record(w, 0x3C, new byte[16]);
+        Record(w, 0x1C, 0, 0, 0, 1, "x");
+        Record(w, 0x0A);
+        Recorder rec = new Recorder();
+        Assert.Equal(BiffReadResult.Done, new Biff8Reader(rec.Reader, new MemoryStream(stream.ToArray())).Read(ExcelOpenFlags.NoFlagsSet));
+        Assert.True(rec.Has("ExcelSetCellNote(0, 0, 0, False, n)"), string.Join("\n", rec.Calls));
+    }
+
+    [Fact]
     public void AnExternalReferenceNamesItsBookByTheDecodedVirtualPath()
     {
         // globals: BOF, BOUNDSHEET "S", SUPBOOK of an external book (encoded path: root, "dir", end of folder, "b.xls"; sheet "S"), EXTERNSHEET, EOF

@@ -845,10 +845,8 @@ namespace FarPoint.Excel
                         reader.ExcelSetPassword(true, r.ReadUInt16());
                         break;
                     case BiffRec.OBJ:
-                        if (kept is OBJ)
-                        {
-                            objId = ((OBJ) kept).cmo.id;
-                        }
+                        r.ReadBytes(6);   // FtCmo: ft, cb, ot, then id
+                        objId = r.ReadUInt16();
                         break;
                     case BiffRec.TXO:
                         r.ReadBytes(10);
