@@ -59,6 +59,6 @@ namespace FarPoint.Excel
 		/// </summary>
 		public int Size{
 				
-			get{return 2 + ifntRecord.Size;}}
+			get{return 2 + new FontIndex().Size;}}
 	}
 }
