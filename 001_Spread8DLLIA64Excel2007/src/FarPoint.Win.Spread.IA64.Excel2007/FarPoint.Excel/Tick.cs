@@ -147,11 +147,11 @@ namespace FarPoint.Excel
         {
             get
             {
-                return gd.a(this.micvText);
+                return Biff8Palette.a(this.micvText);
             }
             set
             {
-                this.micvText = (short)gd.a(value, 78);
+                this.micvText = (short)Biff8Palette.a(value, 78);
             }
         }
 
@@ -186,7 +186,7 @@ namespace FarPoint.Excel
             flags = flags >> 2;
             this.mrot = (byte)((flags & 0x0007) >> 0);
             this.mfAutoRot = (byte)((flags & 0x0008) >> 3);
-            flags = flags >> 8;
+            flags = flags >> 12;
             this.miReadingOrder = (byte)((flags & 0x0003) >> 0);
 
             this.micvText = reader.ReadInt16();

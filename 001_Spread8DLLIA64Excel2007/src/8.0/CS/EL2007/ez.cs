@@ -86,15 +86,15 @@ namespace FarPoint.Excel
         {
             records = new List<Rec>();
             stream.Seek(0L, SeekOrigin.Begin);
-            g1 header = new g1();
+            BiffRecordHeader header = new BiffRecordHeader();
             while (stream.Position + 4 <= stream.Length)
             {
                 Rec rec = new Rec();
                 rec.Position = stream.Position;
                 header.a(streamReader);
-                rec.Type = header.dyb;
-                rec.Data = streamReader.ReadBytes((ushort) header.b);
-                if (rec.Data.Length < (ushort) header.b)
+                rec.Type = header.Type;
+                rec.Data = streamReader.ReadBytes((ushort) header.Length);
+                if (rec.Data.Length < (ushort) header.Length)
                 {
                     records = null;
                     return false;
@@ -760,7 +760,7 @@ namespace FarPoint.Excel
                         reader.ExcelSetTopLeft(index, (ushort) window.TopRow, (ushort) window.LeftColumn);
                         if (!window.IsArabic)
                         {
-                            reader.ExcelSetRowColGridColor(index, gd.a(window.GridlineColorIndex, 255, palette));
+                            reader.ExcelSetRowColGridColor(index, Biff8Palette.a(window.GridlineColorIndex, 255, palette));
                         }
                         break;
                     case BiffRec.PANE:
@@ -845,10 +845,8 @@ namespace FarPoint.Excel
                         reader.ExcelSetPassword(true, r.ReadUInt16());
                         break;
                     case BiffRec.OBJ:
-                        if (kept is OBJ)
-                        {
-                            objId = ((OBJ) kept).cmo.id;
-                        }
+                        r.ReadBytes(6);   // FtCmo: ft, cb, ot, then id
+                        objId = r.ReadUInt16();
                         break;
                     case BiffRec.TXO:
                         r.ReadBytes(10);

@@ -39,10 +39,10 @@ internal partial class BiffWriter
                 ref deleteRows, ref selectLockedCells, ref sort,
                 ref autoFilter, ref pivotTables, ref selectUnlockedCells))
             {
-                g1 record = new g1();
+                BiffRecordHeader record = new BiffRecordHeader();
 
-                record.dyb = BiffRec.PROTECT;
-                record.b = 2;
+                record.Type = BiffRec.PROTECT;
+                record.Length = 2;
 
                 if (!this.e(record, stream, sheetIndex))
                 {
@@ -51,23 +51,23 @@ internal partial class BiffWriter
 
                 if (scenarios)
                 {
-                    record.dyb = BiffRec.SCENPROTECT;
+                    record.Type = BiffRec.SCENPROTECT;
                     fu.a(record, stream);
                     fu.a((short)1, stream);
                 }
 
                 if (objects)//write out protect objects
                 {
-                    record.dyb = BiffRec.OBJPROTECT;
+                    record.Type = BiffRec.OBJPROTECT;
                     this.s(record, stream, sheetIndex);
                 }
 
                 if (password != null)
                 {
-                    short passwordValue = BitConverter.ToInt16(gd.b(password), 0);
+                    short passwordValue = BitConverter.ToInt16(Biff8Palette.b(password), 0);
                     if (passwordValue != 0)
                     {
-                        record.dyb = BiffRec.PASSWORD;
+                        record.Type = BiffRec.PASSWORD;
                         fu.a(record, stream);
                         fu.a(passwordValue, stream);
                     }
@@ -112,9 +112,9 @@ internal partial class BiffWriter
 
             if ((header = this.featureHeaders[sheetIndex] as FeatHdr) != null)
             {
-                g1 record = new g1();
-                record.dyb = BiffRec.FEATHDR;
-                record.b = (short)header.Size;
+                BiffRecordHeader record = new BiffRecordHeader();
+                record.Type = BiffRec.FEATHDR;
+                record.Length = (short)header.Size;
                 fu.a(record, stream);
                 BinaryWriter writer = new BinaryWriter(stream);
                 header.Write(writer);
@@ -210,7 +210,7 @@ internal partial class BiffWriter
 
         for (int sheetIndex = 0; sheetIndex < this.sheetCount; sheetIndex++)
         {
-            dn[] drawings = this.c((short)sheetIndex);
+            dn[] drawings = this.GetKeptShapes((short)sheetIndex);
             //Font info for charts
             for (int drawingIndex = 0, drawingCount = drawings.Length; drawingIndex < drawingCount; drawingIndex++)
             {

@@ -174,12 +174,12 @@ namespace FarPoint.Excel
                 {
                     return Color.Empty;
                 }
-                return gd.a(foreColorIndex);
+                return Biff8Palette.a(foreColorIndex);
             }
 
             set
             {
-                foreColorIndex = (short)(gd.a(value, DefaultColorIndex));
+                foreColorIndex = (short)(Biff8Palette.a(value, DefaultColorIndex));
             }
         }
 
@@ -188,14 +188,14 @@ namespace FarPoint.Excel
             int colorIndex = 0x20 + index;
             if (color.IsEmpty)
             {
-                color = gd.a(colorIndex);
+                color = Biff8Palette.a(colorIndex);
             }
             if (foreRgb == null)
             {
                 foreRgb = new LongRGB();
             }
             foreRgb.color = color;
-            foreColorIndex = (short)gd.a(color, colorIndex);
+            foreColorIndex = (short)Biff8Palette.a(color, colorIndex);
         }
 
         /// <summary>
@@ -209,12 +209,12 @@ namespace FarPoint.Excel
                 {
                     return Color.Empty;
                 }
-                return gd.a(backColorIndex);
+                return Biff8Palette.a(backColorIndex);
             }
 
             set
             {
-                backColorIndex = (short)(gd.a(value, AutoBackColorIndex));
+                backColorIndex = (short)(Biff8Palette.a(value, AutoBackColorIndex));
             }
         }
 
@@ -978,24 +978,24 @@ namespace FarPoint.Excel
         {
             frtHOld = new FrtHeaderOld();
             frtHOld.Read(reader);
-            g1 id = new g1();
+            BiffRecordHeader id = new BiffRecordHeader();
             id.a(reader);
-            byte[] data = reader.ReadBytes(id.b);
-            wrappedRecord = new UndefinedBiff8Structure(id.b, id.dyb, data);
+            byte[] data = reader.ReadBytes(id.Length);
+            wrappedRecord = new UndefinedBiff8Structure(id.Length, id.Type, data);
         }
 
         internal int Read(byte[] buffer, int offset)
         {
             frtHOld = new FrtHeaderOld();
             offset = frtHOld.ReadFromBuffer(buffer, offset);
-            g1 id = new g1();
+            BiffRecordHeader id = new BiffRecordHeader();
             offset = id.a(buffer, offset);
             
-            int size = id.b;
+            int size = id.Length;
             byte[] data = new byte[size];
             Array.Copy(buffer, offset, data, 0, size);
             offset += size;
-            wrappedRecord = new UndefinedBiff8Structure(size, id.dyb, data);
+            wrappedRecord = new UndefinedBiff8Structure(size, id.Type, data);
             return offset;
         }
 
@@ -1011,9 +1011,9 @@ namespace FarPoint.Excel
             }
             if (wrappedRecord != null)
             {
-                g1 len = new g1();
-                len.dyb = wrappedRecord.Type;
-                len.b = (short)wrappedRecord.Size;
+                BiffRecordHeader len = new BiffRecordHeader();
+                len.Type = wrappedRecord.Type;
+                len.Length = (short)wrappedRecord.Size;
                 len.a(writer);
                 wrappedRecord.Write(writer);
             }
@@ -1312,8 +1312,8 @@ namespace FarPoint.Excel
         /// </summary>
         public System.Drawing.Color icvTextColor
         {
-            get { return gd.a(textColorIndex); }
-            set { textColorIndex = (short)(gd.a(value, 0)); }
+            get { return Biff8Palette.a(textColorIndex); }
+            set { textColorIndex = (short)(Biff8Palette.a(value, 0)); }
         }
 
         /// <summary>
