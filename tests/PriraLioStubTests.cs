@@ -178,6 +178,19 @@ public class PriraLioStubTests : IDisposable
         Assert.Equal(new[] { 1, 2, -1, 3, -1 }, new[] { count, block.cellUL.col, block.cellUL.row, block.cellLR.col, block.cellLR.row });
     }
 
+    // A currency cell whose negatives show as 1- $ (its negative style 14) goes as 0.00- "$" and comes back so.
+    [Fact]
+    public void OpenExcelKeepsACurrencyMinusBeforeASpacedSymbol()
+    {
+        IntPtr src = new IntPtr(0x6E01), dst = new IntPtr(0x6E02);
+        CellType.Save(src, 1, 1, new CurrencyCellType { Precision = 2, ShowCurrencySymbol = true, CurrencySymbol = "$", NegStyle = CurrencyNegStyle.Style14 });
+        SpreadDll.SSSetValue(src, 1, 1, "-12.5");
+        Assert.True(stub.SaveExcel(ControlBlock(src), file));
+        Assert.True(stub.OpenExcel(ControlBlock(dst), file));
+        SpreadDll.SSSetSheet(dst, 1);
+        Assert.Equal(CurrencyNegStyle.Style14, ((CurrencyCellType) CellType.Load(dst, 1, 1)).NegStyle);
+    }
+
     [Fact]
     public void SaveExcelExWithNoFormulasWritesValuesOnlyAndItsLog()
     {

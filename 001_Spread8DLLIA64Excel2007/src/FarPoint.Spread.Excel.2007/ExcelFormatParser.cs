@@ -857,7 +857,7 @@ namespace FarPoint.Com.Excel
                                                 case NumberMembers.Space:
                                                     if( negNumberFormat[3] == NumberMembers.Currency )
                                                     {
-                                                        format.bNegStyle = 4;
+                                                        format.bNegStyle = 14;
                                                     }
                                                     break;
                                             }
