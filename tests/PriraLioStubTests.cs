@@ -227,6 +227,28 @@ public class PriraLioStubTests : IDisposable
         }
     }
 
+    // A date or a time type set by its style alone (its format NULL, the control's own) is written with the default separator.
+    [Fact]
+    public void SaveExcelWritesDateAndTimeTypesSetWithoutAFormat()
+    {
+        IntPtr h = new IntPtr(0x6E11);
+        var type = new SS_CELLTYPE();
+        SS_DATE min = new SS_DATE { nDay = 1, nMonth = 1, nYear = 1900 }, max = new SS_DATE { nDay = 31, nMonth = 12, nYear = 2099 };
+        SpreadDll.SSSetTypeDate(h, ref type, DateCellTypeStyle.DS_DDMMYY | DateCellTypeStyle.DS_CENTURY, IntPtr.Zero, ref min, ref max);
+        SpreadDll.SSSetCellType(h, 1, 1, ref type);
+        SpreadDll.SSSetValue(h, 1, 1, "03152024");
+        CellType.Save(h, 2, 1, new TimeCellType { HourStyle = TimeHourStyle.Hour24 });
+        SpreadDll.SSSetValue(h, 2, 1, "120000");
+        Assert.True(stub.SaveExcelEx(ControlBlock(h), file, log, 0, null), File.ReadAllText(log));
+        using (var zip = new ZipFile(file))
+        using (var styles = new StreamReader(zip.GetInputStream(zip.GetEntry("xl/styles.xml"))))
+        {
+            string text = styles.ReadToEnd();
+            Assert.Contains("formatCode=\"dd\\/mm\\/yyyy\"", text);
+            Assert.Contains("formatCode=\"hh\\:mm\"", text);
+        }
+    }
+
     [Fact]
     public void OpenExcelExOfOneExcelSheetFillsOneSpreadSheetAndLeavesTheOthers()
     {

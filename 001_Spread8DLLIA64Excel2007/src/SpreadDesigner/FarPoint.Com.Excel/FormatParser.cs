@@ -17,46 +17,52 @@ namespace FarPoint.Com.Excel
             if (cellType is DateCellType)
             {
                 DateCellType dateCellType = cellType as DateCellType;
+                char separator = dateCellType.Separator ?? '/';
+                if (separator == '\0')
+                {
+                    separator = '/';
+                }
+
                 if (dateCellType.DateStyle != null)
                 {
                     switch (dateCellType.DateStyle.Value)
                     {
                         case DateStyle.DDMONYY:
-                            if (dateCellType.CenturyStyle.Value == DateCenturyStyle.Century)
+                            if (dateCellType.CenturyStyle == DateCenturyStyle.Century)
                             {
-                                format = string.Format("dd\\{0}mmm\\{1}yyyy", dateCellType.Separator.Value, dateCellType.Separator.Value);
+                                format = string.Format("dd\\{0}mmm\\{1}yyyy", separator, separator);
                             }
                             else
                             {
-                                format = string.Format("dd\\{0}mmm\\{1}yy", dateCellType.Separator.Value, dateCellType.Separator.Value);
+                                format = string.Format("dd\\{0}mmm\\{1}yy", separator, separator);
                             }
                             excelFormatID = FindBuiltInFormat(format);
                             break;
                         case DateStyle.DDMMYY:
-                            if (dateCellType.CenturyStyle.Value == DateCenturyStyle.Century)
+                            if (dateCellType.CenturyStyle == DateCenturyStyle.Century)
                             {
-                                format = string.Format("dd\\{0}mm\\{1}yyyy", dateCellType.Separator.Value, dateCellType.Separator.Value);
+                                format = string.Format("dd\\{0}mm\\{1}yyyy", separator, separator);
                             }
                             else
                             {
-                                format = string.Format("dd\\{0}mm\\{1}yy", dateCellType.Separator.Value, dateCellType.Separator.Value);
+                                format = string.Format("dd\\{0}mm\\{1}yy", separator, separator);
                             }
                             excelFormatID = FindBuiltInFormat(format);
                             break;
                         case DateStyle.MMDDYY:
-                            if (dateCellType.CenturyStyle.Value == DateCenturyStyle.Century)
+                            if (dateCellType.CenturyStyle == DateCenturyStyle.Century)
                             {
-                                format = string.Format("mm\\{0}dd\\{1}yyyy", dateCellType.Separator.Value, dateCellType.Separator.Value);
+                                format = string.Format("mm\\{0}dd\\{1}yyyy", separator, separator);
                             }
                             else
                             {
-                                format = string.Format("mm\\{0}dd\\{1}yy", dateCellType.Separator.Value, dateCellType.Separator.Value);
+                                format = string.Format("mm\\{0}dd\\{1}yy", separator, separator);
                             }
                             excelFormatID = FindBuiltInFormat(format);
                             break;
                         case DateStyle.YYMMDD:
-                            format = string.Format("yy\\{0}mm\\{1}dd", dateCellType.Separator.Value, dateCellType.Separator.Value);
-                            if (dateCellType.CenturyStyle.Value == DateCenturyStyle.Century)
+                            format = string.Format("yy\\{0}mm\\{1}dd", separator, separator);
+                            if (dateCellType.CenturyStyle == DateCenturyStyle.Century)
                             {
                                 format = format.Insert(0, "yy");
                             }
@@ -66,12 +72,6 @@ namespace FarPoint.Com.Excel
                 }
                 if (dateCellType.DateStyleInternal != null)
                 {
-                    char separator = dateCellType.Separator ?? '/';
-                    if (separator == '\0')
-                    {
-                        separator = '/';
-                    }
-
                     switch (dateCellType.DateStyleInternal.Value)
                     {
                         case DateCellTypeStyle.IDF_DDMONYY:
@@ -153,26 +153,27 @@ namespace FarPoint.Com.Excel
             else if (cellType is TimeCellType)
             {
                 TimeCellType timeCellType = cellType as TimeCellType;
-                if (timeCellType.HourStyle.Value == TimeHourStyle.Hour24)
+                char separator = timeCellType.Separator ?? ':';
+                if (timeCellType.HourStyle == TimeHourStyle.Hour24)
                 {
-                    if (timeCellType.ShowSeconds.Value == true)
+                    if (timeCellType.ShowSeconds == true)
                     {
-                        format = string.Format("hh\\{0}mm\\{1}ss", timeCellType.Separator.Value, timeCellType.Separator.Value);
+                        format = string.Format("hh\\{0}mm\\{1}ss", separator, separator);
                     }
                     else
                     {
-                        format = string.Format("hh\\{0}mm", timeCellType.Separator.Value);
+                        format = string.Format("hh\\{0}mm", separator);
                     }
                 }
                 else // hour12
                 {
-                    if (timeCellType.ShowSeconds.Value == true)
+                    if (timeCellType.ShowSeconds == true)
                     {
-                        format = string.Format("h\\{0}mm\\{1}ss AM/PM", timeCellType.Separator.Value, timeCellType.Separator.Value);
+                        format = string.Format("h\\{0}mm\\{1}ss AM/PM", separator, separator);
                     }
                     else
                     {
-                        format = string.Format("h\\{0}mm AM/PM", timeCellType.Separator.Value);
+                        format = string.Format("h\\{0}mm AM/PM", separator);
                     }
                 }
                 excelFormatID = FindBuiltInFormat(format);
