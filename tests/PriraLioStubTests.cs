@@ -191,6 +191,20 @@ public class PriraLioStubTests : IDisposable
         Assert.Equal(CurrencyNegStyle.Style14, ((CurrencyCellType) CellType.Load(dst, 1, 1)).NegStyle);
     }
 
+    // A date with a two-digit year (dd.mm.yy) comes back with a two-digit year, not in the control's default century style.
+    [Fact]
+    public void OpenExcelKeepsATwoDigitYear()
+    {
+        IntPtr src = new IntPtr(0x6E21), dst = new IntPtr(0x6E22);
+        CellType.Save(src, 1, 1, new DateCellType { DateStyleInternal = DateCellTypeStyle.IDF_DDMMYY, Separator = '.', CenturyStyle = DateCenturyStyle.DefaultCentury, FormatCode = "dd.mm.yy" });
+        SpreadDll.SSSetValue(src, 1, 1, "03152024");
+        Assert.True(stub.SaveExcel(ControlBlock(src), file));
+        Assert.True(stub.OpenExcel(ControlBlock(dst), file));
+        SpreadDll.SSSetSheet(dst, 1);
+        var date = (DateCellType) CellType.Load(dst, 1, 1);
+        Assert.Equal(new object[] { DateCenturyStyle.DefaultCentury, '.', DateCellTypeStyle.IDF_DDMMYY }, new object[] { date.CenturyStyle, date.Separator, date.DateStyleInternal });
+    }
+
     [Fact]
     public void SaveExcelExWithNoFormulasWritesValuesOnlyAndItsLog()
     {

@@ -1999,9 +1999,9 @@ namespace FarPoint.Com.Excel
 
                     dateCellType.DateStyleInternal = fmt.Date.nFormat;
 
-                    if (fmt.Date.bCentury.HasValue && fmt.Date.bCentury.Value)
+                    if (fmt.Date.bCentury.HasValue)
                     {
-                        dateCellType.CenturyStyle = DateCenturyStyle.Century;
+                        dateCellType.CenturyStyle = fmt.Date.bCentury.Value ? DateCenturyStyle.Century : DateCenturyStyle.DefaultCentury;
                     }
 
                     dateCellType.Spin = fmt.Date.bSpin;
