@@ -191,6 +191,20 @@ public class PriraLioStubTests : IDisposable
         Assert.Equal(CurrencyNegStyle.Style14, ((CurrencyCellType) CellType.Load(dst, 1, 1)).NegStyle);
     }
 
+    // A currency symbol of more than one letter ([$]0.00"EUR") comes back whole, and after the number.
+    [Fact]
+    public void OpenExcelKeepsAWordCurrencySymbolAndWhereItStands()
+    {
+        IntPtr src = new IntPtr(0x6E31), dst = new IntPtr(0x6E32);
+        CellType.Save(src, 1, 1, new CurrencyCellType { Precision = 2, ShowCurrencySymbol = true, CurrencySymbol = "EUR", PosStyle = CurrencyPosStyle.Style2, NegStyle = CurrencyNegStyle.Style6 });
+        SpreadDll.SSSetValue(src, 1, 1, "12.5");
+        Assert.True(stub.SaveExcel(ControlBlock(src), file));
+        Assert.True(stub.OpenExcel(ControlBlock(dst), file));
+        SpreadDll.SSSetSheet(dst, 1);
+        var currency = (CurrencyCellType) CellType.Load(dst, 1, 1);
+        Assert.Equal(new object[] { "EUR", CurrencyPosStyle.Style2, CurrencyNegStyle.Style6 }, new object[] { currency.CurrencySymbol, currency.PosStyle, currency.NegStyle });
+    }
+
     // A date with a two-digit year (dd.mm.yy) comes back with a two-digit year, not in the control's default century style.
     [Fact]
     public void OpenExcelKeepsATwoDigitYear()

@@ -99,6 +99,8 @@ namespace FarPoint.Com.Excel
         private bool is12Hour;
         private int order;
         private bool currencySymbolFirst;
+        // the next quoted text is the currency symbol: a [$] without one stands before it
+        private bool isSymbolText;
 
         public ExcelFormatParser( ExcelFormatConverter owner )
         {
@@ -387,6 +389,7 @@ namespace FarPoint.Com.Excel
 
                     case Token.String:
                         ++i;
+                        List<char> text = new List<char>();
                         for( ; i < len; ++i )
                         {
                             if( str[i] == '\"' )
@@ -394,17 +397,22 @@ namespace FarPoint.Com.Excel
 
                             if( str[i] == '$' || str[i] == '\\' || str[i] == '\xa5' || str[i] == '\xffe5' )
                             {
-                                if( multiSections )
-                                    SetNegNumberFormatElement( NumberMembers.Currency );
-                                else
-                                    SetNumberFormatElement( NumberMembers.Currency );
-                                currencyPos = literals.Count;
-                                isCurrency = true;
+                                isSymbolText = true;
                             }
-                            List<char> vct = new List<char>();
-                            vct.Add( str[i] );
-                            literals.Add( vct );
+                            text.Add( str[i] );
                         }
+                        if( isSymbolText )
+                        {
+                            if( multiSections )
+                                SetNegNumberFormatElement( NumberMembers.Currency );
+                            else
+                                SetNumberFormatElement( NumberMembers.Currency );
+                            currencyPos = literals.Count;
+                            isCurrency = true;
+                            isSymbolText = false;
+                        }
+                        if( text.Count > 0 )
+                            literals.Add( text );
                         break;
 
                     case Token.Scientific1:
@@ -498,6 +506,7 @@ namespace FarPoint.Com.Excel
                             int len2 = 0;
                             if( str[i + 1] == '$' ) // [$ru-ru]
                             {
+                                isSymbolText = str[i + 2] == ']';
                                 if( multiSections )
                                 {
                                     while( str[i] != ']' && str[i] != '-' )   //ingnore l-COUNTRY l-unicodeStr may be included
