@@ -277,6 +277,19 @@ public class PriraLioStubTests : IDisposable
         }
     }
 
+    // A number type with the international leading zero (the default) shows 0.5 as 0.50 in Excel too, not as .50.
+    [Fact]
+    public void SaveExcelWritesANumberWithItsLeadingZero()
+    {
+        IntPtr h = new IntPtr(0x6E41);
+        CellType.Save(h, 1, 1, new NumberCellType { Precision = 2 });
+        SpreadDll.SSSetValue(h, 1, 1, "0.5");
+        Assert.True(stub.SaveExcelEx(ControlBlock(h), file, log, 0, null), File.ReadAllText(log));
+        using (var zip = new ZipFile(file))
+        using (var styles = new StreamReader(zip.GetInputStream(zip.GetEntry("xl/styles.xml"))))
+            Assert.Contains("formatCode=\"0.00;", styles.ReadToEnd());
+    }
+
     [Fact]
     public void OpenExcelExOfOneExcelSheetFillsOneSpreadSheetAndLeavesTheOthers()
     {

@@ -670,7 +670,7 @@ namespace FarPoint.Com.Excel
                             formatBuilder.Append("#,##");
                         }
 
-                        if (leadingZero == LeadingZero.Yes)
+                        if (leadingZero != LeadingZero.No)
                         {
                             formatBuilder.Append("0");
                         }
