@@ -155,7 +155,7 @@ namespace FarPoint.Com.Excel
             off += 4;
             bool hasMinMax = (BitConverter.ToInt32(buf, off) != 0);
             off += 4;
-            bool is12Hours = (BitConverter.ToInt32(buf, off) != 0);
+            bool century = (BitConverter.ToInt32(buf, off) != 0);
             off += 4;
             char separator = (char)buf[off];
             off++;
@@ -163,21 +163,21 @@ namespace FarPoint.Com.Excel
             off += 4;
             bool doSpin = (BitConverter.ToInt32(buf, off) != 0);
             off += 4;
-            int minHour = BitConverter.ToInt32(buf, off);
+            int minDay = BitConverter.ToInt32(buf, off);
             off += 4;
-            int minMin = BitConverter.ToInt32(buf, off);
+            int minMonth = BitConverter.ToInt32(buf, off);
             off += 4;
-            int minSec = BitConverter.ToInt32(buf, off);
+            int minYear = BitConverter.ToInt32(buf, off);
             off += 4;
-            int maxHour = BitConverter.ToInt32(buf, off);
+            int maxDay = BitConverter.ToInt32(buf, off);
             off += 4;
-            int maxMin = BitConverter.ToInt32(buf, off);
+            int maxMonth = BitConverter.ToInt32(buf, off);
             off += 4;
-            int maxSec = BitConverter.ToInt32(buf, off);
+            int maxYear = BitConverter.ToInt32(buf, off);
 
             if (hasFormat)
             {
-                _centuryStyle = (is12Hours) ? DateCenturyStyle.Century : DateCenturyStyle.DefaultCentury;
+                _centuryStyle = (century) ? DateCenturyStyle.Century : DateCenturyStyle.DefaultCentury;
                 _separator = separator;
                 _dateStyleInternal = format;
                 _spin = doSpin;
@@ -185,8 +185,8 @@ namespace FarPoint.Com.Excel
 
             if (hasMinMax)
             {
-                _minDate = new DateTime(minSec, minMin, minHour);
-                _maxDate = new DateTime(maxSec, maxMin, maxHour);
+                _minDate = new DateTime(minYear, minMonth, minDay);
+                _maxDate = new DateTime(maxYear, maxMonth, maxDay);
             }
 
             // Don't let this fail in the file open if we can't parse it correctly.
@@ -198,15 +198,15 @@ namespace FarPoint.Com.Excel
             DateTime tmpMinDate = this._minDate ?? MIN_DATE;
             DateTime tmpMaxDate = this._maxDate ?? MAX_DATE;
 
-            SS_DATE minTime = new SS_DATE();
-            minTime.nYear = tmpMinDate.Year;
-            minTime.nMonth = tmpMinDate.Month;
-            minTime.nDay = tmpMinDate.Day;
+            SS_DATE minDate = new SS_DATE();
+            minDate.nYear = tmpMinDate.Year;
+            minDate.nMonth = tmpMinDate.Month;
+            minDate.nDay = tmpMinDate.Day;
 
-            SS_DATE maxTime = new SS_DATE();
-            maxTime.nYear = tmpMaxDate.Year;
-            maxTime.nMonth = tmpMaxDate.Month;
-            maxTime.nDay = tmpMaxDate.Day;
+            SS_DATE maxDate = new SS_DATE();
+            maxDate.nYear = tmpMaxDate.Year;
+            maxDate.nMonth = tmpMaxDate.Month;
+            maxDate.nDay = tmpMaxDate.Day;
 
             int typeStyle = 0;
             SS_DATEFORMAT fmt = new SS_DATEFORMAT();
@@ -223,7 +223,7 @@ namespace FarPoint.Com.Excel
                 {
                     // If no separator is set, it is a standard Date type and we can leave the format as NULL.
                     typeStyle = BuildStyle();
-                    IntPtr retValNew = SpreadDll.SSSetTypeDate(hWnd, ref this._cellType, typeStyle, IntPtr.Zero, ref minTime, ref maxTime);
+                    IntPtr retValNew = SpreadDll.SSSetTypeDate(hWnd, ref this._cellType, typeStyle, IntPtr.Zero, ref minDate, ref maxDate);
 
                     return base.SaveInternal(hWnd) && retValNew != IntPtr.Zero;
                 }
@@ -273,7 +273,7 @@ namespace FarPoint.Com.Excel
             {
                 fmtPtr = Marshal.AllocCoTaskMem(Marshal.SizeOf(fmt));
                 Marshal.StructureToPtr(fmt, fmtPtr, true);
-                IntPtr retval = SpreadDll.SSSetTypeDate(hWnd, ref this._cellType, typeStyle, fmtPtr, ref minTime, ref maxTime);
+                IntPtr retval = SpreadDll.SSSetTypeDate(hWnd, ref this._cellType, typeStyle, fmtPtr, ref minDate, ref maxDate);
 
                 return base.SaveInternal(hWnd) && retval != IntPtr.Zero;
             }
