@@ -164,10 +164,10 @@ namespace FarPoint.Com.Excel
             {
                 Token token;
 
-                int ip = tokens.IndexOf( str[i] );
-                if( Enum.IsDefined( typeof ( Token ), (Token)ip ) )
+                int tokenIndex = tokens.IndexOf( str[i] );
+                if( Enum.IsDefined( typeof ( Token ), (Token)tokenIndex ) )
                 {
-                    token = (Token)ip;
+                    token = (Token)tokenIndex;
                 }
                 else
                 {
@@ -317,9 +317,9 @@ namespace FarPoint.Com.Excel
                         if( day > 0 || month > 0 || year > 0 )
                         {
                             isDateSep = true;
-                            List<char> vct = new List<char>();
-                            vct.Add( '-' );
-                            literals.Add( vct );
+                            List<char> literal = new List<char>();
+                            literal.Add( '-' );
+                            literals.Add( literal );
                         }
                         else if( multiSections )
                             SetNegNumberFormatElement( NumberMembers.Negative );
@@ -360,9 +360,9 @@ namespace FarPoint.Com.Excel
                                     SetNegNumberFormatElement( NumberMembers.Negative );
                                 else
                                 {
-                                    List<char> vct = new List<char>();
-                                    vct.Add( str[i] );
-                                    literals.Add( vct );
+                                    List<char> literal = new List<char>();
+                                    literal.Add( str[i] );
+                                    literals.Add( literal );
                                 }
                             }
                             else if( str[i] == ' ' )
@@ -371,9 +371,9 @@ namespace FarPoint.Com.Excel
                             }
                             else
                             {
-                                List<char> vct = new List<char>();
-                                vct.Add( str[i] );
-                                literals.Add( vct );
+                                List<char> literal = new List<char>();
+                                literal.Add( str[i] );
+                                literals.Add( literal );
                             }
                             if( str[i] == '$' || str[i] == '\\' || str[i] == '\xa5' || str[i] == '\xffe5' )
                             {
@@ -503,7 +503,7 @@ namespace FarPoint.Com.Excel
                             int value = 0;
                             ContextFormatAction action = ContextFormatAction.UnSet;
                             double previous = 0;
-                            int len2 = 0;
+                            int conditionLength = 0;
                             if( str[i + 1] == '$' ) // [$ru-ru]
                             {
                                 isSymbolText = str[i + 2] == ']';
@@ -521,56 +521,56 @@ namespace FarPoint.Com.Excel
                                         currencySymbolFirst = false;
                                     currencyPos = literals.Count;
 
-                                    List<char> vct = new List<char>();
+                                    List<char> literal = new List<char>();
                                     i += 2;
                                     while( str[i] != ']' && str[i] != '-' )   //ingnore l-COUNTRY l-unicodeStr may be included
                                     {
-                                        vct.Add( str[i++] );
+                                        literal.Add( str[i++] );
                                     }
                                     while( str[i] != ']' )
                                         ++i;
-                                    if( vct.Count > 0 )
-                                        literals.Add( vct );
+                                    if( literal.Count > 0 )
+                                        literals.Add( literal );
                                 }
                             }
                             else
                             {
-                                ParseContextFormat( str.Substring( i ), ref value, ref action, ref len2 );
-                                bool iscond = false;
+                                ParseContextFormat( str.Substring( i ), ref value, ref action, ref conditionLength );
+                                bool conditionMet = false;
                                 switch( action )
                                 {
                                     case ContextFormatAction.Equals:
                                         if( previous == value )
-                                            iscond = true;
+                                            conditionMet = true;
                                         break;
 
                                     case ContextFormatAction.LessThan:
                                         if( previous < value )
-                                            iscond = true;
+                                            conditionMet = true;
                                         break;
 
                                     case ContextFormatAction.Equals | ContextFormatAction.LessThan:
                                         if( previous <= value )
-                                            iscond = true;
+                                            conditionMet = true;
                                         break;
 
                                     case ContextFormatAction.GreaterThan:
                                         if( previous > value )
-                                            iscond = true;
+                                            conditionMet = true;
                                         break;
 
                                     case ContextFormatAction.Equals | ContextFormatAction.GreaterThan:
                                         if( previous >= value )
-                                            iscond = true;
+                                            conditionMet = true;
                                         break;
 
                                     case ContextFormatAction.NegRed:
                                         format.fNegRed = true;
-                                        iscond = true;
+                                        conditionMet = true;
                                         break;
 
                                     case ContextFormatAction.TimeSpanFormat:
-                                        iscond = true;
+                                        conditionMet = true;
                                         break;
 
                                     case ContextFormatAction.LessThan | ContextFormatAction.GreaterThan:
@@ -579,14 +579,14 @@ namespace FarPoint.Com.Excel
                                     case ContextFormatAction.Equals | ContextFormatAction.LessThan | ContextFormatAction.GreaterThan:
                                         break;
                                 }
-                                if( !iscond )
+                                if( !conditionMet )
                                 {
                                     while( i < len && str[i] != ';' ) { ++i; }
                                     if( i == len )
                                         isNotSupported = true;
                                 }
                                 else
-                                    i += len2 - 1;
+                                    i += conditionLength - 1;
                             }
                             break;
                         }
@@ -595,17 +595,17 @@ namespace FarPoint.Com.Excel
                             if( str.IndexOf( "_-\\$* " ) == i )   // for separator
                             {
                                 isCurrency = true;
-                                List<char> vct = new List<char>();
-                                vct.Add( '$' );
-                                literals.Add( vct );
+                                List<char> literal = new List<char>();
+                                literal.Add( '$' );
+                                literals.Add( literal );
                                 i += 6;
                             }
                             else if( str.IndexOf( "_-\"US$\"* " ) == i )   // for separator
                             {
                                 isCurrency = true;
-                                List<char> vct = new List<char>();
-                                vct.Add( '$' );
-                                literals.Add( vct );
+                                List<char> literal = new List<char>();
+                                literal.Add( '$' );
+                                literals.Add( literal );
                                 i += 9;
                             }
                             else if( multiSections )
@@ -1180,35 +1180,35 @@ namespace FarPoint.Com.Excel
             return re;
         }
 
-        void SetNumberFormatElement( NumberMembers x )
+        void SetNumberFormatElement( NumberMembers member )
         {
-            if( numberFormat[0] != x &&
-                numberFormat[1] != x &&
-                numberFormat[2] != x &&
-                numberFormat[3] != x )
+            if( numberFormat[0] != member &&
+                numberFormat[1] != member &&
+                numberFormat[2] != member &&
+                numberFormat[3] != member )
             {
-                numberFormat[numberFormatPos++] = x;
+                numberFormat[numberFormatPos++] = member;
             }
         }
 
-        void SetNegNumberFormatElement( NumberMembers x )
+        void SetNegNumberFormatElement( NumberMembers member )
         {
-            if( negNumberFormat[0] != x &&
-                negNumberFormat[1] != x &&
-                negNumberFormat[2] != x &&
-                negNumberFormat[3] != x )
+            if( negNumberFormat[0] != member &&
+                negNumberFormat[1] != member &&
+                negNumberFormat[2] != member &&
+                negNumberFormat[3] != member )
             {
-                negNumberFormat[negNumberFormatPos++] = x;
+                negNumberFormat[negNumberFormatPos++] = member;
             }
         }
 
-        private static bool ParseContextFormat( string str, ref int value, ref ContextFormatAction action, ref int lpiLen )
+        private static bool ParseContextFormat( string str, ref int value, ref ContextFormatAction action, ref int length )
         {
             action = ContextFormatAction.UnSet;
             if( str.IndexOf( "Red" ) == 1 )
             {
                 action = ContextFormatAction.NegRed;
-                lpiLen += 5;
+                length += 5;
                 return true;
             }
 
@@ -1236,7 +1236,7 @@ namespace FarPoint.Com.Excel
                 }
                 ++i;
             }
-            lpiLen += i;
+            length += i;
             return true;
         }
     }
