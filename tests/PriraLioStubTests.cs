@@ -277,6 +277,22 @@ public class PriraLioStubTests : IDisposable
         }
     }
 
+    // A date type set with neither a format nor a date style shows the control's default format, and is written so, not as a bare number.
+    [Fact]
+    public void SaveExcelWritesADateTypeWithoutAFormatInTheDefaultOne()
+    {
+        IntPtr h = new IntPtr(0x6E51);
+        var type = new SS_CELLTYPE();
+        SS_DATE min = new SS_DATE { nDay = 1, nMonth = 1, nYear = 1900 }, max = new SS_DATE { nDay = 31, nMonth = 12, nYear = 2099 };
+        SpreadDll.SSSetTypeDate(h, ref type, 0, IntPtr.Zero, ref min, ref max);
+        SpreadDll.SSSetCellType(h, 1, 1, ref type);
+        SpreadDll.SSSetValue(h, 1, 1, "03152024");
+        Assert.True(stub.SaveExcelEx(ControlBlock(h), file, log, 0, null), File.ReadAllText(log));
+        using (var zip = new ZipFile(file))
+        using (var styles = new StreamReader(zip.GetInputStream(zip.GetEntry("xl/styles.xml"))))
+            Assert.Contains("formatCode=\"mm\\/dd\\/yyyy\"", styles.ReadToEnd());
+    }
+
     // A number type with the international leading zero (the default) shows 0.5 as 0.50 in Excel too, not as .50.
     [Fact]
     public void SaveExcelWritesANumberWithItsLeadingZero()

@@ -182,6 +182,15 @@ namespace FarPoint.Com.Excel
                 _dateStyleInternal = format;
                 _spin = doSpin;
             }
+            else if (_dateStyle == null)
+            {
+                // Set without a format or a date style: the control shows the date in its default format.
+                SS_DATEFORMAT defaultFormat = new SS_DATEFORMAT();
+                SpreadDll.DateGetFormat(IntPtr.Zero, ref defaultFormat);
+                _centuryStyle = _centuryStyle ?? ((defaultFormat.bCentury != 0) ? DateCenturyStyle.Century : DateCenturyStyle.DefaultCentury);
+                _separator = (char)defaultFormat.cSeparator;
+                _dateStyleInternal = defaultFormat.nFormat;
+            }
 
             if (hasMinMax)
             {
