@@ -1,8 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Resources;
-using Microsoft.Win32;
-using System.Runtime.InteropServices;
 
 namespace FarPoint.Com.Excel
 {
@@ -57,7 +54,6 @@ namespace FarPoint.Com.Excel
         private bool isDecimal;
         private bool isPercent;
         private bool isSeparator;
-        private bool isScale;
 
         // date
         private bool isTimeSep;
