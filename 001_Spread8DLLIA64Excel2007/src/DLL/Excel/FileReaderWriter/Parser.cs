@@ -67,7 +67,7 @@ namespace FarPoint.Com.Excel
                 coord++;
                 while (coord > 0)
                 {
-                    sb.Insert(index, (char) (0x41 + ((coord - 1) % 0x1a)));
+                    sb.Insert(index, (char) ('A' + ((coord - 1) % 26)));
                     coord = (coord - 1) / 26;
                 }
             }
