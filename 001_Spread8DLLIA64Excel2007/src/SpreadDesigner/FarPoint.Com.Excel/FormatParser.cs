@@ -466,13 +466,13 @@ namespace FarPoint.Com.Excel
             {
                 StringBuilder formatBuilder = new System.Text.StringBuilder();
                 string formatString = null;
-                string negStyle = null;
+                string negativeFormat = null;
 
                 switch (numberType)
                 {
                     case FormatType.Currency:
-                        string cs = format.CurrencySymbol;
-                        string csFormat = "[$]";
+                        string symbol = format.CurrencySymbol;
+                        string symbolTag = "[$]";
                         if (format.CurrencyGroupSizes.Length > 0 && format.CurrencyGroupSizes[0] > 0)
                         {
                             formatBuilder.Append("#,##");
@@ -496,95 +496,95 @@ namespace FarPoint.Com.Excel
                             }
                         }
 
-                        if (!String.IsNullOrEmpty(cs))
+                        if (!String.IsNullOrEmpty(symbol))
                         {
                             switch (format.CurrencyPositivePattern)
                             {
                                 case 0: // $n
-                                    formatString = "\"" + cs + "\"" + formatBuilder;
+                                    formatString = "\"" + symbol + "\"" + formatBuilder;
                                     break;
 
                                 case 1: // n$
-                                    formatString = formatBuilder + "\"" + cs + "\"";
+                                    formatString = formatBuilder + "\"" + symbol + "\"";
                                     break;
 
                                 case 2: // $ n
-                                    formatString = "\"" + cs + "\" " + formatBuilder;
+                                    formatString = "\"" + symbol + "\" " + formatBuilder;
                                     break;
 
                                 case 3: // n $
-                                    formatString = formatBuilder + " " + "\"" + cs + "\"";
+                                    formatString = formatBuilder + " " + "\"" + symbol + "\"";
                                     break;
                             }
-                            formatString = csFormat + formatString;
+                            formatString = symbolTag + formatString;
 
                             switch (format.CurrencyNegativePattern)
                             {
                                 case 0: // ($n)
-                                    negStyle = "(\"" + cs + "\"" + formatBuilder + ")";
+                                    negativeFormat = "(\"" + symbol + "\"" + formatBuilder + ")";
                                     break;
 
                                 case 1: // -$n
-                                    negStyle = "-\"" + cs + "\"" + formatBuilder;
+                                    negativeFormat = "-\"" + symbol + "\"" + formatBuilder;
                                     break;
 
                                 case 2: // $-n
-                                    negStyle = "\"" + cs + "\"" + "-" + formatBuilder;
+                                    negativeFormat = "\"" + symbol + "\"" + "-" + formatBuilder;
                                     break;
 
                                 case 3: // $n-
-                                    negStyle = "\"" + cs + "\"" + formatBuilder + "-";
+                                    negativeFormat = "\"" + symbol + "\"" + formatBuilder + "-";
                                     break;
 
                                 case 4: // (n$)
-                                    negStyle = "(" + formatBuilder + "\"" + cs + "\")";
+                                    negativeFormat = "(" + formatBuilder + "\"" + symbol + "\")";
                                     break;
 
                                 case 5: // -n$
-                                    negStyle = "-" + formatBuilder + "\"" + cs + "\"";
+                                    negativeFormat = "-" + formatBuilder + "\"" + symbol + "\"";
                                     break;
 
                                 case 6: // n-$
-                                    negStyle = formatBuilder + "-" + "\"" + cs + "\"";
+                                    negativeFormat = formatBuilder + "-" + "\"" + symbol + "\"";
                                     break;
 
                                 case 7: // n$-
-                                    negStyle = formatBuilder + "\"" + cs + "\"" + "-";
+                                    negativeFormat = formatBuilder + "\"" + symbol + "\"" + "-";
                                     break;
 
                                 case 8: // -n $
-                                    negStyle = "-" + formatBuilder + " " + "\"" + cs + "\"";
+                                    negativeFormat = "-" + formatBuilder + " " + "\"" + symbol + "\"";
                                     break;
 
                                 case 9: // -$ n
-                                    negStyle = "-" + "\"" + cs + "\"" + " " + formatBuilder;
+                                    negativeFormat = "-" + "\"" + symbol + "\"" + " " + formatBuilder;
                                     break;
 
                                 case 10: // n $-
-                                    negStyle = formatBuilder + " " + "\"" + cs + "\"" + "-";
+                                    negativeFormat = formatBuilder + " " + "\"" + symbol + "\"" + "-";
                                     break;
 
                                 case 11: // $ n-
-                                    negStyle = "\"" + cs + "\"" + " " + formatBuilder + "-";
+                                    negativeFormat = "\"" + symbol + "\"" + " " + formatBuilder + "-";
                                     break;
 
                                 case 12: // $ -n
-                                    negStyle = "\"" + cs + "\"" + " " + "-" + formatBuilder;
+                                    negativeFormat = "\"" + symbol + "\"" + " " + "-" + formatBuilder;
                                     break;
 
                                 case 13: // n- $
-                                    negStyle = formatBuilder + "-" + " " + "\"" + cs + "\"";
+                                    negativeFormat = formatBuilder + "-" + " " + "\"" + symbol + "\"";
                                     break;
 
                                 case 14: // ($ n)
-                                    negStyle = "(" + "\"" + cs + "\"" + " " + formatBuilder + ")";
+                                    negativeFormat = "(" + "\"" + symbol + "\"" + " " + formatBuilder + ")";
                                     break;
 
                                 case 15: // (n $)
-                                    negStyle = "(" + formatBuilder + " " + "\"" + cs + "\"" + ")";
+                                    negativeFormat = "(" + formatBuilder + " " + "\"" + symbol + "\"" + ")";
                                     break;
                             }
-                            negStyle = csFormat + negStyle;
+                            negativeFormat = symbolTag + negativeFormat;
                         }
                         else
                         {
@@ -659,7 +659,7 @@ namespace FarPoint.Com.Excel
                                     formatBuilder.Append(")");
                                     break;
                             }
-                            negStyle = formatBuilder.ToString();
+                            negativeFormat = formatBuilder.ToString();
                         }
                         break;
 
@@ -690,7 +690,7 @@ namespace FarPoint.Com.Excel
 
                         formatString = formatBuilder.ToString();
 
-                        string ns = format.NegativeSign;
+                        string negativeSign = format.NegativeSign;
 
                         switch (format.NumberNegativePattern)
                         {
@@ -700,22 +700,22 @@ namespace FarPoint.Com.Excel
                                 break;
 
                             case 1: // -n
-                                formatBuilder.Insert(0, ns);
+                                formatBuilder.Insert(0, negativeSign);
                                 break;
 
                             case 2: // - n
-                                formatBuilder.Insert(0, ns + " ");
+                                formatBuilder.Insert(0, negativeSign + " ");
                                 break;
 
                             case 3: // n-
-                                formatBuilder.Append(ns);
+                                formatBuilder.Append(negativeSign);
                                 break;
 
                             case 4: // n -
-                                formatBuilder.Append(" " + ns);
+                                formatBuilder.Append(" " + negativeSign);
                                 break;
                         }
-                        negStyle = formatBuilder.ToString();
+                        negativeFormat = formatBuilder.ToString();
                         break;
 
                     case FormatType.Percent:
@@ -737,7 +737,7 @@ namespace FarPoint.Com.Excel
                             }
                         }
 
-                        negStyle = String.Copy(formatString);
+                        negativeFormat = String.Copy(formatString);
 
                         switch (format.PercentPositivePattern)
                         {
@@ -757,39 +757,39 @@ namespace FarPoint.Com.Excel
                         switch (format.PercentNegativePattern)
                         {
                             case 0: // -n%
-                                negStyle = "-" + negStyle + "%";
+                                negativeFormat = "-" + negativeFormat + "%";
                                 break;
 
                             case 1: // (n%)
-                                negStyle = "(" + negStyle + "%)";
+                                negativeFormat = "(" + negativeFormat + "%)";
                                 break;
 
                             case 2: // -n%
-                                negStyle = "-" + negStyle + "%";
+                                negativeFormat = "-" + negativeFormat + "%";
                                 break;
 
                             case 3: // n-%
-                                negStyle += "-%";
+                                negativeFormat += "-%";
                                 break;
 
                             case 4: // n%-
-                                negStyle += "%-";
+                                negativeFormat += "%-";
                                 break;
 
                             case 5: // -n %
-                                negStyle = "-" + negStyle + " %";
+                                negativeFormat = "-" + negativeFormat + " %";
                                 break;
 
                             case 6: // n %-
-                                negStyle += " %-";
+                                negativeFormat += " %-";
                                 break;
 
                             case 7: // n- %
-                                negStyle += "- %";
+                                negativeFormat += "- %";
                                 break;
 
                             case 8: // (n %)
-                                negStyle = "(" + negStyle + " %)";
+                                negativeFormat = "(" + negativeFormat + " %)";
                                 break;
                         }
                         break;
@@ -808,15 +808,15 @@ namespace FarPoint.Com.Excel
                             formatString = "0";
                         }
                         formatString += "E+00";
-                        negStyle = "-" + formatString;
+                        negativeFormat = "-" + formatString;
                         break;
                 }
 
                 numberFormat = formatString ?? "";
-                string format2 = isNegRed ? "[Red]" + (negStyle ?? formatString) : negStyle;
-                if (format2 != null)
+                string negativeSection = isNegRed ? "[Red]" + (negativeFormat ?? formatString) : negativeFormat;
+                if (negativeSection != null)
                 {
-                    numberFormat += ";" + format2;
+                    numberFormat += ";" + negativeSection;
                 }
             }
             return numberFormat;
