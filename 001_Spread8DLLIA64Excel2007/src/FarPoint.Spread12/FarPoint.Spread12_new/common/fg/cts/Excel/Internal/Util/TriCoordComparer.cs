@@ -6,43 +6,43 @@ namespace FarPoint.Com.Excel
 {
 	class TriCoordComparer : IComparer<TriCoord>, IEqualityComparer<TriCoord>
 	{
-		static TriCoordComparer compare = null;
+		static TriCoordComparer instance = null;
 
 		public static TriCoordComparer Instance
 		{
 			get
 			{
-				if (compare == null)
+				if (instance == null)
 				{
-					compare = new TriCoordComparer();
+					instance = new TriCoordComparer();
 				}
-				return compare;
+				return instance;
 			}
 		}
 
-		public int Compare(TriCoord xTC, TriCoord yTC)
+		public int Compare(TriCoord x, TriCoord y)
 		{
-			if (xTC.Sheet < yTC.Sheet)
+			if (x.Sheet < y.Sheet)
 			{
 				return -1;
 			}
-			else if (xTC.Sheet > yTC.Sheet)
+			else if (x.Sheet > y.Sheet)
 			{
 				return 1;
 			}
-			else if (xTC.Row < yTC.Row)
+			else if (x.Row < y.Row)
 			{
 				return -1;
 			}
-			else if (xTC.Row > yTC.Row)
+			else if (x.Row > y.Row)
 			{
 				return 1;
 			}
-			else if (xTC.Col < yTC.Col)
+			else if (x.Col < y.Col)
 			{
 				return -1;
 			}
-			else if (xTC.Col > yTC.Col)
+			else if (x.Col > y.Col)
 			{
 				return 1;
 			}
