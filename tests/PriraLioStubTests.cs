@@ -293,6 +293,22 @@ public class PriraLioStubTests : IDisposable
             Assert.Contains("formatCode=\"mm\\/dd\\/yyyy\"", styles.ReadToEnd());
     }
 
+    // A date type set with the MM/DD/YY date style (0x6000, which holds the bits of DD/MON/YY's 0x2000) is written month first.
+    [Fact]
+    public void SaveExcelWritesTheMonthFirstDateStyle()
+    {
+        IntPtr h = new IntPtr(0x6E61);
+        var type = new SS_CELLTYPE();
+        SS_DATE min = new SS_DATE { nDay = 1, nMonth = 1, nYear = 1900 }, max = new SS_DATE { nDay = 31, nMonth = 12, nYear = 2099 };
+        SpreadDll.SSSetTypeDate(h, ref type, DateCellTypeStyle.DS_MMDDYY | DateCellTypeStyle.DS_CENTURY, IntPtr.Zero, ref min, ref max);
+        SpreadDll.SSSetCellType(h, 1, 1, ref type);
+        SpreadDll.SSSetValue(h, 1, 1, "03152024");
+        Assert.True(stub.SaveExcelEx(ControlBlock(h), file, log, 0, null), File.ReadAllText(log));
+        using (var zip = new ZipFile(file))
+        using (var styles = new StreamReader(zip.GetInputStream(zip.GetEntry("xl/styles.xml"))))
+            Assert.Contains("formatCode=\"mm\\/dd\\/yyyy\"", styles.ReadToEnd());
+    }
+
     // A number type with the international leading zero (the default) shows 0.5 as 0.50 in Excel too, not as .50.
     [Fact]
     public void SaveExcelWritesANumberWithItsLeadingZero()

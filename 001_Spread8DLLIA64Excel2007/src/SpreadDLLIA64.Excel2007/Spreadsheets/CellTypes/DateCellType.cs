@@ -129,19 +129,21 @@ namespace FarPoint.Com.Excel
                 this._centuryStyle = DateCenturyStyle.Century;
             }
 
-            if (TestFlag(style, 0x2000))
+            // the date style is a field of three bits, not flags: 0x6000 holds the bits of 0x2000 and 0x4000
+            int dateStyle = style & 0xE000;
+            if (dateStyle == 0x2000)
             {
                 this._dateStyle = FarPoint.Com.Excel.DateStyle.DDMONYY;
             }
-            else if (TestFlag(style, 0x4000))
+            else if (dateStyle == 0x4000)
             {
                 this._dateStyle = FarPoint.Com.Excel.DateStyle.DDMMYY;
             }
-            else if (TestFlag(style, 0x6000))
+            else if (dateStyle == 0x6000)
             {
                 this._dateStyle = FarPoint.Com.Excel.DateStyle.MMDDYY;
             }
-            else if (TestFlag(style, 0x8000))
+            else if (dateStyle == 0x8000)
             {
                 this._dateStyle = FarPoint.Com.Excel.DateStyle.YYMMDD;
             }
