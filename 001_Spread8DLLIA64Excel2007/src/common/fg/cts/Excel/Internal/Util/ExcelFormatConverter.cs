@@ -34,7 +34,7 @@ namespace FarPoint.Com.Excel
             format.Min = -999999999999.0;
             format.Max = 999999999999.0;
 
-	        bool catchFlag = true;
+	        bool isBuiltIn = true;
 	        switch (formatId)
 	        {
 	            // Undef
@@ -387,10 +387,10 @@ namespace FarPoint.Com.Excel
 	                break;
 
 	            default:
-	                catchFlag = false;
+	                isBuiltIn = false;
 	                break;
 	        }
-	        if (!catchFlag)
+	        if (!isBuiltIn)
 	        {
 	            ExcelFormatParser parser = new ExcelFormatParser(this);
 	            if (!parser.PreParse(formatStr, ref format, out type))
