@@ -217,52 +217,52 @@ internal class Border : ICloneable
 
     internal bool IsBorderColorSet()
     {
-        return BorderColor == null ? false : true;
+        return BorderColor != null;
     }
 
     internal bool IsBorderStyleSet() 
     {
-        return BorderStyle == null ? false : true;
+        return BorderStyle != null;
     }
 
     internal bool IsBottomColorSet() 
     {
-        return BottomColor == null ? false : true;
+        return BottomColor != null;
     }
 
     internal bool IsBottomStyleSet() 
     {
-        return BottomStyle == null ? false : true;
+        return BottomStyle != null;
     }
 
     internal bool IsLeftColorSet() 
     {
-        return LeftColor == null ? false : true;
+        return LeftColor != null;
     }
 
     internal bool IsLeftStyleSet() 
     {
-        return LeftStyle == null ? false : true;
+        return LeftStyle != null;
     }
 
     internal bool IsRightColorSet() 
     {
-        return RightColor == null ? false : true;
+        return RightColor != null;
     }
 
     internal bool IsRightStyleSet() 
     {
-        return RightStyle == null ? false : true;
+        return RightStyle != null;
     }
 
     internal bool IsTopColorSet() 
     {
-        return TopColor == null ? false : true;
+        return TopColor != null;
     }
 
     internal bool IsTopStyleSet() 
     {
-        return TopStyle == null ? false : true;
+        return TopStyle != null;
     }
 
     internal void ComposeStyle(Border b)
