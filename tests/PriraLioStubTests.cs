@@ -205,6 +205,30 @@ public class PriraLioStubTests : IDisposable
         Assert.Equal(new object[] { "EUR", CurrencyPosStyle.Style2, CurrencyNegStyle.Style6 }, new object[] { currency.CurrencySymbol, currency.PosStyle, currency.NegStyle });
     }
 
+    // A number's negative section takes Excel's minus where the user's culture has another sign (U+2212 in some), and comes back so.
+    [Fact]
+    public void OpenExcelKeepsANumbersMinusUnderACultureWithAnotherSign()
+    {
+        IntPtr src = new IntPtr(0x6E71), dst = new IntPtr(0x6E72);
+        CellType.Save(src, 1, 1, new NumberCellType { Precision = 2, NegStyle = NumberNegStyle.Style2 });
+        SpreadDll.SSSetValue(src, 1, 1, "-12.5");
+        var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+        var minus = (System.Globalization.CultureInfo) System.Globalization.CultureInfo.InvariantCulture.Clone();
+        minus.NumberFormat.NegativeSign = "\u2212";
+        System.Threading.Thread.CurrentThread.CurrentCulture = minus;
+        try
+        {
+            Assert.True(stub.SaveExcel(ControlBlock(src), file));
+        }
+        finally
+        {
+            System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+        }
+        Assert.True(stub.OpenExcel(ControlBlock(dst), file));
+        SpreadDll.SSSetSheet(dst, 1);
+        Assert.Equal(NumberNegStyle.Style2, ((NumberCellType) CellType.Load(dst, 1, 1)).NegStyle);
+    }
+
     // A date with a two-digit year (dd.mm.yy) comes back with a two-digit year, not in the control's default century style.
     [Fact]
     public void OpenExcelKeepsATwoDigitYear()

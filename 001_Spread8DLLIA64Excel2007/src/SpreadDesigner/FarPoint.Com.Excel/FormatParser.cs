@@ -690,7 +690,7 @@ namespace FarPoint.Com.Excel
 
                         formatString = formatBuilder.ToString();
 
-                        string negativeSign = format.NegativeSign;
+                        string negativeSign = "-"; // a format code's minus, not the culture's negative sign
 
                         switch (format.NumberNegativePattern)
                         {
