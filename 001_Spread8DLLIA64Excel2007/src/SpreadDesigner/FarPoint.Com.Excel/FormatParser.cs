@@ -368,7 +368,7 @@ namespace FarPoint.Com.Excel
                 {
                     int negStyle = (int)(percentCellType.NegStyle.Value);
 
-                    if ((int)(percentCellType.NegStyle.Value) == 0)
+                    if (negStyle == 0)
                     {
                         int curNegStyle = CultureInfo.InstalledUICulture.NumberFormat.PercentNegativePattern;
 
@@ -464,7 +464,7 @@ namespace FarPoint.Com.Excel
 
             if (excelFormatID == -1)
             {
-                StringBuilder formatBuilder = new System.Text.StringBuilder();
+                StringBuilder formatBuilder = new StringBuilder();
                 string formatString = null;
                 string negativeFormat = null;
 
@@ -737,7 +737,7 @@ namespace FarPoint.Com.Excel
                             }
                         }
 
-                        negativeFormat = String.Copy(formatString);
+                        negativeFormat = formatString;
 
                         switch (format.PercentPositivePattern)
                         {
