@@ -381,6 +381,17 @@ public class PriraLioStubTests : IDisposable
         Assert.Equal("03152024", Value(h, 1, 1));
     }
 
+    // rednegative.xlsx: LibreOffice's .xlsx of A1 -1234.5 in #,##0.00;[RED]\-#,##0.00; Excel takes a colour in any case, LibreOffice writes capitals.
+    [Fact]
+    public void OpenExcelReadsARedInCapitals()
+    {
+        IntPtr h = new IntPtr(0x6E81);
+        Assert.True(stub.OpenExcel(ControlBlock(h), Data("rednegative.xlsx")));
+        SpreadDll.SSSetSheet(h, 1);
+        var number = (NumberCellType) CellType.Load(h, 1, 1);
+        Assert.Equal(new object[] { 2, true, true, NumberNegStyle.Style2 }, new object[] { number.Precision, number.ShowSeparator, number.NegRed, number.NegStyle });
+    }
+
     [Theory]
     [InlineData("book.xlsx", 1)]
     [InlineData("standard_pw.xlsx", 2)]

@@ -1201,7 +1201,7 @@ namespace FarPoint.Com.Excel
         private static bool ParseContextFormat( string str, ref int value, ref ContextFormatAction action, ref int length )
         {
             action = ContextFormatAction.UnSet;
-            if( str.IndexOf( "Red" ) == 1 )
+            if( str.IndexOf( "Red", StringComparison.OrdinalIgnoreCase ) == 1 )
             {
                 action = ContextFormatAction.NegRed;
                 length += 5;
