@@ -392,6 +392,17 @@ public class PriraLioStubTests : IDisposable
         Assert.Equal(new object[] { 2, true, true, NumberNegStyle.Style2 }, new object[] { number.Precision, number.ShowSeparator, number.NegRed, number.NegStyle });
     }
 
+    // eurafter.xlsx: LibreOffice's .xlsx of A1 -1234.5 in #,##0.00\ [$€-407];\-#,##0.00\ [$€-407], the euro after the number and a space.
+    [Fact]
+    public void OpenExcelPutsABracketedSymbolWhereItStands()
+    {
+        IntPtr h = new IntPtr(0x6E82);
+        Assert.True(stub.OpenExcel(ControlBlock(h), Data("eurafter.xlsx")));
+        SpreadDll.SSSetSheet(h, 1);
+        var currency = (CurrencyCellType) CellType.Load(h, 1, 1);
+        Assert.Equal(new object[] { "€", CurrencyPosStyle.Style4, CurrencyNegStyle.Style9 }, new object[] { currency.CurrencySymbol, currency.PosStyle, currency.NegStyle });
+    }
+
     [Theory]
     [InlineData("book.xlsx", 1)]
     [InlineData("standard_pw.xlsx", 2)]

@@ -363,6 +363,10 @@ namespace FarPoint.Com.Excel
                             }
                             else if( str[i] == ' ' )
                             {
+                                if( multiSections )
+                                    SetNegNumberFormatElement( NumberMembers.Space );
+                                else
+                                    SetNumberFormatElement( NumberMembers.Space );
                                 break;
                             }
                             else
@@ -505,6 +509,8 @@ namespace FarPoint.Com.Excel
                                 isSymbolText = str[i + 2] == ']';
                                 if( multiSections )
                                 {
+                                    if( str[i + 2] != ']' && str[i + 2] != '-' )   // a symbol stands here: [$EUR], [$€-407]
+                                        SetNegNumberFormatElement( NumberMembers.Currency );
                                     while( str[i] != ']' && str[i] != '-' )   //ingnore l-COUNTRY l-unicodeStr may be included
                                         ++i;
                                     while( str[i] != ']' )
@@ -526,7 +532,10 @@ namespace FarPoint.Com.Excel
                                     while( str[i] != ']' )
                                         ++i;
                                     if( literal.Count > 0 )
+                                    {
                                         literals.Add( literal );
+                                        SetNumberFormatElement( NumberMembers.Currency );
+                                    }
                                 }
                             }
                             else
