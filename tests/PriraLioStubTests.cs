@@ -403,6 +403,17 @@ public class PriraLioStubTests : IDisposable
         Assert.Equal(new object[] { "€", CurrencyPosStyle.Style4, CurrencyNegStyle.Style9 }, new object[] { currency.CurrencySymbol, currency.PosStyle, currency.NegStyle });
     }
 
+    // localenumber.xlsx: LibreOffice's .xlsx of A1 -1234.5 in [$-409]#,##0.00, a number format tagged with its locale and no currency symbol.
+    [Fact]
+    public void OpenExcelKeepsANumberTaggedWithALocaleANumber()
+    {
+        IntPtr h = new IntPtr(0x6E83);
+        Assert.True(stub.OpenExcel(ControlBlock(h), Data("localenumber.xlsx")));
+        SpreadDll.SSSetSheet(h, 1);
+        var number = Assert.IsType<NumberCellType>(CellType.Load(h, 1, 1));
+        Assert.Equal(new object[] { 2, true }, new object[] { number.Precision, number.ShowSeparator });
+    }
+
     [Theory]
     [InlineData("book.xlsx", 1)]
     [InlineData("standard_pw.xlsx", 2)]

@@ -518,7 +518,6 @@ namespace FarPoint.Com.Excel
                                 }
                                 else
                                 {
-                                    isCurrency = true;
                                     if( i != 0 )
                                         currencySymbolFirst = false;
                                     currencyPos = literals.Count;
@@ -531,10 +530,11 @@ namespace FarPoint.Com.Excel
                                     }
                                     while( str[i] != ']' )
                                         ++i;
-                                    if( literal.Count > 0 )
+                                    if( literal.Count > 0 )   // a symbol; [$-409] alone names a locale
                                     {
                                         literals.Add( literal );
                                         SetNumberFormatElement( NumberMembers.Currency );
+                                        isCurrency = true;
                                     }
                                 }
                             }
