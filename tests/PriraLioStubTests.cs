@@ -414,6 +414,16 @@ public class PriraLioStubTests : IDisposable
         Assert.Equal(new object[] { 2, true }, new object[] { number.Precision, number.ShowSeparator });
     }
 
+    // minusquoted.xlsx: LibreOffice's .xlsx of A1 -1234.5 in 0.00;"- "0.00 (SaveExcel's 0.00;- 0.00, the minus and space quoted).
+    [Fact]
+    public void OpenExcelReadsAQuotedMinus()
+    {
+        IntPtr h = new IntPtr(0x6E84);
+        Assert.True(stub.OpenExcel(ControlBlock(h), Data("minusquoted.xlsx")));
+        SpreadDll.SSSetSheet(h, 1);
+        Assert.Equal(NumberNegStyle.Style3, ((NumberCellType) CellType.Load(h, 1, 1)).NegStyle);
+    }
+
     [Theory]
     [InlineData("book.xlsx", 1)]
     [InlineData("standard_pw.xlsx", 2)]

@@ -411,6 +411,17 @@ namespace FarPoint.Com.Excel
                             isCurrency = true;
                             isSymbolText = false;
                         }
+                        else if( multiSections )
+                        {
+                            // a minus or a space in quotes stands as one written bare: "- "0.00
+                            foreach( char c in text )
+                            {
+                                if( c == '-' )
+                                    SetNegNumberFormatElement( NumberMembers.Negative );
+                                else if( c == ' ' )
+                                    SetNegNumberFormatElement( NumberMembers.Space );
+                            }
+                        }
                         if( text.Count > 0 )
                             literals.Add( text );
                         break;
