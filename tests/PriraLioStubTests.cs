@@ -178,6 +178,71 @@ public class PriraLioStubTests : IDisposable
         Assert.Equal(new[] { 1, 2, -1, 3, -1 }, new[] { count, block.cellUL.col, block.cellUL.row, block.cellLR.col, block.cellLR.row });
     }
 
+    // A currency cell whose negatives show as 1- $ (its negative style 14) goes as 0.00- "$" and comes back so.
+    [Fact]
+    public void OpenExcelKeepsACurrencyMinusBeforeASpacedSymbol()
+    {
+        IntPtr src = new IntPtr(0x6E01), dst = new IntPtr(0x6E02);
+        CellType.Save(src, 1, 1, new CurrencyCellType { Precision = 2, ShowCurrencySymbol = true, CurrencySymbol = "$", NegStyle = CurrencyNegStyle.Style14 });
+        SpreadDll.SSSetValue(src, 1, 1, "-12.5");
+        Assert.True(stub.SaveExcel(ControlBlock(src), file));
+        Assert.True(stub.OpenExcel(ControlBlock(dst), file));
+        SpreadDll.SSSetSheet(dst, 1);
+        Assert.Equal(CurrencyNegStyle.Style14, ((CurrencyCellType) CellType.Load(dst, 1, 1)).NegStyle);
+    }
+
+    // A currency symbol of more than one letter ([$]0.00"EUR") comes back whole, and after the number.
+    [Fact]
+    public void OpenExcelKeepsAWordCurrencySymbolAndWhereItStands()
+    {
+        IntPtr src = new IntPtr(0x6E31), dst = new IntPtr(0x6E32);
+        CellType.Save(src, 1, 1, new CurrencyCellType { Precision = 2, ShowCurrencySymbol = true, CurrencySymbol = "EUR", PosStyle = CurrencyPosStyle.Style2, NegStyle = CurrencyNegStyle.Style6 });
+        SpreadDll.SSSetValue(src, 1, 1, "12.5");
+        Assert.True(stub.SaveExcel(ControlBlock(src), file));
+        Assert.True(stub.OpenExcel(ControlBlock(dst), file));
+        SpreadDll.SSSetSheet(dst, 1);
+        var currency = (CurrencyCellType) CellType.Load(dst, 1, 1);
+        Assert.Equal(new object[] { "EUR", CurrencyPosStyle.Style2, CurrencyNegStyle.Style6 }, new object[] { currency.CurrencySymbol, currency.PosStyle, currency.NegStyle });
+    }
+
+    // A number's negative section takes Excel's minus where the user's culture has another sign (U+2212 in some), and comes back so.
+    [Fact]
+    public void OpenExcelKeepsANumbersMinusUnderACultureWithAnotherSign()
+    {
+        IntPtr src = new IntPtr(0x6E71), dst = new IntPtr(0x6E72);
+        CellType.Save(src, 1, 1, new NumberCellType { Precision = 2, NegStyle = NumberNegStyle.Style2 });
+        SpreadDll.SSSetValue(src, 1, 1, "-12.5");
+        var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+        var minus = (System.Globalization.CultureInfo) System.Globalization.CultureInfo.InvariantCulture.Clone();
+        minus.NumberFormat.NegativeSign = "\u2212";
+        System.Threading.Thread.CurrentThread.CurrentCulture = minus;
+        try
+        {
+            Assert.True(stub.SaveExcel(ControlBlock(src), file));
+        }
+        finally
+        {
+            System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+        }
+        Assert.True(stub.OpenExcel(ControlBlock(dst), file));
+        SpreadDll.SSSetSheet(dst, 1);
+        Assert.Equal(NumberNegStyle.Style2, ((NumberCellType) CellType.Load(dst, 1, 1)).NegStyle);
+    }
+
+    // A date with a two-digit year (dd.mm.yy) comes back with a two-digit year, not in the control's default century style.
+    [Fact]
+    public void OpenExcelKeepsATwoDigitYear()
+    {
+        IntPtr src = new IntPtr(0x6E21), dst = new IntPtr(0x6E22);
+        CellType.Save(src, 1, 1, new DateCellType { DateStyleInternal = DateCellTypeStyle.IDF_DDMMYY, Separator = '.', CenturyStyle = DateCenturyStyle.DefaultCentury, FormatCode = "dd.mm.yy" });
+        SpreadDll.SSSetValue(src, 1, 1, "03152024");
+        Assert.True(stub.SaveExcel(ControlBlock(src), file));
+        Assert.True(stub.OpenExcel(ControlBlock(dst), file));
+        SpreadDll.SSSetSheet(dst, 1);
+        var date = (DateCellType) CellType.Load(dst, 1, 1);
+        Assert.Equal(new object[] { DateCenturyStyle.DefaultCentury, '.', DateCellTypeStyle.IDF_DDMMYY }, new object[] { date.CenturyStyle, date.Separator, date.DateStyleInternal });
+    }
+
     [Fact]
     public void SaveExcelExWithNoFormulasWritesValuesOnlyAndItsLog()
     {
@@ -214,6 +279,73 @@ public class PriraLioStubTests : IDisposable
         }
     }
 
+    // A date or a time type set by its style alone (its format NULL, the control's own) is written with the default separator.
+    [Fact]
+    public void SaveExcelWritesDateAndTimeTypesSetWithoutAFormat()
+    {
+        IntPtr h = new IntPtr(0x6E11);
+        var type = new SS_CELLTYPE();
+        SS_DATE min = new SS_DATE { nDay = 1, nMonth = 1, nYear = 1900 }, max = new SS_DATE { nDay = 31, nMonth = 12, nYear = 2099 };
+        SpreadDll.SSSetTypeDate(h, ref type, DateCellTypeStyle.DS_DDMMYY | DateCellTypeStyle.DS_CENTURY, IntPtr.Zero, ref min, ref max);
+        SpreadDll.SSSetCellType(h, 1, 1, ref type);
+        SpreadDll.SSSetValue(h, 1, 1, "03152024");
+        CellType.Save(h, 2, 1, new TimeCellType { HourStyle = TimeHourStyle.Hour24 });
+        SpreadDll.SSSetValue(h, 2, 1, "120000");
+        Assert.True(stub.SaveExcelEx(ControlBlock(h), file, log, 0, null), File.ReadAllText(log));
+        using (var zip = new ZipFile(file))
+        using (var styles = new StreamReader(zip.GetInputStream(zip.GetEntry("xl/styles.xml"))))
+        {
+            string text = styles.ReadToEnd();
+            Assert.Contains("formatCode=\"dd\\/mm\\/yyyy\"", text);
+            Assert.Contains("formatCode=\"hh\\:mm\"", text);
+        }
+    }
+
+    // A date type set with neither a format nor a date style shows the control's default format, and is written so, not as a bare number.
+    [Fact]
+    public void SaveExcelWritesADateTypeWithoutAFormatInTheDefaultOne()
+    {
+        IntPtr h = new IntPtr(0x6E51);
+        var type = new SS_CELLTYPE();
+        SS_DATE min = new SS_DATE { nDay = 1, nMonth = 1, nYear = 1900 }, max = new SS_DATE { nDay = 31, nMonth = 12, nYear = 2099 };
+        SpreadDll.SSSetTypeDate(h, ref type, 0, IntPtr.Zero, ref min, ref max);
+        SpreadDll.SSSetCellType(h, 1, 1, ref type);
+        SpreadDll.SSSetValue(h, 1, 1, "03152024");
+        Assert.True(stub.SaveExcelEx(ControlBlock(h), file, log, 0, null), File.ReadAllText(log));
+        using (var zip = new ZipFile(file))
+        using (var styles = new StreamReader(zip.GetInputStream(zip.GetEntry("xl/styles.xml"))))
+            Assert.Contains("formatCode=\"mm\\/dd\\/yyyy\"", styles.ReadToEnd());
+    }
+
+    // A date type set with the MM/DD/YY date style (0x6000, which holds the bits of DD/MON/YY's 0x2000) is written month first.
+    [Fact]
+    public void SaveExcelWritesTheMonthFirstDateStyle()
+    {
+        IntPtr h = new IntPtr(0x6E61);
+        var type = new SS_CELLTYPE();
+        SS_DATE min = new SS_DATE { nDay = 1, nMonth = 1, nYear = 1900 }, max = new SS_DATE { nDay = 31, nMonth = 12, nYear = 2099 };
+        SpreadDll.SSSetTypeDate(h, ref type, DateCellTypeStyle.DS_MMDDYY | DateCellTypeStyle.DS_CENTURY, IntPtr.Zero, ref min, ref max);
+        SpreadDll.SSSetCellType(h, 1, 1, ref type);
+        SpreadDll.SSSetValue(h, 1, 1, "03152024");
+        Assert.True(stub.SaveExcelEx(ControlBlock(h), file, log, 0, null), File.ReadAllText(log));
+        using (var zip = new ZipFile(file))
+        using (var styles = new StreamReader(zip.GetInputStream(zip.GetEntry("xl/styles.xml"))))
+            Assert.Contains("formatCode=\"mm\\/dd\\/yyyy\"", styles.ReadToEnd());
+    }
+
+    // A number type with the international leading zero (the default) shows 0.5 as 0.50 in Excel too, not as .50.
+    [Fact]
+    public void SaveExcelWritesANumberWithItsLeadingZero()
+    {
+        IntPtr h = new IntPtr(0x6E41);
+        CellType.Save(h, 1, 1, new NumberCellType { Precision = 2 });
+        SpreadDll.SSSetValue(h, 1, 1, "0.5");
+        Assert.True(stub.SaveExcelEx(ControlBlock(h), file, log, 0, null), File.ReadAllText(log));
+        using (var zip = new ZipFile(file))
+        using (var styles = new StreamReader(zip.GetInputStream(zip.GetEntry("xl/styles.xml"))))
+            Assert.Contains("formatCode=\"0.00;", styles.ReadToEnd());
+    }
+
     [Fact]
     public void OpenExcelExOfOneExcelSheetFillsOneSpreadSheetAndLeavesTheOthers()
     {
@@ -247,6 +379,49 @@ public class PriraLioStubTests : IDisposable
         IntPtr h = new IntPtr(0x61E1);
         Assert.True(stub.OpenExcel(ControlBlock(h), Data("date1904.xlsx")));
         Assert.Equal("03152024", Value(h, 1, 1));
+    }
+
+    // rednegative.xlsx: LibreOffice's .xlsx of A1 -1234.5 in #,##0.00;[RED]\-#,##0.00; Excel takes a colour in any case, LibreOffice writes capitals.
+    [Fact]
+    public void OpenExcelReadsARedInCapitals()
+    {
+        IntPtr h = new IntPtr(0x6E81);
+        Assert.True(stub.OpenExcel(ControlBlock(h), Data("rednegative.xlsx")));
+        SpreadDll.SSSetSheet(h, 1);
+        var number = (NumberCellType) CellType.Load(h, 1, 1);
+        Assert.Equal(new object[] { 2, true, true, NumberNegStyle.Style2 }, new object[] { number.Precision, number.ShowSeparator, number.NegRed, number.NegStyle });
+    }
+
+    // eurafter.xlsx: LibreOffice's .xlsx of A1 -1234.5 in #,##0.00\ [$€-407];\-#,##0.00\ [$€-407], the euro after the number and a space.
+    [Fact]
+    public void OpenExcelPutsABracketedSymbolWhereItStands()
+    {
+        IntPtr h = new IntPtr(0x6E82);
+        Assert.True(stub.OpenExcel(ControlBlock(h), Data("eurafter.xlsx")));
+        SpreadDll.SSSetSheet(h, 1);
+        var currency = (CurrencyCellType) CellType.Load(h, 1, 1);
+        Assert.Equal(new object[] { "€", CurrencyPosStyle.Style4, CurrencyNegStyle.Style9 }, new object[] { currency.CurrencySymbol, currency.PosStyle, currency.NegStyle });
+    }
+
+    // localenumber.xlsx: LibreOffice's .xlsx of A1 -1234.5 in [$-409]#,##0.00, a number format tagged with its locale and no currency symbol.
+    [Fact]
+    public void OpenExcelKeepsANumberTaggedWithALocaleANumber()
+    {
+        IntPtr h = new IntPtr(0x6E83);
+        Assert.True(stub.OpenExcel(ControlBlock(h), Data("localenumber.xlsx")));
+        SpreadDll.SSSetSheet(h, 1);
+        var number = Assert.IsType<NumberCellType>(CellType.Load(h, 1, 1));
+        Assert.Equal(new object[] { 2, true }, new object[] { number.Precision, number.ShowSeparator });
+    }
+
+    // minusquoted.xlsx: LibreOffice's .xlsx of A1 -1234.5 in 0.00;"- "0.00 (SaveExcel's 0.00;- 0.00, the minus and space quoted).
+    [Fact]
+    public void OpenExcelReadsAQuotedMinus()
+    {
+        IntPtr h = new IntPtr(0x6E84);
+        Assert.True(stub.OpenExcel(ControlBlock(h), Data("minusquoted.xlsx")));
+        SpreadDll.SSSetSheet(h, 1);
+        Assert.Equal(NumberNegStyle.Style3, ((NumberCellType) CellType.Load(h, 1, 1)).NegStyle);
     }
 
     [Theory]

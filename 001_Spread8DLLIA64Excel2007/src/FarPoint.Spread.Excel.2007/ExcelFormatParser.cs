@@ -1,8 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Resources;
-using Microsoft.Win32;
-using System.Runtime.InteropServices;
 
 namespace FarPoint.Com.Excel
 {
@@ -57,7 +54,6 @@ namespace FarPoint.Com.Excel
         private bool isDecimal;
         private bool isPercent;
         private bool isSeparator;
-        private bool isScale;
 
         // date
         private bool isTimeSep;
@@ -99,6 +95,8 @@ namespace FarPoint.Com.Excel
         private bool is12Hour;
         private int order;
         private bool currencySymbolFirst;
+        // the next quoted text is the currency symbol: a [$] without one stands before it
+        private bool isSymbolText;
 
         public ExcelFormatParser( ExcelFormatConverter owner )
         {
@@ -162,10 +160,10 @@ namespace FarPoint.Com.Excel
             {
                 Token token;
 
-                int ip = tokens.IndexOf( str[i] );
-                if( Enum.IsDefined( typeof ( Token ), (Token)ip ) )
+                int tokenIndex = tokens.IndexOf( str[i] );
+                if( Enum.IsDefined( typeof ( Token ), (Token)tokenIndex ) )
                 {
-                    token = (Token)ip;
+                    token = (Token)tokenIndex;
                 }
                 else
                 {
@@ -315,9 +313,9 @@ namespace FarPoint.Com.Excel
                         if( day > 0 || month > 0 || year > 0 )
                         {
                             isDateSep = true;
-                            List<char> vct = new List<char>();
-                            vct.Add( '-' );
-                            literals.Add( vct );
+                            List<char> literal = new List<char>();
+                            literal.Add( '-' );
+                            literals.Add( literal );
                         }
                         else if( multiSections )
                             SetNegNumberFormatElement( NumberMembers.Negative );
@@ -358,20 +356,24 @@ namespace FarPoint.Com.Excel
                                     SetNegNumberFormatElement( NumberMembers.Negative );
                                 else
                                 {
-                                    List<char> vct = new List<char>();
-                                    vct.Add( str[i] );
-                                    literals.Add( vct );
+                                    List<char> literal = new List<char>();
+                                    literal.Add( str[i] );
+                                    literals.Add( literal );
                                 }
                             }
                             else if( str[i] == ' ' )
                             {
+                                if( multiSections )
+                                    SetNegNumberFormatElement( NumberMembers.Space );
+                                else
+                                    SetNumberFormatElement( NumberMembers.Space );
                                 break;
                             }
                             else
                             {
-                                List<char> vct = new List<char>();
-                                vct.Add( str[i] );
-                                literals.Add( vct );
+                                List<char> literal = new List<char>();
+                                literal.Add( str[i] );
+                                literals.Add( literal );
                             }
                             if( str[i] == '$' || str[i] == '\\' || str[i] == '\xa5' || str[i] == '\xffe5' )
                             {
@@ -387,6 +389,7 @@ namespace FarPoint.Com.Excel
 
                     case Token.String:
                         ++i;
+                        List<char> text = new List<char>();
                         for( ; i < len; ++i )
                         {
                             if( str[i] == '\"' )
@@ -394,17 +397,33 @@ namespace FarPoint.Com.Excel
 
                             if( str[i] == '$' || str[i] == '\\' || str[i] == '\xa5' || str[i] == '\xffe5' )
                             {
-                                if( multiSections )
-                                    SetNegNumberFormatElement( NumberMembers.Currency );
-                                else
-                                    SetNumberFormatElement( NumberMembers.Currency );
-                                currencyPos = literals.Count;
-                                isCurrency = true;
+                                isSymbolText = true;
                             }
-                            List<char> vct = new List<char>();
-                            vct.Add( str[i] );
-                            literals.Add( vct );
+                            text.Add( str[i] );
                         }
+                        if( isSymbolText )
+                        {
+                            if( multiSections )
+                                SetNegNumberFormatElement( NumberMembers.Currency );
+                            else
+                                SetNumberFormatElement( NumberMembers.Currency );
+                            currencyPos = literals.Count;
+                            isCurrency = true;
+                            isSymbolText = false;
+                        }
+                        else if( multiSections )
+                        {
+                            // a minus or a space in quotes stands as one written bare: "- "0.00
+                            foreach( char c in text )
+                            {
+                                if( c == '-' )
+                                    SetNegNumberFormatElement( NumberMembers.Negative );
+                                else if( c == ' ' )
+                                    SetNegNumberFormatElement( NumberMembers.Space );
+                            }
+                        }
+                        if( text.Count > 0 )
+                            literals.Add( text );
                         break;
 
                     case Token.Scientific1:
@@ -495,11 +514,14 @@ namespace FarPoint.Com.Excel
                             int value = 0;
                             ContextFormatAction action = ContextFormatAction.UnSet;
                             double previous = 0;
-                            int len2 = 0;
+                            int conditionLength = 0;
                             if( str[i + 1] == '$' ) // [$ru-ru]
                             {
+                                isSymbolText = str[i + 2] == ']';
                                 if( multiSections )
                                 {
+                                    if( str[i + 2] != ']' && str[i + 2] != '-' )   // a symbol stands here: [$EUR], [$€-407]
+                                        SetNegNumberFormatElement( NumberMembers.Currency );
                                     while( str[i] != ']' && str[i] != '-' )   //ingnore l-COUNTRY l-unicodeStr may be included
                                         ++i;
                                     while( str[i] != ']' )
@@ -507,61 +529,64 @@ namespace FarPoint.Com.Excel
                                 }
                                 else
                                 {
-                                    isCurrency = true;
                                     if( i != 0 )
                                         currencySymbolFirst = false;
                                     currencyPos = literals.Count;
 
-                                    List<char> vct = new List<char>();
+                                    List<char> literal = new List<char>();
                                     i += 2;
                                     while( str[i] != ']' && str[i] != '-' )   //ingnore l-COUNTRY l-unicodeStr may be included
                                     {
-                                        vct.Add( str[i++] );
+                                        literal.Add( str[i++] );
                                     }
                                     while( str[i] != ']' )
                                         ++i;
-                                    if( vct.Count > 0 )
-                                        literals.Add( vct );
+                                    if( literal.Count > 0 )   // a symbol; [$-409] alone names a locale
+                                    {
+                                        literals.Add( literal );
+                                        SetNumberFormatElement( NumberMembers.Currency );
+                                        isCurrency = true;
+                                    }
                                 }
                             }
                             else
                             {
-                                ParseContextFormat( str.Substring( i ), ref value, ref action, ref len2 );
-                                bool iscond = false;
+                                ParseContextFormat( str.Substring( i ), ref value, ref action, ref conditionLength );
+                                bool conditionMet = false;
                                 switch( action )
                                 {
                                     case ContextFormatAction.Equals:
                                         if( previous == value )
-                                            iscond = true;
+                                            conditionMet = true;
                                         break;
 
                                     case ContextFormatAction.LessThan:
                                         if( previous < value )
-                                            iscond = true;
+                                            conditionMet = true;
                                         break;
 
                                     case ContextFormatAction.Equals | ContextFormatAction.LessThan:
                                         if( previous <= value )
-                                            iscond = true;
+                                            conditionMet = true;
                                         break;
 
                                     case ContextFormatAction.GreaterThan:
                                         if( previous > value )
-                                            iscond = true;
+                                            conditionMet = true;
                                         break;
 
                                     case ContextFormatAction.Equals | ContextFormatAction.GreaterThan:
                                         if( previous >= value )
-                                            iscond = true;
+                                            conditionMet = true;
                                         break;
 
                                     case ContextFormatAction.NegRed:
                                         format.fNegRed = true;
-                                        iscond = true;
+                                        conditionMet = true;
                                         break;
 
                                     case ContextFormatAction.TimeSpanFormat:
-                                        iscond = true;
+                                        conditionMet = true;
                                         break;
 
                                     case ContextFormatAction.LessThan | ContextFormatAction.GreaterThan:
@@ -570,14 +595,14 @@ namespace FarPoint.Com.Excel
                                     case ContextFormatAction.Equals | ContextFormatAction.LessThan | ContextFormatAction.GreaterThan:
                                         break;
                                 }
-                                if( !iscond )
+                                if( !conditionMet )
                                 {
                                     while( i < len && str[i] != ';' ) { ++i; }
                                     if( i == len )
                                         isNotSupported = true;
                                 }
                                 else
-                                    i += len2 - 1;
+                                    i += conditionLength - 1;
                             }
                             break;
                         }
@@ -586,17 +611,17 @@ namespace FarPoint.Com.Excel
                             if( str.IndexOf( "_-\\$* " ) == i )   // for separator
                             {
                                 isCurrency = true;
-                                List<char> vct = new List<char>();
-                                vct.Add( '$' );
-                                literals.Add( vct );
+                                List<char> literal = new List<char>();
+                                literal.Add( '$' );
+                                literals.Add( literal );
                                 i += 6;
                             }
                             else if( str.IndexOf( "_-\"US$\"* " ) == i )   // for separator
                             {
                                 isCurrency = true;
-                                List<char> vct = new List<char>();
-                                vct.Add( '$' );
-                                literals.Add( vct );
+                                List<char> literal = new List<char>();
+                                literal.Add( '$' );
+                                literals.Add( literal );
                                 i += 9;
                             }
                             else if( multiSections )
@@ -857,7 +882,7 @@ namespace FarPoint.Com.Excel
                                                 case NumberMembers.Space:
                                                     if( negNumberFormat[3] == NumberMembers.Currency )
                                                     {
-                                                        format.bNegStyle = 4;
+                                                        format.bNegStyle = 14;
                                                     }
                                                     break;
                                             }
@@ -1171,35 +1196,35 @@ namespace FarPoint.Com.Excel
             return re;
         }
 
-        void SetNumberFormatElement( NumberMembers x )
+        void SetNumberFormatElement( NumberMembers member )
         {
-            if( numberFormat[0] != x &&
-                numberFormat[1] != x &&
-                numberFormat[2] != x &&
-                numberFormat[3] != x )
+            if( numberFormat[0] != member &&
+                numberFormat[1] != member &&
+                numberFormat[2] != member &&
+                numberFormat[3] != member )
             {
-                numberFormat[numberFormatPos++] = x;
+                numberFormat[numberFormatPos++] = member;
             }
         }
 
-        void SetNegNumberFormatElement( NumberMembers x )
+        void SetNegNumberFormatElement( NumberMembers member )
         {
-            if( negNumberFormat[0] != x &&
-                negNumberFormat[1] != x &&
-                negNumberFormat[2] != x &&
-                negNumberFormat[3] != x )
+            if( negNumberFormat[0] != member &&
+                negNumberFormat[1] != member &&
+                negNumberFormat[2] != member &&
+                negNumberFormat[3] != member )
             {
-                negNumberFormat[negNumberFormatPos++] = x;
+                negNumberFormat[negNumberFormatPos++] = member;
             }
         }
 
-        private static bool ParseContextFormat( string str, ref int value, ref ContextFormatAction action, ref int lpiLen )
+        private static bool ParseContextFormat( string str, ref int value, ref ContextFormatAction action, ref int length )
         {
             action = ContextFormatAction.UnSet;
-            if( str.IndexOf( "Red" ) == 1 )
+            if( str.IndexOf( "Red", StringComparison.OrdinalIgnoreCase ) == 1 )
             {
                 action = ContextFormatAction.NegRed;
-                lpiLen += 5;
+                length += 5;
                 return true;
             }
 
@@ -1227,7 +1252,7 @@ namespace FarPoint.Com.Excel
                 }
                 ++i;
             }
-            lpiLen += i;
+            length += i;
             return true;
         }
     }

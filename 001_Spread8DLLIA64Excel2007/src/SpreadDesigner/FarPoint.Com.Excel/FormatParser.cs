@@ -17,46 +17,52 @@ namespace FarPoint.Com.Excel
             if (cellType is DateCellType)
             {
                 DateCellType dateCellType = cellType as DateCellType;
+                char separator = dateCellType.Separator ?? '/';
+                if (separator == '\0')
+                {
+                    separator = '/';
+                }
+
                 if (dateCellType.DateStyle != null)
                 {
                     switch (dateCellType.DateStyle.Value)
                     {
                         case DateStyle.DDMONYY:
-                            if (dateCellType.CenturyStyle.Value == DateCenturyStyle.Century)
+                            if (dateCellType.CenturyStyle == DateCenturyStyle.Century)
                             {
-                                format = string.Format("dd\\{0}mmm\\{1}yyyy", dateCellType.Separator.Value, dateCellType.Separator.Value);
+                                format = string.Format("dd\\{0}mmm\\{1}yyyy", separator, separator);
                             }
                             else
                             {
-                                format = string.Format("dd\\{0}mmm\\{1}yy", dateCellType.Separator.Value, dateCellType.Separator.Value);
+                                format = string.Format("dd\\{0}mmm\\{1}yy", separator, separator);
                             }
                             excelFormatID = FindBuiltInFormat(format);
                             break;
                         case DateStyle.DDMMYY:
-                            if (dateCellType.CenturyStyle.Value == DateCenturyStyle.Century)
+                            if (dateCellType.CenturyStyle == DateCenturyStyle.Century)
                             {
-                                format = string.Format("dd\\{0}mm\\{1}yyyy", dateCellType.Separator.Value, dateCellType.Separator.Value);
+                                format = string.Format("dd\\{0}mm\\{1}yyyy", separator, separator);
                             }
                             else
                             {
-                                format = string.Format("dd\\{0}mm\\{1}yy", dateCellType.Separator.Value, dateCellType.Separator.Value);
+                                format = string.Format("dd\\{0}mm\\{1}yy", separator, separator);
                             }
                             excelFormatID = FindBuiltInFormat(format);
                             break;
                         case DateStyle.MMDDYY:
-                            if (dateCellType.CenturyStyle.Value == DateCenturyStyle.Century)
+                            if (dateCellType.CenturyStyle == DateCenturyStyle.Century)
                             {
-                                format = string.Format("mm\\{0}dd\\{1}yyyy", dateCellType.Separator.Value, dateCellType.Separator.Value);
+                                format = string.Format("mm\\{0}dd\\{1}yyyy", separator, separator);
                             }
                             else
                             {
-                                format = string.Format("mm\\{0}dd\\{1}yy", dateCellType.Separator.Value, dateCellType.Separator.Value);
+                                format = string.Format("mm\\{0}dd\\{1}yy", separator, separator);
                             }
                             excelFormatID = FindBuiltInFormat(format);
                             break;
                         case DateStyle.YYMMDD:
-                            format = string.Format("yy\\{0}mm\\{1}dd", dateCellType.Separator.Value, dateCellType.Separator.Value);
-                            if (dateCellType.CenturyStyle.Value == DateCenturyStyle.Century)
+                            format = string.Format("yy\\{0}mm\\{1}dd", separator, separator);
+                            if (dateCellType.CenturyStyle == DateCenturyStyle.Century)
                             {
                                 format = format.Insert(0, "yy");
                             }
@@ -66,12 +72,6 @@ namespace FarPoint.Com.Excel
                 }
                 if (dateCellType.DateStyleInternal != null)
                 {
-                    char separator = dateCellType.Separator ?? '/';
-                    if (separator == '\0')
-                    {
-                        separator = '/';
-                    }
-
                     switch (dateCellType.DateStyleInternal.Value)
                     {
                         case DateCellTypeStyle.IDF_DDMONYY:
@@ -153,26 +153,27 @@ namespace FarPoint.Com.Excel
             else if (cellType is TimeCellType)
             {
                 TimeCellType timeCellType = cellType as TimeCellType;
-                if (timeCellType.HourStyle.Value == TimeHourStyle.Hour24)
+                char separator = timeCellType.Separator ?? ':';
+                if (timeCellType.HourStyle == TimeHourStyle.Hour24)
                 {
-                    if (timeCellType.ShowSeconds.Value == true)
+                    if (timeCellType.ShowSeconds == true)
                     {
-                        format = string.Format("hh\\{0}mm\\{1}ss", timeCellType.Separator.Value, timeCellType.Separator.Value);
+                        format = string.Format("hh\\{0}mm\\{1}ss", separator, separator);
                     }
                     else
                     {
-                        format = string.Format("hh\\{0}mm", timeCellType.Separator.Value);
+                        format = string.Format("hh\\{0}mm", separator);
                     }
                 }
                 else // hour12
                 {
-                    if (timeCellType.ShowSeconds.Value == true)
+                    if (timeCellType.ShowSeconds == true)
                     {
-                        format = string.Format("h\\{0}mm\\{1}ss AM/PM", timeCellType.Separator.Value, timeCellType.Separator.Value);
+                        format = string.Format("h\\{0}mm\\{1}ss AM/PM", separator, separator);
                     }
                     else
                     {
-                        format = string.Format("h\\{0}mm AM/PM", timeCellType.Separator.Value);
+                        format = string.Format("h\\{0}mm AM/PM", separator);
                     }
                 }
                 excelFormatID = FindBuiltInFormat(format);
@@ -367,7 +368,7 @@ namespace FarPoint.Com.Excel
                 {
                     int negStyle = (int)(percentCellType.NegStyle.Value);
 
-                    if ((int)(percentCellType.NegStyle.Value) == 0)
+                    if (negStyle == 0)
                     {
                         int curNegStyle = CultureInfo.InstalledUICulture.NumberFormat.PercentNegativePattern;
 
@@ -463,15 +464,15 @@ namespace FarPoint.Com.Excel
 
             if (excelFormatID == -1)
             {
-                StringBuilder formatBuilder = new System.Text.StringBuilder();
+                StringBuilder formatBuilder = new StringBuilder();
                 string formatString = null;
-                string negStyle = null;
+                string negativeFormat = null;
 
                 switch (numberType)
                 {
                     case FormatType.Currency:
-                        string cs = format.CurrencySymbol;
-                        string csFormat = "[$]";
+                        string symbol = format.CurrencySymbol;
+                        string symbolTag = "[$]";
                         if (format.CurrencyGroupSizes.Length > 0 && format.CurrencyGroupSizes[0] > 0)
                         {
                             formatBuilder.Append("#,##");
@@ -495,95 +496,95 @@ namespace FarPoint.Com.Excel
                             }
                         }
 
-                        if (!String.IsNullOrEmpty(cs))
+                        if (!String.IsNullOrEmpty(symbol))
                         {
                             switch (format.CurrencyPositivePattern)
                             {
                                 case 0: // $n
-                                    formatString = "\"" + cs + "\"" + formatBuilder;
+                                    formatString = "\"" + symbol + "\"" + formatBuilder;
                                     break;
 
                                 case 1: // n$
-                                    formatString = formatBuilder + "\"" + cs + "\"";
+                                    formatString = formatBuilder + "\"" + symbol + "\"";
                                     break;
 
                                 case 2: // $ n
-                                    formatString = "\"" + cs + "\" " + formatBuilder;
+                                    formatString = "\"" + symbol + "\" " + formatBuilder;
                                     break;
 
                                 case 3: // n $
-                                    formatString = formatBuilder + " " + "\"" + cs + "\"";
+                                    formatString = formatBuilder + " " + "\"" + symbol + "\"";
                                     break;
                             }
-                            formatString = csFormat + formatString;
+                            formatString = symbolTag + formatString;
 
                             switch (format.CurrencyNegativePattern)
                             {
                                 case 0: // ($n)
-                                    negStyle = "(\"" + cs + "\"" + formatBuilder + ")";
+                                    negativeFormat = "(\"" + symbol + "\"" + formatBuilder + ")";
                                     break;
 
                                 case 1: // -$n
-                                    negStyle = "-\"" + cs + "\"" + formatBuilder;
+                                    negativeFormat = "-\"" + symbol + "\"" + formatBuilder;
                                     break;
 
                                 case 2: // $-n
-                                    negStyle = "\"" + cs + "\"" + "-" + formatBuilder;
+                                    negativeFormat = "\"" + symbol + "\"" + "-" + formatBuilder;
                                     break;
 
                                 case 3: // $n-
-                                    negStyle = "\"" + cs + "\"" + formatBuilder + "-";
+                                    negativeFormat = "\"" + symbol + "\"" + formatBuilder + "-";
                                     break;
 
                                 case 4: // (n$)
-                                    negStyle = "(" + formatBuilder + "\"" + cs + "\")";
+                                    negativeFormat = "(" + formatBuilder + "\"" + symbol + "\")";
                                     break;
 
                                 case 5: // -n$
-                                    negStyle = "-" + formatBuilder + "\"" + cs + "\"";
+                                    negativeFormat = "-" + formatBuilder + "\"" + symbol + "\"";
                                     break;
 
                                 case 6: // n-$
-                                    negStyle = formatBuilder + "-" + "\"" + cs + "\"";
+                                    negativeFormat = formatBuilder + "-" + "\"" + symbol + "\"";
                                     break;
 
                                 case 7: // n$-
-                                    negStyle = formatBuilder + "\"" + cs + "\"" + "-";
+                                    negativeFormat = formatBuilder + "\"" + symbol + "\"" + "-";
                                     break;
 
                                 case 8: // -n $
-                                    negStyle = "-" + formatBuilder + " " + "\"" + cs + "\"";
+                                    negativeFormat = "-" + formatBuilder + " " + "\"" + symbol + "\"";
                                     break;
 
                                 case 9: // -$ n
-                                    negStyle = "-" + "\"" + cs + "\"" + " " + formatBuilder;
+                                    negativeFormat = "-" + "\"" + symbol + "\"" + " " + formatBuilder;
                                     break;
 
                                 case 10: // n $-
-                                    negStyle = formatBuilder + " " + "\"" + cs + "\"" + "-";
+                                    negativeFormat = formatBuilder + " " + "\"" + symbol + "\"" + "-";
                                     break;
 
                                 case 11: // $ n-
-                                    negStyle = "\"" + cs + "\"" + " " + formatBuilder + "-";
+                                    negativeFormat = "\"" + symbol + "\"" + " " + formatBuilder + "-";
                                     break;
 
                                 case 12: // $ -n
-                                    negStyle = "\"" + cs + "\"" + " " + "-" + formatBuilder;
+                                    negativeFormat = "\"" + symbol + "\"" + " " + "-" + formatBuilder;
                                     break;
 
                                 case 13: // n- $
-                                    negStyle = formatBuilder + "-" + " " + "\"" + cs + "\"";
+                                    negativeFormat = formatBuilder + "-" + " " + "\"" + symbol + "\"";
                                     break;
 
                                 case 14: // ($ n)
-                                    negStyle = "(" + "\"" + cs + "\"" + " " + formatBuilder + ")";
+                                    negativeFormat = "(" + "\"" + symbol + "\"" + " " + formatBuilder + ")";
                                     break;
 
                                 case 15: // (n $)
-                                    negStyle = "(" + formatBuilder + " " + "\"" + cs + "\"" + ")";
+                                    negativeFormat = "(" + formatBuilder + " " + "\"" + symbol + "\"" + ")";
                                     break;
                             }
-                            negStyle = csFormat + negStyle;
+                            negativeFormat = symbolTag + negativeFormat;
                         }
                         else
                         {
@@ -658,7 +659,7 @@ namespace FarPoint.Com.Excel
                                     formatBuilder.Append(")");
                                     break;
                             }
-                            negStyle = formatBuilder.ToString();
+                            negativeFormat = formatBuilder.ToString();
                         }
                         break;
 
@@ -669,7 +670,7 @@ namespace FarPoint.Com.Excel
                             formatBuilder.Append("#,##");
                         }
 
-                        if (leadingZero == LeadingZero.Yes)
+                        if (leadingZero != LeadingZero.No)
                         {
                             formatBuilder.Append("0");
                         }
@@ -689,7 +690,7 @@ namespace FarPoint.Com.Excel
 
                         formatString = formatBuilder.ToString();
 
-                        string ns = format.NegativeSign;
+                        string negativeSign = "-"; // a format code's minus, not the culture's negative sign
 
                         switch (format.NumberNegativePattern)
                         {
@@ -699,22 +700,22 @@ namespace FarPoint.Com.Excel
                                 break;
 
                             case 1: // -n
-                                formatBuilder.Insert(0, ns);
+                                formatBuilder.Insert(0, negativeSign);
                                 break;
 
                             case 2: // - n
-                                formatBuilder.Insert(0, ns + " ");
+                                formatBuilder.Insert(0, negativeSign + " ");
                                 break;
 
                             case 3: // n-
-                                formatBuilder.Append(ns);
+                                formatBuilder.Append(negativeSign);
                                 break;
 
                             case 4: // n -
-                                formatBuilder.Append(" " + ns);
+                                formatBuilder.Append(" " + negativeSign);
                                 break;
                         }
-                        negStyle = formatBuilder.ToString();
+                        negativeFormat = formatBuilder.ToString();
                         break;
 
                     case FormatType.Percent:
@@ -736,7 +737,7 @@ namespace FarPoint.Com.Excel
                             }
                         }
 
-                        negStyle = String.Copy(formatString);
+                        negativeFormat = formatString;
 
                         switch (format.PercentPositivePattern)
                         {
@@ -756,39 +757,39 @@ namespace FarPoint.Com.Excel
                         switch (format.PercentNegativePattern)
                         {
                             case 0: // -n%
-                                negStyle = "-" + negStyle + "%";
+                                negativeFormat = "-" + negativeFormat + "%";
                                 break;
 
                             case 1: // (n%)
-                                negStyle = "(" + negStyle + "%)";
+                                negativeFormat = "(" + negativeFormat + "%)";
                                 break;
 
                             case 2: // -n%
-                                negStyle = "-" + negStyle + "%";
+                                negativeFormat = "-" + negativeFormat + "%";
                                 break;
 
                             case 3: // n-%
-                                negStyle += "-%";
+                                negativeFormat += "-%";
                                 break;
 
                             case 4: // n%-
-                                negStyle += "%-";
+                                negativeFormat += "%-";
                                 break;
 
                             case 5: // -n %
-                                negStyle = "-" + negStyle + " %";
+                                negativeFormat = "-" + negativeFormat + " %";
                                 break;
 
                             case 6: // n %-
-                                negStyle += " %-";
+                                negativeFormat += " %-";
                                 break;
 
                             case 7: // n- %
-                                negStyle += "- %";
+                                negativeFormat += "- %";
                                 break;
 
                             case 8: // (n %)
-                                negStyle = "(" + negStyle + " %)";
+                                negativeFormat = "(" + negativeFormat + " %)";
                                 break;
                         }
                         break;
@@ -807,15 +808,15 @@ namespace FarPoint.Com.Excel
                             formatString = "0";
                         }
                         formatString += "E+00";
-                        negStyle = "-" + formatString;
+                        negativeFormat = "-" + formatString;
                         break;
                 }
 
                 numberFormat = formatString ?? "";
-                string format2 = isNegRed ? "[Red]" + (negStyle ?? formatString) : negStyle;
-                if (format2 != null)
+                string negativeSection = isNegRed ? "[Red]" + (negativeFormat ?? formatString) : negativeFormat;
+                if (negativeSection != null)
                 {
-                    numberFormat += ";" + format2;
+                    numberFormat += ";" + negativeSection;
                 }
             }
             return numberFormat;

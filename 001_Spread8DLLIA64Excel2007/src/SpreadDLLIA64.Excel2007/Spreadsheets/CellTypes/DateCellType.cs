@@ -129,19 +129,21 @@ namespace FarPoint.Com.Excel
                 this._centuryStyle = DateCenturyStyle.Century;
             }
 
-            if (TestFlag(style, 0x2000))
+            // the date style is a field of three bits, not flags: 0x6000 holds the bits of 0x2000 and 0x4000
+            int dateStyle = style & 0xE000;
+            if (dateStyle == 0x2000)
             {
                 this._dateStyle = FarPoint.Com.Excel.DateStyle.DDMONYY;
             }
-            else if (TestFlag(style, 0x4000))
+            else if (dateStyle == 0x4000)
             {
                 this._dateStyle = FarPoint.Com.Excel.DateStyle.DDMMYY;
             }
-            else if (TestFlag(style, 0x6000))
+            else if (dateStyle == 0x6000)
             {
                 this._dateStyle = FarPoint.Com.Excel.DateStyle.MMDDYY;
             }
-            else if (TestFlag(style, 0x8000))
+            else if (dateStyle == 0x8000)
             {
                 this._dateStyle = FarPoint.Com.Excel.DateStyle.YYMMDD;
             }
@@ -155,7 +157,7 @@ namespace FarPoint.Com.Excel
             off += 4;
             bool hasMinMax = (BitConverter.ToInt32(buf, off) != 0);
             off += 4;
-            bool is12Hours = (BitConverter.ToInt32(buf, off) != 0);
+            bool century = (BitConverter.ToInt32(buf, off) != 0);
             off += 4;
             char separator = (char)buf[off];
             off++;
@@ -163,30 +165,39 @@ namespace FarPoint.Com.Excel
             off += 4;
             bool doSpin = (BitConverter.ToInt32(buf, off) != 0);
             off += 4;
-            int minHour = BitConverter.ToInt32(buf, off);
+            int minDay = BitConverter.ToInt32(buf, off);
             off += 4;
-            int minMin = BitConverter.ToInt32(buf, off);
+            int minMonth = BitConverter.ToInt32(buf, off);
             off += 4;
-            int minSec = BitConverter.ToInt32(buf, off);
+            int minYear = BitConverter.ToInt32(buf, off);
             off += 4;
-            int maxHour = BitConverter.ToInt32(buf, off);
+            int maxDay = BitConverter.ToInt32(buf, off);
             off += 4;
-            int maxMin = BitConverter.ToInt32(buf, off);
+            int maxMonth = BitConverter.ToInt32(buf, off);
             off += 4;
-            int maxSec = BitConverter.ToInt32(buf, off);
+            int maxYear = BitConverter.ToInt32(buf, off);
 
             if (hasFormat)
             {
-                _centuryStyle = (is12Hours) ? DateCenturyStyle.Century : DateCenturyStyle.DefaultCentury;
+                _centuryStyle = (century) ? DateCenturyStyle.Century : DateCenturyStyle.DefaultCentury;
                 _separator = separator;
                 _dateStyleInternal = format;
                 _spin = doSpin;
             }
+            else if (_dateStyle == null)
+            {
+                // Set without a format or a date style: the control shows the date in its default format.
+                SS_DATEFORMAT defaultFormat = new SS_DATEFORMAT();
+                SpreadDll.DateGetFormat(IntPtr.Zero, ref defaultFormat);
+                _centuryStyle = _centuryStyle ?? ((defaultFormat.bCentury != 0) ? DateCenturyStyle.Century : DateCenturyStyle.DefaultCentury);
+                _separator = (char)defaultFormat.cSeparator;
+                _dateStyleInternal = defaultFormat.nFormat;
+            }
 
             if (hasMinMax)
             {
-                _minDate = new DateTime(minSec, minMin, minHour);
-                _maxDate = new DateTime(maxSec, maxMin, maxHour);
+                _minDate = new DateTime(minYear, minMonth, minDay);
+                _maxDate = new DateTime(maxYear, maxMonth, maxDay);
             }
 
             // Don't let this fail in the file open if we can't parse it correctly.
@@ -198,15 +209,15 @@ namespace FarPoint.Com.Excel
             DateTime tmpMinDate = this._minDate ?? MIN_DATE;
             DateTime tmpMaxDate = this._maxDate ?? MAX_DATE;
 
-            SS_DATE minTime = new SS_DATE();
-            minTime.nYear = tmpMinDate.Year;
-            minTime.nMonth = tmpMinDate.Month;
-            minTime.nDay = tmpMinDate.Day;
+            SS_DATE minDate = new SS_DATE();
+            minDate.nYear = tmpMinDate.Year;
+            minDate.nMonth = tmpMinDate.Month;
+            minDate.nDay = tmpMinDate.Day;
 
-            SS_DATE maxTime = new SS_DATE();
-            maxTime.nYear = tmpMaxDate.Year;
-            maxTime.nMonth = tmpMaxDate.Month;
-            maxTime.nDay = tmpMaxDate.Day;
+            SS_DATE maxDate = new SS_DATE();
+            maxDate.nYear = tmpMaxDate.Year;
+            maxDate.nMonth = tmpMaxDate.Month;
+            maxDate.nDay = tmpMaxDate.Day;
 
             int typeStyle = 0;
             SS_DATEFORMAT fmt = new SS_DATEFORMAT();
@@ -223,7 +234,7 @@ namespace FarPoint.Com.Excel
                 {
                     // If no separator is set, it is a standard Date type and we can leave the format as NULL.
                     typeStyle = BuildStyle();
-                    IntPtr retValNew = SpreadDll.SSSetTypeDate(hWnd, ref this._cellType, typeStyle, IntPtr.Zero, ref minTime, ref maxTime);
+                    IntPtr retValNew = SpreadDll.SSSetTypeDate(hWnd, ref this._cellType, typeStyle, IntPtr.Zero, ref minDate, ref maxDate);
 
                     return base.SaveInternal(hWnd) && retValNew != IntPtr.Zero;
                 }
@@ -273,7 +284,7 @@ namespace FarPoint.Com.Excel
             {
                 fmtPtr = Marshal.AllocCoTaskMem(Marshal.SizeOf(fmt));
                 Marshal.StructureToPtr(fmt, fmtPtr, true);
-                IntPtr retval = SpreadDll.SSSetTypeDate(hWnd, ref this._cellType, typeStyle, fmtPtr, ref minTime, ref maxTime);
+                IntPtr retval = SpreadDll.SSSetTypeDate(hWnd, ref this._cellType, typeStyle, fmtPtr, ref minDate, ref maxDate);
 
                 return base.SaveInternal(hWnd) && retval != IntPtr.Zero;
             }
