@@ -9,11 +9,12 @@ using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
 using FarPoint.Excel;
 using FarPoint.Excel.EntityClassLibrary.DrawingML;
+using GrapeCity.Office.Package;
 using Xunit;
 
 // tests/data/chart.xlsx: made with LibreOffice (soffice --convert-to xlsx) from a sheet with A1:B3 = Apples 3, Pears 5, Plums 2,
 // a column chart "Fruit" of B1:B3 by A1:A3 and an 8x8 picture "Pic".
-public class ChartTests
+public partial class ChartTests
 {
 
     // The library's caller: an IExcelRead and an IExcelChartReader that answer true and keep each call made on them.
@@ -72,6 +73,27 @@ public class ChartTests
         // c:catAx: numFmt "General" (built-in id 0), majorTickMark out, minorTickMark none, tickLblPos none
         Assert.Equal(new object[] { AxisType.CategoryAxis, 0, false, 0, "General" }, chart.Args("ExcelSetAxisLabelFormat").Skip(3));
         Assert.Equal(new object[] { AxisType.CategoryAxis, 0, true, false, false }, chart.Args("ExcelSetAxisTick").Skip(3));
+    }
+
+    [Fact]
+    public void ABlankCellOfASeriesKeepsItsPlaceInTheCaches()
+    {
+        // chart.xlsx with A2 and B2 blank: their c:pt are left out of the caches, as Excel does, and the points after them keep
+        // their idx.
+        var package = ZipPackage.Load(File.OpenRead(Path.Combine("data", "chart.xlsx")));
+        string chart = new StreamReader(package.GetPart("\\xl\\charts\\chart1.xml")).ReadToEnd();
+        chart = chart.Replace("<c:pt idx=\"1\"><c:v>Pears</c:v></c:pt>", "").Replace("<c:pt idx=\"1\"><c:v>5</c:v></c:pt>", "");
+        package.SetPart("\\xl\\charts\\chart1.xml", new MemoryStream(Encoding.UTF8.GetBytes(chart)));
+        var file = new MemoryStream();
+        package.Save(file);
+        file.Position = 0;
+        var reader = new Recorder<IExcelChartReader>();
+
+        Assert.True(new ExcelXMLFile().Read(new Recorder<IExcelRead> { ChartReader = reader.Proxy }.Proxy, null, file, -1, null, false, ExcelOpenFlags.NoFlagsSet));
+
+        var series = (SeriesCache) reader.Args("ExcelSetSeires")[3];
+        Assert.Equal(new[] { "Apples", "", "Plums" }, series.CategoryValueList);
+        Assert.Equal(new[] { 3.0, double.NaN, 2.0 }, series.ValueList);
     }
 
     [Fact]

@@ -437,8 +437,15 @@ using FarPoint.Excel;
                 return list;
             int num = strData.ptCount != null ? (int)strData.ptCount.val : 0;
             count = num;
+            // a blank cell has no c:pt: each point goes to its idx
             foreach (CT_StrVal ctStrVal in strData.pt)
+            {
+                while (list.Count < ctStrVal.idx)
+                    list.Add(string.Empty);
                 list.Add(ctStrVal.v);
+            }
+            while (list.Count < num)
+                list.Add(string.Empty);
             return list;
         }
 
@@ -452,9 +459,13 @@ using FarPoint.Excel;
             count = num;
             foreach (CT_NumVal ctNumVal in numData.pt)
             {
+                while (list.Count < ctNumVal.idx)
+                    list.Add(string.Empty);
                 string text = ctNumVal.v.ToString(CultureInfo.InvariantCulture.NumberFormat);
                 list.Add(text);
             }
+            while (list.Count < num)
+                list.Add(string.Empty);
             return list;
         }
 
@@ -470,12 +481,16 @@ using FarPoint.Excel;
                     count = num;
                     foreach (CT_NumVal ctNumVal in numData.pt)
                     {
+                        while (list.Count < ctNumVal.idx)
+                            list.Add(double.NaN);
                         double result;
                         if (double.TryParse(ctNumVal.v.ToString(CultureInfo.InvariantCulture.NumberFormat), NumberStyles.Any, NumberFormatInfo.InvariantInfo, out result))
                             list.Add(result);
                         else
                             list.Add(double.NaN);
                     }
+                    while (list.Count < num)
+                        list.Add(double.NaN);
                 }
             }
             return list;
