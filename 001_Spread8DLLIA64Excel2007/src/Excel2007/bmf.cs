@@ -62,29 +62,29 @@ using FarPoint.Excel;
                 double minimum;
                 bool autoMaximum;
                 double maximum;
-                bool autoMajorUnit;
-                double majorUnit;
                 bool autoMinorUnit;
                 double minorUnit;
-                bool logScale;
-                double logBase;
-                writer.ExcelGetAxisScale(sheet, chartIndex, axisIndex, plotAreaType, AxisType.SeriesAxis, out autoMinimum, out minimum, out autoMaximum, out maximum, out autoMajorUnit, out majorUnit, out autoMinorUnit, out minorUnit, out logScale, out logBase);
+                bool autoMajorUnit;
+                double majorUnit;
+                bool autoLabelUnit;
+                double labelUnit;
+                writer.ExcelGetAxisScale(sheet, chartIndex, axisIndex, plotAreaType, AxisType.SeriesAxis, out autoMinimum, out minimum, out autoMaximum, out maximum, out autoMinorUnit, out minorUnit, out autoMajorUnit, out majorUnit, out autoLabelUnit, out labelUnit);
                 ahVar.j(autoMinimum);
                 ahVar.e(minimum);
                 ahVar.b(autoMaximum);
                 ahVar.c(maximum);
-                ahVar.h(autoMajorUnit);
-                ahVar.b(majorUnit);
-                ahVar.e(autoMinorUnit);
-                ahVar.a(minorUnit);
-                ahVar.g(logScale);
-                ahVar.f(logBase);
-                bool scaleOption1;
-                bool scaleOption2;
+                ahVar.h(autoMinorUnit);
+                ahVar.b(minorUnit);
+                ahVar.e(autoMajorUnit);
+                ahVar.a(majorUnit);
+                ahVar.g(autoLabelUnit);
+                ahVar.f(labelUnit);
+                bool reverse;
+                bool tickBetween;
                 AxisLocation axisLocation;
-                writer.ExcelGetAxisScale(sheet, chartIndex, axisIndex, plotAreaType, AxisType.SeriesAxis, out scaleOption1, out scaleOption2, out axisLocation);
-                ahVar.a(scaleOption1);
-                ahVar.c(scaleOption2);
+                writer.ExcelGetAxisScale(sheet, chartIndex, axisIndex, plotAreaType, AxisType.SeriesAxis, out reverse, out tickBetween, out axisLocation);
+                ahVar.a(reverse);
+                ahVar.c(tickBetween);
                 ahVar.a(axisLocation);
                 int formatId;
                 string formatCode;
@@ -572,12 +572,12 @@ using FarPoint.Excel;
             seriesType = SeriesType.None;
             if (ctPlotArea != null)
             {
-                Dictionary<PlotAreaType, List<uint>> axisIDToNewPXLGroup = new Dictionary<PlotAreaType, List<uint>>();
-                Dictionary<PlotAreaType, List<uint>> axisIDToNewExcelGroup = new Dictionary<PlotAreaType, List<uint>>();
-                bool xReverse;
-                bool yReverse;
+                Dictionary<PlotAreaType, List<uint>> categoryAxisIds = new Dictionary<PlotAreaType, List<uint>>();
+                Dictionary<PlotAreaType, List<uint>> valueAxisIds = new Dictionary<PlotAreaType, List<uint>>();
+                bool vertical;
+                bool is3D;
                 List<SeriesCache> listSeries;
-                ReadPlotAreaSeries(chartReader, ctPlotArea.Items, theme, sheet, chartIndex, axisIDToNewPXLGroup, axisIDToNewExcelGroup, plotAreaType, out xReverse, out yReverse, out seriesType, out listSeries);
+                ReadPlotAreaSeries(chartReader, ctPlotArea.Items, theme, sheet, chartIndex, categoryAxisIds, valueAxisIds, plotAreaType, out vertical, out is3D, out seriesType, out listSeries);
                 if (listSeries != null && listSeries.Count > 0)
                 {
                     result = true;
@@ -585,10 +585,10 @@ using FarPoint.Excel;
                     SizeF stfSize;
                     ReadManualLayout(ctPlotArea.layout, out ptfPos, out stfSize);
                     GetDefaultPlotBounds(chart, ref stfSize, ref ptfPos);
-                    chartReader.ExcelSetPlotAreaLayout(sheet, chartIndex, ptfPos, stfSize, xReverse, yReverse, plotAreaType);
-                    int gapWidth;
-                    int yAxisId;
-                    a(chartReader, ctPlotArea.Items1, theme, sheet, chartIndex, seriesType, axisIDToNewPXLGroup, axisIDToNewExcelGroup, out gapWidth, out yAxisId, listSeries);
+                    chartReader.ExcelSetPlotAreaLayout(sheet, chartIndex, ptfPos, stfSize, vertical, is3D, plotAreaType);
+                    int secondaryCategoryAxisId;
+                    int secondaryValueAxisId;
+                    a(chartReader, ctPlotArea.Items1, theme, sheet, chartIndex, seriesType, categoryAxisIds, valueAxisIds, out secondaryCategoryAxisId, out secondaryValueAxisId, listSeries);
                     IExcelChart excelChart = chartReader as IExcelChart;
                     if (excelChart != null && !excelChart.SupportCrossAxis())
                     {
@@ -596,9 +596,9 @@ using FarPoint.Excel;
                     }
                     foreach (SeriesCache seriesCache in listSeries)
                     {
-                        if (yAxisId != -1 && seriesCache.YAxisID == yAxisId)
+                        if (secondaryValueAxisId != -1 && seriesCache.YAxisID == secondaryValueAxisId)
                         {
-                            RemapAxisIds(axisIDToNewExcelGroup, axisIDToNewPXLGroup, yAxisId, gapWidth, seriesCache);
+                            RemapAxisIds(valueAxisIds, categoryAxisIds, secondaryValueAxisId, secondaryCategoryAxisId, seriesCache);
                         }
                         else
                         {

@@ -284,9 +284,9 @@ isNumberPattern = true;
 			}
 		}
 
-		private static void a(IExcelChartReader reader, object[] axes, CT_OfficeStyleSheet styleSheet, short chartId, int chartIndex, SeriesType seriesType, Dictionary<PlotAreaType, List<uint>> categoryAxisIds, Dictionary<PlotAreaType, List<uint>> valueAxisIds, out int secondaryCategoryAxis, out int secondaryValueAxisId, List<SeriesCache> seriesList)
+		private static void a(IExcelChartReader reader, object[] axes, CT_OfficeStyleSheet styleSheet, short sheet, int chartIndex, SeriesType seriesType, Dictionary<PlotAreaType, List<uint>> categoryAxisIds, Dictionary<PlotAreaType, List<uint>> valueAxisIds, out int secondaryCategoryAxisId, out int secondaryValueAxisId, List<SeriesCache> seriesList)
 		{
-			secondaryCategoryAxis = -1;
+			secondaryCategoryAxisId = -1;
 			secondaryValueAxisId = -1;
 			if (axes != null)
 			{
@@ -390,22 +390,22 @@ isNumberPattern = true;
 								firstAxis.l().SetLocked(firstAxis.l().GetLocked() || secondAxis.l().GetLocked());
 							}
 						}
-						ChartXmlConverter.WriteCategoryAxis(reader, chartId, chartIndex, key, firstAxis);
+						ChartXmlConverter.WriteCategoryAxis(reader, sheet, chartIndex, key, firstAxis);
 						}
 						else if (axis is bs)
 						{
 							bs numericAxis = axis as bs;
-						ChartXmlConverter.WriteValueAxis(reader, chartId, chartIndex, numericAxis, key, AxisType.CategoryAxis, j);
+						ChartXmlConverter.WriteValueAxis(reader, sheet, chartIndex, numericAxis, key, AxisType.CategoryAxis, j);
 						if (j == 1 && numericAxis.k())
 						{
-							secondaryCategoryAxis = numericAxis.t();
+							secondaryCategoryAxisId = numericAxis.t();
 						}
 						}
 					}
 					for (int k = 0; k < list4.Count; k++)
 					{
 						c ds = list4[k];
-						ChartXmlConverter.WriteAxisTitle(reader, key, AxisType.CategoryAxis, chartId, chartIndex, k, ds);
+						ChartXmlConverter.WriteAxisTitle(reader, key, AxisType.CategoryAxis, sheet, chartIndex, k, ds);
 					}
 					for (int l = 0; l < list5.Count; l++)
 					{
@@ -433,7 +433,7 @@ isNumberPattern = true;
 									}
 								}
 							}
-							ChartXmlConverter.WriteValueAxis(reader, chartId, chartIndex, numericAxis2, key, AxisType.ValueAxis, l);
+							ChartXmlConverter.WriteValueAxis(reader, sheet, chartIndex, numericAxis2, key, AxisType.ValueAxis, l);
 							if (l == 1)
 							{
 								secondaryValueAxisId = axis2.a();
@@ -443,12 +443,12 @@ isNumberPattern = true;
 					for (int num2 = 0; num2 < list6.Count; num2++)
 					{
 						c dt = list6[num2];
-						ChartXmlConverter.WriteAxisTitle(reader, key, AxisType.ValueAxis, chartId, chartIndex, num2, dt);
+						ChartXmlConverter.WriteAxisTitle(reader, key, AxisType.ValueAxis, sheet, chartIndex, num2, dt);
 					}
-					ChartXmlConverter.WriteSeriesAxis(reader, chartId, chartIndex, seriesAxis, key, AxisType.SeriesAxis, 0);
+					ChartXmlConverter.WriteSeriesAxis(reader, sheet, chartIndex, seriesAxis, key, AxisType.SeriesAxis, 0);
 					if (seriesTitle != null)
 					{
-						ChartXmlConverter.WriteAxisTitle(reader, key, AxisType.SeriesAxis, chartId, chartIndex, 0, seriesTitle);
+						ChartXmlConverter.WriteAxisTitle(reader, key, AxisType.SeriesAxis, sheet, chartIndex, 0, seriesTitle);
 					}
 				}
 			}

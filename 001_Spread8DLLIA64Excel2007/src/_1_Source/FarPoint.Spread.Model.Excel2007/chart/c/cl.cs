@@ -128,32 +128,32 @@ internal partial class ChartXmlConverter {
             }
         }
     }
-    private static void SetPlotAreaFormat(FarPoint.Excel.IExcelChartReader reader, short chartIndex, 
-        int plotAreaIndex, FarPoint.Excel.EntityClassLibrary.DrawingML.CT_OfficeStyleSheet styleSheet, 
+    private static void SetPlotAreaFormat(FarPoint.Excel.IExcelChartReader reader, short sheet, 
+        int chartIndex, FarPoint.Excel.EntityClassLibrary.DrawingML.CT_OfficeStyleSheet styleSheet, 
         FarPoint.Excel.EntityClassLibrary.DrawingML.CT_ShapeProperties shapeProperties) {
         if (shapeProperties != null) {
             FarPoint.Excel.Pattern pattern;
             ReadPattern(shapeProperties, styleSheet, out pattern);
             if (pattern != null) {
-                reader.ExcelSetPlotAreaBorder(chartIndex, plotAreaIndex, pattern.Border, pattern.ShowShadow);
+                reader.ExcelSetPlotAreaBorder(sheet, chartIndex, pattern.Border, pattern.ShowShadow);
                 if (pattern.Fill == null) {
                     pattern.Fill = new FarPoint.Excel.FillInfo(System.Drawing.Color.White);
                 }
-                reader.ExcelSetPlotAreaArea(chartIndex, plotAreaIndex, pattern.Fill);
+                reader.ExcelSetPlotAreaArea(sheet, chartIndex, pattern.Fill);
             }
         }
     }
-    private static void ReadPlotAreaSeries(FarPoint.Excel.IExcelChartReader reader, object[] items, FarPoint.Excel.EntityClassLibrary.DrawingML.CT_OfficeStyleSheet styleSheet, short chartIndex, int startIndex, System.Collections.Generic.Dictionary<FarPoint.Excel.PlotAreaType, System.Collections.Generic.List<uint>> valueAxes, System.Collections.Generic.Dictionary<FarPoint.Excel.PlotAreaType, System.Collections.Generic.List<uint>> categoryAxes, FarPoint.Excel.PlotAreaType plotAreaType, out bool isColumn, out bool is3D, out FarPoint.Excel.SeriesType seriesType, out System.Collections.Generic.List<FarPoint.Excel.SeriesCache> seriesList) {
+    private static void ReadPlotAreaSeries(FarPoint.Excel.IExcelChartReader reader, object[] items, FarPoint.Excel.EntityClassLibrary.DrawingML.CT_OfficeStyleSheet styleSheet, short sheet, int chartIndex, System.Collections.Generic.Dictionary<FarPoint.Excel.PlotAreaType, System.Collections.Generic.List<uint>> categoryAxes, System.Collections.Generic.Dictionary<FarPoint.Excel.PlotAreaType, System.Collections.Generic.List<uint>> valueAxes, FarPoint.Excel.PlotAreaType plotAreaType, out bool isColumn, out bool is3D, out FarPoint.Excel.SeriesType seriesType, out System.Collections.Generic.List<FarPoint.Excel.SeriesCache> seriesList) {
         seriesList = new System.Collections.Generic.List<FarPoint.Excel.SeriesCache>();
         isColumn = true;
         is3D = false;
         seriesType = FarPoint.Excel.SeriesType.None;
-        System.Collections.Generic.List<uint> yValueIds = new System.Collections.Generic.List<uint>();
         System.Collections.Generic.List<uint> yCategoryIds = new System.Collections.Generic.List<uint>();
-        System.Collections.Generic.List<uint> xyValueIds = new System.Collections.Generic.List<uint>();
+        System.Collections.Generic.List<uint> yValueIds = new System.Collections.Generic.List<uint>();
         System.Collections.Generic.List<uint> xyCategoryIds = new System.Collections.Generic.List<uint>();
-        System.Collections.Generic.List<uint> radarValueIds = new System.Collections.Generic.List<uint>();
+        System.Collections.Generic.List<uint> xyValueIds = new System.Collections.Generic.List<uint>();
         System.Collections.Generic.List<uint> radarCategoryIds = new System.Collections.Generic.List<uint>();
+        System.Collections.Generic.List<uint> radarValueIds = new System.Collections.Generic.List<uint>();
         int seriesIndex = 0;
         short typeIndex = 0;
         bool allPie = true;
@@ -167,14 +167,14 @@ internal partial class ChartXmlConverter {
             if (plotAreaType == FarPoint.Excel.PlotAreaType.YPlotArea || 
                 plotAreaType == FarPoint.Excel.PlotAreaType.XYZPlotArea) {
                 if (itemPlotAreaType == plotAreaType) {
-                    CollectAxisIds(item, plotAreaType, valueAxes, categoryAxes, yValueIds, yCategoryIds);
+                    CollectAxisIds(item, plotAreaType, categoryAxes, valueAxes, yCategoryIds, yValueIds);
                 }
             } else {
                 if (plotAreaType == FarPoint.Excel.PlotAreaType.XYPlotArea && itemPlotAreaType == plotAreaType) {
-                    CollectAxisIds(item, plotAreaType, valueAxes, categoryAxes, xyValueIds, xyCategoryIds);
+                    CollectAxisIds(item, plotAreaType, categoryAxes, valueAxes, xyCategoryIds, xyValueIds);
                 } else {
                     if (plotAreaType == FarPoint.Excel.PlotAreaType.RadarPlotArea && itemPlotAreaType == plotAreaType) {
-                        CollectAxisIds(item, plotAreaType, valueAxes, categoryAxes, radarValueIds, radarCategoryIds);
+                        CollectAxisIds(item, plotAreaType, categoryAxes, valueAxes, radarCategoryIds, radarValueIds);
                     }
                 }
             }
@@ -244,78 +244,78 @@ internal partial class ChartXmlConverter {
         
         return FarPoint.Excel.PlotAreaType.EmptyPlotArea;
     }
-    private static void CollectAxisIds(object item, FarPoint.Excel.PlotAreaType plotAreaType, System.Collections.Generic.Dictionary<FarPoint.Excel.PlotAreaType, System.Collections.Generic.List<uint>> valueAxes, System.Collections.Generic.Dictionary<FarPoint.Excel.PlotAreaType, System.Collections.Generic.List<uint>> categoryAxes, System.Collections.Generic.List<uint> valueIds, System.Collections.Generic.List<uint> categoryIds) {
+    private static void CollectAxisIds(object item, FarPoint.Excel.PlotAreaType plotAreaType, System.Collections.Generic.Dictionary<FarPoint.Excel.PlotAreaType, System.Collections.Generic.List<uint>> categoryAxes, System.Collections.Generic.Dictionary<FarPoint.Excel.PlotAreaType, System.Collections.Generic.List<uint>> valueAxes, System.Collections.Generic.List<uint> categoryIds, System.Collections.Generic.List<uint> valueIds) {
         if (item is FarPoint.Excel.EntityClassLibrary.DrawingML.CT_BarChart) {
             FarPoint.Excel.EntityClassLibrary.DrawingML.CT_BarChart barChart = item as FarPoint.Excel.EntityClassLibrary.DrawingML.CT_BarChart;
-            a(barChart.axId, valueIds, categoryIds);
-            SetAxisIds(plotAreaType, valueIds, valueAxes);
+            a(barChart.axId, categoryIds, valueIds);
             SetAxisIds(plotAreaType, categoryIds, categoryAxes);
+            SetAxisIds(plotAreaType, valueIds, valueAxes);
         } else {
             if (item is FarPoint.Excel.EntityClassLibrary.DrawingML.CT_Bar3DChart) {
                 FarPoint.Excel.EntityClassLibrary.DrawingML.CT_Bar3DChart bar3DChart = item as FarPoint.Excel.EntityClassLibrary.DrawingML.CT_Bar3DChart;
-                a(bar3DChart.axId, valueIds, categoryIds);
-                SetAxisIds(plotAreaType, valueIds, valueAxes);
+                a(bar3DChart.axId, categoryIds, valueIds);
                 SetAxisIds(plotAreaType, categoryIds, categoryAxes);
+                SetAxisIds(plotAreaType, valueIds, valueAxes);
             } else {
                 if (item is FarPoint.Excel.EntityClassLibrary.DrawingML.CT_LineChart) {
                     FarPoint.Excel.EntityClassLibrary.DrawingML.CT_LineChart lineChart = item as FarPoint.Excel.EntityClassLibrary.DrawingML.CT_LineChart;
-                    a(lineChart.axId, valueIds, categoryIds);
-                    SetAxisIds(plotAreaType, valueIds, valueAxes);
+                    a(lineChart.axId, categoryIds, valueIds);
                     SetAxisIds(plotAreaType, categoryIds, categoryAxes);
+                    SetAxisIds(plotAreaType, valueIds, valueAxes);
                 } else {
                     if (item is FarPoint.Excel.EntityClassLibrary.DrawingML.CT_Line3DChart) {
                         FarPoint.Excel.EntityClassLibrary.DrawingML.CT_Line3DChart line3DChart = item as FarPoint.Excel.EntityClassLibrary.DrawingML.CT_Line3DChart;
-                        a(line3DChart.axId, valueIds, categoryIds);
-                        SetAxisIds(plotAreaType, valueIds, valueAxes);
+                        a(line3DChart.axId, categoryIds, valueIds);
                         SetAxisIds(plotAreaType, categoryIds, categoryAxes);
+                        SetAxisIds(plotAreaType, valueIds, valueAxes);
                     } else {
                         if (item is FarPoint.Excel.EntityClassLibrary.DrawingML.CT_AreaChart) {
                             FarPoint.Excel.EntityClassLibrary.DrawingML.CT_AreaChart areaChart = item as FarPoint.Excel.EntityClassLibrary.DrawingML.CT_AreaChart;
-                            a(areaChart.axId, valueIds, categoryIds);
-                            SetAxisIds(plotAreaType, valueIds, valueAxes);
+                            a(areaChart.axId, categoryIds, valueIds);
                             SetAxisIds(plotAreaType, categoryIds, categoryAxes);
+                            SetAxisIds(plotAreaType, valueIds, valueAxes);
                         } else {
                             if (item is FarPoint.Excel.EntityClassLibrary.DrawingML.CT_Area3DChart) {
                                 FarPoint.Excel.EntityClassLibrary.DrawingML.CT_Area3DChart area3DChart = item as FarPoint.Excel.EntityClassLibrary.DrawingML.CT_Area3DChart;
-                                a(area3DChart.axId, valueIds, categoryIds);
-                                SetAxisIds(plotAreaType, valueIds, valueAxes);
+                                a(area3DChart.axId, categoryIds, valueIds);
                                 SetAxisIds(plotAreaType, categoryIds, categoryAxes);
+                                SetAxisIds(plotAreaType, valueIds, valueAxes);
                             } else {
                                 if (item is FarPoint.Excel.EntityClassLibrary.DrawingML.CT_ScatterChart) {
                                     FarPoint.Excel.EntityClassLibrary.DrawingML.CT_ScatterChart scatterChart = item as FarPoint.Excel.EntityClassLibrary.DrawingML.CT_ScatterChart;
-                                    a(scatterChart.axId, valueIds, categoryIds);
-                                    SetAxisIds(plotAreaType, valueIds, valueAxes);
+                                    a(scatterChart.axId, categoryIds, valueIds);
                                     SetAxisIds(plotAreaType, categoryIds, categoryAxes);
+                                    SetAxisIds(plotAreaType, valueIds, valueAxes);
                                 } else {
                                     if (item is FarPoint.Excel.EntityClassLibrary.DrawingML.CT_StockChart) {
                                         FarPoint.Excel.EntityClassLibrary.DrawingML.CT_StockChart stockChart = item as FarPoint.Excel.EntityClassLibrary.DrawingML.CT_StockChart;
-                                        a(stockChart.axId, valueIds, categoryIds);
-                                        SetAxisIds(plotAreaType, valueIds, valueAxes);
+                                        a(stockChart.axId, categoryIds, valueIds);
                                         SetAxisIds(plotAreaType, categoryIds, categoryAxes);
+                                        SetAxisIds(plotAreaType, valueIds, valueAxes);
                                     } else {
                                         if (item is FarPoint.Excel.EntityClassLibrary.DrawingML.CT_SurfaceChart) {
                                             FarPoint.Excel.EntityClassLibrary.DrawingML.CT_SurfaceChart surfaceChart = item as FarPoint.Excel.EntityClassLibrary.DrawingML.CT_SurfaceChart;
-                                            a(surfaceChart.axId, valueIds, categoryIds);
-                                            SetAxisIds(plotAreaType, valueIds, valueAxes);
+                                            a(surfaceChart.axId, categoryIds, valueIds);
                                             SetAxisIds(plotAreaType, categoryIds, categoryAxes);
+                                            SetAxisIds(plotAreaType, valueIds, valueAxes);
                                         } else {
                                             if (item is FarPoint.Excel.EntityClassLibrary.DrawingML.CT_Surface3DChart) {
                                                 FarPoint.Excel.EntityClassLibrary.DrawingML.CT_Surface3DChart surface3DChart = item as FarPoint.Excel.EntityClassLibrary.DrawingML.CT_Surface3DChart;
-                                                a(surface3DChart.axId, valueIds, categoryIds);
-                                                SetAxisIds(plotAreaType, valueIds, valueAxes);
+                                                a(surface3DChart.axId, categoryIds, valueIds);
                                                 SetAxisIds(plotAreaType, categoryIds, categoryAxes);
+                                                SetAxisIds(plotAreaType, valueIds, valueAxes);
                                             } else {
                                                 if (item is FarPoint.Excel.EntityClassLibrary.DrawingML.CT_BubbleChart) {
                                                     FarPoint.Excel.EntityClassLibrary.DrawingML.CT_BubbleChart bubbleChart = item as FarPoint.Excel.EntityClassLibrary.DrawingML.CT_BubbleChart;
-                                                    a(bubbleChart.axId, valueIds, categoryIds);
-                                                    SetAxisIds(plotAreaType, valueIds, valueAxes);
+                                                    a(bubbleChart.axId, categoryIds, valueIds);
                                                     SetAxisIds(plotAreaType, categoryIds, categoryAxes);
+                                                    SetAxisIds(plotAreaType, valueIds, valueAxes);
                                                 } else {
                                                     if (item is FarPoint.Excel.EntityClassLibrary.DrawingML.CT_RadarChart) {
                                                         FarPoint.Excel.EntityClassLibrary.DrawingML.CT_RadarChart radarChart = item as FarPoint.Excel.EntityClassLibrary.DrawingML.CT_RadarChart;
-                                                        a(radarChart.axId, valueIds, categoryIds);
-                                                        SetAxisIds(plotAreaType, valueIds, valueAxes);
+                                                        a(radarChart.axId, categoryIds, valueIds);
                                                         SetAxisIds(plotAreaType, categoryIds, categoryAxes);
+                                                        SetAxisIds(plotAreaType, valueIds, valueAxes);
                                                     }
                                                 }
                                             }
