@@ -6,7 +6,7 @@ namespace FarPoint.Excel
     {
         private bool _bAuto = true;
         private FarPoint.Excel.Pattern _pattern;
-        private ap _color;
+        private ap _layout;
 
         [SpecialName]
         public bool GetAuto()
@@ -21,19 +21,19 @@ namespace FarPoint.Excel
         }
 
         [SpecialName]
-        public ap GetColor()
+        public ap GetLayout()
         {
-            if (this._color == null)
+            if (this._layout == null)
             {
-                this._color = new ap();
+                this._layout = new ap();
             }
-            return this._color;
+            return this._layout;
         }
 
         [SpecialName]
-        public void SetColor(ap value)
+        public void SetLayout(ap value)
         {
-            this._color = value;
+            this._layout = value;
         }
 
         [SpecialName]

@@ -5,8 +5,8 @@ namespace FarPoint.Excel
     internal class ChartLegendInfo
     {
         private bool _bVisible = true;
-        private c _layout;
-        private ap _color;
+        private c _text;
+        private ap _layout;
         private bool _bOverlay;
         private FarPoint.Excel.LegendPosition _position;
         private FarPoint.Excel.Pattern _pattern;
@@ -37,19 +37,19 @@ namespace FarPoint.Excel
         }
 
         [SpecialName]
-        public c GetLayout()
+        public c GetText()
         {
-            if (this._layout == null)
+            if (this._text == null)
             {
-                this._layout = new c();
+                this._text = new c();
             }
-            return this._layout;
+            return this._text;
         }
 
         [SpecialName]
-        public void SetLayout(c value)
+        public void SetText(c value)
         {
-            this._layout = value;
+            this._text = value;
         }
 
         [SpecialName]
@@ -65,15 +65,15 @@ namespace FarPoint.Excel
         }
 
         [SpecialName]
-        public ap GetColor()
+        public ap GetLayout()
         {
-            return this._color;
+            return this._layout;
         }
 
         [SpecialName]
-        public void SetColor(ap value)
+        public void SetLayout(ap value)
         {
-            this._color = value;
+            this._layout = value;
         }
 
         [SpecialName]

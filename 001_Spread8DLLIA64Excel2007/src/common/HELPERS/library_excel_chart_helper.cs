@@ -66,10 +66,10 @@ internal partial class ChartXmlConverter
             return;
         }
 
-        if (legendInfo.GetLayout() != null)
+        if (legendInfo.GetText() != null)
         {
-            reader.ExcelSetLegendFont(sheet, chart, legendInfo.GetLayout().j(), legendInfo.GetLayout().ejk());
-            reader.ExcelSetLegendPosition(sheet, chart, legendInfo.GetColor().f(), legendInfo.GetColor().a(), legendInfo.GetPosition(), legendInfo.GetVertical());
+            reader.ExcelSetLegendFont(sheet, chart, legendInfo.GetText().j(), legendInfo.GetText().ejk());
+            reader.ExcelSetLegendPosition(sheet, chart, legendInfo.GetLayout().f(), legendInfo.GetLayout().a(), legendInfo.GetPosition(), legendInfo.GetVertical());
         }
 
         if (legendInfo.GetPattern() != null)
@@ -93,26 +93,26 @@ internal partial class ChartXmlConverter
     {
         if (textBody != null)
         {
-            ReadTextBody(styleSheet, textBody, legendInfo.GetLayout(), 10, out System.Drawing.FontStyle style);
-            if (legendInfo.GetLayout().j() == null)
+            ReadTextBody(styleSheet, textBody, legendInfo.GetText(), 10, out System.Drawing.FontStyle style);
+            if (legendInfo.GetText().j() == null)
             {
                 if (CurrentFont != null)
                 {
-                    legendInfo.GetLayout().a(CreateFont(CurrentFont.Name, CurrentFont.Size, style));
+                    legendInfo.GetText().a(CreateFont(CurrentFont.Name, CurrentFont.Size, style));
                 }
                 else
                 {
-                    legendInfo.GetLayout().a(CreateFont(CurrentText, 10, style));
+                    legendInfo.GetText().a(CreateFont(CurrentText, 10, style));
                 }
             }
         }
-        if (legendInfo.GetLayout().j() == null)
+        if (legendInfo.GetText().j() == null)
         {
-            legendInfo.GetLayout().a(GetDefaultFont());
+            legendInfo.GetText().a(GetDefaultFont());
         }
-        if (legendInfo.GetLayout().ejk().IsEmpty)
+        if (legendInfo.GetText().ejk().IsEmpty)
         {
-            legendInfo.GetLayout().a(CurrentColor);
+            legendInfo.GetText().a(CurrentColor);
         }
     }
 
@@ -149,9 +149,9 @@ internal partial class ChartXmlConverter
                 }
             }
         }
-        legendInfo.SetColor(new ap());
-        legendInfo.GetColor().a(location);
-        legendInfo.GetColor().a(size);
+        legendInfo.SetLayout(new ap());
+        legendInfo.GetLayout().a(location);
+        legendInfo.GetLayout().a(size);
     }
 
     private static void ReadTitle(FarPoint.Excel.EntityClassLibrary.DrawingML.CT_Title title, FarPoint.Excel.EntityClassLibrary.DrawingML.CT_OfficeStyleSheet styleSheet, c titleInfo, float defaultSize, out System.Drawing.FontStyle style)
