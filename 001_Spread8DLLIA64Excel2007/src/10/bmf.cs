@@ -56,7 +56,7 @@ partial class ChartXmlConverter
         List<object> list = new List<object>();
         CT_CatAx ctcatax = new CT_CatAx();
         ctcatax.axId = CreateAxisId(0, false);
-        dp catAxisWrapper = new dp();
+        CategoryAxisInfo catAxisWrapper = new CategoryAxisInfo();
         catAxisWrapper.g(true);
         ApplyCategoryScaling(ctcatax, catAxisWrapper);
         ApplyCategorySkips(ctcatax, catAxisWrapper);
@@ -65,7 +65,7 @@ partial class ChartXmlConverter
         CT_ValAx ctvalAx = new CT_ValAx();
         ctvalAx.axId = CreateAxisId(0, true);
         ctvalAx.majorGridlines = new CT_ChartLines();
-        a(ctvalAx, new bs(), AxisType.ValueAxis, true);
+        a(ctvalAx, new ValueAxisInfo(), AxisType.ValueAxis, true);
         list.Add(ctcatax);
         list.Add(ctvalAx);
         return list.ToArray();
@@ -78,13 +78,13 @@ partial class ChartXmlConverter
             return null;
         }
         List<object> list = new List<object>();
-        Dictionary<Dictionary<dj, c>, Dictionary<dj, c>> dictionary = new Dictionary<Dictionary<dj, c>, Dictionary<dj, c>>();
+        Dictionary<Dictionary<ChartAxisInfo, ChartTextInfo>, Dictionary<ChartAxisInfo, ChartTextInfo>> dictionary = new Dictionary<Dictionary<ChartAxisInfo, ChartTextInfo>, Dictionary<ChartAxisInfo, ChartTextInfo>>();
         CollectAxes(writer, chartId, chartIndex, dictionary, seriesType, hasSecondaryAxes, addRadarAxes, primarySeries, secondarySeries);
         bool flag = true;
-        foreach (KeyValuePair<Dictionary<dj, c>, Dictionary<dj, c>> item in dictionary)
+        foreach (KeyValuePair<Dictionary<ChartAxisInfo, ChartTextInfo>, Dictionary<ChartAxisInfo, ChartTextInfo>> item in dictionary)
         {
-            Dictionary<dj, c> key = item.Key;
-            Dictionary<dj, c> value = item.Value;
+            Dictionary<ChartAxisInfo, ChartTextInfo> key = item.Key;
+            Dictionary<ChartAxisInfo, ChartTextInfo> value = item.Value;
             bool flag2;
             object obj = CreateAxisElement(writer, value, out flag2);
             if (obj != null)
@@ -170,16 +170,16 @@ partial class ChartXmlConverter
         crossValue = DateTime.FromOADate(minimum).AddDays(dayOffset - 1.0).ToOADate();
     }
 
-    static void CollectAxes(IExcelChartWriter writer, short chartId, int chartIndex, Dictionary<Dictionary<dj, c>, Dictionary<dj, c>> axes, SeriesType seriesType, bool hasSecondaryAxes, bool addRadarAxes, List<SeriesCache> primarySeries, List<SeriesCache> secondarySeries)
+    static void CollectAxes(IExcelChartWriter writer, short chartId, int chartIndex, Dictionary<Dictionary<ChartAxisInfo, ChartTextInfo>, Dictionary<ChartAxisInfo, ChartTextInfo>> axes, SeriesType seriesType, bool hasSecondaryAxes, bool addRadarAxes, List<SeriesCache> primarySeries, List<SeriesCache> secondarySeries)
     {
         PlotAreaType plotAreaType = GetPlotAreaType();
-        dj categoryAxis = b(writer, chartId, chartIndex, 0, plotAreaType, seriesType);
-        c categoryTitle = a(writer, chartId, chartIndex, AxisType.CategoryAxis, 0);
+        ChartAxisInfo categoryAxis = b(writer, chartId, chartIndex, 0, plotAreaType, seriesType);
+        ChartTextInfo categoryTitle = a(writer, chartId, chartIndex, AxisType.CategoryAxis, 0);
         if (categoryAxis != null)
         {
             categoryAxis.a(0);
         }
-        dj valueAxis = a(writer, chartId, chartIndex, 0, plotAreaType);
+        ChartAxisInfo valueAxis = a(writer, chartId, chartIndex, 0, plotAreaType);
         IExcelChart excelChart = writer as IExcelChart;
         if (excelChart == null || excelChart.SupportCrossAxis())
         {
@@ -243,19 +243,19 @@ partial class ChartXmlConverter
                 }
             }
         }
-        c valueTitle = a(writer, chartId, chartIndex, AxisType.ValueAxis, 0);
+        ChartTextInfo valueTitle = a(writer, chartId, chartIndex, AxisType.ValueAxis, 0);
         if (categoryAxis != null || valueAxis != null)
         {
-            Dictionary<dj, c> dictionary = new Dictionary<dj, c>();
+            Dictionary<ChartAxisInfo, ChartTextInfo> dictionary = new Dictionary<ChartAxisInfo, ChartTextInfo>();
             dictionary.Add(categoryAxis, categoryTitle);
-            Dictionary<dj, c> dictionary2 = new Dictionary<dj, c>();
+            Dictionary<ChartAxisInfo, ChartTextInfo> dictionary2 = new Dictionary<ChartAxisInfo, ChartTextInfo>();
             dictionary2.Add(valueAxis, valueTitle);
             axes.Add(dictionary2, dictionary);
         }
         if (hasSecondaryAxes && seriesType != SeriesType.Surface)
         {
-            dj secondaryCategoryAxis = b(writer, chartId, chartIndex, 1, plotAreaType, seriesType);
-            c secondaryCategoryTitle = a(writer, chartId, chartIndex, AxisType.CategoryAxis, 1);
+            ChartAxisInfo secondaryCategoryAxis = b(writer, chartId, chartIndex, 1, plotAreaType, seriesType);
+            ChartTextInfo secondaryCategoryTitle = a(writer, chartId, chartIndex, AxisType.CategoryAxis, 1);
             if (secondaryCategoryAxis != null)
             {
                 secondaryCategoryAxis.a(1);
@@ -323,12 +323,12 @@ partial class ChartXmlConverter
                     }
                 }
             }
-            c secondaryValueTitle = a(writer, chartId, chartIndex, AxisType.ValueAxis, 1);
+            ChartTextInfo secondaryValueTitle = a(writer, chartId, chartIndex, AxisType.ValueAxis, 1);
             if (secondaryCategoryAxis != null || valueAxis != null)
             {
-                Dictionary<dj, c> dictionary3 = new Dictionary<dj, c>();
+                Dictionary<ChartAxisInfo, ChartTextInfo> dictionary3 = new Dictionary<ChartAxisInfo, ChartTextInfo>();
                 dictionary3.Add(secondaryCategoryAxis, secondaryCategoryTitle);
-                Dictionary<dj, c> dictionary4 = new Dictionary<dj, c>();
+                Dictionary<ChartAxisInfo, ChartTextInfo> dictionary4 = new Dictionary<ChartAxisInfo, ChartTextInfo>();
                 dictionary4.Add(valueAxis, secondaryValueTitle);
                 axes.Add(dictionary4, dictionary3);
             }
@@ -336,8 +336,8 @@ partial class ChartXmlConverter
         }
         if (addRadarAxes)
         {
-            Dictionary<dj, c> dictionary5 = new Dictionary<dj, c>();
-            dj radarValueAxis = a(writer, chartId, chartIndex, 0, PlotAreaType.RadarPlotArea);
+            Dictionary<ChartAxisInfo, ChartTextInfo> dictionary5 = new Dictionary<ChartAxisInfo, ChartTextInfo>();
+            ChartAxisInfo radarValueAxis = a(writer, chartId, chartIndex, 0, PlotAreaType.RadarPlotArea);
             if (radarValueAxis != null)
             {
                 radarValueAxis.a(10);
@@ -354,8 +354,8 @@ partial class ChartXmlConverter
                 }
                 dictionary5.Add(radarValueAxis, null);
             }
-            Dictionary<dj, c> dictionary6 = new Dictionary<dj, c>();
-            dj radarCategoryAxis = b(writer, chartId, chartIndex, 0, plotAreaType, seriesType);
+            Dictionary<ChartAxisInfo, ChartTextInfo> dictionary6 = new Dictionary<ChartAxisInfo, ChartTextInfo>();
+            ChartAxisInfo radarCategoryAxis = b(writer, chartId, chartIndex, 0, plotAreaType, seriesType);
             radarCategoryAxis.a(10);
             dictionary6.Add(radarCategoryAxis, null);
             if (dictionary5.Count > 0 || dictionary6.Count > 0)
@@ -402,21 +402,21 @@ partial class ChartXmlConverter
         return PlotAreaType.YPlotArea;
     }
 
-    static object CreateAxisElement(IExcelChartWriter writer, Dictionary<dj, c> axes, out bool isVisible)
+    static object CreateAxisElement(IExcelChartWriter writer, Dictionary<ChartAxisInfo, ChartTextInfo> axes, out bool isVisible)
     {
         isVisible = true;
         IExcelChart excelChart = writer as IExcelChart;
         if (axes != null)
         {
-            foreach (KeyValuePair<dj, c> item in axes)
+            foreach (KeyValuePair<ChartAxisInfo, ChartTextInfo> item in axes)
             {
-                dj axis = item.Key;
-                c title = item.Value;
+                ChartAxisInfo axis = item.Key;
+                ChartTextInfo title = item.Value;
                 if (axis != null)
                 {
-                    if (axis is dp)
+                    if (axis is CategoryAxisInfo)
                     {
-                        dp catAxisWrapper = axis as dp;
+                        CategoryAxisInfo catAxisWrapper = axis as CategoryAxisInfo;
                         isVisible = axis.d();
                         CT_CatAx ctcatax = null;
                         CT_DateAx ctdateAx = null;
@@ -454,9 +454,9 @@ partial class ChartXmlConverter
                         }
                         return ctcatax;
                     }
-                    if (axis is bs)
+                    if (axis is ValueAxisInfo)
                     {
-                        bs valueAxisWrapper = axis as bs;
+                        ValueAxisInfo valueAxisWrapper = axis as ValueAxisInfo;
                         CT_ValAx ctvalAx = new CT_ValAx();
                         ctvalAx.axId = CreateAxisId(valueAxisWrapper.t(), false);
                         bool flag = valueAxisWrapper.p();
@@ -477,7 +477,7 @@ partial class ChartXmlConverter
         return null;
     }
 
-    static void ApplyCategorySkips(CT_CatAx element, dp axis)
+    static void ApplyCategorySkips(CT_CatAx element, CategoryAxisInfo axis)
     {
         element.lblAlgn = new CT_LblAlgn();
         element.lblAlgn.val = ST_LblAlgn.ctr;
@@ -506,7 +506,7 @@ partial class ChartXmlConverter
         }
     }
 
-    static void ApplyDateUnits(CT_DateAx element, dp axis)
+    static void ApplyDateUnits(CT_DateAx element, CategoryAxisInfo axis)
     {
         if (!axis.v())
         {
@@ -526,7 +526,7 @@ partial class ChartXmlConverter
         element.minorTimeUnit.val = ST_TimeUnit.days;
     }
 
-    static void ApplyCategoryScaling(AxisElementBase element, dp axis)
+    static void ApplyCategoryScaling(AxisElementBase element, CategoryAxisInfo axis)
     {
         element.scaling = new CT_Scaling();
         element.scaling.orientation = new CT_Orientation();
@@ -700,7 +700,7 @@ partial class ChartXmlConverter
         }
     }
 
-    static CT_Title CreateTitle(IExcelChart chart, c title, bool isValueAxis)
+    static CT_Title CreateTitle(IExcelChart chart, ChartTextInfo title, bool isValueAxis)
     {
         CT_Title result = null;
         if (title != null)

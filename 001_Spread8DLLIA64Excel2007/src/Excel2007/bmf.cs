@@ -52,12 +52,12 @@ using FarPoint.Excel;
             }
         }
 
-        private static ah a(IExcelChartWriter writer, short sheet, int chartIndex, int axisIndex, PlotAreaType plotAreaType, SeriesType seriesType)
+        private static SeriesAxisInfo a(IExcelChartWriter writer, short sheet, int chartIndex, int axisIndex, PlotAreaType plotAreaType, SeriesType seriesType)
         {
-            ah ahVar = null;
+            SeriesAxisInfo ahVar = null;
             if (writer != null && a(plotAreaType, seriesType))
             {
-                ahVar = new ah();
+                ahVar = new SeriesAxisInfo();
                 bool autoMinimum;
                 double minimum;
                 bool autoMaximum;

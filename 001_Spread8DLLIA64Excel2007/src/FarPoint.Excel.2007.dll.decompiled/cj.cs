@@ -183,7 +183,7 @@ namespace FarPoint.Excel
 			{
 				if (legend != null || pos != null)
 				{
-					legendInfo.a(new ap());
+					legendInfo.a(new ChartLayoutInfo());
 				}
 				if (legend != null)
 				{

@@ -1,7 +1,7 @@
 using FarPoint.Excel;
 
 /// <summary>A series axis (c:serAx) of the chart converter.</summary>
-internal class ah : dj
+internal class SeriesAxisInfo : ChartAxisInfo
 {
     public new void f(bool value) { visible = value; }
     public new void f(double value) { labelUnit = value; }

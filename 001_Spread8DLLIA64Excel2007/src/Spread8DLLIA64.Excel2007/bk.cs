@@ -1,9 +1,9 @@
 using FarPoint.Excel;
 
 /// <summary>
-/// Text layout of a chart element: the vertical text kind (a) and the indent or rotation (b).
+/// Text orientation of a chart element or cell style: the vertical text kind (a) and the indent or rotation (b).
 /// </summary>
-internal interface bk
+internal interface ITextOrientation
 {
     TextVerticalType a();
 

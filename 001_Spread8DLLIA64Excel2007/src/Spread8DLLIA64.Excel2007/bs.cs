@@ -1,7 +1,7 @@
 using FarPoint.Excel;
 
 /// <summary>A value axis (c:valAx) of the chart converter, with its logarithmic scale and display units.</summary>
-internal class bs : dj
+internal class ValueAxisInfo : ChartAxisInfo
 {
     private bool logarithmic;
     private double logBase;

@@ -4,9 +4,9 @@ using FarPoint.Excel;
 
 /// <summary>
 /// The text of a chart title, axis title or legend as the chart converter (ChartXmlConverter) carries it: text and formula, font,
-/// colour, direction and rotation (bk), layout (ap) and frame (Pattern).
+/// colour, direction and rotation (ITextOrientation), layout (ChartLayoutInfo) and frame (Pattern).
 /// </summary>
-internal class c : bk
+internal class ChartTextInfo : ITextOrientation
 {
     private string text;
     private string formula;
@@ -15,7 +15,7 @@ internal class c : bk
     private Color color;
     private TextVerticalType verticalType;
     private int rotation;
-    private ap layout;
+    private ChartLayoutInfo layout;
     private Pattern pattern;
 
     public string a() { return text; }
@@ -31,11 +31,11 @@ internal class c : bk
     public void a(TextVerticalType value) { verticalType = value; }
     public int h() { return rotation; }
     public void a(int value) { rotation = value; }
-    public ap t() { return layout; }
-    public void a(ap value) { layout = value; }
+    public ChartLayoutInfo t() { return layout; }
+    public void a(ChartLayoutInfo value) { layout = value; }
     public Pattern w() { return pattern; }
     public void a(Pattern value) { pattern = value; }
 
-    TextVerticalType bk.a() { return verticalType; }
-    int bk.b() { return rotation; }
+    TextVerticalType ITextOrientation.a() { return verticalType; }
+    int ITextOrientation.b() { return rotation; }
 }

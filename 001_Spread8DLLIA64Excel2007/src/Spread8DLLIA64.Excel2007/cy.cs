@@ -3,7 +3,7 @@ namespace FarPoint.Excel
     using System.Drawing;
     using System.Runtime.CompilerServices;
 
-    internal class CellStyleInfo : bk
+    internal class CellStyleInfo : ITextOrientation
     {
         private bool _bWrap;
         private bool _bShrinkToFit = true;
@@ -26,12 +26,12 @@ namespace FarPoint.Excel
             return this._textVerticalType;
         }
 
-        TextVerticalType bk.a()
+        TextVerticalType ITextOrientation.a()
         {
             return this.GetTextVerticalType();
         }
 
-        void bk.a(TextVerticalType value)
+        void ITextOrientation.a(TextVerticalType value)
         {
             this.SetTextVerticalType(value);
         }
@@ -48,12 +48,12 @@ namespace FarPoint.Excel
             return this._iTextIndent;
         }
 
-        int bk.b()
+        int ITextOrientation.b()
         {
             return this.GetTextIndent();
         }
 
-        void bk.a(int value)
+        void ITextOrientation.a(int value)
         {
             this.SetTextIndent(value);
         }

@@ -6,7 +6,7 @@ namespace FarPoint.Excel
     {
         private bool _bAuto = true;
         private FarPoint.Excel.Pattern _pattern;
-        private ap _layout;
+        private ChartLayoutInfo _layout;
 
         [SpecialName]
         public bool GetAuto()
@@ -21,17 +21,17 @@ namespace FarPoint.Excel
         }
 
         [SpecialName]
-        public ap GetLayout()
+        public ChartLayoutInfo GetLayout()
         {
             if (this._layout == null)
             {
-                this._layout = new ap();
+                this._layout = new ChartLayoutInfo();
             }
             return this._layout;
         }
 
         [SpecialName]
-        public void SetLayout(ap value)
+        public void SetLayout(ChartLayoutInfo value)
         {
             this._layout = value;
         }

@@ -2,10 +2,10 @@ using FarPoint.Excel;
 
 /// <summary>
 /// A chart axis as the xlsx chart converter (ChartXmlConverter) carries it between a c:catAx/c:dateAx/c:valAx/c:serAx and
-/// IExcelChartReader/IExcelChartWriter. The kinds (dp category or date, bs value, ah series) reach the same
-/// fields through their own letters.
+/// IExcelChartReader/IExcelChartWriter. The kinds (CategoryAxisInfo category or date, ValueAxisInfo value, SeriesAxisInfo
+/// series) reach the same fields through their own letters.
 /// </summary>
-internal class dj
+internal class ChartAxisInfo
 {
     protected int id;
     protected int crossAxisId;

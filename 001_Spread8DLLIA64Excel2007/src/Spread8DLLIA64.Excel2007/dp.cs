@@ -1,7 +1,7 @@
 using FarPoint.Excel;
 
 /// <summary>A category or date axis (c:catAx, c:dateAx) of the chart converter, with its label offset.</summary>
-internal class dp : dj
+internal class CategoryAxisInfo : ChartAxisInfo
 {
     private short labelOffset = -1;
 

@@ -3,7 +3,7 @@ using FarPoint.Excel;
 using FarPoint.Excel.EntityClassLibrary.DrawingML;
 
 internal partial class ChartXmlConverter {
-	private static void ApplyDisplayUnits(CT_DispUnits displayUnits, bs axis) {
+	private static void ApplyDisplayUnits(CT_DispUnits displayUnits, ValueAxisInfo axis) {
 		if (displayUnits == null) {
 			return;
 		}
@@ -46,14 +46,14 @@ internal partial class ChartXmlConverter {
 			axis.e(customUnit.val);
 		}
 	}
-	private static void ReadSeriesAxis(CT_SerAx serAx, CT_OfficeStyleSheet styleSheet, out ah axis, out c title) {
+	private static void ReadSeriesAxis(CT_SerAx serAx, CT_OfficeStyleSheet styleSheet, out SeriesAxisInfo axis, out ChartTextInfo title) {
 		axis = null;
 		title = null;
 		if (serAx == null) {
 			return;
 		}
 		if (serAx.title != null) {
-			title = new c();
+			title = new ChartTextInfo();
 			title.b(i);
 			FontStyle fontStyle;
 			ReadTitle(serAx.title, styleSheet, title, 10f, out fontStyle);
@@ -68,12 +68,12 @@ internal partial class ChartXmlConverter {
 				title.a(CurrentColor);
 			}
 		}
-		axis = new ah();
+		axis = new SeriesAxisInfo();
 		if (serAx.delete != null && serAx.delete.val) {
 			axis.f(false);
 		}
 		ApplyScaling(serAx.scaling, axis);
-		a(serAx.numFmt, (dj)axis);
+		a(serAx.numFmt, (ChartAxisInfo)axis);
 		axis.f((double)a(serAx.tickLblSkip));
 		if (axis.l() == 1d) {
 			axis.g(true);
@@ -111,7 +111,7 @@ internal partial class ChartXmlConverter {
 		}
 		ApplyTextAndFill(serAx.txPr, serAx.spPr, styleSheet, axis.k());
 	}
-	private static void ApplyScaling(CT_Scaling scaling, dj axis) {
+	private static void ApplyScaling(CT_Scaling scaling, ChartAxisInfo axis) {
 		if (scaling == null) {
 			return;
 		}
@@ -133,7 +133,7 @@ internal partial class ChartXmlConverter {
 				break;
 			}
 		}
-		bs valueAxis = axis as bs;
+		ValueAxisInfo valueAxis = axis as ValueAxisInfo;
 		if (scaling.logBase != null && valueAxis != null) {
 			valueAxis.g(true);
 			valueAxis.g(scaling.logBase.val);
@@ -204,7 +204,7 @@ internal partial class ChartXmlConverter {
 			}
 		}
 		if (textBody != null) {
-			ApplyTextBodyProperties((bk)text, textBody.bodyPr);
+			ApplyTextBodyProperties((ITextOrientation)text, textBody.bodyPr);
 		}
 	}
 	private static void ApplyTextFont(CT_TextBody textBody, CT_OfficeStyleSheet styleSheet, CellStyleInfo text) {
@@ -229,7 +229,7 @@ internal partial class ChartXmlConverter {
 			text.SetForeColor(CurrentColor);
 		}
 	}
-	private static void WriteCategoryAxis(IExcelChartReader reader, short sheetIndex, int chartIndex, PlotAreaType plotArea, dp axis) {
+	private static void WriteCategoryAxis(IExcelChartReader reader, short sheetIndex, int chartIndex, PlotAreaType plotArea, CategoryAxisInfo axis) {
 		if (axis == null) {
 			return;
 		}
@@ -279,7 +279,7 @@ internal partial class ChartXmlConverter {
 			reader.ExcelSetAxisVisible(sheetIndex, chartIndex, plotArea, AxisType.CategoryAxis, 0, axis.k());
 		}
 	}
-	private static void WriteValueAxis(IExcelChartReader reader, short sheetIndex, int chartIndex, bs axis, PlotAreaType plotArea, AxisType axisType, int axisIndex) {
+	private static void WriteValueAxis(IExcelChartReader reader, short sheetIndex, int chartIndex, ValueAxisInfo axis, PlotAreaType plotArea, AxisType axisType, int axisIndex) {
 		if (axis == null) {
 			return;
 		}
@@ -335,7 +335,7 @@ internal partial class ChartXmlConverter {
 			reader.ExcelSetAxisVisible(sheetIndex, chartIndex, plotArea, axisType, axisIndex, axis.k());
 		}
 	}
-	private static void WriteSeriesAxis(IExcelChartReader reader, short sheetIndex, int chartIndex, ah axis, PlotAreaType plotArea, AxisType axisType, int axisIndex) {
+	private static void WriteSeriesAxis(IExcelChartReader reader, short sheetIndex, int chartIndex, SeriesAxisInfo axis, PlotAreaType plotArea, AxisType axisType, int axisIndex) {
 		if (axis != null) {
 			reader.ExcelCreateZAxis(sheetIndex, chartIndex, 0, plotArea, axis.o());
 			reader.ExcelSetAxisScale(sheetIndex, chartIndex, plotArea, AxisType.SeriesAxis, axisIndex, axis.m(), axis.d(), axis.f(), axis.l());
@@ -373,7 +373,7 @@ internal partial class ChartXmlConverter {
 			reader.ExcelSetAxisVisible(sheetIndex, chartIndex, plotArea, AxisType.SeriesAxis, axisIndex, false);
 		}
 	}
-	private static void WriteAxisTitle(IExcelChartReader reader, PlotAreaType plotArea, AxisType axisType, short sheetIndex, int chartIndex, int axisIndex, c title) {
+	private static void WriteAxisTitle(IExcelChartReader reader, PlotAreaType plotArea, AxisType axisType, short sheetIndex, int chartIndex, int axisIndex, ChartTextInfo title) {
 		if (title == null) {
 			return;
 		}

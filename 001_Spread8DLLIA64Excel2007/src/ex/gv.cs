@@ -8,9 +8,9 @@ using FarPoint.Excel;
 
 	partial class BiffWriter
 	{
-		private static dn[] BuildShapes(IList<OfficeArtSpContainer> shapes, IList<IBiff8Structure> records, IList<int> objIndices, IList<IBiff8Structure> textRecords)
+		private static ShapeRecords[] BuildShapes(IList<OfficeArtSpContainer> shapes, IList<IBiff8Structure> records, IList<int> objIndices, IList<IBiff8Structure> textRecords)
 		{
-			List<dn> result = new List<dn>();
+			List<ShapeRecords> result = new List<ShapeRecords>();
 			if (shapes != null && shapes.Count != 0)
 			{
 				int textIndex = 0;
@@ -18,7 +18,7 @@ using FarPoint.Excel;
 				{
 					if (IsOleOrControl(shapes[i], records[objIndices[i]] as OBJ))
 					{
-						dn item = new dn();
+						ShapeRecords item = new ShapeRecords();
 						item.a((OfficeArtSpContainer) shapes[i].Clone());
 						int objIndex = objIndices[i];
 						if (objIndex < records.Count && records[objIndex] is OBJ)
@@ -239,7 +239,7 @@ using FarPoint.Excel;
 			}
 			for (int i = 0; i < sheetCount; i++)
 			{
-				dn[] shapes = c((short) i);
+				ShapeRecords[] shapes = c((short) i);
 				for (int j = 0; j < shapes.Length; j++)
 				{
 					if (shapes[j].d().shapePrimaryOptions.fopt.HasProperty(OfficeArtFOPTEOPID.PIC_BLIP_ID))
@@ -520,7 +520,7 @@ using FarPoint.Excel;
 					}
 				}
 			}
-			dn[] shapes;
+			ShapeRecords[] shapes;
 			for (int i = 0; i < sheetCount; i++)
 			{
 				shapes = c((short) i);

@@ -295,16 +295,16 @@ isNumberPattern = true;
 					PlotAreaType key = keyValuePair.Key;
 					List<uint> list = keyValuePair.Value;
 				List<uint> list2 = categoryAxisIds[key];
-				List<dj> list3 = new List<dj>();
-				List<c> list4 = new List<c>();
-				List<dj> list5 = new List<dj>();
-				List<c> list6 = new List<c>();
-				dp categoryAxis = null;
-				c title = null;
-				bs valueAxis = null;
-				c valueTitle = null;
-				ah seriesAxis = null;
-				c seriesTitle = null;
+				List<ChartAxisInfo> list3 = new List<ChartAxisInfo>();
+				List<ChartTextInfo> list4 = new List<ChartTextInfo>();
+				List<ChartAxisInfo> list5 = new List<ChartAxisInfo>();
+				List<ChartTextInfo> list6 = new List<ChartTextInfo>();
+				CategoryAxisInfo categoryAxis = null;
+				ChartTextInfo title = null;
+				ValueAxisInfo valueAxis = null;
+				ChartTextInfo valueTitle = null;
+				SeriesAxisInfo seriesAxis = null;
+				ChartTextInfo seriesTitle = null;
 					object[] array = axes;
 					for (int i = 0; i < array.Length; i++)
 					{
@@ -362,13 +362,13 @@ isNumberPattern = true;
 						ChartXmlConverter.ReadSeriesAxis(cTSerAx, styleSheet, out seriesAxis, out seriesTitle);
 					}
 					}
-					foreach (dj current in list5)
+					foreach (ChartAxisInfo current in list5)
 					{
 						if (current != null)
 						{
-							foreach (dj current2 in list3)
+							foreach (ChartAxisInfo current2 in list3)
 							{
-								if (current2 != null && current2 is dp && ((dp)current2).d() == current.a())
+								if (current2 != null && current2 is CategoryAxisInfo && ((CategoryAxisInfo)current2).d() == current.a())
 								{
 									categoryAxis.c(current.d());
 								}
@@ -377,13 +377,13 @@ isNumberPattern = true;
 					}
 					for (int j = 0; j < list3.Count; j++)
 					{
-						dj axis = list3[j];
-						if (axis is dp && j == 0)
+						ChartAxisInfo axis = list3[j];
+						if (axis is CategoryAxisInfo && j == 0)
 						{
-							dp firstAxis = axis as dp;
-						if (key == PlotAreaType.RadarPlotArea && list3.Count == 2 && list3[1] is dp)
+							CategoryAxisInfo firstAxis = axis as CategoryAxisInfo;
+						if (key == PlotAreaType.RadarPlotArea && list3.Count == 2 && list3[1] is CategoryAxisInfo)
 						{
-							dp secondAxis = list3[1] as dp;
+							CategoryAxisInfo secondAxis = list3[1] as CategoryAxisInfo;
 							firstAxis.f(firstAxis.k() || secondAxis.k());
 							if (secondAxis.l() != null && firstAxis.l() != null)
 							{
@@ -392,9 +392,9 @@ isNumberPattern = true;
 						}
 						ChartXmlConverter.WriteCategoryAxis(reader, sheet, chartIndex, key, firstAxis);
 						}
-						else if (axis is bs)
+						else if (axis is ValueAxisInfo)
 						{
-							bs numericAxis = axis as bs;
+							ValueAxisInfo numericAxis = axis as ValueAxisInfo;
 						ChartXmlConverter.WriteValueAxis(reader, sheet, chartIndex, numericAxis, key, AxisType.CategoryAxis, j);
 						if (j == 1 && numericAxis.k())
 						{
@@ -404,22 +404,22 @@ isNumberPattern = true;
 					}
 					for (int k = 0; k < list4.Count; k++)
 					{
-						c ds = list4[k];
+						ChartTextInfo ds = list4[k];
 						ChartXmlConverter.WriteAxisTitle(reader, key, AxisType.CategoryAxis, sheet, chartIndex, k, ds);
 					}
 					for (int l = 0; l < list5.Count; l++)
 					{
-						dj axis2 = list5[l];
-						if (axis2 is bs)
+						ChartAxisInfo axis2 = list5[l];
+						if (axis2 is ValueAxisInfo)
 						{
-							bs numericAxis2 = axis2 as bs;
+							ValueAxisInfo numericAxis2 = axis2 as ValueAxisInfo;
 							if (l == 1)
 							{
 								IExcelChart excelChart2 = reader as IExcelChart;
 								if (excelChart2 != null && !excelChart2.SupportCrossAxis() && list3.Count > 1)
 								{
-									dj crossedAxis = null;
-									foreach (dj current3 in list3)
+									ChartAxisInfo crossedAxis = null;
+									foreach (ChartAxisInfo current3 in list3)
 									{
 										if (current3.a() == numericAxis2.d())
 										{
@@ -442,7 +442,7 @@ isNumberPattern = true;
 					}
 					for (int num2 = 0; num2 < list6.Count; num2++)
 					{
-						c dt = list6[num2];
+						ChartTextInfo dt = list6[num2];
 						ChartXmlConverter.WriteAxisTitle(reader, key, AxisType.ValueAxis, sheet, chartIndex, num2, dt);
 					}
 					ChartXmlConverter.WriteSeriesAxis(reader, sheet, chartIndex, seriesAxis, key, AxisType.SeriesAxis, 0);
@@ -454,7 +454,7 @@ isNumberPattern = true;
 			}
 		}
 
-		private static void a(IExcelChart chart, CT_CatAx catAx, CT_OfficeStyleSheet styleSheet, out dp axis, out c title)
+		private static void a(IExcelChart chart, CT_CatAx catAx, CT_OfficeStyleSheet styleSheet, out CategoryAxisInfo axis, out ChartTextInfo title)
 		{
 			axis = null;
 			title = null;
@@ -462,7 +462,7 @@ isNumberPattern = true;
 			{
 				if (catAx.title != null)
 				{
-					title = new c();
+					title = new ChartTextInfo();
 					title.b(ChartXmlConverter.i);
 					FontStyle fontStyle;
 					ChartXmlConverter.ReadTitle(catAx.title, styleSheet, title, 10f, out fontStyle);
@@ -482,7 +482,7 @@ isNumberPattern = true;
 						title.a(ChartXmlConverter.CurrentColor);
 					}
 				}
-				axis = new dp();
+				axis = new CategoryAxisInfo();
 				axis.a((catAx.axId != null) ? ((int)catAx.axId.val) : -1);
 				axis.b((catAx.crossAx != null) ? ((int)catAx.crossAx.val) : -1);
 				axis.a(new CellStyleInfo());
@@ -550,7 +550,7 @@ isNumberPattern = true;
 			}
 		}
 
-		private static void a(CT_Boolean auto, dj axis)
+		private static void a(CT_Boolean auto, ChartAxisInfo axis)
 		{
 			if (auto != null)
 			{
@@ -562,7 +562,7 @@ isNumberPattern = true;
 			}
 		}
 
-		private static void a(CT_LblOffset offset, dp axis)
+		private static void a(CT_LblOffset offset, CategoryAxisInfo axis)
 		{
 			if (offset != null)
 			{
@@ -573,7 +573,7 @@ isNumberPattern = true;
 			}
 		}
 
-		private static void a(CT_NumFmt numFmt, dj axis)
+		private static void a(CT_NumFmt numFmt, ChartAxisInfo axis)
 		{
 			if (numFmt != null)
 			{
@@ -623,7 +623,7 @@ isNumberPattern = true;
 			}
 		}
 
-		private static void a(CT_DateAx dateAx, CT_OfficeStyleSheet styleSheet, out dp axis, out c title)
+		private static void a(CT_DateAx dateAx, CT_OfficeStyleSheet styleSheet, out CategoryAxisInfo axis, out ChartTextInfo title)
 		{
 			axis = null;
 			title = null;
@@ -631,7 +631,7 @@ isNumberPattern = true;
 			{
 				if (dateAx.title != null)
 				{
-					title = new c();
+					title = new ChartTextInfo();
 					title.b(ChartXmlConverter.i);
 					FontStyle fontStyle;
 					ChartXmlConverter.ReadTitle(dateAx.title, styleSheet, title, 10f, out fontStyle);
@@ -651,7 +651,7 @@ isNumberPattern = true;
 						title.a(ChartXmlConverter.CurrentColor);
 					}
 				}
-				axis = new dp();
+				axis = new CategoryAxisInfo();
 				axis.i(true);
 				axis.a((dateAx.axId != null) ? ((int)dateAx.axId.val) : -1);
 				axis.b((dateAx.crossAx != null) ? ((int)dateAx.crossAx.val) : -1);
@@ -711,7 +711,7 @@ isNumberPattern = true;
 			}
 		}
 
-		private static void a(CT_ValAx valAx, CT_OfficeStyleSheet styleSheet, out bs axis, out c title)
+		private static void a(CT_ValAx valAx, CT_OfficeStyleSheet styleSheet, out ValueAxisInfo axis, out ChartTextInfo title)
 		{
 			axis = null;
 			title = null;
@@ -719,7 +719,7 @@ isNumberPattern = true;
 			{
 				if (valAx.title != null)
 				{
-					title = new c();
+					title = new ChartTextInfo();
 					title.b(ChartXmlConverter.i);
 					FontStyle fontStyle;
 					ChartXmlConverter.ReadTitle(valAx.title, styleSheet, title, 10f, out fontStyle);
@@ -740,7 +740,7 @@ isNumberPattern = true;
 						title.a(ChartXmlConverter.CurrentColor);
 					}
 				}
-				axis = new bs();
+				axis = new ValueAxisInfo();
 				axis.a((valAx.axId != null) ? ((int)valAx.axId.val) : -1);
 				axis.b((valAx.crossAx != null) ? ((int)valAx.crossAx.val) : -1);
 				if (valAx.delete != null && valAx.delete.val)
@@ -801,7 +801,7 @@ isNumberPattern = true;
 			}
 		}
 
-		private static void a(CT_AxisUnit majorUnit, CT_AxisUnit minorUnit, dj axis)
+		private static void a(CT_AxisUnit majorUnit, CT_AxisUnit minorUnit, ChartAxisInfo axis)
 		{
 			if (majorUnit != null)
 			{

@@ -389,14 +389,14 @@ internal partial class d1 : n
         c9 legend = null;
         List<SeriesCache> primarySeries = null;
         List<SeriesCache> secondarySeries = null;
-        dj primaryCategoryAxis = null;
-        dj primaryValueAxis = null;
-        Dictionary<PlotAreaType, List<dj>> categoryAxes = new Dictionary<PlotAreaType, List<dj>>();
-        Dictionary<PlotAreaType, List<c>> categoryTitles = new Dictionary<PlotAreaType, List<c>>();
-        Dictionary<PlotAreaType, List<dj>> valueAxes = new Dictionary<PlotAreaType, List<dj>>();
-        Dictionary<PlotAreaType, List<c>> valueTitles = new Dictionary<PlotAreaType, List<c>>();
-        Dictionary<PlotAreaType, List<dj>> seriesAxes = new Dictionary<PlotAreaType, List<dj>>();
-        Dictionary<PlotAreaType, List<c>> seriesTitles = new Dictionary<PlotAreaType, List<c>>();
+        ChartAxisInfo primaryCategoryAxis = null;
+        ChartAxisInfo primaryValueAxis = null;
+        Dictionary<PlotAreaType, List<ChartAxisInfo>> categoryAxes = new Dictionary<PlotAreaType, List<ChartAxisInfo>>();
+        Dictionary<PlotAreaType, List<ChartTextInfo>> categoryTitles = new Dictionary<PlotAreaType, List<ChartTextInfo>>();
+        Dictionary<PlotAreaType, List<ChartAxisInfo>> valueAxes = new Dictionary<PlotAreaType, List<ChartAxisInfo>>();
+        Dictionary<PlotAreaType, List<ChartTextInfo>> valueTitles = new Dictionary<PlotAreaType, List<ChartTextInfo>>();
+        Dictionary<PlotAreaType, List<ChartAxisInfo>> seriesAxes = new Dictionary<PlotAreaType, List<ChartAxisInfo>>();
+        Dictionary<PlotAreaType, List<ChartTextInfo>> seriesTitles = new Dictionary<PlotAreaType, List<ChartTextInfo>>();
         View3DInfo view3D = null;
         List<PlotAreaType> plotAreaTypes = new List<PlotAreaType>();
         List<t> items = f();
@@ -681,7 +681,7 @@ internal partial class d1 : n
         }
     }
 
-    private void AssignXAxisIds(List<SeriesCache> seriesList, Dictionary<PlotAreaType, List<dj>> axes)
+    private void AssignXAxisIds(List<SeriesCache> seriesList, Dictionary<PlotAreaType, List<ChartAxisInfo>> axes)
     {
         if (axes == null || axes.Count == 0)
         {
@@ -710,7 +710,7 @@ internal partial class d1 : n
         }
     }
 
-    private void AssignYAxisIds(List<SeriesCache> seriesList, Dictionary<PlotAreaType, List<dj>> axes)
+    private void AssignYAxisIds(List<SeriesCache> seriesList, Dictionary<PlotAreaType, List<ChartAxisInfo>> axes)
     {
         if (axes == null || axes.Count == 0)
         {
@@ -833,7 +833,7 @@ internal partial class d1 : n
         return percent;
     }
 
-    private void CollectAxes(au axisParent, Dictionary<PlotAreaType, List<dj>> categoryAxes, Dictionary<PlotAreaType, List<dj>> valueAxes, Dictionary<PlotAreaType, List<dj>> seriesAxes)
+    private void CollectAxes(au axisParent, Dictionary<PlotAreaType, List<ChartAxisInfo>> categoryAxes, Dictionary<PlotAreaType, List<ChartAxisInfo>> valueAxes, Dictionary<PlotAreaType, List<ChartAxisInfo>> seriesAxes)
     {
         if (axisParent == null || (axisParent.j() == null && axisParent.q() == null && axisParent.p() == null))
         {
@@ -864,9 +864,9 @@ internal partial class d1 : n
         }
     }
 
-    private void AddAxis(PlotAreaType plotAreaType, Dictionary<PlotAreaType, List<dj>> axes, dj axis)
+    private void AddAxis(PlotAreaType plotAreaType, Dictionary<PlotAreaType, List<ChartAxisInfo>> axes, ChartAxisInfo axis)
     {
-        List<dj> list;
+        List<ChartAxisInfo> list;
         if (axes.ContainsKey(plotAreaType))
         {
             list = axes[plotAreaType];
@@ -874,13 +874,13 @@ internal partial class d1 : n
         }
         else
         {
-            List<dj> newList = new List<dj>();
+            List<ChartAxisInfo> newList = new List<ChartAxisInfo>();
             newList.Add(axis);
             axes.Add(plotAreaType, newList);
         }
     }
 
-    private void CollectAxisTitles(au axisParent, Dictionary<PlotAreaType, List<c>> categoryTitles, Dictionary<PlotAreaType, List<c>> valueTitles, Dictionary<PlotAreaType, List<c>> seriesTitles)
+    private void CollectAxisTitles(au axisParent, Dictionary<PlotAreaType, List<ChartTextInfo>> categoryTitles, Dictionary<PlotAreaType, List<ChartTextInfo>> valueTitles, Dictionary<PlotAreaType, List<ChartTextInfo>> seriesTitles)
     {
         if (axisParent == null || (axisParent.m() == null && axisParent.o() == null && axisParent.l() == null))
         {
@@ -900,7 +900,7 @@ internal partial class d1 : n
         }
     }
 
-    private void AddAxisTitle(PlotAreaType plotAreaType, Dictionary<PlotAreaType, List<c>> titles, c title)
+    private void AddAxisTitle(PlotAreaType plotAreaType, Dictionary<PlotAreaType, List<ChartTextInfo>> titles, ChartTextInfo title)
     {
         if (title == null)
         {
@@ -909,12 +909,12 @@ internal partial class d1 : n
 
         if (titles.ContainsKey(plotAreaType))
         {
-            List<c> list = titles[plotAreaType];
+            List<ChartTextInfo> list = titles[plotAreaType];
             list.Add(title);
             return;
         }
 
-        List<c> newList = new List<c>();
+        List<ChartTextInfo> newList = new List<ChartTextInfo>();
         newList.Add(title);
         titles.Add(plotAreaType, newList);
     }
@@ -1192,7 +1192,7 @@ internal partial class d1 : n
         }
     }
 
-    private void ApplyPlotArea(IExcelChartReader reader, dg plotArea, bool is3D, PlotAreaType plotAreaType, dj categoryAxis, dj valueAxis)
+    private void ApplyPlotArea(IExcelChartReader reader, dg plotArea, bool is3D, PlotAreaType plotAreaType, ChartAxisInfo categoryAxis, ChartAxisInfo valueAxis)
     {
         float x = 0.1f;
         float y = 0.1f;
@@ -1203,7 +1203,7 @@ internal partial class d1 : n
         {
             float labelWidth = GetValueLabelWidth(valueAxis);
             float labelHeight = GetLabelHeight(categoryAxis);
-            ap position = plotArea.c();
+            ChartLayoutInfo position = plotArea.c();
             if (position.e() == PositionMode.MDPARENT)
             {
                 x = Math.Min((position.d() + labelWidth) / 4000f + 0.1f, 1f);
@@ -1285,7 +1285,7 @@ internal partial class d1 : n
         }
     }
 
-    private void ApplyChartTitle(IExcelChartReader reader, c title, Chart chart)
+    private void ApplyChartTitle(IExcelChartReader reader, ChartTextInfo title, Chart chart)
     {
         SDrawing.Color color = SDrawing.Color.Empty;
         SDrawing.Font font = null;
@@ -1358,7 +1358,7 @@ internal partial class d1 : n
         reader.ExcelSetChartTitlePostion(s(), t(), location, size);
     }
 
-    private float GetValueLabelWidth(dj axis)
+    private float GetValueLabelWidth(ChartAxisInfo axis)
     {
         float width = 0;
         if (axis != null)
@@ -1395,7 +1395,7 @@ internal partial class d1 : n
         return width;
     }
 
-    private float GetLabelHeight(dj axis)
+    private float GetLabelHeight(ChartAxisInfo axis)
     {
         float height = 0;
         if (axis != null)
@@ -1431,7 +1431,7 @@ internal partial class d1 : n
         }
     }
 
-    private void ApplyWalls(IExcelChartReader reader, dp axis)
+    private void ApplyWalls(IExcelChartReader reader, CategoryAxisInfo axis)
     {
         if (edx)
         {
@@ -1462,7 +1462,7 @@ internal partial class d1 : n
         }
     }
 
-    private void ApplyFloor(IExcelChartReader reader, bs axis)
+    private void ApplyFloor(IExcelChartReader reader, ValueAxisInfo axis)
     {
         if (edx)
         {
@@ -1549,7 +1549,7 @@ internal partial class d1 : n
         }
     }
 
-    private void ApplyCategoryAxes(IExcelChartReader reader, PlotAreaType plotAreaType, Dictionary<PlotAreaType, List<dj>> axes)
+    private void ApplyCategoryAxes(IExcelChartReader reader, PlotAreaType plotAreaType, Dictionary<PlotAreaType, List<ChartAxisInfo>> axes)
     {
         if (axes == null || axes.Count == 0)
         {
@@ -1566,18 +1566,18 @@ internal partial class d1 : n
             {
                 for (int axisIndex = 0; entry.Value != null && axisIndex < entry.Value.Count; axisIndex++)
                 {
-                    dj axis = entry.Value[axisIndex];
-                    if (axis != null && axis is dp)
+                    ChartAxisInfo axis = entry.Value[axisIndex];
+                    if (axis != null && axis is CategoryAxisInfo)
                     {
-                        dp categoryAxis = axis as dp;
+                        CategoryAxisInfo categoryAxis = axis as CategoryAxisInfo;
 
                         if (plotAreaType == PlotAreaType.RadarPlotArea)
                         {
                             if (entry.Value.Count == 2)
                             {
-                                if (entry.Value[1] is dp)
+                                if (entry.Value[1] is CategoryAxisInfo)
                                 {
-                                    dp secondAxis = entry.Value[1] as dp;
+                                    CategoryAxisInfo secondAxis = entry.Value[1] as CategoryAxisInfo;
                                     axis.a(axis.b() || secondAxis.k());
                                     if (axis.s() != null && secondAxis.l() != null)
                                     {
@@ -1590,9 +1590,9 @@ internal partial class d1 : n
                         ApplyCategoryAxis(reader, plotAreaType, axisIndex, categoryAxis);
                         ApplyWalls(reader, categoryAxis);
                     }
-                    else if (axis != null && axis is bs)
+                    else if (axis != null && axis is ValueAxisInfo)
                     {
-                        bs valueStyleAxis = axis as bs;
+                        ValueAxisInfo valueStyleAxis = axis as ValueAxisInfo;
                         ApplyValueAxis(reader, plotAreaType, AxisType.CategoryAxis, axisIndex, valueStyleAxis);
                         ApplyFloor(reader, valueStyleAxis);
                     }
@@ -1601,7 +1601,7 @@ internal partial class d1 : n
         }
     }
 
-    private void ApplyCategoryAxis(IExcelChartReader reader, PlotAreaType plotAreaType, int axisIndex, dp axis)
+    private void ApplyCategoryAxis(IExcelChartReader reader, PlotAreaType plotAreaType, int axisIndex, CategoryAxisInfo axis)
     {
         if (axis == null || axisIndex != 0)
         {
@@ -1700,7 +1700,7 @@ internal partial class d1 : n
         }
     }
 
-    private void ApplyCategoryAxisTitles(IExcelChartReader reader, PlotAreaType plotAreaType, Dictionary<PlotAreaType, List<c>> titles)
+    private void ApplyCategoryAxisTitles(IExcelChartReader reader, PlotAreaType plotAreaType, Dictionary<PlotAreaType, List<ChartTextInfo>> titles)
     {
         if (titles == null || titles.Count == 0)
         {
@@ -1717,14 +1717,14 @@ internal partial class d1 : n
             {
                 for (int index = 0; entry.Value != null && index < entry.Value.Count; index++)
                 {
-                    c title = entry.Value[index];
+                    ChartTextInfo title = entry.Value[index];
                     ApplyCategoryAxisTitle(reader, plotAreaType, title.i(), title);
                 }
             }
         }
     }
 
-    private void ApplyCategoryAxisTitle(IExcelChartReader reader, PlotAreaType plotAreaType, int axisIndex, c title)
+    private void ApplyCategoryAxisTitle(IExcelChartReader reader, PlotAreaType plotAreaType, int axisIndex, ChartTextInfo title)
     {
         if (title != null)
         {
@@ -1756,7 +1756,7 @@ internal partial class d1 : n
         }
     }
 
-    private void ApplyValueAxes(IExcelChartReader reader, PlotAreaType plotAreaType, Dictionary<PlotAreaType, List<dj>> axes)
+    private void ApplyValueAxes(IExcelChartReader reader, PlotAreaType plotAreaType, Dictionary<PlotAreaType, List<ChartAxisInfo>> axes)
     {
         if (axes == null || axes.Count == 0)
         {
@@ -1770,10 +1770,10 @@ internal partial class d1 : n
                 int axisIndex = 0;
                 while (entry.Value != null && axisIndex < entry.Value.Count)
                 {
-                    dj axis = entry.Value[axisIndex];
-                    if (axis != null && axis is bs)
+                    ChartAxisInfo axis = entry.Value[axisIndex];
+                    if (axis != null && axis is ValueAxisInfo)
                     {
-                        bs valueAxis = axis as bs;
+                        ValueAxisInfo valueAxis = axis as ValueAxisInfo;
                         if (plotAreaType == PlotAreaType.YPlotArea)
                         {
                             if (edv && axisIndex == 0 && valueAxis.v() == -1)
@@ -1798,7 +1798,7 @@ internal partial class d1 : n
         }
     }
 
-    private void ApplyValueAxis(IExcelChartReader reader, PlotAreaType plotAreaType, AxisType axisType, int axisIndex, bs axis)
+    private void ApplyValueAxis(IExcelChartReader reader, PlotAreaType plotAreaType, AxisType axisType, int axisIndex, ValueAxisInfo axis)
     {
         if (axis != null)
         {
@@ -1899,7 +1899,7 @@ internal partial class d1 : n
         }
     }
 
-    private void ApplyValueAxisTitles(IExcelChartReader reader, PlotAreaType plotAreaType, Dictionary<PlotAreaType, List<c>> titles)
+    private void ApplyValueAxisTitles(IExcelChartReader reader, PlotAreaType plotAreaType, Dictionary<PlotAreaType, List<ChartTextInfo>> titles)
     {
         if (titles == null || titles.Count == 0)
         {
@@ -1917,7 +1917,7 @@ internal partial class d1 : n
                 int index = 0;
                 while (entry.Value != null && index < entry.Value.Count)
                 {
-                    c title = entry.Value[index];
+                    ChartTextInfo title = entry.Value[index];
                     ApplyValueAxisTitle(reader, plotAreaType, title.i(), title);
                     index++;
                 }
@@ -1926,7 +1926,7 @@ internal partial class d1 : n
         }
     }
 
-    private void ApplyValueAxisTitle(IExcelChartReader reader, PlotAreaType plotAreaType, int axisIndex, c title)
+    private void ApplyValueAxisTitle(IExcelChartReader reader, PlotAreaType plotAreaType, int axisIndex, ChartTextInfo title)
     {
         if (title != null)
         {
@@ -1962,7 +1962,7 @@ internal partial class d1 : n
         }
     }
 
-    private void ApplySeriesAxes(IExcelChartReader reader, PlotAreaType plotAreaType, Dictionary<PlotAreaType, List<dj>> axes)
+    private void ApplySeriesAxes(IExcelChartReader reader, PlotAreaType plotAreaType, Dictionary<PlotAreaType, List<ChartAxisInfo>> axes)
     {
         if (axes == null || axes.Count == 0)
         {
@@ -1980,7 +1980,7 @@ internal partial class d1 : n
             {
                 for (int index = 0; index < entry.Value.Count; index++)
                 {
-                    ah seriesAxis = entry.Value[index] as ah;
+                    SeriesAxisInfo seriesAxis = entry.Value[index] as SeriesAxisInfo;
                     ApplySeriesAxis(reader, plotAreaType, seriesAxis);
                 }
                 break;
@@ -1988,7 +1988,7 @@ internal partial class d1 : n
         }
     }
 
-    private void ApplySeriesAxis(IExcelChartReader reader, PlotAreaType plotAreaType, ah axis)
+    private void ApplySeriesAxis(IExcelChartReader reader, PlotAreaType plotAreaType, SeriesAxisInfo axis)
     {
         if (axis != null)
         {
@@ -2055,7 +2055,7 @@ internal partial class d1 : n
         }
     }
 
-    private void ApplySeriesAxisTitles(IExcelChartReader reader, PlotAreaType plotAreaType, Dictionary<PlotAreaType, List<c>> titles)
+    private void ApplySeriesAxisTitles(IExcelChartReader reader, PlotAreaType plotAreaType, Dictionary<PlotAreaType, List<ChartTextInfo>> titles)
     {
         if (titles == null || titles.Count == 0)
         {
@@ -2073,7 +2073,7 @@ internal partial class d1 : n
                 int index = 0;
                 while (entry.Value != null && index < entry.Value.Count)
                 {
-                    c title = entry.Value[index];
+                    ChartTextInfo title = entry.Value[index];
                     ApplySeriesAxisTitle(reader, plotAreaType, title.i(), title);
                     index++;
                 }
@@ -2082,7 +2082,7 @@ internal partial class d1 : n
         }
     }
 
-    private void ApplySeriesAxisTitle(IExcelChartReader reader, PlotAreaType plotAreaType, int axisIndex, c title)
+    private void ApplySeriesAxisTitle(IExcelChartReader reader, PlotAreaType plotAreaType, int axisIndex, ChartTextInfo title)
     {
         if (title != null)
         {
@@ -2137,7 +2137,7 @@ internal partial class d1 : n
     private void WriteDataLabelText(IExcelChartWriter writer, SeriesCache series, int seriesIndex)
     {
         ar text = new ar(this);
-        c label = new c();
+        ChartTextInfo label = new ChartTextInfo();
         IExcelChart excelChart = writer as IExcelChart;
         if (excelChart == null || excelChart.SupportCrossAxis())
         {
@@ -2656,23 +2656,23 @@ internal partial class d1 : n
                         axisParent.e(CreateSeriesAxis(writer, 0, plotAreaType));
                         axisParent.b(CreateSeriesAxisTitle(writer, 0));
                     }
-                    if (axisParent.j() is dp)
+                    if (axisParent.j() is CategoryAxisInfo)
                     {
-                        dp categoryAxis = axisParent.j() as dp;
+                        CategoryAxisInfo categoryAxis = axisParent.j() as CategoryAxisInfo;
                         FillWalls(writer, ref categoryAxis);
                     }
                     else
                     {
-                        if (axisParent.j() is bs)
+                        if (axisParent.j() is ValueAxisInfo)
                         {
-                            bs valueStyleAxis = axisParent.j() as bs;
+                            ValueAxisInfo valueStyleAxis = axisParent.j() as ValueAxisInfo;
                             FillValueAxisWalls(writer, ref valueStyleAxis);
                         }
                     }
 
-                    if (axisParent.q() is bs)
+                    if (axisParent.q() is ValueAxisInfo)
                     {
-                        bs valueAxis = axisParent.q() as bs;
+                        ValueAxisInfo valueAxis = axisParent.q() as ValueAxisInfo;
                         FillFloor(writer, ref valueAxis);
                     }
                 }
@@ -2734,8 +2734,8 @@ internal partial class d1 : n
             axisParent.a((short)0);
             axisParent.a(edy);
             axisParent.a(edo);
-            axisParent.d(new dp());
-            axisParent.c(new bs());
+            axisParent.d(new CategoryAxisInfo());
+            axisParent.c(new ValueAxisInfo());
             axisParent.q().a(new cy());
             axisParent.q().s().c(new c8(true));
             dg plotArea = new dg();
@@ -2921,9 +2921,9 @@ internal partial class d1 : n
         return plotArea;
     }
 
-    private dj CreateCategoryAxis(IExcelChartWriter writer, int axisIndex, PlotAreaType plotAreaType)
+    private ChartAxisInfo CreateCategoryAxis(IExcelChartWriter writer, int axisIndex, PlotAreaType plotAreaType)
     {
-        dj axis = null;
+        ChartAxisInfo axis = null;
         bool isValueStyle = false;
         if (writer != null)
         {
@@ -2932,11 +2932,11 @@ internal partial class d1 : n
                 if (plotAreaType == PlotAreaType.XYPlotArea || (plotAreaType == PlotAreaType.XYZPlotArea && edt != SeriesType.Surface && edt != SeriesType.SurfaceWireFrame))
                 {
                     isValueStyle = true;
-                    axis = new bs();
+                    axis = new ValueAxisInfo();
                 }
                 else
                 {
-                    axis = new dp();
+                    axis = new CategoryAxisInfo();
                 }
 
                 bool axisTypeFlag = false;
@@ -2981,9 +2981,9 @@ internal partial class d1 : n
                     {
                         writer.ExcelGetYAxisScale(s(), (int)t(), axisIndex, plotAreaType, AxisType.CategoryAxis, out scaleBase, out useScaleBase, out scaleUnit, out reverseOrder, out location);
                     }
-                    (axis as bs).g(scaleBase);
-                    (axis as bs).g(useScaleBase);
-                    (axis as bs).e(scaleUnit);
+                    (axis as ValueAxisInfo).g(scaleBase);
+                    (axis as ValueAxisInfo).g(useScaleBase);
+                    (axis as ValueAxisInfo).e(scaleUnit);
                     axis.b(reverseOrder);
                     axis.a(location);
                 }
@@ -3013,7 +3013,7 @@ internal partial class d1 : n
                     {
                         short offset;
                         writer.ExcelGetAxisOffset(s(), t(), axisIndex, plotAreaType, AxisType.CategoryAxis, out offset);
-                        (axis as dp).a(offset);
+                        (axis as CategoryAxisInfo).a(offset);
                     }
                 }
 
@@ -3040,14 +3040,14 @@ internal partial class d1 : n
         return axis;
     }
 
-    private dj CreateValueAxis(IExcelChartWriter writer, int axisIndex, PlotAreaType plotAreaType)
+    private ChartAxisInfo CreateValueAxis(IExcelChartWriter writer, int axisIndex, PlotAreaType plotAreaType)
     {
-        bs axis = null;
+        ValueAxisInfo axis = null;
         if (writer != null)
         {
             if (plotAreaType != PlotAreaType.PiePlotArea)
             {
-                axis = new bs();
+                axis = new ValueAxisInfo();
                 writer.ExcelGetAxisVisible(s(), t(), plotAreaType, AxisType.ValueAxis, axisIndex, out bool visible);
                 axis.f(visible);
                 writer.ExcelGetYAxisScale(s(), (int)t(), axisIndex, plotAreaType, out bool autoMinimum, out double minimum, out bool autoMaximum, out double maximum, out bool autoMajorUnit, out double majorUnit, out bool autoMinorUnit, out double minorUnit, out bool autoCrossesAt, out double crossesAt);
@@ -3098,14 +3098,14 @@ internal partial class d1 : n
         return axis;
     }
 
-    private dj CreateSeriesAxis(IExcelChartWriter writer, int axisIndex, PlotAreaType plotAreaType)
+    private ChartAxisInfo CreateSeriesAxis(IExcelChartWriter writer, int axisIndex, PlotAreaType plotAreaType)
     {
-        dj axis = null;
+        ChartAxisInfo axis = null;
         if (writer != null)
         {
             if (plotAreaType != PlotAreaType.PiePlotArea)
             {
-                axis = new ah();
+                axis = new SeriesAxisInfo();
                 writer.ExcelGetAxisScale(s(), (int)t(), axisIndex, plotAreaType, AxisType.SeriesAxis, out bool autoMinimum, out double minimum, out bool autoMaximum, out double maximum, out bool autoMajorUnit, out double majorUnit, out bool autoMinorUnit, out double minorUnit, out bool autoCrossesAt, out double crossesAt);
                 axis.e(autoMinimum);
                 axis.a(minimum);
@@ -3197,9 +3197,9 @@ internal partial class d1 : n
         return line;
     }
 
-    private c CreateCategoryAxisTitle(IExcelChartWriter writer, int axisIndex)
+    private ChartTextInfo CreateCategoryAxisTitle(IExcelChartWriter writer, int axisIndex)
     {
-        c title = null;
+        ChartTextInfo title = null;
         TextVerticalType textDirection = TextVerticalType.horz;
         int rotation = 0;
         string text;
@@ -3217,7 +3217,7 @@ internal partial class d1 : n
 
         if (visible && !string.IsNullOrEmpty(text))
         {
-            title = new c();
+            title = new ChartTextInfo();
             title.a(LinkObject.CategoryAxis);
             title.b(text);
             title.a((short)(GetFontIndex(font, color)));
@@ -3227,7 +3227,7 @@ internal partial class d1 : n
                 title.a(textDirection);
                 title.a(rotation);
             }
-            title.a(new ap());
+            title.a(new ChartLayoutInfo());
             title.t().a(PositionMode.MOVE_NORESIZE);
             title.t().b(PositionMode.MOVE_NORESIZE);
             if (font != null)
@@ -3245,9 +3245,9 @@ internal partial class d1 : n
         return title;
     }
 
-    private c CreateValueAxisTitle(IExcelChartWriter writer, int axisIndex)
+    private ChartTextInfo CreateValueAxisTitle(IExcelChartWriter writer, int axisIndex)
     {
-        c title = null;
+        ChartTextInfo title = null;
         TextVerticalType textDirection = TextVerticalType.horz;
         int rotation = 0;
         string text;
@@ -3265,7 +3265,7 @@ internal partial class d1 : n
 
         if (visible && !string.IsNullOrEmpty(text))
         {
-            title = new c();
+            title = new ChartTextInfo();
             title.a(LinkObject.ValueAxis);
             title.b(text);
             title.a((short)(GetFontIndex(font, color)));
@@ -3276,7 +3276,7 @@ internal partial class d1 : n
                 title.a(rotation);
             }
 
-            title.a(new ap());
+            title.a(new ChartLayoutInfo());
             title.t().a(PositionMode.MOVE_NORESIZE);
             title.t().b(PositionMode.MOVE_NORESIZE);
             if (font != null)
@@ -3300,7 +3300,7 @@ internal partial class d1 : n
         return title;
     }
 
-    private c CreateSeriesAxisTitle(IExcelChartWriter writer, int axisIndex)
+    private ChartTextInfo CreateSeriesAxisTitle(IExcelChartWriter writer, int axisIndex)
     {
         TextVerticalType textDirection = TextVerticalType.horz;
         int rotation = 0;
@@ -3322,7 +3322,7 @@ internal partial class d1 : n
             return null;
         }
 
-        c title = new c();
+        ChartTextInfo title = new ChartTextInfo();
         title.a(LinkObject.SeriesAxis);
         title.b(text);
         title.a((short)(GetFontIndex(font, color)));
@@ -3335,7 +3335,7 @@ internal partial class d1 : n
 
         if (!string.IsNullOrEmpty(text))
         {
-            title.a(new ap());
+            title.a(new ChartLayoutInfo());
             title.t().a(PositionMode.MOVE_NORESIZE);
             title.t().b(PositionMode.MOVE_NORESIZE);
             if (font != null)
@@ -3420,7 +3420,7 @@ internal partial class d1 : n
         if (writer.ExcelGetLegend(s(), t()))
         {
             legend = new c9();
-            legend.a(new ap());
+            legend.a(new ChartLayoutInfo());
             writer.ExcelGetLegendPosition(s(), t(), out SDrawing.PointF location, out SDrawing.SizeF size);
             if (!(location.IsEmpty))
             {
@@ -3476,7 +3476,7 @@ internal partial class d1 : n
         return pattern;
     }
 
-    private void FillWalls(IExcelChartWriter writer, ref dp axis)
+    private void FillWalls(IExcelChartWriter writer, ref CategoryAxisInfo axis)
     {
         if (axis != null)
         {
@@ -3497,7 +3497,7 @@ internal partial class d1 : n
         }
     }
 
-    private void FillValueAxisWalls(IExcelChartWriter writer, ref bs axis)
+    private void FillValueAxisWalls(IExcelChartWriter writer, ref ValueAxisInfo axis)
     {
         if (axis != null)
         {
@@ -3518,7 +3518,7 @@ internal partial class d1 : n
         }
     }
 
-    private void FillFloor(IExcelChartWriter writer, ref bs axis)
+    private void FillFloor(IExcelChartWriter writer, ref ValueAxisInfo axis)
     {
         if (axis != null)
         {
@@ -3590,7 +3590,7 @@ internal partial class d1 : n
         if (writer.ExcelGetChartTitle(s(), t()))
         {
             ar titleText = new ar(this);
-            c title = new c();
+            ChartTextInfo title = new ChartTextInfo();
             title.a(LinkObject.Chart);
             string formula = string.Empty;
             System.IO.BinaryReader formulaReader = null;
@@ -3637,7 +3637,7 @@ internal partial class d1 : n
                 {
                     ar titleText = new ar(this);
                     titleText.a(true);
-                    c title = new c();
+                    ChartTextInfo title = new ChartTextInfo();
                     title.a(LinkObject.Chart);
                     title.d(true);
                     titleText.a(title);
@@ -3665,9 +3665,9 @@ internal partial class d1 : n
         return count;
     }
 
-    private ap CreateChartTitlePosition(IExcelChartWriter writer)
+    private ChartLayoutInfo CreateChartTitlePosition(IExcelChartWriter writer)
     {
-        ap position = new ap();
+        ChartLayoutInfo position = new ChartLayoutInfo();
         position.b(PositionMode.MOVE_NORESIZE);
         position.a(PositionMode.MOVE_NORESIZE);
         writer.ExcelGetChartTitlePos(s(), t(), out SDrawing.PointF location, out SDrawing.SizeF size);

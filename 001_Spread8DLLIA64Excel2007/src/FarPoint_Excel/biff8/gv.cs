@@ -364,12 +364,12 @@ internal partial class BiffWriter
     /// The OLE objects and controls kept from the opened file on a sheet: its MSODRAWING records read as one
     /// drawing, groups flattened, each shape paired with its OBJ record (one per shape container, in order).
     /// </summary>
-    private dn[] c(short sheet)
+    private ShapeRecords[] c(short sheet)
     {
         WorkbookBlock block = this.b(sheet);
         if (block == null)
         {
-            return new dn[0];
+            return new ShapeRecords[0];
         }
         List<IBiff8Structure> records = block.GetRecords();
         MemoryStream data = new MemoryStream();
@@ -393,7 +393,7 @@ internal partial class BiffWriter
         }
         if (data.Length == 0)
         {
-            return new dn[0];
+            return new ShapeRecords[0];
         }
         data.Position = 0;
         OfficeArtDgContainer drawing = new OfficeArtDgContainer(ClientAnchorType.Sheet);

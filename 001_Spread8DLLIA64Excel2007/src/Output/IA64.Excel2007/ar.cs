@@ -9,7 +9,7 @@ namespace FarPoint.Excel
     {
         private bool isDefaultText;
         private bool hasFixedPosition;
-        private c textInfo;
+        private ChartTextInfo textInfo;
 
         public void a(bool value)
         {
@@ -19,11 +19,11 @@ namespace FarPoint.Excel
         {
             hasFixedPosition = value;
         }
-        public c f()
+        public ChartTextInfo f()
         {
             return textInfo;
         }
-        public void a(c value)
+        public void a(ChartTextInfo value)
         {
             textInfo = value;
         }
@@ -147,7 +147,7 @@ namespace FarPoint.Excel
         }
         public override void b(IExcelChartReader reader)
         {
-            textInfo = new c();
+            textInfo = new ChartTextInfo();
             Pos pos = null;
             Text text = null;
             DataLabExtContents labelContents = null;
@@ -215,7 +215,7 @@ namespace FarPoint.Excel
                 return;
             }
 
-            ap layout = new ap();
+            ChartLayoutInfo layout = new ChartLayoutInfo();
             layout.b(pos.mdTopLt);
             layout.a(pos.mdBotRt);
             layout.d(pos.x1);

@@ -116,7 +116,7 @@ namespace FarPoint.Excel
         {
             ar textBlock = new ar(this);
             textBlock.a(true);
-            textBlock.a(new c());
+            textBlock.a(new ChartTextInfo());
             textBlock.f().a((short)fontIndex);
             textBlock.b(writer);
             f().Add(textBlock);

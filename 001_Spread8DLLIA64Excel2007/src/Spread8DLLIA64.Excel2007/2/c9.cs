@@ -5,8 +5,8 @@ namespace FarPoint.Excel
     internal class ChartLegendInfo
     {
         private bool _bVisible = true;
-        private c _text;
-        private ap _layout;
+        private ChartTextInfo _text;
+        private ChartLayoutInfo _layout;
         private bool _bOverlay;
         private FarPoint.Excel.LegendPosition _position;
         private FarPoint.Excel.Pattern _pattern;
@@ -37,17 +37,17 @@ namespace FarPoint.Excel
         }
 
         [SpecialName]
-        public c GetText()
+        public ChartTextInfo GetText()
         {
             if (this._text == null)
             {
-                this._text = new c();
+                this._text = new ChartTextInfo();
             }
             return this._text;
         }
 
         [SpecialName]
-        public void SetText(c value)
+        public void SetText(ChartTextInfo value)
         {
             this._text = value;
         }
@@ -65,13 +65,13 @@ namespace FarPoint.Excel
         }
 
         [SpecialName]
-        public ap GetLayout()
+        public ChartLayoutInfo GetLayout()
         {
             return this._layout;
         }
 
         [SpecialName]
-        public void SetLayout(ap value)
+        public void SetLayout(ChartLayoutInfo value)
         {
             this._layout = value;
         }

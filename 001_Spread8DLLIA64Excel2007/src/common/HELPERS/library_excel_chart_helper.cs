@@ -6,7 +6,7 @@ internal partial class ChartXmlConverter
     {
         if (title != null)
         {
-            c titleInfo = new c();
+            ChartTextInfo titleInfo = new ChartTextInfo();
             titleInfo.b(ero); titleInfo.a(erp);
             ReadTitle(title, styleSheet, titleInfo, 18, out System.Drawing.FontStyle style);
             if (titleInfo.j() == null)
@@ -26,7 +26,7 @@ internal partial class ChartXmlConverter
             }
             if (titleInfo.t() == null || titleInfo.t().f().IsEmpty)
             {
-                titleInfo.a(new ap());
+                titleInfo.a(new ChartLayoutInfo());
                 titleInfo.t().a(new System.Drawing.PointF(0.5f, 0.02f));
                 titleInfo.t().a(new System.Drawing.SizeF(0.01f, 0));
             }
@@ -149,12 +149,12 @@ internal partial class ChartXmlConverter
                 }
             }
         }
-        legendInfo.SetLayout(new ap());
+        legendInfo.SetLayout(new ChartLayoutInfo());
         legendInfo.GetLayout().a(location);
         legendInfo.GetLayout().a(size);
     }
 
-    private static void ReadTitle(FarPoint.Excel.EntityClassLibrary.DrawingML.CT_Title title, FarPoint.Excel.EntityClassLibrary.DrawingML.CT_OfficeStyleSheet styleSheet, c titleInfo, float defaultSize, out System.Drawing.FontStyle style)
+    private static void ReadTitle(FarPoint.Excel.EntityClassLibrary.DrawingML.CT_Title title, FarPoint.Excel.EntityClassLibrary.DrawingML.CT_OfficeStyleSheet styleSheet, ChartTextInfo titleInfo, float defaultSize, out System.Drawing.FontStyle style)
     {
         style = System.Drawing.FontStyle.Regular;
         if (titleInfo != null)
@@ -184,7 +184,7 @@ internal partial class ChartXmlConverter
             if (title.layout != null)
             {
                 ReadManualLayout(title.layout, out System.Drawing.PointF location, out System.Drawing.SizeF size);
-                titleInfo.a(new ap());
+                titleInfo.a(new ChartLayoutInfo());
                 titleInfo.t().a(location);
                 titleInfo.t().a(size);
             }
@@ -198,7 +198,7 @@ internal partial class ChartXmlConverter
         }
     }
 
-    private static void ReadStringReference(FarPoint.Excel.EntityClassLibrary.DrawingML.CT_StrRef stringReference, c titleInfo)
+    private static void ReadStringReference(FarPoint.Excel.EntityClassLibrary.DrawingML.CT_StrRef stringReference, ChartTextInfo titleInfo)
     {
         if (stringReference != null)
         {
@@ -211,7 +211,7 @@ internal partial class ChartXmlConverter
         }
     }
 
-    private static void ReadTextBody(FarPoint.Excel.EntityClassLibrary.DrawingML.CT_OfficeStyleSheet styleSheet, FarPoint.Excel.EntityClassLibrary.DrawingML.CT_TextBody textBody, c text, float defaultSize, out System.Drawing.FontStyle style)
+    private static void ReadTextBody(FarPoint.Excel.EntityClassLibrary.DrawingML.CT_OfficeStyleSheet styleSheet, FarPoint.Excel.EntityClassLibrary.DrawingML.CT_TextBody textBody, ChartTextInfo text, float defaultSize, out System.Drawing.FontStyle style)
     {
         style = System.Drawing.FontStyle.Regular;
         if (textBody != null)
@@ -282,7 +282,7 @@ internal partial class ChartXmlConverter
         }
     }
 
-    private static void ApplyTextBodyProperties(bk target, FarPoint.Excel.EntityClassLibrary.DrawingML.CT_TextBodyProperties bodyProperties)
+    private static void ApplyTextBodyProperties(ITextOrientation target, FarPoint.Excel.EntityClassLibrary.DrawingML.CT_TextBodyProperties bodyProperties)
     {
         if (bodyProperties != null)
         {

@@ -1,7 +1,7 @@
 using System.Drawing;
 using FarPoint.Excel;
 
-internal class ap
+internal class ChartLayoutInfo
 {
     private bool isTwoCellAnchor;
     private PositionMode firstMode;

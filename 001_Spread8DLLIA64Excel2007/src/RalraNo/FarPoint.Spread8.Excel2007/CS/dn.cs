@@ -1,6 +1,6 @@
 using FarPoint.Excel;
 
-internal class dn
+internal class ShapeRecords
 {
     private OfficeArtSpContainer shapeContainer = null;
     private OBJ obj = null;

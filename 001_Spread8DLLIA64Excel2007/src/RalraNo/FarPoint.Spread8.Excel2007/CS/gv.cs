@@ -210,7 +210,7 @@ internal partial class BiffWriter
 
         for (int sheetIndex = 0; sheetIndex < this.sheetCount; sheetIndex++)
         {
-            dn[] drawings = this.c((short)sheetIndex);
+            ShapeRecords[] drawings = this.c((short)sheetIndex);
             //Font info for charts
             for (int drawingIndex = 0, drawingCount = drawings.Length; drawingIndex < drawingCount; drawingIndex++)
             {

@@ -24,17 +24,17 @@ internal partial class ChartXmlConverter
         return ct_TextBody;
     }
 
-    private static object a(IExcelChart chart, Dictionary<dj, c> axes, bool crossBetween)
+    private static object a(IExcelChart chart, Dictionary<ChartAxisInfo, ChartTextInfo> axes, bool crossBetween)
     {
         if (axes != null)
         {
-            foreach (KeyValuePair<dj, c> keyValuePair in axes)
+            foreach (KeyValuePair<ChartAxisInfo, ChartTextInfo> keyValuePair in axes)
             {
-                dj key = keyValuePair.Key;
-                c value = keyValuePair.Value;
-                if (key != null && key is bs)
+                ChartAxisInfo key = keyValuePair.Key;
+                ChartTextInfo value = keyValuePair.Value;
+                if (key != null && key is ValueAxisInfo)
                 {
-                    bs axis = key as bs;
+                    ValueAxisInfo axis = key as ValueAxisInfo;
                     CT_ValAx ct_ValAx = new CT_ValAx();
                     ct_ValAx.axId = CreateAxisId(axis.t(), true);
                     bool isCrossBetween = axis.p();
@@ -57,7 +57,7 @@ internal partial class ChartXmlConverter
         return null;
     }
 
-    private static void a(CT_ValAx valueAxis, bs axis, AxisType axisType, bool crossBetween)
+    private static void a(CT_ValAx valueAxis, ValueAxisInfo axis, AxisType axisType, bool crossBetween)
     {
         valueAxis.scaling = new CT_Scaling();
         valueAxis.scaling.orientation = new CT_Orientation();
@@ -248,16 +248,16 @@ internal partial class ChartXmlConverter
         }
     }
 
-    private static dj a(IExcelChartWriter writer, short sheetIndex, int chartIndex, int axisIndex, PlotAreaType plotAreaType)
+    private static ChartAxisInfo a(IExcelChartWriter writer, short sheetIndex, int chartIndex, int axisIndex, PlotAreaType plotAreaType)
     {
-        bs result = null;
+        ValueAxisInfo result = null;
         if (writer != null)
         {
             if (plotAreaType == PlotAreaType.PiePlotArea)
             {
                 return result;
             }
-            result = new bs();
+            result = new ValueAxisInfo();
             result.j(false);
             result.a(axisIndex);
             bool visible;
@@ -402,9 +402,9 @@ internal partial class ChartXmlConverter
         return result;
     }
 
-    private static c a(IExcelChartWriter writer, short sheetIndex, int chartIndex, AxisType axisType, int axisIndex)
+    private static ChartTextInfo a(IExcelChartWriter writer, short sheetIndex, int chartIndex, AxisType axisType, int axisIndex)
     {
-        c title = null;
+        ChartTextInfo title = null;
         if (writer != null)
         {
             float x = 0f;
@@ -429,7 +429,7 @@ internal partial class ChartXmlConverter
             }
             if (visible && !string.IsNullOrEmpty(text))
             {
-                title = new c();
+                title = new ChartTextInfo();
                 title.a(new Pattern());
                 title.b(text);
                 title.a(font);
@@ -438,7 +438,7 @@ internal partial class ChartXmlConverter
                 title.a(NormalizeRotation(rotation, textVerticalType));
                 if (x != 0f && y != 0f)
                 {
-                    title.a(new ap());
+                    title.a(new ChartLayoutInfo());
                     title.t().a(new PointF(x, y));
                 }
             }
@@ -446,9 +446,9 @@ internal partial class ChartXmlConverter
         return title;
     }
 
-    private static dj b(IExcelChartWriter writer, short sheetIndex, int chartIndex, int axisIndex, PlotAreaType plotAreaType, SeriesType seriesType)
+    private static ChartAxisInfo b(IExcelChartWriter writer, short sheetIndex, int chartIndex, int axisIndex, PlotAreaType plotAreaType, SeriesType seriesType)
     {
-        dj axis = null;
+        ChartAxisInfo axis = null;
         if (writer != null)
         {
             if (plotAreaType == PlotAreaType.PiePlotArea)
@@ -459,11 +459,11 @@ internal partial class ChartXmlConverter
             if (plotAreaType == PlotAreaType.XYPlotArea || (plotAreaType == PlotAreaType.XYZPlotArea && seriesType != SeriesType.Surface && seriesType != SeriesType.SurfaceWireFrame))
             {
                 isValueScaled = true;
-                axis = new bs();
+                axis = new ValueAxisInfo();
             }
             else
             {
-                axis = new dp();
+                axis = new CategoryAxisInfo();
             }
             bool catAxisFlag1 = false;
             bool catAxisFlag2 = true;
@@ -509,7 +509,7 @@ internal partial class ChartXmlConverter
             }
             axis.b(labelFormatIndex);
             axis.a(labelFormat);
-            if (isValueScaled && axis is bs)
+            if (isValueScaled && axis is ValueAxisInfo)
             {
                 double yValue1;
                 bool yFlag1;
@@ -528,9 +528,9 @@ internal partial class ChartXmlConverter
                 {
                     writer.ExcelGetYAxisScale(sheetIndex, chartIndex, axisIndex, plotAreaType, AxisType.CategoryAxis, out yValue1, out yFlag1, out yValue2, out yFlag2, out location);
                 }
-                ((bs)axis).g(yValue1);
-                ((bs)axis).g(yFlag1);
-                ((bs)axis).e(yValue2);
+                ((ValueAxisInfo)axis).g(yValue1);
+                ((ValueAxisInfo)axis).g(yFlag1);
+                ((ValueAxisInfo)axis).e(yValue2);
                 axis.b(yFlag2);
                 axis.a(location);
             }
@@ -560,7 +560,7 @@ internal partial class ChartXmlConverter
                 {
                     short offset;
                     writer.ExcelGetAxisOffset(sheetIndex, chartIndex, axisIndex, plotAreaType, AxisType.CategoryAxis, out offset);
-                    (axis as dp).a(offset);
+                    (axis as CategoryAxisInfo).a(offset);
                 }
             }
             axis.a(d(writer, plotAreaType, AxisType.CategoryAxis, sheetIndex, chartIndex, axisIndex));
@@ -571,8 +571,8 @@ internal partial class ChartXmlConverter
     private static object a(IExcelChartWriter writer, short sheetIndex, int chartIndex, SeriesType seriesType)
     {
         PlotAreaType plotAreaType = GetPlotAreaType();
-        ah seriesAxis = a(writer, sheetIndex, chartIndex, 0, plotAreaType, seriesType);
-        c seriesAxisTitle = a(writer, sheetIndex, chartIndex, AxisType.SeriesAxis, 0);
+        SeriesAxisInfo seriesAxis = a(writer, sheetIndex, chartIndex, 0, plotAreaType, seriesType);
+        ChartTextInfo seriesAxisTitle = a(writer, sheetIndex, chartIndex, AxisType.SeriesAxis, 0);
         if (seriesAxis != null)
         {
             CT_SerAx ct_SerAx = new CT_SerAx();
