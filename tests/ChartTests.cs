@@ -97,6 +97,25 @@ public partial class ChartTests
     }
 
     [Fact]
+    public void ALinkedPictureTurnedInItsLegacyDrawingIsRead()
+    {
+        // book.xlsx with a linked picture of A1 (a camera picture, x:Camera with x:FmlaPict) next to its note, turned by 45
+        // degrees: its style ends with the rotation, as a CSS style may, without a closing semicolon.
+        var package = ZipPackage.Load(File.OpenRead(Path.Combine("data", "book.xlsx")));
+        string vml = new StreamReader(package.GetPart("\\xl\\drawings\\vmlDrawing1.vml")).ReadToEnd();
+        vml = vml.Replace("</xml>", "<v:shape id=\"_x0000_s1026\" type=\"#_x0000_t75\" style=\"position:absolute;margin-left:0;margin-top:0;"
+            + "width:48pt;height:15pt;z-index:2;rotation:45\"><x:ClientData ObjectType=\"Pict\"><x:Anchor>1, 0, 2, 0, 2, 0, 3, 0</x:Anchor>"
+            + "<x:FmlaPict>$A$1</x:FmlaPict><x:Camera/></x:ClientData></v:shape></xml>");
+        package.SetPart("\\xl\\drawings\\vmlDrawing1.vml", new MemoryStream(Encoding.UTF8.GetBytes(vml)));
+        var file = new MemoryStream();
+        package.Save(file);
+        file.Position = 0;
+        var reader = new Recorder<IExcelRead>();
+
+        Assert.True(new ExcelXMLFile().Read(reader.Proxy, null, file, -1, null, false, ExcelOpenFlags.NoFlagsSet));
+    }
+
+    [Fact]
     public void ChartSheetIsASheetOnlyForAReaderWithAChartReader()
     {
         var withCharts = new Recorder<IExcelRead> { ChartReader = new Recorder<IExcelChartReader>().Proxy };

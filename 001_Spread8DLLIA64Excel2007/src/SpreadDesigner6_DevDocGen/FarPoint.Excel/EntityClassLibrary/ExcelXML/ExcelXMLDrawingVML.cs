@@ -233,7 +233,8 @@ namespace FarPoint.Excel
                     int rotationNameIndex = styleString.IndexOf("rotation:");
                     string rotation = styleString.Substring(rotationNameIndex);
                     int endIndex = rotation.IndexOf(';');
-                    rotation = rotation.Substring(0, endIndex);
+                    if (endIndex >= 0)
+                        rotation = rotation.Substring(0, endIndex);
                     rotation = rotation.Substring(9);
                     //If there is 'fd' at the end then it has the fraction as a string
                     if (rotation.Contains("fd"))
@@ -257,7 +258,8 @@ namespace FarPoint.Excel
                     int flipNameIndex = styleString.IndexOf("flip:", StringComparison.OrdinalIgnoreCase);
                     string flip = styleString.Substring(flipNameIndex);
                     int endIndex = flip.IndexOf(';');
-                    flip = flip.Substring(0, endIndex);
+                    if (endIndex >= 0)
+                        flip = flip.Substring(0, endIndex);
                     if (flip.ToLower().Contains("x"))
                     {
                         flippedHorizontal = true;
