@@ -116,6 +116,41 @@ public partial class ChartTests
     }
 
     [Fact]
+    public void DateAxisCrossingIsReadInAnyCulture()
+    {
+        // chart.xlsx with a date axis of noon on 1, 2 and 3 January 2024 (cached as 45292.5, 45293.5, 45294.5) that the value
+        // axis crosses at the second date: the reader hands the crossing as the second category.
+        var package = ZipPackage.Load(File.OpenRead(Path.Combine("data", "chart.xlsx")));
+        string chart = new StreamReader(package.GetPart("\\xl\\charts\\chart1.xml")).ReadToEnd();
+        int cat = chart.IndexOf("<c:cat>"), catEnd = chart.IndexOf("</c:cat>");
+        chart = chart.Substring(0, cat) + "<c:cat><c:numRef><c:f>Sheet1!$A$1:$A$3</c:f><c:numCache><c:formatCode>General</c:formatCode><c:ptCount val=\"3\"/>"
+            + "<c:pt idx=\"0\"><c:v>45292.5</c:v></c:pt><c:pt idx=\"1\"><c:v>45293.5</c:v></c:pt><c:pt idx=\"2\"><c:v>45294.5</c:v></c:pt>"
+            + "</c:numCache></c:numRef>" + chart.Substring(catEnd);
+        chart = chart.Replace("c:catAx>", "c:dateAx>");
+        int valAx = chart.IndexOf("<c:valAx>");
+        chart = chart.Substring(0, valAx) + chart.Substring(valAx).Replace("<c:crosses val=\"autoZero\"/>", "<c:crossesAt val=\"45293.5\"/>");
+        package.SetPart("\\xl\\charts\\chart1.xml", new MemoryStream(Encoding.UTF8.GetBytes(chart)));
+        var file = new MemoryStream();
+        package.Save(file);
+        file.Position = 0;
+        var reader = new Recorder<IExcelChartReader2>();
+        var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+        System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+        try
+        {
+            Assert.True(new ExcelXMLFile().Read(new Recorder<IExcelRead> { ChartReader = reader.Proxy }.Proxy, null, file, -1, null, false, ExcelOpenFlags.NoFlagsSet));
+        }
+        finally
+        {
+            System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+        }
+
+        var axis = reader.Calls.First(c => c.MethodName == "ExcelCreateYAxis" && c.ArgCount == 6).Args;
+        Assert.Equal(AxisLocation.Custom, axis[4]);
+        Assert.Equal(2.0, axis[5]);
+    }
+
+    [Fact]
     public void ChartSheetIsASheetOnlyForAReaderWithAChartReader()
     {
         var withCharts = new Recorder<IExcelRead> { ChartReader = new Recorder<IExcelChartReader>().Proxy };

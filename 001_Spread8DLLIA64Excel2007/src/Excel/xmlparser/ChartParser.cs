@@ -251,7 +251,7 @@ if (chart == null || chart.SupportCrossAxis())
 				{
 					try
 					{
-						num3 = Convert.ToDouble(list[i]);
+						num3 = Convert.ToDouble(list[i], System.Globalization.CultureInfo.InvariantCulture);
 					}
 					catch
 					{
