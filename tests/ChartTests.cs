@@ -185,6 +185,23 @@ public partial class ChartTests
         Assert.Equal("Sheet1!$A$1:$A$3", ((CT_StrRef) bar.ser[0].cat.Item).f);
     }
 
+    [Fact]
+    public void ThreeDViewKeepsItsRotationAndElevation()
+    {
+        var chart = ChartWriter(null);
+        var write = chart.OnCall;
+        chart.OnCall = (name, args) =>
+        {
+            write(name, args);
+            if (name == "ExcelGetPlotArea3DView") args[3] = new View3DInfo { anRot = 15, anElev = 20, pcDepth = 100, RightAngle = true };
+        };
+        var writer = new Recorder<IExcelWrite> { ChartReader = chart.Proxy };
+
+        var view = ChartXmlConverter.b(writer.Proxy, 0, 0).chart.view3D;
+        Assert.Equal(15, view.rotY.val);
+        Assert.Equal(20, view.rotX.val);
+    }
+
     // An adapter that takes shapes: it keeps the drawing ExcelXMLFile hands it and gives its pictures back when saving, with the
     // charts of a chart writer.
     class ShapeAdapter : FarPoint.Com.Excel.Excel, IExcelXml, IExcelBiffWrite

@@ -275,20 +275,15 @@ internal partial class ChartXmlConverter
             short elevation = view.anElev;
             byte distance = (byte)view.pcDist;
             bool usePerspective = !view.RightAngle;
-            if (rotation != 15)
+            // both always: the reader takes a missing c:rotX as 15 and c:rotY as 20, ECMA-376 as 0
+            view3D.rotY = new CT_RotY()
             {
-                view3D.rotY = new CT_RotY()
-                {
-                    val = (ushort)rotation
-                };
-            }
-            if (elevation != 20)
+                val = (ushort)rotation
+            };
+            view3D.rotX = new CT_RotX()
             {
-                view3D.rotX = new CT_RotX()
-                {
-                    val = (sbyte)elevation
-                };
-            }
+                val = (sbyte)elevation
+            };
             if (depth >= 20 && depth <= 2000)
             {
                 view3D.depthPercent = new CT_DepthPercent()
