@@ -71,7 +71,7 @@ partial class ChartXmlConverter
         return list.ToArray();
     }
 
-    static object[] CreateAxes(IExcelChartWriter writer, short chartId, int chartIndex, bool addExtraElement, SeriesType seriesType, bool hasSecondaryAxes, bool addRadarAxes, List<SeriesCache> primarySeries, List<SeriesCache> secondarySeries)
+    static object[] CreateAxes(IExcelChartWriter writer, short sheet, int chartIndex, bool addSeriesAxis, SeriesType seriesType, bool hasSecondaryAxes, bool addRadarAxes, List<SeriesCache> primarySeries, List<SeriesCache> secondarySeries)
     {
         if (writer == null)
         {
@@ -79,27 +79,27 @@ partial class ChartXmlConverter
         }
         List<object> list = new List<object>();
         Dictionary<Dictionary<ChartAxisInfo, ChartTextInfo>, Dictionary<ChartAxisInfo, ChartTextInfo>> dictionary = new Dictionary<Dictionary<ChartAxisInfo, ChartTextInfo>, Dictionary<ChartAxisInfo, ChartTextInfo>>();
-        CollectAxes(writer, chartId, chartIndex, dictionary, seriesType, hasSecondaryAxes, addRadarAxes, primarySeries, secondarySeries);
-        bool flag = true;
+        CollectAxes(writer, sheet, chartIndex, dictionary, seriesType, hasSecondaryAxes, addRadarAxes, primarySeries, secondarySeries);
+        bool first = true;
         foreach (KeyValuePair<Dictionary<ChartAxisInfo, ChartTextInfo>, Dictionary<ChartAxisInfo, ChartTextInfo>> item in dictionary)
         {
-            Dictionary<ChartAxisInfo, ChartTextInfo> key = item.Key;
-            Dictionary<ChartAxisInfo, ChartTextInfo> value = item.Value;
-            bool flag2;
-            object obj = CreateAxisElement(writer, value, out flag2);
+            Dictionary<ChartAxisInfo, ChartTextInfo> valueAxes = item.Key;
+            Dictionary<ChartAxisInfo, ChartTextInfo> categoryAxes = item.Value;
+            bool tickBetween;
+            object obj = CreateAxisElement(writer, categoryAxes, out tickBetween);
             if (obj != null)
             {
                 list.Add(obj);
             }
-            obj = a(writer as IExcelChart, key, flag2);
+            obj = a(writer as IExcelChart, valueAxes, tickBetween);
             if (obj != null)
             {
                 list.Add(obj);
             }
-            if (addExtraElement && flag)
+            if (addSeriesAxis && first)
             {
-                flag = false;
-                obj = a(writer, chartId, chartIndex, seriesType);
+                first = false;
+                obj = a(writer, sheet, chartIndex, seriesType);
                 if (obj != null)
                 {
                     list.Add(obj);
@@ -170,16 +170,16 @@ partial class ChartXmlConverter
         crossValue = DateTime.FromOADate(minimum).AddDays(dayOffset - 1.0).ToOADate();
     }
 
-    static void CollectAxes(IExcelChartWriter writer, short chartId, int chartIndex, Dictionary<Dictionary<ChartAxisInfo, ChartTextInfo>, Dictionary<ChartAxisInfo, ChartTextInfo>> axes, SeriesType seriesType, bool hasSecondaryAxes, bool addRadarAxes, List<SeriesCache> primarySeries, List<SeriesCache> secondarySeries)
+    static void CollectAxes(IExcelChartWriter writer, short sheet, int chartIndex, Dictionary<Dictionary<ChartAxisInfo, ChartTextInfo>, Dictionary<ChartAxisInfo, ChartTextInfo>> axes, SeriesType seriesType, bool hasSecondaryAxes, bool addRadarAxes, List<SeriesCache> primarySeries, List<SeriesCache> secondarySeries)
     {
         PlotAreaType plotAreaType = GetPlotAreaType();
-        ChartAxisInfo categoryAxis = b(writer, chartId, chartIndex, 0, plotAreaType, seriesType);
-        ChartTextInfo categoryTitle = a(writer, chartId, chartIndex, AxisType.CategoryAxis, 0);
+        ChartAxisInfo categoryAxis = b(writer, sheet, chartIndex, 0, plotAreaType, seriesType);
+        ChartTextInfo categoryTitle = a(writer, sheet, chartIndex, AxisType.CategoryAxis, 0);
         if (categoryAxis != null)
         {
             categoryAxis.a(0);
         }
-        ChartAxisInfo valueAxis = a(writer, chartId, chartIndex, 0, plotAreaType);
+        ChartAxisInfo valueAxis = a(writer, sheet, chartIndex, 0, plotAreaType);
         IExcelChart excelChart = writer as IExcelChart;
         if (excelChart == null || excelChart.SupportCrossAxis())
         {
@@ -243,7 +243,7 @@ partial class ChartXmlConverter
                 }
             }
         }
-        ChartTextInfo valueTitle = a(writer, chartId, chartIndex, AxisType.ValueAxis, 0);
+        ChartTextInfo valueTitle = a(writer, sheet, chartIndex, AxisType.ValueAxis, 0);
         if (categoryAxis != null || valueAxis != null)
         {
             Dictionary<ChartAxisInfo, ChartTextInfo> dictionary = new Dictionary<ChartAxisInfo, ChartTextInfo>();
@@ -254,13 +254,13 @@ partial class ChartXmlConverter
         }
         if (hasSecondaryAxes && seriesType != SeriesType.Surface)
         {
-            ChartAxisInfo secondaryCategoryAxis = b(writer, chartId, chartIndex, 1, plotAreaType, seriesType);
-            ChartTextInfo secondaryCategoryTitle = a(writer, chartId, chartIndex, AxisType.CategoryAxis, 1);
+            ChartAxisInfo secondaryCategoryAxis = b(writer, sheet, chartIndex, 1, plotAreaType, seriesType);
+            ChartTextInfo secondaryCategoryTitle = a(writer, sheet, chartIndex, AxisType.CategoryAxis, 1);
             if (secondaryCategoryAxis != null)
             {
                 secondaryCategoryAxis.a(1);
             }
-            valueAxis = a(writer, chartId, chartIndex, 1, plotAreaType);
+            valueAxis = a(writer, sheet, chartIndex, 1, plotAreaType);
             if (excelChart == null || excelChart.SupportCrossAxis())
             {
                 if (secondaryCategoryAxis != null && secondaryCategoryAxis.e() && valueAxis != null && secondarySeries.Count > 0)
@@ -323,7 +323,7 @@ partial class ChartXmlConverter
                     }
                 }
             }
-            ChartTextInfo secondaryValueTitle = a(writer, chartId, chartIndex, AxisType.ValueAxis, 1);
+            ChartTextInfo secondaryValueTitle = a(writer, sheet, chartIndex, AxisType.ValueAxis, 1);
             if (secondaryCategoryAxis != null || valueAxis != null)
             {
                 Dictionary<ChartAxisInfo, ChartTextInfo> dictionary3 = new Dictionary<ChartAxisInfo, ChartTextInfo>();
@@ -337,7 +337,7 @@ partial class ChartXmlConverter
         if (addRadarAxes)
         {
             Dictionary<ChartAxisInfo, ChartTextInfo> dictionary5 = new Dictionary<ChartAxisInfo, ChartTextInfo>();
-            ChartAxisInfo radarValueAxis = a(writer, chartId, chartIndex, 0, PlotAreaType.RadarPlotArea);
+            ChartAxisInfo radarValueAxis = a(writer, sheet, chartIndex, 0, PlotAreaType.RadarPlotArea);
             if (radarValueAxis != null)
             {
                 radarValueAxis.a(10);
@@ -355,7 +355,7 @@ partial class ChartXmlConverter
                 dictionary5.Add(radarValueAxis, null);
             }
             Dictionary<ChartAxisInfo, ChartTextInfo> dictionary6 = new Dictionary<ChartAxisInfo, ChartTextInfo>();
-            ChartAxisInfo radarCategoryAxis = b(writer, chartId, chartIndex, 0, plotAreaType, seriesType);
+            ChartAxisInfo radarCategoryAxis = b(writer, sheet, chartIndex, 0, plotAreaType, seriesType);
             radarCategoryAxis.a(10);
             dictionary6.Add(radarCategoryAxis, null);
             if (dictionary5.Count > 0 || dictionary6.Count > 0)
@@ -402,9 +402,9 @@ partial class ChartXmlConverter
         return PlotAreaType.YPlotArea;
     }
 
-    static object CreateAxisElement(IExcelChartWriter writer, Dictionary<ChartAxisInfo, ChartTextInfo> axes, out bool isVisible)
+    static object CreateAxisElement(IExcelChartWriter writer, Dictionary<ChartAxisInfo, ChartTextInfo> axes, out bool tickBetween)
     {
-        isVisible = true;
+        tickBetween = true;
         IExcelChart excelChart = writer as IExcelChart;
         if (axes != null)
         {
@@ -417,7 +417,7 @@ partial class ChartXmlConverter
                     if (axis is CategoryAxisInfo)
                     {
                         CategoryAxisInfo catAxisWrapper = axis as CategoryAxisInfo;
-                        isVisible = axis.d();
+                        tickBetween = axis.d();
                         CT_CatAx ctcatax = null;
                         CT_DateAx ctdateAx = null;
                         AxisElementBase axisElement = null;
@@ -460,7 +460,7 @@ partial class ChartXmlConverter
                         CT_ValAx ctvalAx = new CT_ValAx();
                         ctvalAx.axId = CreateAxisId(valueAxisWrapper.t(), false);
                         bool flag = valueAxisWrapper.p();
-                        isVisible = valueAxisWrapper.p();
+                        tickBetween = valueAxisWrapper.p();
                         a(ctvalAx, valueAxisWrapper, AxisType.CategoryAxis, flag);
                         ApplyAxisFormat(ctvalAx, valueAxisWrapper.n());
                         if (title != null)
