@@ -151,6 +151,30 @@ public partial class ChartTests
     }
 
     [Fact]
+    public void ChartInAOneCellAnchorKeepsItsNameAndAnchor()
+    {
+        // chart.xlsx with the chart anchored at its top left cell only (xdr:oneCellAnchor with its size), as some writers anchor
+        // a chart; the picture keeps its two cell anchor.
+        var package = ZipPackage.Load(File.OpenRead(Path.Combine("data", "chart.xlsx")));
+        string drawing = new StreamReader(package.GetPart("\\xl\\drawings\\drawing1.xml")).ReadToEnd();
+        int to = drawing.IndexOf("<xdr:to>"), toEnd = drawing.IndexOf("</xdr:to>") + "</xdr:to>".Length;
+        drawing = drawing.Substring(0, to) + "<xdr:ext cx=\"2880000\" cy=\"2160000\"/>" + drawing.Substring(toEnd);
+        drawing = drawing.Replace("<xdr:twoCellAnchor editAs=\"oneCell\">", "<xdr:oneCellAnchor>");
+        int end = drawing.IndexOf("</xdr:twoCellAnchor>");
+        drawing = drawing.Substring(0, end) + "</xdr:oneCellAnchor>" + drawing.Substring(end + "</xdr:twoCellAnchor>".Length);
+        package.SetPart("\\xl\\drawings\\drawing1.xml", new MemoryStream(Encoding.UTF8.GetBytes(drawing)));
+        var file = new MemoryStream();
+        package.Save(file);
+        file.Position = 0;
+        var chart = new Recorder<IExcelChartReader>();
+
+        Assert.True(new ExcelXMLFile().Read(new Recorder<IExcelRead> { ChartReader = chart.Proxy }.Proxy, null, file, -1, null, false, ExcelOpenFlags.NoFlagsSet));
+
+        Assert.Equal("Fruit", chart.Args("ExcelAddChart")[2]);
+        Assert.Equal(2, ((CT_OneCellAnchor) chart.Args("ExcelSetChartPosAndSize")[3]).from.col);
+    }
+
+    [Fact]
     public void ChartSheetIsASheetOnlyForAReaderWithAChartReader()
     {
         var withCharts = new Recorder<IExcelRead> { ChartReader = new Recorder<IExcelChartReader>().Proxy };

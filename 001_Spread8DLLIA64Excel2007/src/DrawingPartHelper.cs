@@ -131,7 +131,17 @@ internal class DrawingPartHelper
                 return;
             }
         }
-        else if (drawing.absoluteAnchor != null)
+        if (drawing.oneCellAnchor != null)
+        {
+            foreach (var cTOneCellAnchor in drawing.oneCellAnchor)
+            {
+                if (cTOneCellAnchor.Item == null || !FindChartName(cTOneCellAnchor.Item, chartId, ref name))
+                    continue;
+                anchor = cTOneCellAnchor;
+                return;
+            }
+        }
+        if (drawing.absoluteAnchor != null)
         {
             var cTAbsoluteAnchorArray = drawing.absoluteAnchor;
             int num = 0;
