@@ -202,7 +202,7 @@ public partial class ChartTests
     {
         var writer = new Recorder<IExcelWrite> { ChartReader = ChartWriter(null).Proxy };
 
-        var bar = ChartXmlConverter.b(writer.Proxy, 0, 0).chart.plotArea.Items.OfType<CT_BarChart>().Single();
+        var bar = ChartXmlConverter.GetChartSpace(writer.Proxy, 0, 0).chart.plotArea.Items.OfType<CT_BarChart>().Single();
         Assert.Equal(ST_BarGrouping.clustered, bar.grouping.val);
         Assert.Equal("Sheet1!$B$1:$B$3", ((CT_NumRef) bar.ser.Single().val.Item).f);
         Assert.Equal(new[] { "3", "5", "2" }, ((CT_NumRef) bar.ser[0].val.Item).numCache.pt.Select(p => p.v));
@@ -221,7 +221,7 @@ public partial class ChartTests
         };
         var writer = new Recorder<IExcelWrite> { ChartReader = chart.Proxy };
 
-        var view = ChartXmlConverter.b(writer.Proxy, 0, 0).chart.view3D;
+        var view = ChartXmlConverter.GetChartSpace(writer.Proxy, 0, 0).chart.view3D;
         Assert.Equal(15, view.rotY.val);
         Assert.Equal(20, view.rotX.val);
     }

@@ -60,7 +60,7 @@ internal class DrawingPartHelper
                 bool isGroup;
                 object anchor;
                 FindChartAnchor(drawing, relationshipId, ref name, out isGroup, out anchor);
-                bool imported = ChartXmlConverter.a(reader, chart, sheet, chartIndex, name, isGroup, relationshipId, anchor, styleSheet, package, new Rectangle());
+                bool imported = ChartXmlConverter.ReadChart(reader, chart, sheet, chartIndex, name, isGroup, relationshipId, anchor, styleSheet, package, new Rectangle());
                 if (imported)
                     chartIndex++;
                 else if (reader.ExcelChartReader != null)
@@ -208,7 +208,7 @@ internal class DrawingPartHelper
                     {
                         Name = name
                     };
-                    var cTChartSpace = ChartXmlConverter.b(writer, sheet, i);
+                    var cTChartSpace = ChartXmlConverter.GetChartSpace(writer, sheet, i);
                     blipChart.ChartSpace = cTChartSpace;
                     if (cTTwoCellAnchor.Item is CT_GraphicalObjectFrame)
                     {

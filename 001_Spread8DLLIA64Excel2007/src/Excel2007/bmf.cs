@@ -414,7 +414,7 @@ using FarPoint.Excel;
             return ST_PresetLineDashVal.dash;
         }
 
-        public static bool a(IExcelRead reader, PackageItem chartPart, Int16 sheet, int chartIndex, string name, bool isGroup, string relationshipId, Object anchor, CT_OfficeStyleSheet theme, PackagePartReader parts, Rectangle viewableBounds)
+        public static bool ReadChart(IExcelRead reader, PackageItem chartPart, Int16 sheet, int chartIndex, string name, bool isGroup, string relationshipId, Object anchor, CT_OfficeStyleSheet theme, PackagePartReader parts, Rectangle viewableBounds)
         {
             bool pbRM = false;
             if (reader == null || chartPart == null || reader.ExcelChartReader == null)
@@ -433,7 +433,7 @@ using FarPoint.Excel;
                         plotAreaType = PlotAreaTypes[0];
                         if (PlotAreaTypes.Count > 1)
                             reader.ExcelChartReader.AddImportChartWaring(true, name, sheet, chartIndex);
-                        bool pbRM2 = b(anchor);
+                        bool pbRM2 = IsVisible(anchor);
                         reader.ExcelChartReader.ExcelAddChart(sheet, chartIndex, name, pbRM2);
                         reader.ExcelChartReader.ExcelSetChartPosAndSize(sheet, chartIndex, relationshipId, anchor, ref viewableBounds);
                         bool flag = false;
@@ -476,7 +476,7 @@ using FarPoint.Excel;
             return pbRM;
         }
 
-        private static bool b(Object anchor)
+        private static bool IsVisible(Object anchor)
         {
             bool visible = true;
             CT_TwoCellAnchor ctTwoCellAnchor = anchor as CT_TwoCellAnchor;

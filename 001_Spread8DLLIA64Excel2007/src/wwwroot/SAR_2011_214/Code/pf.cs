@@ -15,7 +15,7 @@ namespace FarPoint.Excel
     internal class ChartShapeReader
     {
         public static bool ReadCharts(IExcelRead parser, CT_OfficeStyleSheet styledefforColor, 
-            short row, int sheet, PackageItem relSup, PackagePartReader packageReader, Rectangle viewableBounds)
+            short sheet, int chartIndex, PackageItem relSup, PackagePartReader packageReader, Rectangle viewableBounds)
         {
             CT_Drawing drawing = packageReader.Read<CT_Drawing>(relSup.PartName);
             PackageItem[] relItems = relSup.GetByContentType("http://schemas.openxmlformats.org/officeDocument/2006/relationships/chart");
@@ -31,13 +31,13 @@ namespace FarPoint.Excel
                     object shape;
                     GetShapeByLegacyId(drawing, legacyReId, ref shapeName, out shape);
 
-                    bool hasAdd = ChartXmlConverter.a(parser, rel, row, sheet + 1, shapeName, false, legacyReId, shape, styledefforColor, packageReader, viewableBounds);
+                    bool hasAdd = ChartXmlConverter.ReadChart(parser, rel, sheet, chartIndex + 1, shapeName, false, legacyReId, shape, styledefforColor, packageReader, viewableBounds);
                     if (!hasAdd)
                     {
-                        parser.ExcelChartReader.AddImportChartWaring(false, shapeName, row, i + sheet);
+                        parser.ExcelChartReader.AddImportChartWaring(false, shapeName, sheet, i + chartIndex);
                     }
                     else
-                        sheet++;
+                        chartIndex++;
                 }
             }
 

@@ -19,7 +19,7 @@ internal partial class ChartXmlConverter
     public static string erp;
     public static string i;
 
-    public static CT_ChartSpace b(IExcelWrite excelWrite, short sheetIndex, int chartIndex)
+    public static CT_ChartSpace GetChartSpace(IExcelWrite excelWrite, short sheetIndex, int chartIndex)
     {
         if (excelWrite == null || excelWrite.ExcelChartWriter == null)
         {
@@ -28,18 +28,18 @@ internal partial class ChartXmlConverter
         CT_ChartSpace item = new CT_ChartSpace();
         item.lang = new CT_TextLanguageID();
         item.lang.val = System.Globalization.CultureInfo.CurrentCulture.Name;
-        CT_Chart chart = ChartXmlConverter.a(excelWrite, sheetIndex, chartIndex);
+        CT_Chart chart = ChartXmlConverter.GetChart(excelWrite, sheetIndex, chartIndex);
         if (chart != null)
         {
             item.chart = chart;
         }
         bool roundedCorners = false;
-        CT_ShapeProperties shapeProperties = ChartXmlConverter.a(excelWrite, sheetIndex, chartIndex, out roundedCorners);
+        CT_ShapeProperties shapeProperties = ChartXmlConverter.GetChartArea(excelWrite, sheetIndex, chartIndex, out roundedCorners);
         if (shapeProperties != null)
         {
             item.spPr = shapeProperties;
         }
-        ChartXmlConverter.a(excelWrite.ExcelChartWriter, sheetIndex, chartIndex, chart);
+        ChartXmlConverter.SetBlanksAndHiddenData(excelWrite.ExcelChartWriter, sheetIndex, chartIndex, chart);
         if (item.roundedCorners == null)
         {
             item.roundedCorners = new CT_Boolean()
@@ -50,7 +50,7 @@ internal partial class ChartXmlConverter
         return item;
     }
 
-    private static CT_Chart a(IExcelWrite excelWrite, short sheetIndex, int chartIndex)
+    private static CT_Chart GetChart(IExcelWrite excelWrite, short sheetIndex, int chartIndex)
     {
         if (excelWrite == null || excelWrite.ExcelChartWriter == null)
         {
@@ -58,18 +58,18 @@ internal partial class ChartXmlConverter
         }
         CT_Chart chart = new CT_Chart()
         {
-            title = ChartXmlConverter.d(excelWrite.ExcelChartWriter, sheetIndex, chartIndex)
+            title = ChartXmlConverter.GetChartTitle(excelWrite.ExcelChartWriter, sheetIndex, chartIndex)
         };
         bool is3D = false;
         excelWrite.ExcelChartWriter.ExcelGetChartInfo(sheetIndex, chartIndex, out is3D);
         View3DInfo view3DInfo = null;
         excelWrite.ExcelChartWriter.ExcelGetPlotArea3DView(sheetIndex, chartIndex, false, out view3DInfo);
-        chart.view3D = ChartXmlConverter.a(view3DInfo, out is3D);
+        chart.view3D = ChartXmlConverter.GetView3D(view3DInfo, out is3D);
         if (is3D)
         {
-            chart.floor = ChartXmlConverter.c(excelWrite.ExcelChartWriter, sheetIndex, chartIndex);
-            chart.sideWall = ChartXmlConverter.b(excelWrite.ExcelChartWriter, sheetIndex, chartIndex);
-            chart.backWall = ChartXmlConverter.a(excelWrite.ExcelChartWriter, sheetIndex, chartIndex);
+            chart.floor = ChartXmlConverter.GetFloor(excelWrite.ExcelChartWriter, sheetIndex, chartIndex);
+            chart.sideWall = ChartXmlConverter.GetSideWall(excelWrite.ExcelChartWriter, sheetIndex, chartIndex);
+            chart.backWall = ChartXmlConverter.GetBackWall(excelWrite.ExcelChartWriter, sheetIndex, chartIndex);
         }
         chart.plotArea = new CT_PlotArea();
         bool noSeries = false;
@@ -100,7 +100,7 @@ internal partial class ChartXmlConverter
         return chart;
     }
 
-    private static CT_ShapeProperties a(IExcelWrite excelWrite, short sheetIndex, int chartIndex, out bool roundedCorners)
+    private static CT_ShapeProperties GetChartArea(IExcelWrite excelWrite, short sheetIndex, int chartIndex, out bool roundedCorners)
     {
         roundedCorners = false;
         if (excelWrite == null || excelWrite.ExcelChartWriter == null)
@@ -122,7 +122,7 @@ internal partial class ChartXmlConverter
         return shapeProperties;
     }
 
-    private static void a(IExcelChartWriter writer, short sheetIndex, int chartIndex, CT_Chart chart)
+    private static void SetBlanksAndHiddenData(IExcelChartWriter writer, short sheetIndex, int chartIndex, CT_Chart chart)
     {
         if (writer == null)
         {
@@ -165,7 +165,7 @@ internal partial class ChartXmlConverter
         }
     }
 
-    private static CT_Title d(IExcelChartWriter writer, short sheetIndex, int chartIndex)
+    private static CT_Title GetChartTitle(IExcelChartWriter writer, short sheetIndex, int chartIndex)
     {
         CT_Title title = null;
         if (writer == null)
@@ -255,7 +255,7 @@ internal partial class ChartXmlConverter
         return title;
     }
 
-    private static CT_View3D a(View3DInfo view, out bool is3D)
+    private static CT_View3D GetView3D(View3DInfo view, out bool is3D)
     {
         is3D = true;
         CT_View3D view3D = null;
@@ -310,7 +310,7 @@ internal partial class ChartXmlConverter
         return view3D;
     }
 
-    private static CT_Surface c(IExcelChartWriter writer, short sheetIndex, int chartIndex)
+    private static CT_Surface GetFloor(IExcelChartWriter writer, short sheetIndex, int chartIndex)
     {
         if (writer == null)
         {
@@ -330,7 +330,7 @@ internal partial class ChartXmlConverter
         return surface;
     }
 
-    private static CT_Surface b(IExcelChartWriter writer, short sheetIndex, int chartIndex)
+    private static CT_Surface GetSideWall(IExcelChartWriter writer, short sheetIndex, int chartIndex)
     {
         if (writer == null)
         {
@@ -350,7 +350,7 @@ internal partial class ChartXmlConverter
         return surface;
     }
 
-    private static CT_Surface a(IExcelChartWriter writer, short sheetIndex, int chartIndex)
+    private static CT_Surface GetBackWall(IExcelChartWriter writer, short sheetIndex, int chartIndex)
     {
         if (writer == null)
         {
