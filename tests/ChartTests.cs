@@ -175,6 +175,29 @@ public partial class ChartTests
     }
 
     [Fact]
+    public void HslColourOfASeriesIsReadInDrawingMLUnits()
+    {
+        // chart.xlsx with its series filled in a:hslClr red (hue 0 degrees, saturation 100 %, luminance 50 %, in 60000ths of a
+        // degree and 1000ths of a percent).
+        var package = ZipPackage.Load(File.OpenRead(Path.Combine("data", "chart.xlsx")));
+        string chart = new StreamReader(package.GetPart("\\xl\\charts\\chart1.xml")).ReadToEnd();
+        int fill = chart.IndexOf("<a:srgbClr val=\"99ccff\"/>");
+        chart = chart.Substring(0, fill) + "<a:hslClr hue=\"0\" sat=\"100000\" lum=\"50000\"/>" + chart.Substring(fill + "<a:srgbClr val=\"99ccff\"/>".Length);
+        package.SetPart("\\xl\\charts\\chart1.xml", new MemoryStream(Encoding.UTF8.GetBytes(chart)));
+        var file = new MemoryStream();
+        package.Save(file);
+        file.Position = 0;
+        var reader = new Recorder<IExcelChartReader>();
+
+        Assert.True(new ExcelXMLFile().Read(new Recorder<IExcelRead> { ChartReader = reader.Proxy }.Proxy, null, file, -1, null, false, ExcelOpenFlags.NoFlagsSet));
+
+        var color = ((SeriesCache) reader.Args("ExcelSetSeires")[3]).SeriesPattern.Fill.ForeColor;
+        // red, to the step of the 0..255 scale the colour's HSL goes through (luminance 127/255)
+        Assert.InRange(color.R, 254, 255);
+        Assert.InRange(color.G + color.B, 0, 1);
+    }
+
+    [Fact]
     public void ChartSheetIsASheetOnlyForAReaderWithAChartReader()
     {
         var withCharts = new Recorder<IExcelRead> { ChartReader = new Recorder<IExcelChartReader>().Proxy };

@@ -726,7 +726,8 @@ namespace FarPoint.Excel
             if (drawingColor is FarPoint.Excel.EntityClassLibrary.DrawingML.CT_HslColor)
             {
                 FarPoint.Excel.EntityClassLibrary.DrawingML.CT_HslColor hslColor = (FarPoint.Excel.EntityClassLibrary.DrawingML.CT_HslColor)drawingColor;
-                color = HSLColor.FromHSL(hslColor.hue1, hslColor.lum1, hslColor.sat1);
+                // hue in 60000ths of a degree, saturation and luminance in 1000ths of a percent (ECMA-376 20.1.2.3.13)
+                color = HSLColor.FromHSL((int)((long)hslColor.hue1 * 255 / 21600000), (int)((long)hslColor.lum1 * 255 / 100000), (int)((long)hslColor.sat1 * 255 / 100000));
                 alpha = hslColor.alpha;
                 shade = hslColor.shade;
                 tint = hslColor.tint;
@@ -890,7 +891,7 @@ namespace FarPoint.Excel
 
                 if (hue != null)
                 {
-                    h = hue[0].val * max / 60000 / 600;
+                    h = (int)((long)hue[0].val * max / 21600000);
                 }
                 if (hueMod != null)
                 {
@@ -902,7 +903,7 @@ namespace FarPoint.Excel
                 }
                 if (hueOff != null)
                 {
-                    h = h + hueOff[0].val * max / 60000 / 360;
+                    h = h + (int)((long)hueOff[0].val * max / 21600000);
                     if (h > max)
                     {
                         h = max;
@@ -915,7 +916,7 @@ namespace FarPoint.Excel
 
                 if (sat != null)
                 {
-                    s = sat[0].val * max / 1000000;
+                    s = (int)((long)sat[0].val * max / 100000);
                 }
                 if (satMod != null)
                 {
@@ -940,7 +941,7 @@ namespace FarPoint.Excel
 
                 if (lum != null)
                 {
-                    l = lum[0].val * max / 1000000;
+                    l = (int)((long)lum[0].val * max / 100000);
                 }
                 if (lumMod != null)
                 {
