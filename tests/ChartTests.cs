@@ -198,6 +198,26 @@ public partial class ChartTests
     }
 
     [Fact]
+    public void TransparencyOfADarkenedColourIsKept()
+    {
+        // chart.xlsx with its series filled half transparent in the system window colour darkened to half its luminance.
+        var package = ZipPackage.Load(File.OpenRead(Path.Combine("data", "chart.xlsx")));
+        string chart = new StreamReader(package.GetPart("\\xl\\charts\\chart1.xml")).ReadToEnd();
+        int fill = chart.IndexOf("<a:srgbClr val=\"99ccff\"/>");
+        chart = chart.Substring(0, fill) + "<a:sysClr val=\"window\" lastClr=\"FFFFFF\"><a:alpha val=\"50000\"/><a:lumMod val=\"50000\"/></a:sysClr>"
+            + chart.Substring(fill + "<a:srgbClr val=\"99ccff\"/>".Length);
+        package.SetPart("\\xl\\charts\\chart1.xml", new MemoryStream(Encoding.UTF8.GetBytes(chart)));
+        var file = new MemoryStream();
+        package.Save(file);
+        file.Position = 0;
+        var reader = new Recorder<IExcelChartReader>();
+
+        Assert.True(new ExcelXMLFile().Read(new Recorder<IExcelRead> { ChartReader = reader.Proxy }.Proxy, null, file, -1, null, false, ExcelOpenFlags.NoFlagsSet));
+
+        Assert.Equal(127, ((SeriesCache) reader.Args("ExcelSetSeires")[3]).SeriesPattern.Fill.ForeColor.A);
+    }
+
+    [Fact]
     public void ChartSheetIsASheetOnlyForAReaderWithAChartReader()
     {
         var withCharts = new Recorder<IExcelRead> { ChartReader = new Recorder<IExcelChartReader>().Proxy };

@@ -964,7 +964,7 @@ namespace FarPoint.Excel
                     }
                 }
 
-                color = HSLColor.FromHSL(h, l, s);
+                color = Color.FromArgb(color.A, HSLColor.FromHSL(h, l, s));
             }
 
             return color;
