@@ -449,9 +449,9 @@ using FarPoint.Excel;
                         if (ChartXmlConverter.CurrentFont == null)
                             UpdateDefaultFont(theme);
 
-                        ChartXmlConverter.ero = "Chart Title";
-                        ChartXmlConverter.erp = string.Empty;
-                        ChartXmlConverter.i = "Axis Title";
+                        ChartXmlConverter.DefaultChartTitle = "Chart Title";
+                        ChartXmlConverter.DefaultChartTitleFormula = string.Empty;
+                        ChartXmlConverter.DefaultAxisTitle = "Axis Title";
                         SeriesType seriesType;
                         a(reader.ExcelChartReader, theme, ctChart, sheet, chartIndex, plotAreaType, out seriesType);
                         Write3DView(reader.ExcelChartReader, ctChart.view3D, sheet, chartIndex, seriesType);

@@ -54,7 +54,7 @@ internal partial class ChartXmlConverter {
 		}
 		if (serAx.title != null) {
 			title = new ChartTextInfo();
-			title.b(i);
+			title.b(DefaultAxisTitle);
 			FontStyle fontStyle;
 			ReadTitle(serAx.title, styleSheet, title, 10f, out fontStyle);
 			if (title.j() == null) {

@@ -463,7 +463,7 @@ isNumberPattern = true;
 				if (catAx.title != null)
 				{
 					title = new ChartTextInfo();
-					title.b(ChartXmlConverter.i);
+					title.b(ChartXmlConverter.DefaultAxisTitle);
 					FontStyle fontStyle;
 					ChartXmlConverter.ReadTitle(catAx.title, styleSheet, title, 10f, out fontStyle);
 					if (title.j() == null)
@@ -632,7 +632,7 @@ isNumberPattern = true;
 				if (dateAx.title != null)
 				{
 					title = new ChartTextInfo();
-					title.b(ChartXmlConverter.i);
+					title.b(ChartXmlConverter.DefaultAxisTitle);
 					FontStyle fontStyle;
 					ChartXmlConverter.ReadTitle(dateAx.title, styleSheet, title, 10f, out fontStyle);
 					if (title.j() == null)
@@ -720,7 +720,7 @@ isNumberPattern = true;
 				if (valAx.title != null)
 				{
 					title = new ChartTextInfo();
-					title.b(ChartXmlConverter.i);
+					title.b(ChartXmlConverter.DefaultAxisTitle);
 					FontStyle fontStyle;
 					ChartXmlConverter.ReadTitle(valAx.title, styleSheet, title, 10f, out fontStyle);
 					if (title.j() == null)

@@ -7,7 +7,7 @@ internal partial class ChartXmlConverter
         if (title != null)
         {
             ChartTextInfo titleInfo = new ChartTextInfo();
-            titleInfo.b(ero); titleInfo.a(erp);
+            titleInfo.b(DefaultChartTitle); titleInfo.a(DefaultChartTitleFormula);
             ReadTitle(title, styleSheet, titleInfo, 18, out System.Drawing.FontStyle style);
             if (titleInfo.j() == null)
             {

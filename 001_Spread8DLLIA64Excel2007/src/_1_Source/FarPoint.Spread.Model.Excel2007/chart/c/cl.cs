@@ -197,8 +197,8 @@ internal partial class ChartXmlConverter {
         }
         isColumn = barIsColumn;
         if (seriesList != null && seriesList.Count > 0 && (seriesList.Count == 1 || allPie) && seriesList[0].SeriesNameSpecified) {
-            ero = seriesList[0].SeriesName;
-            erp = seriesList[0].SeriesNameFormula;
+            DefaultChartTitle = seriesList[0].SeriesName;
+            DefaultChartTitleFormula = seriesList[0].SeriesNameFormula;
         }
     }
     private static System.Collections.Generic.List<FarPoint.Excel.PlotAreaType> GetPlotAreaTypes(FarPoint.Excel.EntityClassLibrary.DrawingML.CT_PlotArea plotArea) {

@@ -15,9 +15,9 @@ internal partial class ChartXmlConverter
     public const int erl = 93114768;
     public const int erm = 93124768;
     private const short ern = 100;
-    public static string ero;
-    public static string erp;
-    public static string i;
+    public static string DefaultChartTitle;
+    public static string DefaultChartTitleFormula;
+    public static string DefaultAxisTitle;
 
     public static CT_ChartSpace GetChartSpace(IExcelWrite excelWrite, short sheetIndex, int chartIndex)
     {
