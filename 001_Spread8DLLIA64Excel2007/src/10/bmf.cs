@@ -568,7 +568,7 @@ partial class ChartXmlConverter
             }
         }
         element.lblOffset = new CT_LblOffset();
-        element.lblOffset.val = ((axis.e() != -1) ? ((ushort)axis.e()) : (ushort)100);
+        element.lblOffset.val = ((axis.e() != -1) ? ((ushort)axis.e()) : (ushort)DefaultLabelOffset);
         switch (axis.p())
         {
             case AxisLocation.Auto:

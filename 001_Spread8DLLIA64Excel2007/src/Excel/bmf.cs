@@ -235,11 +235,11 @@ internal partial class ChartXmlConverter
 		FarPoint.Excel.EntityClassLibrary.DrawingML.CT_UnsignedInt axisId = new FarPoint.Excel.EntityClassLibrary.DrawingML.CT_UnsignedInt();
 		if (isValueAxis)
 		{
-			axisId.val = (uint)(axisIdBase + 93114768);
+			axisId.val = (uint)(axisIdBase + ValueAxisId);
 		}
 		else
 		{
-			axisId.val = (uint)(axisIdBase + 93104768);
+			axisId.val = (uint)(axisIdBase + CategoryAxisId);
 		}
 		return axisId;
 	}
@@ -248,13 +248,13 @@ internal partial class ChartXmlConverter
 	{
 		List<FarPoint.Excel.EntityClassLibrary.DrawingML.CT_UnsignedInt> axisIds = new List<FarPoint.Excel.EntityClassLibrary.DrawingML.CT_UnsignedInt>();
 		FarPoint.Excel.EntityClassLibrary.DrawingML.CT_UnsignedInt item = new FarPoint.Excel.EntityClassLibrary.DrawingML.CT_UnsignedInt();
-		item.val = (uint)(axisIdBase + 93104768);
+		item.val = (uint)(axisIdBase + CategoryAxisId);
 		axisIds.Add(item);
 		FarPoint.Excel.EntityClassLibrary.DrawingML.CT_UnsignedInt item2 = new FarPoint.Excel.EntityClassLibrary.DrawingML.CT_UnsignedInt();
-		item2.val = (uint)(axisIdBase + 93114768);
+		item2.val = (uint)(axisIdBase + ValueAxisId);
 		axisIds.Add(item2);
 		FarPoint.Excel.EntityClassLibrary.DrawingML.CT_UnsignedInt item3 = new FarPoint.Excel.EntityClassLibrary.DrawingML.CT_UnsignedInt();
-		item3.val = (uint)(axisIdBase + 93124768);
+		item3.val = (uint)(axisIdBase + SeriesAxisId);
 		axisIds.Add(item3);
 		return axisIds.ToArray();
 	}
@@ -263,10 +263,10 @@ internal partial class ChartXmlConverter
 	{
 		List<FarPoint.Excel.EntityClassLibrary.DrawingML.CT_UnsignedInt> axisIds = new List<FarPoint.Excel.EntityClassLibrary.DrawingML.CT_UnsignedInt>();
 		FarPoint.Excel.EntityClassLibrary.DrawingML.CT_UnsignedInt item = new FarPoint.Excel.EntityClassLibrary.DrawingML.CT_UnsignedInt();
-		item.val = (uint)(axisIdBase + 93104768);
+		item.val = (uint)(axisIdBase + CategoryAxisId);
 		axisIds.Add(item);
 		FarPoint.Excel.EntityClassLibrary.DrawingML.CT_UnsignedInt item2 = new FarPoint.Excel.EntityClassLibrary.DrawingML.CT_UnsignedInt();
-		item2.val = (uint)(axisIdBase + 93114768);
+		item2.val = (uint)(axisIdBase + ValueAxisId);
 		axisIds.Add(item2);
 		return axisIds.ToArray();
 	}

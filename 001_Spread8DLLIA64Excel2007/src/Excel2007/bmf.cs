@@ -107,7 +107,7 @@ using FarPoint.Excel;
         private static CT_UnsignedInt a(int index)
         {
             CT_UnsignedInt id = new CT_UnsignedInt();
-            id.val = (uint)(index + 93124768);
+            id.val = (uint)(index + SeriesAxisId);
             return id;
         }
 
@@ -359,7 +359,7 @@ using FarPoint.Excel;
                 return null;
             }
             CT_GradientStop result = new CT_GradientStop();
-            result.pos = percent * 1000;
+            result.pos = percent * PercentUnit;
             result.srgbClr = ExcelXMLHelpers.GetDrawingColorByColor(color);
             return result;
         }
@@ -371,7 +371,7 @@ using FarPoint.Excel;
                 shapeProperties.ln = new CT_LineProperties();
                 if (border.Width > 0f)
                 {
-                    shapeProperties.ln.w = (int)Math.Round((border.Width * 12700f));
+                    shapeProperties.ln.w = (int)Math.Round((border.Width * EmusPerPoint));
                     shapeProperties.ln.wSpecified = true;
                 }
                 if (border.Style == LineStyle.None)

@@ -175,7 +175,7 @@ internal partial class ChartXmlConverter {
 			line.SetVisible(true);
 			BorderLine solidBorder = new BorderLine();
 			solidBorder.LineColor = GetColorBySolidColorFillProperties(shapeProperties.ln.solidFill, styleSheet);
-			solidBorder.Width = shapeProperties.ln.w / 12700f;
+			solidBorder.Width = shapeProperties.ln.w / EmusPerPoint;
 			solidBorder.Style = LineStyle.Solid;
 			line.SetBorderLine(solidBorder);
 		} else if (shapeProperties.ln.gradFill != null) {
@@ -188,7 +188,7 @@ internal partial class ChartXmlConverter {
 					break;
 				}
 			}
-			gradientBorder.Width = shapeProperties.ln.w / 12700f;
+			gradientBorder.Width = shapeProperties.ln.w / EmusPerPoint;
 			gradientBorder.Style = LineStyle.Solid;
 			line.SetBorderLine(gradientBorder);
 		}

@@ -415,15 +415,15 @@ using FarPoint.Excel;
         {
             List<CT_UnsignedInt> axIdCollection = new List<CT_UnsignedInt>();
             CT_UnsignedInt aixId1 = new CT_UnsignedInt();
-            aixId1.val = (uint)(uiaxis + 93104768);
+            aixId1.val = (uint)(uiaxis + CategoryAxisId);
             axIdCollection.Add(aixId1);
 
             CT_UnsignedInt aixId2 = new CT_UnsignedInt();
-            aixId2.val = (uint)(uiaxis + 93114768);
+            aixId2.val = (uint)(uiaxis + ValueAxisId);
             axIdCollection.Add(aixId2);
 
             CT_UnsignedInt aixId3 = new CT_UnsignedInt();
-            aixId3.val = (uint)(uiaxis + 93124768);
+            aixId3.val = (uint)(uiaxis + SeriesAxisId);
             axIdCollection.Add(aixId3);
 
             return axIdCollection.ToArray();

@@ -138,14 +138,14 @@ internal partial class ChartXmlConverter
             if (chartLines.spPr != null && chartLines.spPr.ln != null && chartLines.spPr.ln.solidFill != null)
             {
                 result = new BorderLine();
-                result.Width = (float)chartLines.spPr.ln.w / 12700f;
+                result.Width = (float)chartLines.spPr.ln.w / EmusPerPoint;
                 result.Style = LineStyle.Solid;
                 result.LineColor = GetColorBySolidColorFillProperties(chartLines.spPr.ln.solidFill, styleSheet);
             }
             else if (chartLines.spPr != null && chartLines.spPr.ln != null && chartLines.spPr.ln.gradFill != null)
             {
                 result = new BorderLine();
-                result.Width = (float)chartLines.spPr.ln.w / 12700f;
+                result.Width = (float)chartLines.spPr.ln.w / EmusPerPoint;
                 result.Style = LineStyle.Solid;
                 Color startColor = default(Color);
                 Color endColor = default(Color);
@@ -303,7 +303,7 @@ internal partial class ChartXmlConverter
                 pattern.Border.Style = LineStyle.Solid;
                 if (lineProperties.wSpecified)
                 {
-                    pattern.Border.Width = (float)lineProperties.w / 12700f;
+                    pattern.Border.Width = (float)lineProperties.w / EmusPerPoint;
                 }
                 else
                 {
@@ -320,7 +320,7 @@ internal partial class ChartXmlConverter
                 pattern.Border.Style = LineStyle.Solid;
                 if (lineProperties.wSpecified)
                 {
-                    pattern.Border.Width = (float)lineProperties.w / 12700f;
+                    pattern.Border.Width = (float)lineProperties.w / EmusPerPoint;
                 }
                 else
                 {

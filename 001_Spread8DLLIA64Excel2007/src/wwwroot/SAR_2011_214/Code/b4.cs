@@ -22,14 +22,14 @@ using FarPoint.Excel;
                 if (shapePro.ln != null && shapePro.ln.solidFill != null)
                 {
                     bo = new BorderLine();
-                    bo.Width = shapePro.ln.w / 12700f;
+                    bo.Width = shapePro.ln.w / EmusPerPoint;
                     bo.Style = GetLineStyle(shapePro.ln.prstDash);
                     bo.LineColor = GetColorBySolidColorFillProperties(shapePro.ln.solidFill, styleDef);
                 }
                 else if (shapePro.ln != null && shapePro.ln.gradFill != null)
                 {
                     bo = new BorderLine();
-                    bo.Width = shapePro.ln.w / 12700f;
+                    bo.Width = shapePro.ln.w / EmusPerPoint;
                     bo.Style = GetLineStyle(shapePro.ln.prstDash);
                     Color color, backcolor;
                     GetColorByCT_GradientStop(shapePro.ln.gradFill.gsLst, styleDef, out color, out backcolor);

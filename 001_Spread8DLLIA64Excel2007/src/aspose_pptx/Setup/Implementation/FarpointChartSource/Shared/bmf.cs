@@ -9,12 +9,16 @@ using FarPoint.Excel.EntityClassLibrary.DrawingML;
 
 internal partial class ChartXmlConverter
 {
-    public const float eri = 12700f;
-    public const int erj = 1000;
-    public const int erk = 93104768;
-    public const int erl = 93114768;
-    public const int erm = 93124768;
-    private const short ern = 100;
+    /// <summary>EMUs in a point: DrawingML line widths are in EMUs.</summary>
+    public const float EmusPerPoint = 12700f;
+    /// <summary>A DrawingML percentage is in 1000ths of a percent.</summary>
+    public const int PercentUnit = 1000;
+    /// <summary>The c:axId of the category, value and series axes the writer makes (plus the axis group, 0 or 1).</summary>
+    public const int CategoryAxisId = 93104768;
+    public const int ValueAxisId = 93114768;
+    public const int SeriesAxisId = 93124768;
+    /// <summary>The c:lblOffset of a category axis that has none set.</summary>
+    private const short DefaultLabelOffset = 100;
     public static string DefaultChartTitle;
     public static string DefaultChartTitleFormula;
     public static string DefaultAxisTitle;
