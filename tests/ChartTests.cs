@@ -9,11 +9,12 @@ using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
 using FarPoint.Excel;
 using FarPoint.Excel.EntityClassLibrary.DrawingML;
+using GrapeCity.Office.Package;
 using Xunit;
 
 // tests/data/chart.xlsx: made with LibreOffice (soffice --convert-to xlsx) from a sheet with A1:B3 = Apples 3, Pears 5, Plums 2,
 // a column chart "Fruit" of B1:B3 by A1:A3 and an 8x8 picture "Pic".
-public class ChartTests
+public partial class ChartTests
 {
 
     // The library's caller: an IExcelRead and an IExcelChartReader that answer true and keep each call made on them.
@@ -75,6 +76,148 @@ public class ChartTests
     }
 
     [Fact]
+    public void ABlankCellOfASeriesKeepsItsPlaceInTheCaches()
+    {
+        // chart.xlsx with A2 and B2 blank: their c:pt are left out of the caches, as Excel does, and the points after them keep
+        // their idx.
+        var package = ZipPackage.Load(File.OpenRead(Path.Combine("data", "chart.xlsx")));
+        string chart = new StreamReader(package.GetPart("\\xl\\charts\\chart1.xml")).ReadToEnd();
+        chart = chart.Replace("<c:pt idx=\"1\"><c:v>Pears</c:v></c:pt>", "").Replace("<c:pt idx=\"1\"><c:v>5</c:v></c:pt>", "");
+        package.SetPart("\\xl\\charts\\chart1.xml", new MemoryStream(Encoding.UTF8.GetBytes(chart)));
+        var file = new MemoryStream();
+        package.Save(file);
+        file.Position = 0;
+        var reader = new Recorder<IExcelChartReader>();
+
+        Assert.True(new ExcelXMLFile().Read(new Recorder<IExcelRead> { ChartReader = reader.Proxy }.Proxy, null, file, -1, null, false, ExcelOpenFlags.NoFlagsSet));
+
+        var series = (SeriesCache) reader.Args("ExcelSetSeires")[3];
+        Assert.Equal(new[] { "Apples", "", "Plums" }, series.CategoryValueList);
+        Assert.Equal(new[] { 3.0, double.NaN, 2.0 }, series.ValueList);
+    }
+
+    [Fact]
+    public void ALinkedPictureTurnedInItsLegacyDrawingIsRead()
+    {
+        // book.xlsx with a linked picture of A1 (a camera picture, x:Camera with x:FmlaPict) next to its note, turned by 45
+        // degrees: its style ends with the rotation, as a CSS style may, without a closing semicolon.
+        var package = ZipPackage.Load(File.OpenRead(Path.Combine("data", "book.xlsx")));
+        string vml = new StreamReader(package.GetPart("\\xl\\drawings\\vmlDrawing1.vml")).ReadToEnd();
+        vml = vml.Replace("</xml>", "<v:shape id=\"_x0000_s1026\" type=\"#_x0000_t75\" style=\"position:absolute;margin-left:0;margin-top:0;"
+            + "width:48pt;height:15pt;z-index:2;rotation:45\"><x:ClientData ObjectType=\"Pict\"><x:Anchor>1, 0, 2, 0, 2, 0, 3, 0</x:Anchor>"
+            + "<x:FmlaPict>$A$1</x:FmlaPict><x:Camera/></x:ClientData></v:shape></xml>");
+        package.SetPart("\\xl\\drawings\\vmlDrawing1.vml", new MemoryStream(Encoding.UTF8.GetBytes(vml)));
+        var file = new MemoryStream();
+        package.Save(file);
+        file.Position = 0;
+        var reader = new Recorder<IExcelRead>();
+
+        Assert.True(new ExcelXMLFile().Read(reader.Proxy, null, file, -1, null, false, ExcelOpenFlags.NoFlagsSet));
+    }
+
+    [Fact]
+    public void DateAxisCrossingIsReadInAnyCulture()
+    {
+        // chart.xlsx with a date axis of noon on 1, 2 and 3 January 2024 (cached as 45292.5, 45293.5, 45294.5) that the value
+        // axis crosses at the second date: the reader hands the crossing as the second category.
+        var package = ZipPackage.Load(File.OpenRead(Path.Combine("data", "chart.xlsx")));
+        string chart = new StreamReader(package.GetPart("\\xl\\charts\\chart1.xml")).ReadToEnd();
+        int cat = chart.IndexOf("<c:cat>"), catEnd = chart.IndexOf("</c:cat>");
+        chart = chart.Substring(0, cat) + "<c:cat><c:numRef><c:f>Sheet1!$A$1:$A$3</c:f><c:numCache><c:formatCode>General</c:formatCode><c:ptCount val=\"3\"/>"
+            + "<c:pt idx=\"0\"><c:v>45292.5</c:v></c:pt><c:pt idx=\"1\"><c:v>45293.5</c:v></c:pt><c:pt idx=\"2\"><c:v>45294.5</c:v></c:pt>"
+            + "</c:numCache></c:numRef>" + chart.Substring(catEnd);
+        chart = chart.Replace("c:catAx>", "c:dateAx>");
+        int valAx = chart.IndexOf("<c:valAx>");
+        chart = chart.Substring(0, valAx) + chart.Substring(valAx).Replace("<c:crosses val=\"autoZero\"/>", "<c:crossesAt val=\"45293.5\"/>");
+        package.SetPart("\\xl\\charts\\chart1.xml", new MemoryStream(Encoding.UTF8.GetBytes(chart)));
+        var file = new MemoryStream();
+        package.Save(file);
+        file.Position = 0;
+        var reader = new Recorder<IExcelChartReader2>();
+        var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+        System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+        try
+        {
+            Assert.True(new ExcelXMLFile().Read(new Recorder<IExcelRead> { ChartReader = reader.Proxy }.Proxy, null, file, -1, null, false, ExcelOpenFlags.NoFlagsSet));
+        }
+        finally
+        {
+            System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+        }
+
+        var axis = reader.Calls.First(c => c.MethodName == "ExcelCreateYAxis" && c.ArgCount == 6).Args;
+        Assert.Equal(AxisLocation.Custom, axis[4]);
+        Assert.Equal(2.0, axis[5]);
+    }
+
+    [Fact]
+    public void ChartInAOneCellAnchorKeepsItsNameAndAnchor()
+    {
+        // chart.xlsx with the chart anchored at its top left cell only (xdr:oneCellAnchor with its size), as some writers anchor
+        // a chart; the picture keeps its two cell anchor.
+        var package = ZipPackage.Load(File.OpenRead(Path.Combine("data", "chart.xlsx")));
+        string drawing = new StreamReader(package.GetPart("\\xl\\drawings\\drawing1.xml")).ReadToEnd();
+        int to = drawing.IndexOf("<xdr:to>"), toEnd = drawing.IndexOf("</xdr:to>") + "</xdr:to>".Length;
+        drawing = drawing.Substring(0, to) + "<xdr:ext cx=\"2880000\" cy=\"2160000\"/>" + drawing.Substring(toEnd);
+        drawing = drawing.Replace("<xdr:twoCellAnchor editAs=\"oneCell\">", "<xdr:oneCellAnchor>");
+        int end = drawing.IndexOf("</xdr:twoCellAnchor>");
+        drawing = drawing.Substring(0, end) + "</xdr:oneCellAnchor>" + drawing.Substring(end + "</xdr:twoCellAnchor>".Length);
+        package.SetPart("\\xl\\drawings\\drawing1.xml", new MemoryStream(Encoding.UTF8.GetBytes(drawing)));
+        var file = new MemoryStream();
+        package.Save(file);
+        file.Position = 0;
+        var chart = new Recorder<IExcelChartReader>();
+
+        Assert.True(new ExcelXMLFile().Read(new Recorder<IExcelRead> { ChartReader = chart.Proxy }.Proxy, null, file, -1, null, false, ExcelOpenFlags.NoFlagsSet));
+
+        Assert.Equal("Fruit", chart.Args("ExcelAddChart")[2]);
+        Assert.Equal(2, ((CT_OneCellAnchor) chart.Args("ExcelSetChartPosAndSize")[3]).from.col);
+    }
+
+    [Fact]
+    public void HslColourOfASeriesIsReadInDrawingMLUnits()
+    {
+        // chart.xlsx with its series filled in a:hslClr red (hue 0 degrees, saturation 100 %, luminance 50 %, in 60000ths of a
+        // degree and 1000ths of a percent).
+        var package = ZipPackage.Load(File.OpenRead(Path.Combine("data", "chart.xlsx")));
+        string chart = new StreamReader(package.GetPart("\\xl\\charts\\chart1.xml")).ReadToEnd();
+        int fill = chart.IndexOf("<a:srgbClr val=\"99ccff\"/>");
+        chart = chart.Substring(0, fill) + "<a:hslClr hue=\"0\" sat=\"100000\" lum=\"50000\"/>" + chart.Substring(fill + "<a:srgbClr val=\"99ccff\"/>".Length);
+        package.SetPart("\\xl\\charts\\chart1.xml", new MemoryStream(Encoding.UTF8.GetBytes(chart)));
+        var file = new MemoryStream();
+        package.Save(file);
+        file.Position = 0;
+        var reader = new Recorder<IExcelChartReader>();
+
+        Assert.True(new ExcelXMLFile().Read(new Recorder<IExcelRead> { ChartReader = reader.Proxy }.Proxy, null, file, -1, null, false, ExcelOpenFlags.NoFlagsSet));
+
+        var color = ((SeriesCache) reader.Args("ExcelSetSeires")[3]).SeriesPattern.Fill.ForeColor;
+        // red, to the step of the 0..255 scale the colour's HSL goes through (luminance 127/255)
+        Assert.InRange(color.R, 254, 255);
+        Assert.InRange(color.G + color.B, 0, 1);
+    }
+
+    [Fact]
+    public void TransparencyOfADarkenedColourIsKept()
+    {
+        // chart.xlsx with its series filled half transparent in the system window colour darkened to half its luminance.
+        var package = ZipPackage.Load(File.OpenRead(Path.Combine("data", "chart.xlsx")));
+        string chart = new StreamReader(package.GetPart("\\xl\\charts\\chart1.xml")).ReadToEnd();
+        int fill = chart.IndexOf("<a:srgbClr val=\"99ccff\"/>");
+        chart = chart.Substring(0, fill) + "<a:sysClr val=\"window\" lastClr=\"FFFFFF\"><a:alpha val=\"50000\"/><a:lumMod val=\"50000\"/></a:sysClr>"
+            + chart.Substring(fill + "<a:srgbClr val=\"99ccff\"/>".Length);
+        package.SetPart("\\xl\\charts\\chart1.xml", new MemoryStream(Encoding.UTF8.GetBytes(chart)));
+        var file = new MemoryStream();
+        package.Save(file);
+        file.Position = 0;
+        var reader = new Recorder<IExcelChartReader>();
+
+        Assert.True(new ExcelXMLFile().Read(new Recorder<IExcelRead> { ChartReader = reader.Proxy }.Proxy, null, file, -1, null, false, ExcelOpenFlags.NoFlagsSet));
+
+        Assert.Equal(127, ((SeriesCache) reader.Args("ExcelSetSeires")[3]).SeriesPattern.Fill.ForeColor.A);
+    }
+
+    [Fact]
     public void ChartSheetIsASheetOnlyForAReaderWithAChartReader()
     {
         var withCharts = new Recorder<IExcelRead> { ChartReader = new Recorder<IExcelChartReader>().Proxy };
@@ -102,11 +245,28 @@ public class ChartTests
     {
         var writer = new Recorder<IExcelWrite> { ChartReader = ChartWriter(null).Proxy };
 
-        var bar = ChartXmlConverter.b(writer.Proxy, 0, 0).chart.plotArea.Items.OfType<CT_BarChart>().Single();
+        var bar = ChartXmlConverter.GetChartSpace(writer.Proxy, 0, 0).chart.plotArea.Items.OfType<CT_BarChart>().Single();
         Assert.Equal(ST_BarGrouping.clustered, bar.grouping.val);
         Assert.Equal("Sheet1!$B$1:$B$3", ((CT_NumRef) bar.ser.Single().val.Item).f);
         Assert.Equal(new[] { "3", "5", "2" }, ((CT_NumRef) bar.ser[0].val.Item).numCache.pt.Select(p => p.v));
         Assert.Equal("Sheet1!$A$1:$A$3", ((CT_StrRef) bar.ser[0].cat.Item).f);
+    }
+
+    [Fact]
+    public void ThreeDViewKeepsItsRotationAndElevation()
+    {
+        var chart = ChartWriter(null);
+        var write = chart.OnCall;
+        chart.OnCall = (name, args) =>
+        {
+            write(name, args);
+            if (name == "ExcelGetPlotArea3DView") args[3] = new View3DInfo { anRot = 15, anElev = 20, pcDepth = 100, RightAngle = true };
+        };
+        var writer = new Recorder<IExcelWrite> { ChartReader = chart.Proxy };
+
+        var view = ChartXmlConverter.GetChartSpace(writer.Proxy, 0, 0).chart.view3D;
+        Assert.Equal(15, view.rotY.val);
+        Assert.Equal(20, view.rotX.val);
     }
 
     // An adapter that takes shapes: it keeps the drawing ExcelXMLFile hands it and gives its pictures back when saving, with the

@@ -52,39 +52,39 @@ using FarPoint.Excel;
             }
         }
 
-        private static ah a(IExcelChartWriter writer, short sheet, int chartIndex, int axisIndex, PlotAreaType plotAreaType, SeriesType seriesType)
+        private static SeriesAxisInfo a(IExcelChartWriter writer, short sheet, int chartIndex, int axisIndex, PlotAreaType plotAreaType, SeriesType seriesType)
         {
-            ah ahVar = null;
+            SeriesAxisInfo ahVar = null;
             if (writer != null && a(plotAreaType, seriesType))
             {
-                ahVar = new ah();
+                ahVar = new SeriesAxisInfo();
                 bool autoMinimum;
                 double minimum;
                 bool autoMaximum;
                 double maximum;
-                bool autoMajorUnit;
-                double majorUnit;
                 bool autoMinorUnit;
                 double minorUnit;
-                bool logScale;
-                double logBase;
-                writer.ExcelGetAxisScale(sheet, chartIndex, axisIndex, plotAreaType, AxisType.SeriesAxis, out autoMinimum, out minimum, out autoMaximum, out maximum, out autoMajorUnit, out majorUnit, out autoMinorUnit, out minorUnit, out logScale, out logBase);
+                bool autoMajorUnit;
+                double majorUnit;
+                bool autoLabelUnit;
+                double labelUnit;
+                writer.ExcelGetAxisScale(sheet, chartIndex, axisIndex, plotAreaType, AxisType.SeriesAxis, out autoMinimum, out minimum, out autoMaximum, out maximum, out autoMinorUnit, out minorUnit, out autoMajorUnit, out majorUnit, out autoLabelUnit, out labelUnit);
                 ahVar.j(autoMinimum);
                 ahVar.e(minimum);
                 ahVar.b(autoMaximum);
                 ahVar.c(maximum);
-                ahVar.h(autoMajorUnit);
-                ahVar.b(majorUnit);
-                ahVar.e(autoMinorUnit);
-                ahVar.a(minorUnit);
-                ahVar.g(logScale);
-                ahVar.f(logBase);
-                bool scaleOption1;
-                bool scaleOption2;
+                ahVar.h(autoMinorUnit);
+                ahVar.b(minorUnit);
+                ahVar.e(autoMajorUnit);
+                ahVar.a(majorUnit);
+                ahVar.g(autoLabelUnit);
+                ahVar.f(labelUnit);
+                bool reverse;
+                bool tickBetween;
                 AxisLocation axisLocation;
-                writer.ExcelGetAxisScale(sheet, chartIndex, axisIndex, plotAreaType, AxisType.SeriesAxis, out scaleOption1, out scaleOption2, out axisLocation);
-                ahVar.a(scaleOption1);
-                ahVar.c(scaleOption2);
+                writer.ExcelGetAxisScale(sheet, chartIndex, axisIndex, plotAreaType, AxisType.SeriesAxis, out reverse, out tickBetween, out axisLocation);
+                ahVar.a(reverse);
+                ahVar.c(tickBetween);
                 ahVar.a(axisLocation);
                 int formatId;
                 string formatCode;
@@ -107,7 +107,7 @@ using FarPoint.Excel;
         private static CT_UnsignedInt a(int index)
         {
             CT_UnsignedInt id = new CT_UnsignedInt();
-            id.val = (uint)(index + 93124768);
+            id.val = (uint)(index + SeriesAxisId);
             return id;
         }
 
@@ -359,7 +359,7 @@ using FarPoint.Excel;
                 return null;
             }
             CT_GradientStop result = new CT_GradientStop();
-            result.pos = percent * 1000;
+            result.pos = percent * PercentUnit;
             result.srgbClr = ExcelXMLHelpers.GetDrawingColorByColor(color);
             return result;
         }
@@ -371,7 +371,7 @@ using FarPoint.Excel;
                 shapeProperties.ln = new CT_LineProperties();
                 if (border.Width > 0f)
                 {
-                    shapeProperties.ln.w = (int)Math.Round((border.Width * 12700f));
+                    shapeProperties.ln.w = (int)Math.Round((border.Width * EmusPerPoint));
                     shapeProperties.ln.wSpecified = true;
                 }
                 if (border.Style == LineStyle.None)
@@ -414,7 +414,7 @@ using FarPoint.Excel;
             return ST_PresetLineDashVal.dash;
         }
 
-        public static bool a(IExcelRead reader, PackageItem chartPart, Int16 sheet, int chartIndex, string name, bool isGroup, string relationshipId, Object anchor, CT_OfficeStyleSheet theme, PackagePartReader parts, Rectangle viewableBounds)
+        public static bool ReadChart(IExcelRead reader, PackageItem chartPart, Int16 sheet, int chartIndex, string name, bool isGroup, string relationshipId, Object anchor, CT_OfficeStyleSheet theme, PackagePartReader parts, Rectangle viewableBounds)
         {
             bool pbRM = false;
             if (reader == null || chartPart == null || reader.ExcelChartReader == null)
@@ -433,7 +433,7 @@ using FarPoint.Excel;
                         plotAreaType = PlotAreaTypes[0];
                         if (PlotAreaTypes.Count > 1)
                             reader.ExcelChartReader.AddImportChartWaring(true, name, sheet, chartIndex);
-                        bool pbRM2 = b(anchor);
+                        bool pbRM2 = IsVisible(anchor);
                         reader.ExcelChartReader.ExcelAddChart(sheet, chartIndex, name, pbRM2);
                         reader.ExcelChartReader.ExcelSetChartPosAndSize(sheet, chartIndex, relationshipId, anchor, ref viewableBounds);
                         bool flag = false;
@@ -449,9 +449,9 @@ using FarPoint.Excel;
                         if (ChartXmlConverter.CurrentFont == null)
                             UpdateDefaultFont(theme);
 
-                        ChartXmlConverter.ero = "Chart Title";
-                        ChartXmlConverter.erp = string.Empty;
-                        ChartXmlConverter.i = "Axis Title";
+                        ChartXmlConverter.DefaultChartTitle = "Chart Title";
+                        ChartXmlConverter.DefaultChartTitleFormula = string.Empty;
+                        ChartXmlConverter.DefaultAxisTitle = "Axis Title";
                         SeriesType seriesType;
                         a(reader.ExcelChartReader, theme, ctChart, sheet, chartIndex, plotAreaType, out seriesType);
                         Write3DView(reader.ExcelChartReader, ctChart.view3D, sheet, chartIndex, seriesType);
@@ -476,7 +476,7 @@ using FarPoint.Excel;
             return pbRM;
         }
 
-        private static bool b(Object anchor)
+        private static bool IsVisible(Object anchor)
         {
             bool visible = true;
             CT_TwoCellAnchor ctTwoCellAnchor = anchor as CT_TwoCellAnchor;
@@ -572,12 +572,12 @@ using FarPoint.Excel;
             seriesType = SeriesType.None;
             if (ctPlotArea != null)
             {
-                Dictionary<PlotAreaType, List<uint>> axisIDToNewPXLGroup = new Dictionary<PlotAreaType, List<uint>>();
-                Dictionary<PlotAreaType, List<uint>> axisIDToNewExcelGroup = new Dictionary<PlotAreaType, List<uint>>();
-                bool xReverse;
-                bool yReverse;
+                Dictionary<PlotAreaType, List<uint>> categoryAxisIds = new Dictionary<PlotAreaType, List<uint>>();
+                Dictionary<PlotAreaType, List<uint>> valueAxisIds = new Dictionary<PlotAreaType, List<uint>>();
+                bool vertical;
+                bool is3D;
                 List<SeriesCache> listSeries;
-                ReadPlotAreaSeries(chartReader, ctPlotArea.Items, theme, sheet, chartIndex, axisIDToNewPXLGroup, axisIDToNewExcelGroup, plotAreaType, out xReverse, out yReverse, out seriesType, out listSeries);
+                ReadPlotAreaSeries(chartReader, ctPlotArea.Items, theme, sheet, chartIndex, categoryAxisIds, valueAxisIds, plotAreaType, out vertical, out is3D, out seriesType, out listSeries);
                 if (listSeries != null && listSeries.Count > 0)
                 {
                     result = true;
@@ -585,10 +585,10 @@ using FarPoint.Excel;
                     SizeF stfSize;
                     ReadManualLayout(ctPlotArea.layout, out ptfPos, out stfSize);
                     GetDefaultPlotBounds(chart, ref stfSize, ref ptfPos);
-                    chartReader.ExcelSetPlotAreaLayout(sheet, chartIndex, ptfPos, stfSize, xReverse, yReverse, plotAreaType);
-                    int gapWidth;
-                    int yAxisId;
-                    a(chartReader, ctPlotArea.Items1, theme, sheet, chartIndex, seriesType, axisIDToNewPXLGroup, axisIDToNewExcelGroup, out gapWidth, out yAxisId, listSeries);
+                    chartReader.ExcelSetPlotAreaLayout(sheet, chartIndex, ptfPos, stfSize, vertical, is3D, plotAreaType);
+                    int secondaryCategoryAxisId;
+                    int secondaryValueAxisId;
+                    a(chartReader, ctPlotArea.Items1, theme, sheet, chartIndex, seriesType, categoryAxisIds, valueAxisIds, out secondaryCategoryAxisId, out secondaryValueAxisId, listSeries);
                     IExcelChart excelChart = chartReader as IExcelChart;
                     if (excelChart != null && !excelChart.SupportCrossAxis())
                     {
@@ -596,9 +596,9 @@ using FarPoint.Excel;
                     }
                     foreach (SeriesCache seriesCache in listSeries)
                     {
-                        if (yAxisId != -1 && seriesCache.YAxisID == yAxisId)
+                        if (secondaryValueAxisId != -1 && seriesCache.YAxisID == secondaryValueAxisId)
                         {
-                            RemapAxisIds(axisIDToNewExcelGroup, axisIDToNewPXLGroup, yAxisId, gapWidth, seriesCache);
+                            RemapAxisIds(valueAxisIds, categoryAxisIds, secondaryValueAxisId, secondaryCategoryAxisId, seriesCache);
                         }
                         else
                         {

@@ -6,8 +6,8 @@ internal partial class ChartXmlConverter
     {
         if (title != null)
         {
-            c titleInfo = new c();
-            titleInfo.b(ero); titleInfo.a(erp);
+            ChartTextInfo titleInfo = new ChartTextInfo();
+            titleInfo.b(DefaultChartTitle); titleInfo.a(DefaultChartTitleFormula);
             ReadTitle(title, styleSheet, titleInfo, 18, out System.Drawing.FontStyle style);
             if (titleInfo.j() == null)
             {
@@ -26,7 +26,7 @@ internal partial class ChartXmlConverter
             }
             if (titleInfo.t() == null || titleInfo.t().f().IsEmpty)
             {
-                titleInfo.a(new ap());
+                titleInfo.a(new ChartLayoutInfo());
                 titleInfo.t().a(new System.Drawing.PointF(0.5f, 0.02f));
                 titleInfo.t().a(new System.Drawing.SizeF(0.01f, 0));
             }
@@ -66,10 +66,10 @@ internal partial class ChartXmlConverter
             return;
         }
 
-        if (legendInfo.GetLayout() != null)
+        if (legendInfo.GetText() != null)
         {
-            reader.ExcelSetLegendFont(sheet, chart, legendInfo.GetLayout().j(), legendInfo.GetLayout().ejk());
-            reader.ExcelSetLegendPosition(sheet, chart, legendInfo.GetColor().f(), legendInfo.GetColor().a(), legendInfo.GetPosition(), legendInfo.GetVertical());
+            reader.ExcelSetLegendFont(sheet, chart, legendInfo.GetText().j(), legendInfo.GetText().ejk());
+            reader.ExcelSetLegendPosition(sheet, chart, legendInfo.GetLayout().f(), legendInfo.GetLayout().a(), legendInfo.GetPosition(), legendInfo.GetVertical());
         }
 
         if (legendInfo.GetPattern() != null)
@@ -93,26 +93,26 @@ internal partial class ChartXmlConverter
     {
         if (textBody != null)
         {
-            ReadTextBody(styleSheet, textBody, legendInfo.GetLayout(), 10, out System.Drawing.FontStyle style);
-            if (legendInfo.GetLayout().j() == null)
+            ReadTextBody(styleSheet, textBody, legendInfo.GetText(), 10, out System.Drawing.FontStyle style);
+            if (legendInfo.GetText().j() == null)
             {
                 if (CurrentFont != null)
                 {
-                    legendInfo.GetLayout().a(CreateFont(CurrentFont.Name, CurrentFont.Size, style));
+                    legendInfo.GetText().a(CreateFont(CurrentFont.Name, CurrentFont.Size, style));
                 }
                 else
                 {
-                    legendInfo.GetLayout().a(CreateFont(CurrentText, 10, style));
+                    legendInfo.GetText().a(CreateFont(CurrentText, 10, style));
                 }
             }
         }
-        if (legendInfo.GetLayout().j() == null)
+        if (legendInfo.GetText().j() == null)
         {
-            legendInfo.GetLayout().a(GetDefaultFont());
+            legendInfo.GetText().a(GetDefaultFont());
         }
-        if (legendInfo.GetLayout().ejk().IsEmpty)
+        if (legendInfo.GetText().ejk().IsEmpty)
         {
-            legendInfo.GetLayout().a(CurrentColor);
+            legendInfo.GetText().a(CurrentColor);
         }
     }
 
@@ -149,12 +149,12 @@ internal partial class ChartXmlConverter
                 }
             }
         }
-        legendInfo.SetColor(new ap());
-        legendInfo.GetColor().a(location);
-        legendInfo.GetColor().a(size);
+        legendInfo.SetLayout(new ChartLayoutInfo());
+        legendInfo.GetLayout().a(location);
+        legendInfo.GetLayout().a(size);
     }
 
-    private static void ReadTitle(FarPoint.Excel.EntityClassLibrary.DrawingML.CT_Title title, FarPoint.Excel.EntityClassLibrary.DrawingML.CT_OfficeStyleSheet styleSheet, c titleInfo, float defaultSize, out System.Drawing.FontStyle style)
+    private static void ReadTitle(FarPoint.Excel.EntityClassLibrary.DrawingML.CT_Title title, FarPoint.Excel.EntityClassLibrary.DrawingML.CT_OfficeStyleSheet styleSheet, ChartTextInfo titleInfo, float defaultSize, out System.Drawing.FontStyle style)
     {
         style = System.Drawing.FontStyle.Regular;
         if (titleInfo != null)
@@ -184,7 +184,7 @@ internal partial class ChartXmlConverter
             if (title.layout != null)
             {
                 ReadManualLayout(title.layout, out System.Drawing.PointF location, out System.Drawing.SizeF size);
-                titleInfo.a(new ap());
+                titleInfo.a(new ChartLayoutInfo());
                 titleInfo.t().a(location);
                 titleInfo.t().a(size);
             }
@@ -198,7 +198,7 @@ internal partial class ChartXmlConverter
         }
     }
 
-    private static void ReadStringReference(FarPoint.Excel.EntityClassLibrary.DrawingML.CT_StrRef stringReference, c titleInfo)
+    private static void ReadStringReference(FarPoint.Excel.EntityClassLibrary.DrawingML.CT_StrRef stringReference, ChartTextInfo titleInfo)
     {
         if (stringReference != null)
         {
@@ -211,7 +211,7 @@ internal partial class ChartXmlConverter
         }
     }
 
-    private static void ReadTextBody(FarPoint.Excel.EntityClassLibrary.DrawingML.CT_OfficeStyleSheet styleSheet, FarPoint.Excel.EntityClassLibrary.DrawingML.CT_TextBody textBody, c text, float defaultSize, out System.Drawing.FontStyle style)
+    private static void ReadTextBody(FarPoint.Excel.EntityClassLibrary.DrawingML.CT_OfficeStyleSheet styleSheet, FarPoint.Excel.EntityClassLibrary.DrawingML.CT_TextBody textBody, ChartTextInfo text, float defaultSize, out System.Drawing.FontStyle style)
     {
         style = System.Drawing.FontStyle.Regular;
         if (textBody != null)
@@ -282,7 +282,7 @@ internal partial class ChartXmlConverter
         }
     }
 
-    private static void ApplyTextBodyProperties(bk target, FarPoint.Excel.EntityClassLibrary.DrawingML.CT_TextBodyProperties bodyProperties)
+    private static void ApplyTextBodyProperties(ITextOrientation target, FarPoint.Excel.EntityClassLibrary.DrawingML.CT_TextBodyProperties bodyProperties)
     {
         if (bodyProperties != null)
         {

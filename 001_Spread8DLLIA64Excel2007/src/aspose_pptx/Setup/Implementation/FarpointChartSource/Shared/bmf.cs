@@ -9,17 +9,21 @@ using FarPoint.Excel.EntityClassLibrary.DrawingML;
 
 internal partial class ChartXmlConverter
 {
-    public const float eri = 12700f;
-    public const int erj = 1000;
-    public const int erk = 93104768;
-    public const int erl = 93114768;
-    public const int erm = 93124768;
-    private const short ern = 100;
-    public static string ero;
-    public static string erp;
-    public static string i;
+    /// <summary>EMUs in a point: DrawingML line widths are in EMUs.</summary>
+    public const float EmusPerPoint = 12700f;
+    /// <summary>A DrawingML percentage is in 1000ths of a percent.</summary>
+    public const int PercentUnit = 1000;
+    /// <summary>The c:axId of the category, value and series axes the writer makes (plus the axis group, 0 or 1).</summary>
+    public const int CategoryAxisId = 93104768;
+    public const int ValueAxisId = 93114768;
+    public const int SeriesAxisId = 93124768;
+    /// <summary>The c:lblOffset of a category axis that has none set.</summary>
+    private const short DefaultLabelOffset = 100;
+    public static string DefaultChartTitle;
+    public static string DefaultChartTitleFormula;
+    public static string DefaultAxisTitle;
 
-    public static CT_ChartSpace b(IExcelWrite excelWrite, short sheetIndex, int chartIndex)
+    public static CT_ChartSpace GetChartSpace(IExcelWrite excelWrite, short sheetIndex, int chartIndex)
     {
         if (excelWrite == null || excelWrite.ExcelChartWriter == null)
         {
@@ -28,18 +32,18 @@ internal partial class ChartXmlConverter
         CT_ChartSpace item = new CT_ChartSpace();
         item.lang = new CT_TextLanguageID();
         item.lang.val = System.Globalization.CultureInfo.CurrentCulture.Name;
-        CT_Chart chart = ChartXmlConverter.a(excelWrite, sheetIndex, chartIndex);
+        CT_Chart chart = ChartXmlConverter.GetChart(excelWrite, sheetIndex, chartIndex);
         if (chart != null)
         {
             item.chart = chart;
         }
         bool roundedCorners = false;
-        CT_ShapeProperties shapeProperties = ChartXmlConverter.a(excelWrite, sheetIndex, chartIndex, out roundedCorners);
+        CT_ShapeProperties shapeProperties = ChartXmlConverter.GetChartArea(excelWrite, sheetIndex, chartIndex, out roundedCorners);
         if (shapeProperties != null)
         {
             item.spPr = shapeProperties;
         }
-        ChartXmlConverter.a(excelWrite.ExcelChartWriter, sheetIndex, chartIndex, chart);
+        ChartXmlConverter.SetBlanksAndHiddenData(excelWrite.ExcelChartWriter, sheetIndex, chartIndex, chart);
         if (item.roundedCorners == null)
         {
             item.roundedCorners = new CT_Boolean()
@@ -50,7 +54,7 @@ internal partial class ChartXmlConverter
         return item;
     }
 
-    private static CT_Chart a(IExcelWrite excelWrite, short sheetIndex, int chartIndex)
+    private static CT_Chart GetChart(IExcelWrite excelWrite, short sheetIndex, int chartIndex)
     {
         if (excelWrite == null || excelWrite.ExcelChartWriter == null)
         {
@@ -58,18 +62,18 @@ internal partial class ChartXmlConverter
         }
         CT_Chart chart = new CT_Chart()
         {
-            title = ChartXmlConverter.d(excelWrite.ExcelChartWriter, sheetIndex, chartIndex)
+            title = ChartXmlConverter.GetChartTitle(excelWrite.ExcelChartWriter, sheetIndex, chartIndex)
         };
         bool is3D = false;
         excelWrite.ExcelChartWriter.ExcelGetChartInfo(sheetIndex, chartIndex, out is3D);
         View3DInfo view3DInfo = null;
         excelWrite.ExcelChartWriter.ExcelGetPlotArea3DView(sheetIndex, chartIndex, false, out view3DInfo);
-        chart.view3D = ChartXmlConverter.a(view3DInfo, out is3D);
+        chart.view3D = ChartXmlConverter.GetView3D(view3DInfo, out is3D);
         if (is3D)
         {
-            chart.floor = ChartXmlConverter.c(excelWrite.ExcelChartWriter, sheetIndex, chartIndex);
-            chart.sideWall = ChartXmlConverter.b(excelWrite.ExcelChartWriter, sheetIndex, chartIndex);
-            chart.backWall = ChartXmlConverter.a(excelWrite.ExcelChartWriter, sheetIndex, chartIndex);
+            chart.floor = ChartXmlConverter.GetFloor(excelWrite.ExcelChartWriter, sheetIndex, chartIndex);
+            chart.sideWall = ChartXmlConverter.GetSideWall(excelWrite.ExcelChartWriter, sheetIndex, chartIndex);
+            chart.backWall = ChartXmlConverter.GetBackWall(excelWrite.ExcelChartWriter, sheetIndex, chartIndex);
         }
         chart.plotArea = new CT_PlotArea();
         bool noSeries = false;
@@ -100,7 +104,7 @@ internal partial class ChartXmlConverter
         return chart;
     }
 
-    private static CT_ShapeProperties a(IExcelWrite excelWrite, short sheetIndex, int chartIndex, out bool roundedCorners)
+    private static CT_ShapeProperties GetChartArea(IExcelWrite excelWrite, short sheetIndex, int chartIndex, out bool roundedCorners)
     {
         roundedCorners = false;
         if (excelWrite == null || excelWrite.ExcelChartWriter == null)
@@ -122,7 +126,7 @@ internal partial class ChartXmlConverter
         return shapeProperties;
     }
 
-    private static void a(IExcelChartWriter writer, short sheetIndex, int chartIndex, CT_Chart chart)
+    private static void SetBlanksAndHiddenData(IExcelChartWriter writer, short sheetIndex, int chartIndex, CT_Chart chart)
     {
         if (writer == null)
         {
@@ -165,7 +169,7 @@ internal partial class ChartXmlConverter
         }
     }
 
-    private static CT_Title d(IExcelChartWriter writer, short sheetIndex, int chartIndex)
+    private static CT_Title GetChartTitle(IExcelChartWriter writer, short sheetIndex, int chartIndex)
     {
         CT_Title title = null;
         if (writer == null)
@@ -255,7 +259,7 @@ internal partial class ChartXmlConverter
         return title;
     }
 
-    private static CT_View3D a(View3DInfo view, out bool is3D)
+    private static CT_View3D GetView3D(View3DInfo view, out bool is3D)
     {
         is3D = true;
         CT_View3D view3D = null;
@@ -275,20 +279,15 @@ internal partial class ChartXmlConverter
             short elevation = view.anElev;
             byte distance = (byte)view.pcDist;
             bool usePerspective = !view.RightAngle;
-            if (rotation != 15)
+            // both always: the reader takes a missing c:rotX as 15 and c:rotY as 20, ECMA-376 as 0
+            view3D.rotY = new CT_RotY()
             {
-                view3D.rotY = new CT_RotY()
-                {
-                    val = (ushort)rotation
-                };
-            }
-            if (elevation != 20)
+                val = (ushort)rotation
+            };
+            view3D.rotX = new CT_RotX()
             {
-                view3D.rotX = new CT_RotX()
-                {
-                    val = (sbyte)elevation
-                };
-            }
+                val = (sbyte)elevation
+            };
             if (depth >= 20 && depth <= 2000)
             {
                 view3D.depthPercent = new CT_DepthPercent()
@@ -315,7 +314,7 @@ internal partial class ChartXmlConverter
         return view3D;
     }
 
-    private static CT_Surface c(IExcelChartWriter writer, short sheetIndex, int chartIndex)
+    private static CT_Surface GetFloor(IExcelChartWriter writer, short sheetIndex, int chartIndex)
     {
         if (writer == null)
         {
@@ -335,7 +334,7 @@ internal partial class ChartXmlConverter
         return surface;
     }
 
-    private static CT_Surface b(IExcelChartWriter writer, short sheetIndex, int chartIndex)
+    private static CT_Surface GetSideWall(IExcelChartWriter writer, short sheetIndex, int chartIndex)
     {
         if (writer == null)
         {
@@ -355,7 +354,7 @@ internal partial class ChartXmlConverter
         return surface;
     }
 
-    private static CT_Surface a(IExcelChartWriter writer, short sheetIndex, int chartIndex)
+    private static CT_Surface GetBackWall(IExcelChartWriter writer, short sheetIndex, int chartIndex)
     {
         if (writer == null)
         {
