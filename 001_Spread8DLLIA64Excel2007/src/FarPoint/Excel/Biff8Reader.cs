@@ -9,7 +9,7 @@ namespace FarPoint.Excel
 {
     /// <summary>
     /// The BIFF8 reader (MS-XLS): walks the records of a Workbook stream (globals, then each sheet substream) and
-    /// hands what they hold to an IExcelBiffRead. Formulas are handed over as text (see ez.2.cs).
+    /// hands what they hold to an IExcelBiffRead. Formulas are handed over as text (see Biff8Reader.Formula.cs).
     /// </summary>
     internal partial class Biff8Reader
     {
