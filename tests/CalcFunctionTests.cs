@@ -34,7 +34,7 @@ public partial class CalcEngineTests
     [InlineData("TEXT(1234,\"[$$-409]#,##0.00\")", "$1,234.00")]
     [InlineData("TEXT(12345678,\"#,##0.0,,\"\"M\"\"\")", "12.3M")]
     [InlineData("TEXT(39448.75,\"yyyy-mm-dd h:mm AM/PM\")", "2008-01-01 6:00 PM")]
-    [InlineData("TEXT(39448.75,\"h:mm am/pm\")", "6:00 pm")]
+    [InlineData("TEXT(39448.75,\"h:mm a/p\")", "6:00 p")]
     [InlineData("TEXT(39448.75,\"m/d/yyyy;@\")", "1/1/2008")]
     [InlineData("TEXT(1.75,\"[h]:mm\")", "42:00")]
     [InlineData("TEXT(39448.75,\"# ?/?\")", "39448 3/4")]

@@ -86,9 +86,9 @@ namespace FarPoint.CalcEngine {
 				} else if (string.Compare(format, i, "AM/PM", 0, 5, StringComparison.OrdinalIgnoreCase) == 0 || string.Compare(format, i, "A/P", 0, 3, StringComparison.OrdinalIgnoreCase) == 0) {
 					end = i + (char.ToUpperInvariant(format[i + 1]) == 'M' ? 4 : 2);
 					string designator = end - i == 4 ? "tt" : "t";
-					if (c == 'a') {
-						// am/pm and a/p show the designator in lower case
-						designator = "\"" + DateTime.FromOADate(value).ToString(end - i == 4 ? "tt" : "%t", System.Globalization.CultureInfo.CurrentCulture).ToLower(System.Globalization.CultureInfo.CurrentCulture) + "\"";
+					if (c == 'a' && end - i == 2) {
+						// a/p shows the designator's letter in lower case; am/pm shows AM or PM as AM/PM does
+						designator = "\"" + DateTime.FromOADate(value).ToString("%t", System.Globalization.CultureInfo.CurrentCulture).ToLower(System.Globalization.CultureInfo.CurrentCulture) + "\"";
 					}
 					date.Append(designator);
 					isDate = twelveHours = true;
