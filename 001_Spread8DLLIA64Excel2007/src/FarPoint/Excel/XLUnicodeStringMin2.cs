@@ -2,8 +2,8 @@ using System.IO;
 namespace FarPoint.Excel
 {
 	/// <summary>
-	/// Specifies an unsigned integer followed by that number of XLUnicodeStringNoCch records (section 2.5.293) 
-	/// containing the entries of a drop-down combo box.
+	/// A string (MS-XLS XLUnicodeStringMin2): its character count, then, unless the count is 0, the string's characters as one
+	/// XLUnicodeStringNoCch (section 2.5.293).
     /// </summary>
     [System.CLSCompliant(false)]public class XLUnicodeStringMin2 : IBiff8Structure
 	{
@@ -11,14 +11,14 @@ namespace FarPoint.Excel
 		private XLUnicodeStringNoCch[] stRecord;
 
 		/// <summary>
-		/// An unsigned integer specifying the number of entries that follow.
+		/// The number of characters in the string.
 		/// </summary>
 		public ushort cch
 		{
 			get{return cchRecord;} set{cchRecord = value;}
 		}
 		/// <summary>
-		/// The entries of the drop-down combo box.
+		/// The string's characters: one XLUnicodeStringNoCch, none when cch is 0.
 		/// </summary>
 		public XLUnicodeStringNoCch[] st
 		{
@@ -32,12 +32,13 @@ namespace FarPoint.Excel
 		public void Read(BinaryReader reader)
 		{
 			this.cchRecord = reader.ReadUInt16();
-			this.stRecord = new XLUnicodeStringNoCch[cchRecord];
-			for (int i=0; i<cchRecord; i++)
+			this.stRecord = new XLUnicodeStringNoCch[cchRecord == 0 ? 0 : 1];
+			if (cchRecord > 0)
 			{
 				XLUnicodeStringNoCch xST = new XLUnicodeStringNoCch();
+				xST.cch = (short)cchRecord;
 				xST.Read(reader);
-				this.stRecord[i] = xST;
+				this.stRecord[0] = xST;
 			}
 		}
 		/// <summary>
@@ -60,8 +61,8 @@ namespace FarPoint.Excel
 			get {return BiffRec.NOTAVAILABLE;}
 		}
 		/// <summary>
-		/// Gets the worst case amount of bytes needed to write the record
+		/// Gets the amount of bytes needed to write the record
 		/// </summary>
-		public int Size{get{return 2 + st.Length * (new XLUnicodeStringNoCch()).Size;}}
+		public int Size{get{return 2 + (st.Length == 0 ? 0 : st[0].Size);}}
 	}
 }
