@@ -33,6 +33,7 @@ namespace FarPoint.Excel
 		{
 			this.cchRecord = reader.ReadInt16();
 			this.strRecord = new XLUnicodeStringNoCch();
+			this.strRecord.cch = this.cchRecord;
 			this.strRecord.Read(reader);
 			if ((strRecord.Size %2) == 1) 
 			{
