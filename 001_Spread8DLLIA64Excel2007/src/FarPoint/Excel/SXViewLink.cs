@@ -19,6 +19,7 @@ namespace FarPoint.Excel
             this._reserved = reader.ReadInt16();
             this._cch = reader.ReadByte();
             this._stPivotTable = new XLUnicodeStringNoCch();
+            this._stPivotTable.cch = this._cch;
             this._stPivotTable.Read(reader);
         }
 
@@ -106,7 +107,7 @@ namespace FarPoint.Excel
         {
             get
             {
-                return (7 + new XLUnicodeStringNoCch().Size);
+                return (7 + (this._stPivotTable == null ? 0 : this._stPivotTable.Size));
             }
         }
     }
