@@ -54,7 +54,7 @@ namespace FarPoint.Excel
 		public void Read(System.IO.BinaryReader reader)
 		{
 			Int32 bit=reader.ReadInt32();
-			this.icvPlain12=(byte)(bit&0x1F);
+			this.icvPlain12=(byte)(bit&0x7F);
 			this.fCondFmtCalc=(byte)((bit>>7)&1);
 			this.fNotPublished=(byte)((bit>>8)&1);
 			this.cfColorRecord=new CFColor();
@@ -68,7 +68,7 @@ namespace FarPoint.Excel
 		public void Write(System.IO.BinaryWriter writer)
 		{
 			int bit=0;
-			bit |= this.icvPlain12&0x1F;
+			bit |= this.icvPlain12&0x7F;
 			bit |= this.fCondFmtCalc<<7;
 			bit |= this.fNotPublished<<8;
 			writer.Write(bit);
