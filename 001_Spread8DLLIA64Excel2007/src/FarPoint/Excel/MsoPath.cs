@@ -39,7 +39,7 @@ namespace FarPoint.Excel
       if (pathType == MsoPathType.Escape || pathType == MsoPathType.ClientEscape)
       {
         escape = (MsoPathEscape)(byte)((value >> 8) & 0x1f);
-        segments = (short)((value >> 5) & 0xff);
+        segments = (short)(value & 0xff);
       }
       else
       {
@@ -58,8 +58,8 @@ namespace FarPoint.Excel
       value |= (ushort)(((byte)pathType) << 13);
       if (pathType == MsoPathType.Escape || pathType == MsoPathType.ClientEscape)
       {
-        value |= (ushort)escape;
-        value |= (ushort)(segments << 5);
+        value |= (ushort)((byte)escape << 8);
+        value |= (ushort)segments;
       }
       else
       {
