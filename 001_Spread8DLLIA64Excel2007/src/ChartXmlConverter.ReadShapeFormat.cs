@@ -153,7 +153,7 @@ using FarPoint.Excel;
                 }
             }
 
-            return @do.eok;
+            return DrawingColors.NoColor;
         }
 
 
@@ -260,6 +260,6 @@ using FarPoint.Excel;
                 }
             }
 
-            return @do.eok;
+            return DrawingColors.NoColor;
         }
     }
