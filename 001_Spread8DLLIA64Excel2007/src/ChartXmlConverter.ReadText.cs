@@ -363,7 +363,7 @@ internal partial class ChartXmlConverter
             }
         }
         if (string.IsNullOrEmpty(CurrentText))
-            CurrentText = el.eps;
+            CurrentText = ChartFonts.DefaultFontName;
         if (string.IsNullOrEmpty(CurrentText))
             CurrentText = "Calibri";
     }

@@ -1,8 +1,0 @@
-/// <summary>
-/// String constants of the chart converter: eps is the default chart font, the minor font of the default Office
-/// theme (ECMA-376 Part 1, 20.1.4.1.25), used when a workbook's theme names none.
-/// </summary>
-internal static class el
-{
-    public static readonly string eps = "Calibri";
-}
