@@ -660,7 +660,7 @@ internal class CompoundFile : IDisposable
         }
         if (!entries.Get(0).GetName().ToUpper().StartsWith(RootEntryName.ToUpper()[0].ToString()))
         {
-            throw new Exception(dy.a.GetString("PriraLio.InputStreamIsNotAValidCompoundFileStream"));
+            throw new Exception(ExceptionStrings.ResourceManager.GetString("PriraLio.InputStreamIsNotAValidCompoundFileStream"));
         }
         rootName = entries.Get(0).GetName();
 
@@ -775,15 +775,15 @@ internal class CompoundFile : IDisposable
 		DirectoryEntry d = entries.Get(0);
 		if (!d.OwnsNoSectors())
 		{
-			throw new Exception(dy.a.GetString("PriraLio.InvalidRootEntry"));
+			throw new Exception(ExceptionStrings.ResourceManager.GetString("PriraLio.InvalidRootEntry"));
 		}
 		if (d.GetObjectType() != DirectoryObjectType.Root || d.GetLeft() != DirectoryEntry.NoStream || d.GetRight() != DirectoryEntry.NoStream)
 		{
-			throw new System.ArgumentException(dy.a.GetString("PriraLio.InvalidRootEntryProperties"));
+			throw new System.ArgumentException(ExceptionStrings.ResourceManager.GetString("PriraLio.InvalidRootEntryProperties"));
 		}
 		if (entries.GetCount() > 1 && d.GetChild() == DirectoryEntry.NoStream)
 		{
-			throw new Exception(dy.a.GetString("PriraLio.InvalidChildIDOfRootEntry"));
+			throw new Exception(ExceptionStrings.ResourceManager.GetString("PriraLio.InvalidChildIDOfRootEntry"));
 		}
 		PadDirectory();
 		fatSectors = new PackageRelationshipsList();

@@ -51,12 +51,12 @@ internal class ShapePropsRecord : n
 
     public override void a(FarPoint.Excel.IExcelChartReader reader)
     {
-        throw new Exception(dy.a.GetString("PriraLio.MethodNotImplemented"));
+        throw new Exception(ExceptionStrings.ResourceManager.GetString("PriraLio.MethodNotImplemented"));
     }
 
     public override void b(FarPoint.Excel.IExcelChartWriter writer)
     {
-        throw new Exception(dy.a.GetString("PriraLio.MethodNotImplemented"));
+        throw new Exception(ExceptionStrings.ResourceManager.GetString("PriraLio.MethodNotImplemented"));
     }
 }
 

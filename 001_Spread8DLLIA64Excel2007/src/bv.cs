@@ -18,7 +18,7 @@ internal class bv
     {
         if (value < 0 || value > 180)
         {
-            throw new ArgumentOutOfRangeException("value", dy.a.GetString("PriraLio.ValueOutOfRangeFrom0To180"));
+            throw new ArgumentOutOfRangeException("value", ExceptionStrings.ResourceManager.GetString("PriraLio.ValueOutOfRangeFrom0To180"));
         }
         rotation = value;
     }

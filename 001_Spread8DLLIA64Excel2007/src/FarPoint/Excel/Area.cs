@@ -45,7 +45,7 @@ namespace FarPoint.Excel
             this._fStacked = (byte)(flags & 0x01);
             this._f100 = (byte)((flags & 0x02) >> 1);
             if ((this._fStacked == 0) && (this._f100 != 0))
-                throw new ArgumentException(dy.a.GetString("PriraLio.IncorrectF100Field"));  // F100 must be 0 if fStacked is 0.
+                throw new ArgumentException(ExceptionStrings.ResourceManager.GetString("PriraLio.IncorrectF100Field"));  // F100 must be 0 if fStacked is 0.
             this._fHasShadow = (byte)((flags & 0x04) >> 2);
         }
 

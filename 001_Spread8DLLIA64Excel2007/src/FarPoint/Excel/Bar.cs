@@ -22,7 +22,7 @@ namespace FarPoint.Excel
             set 
             {
                 if ((value < -100) || (value > 100 ))
-                    throw new ArgumentOutOfRangeException(dy.a.GetString("PriraLio.PcOverlapOutOfRange"));
+                    throw new ArgumentOutOfRangeException(ExceptionStrings.ResourceManager.GetString("PriraLio.PcOverlapOutOfRange"));
                 this._pcOverlap = (short)-value;
             }
             get { return (short)-_pcOverlap; }
@@ -35,7 +35,7 @@ namespace FarPoint.Excel
             set
             {
                 if (value > 500)
-                    throw new ArgumentOutOfRangeException(dy.a.GetString("PriraLio.PcGapOutOfRange"));
+                    throw new ArgumentOutOfRangeException(ExceptionStrings.ResourceManager.GetString("PriraLio.PcGapOutOfRange"));
                 this._pcGap = value;
             }
             get { return _pcGap; }

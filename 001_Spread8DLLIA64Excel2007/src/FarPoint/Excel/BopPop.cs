@@ -26,7 +26,7 @@ namespace FarPoint.Excel
             set
             {
                 if ((value != 1) && (value != 2)) 
-                    throw new ArgumentException(dy.a.GetString("PriraLio.IncorrectValue"));
+                    throw new ArgumentException(ExceptionStrings.ResourceManager.GetString("PriraLio.IncorrectValue"));
                 this._pst = value;
             }
             get { return _pst; }
@@ -39,7 +39,7 @@ namespace FarPoint.Excel
             set 
             {
                 if (value > 1) 
-                    throw new ArgumentException(dy.a.GetString("PriraLio.IncorrectValue"));
+                    throw new ArgumentException(ExceptionStrings.ResourceManager.GetString("PriraLio.IncorrectValue"));
                 this._fAutoSplit = value;
             }
             get { return _fAutoSplit; }
@@ -52,7 +52,7 @@ namespace FarPoint.Excel
             set
             {
                 if (value > 3) 
-                    throw new ArgumentException(dy.a.GetString("PriraLio.ValueIsGreaterThan3"));
+                    throw new ArgumentException(ExceptionStrings.ResourceManager.GetString("PriraLio.ValueIsGreaterThan3"));
                 this._split = value;
             }
             get { return _split; }
@@ -65,7 +65,7 @@ namespace FarPoint.Excel
             set
             {
                 if ((value < 0) || (value > 32000))
-                    throw new ArgumentOutOfRangeException(dy.a.GetString("PriraLio.ValueOutOfRange"));
+                    throw new ArgumentOutOfRangeException(ExceptionStrings.ResourceManager.GetString("PriraLio.ValueOutOfRange"));
                 this._iSplitPos = value;
             }
             get { return _iSplitPos; }
@@ -87,7 +87,7 @@ namespace FarPoint.Excel
             set 
             {
                 if ((value < 5) || (value > 200))
-                    throw new ArgumentOutOfRangeException(dy.a.GetString("PriraLio.ValueOutOfRange"));
+                    throw new ArgumentOutOfRangeException(ExceptionStrings.ResourceManager.GetString("PriraLio.ValueOutOfRange"));
                 this._pcPie2Size = value;
             }
             get { return _pcPie2Size; }
@@ -101,7 +101,7 @@ namespace FarPoint.Excel
             set 
             {
                 if ((value < 0) || (value > 500))
-                    throw new ArgumentOutOfRangeException(dy.a.GetString("PriraLio.ValueOutOfRange"));
+                    throw new ArgumentOutOfRangeException(ExceptionStrings.ResourceManager.GetString("PriraLio.ValueOutOfRange"));
                 this._pcGap = value;
             }
             get { return _pcGap; }

@@ -20,7 +20,7 @@ namespace FarPoint.Excel
             set
             {
                 if (value > 32000)
-                    throw new ArgumentOutOfRangeException(dy.a.GetString("PriraLio.ValueOutOfCxiRange"));
+                    throw new ArgumentOutOfRangeException(ExceptionStrings.ResourceManager.GetString("PriraLio.ValueOutOfCxiRange"));
                 this._cxi = value;
             }
             get { return _cxi; }

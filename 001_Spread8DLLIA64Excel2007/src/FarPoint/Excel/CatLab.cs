@@ -36,7 +36,7 @@ namespace FarPoint.Excel
             {
                 if (value < 0 || value > 1000)
                 {
-                    throw (new ArgumentOutOfRangeException(dy.a.GetString("PriraLio.WOffsetOutOfRange")));
+                    throw (new ArgumentOutOfRangeException(ExceptionStrings.ResourceManager.GetString("PriraLio.WOffsetOutOfRange")));
                 }
                 this.mwOffset = value;
             }

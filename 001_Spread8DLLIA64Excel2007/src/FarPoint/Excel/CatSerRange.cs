@@ -43,7 +43,7 @@ namespace FarPoint.Excel
             {
                 if (value < 1 || value > 31999)
                 {
-                    throw (new ArgumentOutOfRangeException(dy.a.GetString("PriraLio.CatLabelFieldOutOfRange")));
+                    throw (new ArgumentOutOfRangeException(ExceptionStrings.ResourceManager.GetString("PriraLio.CatLabelFieldOutOfRange")));
                 }
                 this.miLabel = value;
             }
@@ -59,7 +59,7 @@ namespace FarPoint.Excel
             {
                 if (value < 1 || value > 31999)
                 {
-                    throw (new ArgumentOutOfRangeException(dy.a.GetString("PriraLio.CatLabelFieldOutOfRange")));
+                    throw (new ArgumentOutOfRangeException(ExceptionStrings.ResourceManager.GetString("PriraLio.CatLabelFieldOutOfRange")));
                 }
                 this.miMark = value;
             }

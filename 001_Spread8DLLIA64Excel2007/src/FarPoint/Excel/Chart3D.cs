@@ -28,7 +28,7 @@ namespace FarPoint.Excel
             set
             {
                 if ((value < 0) || (value > 360))
-                    throw new ArgumentOutOfRangeException(dy.a.GetString("PriraLio.AnRotOutOfRange"));  // Must be >= 0 and <= 360
+                    throw new ArgumentOutOfRangeException(ExceptionStrings.ResourceManager.GetString("PriraLio.AnRotOutOfRange"));  // Must be >= 0 and <= 360
                 this._anRot = value;
             }
             get { return _anRot; }
@@ -41,7 +41,7 @@ namespace FarPoint.Excel
             set 
             {
                 if ((value < -90) || (value > 90))
-                    throw new ArgumentOutOfRangeException(dy.a.GetString("PriraLio.AnElevOutOfRange"));     // Must be >= -90 and <= 90.
+                    throw new ArgumentOutOfRangeException(ExceptionStrings.ResourceManager.GetString("PriraLio.AnElevOutOfRange"));     // Must be >= -90 and <= 90.
                 this._anElev = value;
             }
             get { return _anElev; }
@@ -54,7 +54,7 @@ namespace FarPoint.Excel
             set 
             {
                 if ((value < 0) || (value > 200)) 
-                    throw new ArgumentOutOfRangeException(dy.a.GetString("PriraLio.PcDistOutOfRange"));         // Must be >=0 and <= 200.
+                    throw new ArgumentOutOfRangeException(ExceptionStrings.ResourceManager.GetString("PriraLio.PcDistOutOfRange"));         // Must be >=0 and <= 200.
                 this._pcDist = value;
             }
             get { return _pcDist; }
@@ -67,7 +67,7 @@ namespace FarPoint.Excel
             set
             {
                 if ((value < 5) || (value >= 65535)) 
-                    throw new ArgumentOutOfRangeException(dy.a.GetString("PriraLio.PcHeightOutOfRange"));    // Must be >= 5 and < 65535
+                    throw new ArgumentOutOfRangeException(ExceptionStrings.ResourceManager.GetString("PriraLio.PcHeightOutOfRange"));    // Must be >= 5 and < 65535
                 this._pcHeigh = value;
             }
             get { return _pcHeigh; }
@@ -80,7 +80,7 @@ namespace FarPoint.Excel
             set
             {
                 if ((value < 1) || (value > 2000)) 
-                    throw new ArgumentOutOfRangeException(dy.a.GetString("PriraLio.PcDepthOutOfRange"));     // Must be >= 1 and <= 2000.
+                    throw new ArgumentOutOfRangeException(ExceptionStrings.ResourceManager.GetString("PriraLio.PcDepthOutOfRange"));     // Must be >= 1 and <= 2000.
                 this._pcDepth = value;
             }
             get { return _pcDepth; }
@@ -93,7 +93,7 @@ namespace FarPoint.Excel
             set
             {
                 if (value > 500) 
-                    throw new ArgumentOutOfRangeException(dy.a.GetString("PriraLio.PcGapOutOfRangeInChart3D"));      // Must be >= 0 and <= 500.
+                    throw new ArgumentOutOfRangeException(ExceptionStrings.ResourceManager.GetString("PriraLio.PcGapOutOfRangeInChart3D"));      // Must be >= 0 and <= 500.
                 this._pcGap = value;
             }
             get { return _pcGap; }

@@ -26,7 +26,7 @@ namespace FarPoint.Excel
             set
             {
                 if (value > 9)
-                    throw new ArgumentOutOfRangeException(dy.a.GetString("PriraLio.IcrtOutOfRange"));
+                    throw new ArgumentOutOfRangeException(ExceptionStrings.ResourceManager.GetString("PriraLio.IcrtOutOfRange"));
                 this._icrt = value;
             }
             get { return _icrt; }

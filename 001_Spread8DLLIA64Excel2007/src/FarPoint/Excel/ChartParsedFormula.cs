@@ -33,7 +33,7 @@ namespace FarPoint.Excel
 			this.cceChild = reader.ReadInt16();
 			this.rgceChild = reader.ReadBytes(cceChild);
 			if (cceChild != rgceChild.Length)
-				throw new System.ArgumentOutOfRangeException(dy.a.GetString("PriraLio.OutOfRange"), "ChartParsedFormula");
+				throw new System.ArgumentOutOfRangeException(ExceptionStrings.ResourceManager.GetString("PriraLio.OutOfRange"), "ChartParsedFormula");
 		}
 		/// <summary>
 		/// Writes record to stream

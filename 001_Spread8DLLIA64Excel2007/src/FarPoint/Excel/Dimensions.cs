@@ -18,7 +18,7 @@ namespace FarPoint.Excel
             {
                 if ((this.rowFirst < 0) || (this.rowFirst > 65535))
                 {
-                    throw new ArgumentOutOfRangeException(dy.a.GetString("PriraLio.RwMicOutOfRange"));
+                    throw new ArgumentOutOfRangeException(ExceptionStrings.ResourceManager.GetString("PriraLio.RwMicOutOfRange"));
                 }
                 this.rowFirst = value;
             }
@@ -31,7 +31,7 @@ namespace FarPoint.Excel
             {
                 if ((this.rowFirst < 0) || (this.rowFirst > 65536))
                 {
-                    throw new ArgumentOutOfRangeException(dy.a.GetString("PriraLio.RwMacOutOfRange"));
+                    throw new ArgumentOutOfRangeException(ExceptionStrings.ResourceManager.GetString("PriraLio.RwMacOutOfRange"));
                 }
                 this.rowLast = value;
             }
@@ -44,7 +44,7 @@ namespace FarPoint.Excel
             {
                 if ((this.colFirst < 0) || (this.colFirst > 255))
                 {
-                    throw new ArgumentOutOfRangeException(dy.a.GetString("PriraLio.RwMacOutOfRange"));
+                    throw new ArgumentOutOfRangeException(ExceptionStrings.ResourceManager.GetString("PriraLio.RwMacOutOfRange"));
                 }
                 this.colFirst = value;
             }
@@ -57,7 +57,7 @@ namespace FarPoint.Excel
             {
                 if ((this.colLast < 0) || (this.colLast > 256))
                 {
-                    throw new ArgumentOutOfRangeException(dy.a.GetString("PriraLio.RwMacOutOfRange"));
+                    throw new ArgumentOutOfRangeException(ExceptionStrings.ResourceManager.GetString("PriraLio.RwMacOutOfRange"));
                 }
                 this.colLast = value;
             }

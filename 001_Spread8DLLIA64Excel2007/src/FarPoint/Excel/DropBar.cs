@@ -17,7 +17,7 @@ namespace FarPoint.Excel
             set
             {
                 if ((value < 0) || (value > 500))
-                    throw new ArgumentOutOfRangeException(dy.a.GetString("PriraLio.PcGapOutOfRangeInDropBar"));    // must be >=0 and <=500
+                    throw new ArgumentOutOfRangeException(ExceptionStrings.ResourceManager.GetString("PriraLio.PcGapOutOfRangeInDropBar"));    // must be >=0 and <=500
                 this._pcGap = value;
             }
             get { return _pcGap; }

@@ -218,7 +218,7 @@ public class ExcelFileHandler
             {
               if (ex.Code == ExcelExceptionCode.IncorrectPassword)
                 throw ex;
-              throw new ExcelException(dy.a.GetString("PriraLio.FileOpenError") + ex.Message, (Exception) ex);
+              throw new ExcelException(ExceptionStrings.ResourceManager.GetString("PriraLio.FileOpenError") + ex.Message, (Exception) ex);
             }
             catch (Exception ex)
             {
@@ -226,7 +226,7 @@ public class ExcelFileHandler
               this.ClearBiffCache();
               if (ex.Message == "PasswordProtected")
                 throw ex;
-              throw new ExcelException(dy.a.GetString("PriraLio.FileOpenError") + ex.Message, ex);
+              throw new ExcelException(ExceptionStrings.ResourceManager.GetString("PriraLio.FileOpenError") + ex.Message, ex);
             }
             this.FinishReading();
           }

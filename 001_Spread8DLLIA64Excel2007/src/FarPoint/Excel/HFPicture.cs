@@ -17,7 +17,7 @@ namespace FarPoint.Excel
 		/// <param name="reader"></param>
 		public void Read(System.IO.BinaryReader reader)
 		{
-			throw new Exception(dy.a.GetString("PriraLio.MethodNotImplemented"));
+			throw new Exception(ExceptionStrings.ResourceManager.GetString("PriraLio.MethodNotImplemented"));
 		}
 
 		/// <summary>
@@ -27,7 +27,7 @@ namespace FarPoint.Excel
 		/// <param name="writer"></param>
 		public void Write(System.IO.BinaryWriter writer)
 		{
-			throw new Exception(dy.a.GetString("PriraLio.MethodNotImplemented"));
+			throw new Exception(ExceptionStrings.ResourceManager.GetString("PriraLio.MethodNotImplemented"));
 		}
 
 		/// <summary>
@@ -49,7 +49,7 @@ namespace FarPoint.Excel
 		{
 			get
 			{
-				throw new Exception(dy.a.GetString("PriraLio.MethodNotImplemented"));
+				throw new Exception(ExceptionStrings.ResourceManager.GetString("PriraLio.MethodNotImplemented"));
 			}
 		}
 

@@ -92,7 +92,7 @@ namespace FarPoint.Excel
 
             if (this._majorVersion > 3u)
             {
-                throw new Exception(string.Format(dy.a.GetString("PriraLio.CompressionVersionNotSupported"), this._majorVersion));
+                throw new Exception(string.Format(ExceptionStrings.ResourceManager.GetString("PriraLio.CompressionVersionNotSupported"), this._majorVersion));
             }
             this._byteOrder = br.ReadUInt16();
             this._sectorShift = br.ReadInt16();

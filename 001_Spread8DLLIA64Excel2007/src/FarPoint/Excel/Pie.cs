@@ -22,7 +22,7 @@ namespace FarPoint.Excel
             set 
             {
                 if ((value < 0) || (value > 360))
-                    throw new ArgumentOutOfRangeException(dy.a.GetString("PriraLio.AngleOutOfRange"));
+                    throw new ArgumentOutOfRangeException(ExceptionStrings.ResourceManager.GetString("PriraLio.AngleOutOfRange"));
                 this._anStart = value;
             }
             get { return _anStart; }

@@ -21,7 +21,7 @@ namespace FarPoint.Excel
             set 
             {
                 if ((value < 0) || (value > 300))
-                    throw new ArgumentOutOfRangeException(dy.a.GetString("PriraLio.PcBubbleSizeRatioFieldOutOfRange"));
+                    throw new ArgumentOutOfRangeException(ExceptionStrings.ResourceManager.GetString("PriraLio.PcBubbleSizeRatioFieldOutOfRange"));
                 this._pcBubbleSizeRatio = value;
             }
             get { return _pcBubbleSizeRatio; }

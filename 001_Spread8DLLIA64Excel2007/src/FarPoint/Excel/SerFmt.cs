@@ -427,7 +427,7 @@ namespace FarPoint.Excel
             {
                 if (value > 2147483627)
                 {
-                    throw new ArgumentOutOfRangeException(dy.a.GetString("PriraLio.ValueOutOfRange"));
+                    throw new ArgumentOutOfRangeException(ExceptionStrings.ResourceManager.GetString("PriraLio.ValueOutOfRange"));
                 }
                 else
                 {
@@ -1140,7 +1140,7 @@ namespace FarPoint.Excel
             {
                 if ((value < 0) || (value > 32767))
                 {
-                    throw new ArgumentOutOfRangeException(global::dy.a.GetString("PriraLio.ValueOutOfRange"));
+                    throw new ArgumentOutOfRangeException(ExceptionStrings.ResourceManager.GetString("PriraLio.ValueOutOfRange"));
                 }
                 else
                 {
@@ -1159,7 +1159,7 @@ namespace FarPoint.Excel
             {
                 if ((value < 0) || (value > 32767))
                 {
-                    throw new ArgumentOutOfRangeException(global::dy.a.GetString("PriraLio.ValueOutOfRange"));
+                    throw new ArgumentOutOfRangeException(ExceptionStrings.ResourceManager.GetString("PriraLio.ValueOutOfRange"));
                 }
                 else
                 {
@@ -1178,7 +1178,7 @@ namespace FarPoint.Excel
             {
                 if ((value < 0) || (value > 32767))
                 {
-                    throw new ArgumentOutOfRangeException(global::dy.a.GetString("PriraLio.ValueOutOfRange"));
+                    throw new ArgumentOutOfRangeException(ExceptionStrings.ResourceManager.GetString("PriraLio.ValueOutOfRange"));
                 }
                 else
                 {
@@ -1197,7 +1197,7 @@ namespace FarPoint.Excel
             {
                 if ((value < 0) || (value > 32767))
                 {
-                    throw new ArgumentOutOfRangeException(global::dy.a.GetString("PriraLio.ValueOutOfRange"));
+                    throw new ArgumentOutOfRangeException(ExceptionStrings.ResourceManager.GetString("PriraLio.ValueOutOfRange"));
                 }
                 else
                 {
@@ -1579,7 +1579,7 @@ namespace FarPoint.Excel
             {
                 if ((value < 3) || (value > 256))
                 {
-                        throw new ArgumentOutOfRangeException(dy.a.GetString("PriraLio.OutOfRange"));
+                        throw new ArgumentOutOfRangeException(ExceptionStrings.ResourceManager.GetString("PriraLio.OutOfRange"));
                 }
                 else
                 {
@@ -1663,7 +1663,7 @@ namespace FarPoint.Excel
             {
                 if ((linkObject == 4) && (value > 254))
                 {
-                    throw new ArgumentOutOfRangeException(dy.a.GetString("PriraLio.WLinkVarlFieldOutOfRange"));
+                    throw new ArgumentOutOfRangeException(ExceptionStrings.ResourceManager.GetString("PriraLio.WLinkVarlFieldOutOfRange"));
                 }
                 else
                 {

@@ -25,8 +25,8 @@ namespace FarPoint.Excel
 
         public OfficeArtDgContainer CreateDrawingRecords(int dgCount, List<IBiff8Structure> records, List<IBiff8Structure> txoRecords, ISupportedProduct sheet)
         {
-            if (records == null) throw new ArgumentNullException(dy.a.GetString("PriraLio.NullObjRecordListOrTxoRecordList"));
-            if (txoRecords == null) throw new ArgumentNullException(dy.a.GetString("PriraLio.NullObjRecordListOrTxoRecordList"));
+            if (records == null) throw new ArgumentNullException(ExceptionStrings.ResourceManager.GetString("PriraLio.NullObjRecordListOrTxoRecordList"));
+            if (txoRecords == null) throw new ArgumentNullException(ExceptionStrings.ResourceManager.GetString("PriraLio.NullObjRecordListOrTxoRecordList"));
             if (excelShapes == null || excelShapes.Length == 0) return null;
 
             for (int i = 0; i < excelShapes.Length; i++)
@@ -58,7 +58,7 @@ namespace FarPoint.Excel
 
         public static OfficeArtDgContainer CreateDgContainer(int dgCount, List<OfficeArtSpContainer> shapeContainers)
         {
-            if (shapeContainers == null) throw new ArgumentNullException(dy.a.GetString("PriraLio.NullShapeContainerRecord"));
+            if (shapeContainers == null) throw new ArgumentNullException(ExceptionStrings.ResourceManager.GetString("PriraLio.NullShapeContainerRecord"));
             
 
             OfficeArtDgContainer dgContainer = new OfficeArtDgContainer();

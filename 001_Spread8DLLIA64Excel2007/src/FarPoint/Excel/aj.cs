@@ -47,11 +47,11 @@ namespace FarPoint.Excel
         }
         public override void a(IExcelChartReader reader)
         {
-            throw new Exception(dy.a.GetString("PriraLio.MethodNotImplemented"));
+            throw new Exception(ExceptionStrings.ResourceManager.GetString("PriraLio.MethodNotImplemented"));
         }
         public override void b(IExcelChartWriter writer)
         {
-            throw new Exception(dy.a.GetString("PriraLio.MethodNotImplemented"));
+            throw new Exception(ExceptionStrings.ResourceManager.GetString("PriraLio.MethodNotImplemented"));
         }
     }
 }

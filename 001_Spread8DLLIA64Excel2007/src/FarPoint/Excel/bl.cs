@@ -74,12 +74,12 @@ namespace FarPoint.Excel
 
 		public override void a(IExcelChartReader chartReader)
 		{
-			throw new Exception(dy.a.GetString("PriraLio.MethodNotImplemented"));
+			throw new Exception(ExceptionStrings.ResourceManager.GetString("PriraLio.MethodNotImplemented"));
 		}
 
 		public override void b(IExcelChartWriter chartWriter)
 		{
-			throw new Exception(dy.a.GetString("PriraLio.MethodNotImplemented"));
+			throw new Exception(ExceptionStrings.ResourceManager.GetString("PriraLio.MethodNotImplemented"));
 		}
 	}
 }
