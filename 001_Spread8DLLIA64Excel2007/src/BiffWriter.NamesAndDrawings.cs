@@ -459,7 +459,7 @@ using FarPoint.Excel;
 			MemoryStream memoryStream;
 			if (source is ISupportedProduct && ((ISupportedProduct) source).Product == SupportedProduct.SpreadWin)
 			{
-				memoryStream = new aw();
+				memoryStream = new SpreadMemoryStream();
 			}
 			else
 			{

@@ -950,7 +950,7 @@ internal class CompoundFile : IDisposable
                     }
                     if (flag || !(d.GetData() is MemoryStream))
                     {
-                        aw.a(d.GetData(), writer.BaseStream);
+                        SpreadMemoryStream.CopyStream(d.GetData(), writer.BaseStream);
                     }
                     else
                     {

@@ -634,7 +634,7 @@ public class ExcelFileHandler
     internal long SaveBiff(Stream stream, ExcelSaveFlags saveFlags, string password)
     {
       bool spreadWin = this.biffWriter is ISupportedProduct && (this.biffWriter as ISupportedProduct).Product == SupportedProduct.SpreadWin;
-      MemoryStream memoryStream = spreadWin ? (MemoryStream) new aw() : new MemoryStream();
+      MemoryStream memoryStream = spreadWin ? (MemoryStream) new SpreadMemoryStream() : new MemoryStream();
       BiffWriter writer = new BiffWriter(this.biffWriter, (Stream) memoryStream);
       if (this.compoundFile != null && this.compoundFile.HasStorage(WorkbookStreamNames.VbaProject, this.compoundFile.GetRootName()) && (saveFlags & ExcelSaveFlags.DocumentCaching) == ExcelSaveFlags.DocumentCaching)
         writer.SetHasVbaProject(true);
@@ -702,7 +702,7 @@ public class ExcelFileHandler
     internal long SaveBiff(string fileName, ExcelSaveFlags saveFlags, string password)
     {
       bool spreadWin = this.biffWriter is ISupportedProduct && (this.biffWriter as ISupportedProduct).Product == SupportedProduct.SpreadWin;
-      MemoryStream memoryStream = spreadWin ? (MemoryStream) new aw() : new MemoryStream();
+      MemoryStream memoryStream = spreadWin ? (MemoryStream) new SpreadMemoryStream() : new MemoryStream();
       BiffWriter writer = new BiffWriter(this.biffWriter, (Stream) memoryStream);
       if (this.compoundFile != null && this.compoundFile.HasStorage(WorkbookStreamNames.VbaProject, this.compoundFile.GetRootName()) && (saveFlags & ExcelSaveFlags.DocumentCaching) == ExcelSaveFlags.DocumentCaching)
         writer.SetHasVbaProject(true);

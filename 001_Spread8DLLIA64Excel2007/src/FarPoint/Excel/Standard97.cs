@@ -361,7 +361,7 @@ namespace FarPoint.Excel
             newStream.Seek(0, SeekOrigin.Begin);
 
             bool isSpreadWin = product != null && product.Product == SupportedProduct.SpreadWin;
-            MemoryStream newOutPut = isSpreadWin ? new aw() : new MemoryStream();
+            MemoryStream newOutPut = isSpreadWin ? new SpreadMemoryStream() : new MemoryStream();
 
             byte[] inBytes = new byte[maxBytesToCopy];
             int count = 0;
