@@ -3,7 +3,7 @@ using System.IO;
 using FarPoint.Excel;
 
 /// <summary>
-/// Writes BIFF8 record parts straight to the workbook stream (the instance twin of <see cref="fu"/>), so that
+/// Writes BIFF8 record parts straight to the workbook stream (the instance twin of <see cref="BiffMemoryWriter"/>), so that
 /// writers which put a record's body on the same stream through their own BinaryWriter stay in order.
 /// </summary>
 internal class BiffStreamWriter

@@ -129,13 +129,13 @@ internal partial class BiffWriter {
                     options = (short) (options | ((ushort) ((column.j ? 16 : 0) << 8)));
                     header.Type = BiffRec.COLINFO;
                     header.Length = 12;
-                    fu.a(header, stream);
-                    fu.a(column.ezw, stream);
-                    fu.a(column.c, stream);
-                    fu.a((ushort) (column.d * 256 / this.charWidth), stream);
-                    fu.a(column.f, stream);
-                    fu.a(options, stream);
-                    fu.a((short) 2, stream);
+                    BiffMemoryWriter.Write(header, stream);
+                    BiffMemoryWriter.Write(column.ezw, stream);
+                    BiffMemoryWriter.Write(column.c, stream);
+                    BiffMemoryWriter.Write((ushort) (column.d * 256 / this.charWidth), stream);
+                    BiffMemoryWriter.Write(column.f, stream);
+                    BiffMemoryWriter.Write(options, stream);
+                    BiffMemoryWriter.Write((short) 2, stream);
                 }
             }
             for (int i = 0; i < rowCount; i++) {
@@ -208,7 +208,7 @@ internal partial class BiffWriter {
                 row = (bmy) rows[i];
                 header.Type = BiffRec.ROW;
                 header.Length = 16;
-                fu.a(header, stream);
+                BiffMemoryWriter.Write(header, stream);
                 if (row.e) {
                     if (!this.dataOnly || isSpreadWin) {
                         if ((flags & ExcelSaveFlags.AutoRowHeight) == ExcelSaveFlags.AutoRowHeight) {
@@ -227,12 +227,12 @@ internal partial class BiffWriter {
                         options = (short) (options | 256);
                     }
 
-                    fu.a(row.ezw, stream);
-                    fu.a(row.b, stream);
-                    fu.a(row.c, stream);
-                    fu.a(row.d, stream);
-                    fu.a((ushort) 0, stream);
-                    fu.a((ushort) 0, stream);
+                    BiffMemoryWriter.Write(row.ezw, stream);
+                    BiffMemoryWriter.Write(row.b, stream);
+                    BiffMemoryWriter.Write(row.c, stream);
+                    BiffMemoryWriter.Write(row.d, stream);
+                    BiffMemoryWriter.Write((ushort) 0, stream);
+                    BiffMemoryWriter.Write((ushort) 0, stream);
                     if (row.f != 15 && !row.h) {
                         options = (short) (options | 128);
                     }
@@ -249,12 +249,12 @@ internal partial class BiffWriter {
                     options = (short) (options | (row.j ? 16 : 0));
                     options = (short) (options | (row.l ? 32 : 0));
                     options = (short) (options | 256);
-                    fu.a(row.ezw, stream);
-                    fu.a(row.b, stream);
-                    fu.a(row.c, stream);
-                    fu.a(row.d, stream);
-                    fu.a((ushort) 0, stream);
-                    fu.a((ushort) 0, stream);
+                    BiffMemoryWriter.Write(row.ezw, stream);
+                    BiffMemoryWriter.Write(row.b, stream);
+                    BiffMemoryWriter.Write(row.c, stream);
+                    BiffMemoryWriter.Write(row.d, stream);
+                    BiffMemoryWriter.Write((ushort) 0, stream);
+                    BiffMemoryWriter.Write((ushort) 0, stream);
                     if (row.f != 15 && !row.h) {
                         options = (short) (options | 128);
                     }
@@ -262,17 +262,17 @@ internal partial class BiffWriter {
                         options = (short) (options | 256);
                     }
                 } else {
-                    fu.a(row.ezw, stream);
-                    fu.a(row.b, stream);
-                    fu.a(row.c, stream);
-                    fu.a(this.defaultRowHeight, stream);
-                    fu.a((ushort) 0, stream);
-                    fu.a((ushort) 0, stream);
+                    BiffMemoryWriter.Write(row.ezw, stream);
+                    BiffMemoryWriter.Write(row.b, stream);
+                    BiffMemoryWriter.Write(row.c, stream);
+                    BiffMemoryWriter.Write(this.defaultRowHeight, stream);
+                    BiffMemoryWriter.Write((ushort) 0, stream);
+                    BiffMemoryWriter.Write((ushort) 0, stream);
                     options = 0;
                     row.f = 15;
                 }
-                fu.a(options, stream);
-                fu.a(row.f, stream);
+                BiffMemoryWriter.Write(options, stream);
+                BiffMemoryWriter.Write(row.f, stream);
             }
             bool writeFormulas = !((flags & ExcelSaveFlags.NoFormulas) == ExcelSaveFlags.NoFormulas);
             for (int i = 0; i < cellCount; i++) {
@@ -296,60 +296,60 @@ internal partial class BiffWriter {
                             if (parsed.Count > 1) {
                                 header.Length += (short) ((byte[]) parsed[1]).Length;
                             }
-                            fu.a(header, stream);
-                            fu.a((ushort) ((TriCoord) cells[i]).Row, stream);
-                            fu.a((ushort) ((TriCoord) cells[i]).Col, stream);
+                            BiffMemoryWriter.Write(header, stream);
+                            BiffMemoryWriter.Write((ushort) ((TriCoord) cells[i]).Row, stream);
+                            BiffMemoryWriter.Write((ushort) ((TriCoord) cells[i]).Col, stream);
                             if (!this.dataOnly) {
-                                fu.a((ushort) style, stream);
+                                BiffMemoryWriter.Write((ushort) style, stream);
                             } else {
-                                fu.a((ushort) 15, stream);
+                                BiffMemoryWriter.Write((ushort) 15, stream);
                             }
                             if (value != null) {
                                 if (value is System.Boolean) {
-                                    fu.a((byte) 1, stream);
-                                    fu.a((byte) 0, stream);
-                                    fu.a((byte) ((bool) value ? 1 : 0), stream);
-                                    fu.a((byte) 0, stream);
-                                    fu.a((byte) 0, stream);
-                                    fu.a((byte) 0, stream);
-                                    fu.a((ushort) 65535, stream);
+                                    BiffMemoryWriter.Write((byte) 1, stream);
+                                    BiffMemoryWriter.Write((byte) 0, stream);
+                                    BiffMemoryWriter.Write((byte) ((bool) value ? 1 : 0), stream);
+                                    BiffMemoryWriter.Write((byte) 0, stream);
+                                    BiffMemoryWriter.Write((byte) 0, stream);
+                                    BiffMemoryWriter.Write((byte) 0, stream);
+                                    BiffMemoryWriter.Write((ushort) 65535, stream);
                                 } else if (value is System.String) {
                                     if (((string) value).Length > 0) {
                                         needsString = true;
-                                        fu.a((byte) 0, stream);
-                                        fu.a((byte) 0, stream);
-                                        fu.a((byte) 0, stream);
-                                        fu.a((byte) 0, stream);
-                                        fu.a((byte) 0, stream);
-                                        fu.a((byte) 0, stream);
-                                        fu.a((ushort) 65535, stream);
+                                        BiffMemoryWriter.Write((byte) 0, stream);
+                                        BiffMemoryWriter.Write((byte) 0, stream);
+                                        BiffMemoryWriter.Write((byte) 0, stream);
+                                        BiffMemoryWriter.Write((byte) 0, stream);
+                                        BiffMemoryWriter.Write((byte) 0, stream);
+                                        BiffMemoryWriter.Write((byte) 0, stream);
+                                        BiffMemoryWriter.Write((ushort) 65535, stream);
                                     } else {
-                                        fu.a((byte) 3, stream);
-                                        fu.a((byte) 0, stream);
-                                        fu.a((byte) 0, stream);
-                                        fu.a((byte) 0, stream);
-                                        fu.a((byte) 0, stream);
-                                        fu.a((byte) 0, stream);
-                                        fu.a((ushort) 65535, stream);
+                                        BiffMemoryWriter.Write((byte) 3, stream);
+                                        BiffMemoryWriter.Write((byte) 0, stream);
+                                        BiffMemoryWriter.Write((byte) 0, stream);
+                                        BiffMemoryWriter.Write((byte) 0, stream);
+                                        BiffMemoryWriter.Write((byte) 0, stream);
+                                        BiffMemoryWriter.Write((byte) 0, stream);
+                                        BiffMemoryWriter.Write((ushort) 65535, stream);
                                     }
                                 } else if (source.ExcelIsCalcError(value, ref errorCode)) {
                                     if (errorCode != 255) {
-                                        fu.a((byte) 2, stream);
-                                        fu.a((byte) 0, stream);
-                                        fu.a((byte) errorCode, stream);
-                                        fu.a((byte) 0, stream);
-                                        fu.a((byte) 0, stream);
-                                        fu.a((byte) 0, stream);
-                                        fu.a((ushort) 65535, stream);
+                                        BiffMemoryWriter.Write((byte) 2, stream);
+                                        BiffMemoryWriter.Write((byte) 0, stream);
+                                        BiffMemoryWriter.Write((byte) errorCode, stream);
+                                        BiffMemoryWriter.Write((byte) 0, stream);
+                                        BiffMemoryWriter.Write((byte) 0, stream);
+                                        BiffMemoryWriter.Write((byte) 0, stream);
+                                        BiffMemoryWriter.Write((ushort) 65535, stream);
                                     } else {
                                         needsString = true;
-                                        fu.a((byte) 0, stream);
-                                        fu.a((byte) 0, stream);
-                                        fu.a((byte) 0, stream);
-                                        fu.a((byte) 0, stream);
-                                        fu.a((byte) 0, stream);
-                                        fu.a((byte) 0, stream);
-                                        fu.a((ushort) 65535, stream);
+                                        BiffMemoryWriter.Write((byte) 0, stream);
+                                        BiffMemoryWriter.Write((byte) 0, stream);
+                                        BiffMemoryWriter.Write((byte) 0, stream);
+                                        BiffMemoryWriter.Write((byte) 0, stream);
+                                        BiffMemoryWriter.Write((byte) 0, stream);
+                                        BiffMemoryWriter.Write((byte) 0, stream);
+                                        BiffMemoryWriter.Write((ushort) 65535, stream);
                                     }
                                 } else if (value is System.DateTime) {
                                     System.DateTime date = (System.DateTime) value;
@@ -358,7 +358,7 @@ internal partial class BiffWriter {
                                         oaDate = date.ToOADate();
                                     } catch {
                                     }
-                                    fu.a(oaDate, stream);
+                                    BiffMemoryWriter.Write(oaDate, stream);
                                 } else if (value is TimeSpan) {
                                     System.DateTime baseDate = new System.DateTime(1899, 12, 30);
                                     System.TimeSpan span = (System.TimeSpan) value;
@@ -367,7 +367,7 @@ internal partial class BiffWriter {
                                         baseDate = baseDate.Add((System.TimeSpan) value);
                                         spanValue = baseDate.ToOADate();
                                     }
-                                    fu.a(spanValue, stream);
+                                    BiffMemoryWriter.Write(spanValue, stream);
                                 } else {
                                     double number = 0;
                                     if (value is System.Double) {
@@ -380,25 +380,25 @@ internal partial class BiffWriter {
                                             throw new ExcelException("BiffWriter.ProcessCells", ex);
                                         }
                                     }
-                                    fu.a(number, stream);
+                                    BiffMemoryWriter.Write(number, stream);
                                 }
                             } else {
                                 needsString = true;
-                                fu.a((byte) 0, stream);
-                                fu.a((byte) 0, stream);
-                                fu.a((byte) 0, stream);
-                                fu.a((byte) 0, stream);
-                                fu.a((byte) 0, stream);
-                                fu.a((byte) 0, stream);
-                                fu.a((ushort) 65535, stream);
+                                BiffMemoryWriter.Write((byte) 0, stream);
+                                BiffMemoryWriter.Write((byte) 0, stream);
+                                BiffMemoryWriter.Write((byte) 0, stream);
+                                BiffMemoryWriter.Write((byte) 0, stream);
+                                BiffMemoryWriter.Write((byte) 0, stream);
+                                BiffMemoryWriter.Write((byte) 0, stream);
+                                BiffMemoryWriter.Write((ushort) 65535, stream);
                             }
                             options = 0;
-                            fu.a(options, stream);
-                            fu.a(0u, stream);
-                            fu.a((ushort) ((byte[]) parsed[0]).Length, stream);
-                            fu.a((byte[]) parsed[0], stream);
+                            BiffMemoryWriter.Write(options, stream);
+                            BiffMemoryWriter.Write(0u, stream);
+                            BiffMemoryWriter.Write((ushort) ((byte[]) parsed[0]).Length, stream);
+                            BiffMemoryWriter.Write((byte[]) parsed[0], stream);
                             if (parsed.Count > 1 && ((byte[]) parsed[1]).Length > 0) {
-                                fu.a((byte[]) parsed[1], stream);
+                                BiffMemoryWriter.Write((byte[]) parsed[1], stream);
                             }
                             if (needsString) {
                                 System.IO.MemoryStream stringStream = new System.IO.MemoryStream();
@@ -406,25 +406,25 @@ internal partial class BiffWriter {
                                 header.Type = BiffRec.STRING;
                                 this.a((string) value, false, richText, false, false, stringStream, (short) 2);
                                 header.Length = (short) stringStream.Length;
-                                fu.a(header, stream);
-                                fu.a(stringStream, stream);
+                                BiffMemoryWriter.Write(header, stream);
+                                BiffMemoryWriter.Write(stringStream, stream);
                                 stringStream.Close();
                             }
                         } else if (value == null) {
                             header.Type = BiffRec.BLANK;
                             header.Length = 6;
-                            fu.a(header, stream);
-                            fu.a((ushort) ((TriCoord) cells[i]).Row, stream);
-                            fu.a((ushort) ((TriCoord) cells[i]).Col, stream);
-                            fu.a((ushort) style, stream);
+                            BiffMemoryWriter.Write(header, stream);
+                            BiffMemoryWriter.Write((ushort) ((TriCoord) cells[i]).Row, stream);
+                            BiffMemoryWriter.Write((ushort) ((TriCoord) cells[i]).Col, stream);
+                            BiffMemoryWriter.Write((ushort) style, stream);
                         } else if (value is System.String) {
                             header.Type = BiffRec.LABELSST;
                             header.Length = 10;
-                            fu.a(header, stream);
-                            fu.a((ushort) ((TriCoord) cells[i]).Row, stream);
-                            fu.a((ushort) ((TriCoord) cells[i]).Col, stream);
-                            fu.a((ushort) style, stream);
-                            fu.a(this.a((string) value), stream);
+                            BiffMemoryWriter.Write(header, stream);
+                            BiffMemoryWriter.Write((ushort) ((TriCoord) cells[i]).Row, stream);
+                            BiffMemoryWriter.Write((ushort) ((TriCoord) cells[i]).Col, stream);
+                            BiffMemoryWriter.Write((ushort) style, stream);
+                            BiffMemoryWriter.Write(this.a((string) value), stream);
                         } else if (value is byte || value is double || value is float || value is int || value is long || value is short || value is decimal || value is System.DateTime || value is System.TimeSpan) {
                             if (value is System.DateTime) {
                                 DateTime dateValue = (DateTime) value;
@@ -434,11 +434,11 @@ internal partial class BiffWriter {
                                     value = dateValue.ToShortDateString();
                                     header.Type = BiffRec.LABELSST;
                                     header.Length = 10;
-                                    fu.a(header, stream);
-                                    fu.a((ushort) ((TriCoord) cells[i]).Row, stream);
-                                    fu.a((ushort) ((TriCoord) cells[i]).Col, stream);
-                                    fu.a((ushort) style, stream);
-                                    fu.a(this.a((string) value), stream);
+                                    BiffMemoryWriter.Write(header, stream);
+                                    BiffMemoryWriter.Write((ushort) ((TriCoord) cells[i]).Row, stream);
+                                    BiffMemoryWriter.Write((ushort) ((TriCoord) cells[i]).Col, stream);
+                                    BiffMemoryWriter.Write((ushort) style, stream);
+                                    BiffMemoryWriter.Write(this.a((string) value), stream);
                                     continue;
                                 }
                             }
@@ -453,37 +453,37 @@ internal partial class BiffWriter {
                             double numberValue = (double) Convert.ToDouble(value, CultureInfo.InvariantCulture);
                             header.Type = BiffRec.NUMBER;
                             header.Length = 14;
-                            fu.a(header, stream);
-                            fu.a((ushort) ((TriCoord) cells[i]).Row, stream);
-                            fu.a((ushort) ((TriCoord) cells[i]).Col, stream);
-                            fu.a((ushort) style, stream);
-                            fu.a((double) numberValue, stream);
+                            BiffMemoryWriter.Write(header, stream);
+                            BiffMemoryWriter.Write((ushort) ((TriCoord) cells[i]).Row, stream);
+                            BiffMemoryWriter.Write((ushort) ((TriCoord) cells[i]).Col, stream);
+                            BiffMemoryWriter.Write((ushort) style, stream);
+                            BiffMemoryWriter.Write((double) numberValue, stream);
                         } else if (value is bool) {
                             byte boolByte = (byte) ((bool) value ? 1 : 0);
                             header.Type = BiffRec.BOOLERR;
                             header.Length = 8;
-                            fu.a(header, stream);
-                            fu.a((ushort) ((TriCoord) cells[i]).Row, stream);
-                            fu.a((ushort) ((TriCoord) cells[i]).Col, stream);
-                            fu.a((ushort) style, stream);
-                            fu.a((byte) boolByte, stream);
-                            fu.a((byte) 0, stream);
+                            BiffMemoryWriter.Write(header, stream);
+                            BiffMemoryWriter.Write((ushort) ((TriCoord) cells[i]).Row, stream);
+                            BiffMemoryWriter.Write((ushort) ((TriCoord) cells[i]).Col, stream);
+                            BiffMemoryWriter.Write((ushort) style, stream);
+                            BiffMemoryWriter.Write((byte) boolByte, stream);
+                            BiffMemoryWriter.Write((byte) 0, stream);
                         } else if (source.ExcelIsCalcError(value, ref errorCode)) {
                             header.Type = BiffRec.BOOLERR;
                             header.Length = 8;
-                            fu.a(header, stream);
-                            fu.a((ushort) ((TriCoord) cells[i]).Row, stream);
-                            fu.a((ushort) ((TriCoord) cells[i]).Col, stream);
-                            fu.a((ushort) style, stream);
-                            fu.a((byte) errorCode, stream);
-                            fu.a((byte) 1, stream);
+                            BiffMemoryWriter.Write(header, stream);
+                            BiffMemoryWriter.Write((ushort) ((TriCoord) cells[i]).Row, stream);
+                            BiffMemoryWriter.Write((ushort) ((TriCoord) cells[i]).Col, stream);
+                            BiffMemoryWriter.Write((ushort) style, stream);
+                            BiffMemoryWriter.Write((byte) errorCode, stream);
+                            BiffMemoryWriter.Write((byte) 1, stream);
                         } else {
                             header.Type = BiffRec.BLANK;
                             header.Length = 6;
-                            fu.a(header, stream);
-                            fu.a((ushort) ((TriCoord) cells[i]).Row, stream);
-                            fu.a((ushort) ((TriCoord) cells[i]).Col, stream);
-                            fu.a((ushort) style, stream);
+                            BiffMemoryWriter.Write(header, stream);
+                            BiffMemoryWriter.Write((ushort) ((TriCoord) cells[i]).Row, stream);
+                            BiffMemoryWriter.Write((ushort) ((TriCoord) cells[i]).Col, stream);
+                            BiffMemoryWriter.Write((ushort) style, stream);
                         }
                     } catch (System.SystemException error) {
                         throw new ExcelException("BiffWriter.ProcessCells", error);
@@ -519,8 +519,8 @@ internal partial class BiffWriter {
                 activeCell.Y = System.Math.Max(0, activeCell.Y);
                 header.Type = BiffRec.SELECTION;
                 header.Length = (short) (9 + 6 * System.Math.Max(1, ranges.Count));
-                fu.a(header, stream);
-                fu.a(pane, stream);
+                BiffMemoryWriter.Write(header, stream);
+                BiffMemoryWriter.Write(pane, stream);
                 rangeCount = (short) ranges.Count;
                 if (rangeCount == 0) {
                     System.Drawing.Rectangle single = new System.Drawing.Rectangle(activeCell.X, activeCell.Y, 1, 1);
@@ -549,10 +549,10 @@ internal partial class BiffWriter {
                 if (outOfRange) {
                     activeCell.X = activeCell.Y = 0;
                 }
-                fu.a((ushort) activeCell.Y, stream);
-                fu.a((ushort) activeCell.X, stream);
-                fu.a((ushort) activeRange, stream);
-                fu.a((ushort) (rangeCount), stream);
+                BiffMemoryWriter.Write((ushort) activeCell.Y, stream);
+                BiffMemoryWriter.Write((ushort) activeCell.X, stream);
+                BiffMemoryWriter.Write((ushort) activeRange, stream);
+                BiffMemoryWriter.Write((ushort) (rangeCount), stream);
                 for (index = 0; index < rangeCount; index++) {
                     System.Drawing.Rectangle range = (System.Drawing.Rectangle) ranges[index];
                     if (range.X == -1 || range.Width == -1) {
@@ -564,23 +564,23 @@ internal partial class BiffWriter {
                         range.Height = -1;
                     }
                     if (range.Y == -1 || range.Y > 65535) {
-                        fu.a((ushort) 0, stream);
-                        fu.a((ushort) 65535, stream);
+                        BiffMemoryWriter.Write((ushort) 0, stream);
+                        BiffMemoryWriter.Write((ushort) 65535, stream);
                     } else {
                         if ((range.Y + range.Height - 1) > 65535) {
-                            fu.a((ushort) 0, stream);
-                            fu.a((ushort) 65535, stream);
+                            BiffMemoryWriter.Write((ushort) 0, stream);
+                            BiffMemoryWriter.Write((ushort) 65535, stream);
                         } else {
-                            fu.a((ushort) range.Y, stream);
-                            fu.a((ushort) (range.Y + range.Height - 1), stream);
+                            BiffMemoryWriter.Write((ushort) range.Y, stream);
+                            BiffMemoryWriter.Write((ushort) (range.Y + range.Height - 1), stream);
                         }
                     }
                     if (range.X == -1 || range.X > 255 || range.Width == -1 || (range.X + range.Width - 1) > 255) {
-                        fu.a((byte) 0, stream);
-                        fu.a((byte) 255, stream);
+                        BiffMemoryWriter.Write((byte) 0, stream);
+                        BiffMemoryWriter.Write((byte) 255, stream);
                     } else {
-                        fu.a((byte) range.X, stream);
-                        fu.a((byte) (range.X + range.Width - 1), stream);
+                        BiffMemoryWriter.Write((byte) range.X, stream);
+                        BiffMemoryWriter.Write((byte) (range.X + range.Width - 1), stream);
                     }
                 }
             }

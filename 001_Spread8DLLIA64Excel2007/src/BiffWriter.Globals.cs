@@ -70,13 +70,13 @@ internal partial class BiffWriter
                 {
                     short blockCount = (short) Math.Min(0x401, count - written);
                     header.Length = (short) (2 + (blockCount * 8));
-                    fu.a(header, stream);
-                    fu.a(blockCount, stream);
+                    BiffMemoryWriter.Write(header, stream);
+                    BiffMemoryWriter.Write(blockCount, stream);
                 }
-                fu.a(Convert.ToUInt16(firstRows[i]), stream);
-                fu.a(Convert.ToUInt16(lastRows[i]), stream);
-                fu.a(Convert.ToUInt16(firstColumns[i]), stream);
-                fu.a(Convert.ToUInt16(lastColumns[i]), stream);
+                BiffMemoryWriter.Write(Convert.ToUInt16(firstRows[i]), stream);
+                BiffMemoryWriter.Write(Convert.ToUInt16(lastRows[i]), stream);
+                BiffMemoryWriter.Write(Convert.ToUInt16(firstColumns[i]), stream);
+                BiffMemoryWriter.Write(Convert.ToUInt16(lastColumns[i]), stream);
                 written++;
             }
         }
@@ -123,12 +123,12 @@ internal partial class BiffWriter
             {
                 activePane = 0;
             }
-            fu.a(header, stream);
-            fu.a((ushort) splitColumns, stream);
-            fu.a((ushort) splitRows, stream);
-            fu.a((ushort) topRow, stream);
-            fu.a((ushort) leftColumn, stream);
-            fu.a((ushort) activePane, stream);
+            BiffMemoryWriter.Write(header, stream);
+            BiffMemoryWriter.Write((ushort) splitColumns, stream);
+            BiffMemoryWriter.Write((ushort) splitRows, stream);
+            BiffMemoryWriter.Write((ushort) topRow, stream);
+            BiffMemoryWriter.Write((ushort) leftColumn, stream);
+            BiffMemoryWriter.Write((ushort) activePane, stream);
         }
         else
         {
@@ -143,12 +143,12 @@ internal partial class BiffWriter
                 {
                     topRow = 0x40;
                 }
-                fu.a(header, stream);
-                fu.a((ushort) splitColumns, stream);
-                fu.a((ushort) splitRows, stream);
-                fu.a((ushort) topRow, stream);
-                fu.a((ushort) leftColumn, stream);
-                fu.a((ushort) activePane, stream);
+                BiffMemoryWriter.Write(header, stream);
+                BiffMemoryWriter.Write((ushort) splitColumns, stream);
+                BiffMemoryWriter.Write((ushort) splitRows, stream);
+                BiffMemoryWriter.Write((ushort) topRow, stream);
+                BiffMemoryWriter.Write((ushort) leftColumn, stream);
+                BiffMemoryWriter.Write((ushort) activePane, stream);
             }
         }
         return true;
@@ -158,8 +158,8 @@ internal partial class BiffWriter
     {
         bool printGridlines = false;
         this.source.ExcelGetPrintGridlines(sheet, ref printGridlines);
-        fu.a(header, stream);
-        fu.a((short) (!printGridlines ? 0 : 1), stream);
+        BiffMemoryWriter.Write(header, stream);
+        BiffMemoryWriter.Write((short) (!printGridlines ? 0 : 1), stream);
         return true;
     }
 
@@ -167,8 +167,8 @@ internal partial class BiffWriter
     {
         bool printHeaders = false;
         this.source.ExcelGetPrintHeaders(sheet, ref printHeaders);
-        fu.a(header, stream);
-        fu.a((short) (!printHeaders ? 0 : 1), stream);
+        BiffMemoryWriter.Write(header, stream);
+        BiffMemoryWriter.Write((short) (!printHeaders ? 0 : 1), stream);
         return true;
     }
 
@@ -180,8 +180,8 @@ internal partial class BiffWriter
         {
             return false;
         }
-        fu.a(header, stream);
-        fu.a((short) (!isProtected ? 0 : 1), stream);
+        BiffMemoryWriter.Write(header, stream);
+        BiffMemoryWriter.Write((short) (!isProtected ? 0 : 1), stream);
         return true;
     }
 
@@ -189,8 +189,8 @@ internal partial class BiffWriter
     {
         bool isProtected = false;
         this.source.ExcelGetProtect(sheet, ref isProtected);
-        fu.a(header, stream);
-        fu.a((short) (!isProtected ? 0 : 1), stream);
+        BiffMemoryWriter.Write(header, stream);
+        BiffMemoryWriter.Write((short) (!isProtected ? 0 : 1), stream);
         return true;
     }
 
@@ -198,15 +198,15 @@ internal partial class BiffWriter
     {
         int refMode = 0;
         this.source.ExcelGetRefMode(sheet, ref refMode);
-        fu.a(header, stream);
-        fu.a((short) refMode, stream);
+        BiffMemoryWriter.Write(header, stream);
+        BiffMemoryWriter.Write((short) refMode, stream);
         return true;
     }
 
     internal bool d(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
     {
-        fu.a(header, stream);
-        fu.a((short) 1, stream);
+        BiffMemoryWriter.Write(header, stream);
+        BiffMemoryWriter.Write((short) 1, stream);
         return true;
     }
 
@@ -226,9 +226,9 @@ internal partial class BiffWriter
                 denominator = (short) (denominator * 10);
             }
             numerator = Convert.ToInt16((float) (zoom * denominator), CultureInfo.InvariantCulture);
-            fu.a(header, stream);
-            fu.a(numerator, stream);
-            fu.a(denominator, stream);
+            BiffMemoryWriter.Write(header, stream);
+            BiffMemoryWriter.Write(numerator, stream);
+            BiffMemoryWriter.Write(denominator, stream);
         }
         return true;
     }
@@ -240,13 +240,13 @@ internal partial class BiffWriter
         if (breaks.Count > 0)
         {
             header.Length = (short) (2 + (breaks.Count * 6));
-            fu.a(header, stream);
-            fu.a((ushort) breaks.Count, stream);
+            BiffMemoryWriter.Write(header, stream);
+            BiffMemoryWriter.Write((ushort) breaks.Count, stream);
             for (int i = 0; i < breaks.Count; i++)
             {
-                fu.a((ushort) breaks[i], stream);
-                fu.a((short) 0, stream);
-                fu.a((ushort) 0xff, stream);
+                BiffMemoryWriter.Write((ushort) breaks[i], stream);
+                BiffMemoryWriter.Write((short) 0, stream);
+                BiffMemoryWriter.Write((ushort) 0xff, stream);
             }
         }
         return true;
@@ -259,13 +259,13 @@ internal partial class BiffWriter
         if (breaks.Count > 0)
         {
             header.Length = (short) (2 + (breaks.Count * 6));
-            fu.a(header, stream);
-            fu.a((short) breaks.Count, stream);
+            BiffMemoryWriter.Write(header, stream);
+            BiffMemoryWriter.Write((short) breaks.Count, stream);
             for (int i = 0; i < breaks.Count; i++)
             {
-                fu.a((ushort) breaks[i], stream);
-                fu.a((short) 0, stream);
-                fu.a((ushort) 0xffff, stream);
+                BiffMemoryWriter.Write((ushort) breaks[i], stream);
+                BiffMemoryWriter.Write((short) 0, stream);
+                BiffMemoryWriter.Write((ushort) 0xffff, stream);
             }
         }
         return true;
@@ -277,8 +277,8 @@ internal partial class BiffWriter
         bool hasMargin = this.source.ExcelGetLeftMargin(sheet, ref margin);
         if (hasMargin)
         {
-            fu.a(header, stream);
-            fu.a(margin, stream);
+            BiffMemoryWriter.Write(header, stream);
+            BiffMemoryWriter.Write(margin, stream);
         }
         return true;
     }
@@ -289,8 +289,8 @@ internal partial class BiffWriter
         bool hasMargin = this.source.ExcelGetTopMargin(sheet, ref margin);
         if (hasMargin)
         {
-            fu.a(header, stream);
-            fu.a(margin, stream);
+            BiffMemoryWriter.Write(header, stream);
+            BiffMemoryWriter.Write(margin, stream);
         }
         return true;
     }
@@ -301,8 +301,8 @@ internal partial class BiffWriter
         bool hasMargin = this.source.ExcelGetRightMargin(sheet, ref margin);
         if (hasMargin)
         {
-            fu.a(header, stream);
-            fu.a(margin, stream);
+            BiffMemoryWriter.Write(header, stream);
+            BiffMemoryWriter.Write(margin, stream);
         }
         return true;
     }
@@ -313,8 +313,8 @@ internal partial class BiffWriter
         bool hasMargin = this.source.ExcelGetBottomMargin(sheet, ref margin);
         if (hasMargin)
         {
-            fu.a(header, stream);
-            fu.a(margin, stream);
+            BiffMemoryWriter.Write(header, stream);
+            BiffMemoryWriter.Write(margin, stream);
         }
         return true;
     }
@@ -352,18 +352,18 @@ internal partial class BiffWriter
         {
             fitHeight = 1;
         }
-        fu.a(header, stream);
-        fu.a(paperSize, stream);
-        fu.a(scale, stream);
-        fu.a(pageStart, stream);
-        fu.a(fitWidth, stream);
-        fu.a(fitHeight, stream);
-        fu.a(options, stream);
-        fu.a(horizontalResolution, stream);
-        fu.a(verticalResolution, stream);
-        fu.a(headerMargin, stream);
-        fu.a(footerMargin, stream);
-        fu.a(copies, stream);
+        BiffMemoryWriter.Write(header, stream);
+        BiffMemoryWriter.Write(paperSize, stream);
+        BiffMemoryWriter.Write(scale, stream);
+        BiffMemoryWriter.Write(pageStart, stream);
+        BiffMemoryWriter.Write(fitWidth, stream);
+        BiffMemoryWriter.Write(fitHeight, stream);
+        BiffMemoryWriter.Write(options, stream);
+        BiffMemoryWriter.Write(horizontalResolution, stream);
+        BiffMemoryWriter.Write(verticalResolution, stream);
+        BiffMemoryWriter.Write(headerMargin, stream);
+        BiffMemoryWriter.Write(footerMargin, stream);
+        BiffMemoryWriter.Write(copies, stream);
         return true;
     }
 
@@ -437,7 +437,7 @@ internal partial class BiffWriter
         {
             return false;
         }
-        fu.a(header, stream);
+        BiffMemoryWriter.Write(header, stream);
         this.source.ExcelGetTabs(ref showTabs, ref activeTab, ref firstVisibleTab, ref selectedTabCount, ref tabRatio);
         if (!this.dataOnly)
         {
@@ -446,21 +446,21 @@ internal partial class BiffWriter
         }
         options = (ushort) (options | (ushort) ((!showFormulas ? 0 : 1) | (!showGridlines ? 0 : 2) | (!showRowColHeadings ? 0 : 4) | (((frozenRows <= 0) && (frozenColumns <= 0)) ? 0 : 8) | (!showZeros ? 0 : 0x10) | ((sheet != activeTab) ? 0 : 0x600)));
         options = (ushort) (options | ((ushort) (!rightToLeft ? 0 : 0x40)));
-        fu.a(options, stream);
+        BiffMemoryWriter.Write(options, stream);
         if (!this.dataOnly)
         {
             this.source.ExcelGetTopLeft(sheet, ref topRow, ref leftColumn);
         }
-        fu.a((short) topRow, stream);
-        fu.a((short) leftColumn, stream);
+        BiffMemoryWriter.Write((short) topRow, stream);
+        BiffMemoryWriter.Write((short) leftColumn, stream);
         if (!this.dataOnly)
         {
             gridColor = this.source.ExcelGetRowColGridColor(sheet);
         }
-        fu.a(Biff8Palette.a(ref this.paletteAdded, this.palette, this.paletteUsed, ref this.paletteChanged, gridColor, 0x40), stream);
-        fu.a((short) 0, stream);
-        fu.a((short) 0, stream);
-        fu.a(0, stream);
+        BiffMemoryWriter.Write(Biff8Palette.a(ref this.paletteAdded, this.palette, this.paletteUsed, ref this.paletteChanged, gridColor, 0x40), stream);
+        BiffMemoryWriter.Write((short) 0, stream);
+        BiffMemoryWriter.Write((short) 0, stream);
+        BiffMemoryWriter.Write(0, stream);
         return true;
     }
 
@@ -496,8 +496,8 @@ internal partial class BiffWriter
         {
             flags = 0x4c1;
         }
-        fu.a(header, stream);
-        fu.a(flags, stream);
+        BiffMemoryWriter.Write(header, stream);
+        BiffMemoryWriter.Write(flags, stream);
         return true;
     }
 
@@ -506,8 +506,8 @@ internal partial class BiffWriter
         bool centered = false;
         this.source.ExcelGetHCenter(sheet, ref centered);
         short value = (short) (!centered ? 0 : 1);
-        fu.a(header, stream);
-        fu.a(value, stream);
+        BiffMemoryWriter.Write(header, stream);
+        BiffMemoryWriter.Write(value, stream);
         return true;
     }
 
@@ -516,8 +516,8 @@ internal partial class BiffWriter
         bool centered = false;
         this.source.ExcelGetVCenter(sheet, ref centered);
         short value = (short) (!centered ? 0 : 1);
-        fu.a(header, stream);
-        fu.a(value, stream);
+        BiffMemoryWriter.Write(header, stream);
+        BiffMemoryWriter.Write(value, stream);
         return true;
     }
 
@@ -532,11 +532,11 @@ internal partial class BiffWriter
             int rowGutter = rowPadding + (12 * rowLevels);
             int columnPadding = (columnLevels <= 0) ? 0 : 5;
             int columnGutter = columnPadding + (12 * columnLevels);
-            fu.a(header, stream);
-            fu.a((short) rowGutter, stream);
-            fu.a((short) columnGutter, stream);
-            fu.a((short) rowLevels, stream);
-            fu.a((short) columnLevels, stream);
+            BiffMemoryWriter.Write(header, stream);
+            BiffMemoryWriter.Write((short) rowGutter, stream);
+            BiffMemoryWriter.Write((short) columnGutter, stream);
+            BiffMemoryWriter.Write((short) rowLevels, stream);
+            BiffMemoryWriter.Write((short) columnLevels, stream);
         }
         return true;
     }
@@ -729,16 +729,16 @@ internal partial class BiffWriter
         {
             if ((lengthSize == 1) && (length > 0))
             {
-                fu.a((byte) length, output);
+                BiffMemoryWriter.Write((byte) length, output);
             }
             else
             {
-                fu.a((ushort) length, output);
+                BiffMemoryWriter.Write((ushort) length, output);
             }
-            fu.a(options, output);
+            BiffMemoryWriter.Write(options, output);
             if ((data != null) && (data.Length > 0))
             {
-                fu.a(data, output);
+                BiffMemoryWriter.Write(data, output);
             }
         }
         return true;

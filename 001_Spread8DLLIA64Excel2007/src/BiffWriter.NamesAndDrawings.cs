@@ -315,12 +315,12 @@ using FarPoint.Excel;
 			{
 				for (int i = 0; i < supBooks.Count; i++)
 				{
-					fu.a(supBooks[i], stream);
+					BiffMemoryWriter.Write(supBooks[i], stream);
 				}
 			}
 			if (externSheet.rgXTI != null)
 			{
-				fu.a(externSheet, stream);
+				BiffMemoryWriter.Write(externSheet, stream);
 			}
 			return true;
 		}
@@ -469,23 +469,23 @@ using FarPoint.Excel;
 			{
 				for (int i = 0; i < supBooks.Count; i++)
 				{
-					fu.a(supBooks[i], memoryStream);
+					BiffMemoryWriter.Write(supBooks[i], memoryStream);
 					if (supBooks[i].cch == 14849 || (supBooks[i].virtPath != null && supBooks[i].virtPath.Text == "EUROTOOL.XLA"))
 					{
 						for (int j = 0; j < externNameRecords.Count; j++)
 						{
-							fu.a(externNameRecords[j], memoryStream);
+							BiffMemoryWriter.Write(externNameRecords[j], memoryStream);
 						}
 					}
                 }
             }
 			if (externSheet.rgXTI != null)
 			{
-				fu.a(externSheet, memoryStream);
+				BiffMemoryWriter.Write(externSheet, memoryStream);
 			}
 			for (int i = 0; labels != null && i < labels.Count; i++)
 			{
-				fu.a(labels[i], memoryStream);
+				BiffMemoryWriter.Write(labels[i], memoryStream);
 			}
 			stream = memoryStream;
 			return true;

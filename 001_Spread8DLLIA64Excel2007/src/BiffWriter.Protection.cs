@@ -52,8 +52,8 @@ internal partial class BiffWriter
                 if (scenarios)
                 {
                     record.Type = BiffRec.SCENPROTECT;
-                    fu.a(record, stream);
-                    fu.a((short)1, stream);
+                    BiffMemoryWriter.Write(record, stream);
+                    BiffMemoryWriter.Write((short)1, stream);
                 }
 
                 if (objects)//write out protect objects
@@ -68,8 +68,8 @@ internal partial class BiffWriter
                     if (passwordValue != 0)
                     {
                         record.Type = BiffRec.PASSWORD;
-                        fu.a(record, stream);
-                        fu.a(passwordValue, stream);
+                        BiffMemoryWriter.Write(record, stream);
+                        BiffMemoryWriter.Write(passwordValue, stream);
                     }
                 }
 
@@ -115,7 +115,7 @@ internal partial class BiffWriter
                 BiffRecordHeader record = new BiffRecordHeader();
                 record.Type = BiffRec.FEATHDR;
                 record.Length = (short)header.Size;
-                fu.a(record, stream);
+                BiffMemoryWriter.Write(record, stream);
                 BinaryWriter writer = new BinaryWriter(stream);
                 header.Write(writer);
 
@@ -146,7 +146,7 @@ internal partial class BiffWriter
                 List<IBiff8Structure> structures = PivotRecordHelper.GetPivotRecords(target, sheet.GetRecords());
                 foreach (IBiff8Structure structure in structures)
                 {
-                    fu.a(structure, stream);
+                    BiffMemoryWriter.Write(structure, stream);
                 }
             }
         }

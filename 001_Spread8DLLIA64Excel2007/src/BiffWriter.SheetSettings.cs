@@ -41,9 +41,9 @@ using FarPoint.Excel;
                 int ruleCount = formatList.Count;
                 record.Type = BiffRec.CONDFMT;
                 record.Length = 22;
-                fu.a(record, stream);
-                fu.a((short)ruleCount, stream);
-                fu.a((short)1, stream);
+                BiffMemoryWriter.Write(record, stream);
+                BiffMemoryWriter.Write((short)ruleCount, stream);
+                BiffMemoryWriter.Write((short)1, stream);
                 bool isSpreadWin = (source is ISupportedProduct) && ((ISupportedProduct)source).Product == SupportedProduct.SpreadWin;
                 int maxRow = 65535;
                 int firstRowValue = rowRanges[index * 2];
@@ -55,15 +55,15 @@ using FarPoint.Excel;
                 int firstColumn = firstColumnValue > maxColumn ? maxColumn : firstColumnValue;
                 int lastColumnValue = columnRanges[index * 2 + 1];
                 int lastColumn = (isSpreadWin && lastColumnValue == -1) || lastColumnValue > maxColumn ? maxColumn : lastColumnValue;
-                fu.a((ushort)firstRow, stream);
-                fu.a((ushort)lastRow, stream);
-                fu.a((short)firstColumn, stream);
-                fu.a((short)lastColumn, stream);
-                fu.a((short)1, stream);
-                fu.a((ushort)firstRow, stream);
-                fu.a((ushort)lastRow, stream);
-                fu.a((short)firstColumn, stream);
-                fu.a((short)lastColumn, stream);
+                BiffMemoryWriter.Write((ushort)firstRow, stream);
+                BiffMemoryWriter.Write((ushort)lastRow, stream);
+                BiffMemoryWriter.Write((short)firstColumn, stream);
+                BiffMemoryWriter.Write((short)lastColumn, stream);
+                BiffMemoryWriter.Write((short)1, stream);
+                BiffMemoryWriter.Write((ushort)firstRow, stream);
+                BiffMemoryWriter.Write((ushort)lastRow, stream);
+                BiffMemoryWriter.Write((short)firstColumn, stream);
+                BiffMemoryWriter.Write((short)lastColumn, stream);
                 for (int rule = 0; rule < ruleCount; rule++)
                 {
                     short recordLength = 12;
@@ -185,13 +185,13 @@ using FarPoint.Excel;
                     recordLength += (short)((int)firstFormulaLength + (int)secondFormulaLength);
                     record.Type = BiffRec.CF;
                     record.Length = recordLength;
-                    fu.a(record, stream);
-                    fu.a((byte)(op == 0 ? 2 : 1), stream);
-                    fu.a((byte)op, stream);
-                    fu.a(firstFormulaLength, stream);
-                    fu.a(secondFormulaLength, stream);
-                    fu.a(flags, stream);
-                    fu.a((short)2, stream);
+                    BiffMemoryWriter.Write(record, stream);
+                    BiffMemoryWriter.Write((byte)(op == 0 ? 2 : 1), stream);
+                    BiffMemoryWriter.Write((byte)op, stream);
+                    BiffMemoryWriter.Write(firstFormulaLength, stream);
+                    BiffMemoryWriter.Write(secondFormulaLength, stream);
+                    BiffMemoryWriter.Write(flags, stream);
+                    BiffMemoryWriter.Write((short)2, stream);
                     if (hasFont)
                     {
                         byte[] buffer = new byte[64];
@@ -301,79 +301,79 @@ using FarPoint.Excel;
                             fontSize = format.Font.Size;
                             fontHeight = (int)format.Font.SizeInPoints * 20;
                         }
-                        fu.a(buffer, stream);
+                        BiffMemoryWriter.Write(buffer, stream);
                         if (fontSize <= float.Epsilon)
                         {
-                            fu.a(-1, stream);
+                            BiffMemoryWriter.Write(-1, stream);
                         }
                         else
                         {
-                            fu.a(fontHeight, stream);
+                            BiffMemoryWriter.Write(fontHeight, stream);
                         }
-                        fu.a(fontOptions, stream);
+                        BiffMemoryWriter.Write(fontOptions, stream);
                         if (isSpreadWin)
                         {
-                            fu.a((short)(isBold ? 700 : isRegular || format.IsItalicFontStyleSet ? 400 : 65535), stream);
+                            BiffMemoryWriter.Write((short)(isBold ? 700 : isRegular || format.IsItalicFontStyleSet ? 400 : 65535), stream);
                         }
                         else
                         {
-                            fu.a((short)(isBold ? 700 : isRegular ? 400 : 0), stream);
+                            BiffMemoryWriter.Write((short)(isBold ? 700 : isRegular ? 400 : 0), stream);
                         }
-                        fu.a((short)0, stream);
-                        fu.a((byte)(isUnderline ? 1 : 0), stream);
+                        BiffMemoryWriter.Write((short)0, stream);
+                        BiffMemoryWriter.Write((byte)(isUnderline ? 1 : 0), stream);
                         buffer = new byte[3];
-                        fu.a(buffer, stream);
+                        BiffMemoryWriter.Write(buffer, stream);
                         int colorIndex = Biff8Palette.a(ref paletteAdded, palette, paletteUsed, ref paletteChanged, format.ForeColor, -1);
-                        fu.a(colorIndex, stream);
-                        fu.a(0, stream);
-                        fu.a(modifiedFlags, stream);
-                        fu.a(1, stream);
-                        fu.a(underlineSet ? 0 : 1, stream);
+                        BiffMemoryWriter.Write(colorIndex, stream);
+                        BiffMemoryWriter.Write(0, stream);
+                        BiffMemoryWriter.Write(modifiedFlags, stream);
+                        BiffMemoryWriter.Write(1, stream);
+                        BiffMemoryWriter.Write(underlineSet ? 0 : 1, stream);
                         if (isSpreadWin)
                         {
-                            fu.a(isBold || isRegular || format.IsItalicFontStyleSet ? 0 : 1, stream);
+                            BiffMemoryWriter.Write(isBold || isRegular || format.IsItalicFontStyleSet ? 0 : 1, stream);
                             buffer = new byte[12];
                         }
                         else
                         {
                             buffer = new byte[16];
                         }
-                        fu.a(buffer, stream);
-                        fu.a((short)1, stream);
+                        BiffMemoryWriter.Write(buffer, stream);
+                        BiffMemoryWriter.Write((short)1, stream);
                     }
                     if (hasBorder)
                     {
                         int borderStyleBits = borderStyles[0] + (borderStyles[2] << 4) + (borderStyles[1] << 8) + (borderStyles[3] << 12);
                         int borderColorBits = Biff8Palette.a(ref paletteAdded, palette, paletteUsed, ref paletteChanged, borderColors[0], 0) + (Biff8Palette.a(ref paletteAdded, palette, paletteUsed, ref paletteChanged, borderColors[2], 0) << 7) + (Biff8Palette.a(ref paletteAdded, palette, paletteUsed, ref paletteChanged, borderColors[1], 0) << 16) + (Biff8Palette.a(ref paletteAdded, palette, paletteUsed, ref paletteChanged, borderColors[3], 0) << 23);
-                        fu.a((ushort)borderStyleBits, stream);
-                        fu.a(borderColorBits, stream);
-                        fu.a((short)0, stream);
+                        BiffMemoryWriter.Write((ushort)borderStyleBits, stream);
+                        BiffMemoryWriter.Write(borderColorBits, stream);
+                        BiffMemoryWriter.Write((short)0, stream);
                     }
                     if (hasPattern)
                     {
-                        fu.a((ushort)(pattern << 10), stream);
+                        BiffMemoryWriter.Write((ushort)(pattern << 10), stream);
                         if (pattern == 0)
                         {
-                            fu.a((ushort)(0x4000 | (Biff8Palette.a(ref paletteAdded, palette, paletteUsed, ref paletteChanged, format.BackForeColor, 0) << 7)), stream);
+                            BiffMemoryWriter.Write((ushort)(0x4000 | (Biff8Palette.a(ref paletteAdded, palette, paletteUsed, ref paletteChanged, format.BackForeColor, 0) << 7)), stream);
                         }
                         else
                         {
-                            fu.a((short)Biff8Palette.a(ref paletteAdded, palette, paletteUsed, ref paletteChanged, format.BackForeColor, 0), stream);
+                            BiffMemoryWriter.Write((short)Biff8Palette.a(ref paletteAdded, palette, paletteUsed, ref paletteChanged, format.BackForeColor, 0), stream);
                         }
                     }
                     if (firstFormula != null && firstFormula[0] != null && ((byte[])firstFormula[0]).Length > 0)
                     {
-                        fu.a((byte[])firstFormula[0], stream);
+                        BiffMemoryWriter.Write((byte[])firstFormula[0], stream);
                         if (firstFormula.Count == 2 && firstFormula[1] != null && ((byte[])firstFormula[1]).Length > 0)
                         {
-                            fu.a((byte[])firstFormula[1], stream);
+                            BiffMemoryWriter.Write((byte[])firstFormula[1], stream);
                         }
                         if (secondFormula != null && secondFormula[0] != null && ((byte[])secondFormula[0]).Length > 0)
                         {
-                            fu.a((byte[])secondFormula[0], stream);
+                            BiffMemoryWriter.Write((byte[])secondFormula[0], stream);
                             if (secondFormula.Count == 2 && secondFormula[1] != null && ((byte[])secondFormula[1]).Length > 0)
                             {
-                                fu.a((byte[])secondFormula[1], stream);
+                                BiffMemoryWriter.Write((byte[])secondFormula[1], stream);
                             }
                         }
                     }
@@ -415,7 +415,7 @@ using FarPoint.Excel;
             {
                 if (stream != null)
                 {
-                    fu.a(record, (MemoryStream)stream);
+                    BiffMemoryWriter.Write(record, (MemoryStream)stream);
                 }
                 else
                 {
@@ -596,13 +596,13 @@ using FarPoint.Excel;
             }
             else
             {
-                fu.a(record, stream);
-                fu.a((ushort)1536, stream);
-                fu.a((ushort)16, stream);
-                fu.a((ushort)8124, stream);
-                fu.a((ushort)1997, stream);
-                fu.a(32961, stream);
-                fu.a(518, stream);
+                BiffMemoryWriter.Write(record, stream);
+                BiffMemoryWriter.Write((ushort)1536, stream);
+                BiffMemoryWriter.Write((ushort)16, stream);
+                BiffMemoryWriter.Write((ushort)8124, stream);
+                BiffMemoryWriter.Write((ushort)1997, stream);
+                BiffMemoryWriter.Write(32961, stream);
+                BiffMemoryWriter.Write(518, stream);
             }
             return true;
         }
@@ -621,8 +621,8 @@ using FarPoint.Excel;
         {
             short calcCount = 0;
             source.ExcelGetCalcCount(sheet, ref calcCount);
-            fu.a(record, stream);
-            fu.a(calcCount, stream);
+            BiffMemoryWriter.Write(record, stream);
+            BiffMemoryWriter.Write(calcCount, stream);
             return true;
         }
 
@@ -630,8 +630,8 @@ using FarPoint.Excel;
         {
             short calcMode = 0;
             source.ExcelGetCalcMode(sheet, ref calcMode);
-            fu.a(record, stream);
-            fu.a(calcMode, stream);
+            BiffMemoryWriter.Write(record, stream);
+            BiffMemoryWriter.Write(calcMode, stream);
             return true;
         }
 
@@ -639,8 +639,8 @@ using FarPoint.Excel;
         {
             double delta = 0;
             source.ExcelGetDelta(sheet, ref delta);
-            fu.a(record, stream);
-            fu.a(delta, stream);
+            BiffMemoryWriter.Write(record, stream);
+            BiffMemoryWriter.Write(delta, stream);
             return true;
         }
 
@@ -834,11 +834,11 @@ using FarPoint.Excel;
             {
                 return false;
             }
-            fu.a(record, stream);
-            fu.a(0, stream);
-            fu.a(0, stream);
-            fu.a(0, stream);
-            fu.a(0, stream);
+            BiffMemoryWriter.Write(record, stream);
+            BiffMemoryWriter.Write(0, stream);
+            BiffMemoryWriter.Write(0, stream);
+            BiffMemoryWriter.Write(0, stream);
+            BiffMemoryWriter.Write(0, stream);
             return true;
         }
 
@@ -846,8 +846,8 @@ using FarPoint.Excel;
         {
             short iteration = 0;
             source.ExcelGetIteration(sheet, ref iteration);
-            fu.a(record, stream);
-            fu.a(iteration, stream);
+            BiffMemoryWriter.Write(record, stream);
+            BiffMemoryWriter.Write(iteration, stream);
             return true;
         }
 
@@ -863,9 +863,9 @@ using FarPoint.Excel;
                 return false;
             }
             source.ExcelGetDefaultRowHeight(sheet, ref defaultRowHeight);
-            fu.a(record, stream);
-            fu.a(options, stream);
-            fu.a(defaultRowHeight, stream);
+            BiffMemoryWriter.Write(record, stream);
+            BiffMemoryWriter.Write(options, stream);
+            BiffMemoryWriter.Write(defaultRowHeight, stream);
             return true;
         }
 
@@ -879,8 +879,8 @@ using FarPoint.Excel;
             source.ExcelGetDefColWidth(sheet, ref width);
             width = (short) (width / charWidth);   // the adapter's pixels; DEFCOLWIDTH counts characters, as COLINFO's widths do
             defaultColumnWidth = width;
-            fu.a(record, stream);
-            fu.a(width, stream);
+            BiffMemoryWriter.Write(record, stream);
+            BiffMemoryWriter.Write(width, stream);
             return true;
         }
 
@@ -897,12 +897,12 @@ using FarPoint.Excel;
             {
                 columnCount = 256;
             }
-            fu.a(record, stream);
-            fu.a(0, stream);
-            fu.a(lastRow, stream);
-            fu.a((short)0, stream);
-            fu.a((short)columnCount, stream);
-            fu.a((short)0, stream);
+            BiffMemoryWriter.Write(record, stream);
+            BiffMemoryWriter.Write(0, stream);
+            BiffMemoryWriter.Write(lastRow, stream);
+            BiffMemoryWriter.Write((short)0, stream);
+            BiffMemoryWriter.Write((short)columnCount, stream);
+            BiffMemoryWriter.Write((short)0, stream);
             return true;
         }
 
@@ -915,8 +915,8 @@ using FarPoint.Excel;
             {
                 a(text.ToString(), false, false, false, false, content, (short)2);
                 record.Length = (short)(content.Length);
-                fu.a(record, stream);
-                fu.a(content, stream);
+                BiffMemoryWriter.Write(record, stream);
+                BiffMemoryWriter.Write(content, stream);
             }
             return true;
         }
@@ -930,8 +930,8 @@ using FarPoint.Excel;
             {
                 a(text.ToString(), false, false, false, false, content, (short)2);
                 record.Length = (short)(content.Length);
-                fu.a(record, stream);
-                fu.a(content, stream);
+                BiffMemoryWriter.Write(record, stream);
+                BiffMemoryWriter.Write(content, stream);
             }
             return true;
         }

@@ -517,8 +517,8 @@ internal partial class BiffWriter
             MemoryStream recordStream;
             recordStream = new MemoryStream();
             header.Type = BiffRec.SST;
-            fu.a(count, recordStream);
-            fu.a(count, recordStream);
+            BiffMemoryWriter.Write(count, recordStream);
+            BiffMemoryWriter.Write(count, recordStream);
             bool firstChunk;
             firstChunk = true;
             int bucketSize = Math.Max(8, (count + 127) / 128);
@@ -553,7 +553,7 @@ internal partial class BiffWriter
                                 bucketOffsets.Add(written + 4 + recordLength);
                                 bucketRecordOffsets.Add(4 + recordLength);
                             }
-                            fu.a(text, recordStream, position, chunk);
+                            BiffMemoryWriter.Write(text, recordStream, position, chunk);
                             position += chunk;
                             recordLength += chunk;
                         } else {
@@ -569,7 +569,7 @@ internal partial class BiffWriter
                         header.Type = BiffRec.CONTINUE;
                         if( writeFlags ) {
                             recordLength = 1;
-                            fu.a((byte)(highByte ? 1 : 0), recordStream);
+                            BiffMemoryWriter.Write((byte)(highByte ? 1 : 0), recordStream);
                         } else {
                             recordLength = 0;
                         }
@@ -580,7 +580,7 @@ internal partial class BiffWriter
                         }
                         int remaining;
                         remaining = textLength - position;
-                        fu.a(text, recordStream, position, remaining);
+                        BiffMemoryWriter.Write(text, recordStream, position, remaining);
                         position += remaining;
                         recordLength += remaining;
                     }
@@ -596,20 +596,20 @@ internal partial class BiffWriter
             stream = new MemoryStream();
             foreach( object o in records ) {
                 if( o is BiffRecordHeader ) {
-                    fu.a((BiffRecordHeader)o, stream);
+                    BiffMemoryWriter.Write((BiffRecordHeader)o, stream);
                 } else if( o is byte[] ) {
-                    fu.a((byte[])o, stream);
+                    BiffMemoryWriter.Write((byte[])o, stream);
                 }
             }
             header = new BiffRecordHeader();
             header.Type = BiffRec.EXTSST;
             header.Length = (short)(2 + 8 * bucketOffsets.Count);
-            fu.a(header, stream);
-            fu.a((short)bucketSize, stream);
+            BiffMemoryWriter.Write(header, stream);
+            BiffMemoryWriter.Write((short)bucketSize, stream);
             for( int i = 0; i < bucketOffsets.Count; i++ ) {
-                fu.a((int)(sstPosition + bucketOffsets[i]), stream);
-                fu.a((short)bucketRecordOffsets[i], stream);
-                fu.a((short)0, stream);
+                BiffMemoryWriter.Write((int)(sstPosition + bucketOffsets[i]), stream);
+                BiffMemoryWriter.Write((short)bucketRecordOffsets[i], stream);
+                BiffMemoryWriter.Write((short)0, stream);
             }
         }
         return true;

@@ -314,7 +314,7 @@ internal partial class BiffWriter
             {
                 foreach (IBiff8Structure codeName in BiffRecordFinder.FindAll(block.GetRecords(), BiffRec.CODENAME))
                 {
-                    fu.a(codeName, stream);
+                    BiffMemoryWriter.Write(codeName, stream);
                 }
             }
         }
