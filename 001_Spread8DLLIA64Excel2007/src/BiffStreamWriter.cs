@@ -15,47 +15,47 @@ internal class BiffStreamWriter
         this.stream = stream;
     }
 
-    internal void a(BiffRecordHeader header)
+    internal void Write(BiffRecordHeader header)
     {
-        this.a((short) header.Type);
-        this.a(header.Length);
+        this.Write((short) header.Type);
+        this.Write(header.Length);
     }
 
-    internal void a(IBiff8Structure record)
+    internal void Write(IBiff8Structure record)
     {
-        this.a((short) record.Type);
-        this.a((short) record.Size);
+        this.Write((short) record.Type);
+        this.Write((short) record.Size);
         BinaryWriter writer = new BinaryWriter(this.stream);
         record.Write(writer);
         writer.Flush();
     }
 
-    internal void a(short value)
+    internal void Write(short value)
     {
-        this.a(BitConverter.GetBytes(value));
+        this.Write(BitConverter.GetBytes(value));
     }
 
-    internal void a(ushort value)
+    internal void Write(ushort value)
     {
-        this.a(BitConverter.GetBytes(value));
+        this.Write(BitConverter.GetBytes(value));
     }
 
-    internal void a(int value)
+    internal void Write(int value)
     {
-        this.a(BitConverter.GetBytes(value));
+        this.Write(BitConverter.GetBytes(value));
     }
 
-    internal void a(uint value)
+    internal void Write(uint value)
     {
-        this.a(BitConverter.GetBytes(value));
+        this.Write(BitConverter.GetBytes(value));
     }
 
-    internal void a(byte value)
+    internal void Write(byte value)
     {
         this.stream.WriteByte(value);
     }
 
-    internal void a(byte[] data)
+    internal void Write(byte[] data)
     {
         if (data != null)
         {
@@ -64,7 +64,7 @@ internal class BiffStreamWriter
     }
 
     /// <summary>Appends the whole content of a memory stream.</summary>
-    internal void a(MemoryStream data)
+    internal void Write(MemoryStream data)
     {
         data.WriteTo(this.stream);
     }

@@ -383,12 +383,12 @@ internal partial class BiffWriter
         this.source.ExcelGetWindow(rect, ref hidden, ref iconic);
         this.source.ExcelGetTabs(ref showTabs, ref activeTab, ref firstVisibleTab, ref selectedTabCount, ref tabRatio);
         this.source.ExcelGetScroll(ref showHorzScrollBar, ref showVertScrollBar);
-        this.recordWriter.a((short) rect.Left);
-        this.recordWriter.a((short) rect.Top);
-        this.recordWriter.a((short) rect.Width);
-        this.recordWriter.a((short) rect.Height);
+        this.recordWriter.Write((short) rect.Left);
+        this.recordWriter.Write((short) rect.Top);
+        this.recordWriter.Write((short) rect.Width);
+        this.recordWriter.Write((short) rect.Height);
         options = (!hidden ? 0 : 1) | (!iconic ? 0 : 2) | (!showHorzScrollBar ? 0 : 8) | (!showVertScrollBar ? 0 : 0x10) | (!showTabs ? 0 : 0x20);
-        this.recordWriter.a((short) options);
+        this.recordWriter.Write((short) options);
         if (this.GetCache() != null)
         {
             int index = 0;
@@ -401,15 +401,15 @@ internal partial class BiffWriter
                 }
                 index++;
             }
-            this.recordWriter.a((short) (index - 1));
+            this.recordWriter.Write((short) (index - 1));
         }
         else
         {
-            this.recordWriter.a((short) activeTab);
+            this.recordWriter.Write((short) activeTab);
         }
-        this.recordWriter.a((short) firstVisibleTab);
-        this.recordWriter.a((short) selectedTabCount);
-        this.recordWriter.a((short) tabRatio);
+        this.recordWriter.Write((short) firstVisibleTab);
+        this.recordWriter.Write((short) selectedTabCount);
+        this.recordWriter.Write((short) tabRatio);
         return true;
     }
 
@@ -553,16 +553,16 @@ internal partial class BiffWriter
         {
             header.Length = (short) (header.Length + 2);
         }
-        this.recordWriter.a(header);
-        this.recordWriter.a((uint) position);
-        this.recordWriter.a(state);
+        this.recordWriter.Write(header);
+        this.recordWriter.Write((uint) position);
+        this.recordWriter.Write(state);
         if ((name != null) && (name.Length > 0L))
         {
-            this.recordWriter.a(name);
+            this.recordWriter.Write(name);
         }
         else
         {
-            this.recordWriter.a((ushort) 0);
+            this.recordWriter.Write((ushort) 0);
         }
         return true;
     }
@@ -574,9 +574,9 @@ internal partial class BiffWriter
         header.Type = BiffRec.NUMBERFORMAT;
         this.a(formatText, false, false, false, false, output, (short) 2);
         header.Length = (short) (2L + output.Length);
-        this.recordWriter.a(header);
-        this.recordWriter.a(formatIndex);
-        this.recordWriter.a(output);
+        this.recordWriter.Write(header);
+        this.recordWriter.Write(formatIndex);
+        this.recordWriter.Write(output);
         output.Close();
         return true;
     }
@@ -636,33 +636,33 @@ internal partial class BiffWriter
         }
         header.Type = BiffRec.XF;
         header.Length = 20;
-        this.recordWriter.a(header);
-        this.recordWriter.a((ushort) ((format.FontID <= 3) ? format.FontID : (format.FontID + 1)));
-        this.recordWriter.a((ushort) format.FormatID);
+        this.recordWriter.Write(header);
+        this.recordWriter.Write((ushort) ((format.FontID <= 3) ? format.FontID : (format.FontID + 1)));
+        this.recordWriter.Write((ushort) format.FormatID);
         bits = (ushort) ((!format.Locked ? 0 : 1) | (!format.Hidden ? 0 : 2) | (!format.L123Prefix ? 0 : 8) | (isStyle ? 0xfff4 : 0));
-        this.recordWriter.a(bits);
+        this.recordWriter.Write(bits);
         bits = (ushort) ((format.AlignHorz & 7) | (format.AlignVert << 4) | (!format.Wrap ? 0 : 8) | (format.Rotation << 8));
-        this.recordWriter.a(bits);
+        this.recordWriter.Write(bits);
         bits = (ushort) (format.Indent | (!format.ShrinkToFit ? 0 : 0x10) | (!format.MergeCell ? 0 : 0x20) | (format.ReadingOrder << 6) | ((format.FontID == 0) ? 0 : 0x800) | (!format.BorderSet ? 0 : 0x2000) | (!fillSet ? 0 : 0x4000) | (!format.Wrap ? 0 : 0x1000) | (isStyle ? ((format.FormatID != 0) ? 0xf800 : 0) : ((format.FormatID != 0) ? 0x400 : 0)));
-        this.recordWriter.a(bits);
+        this.recordWriter.Write(bits);
         bits = (ushort) (borderStyle[0] | (borderStyle[2] << 4) | (borderStyle[1] << 8) | (borderStyle[3] << 12));
-        this.recordWriter.a(bits);
+        this.recordWriter.Write(bits);
         if (!format.BorderSet)
         {
             bits = 0;
-            this.recordWriter.a(bits);
+            this.recordWriter.Write(bits);
             colorBits = (uint) ((pattern << 0x1a) & -67108864);
-            this.recordWriter.a(colorBits);
+            this.recordWriter.Write(colorBits);
         }
         else
         {
             bits = (ushort) ((Biff8Palette.a(ref this.paletteAdded, this.palette, this.paletteUsed, ref this.paletteChanged, borderColor[0], 0x40) & 0x7f) | ((Biff8Palette.a(ref this.paletteAdded, this.palette, this.paletteUsed, ref this.paletteChanged, borderColor[2], 0x40) << 7) & 0x3f80));
-            this.recordWriter.a(bits);
+            this.recordWriter.Write(bits);
             colorBits = (uint) ((Biff8Palette.a(ref this.paletteAdded, this.palette, this.paletteUsed, ref this.paletteChanged, borderColor[1], 0x40) & 0x7f) | ((Biff8Palette.a(ref this.paletteAdded, this.palette, this.paletteUsed, ref this.paletteChanged, borderColor[3], 0x40) << 7) & 0x3f80) | ((pattern << 0x1a) & -67108864));
-            this.recordWriter.a(colorBits);
+            this.recordWriter.Write(colorBits);
         }
         bits = (ushort) ((foreColorIndex & 0x7f) | ((backColorIndex << 7) & 0x3f80));
-        this.recordWriter.a(bits);
+        this.recordWriter.Write(bits);
         return true;
     }
 
@@ -671,30 +671,30 @@ internal partial class BiffWriter
         BiffRecordHeader header = new BiffRecordHeader();
         header.Type = BiffRec.STYLE;
         header.Length = 4;
-        this.recordWriter.a(header);
-        this.recordWriter.a((ushort) 0x8010);
-        this.recordWriter.a((byte) 3);
-        this.recordWriter.a((byte) 0xff);
-        this.recordWriter.a(header);
-        this.recordWriter.a((ushort) 0x8011);
-        this.recordWriter.a((byte) 6);
-        this.recordWriter.a((byte) 0xff);
-        this.recordWriter.a(header);
-        this.recordWriter.a((ushort) 0x8012);
-        this.recordWriter.a((byte) 4);
-        this.recordWriter.a((byte) 0xff);
-        this.recordWriter.a(header);
-        this.recordWriter.a((ushort) 0x8013);
-        this.recordWriter.a((byte) 7);
-        this.recordWriter.a((byte) 0xff);
-        this.recordWriter.a(header);
-        this.recordWriter.a((ushort) 0x8000);
-        this.recordWriter.a((byte) 0);
-        this.recordWriter.a((byte) 0xff);
-        this.recordWriter.a(header);
-        this.recordWriter.a((ushort) 0x8014);
-        this.recordWriter.a((byte) 5);
-        this.recordWriter.a((byte) 0xff);
+        this.recordWriter.Write(header);
+        this.recordWriter.Write((ushort) 0x8010);
+        this.recordWriter.Write((byte) 3);
+        this.recordWriter.Write((byte) 0xff);
+        this.recordWriter.Write(header);
+        this.recordWriter.Write((ushort) 0x8011);
+        this.recordWriter.Write((byte) 6);
+        this.recordWriter.Write((byte) 0xff);
+        this.recordWriter.Write(header);
+        this.recordWriter.Write((ushort) 0x8012);
+        this.recordWriter.Write((byte) 4);
+        this.recordWriter.Write((byte) 0xff);
+        this.recordWriter.Write(header);
+        this.recordWriter.Write((ushort) 0x8013);
+        this.recordWriter.Write((byte) 7);
+        this.recordWriter.Write((byte) 0xff);
+        this.recordWriter.Write(header);
+        this.recordWriter.Write((ushort) 0x8000);
+        this.recordWriter.Write((byte) 0);
+        this.recordWriter.Write((byte) 0xff);
+        this.recordWriter.Write(header);
+        this.recordWriter.Write((ushort) 0x8014);
+        this.recordWriter.Write((byte) 5);
+        this.recordWriter.Write((byte) 0xff);
         return true;
     }
 
@@ -716,14 +716,14 @@ internal partial class BiffWriter
         {
             if (lengthSize == 1)
             {
-                this.recordWriter.a((byte) length);
+                this.recordWriter.Write((byte) length);
             }
             else
             {
-                this.recordWriter.a((ushort) length);
+                this.recordWriter.Write((ushort) length);
             }
-            this.recordWriter.a(options);
-            this.recordWriter.a(data);
+            this.recordWriter.Write(options);
+            this.recordWriter.Write(data);
         }
         else
         {
@@ -846,19 +846,19 @@ internal partial class BiffWriter
         BinaryWriter writer = new BinaryWriter(output);
         header.Type = BiffRec.WINDOWPROTECT;
         header.Length = 2;
-        this.recordWriter.a(header);
+        this.recordWriter.Write(header);
         WindowProtect windowProtect = new WindowProtect();
         windowProtect.fLockWn = windowsLocked;
         windowProtect.Write(writer);
         header.Type = BiffRec.PROTECT;
         header.Length = 2;
-        this.recordWriter.a(header);
+        this.recordWriter.Write(header);
         FarPoint.Excel.Protect protect = new FarPoint.Excel.Protect();
         protect.fLock = structureLocked;
         protect.Write(writer);
         header.Type = BiffRec.PASSWORD;
         header.Length = 2;
-        this.recordWriter.a(header);
+        this.recordWriter.Write(header);
         Password password = new Password();
         short passwordHash = 0;
         if (protectionKey != null)
@@ -869,13 +869,13 @@ internal partial class BiffWriter
         password.Write(writer);
         header.Type = BiffRec.PROT4REV;
         header.Length = 2;
-        this.recordWriter.a(header);
+        this.recordWriter.Write(header);
         Prot4Rev revision = new Prot4Rev();
         revision.fRevLock = revisionLocked;
         revision.Write(writer);
         header.Type = BiffRec.PROT4REVPASS;
         header.Length = 2;
-        this.recordWriter.a(header);
+        this.recordWriter.Write(header);
         Prot4RevPass revisionPassword = new Prot4RevPass();
         short revisionHash = 0;
         if (revisionKey != null)

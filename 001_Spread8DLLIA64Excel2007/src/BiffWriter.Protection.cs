@@ -131,7 +131,7 @@ internal partial class BiffWriter
             List<IBiff8Structure> structures = PivotRecordHelper.GetPivotRecords(target, this.GetCache().GetRecords());
             foreach (IBiff8Structure structure in structures)
             {
-                this.recordWriter.a(structure);
+                this.recordWriter.Write(structure);
             }
         }
     }

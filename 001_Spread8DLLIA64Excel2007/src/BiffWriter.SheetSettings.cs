@@ -384,7 +384,7 @@ using FarPoint.Excel;
 
         internal bool b(BiffRecordHeader record)
         {
-            recordWriter.a(record);
+            recordWriter.Write(record);
             BiffRec recordType = record.Type;
 
             if (recordType == BiffRec.WINDOW1)
@@ -396,14 +396,14 @@ using FarPoint.Excel;
 
         internal void a(BiffRecordHeader record, bool value)
         {
-            recordWriter.a(record);
+            recordWriter.Write(record);
             if (value)
             {
-                recordWriter.a((short)0);
+                recordWriter.Write((short)0);
             }
             else
             {
-                recordWriter.a((short)2);
+                recordWriter.Write((short)2);
             }
         }
 
@@ -419,7 +419,7 @@ using FarPoint.Excel;
                 }
                 else
                 {
-                    recordWriter.a(record);
+                    recordWriter.Write(record);
                 }
             }
             else if (recordType == BiffRec.BOF)
@@ -586,13 +586,13 @@ using FarPoint.Excel;
             record.Length = 16;
             if (stream == null)
             {
-                recordWriter.a(record);
-                recordWriter.a((ushort)1536);
-                recordWriter.a((ushort)5);
-                recordWriter.a((ushort)8124);
-                recordWriter.a((ushort)1997);
-                recordWriter.a(32961);
-                recordWriter.a(518);
+                recordWriter.Write(record);
+                recordWriter.Write((ushort)1536);
+                recordWriter.Write((ushort)5);
+                recordWriter.Write((ushort)8124);
+                recordWriter.Write((ushort)1997);
+                recordWriter.Write(32961);
+                recordWriter.Write(518);
             }
             else
             {
@@ -609,11 +609,11 @@ using FarPoint.Excel;
 
         internal bool a(BiffRecordHeader record)
         {
-            recordWriter.a(record);
-            recordWriter.a((ushort)1);
-            recordWriter.a((ushort)1);
-            recordWriter.a((ushort)1);
-            recordWriter.a(new byte[48]);
+            recordWriter.Write(record);
+            recordWriter.Write((ushort)1);
+            recordWriter.Write((ushort)1);
+            recordWriter.Write((ushort)1);
+            recordWriter.Write(new byte[48]);
             return true;
         }
 
@@ -770,28 +770,28 @@ using FarPoint.Excel;
                 }
             }
             record.Length += (short)(2 + fontName.Length * 2);
-            recordWriter.a(record);
+            recordWriter.Write(record);
             float height = pointSize * 20;
             if (height > 65535)
             {
                 height = 65535f;
             }
-            recordWriter.a((ushort)height);
-            recordWriter.a(options);
+            recordWriter.Write((ushort)height);
+            recordWriter.Write(options);
             if (color.IsEmpty)
             {
-                recordWriter.a((ushort)32767);
+                recordWriter.Write((ushort)32767);
             }
             else
             {
-                recordWriter.a((ushort)Biff8Palette.a(ref paletteAdded, palette, paletteUsed, ref paletteChanged, color, 32767));
+                recordWriter.Write((ushort)Biff8Palette.a(ref paletteAdded, palette, paletteUsed, ref paletteChanged, color, 32767));
             }
-            recordWriter.a((ushort)(isBold ? 700 : 400));
-            recordWriter.a((ushort)0);
-            recordWriter.a((byte)(isUnderline ? 1 : 0));
-            recordWriter.a((byte)0);
-            recordWriter.a(charSet);
-            recordWriter.a((byte)0);
+            recordWriter.Write((ushort)(isBold ? 700 : 400));
+            recordWriter.Write((ushort)0);
+            recordWriter.Write((byte)(isUnderline ? 1 : 0));
+            recordWriter.Write((byte)0);
+            recordWriter.Write(charSet);
+            recordWriter.Write((byte)0);
             a(fontName, true, true, false, false, (MemoryStream)null, (short)1);
             return true;
         }

@@ -93,7 +93,7 @@ internal partial class BiffWriter
         {
             foreach (IBiff8Structure codeName in BiffRecordFinder.FindAll(this.cache.GetRecords(), BiffRec.CODENAME))
             {
-                this.recordWriter.a(codeName);
+                this.recordWriter.Write(codeName);
             }
         }
         this.b(this.workbookStream);
@@ -113,11 +113,11 @@ internal partial class BiffWriter
             header = new BiffRecordHeader();
             header.Type = BiffRec.PALETTE;
             header.Length = (short) (2 + this.palette.GetLength(0) * 4);
-            this.recordWriter.a(header);
-            this.recordWriter.a((short) this.palette.GetLength(0));
+            this.recordWriter.Write(header);
+            this.recordWriter.Write((short) this.palette.GetLength(0));
             for (int i = 0; i < this.palette.GetLength(0); i++)
             {
-                this.recordWriter.a(new byte[] { this.palette[i, 0], this.palette[i, 1], this.palette[i, 2], 0 });
+                this.recordWriter.Write(new byte[] { this.palette[i, 0], this.palette[i, 1], this.palette[i, 2], 0 });
             }
         }
         this.a(PivotDataType.Cache);
@@ -149,17 +149,17 @@ internal partial class BiffWriter
             this.a(header, (int) position, names[sheet], hidden[sheet]);
             position += sheets[sheet].Length;
         }
-        this.recordWriter.a(nameRecords);
+        this.recordWriter.Write(nameRecords);
         if (sharedStrings != null)
         {
-            this.recordWriter.a(sharedStrings);
+            this.recordWriter.Write(sharedStrings);
         }
         header = new BiffRecordHeader();
         header.Type = BiffRec.EOF;
         this.a(header, (object) null);
         for (short sheet = 0; sheet < this.sheetCount; sheet++)
         {
-            this.recordWriter.a(sheets[sheet]);
+            this.recordWriter.Write(sheets[sheet]);
         }
         return true;
     }
