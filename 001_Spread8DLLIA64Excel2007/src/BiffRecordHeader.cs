@@ -9,25 +9,25 @@ internal class BiffRecordHeader
     internal BiffRec Type;
     internal short Length;
 
-    internal void a(byte[] buffer)
+    internal void Read(byte[] buffer)
     {
-        this.a(buffer, 0);
+        this.Read(buffer, 0);
     }
 
-    internal int a(byte[] buffer, int offset)
+    internal int Read(byte[] buffer, int offset)
     {
         this.Type = (BiffRec) (short) (buffer[offset] | (buffer[offset + 1] << 8));
         this.Length = (short) (buffer[offset + 2] | (buffer[offset + 3] << 8));
         return offset + 4;
     }
 
-    internal void a(BinaryReader reader)
+    internal void Read(BinaryReader reader)
     {
         this.Type = (BiffRec) reader.ReadInt16();
         this.Length = reader.ReadInt16();
     }
 
-    internal void a(BinaryWriter writer)
+    internal void Write(BinaryWriter writer)
     {
         writer.Write((short) this.Type);
         writer.Write(this.Length);

@@ -91,7 +91,7 @@ namespace FarPoint.Excel
             {
                 Rec rec = new Rec();
                 rec.Position = stream.Position;
-                header.a(streamReader);
+                header.Read(streamReader);
                 rec.Type = header.Type;
                 rec.Data = streamReader.ReadBytes((ushort) header.Length);
                 if (rec.Data.Length < (ushort) header.Length)

@@ -589,7 +589,7 @@ public class ExcelFileHandler
       BiffRecordHeader record = new BiffRecordHeader();
       byte[] buffer = new byte[4];
       stream.Read(buffer, 0, 4);
-      record.a(buffer);
+      record.Read(buffer);
       if (record.Type != BiffRec.BOF)
         throw new ExcelException(this.GetResourceString("errUnsupportedBiffVersion") + this.GetResourceString("errUnknownFormat"), ExcelExceptionCode.BiffStreamError);
       BOF bof = new BOF();
@@ -763,10 +763,10 @@ public class ExcelFileHandler
       BiffRecordHeader second = new BiffRecordHeader();
       stream.Seek(20L, SeekOrigin.Begin);
       stream.Read(buffer, 0, 4);
-      first.a(buffer);
+      first.Read(buffer);
       stream.Seek(24L, SeekOrigin.Begin);
       stream.Read(buffer, 0, 4);
-      second.a(buffer);
+      second.Read(buffer);
       if (first.Type == BiffRec.FILEPASS || second.Type == BiffRec.FILEPASS)
         encrypted = true;
       stream.Seek(0L, SeekOrigin.Begin);

@@ -979,7 +979,7 @@ namespace FarPoint.Excel
             frtHOld = new FrtHeaderOld();
             frtHOld.Read(reader);
             BiffRecordHeader id = new BiffRecordHeader();
-            id.a(reader);
+            id.Read(reader);
             byte[] data = reader.ReadBytes(id.Length);
             wrappedRecord = new UndefinedBiff8Structure(id.Length, id.Type, data);
         }
@@ -989,7 +989,7 @@ namespace FarPoint.Excel
             frtHOld = new FrtHeaderOld();
             offset = frtHOld.ReadFromBuffer(buffer, offset);
             BiffRecordHeader id = new BiffRecordHeader();
-            offset = id.a(buffer, offset);
+            offset = id.Read(buffer, offset);
             
             int size = id.Length;
             byte[] data = new byte[size];
@@ -1014,7 +1014,7 @@ namespace FarPoint.Excel
                 BiffRecordHeader len = new BiffRecordHeader();
                 len.Type = wrappedRecord.Type;
                 len.Length = (short)wrappedRecord.Size;
-                len.a(writer);
+                len.Write(writer);
                 wrappedRecord.Write(writer);
             }
 

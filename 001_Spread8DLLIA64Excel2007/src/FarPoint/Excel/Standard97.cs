@@ -266,7 +266,7 @@ namespace FarPoint.Excel
 
                 workingStream.Read(buf, 0, 4);
                 outCount += 4;
-                header.a(buf);
+                header.Read(buf);
                 if (header.Type == BiffRec.FILEPASS && reader.ReadInt16() == 1) 
                 {
                     int vermain = reader.ReadInt16();
@@ -373,7 +373,7 @@ namespace FarPoint.Excel
                 while (count < (int)encryptedInPut.Length)
                 {
                     encryptedInPut.Read(inBytes, 0, headSize);
-                    header.a(inBytes);
+                    header.Read(inBytes);
                     count += headSize;
                     newStream.Seek(headSize, SeekOrigin.Current);
 
