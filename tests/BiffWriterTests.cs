@@ -357,6 +357,6 @@ public class BiffWriterTests
     [InlineData("", 0)]
     public void HashesAPasswordAsMsXlsSays(string password, int hash)
     {
-        Assert.Equal(hash, BitConverter.ToUInt16(Biff8Palette.b(Encoding.ASCII.GetBytes(password)), 0));
+        Assert.Equal(hash, BitConverter.ToUInt16(Biff8Palette.PasswordVerifier(Encoding.ASCII.GetBytes(password)), 0));
     }
 }

@@ -457,7 +457,7 @@ internal partial class BiffWriter
         {
             gridColor = this.source.ExcelGetRowColGridColor(sheet);
         }
-        BiffMemoryWriter.Write(Biff8Palette.a(ref this.paletteAdded, this.palette, this.paletteUsed, ref this.paletteChanged, gridColor, 0x40), stream);
+        BiffMemoryWriter.Write(Biff8Palette.FindOrAdd(ref this.paletteAdded, this.palette, this.paletteUsed, ref this.paletteChanged, gridColor, 0x40), stream);
         BiffMemoryWriter.Write((short) 0, stream);
         BiffMemoryWriter.Write((short) 0, stream);
         BiffMemoryWriter.Write(0, stream);
@@ -601,8 +601,8 @@ internal partial class BiffWriter
             int alpha = format.BackForeColor.A;
             if (alpha > 0)
             {
-                foreColorIndex = (short) Biff8Palette.a(ref this.paletteAdded, this.palette, this.paletteUsed, ref this.paletteChanged, format.BackForeColor, 0x40);
-                backColorIndex = (short) Biff8Palette.a(ref this.paletteAdded, this.palette, this.paletteUsed, ref this.paletteChanged, format.BackBackColor, 0x41);
+                foreColorIndex = (short) Biff8Palette.FindOrAdd(ref this.paletteAdded, this.palette, this.paletteUsed, ref this.paletteChanged, format.BackForeColor, 0x40);
+                backColorIndex = (short) Biff8Palette.FindOrAdd(ref this.paletteAdded, this.palette, this.paletteUsed, ref this.paletteChanged, format.BackBackColor, 0x41);
                 fillSet = true;
                 if (alpha < 15)
                 {
@@ -632,7 +632,7 @@ internal partial class BiffWriter
         }
         else if (!format.BackBackColor.IsEmpty)
         {
-            backColorIndex = (short) Biff8Palette.a(ref this.paletteAdded, this.palette, this.paletteUsed, ref this.paletteChanged, format.BackBackColor, 0x41);
+            backColorIndex = (short) Biff8Palette.FindOrAdd(ref this.paletteAdded, this.palette, this.paletteUsed, ref this.paletteChanged, format.BackBackColor, 0x41);
         }
         header.Type = BiffRec.XF;
         header.Length = 20;
@@ -656,9 +656,9 @@ internal partial class BiffWriter
         }
         else
         {
-            bits = (ushort) ((Biff8Palette.a(ref this.paletteAdded, this.palette, this.paletteUsed, ref this.paletteChanged, borderColor[0], 0x40) & 0x7f) | ((Biff8Palette.a(ref this.paletteAdded, this.palette, this.paletteUsed, ref this.paletteChanged, borderColor[2], 0x40) << 7) & 0x3f80));
+            bits = (ushort) ((Biff8Palette.FindOrAdd(ref this.paletteAdded, this.palette, this.paletteUsed, ref this.paletteChanged, borderColor[0], 0x40) & 0x7f) | ((Biff8Palette.FindOrAdd(ref this.paletteAdded, this.palette, this.paletteUsed, ref this.paletteChanged, borderColor[2], 0x40) << 7) & 0x3f80));
             this.recordWriter.Write(bits);
-            colorBits = (uint) ((Biff8Palette.a(ref this.paletteAdded, this.palette, this.paletteUsed, ref this.paletteChanged, borderColor[1], 0x40) & 0x7f) | ((Biff8Palette.a(ref this.paletteAdded, this.palette, this.paletteUsed, ref this.paletteChanged, borderColor[3], 0x40) << 7) & 0x3f80) | ((pattern << 0x1a) & -67108864));
+            colorBits = (uint) ((Biff8Palette.FindOrAdd(ref this.paletteAdded, this.palette, this.paletteUsed, ref this.paletteChanged, borderColor[1], 0x40) & 0x7f) | ((Biff8Palette.FindOrAdd(ref this.paletteAdded, this.palette, this.paletteUsed, ref this.paletteChanged, borderColor[3], 0x40) << 7) & 0x3f80) | ((pattern << 0x1a) & -67108864));
             this.recordWriter.Write(colorBits);
         }
         bits = (ushort) ((foreColorIndex & 0x7f) | ((backColorIndex << 7) & 0x3f80));
@@ -863,7 +863,7 @@ internal partial class BiffWriter
         short passwordHash = 0;
         if (protectionKey != null)
         {
-            passwordHash = BitConverter.ToInt16(Biff8Palette.b(protectionKey), 0);
+            passwordHash = BitConverter.ToInt16(Biff8Palette.PasswordVerifier(protectionKey), 0);
         }
         password.wPassword = passwordHash;
         password.Write(writer);
@@ -880,7 +880,7 @@ internal partial class BiffWriter
         short revisionHash = 0;
         if (revisionKey != null)
         {
-            revisionHash = BitConverter.ToInt16(Biff8Palette.b(revisionKey), 0);
+            revisionHash = BitConverter.ToInt16(Biff8Palette.PasswordVerifier(revisionKey), 0);
         }
         revisionPassword.protPwdRev = revisionHash;
         revisionPassword.Write(writer);

@@ -64,7 +64,7 @@ internal partial class BiffWriter
 
                 if (password != null)
                 {
-                    short passwordValue = BitConverter.ToInt16(Biff8Palette.b(password), 0);
+                    short passwordValue = BitConverter.ToInt16(Biff8Palette.PasswordVerifier(password), 0);
                     if (passwordValue != 0)
                     {
                         record.Type = BiffRec.PASSWORD;

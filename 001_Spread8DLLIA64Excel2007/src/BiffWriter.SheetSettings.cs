@@ -323,7 +323,7 @@ using FarPoint.Excel;
                         BiffMemoryWriter.Write((byte)(isUnderline ? 1 : 0), stream);
                         buffer = new byte[3];
                         BiffMemoryWriter.Write(buffer, stream);
-                        int colorIndex = Biff8Palette.a(ref paletteAdded, palette, paletteUsed, ref paletteChanged, format.ForeColor, -1);
+                        int colorIndex = Biff8Palette.FindOrAdd(ref paletteAdded, palette, paletteUsed, ref paletteChanged, format.ForeColor, -1);
                         BiffMemoryWriter.Write(colorIndex, stream);
                         BiffMemoryWriter.Write(0, stream);
                         BiffMemoryWriter.Write(modifiedFlags, stream);
@@ -344,7 +344,7 @@ using FarPoint.Excel;
                     if (hasBorder)
                     {
                         int borderStyleBits = borderStyles[0] + (borderStyles[2] << 4) + (borderStyles[1] << 8) + (borderStyles[3] << 12);
-                        int borderColorBits = Biff8Palette.a(ref paletteAdded, palette, paletteUsed, ref paletteChanged, borderColors[0], 0) + (Biff8Palette.a(ref paletteAdded, palette, paletteUsed, ref paletteChanged, borderColors[2], 0) << 7) + (Biff8Palette.a(ref paletteAdded, palette, paletteUsed, ref paletteChanged, borderColors[1], 0) << 16) + (Biff8Palette.a(ref paletteAdded, palette, paletteUsed, ref paletteChanged, borderColors[3], 0) << 23);
+                        int borderColorBits = Biff8Palette.FindOrAdd(ref paletteAdded, palette, paletteUsed, ref paletteChanged, borderColors[0], 0) + (Biff8Palette.FindOrAdd(ref paletteAdded, palette, paletteUsed, ref paletteChanged, borderColors[2], 0) << 7) + (Biff8Palette.FindOrAdd(ref paletteAdded, palette, paletteUsed, ref paletteChanged, borderColors[1], 0) << 16) + (Biff8Palette.FindOrAdd(ref paletteAdded, palette, paletteUsed, ref paletteChanged, borderColors[3], 0) << 23);
                         BiffMemoryWriter.Write((ushort)borderStyleBits, stream);
                         BiffMemoryWriter.Write(borderColorBits, stream);
                         BiffMemoryWriter.Write((short)0, stream);
@@ -354,11 +354,11 @@ using FarPoint.Excel;
                         BiffMemoryWriter.Write((ushort)(pattern << 10), stream);
                         if (pattern == 0)
                         {
-                            BiffMemoryWriter.Write((ushort)(0x4000 | (Biff8Palette.a(ref paletteAdded, palette, paletteUsed, ref paletteChanged, format.BackForeColor, 0) << 7)), stream);
+                            BiffMemoryWriter.Write((ushort)(0x4000 | (Biff8Palette.FindOrAdd(ref paletteAdded, palette, paletteUsed, ref paletteChanged, format.BackForeColor, 0) << 7)), stream);
                         }
                         else
                         {
-                            BiffMemoryWriter.Write((short)Biff8Palette.a(ref paletteAdded, palette, paletteUsed, ref paletteChanged, format.BackForeColor, 0), stream);
+                            BiffMemoryWriter.Write((short)Biff8Palette.FindOrAdd(ref paletteAdded, palette, paletteUsed, ref paletteChanged, format.BackForeColor, 0), stream);
                         }
                     }
                     if (firstFormula != null && firstFormula[0] != null && ((byte[])firstFormula[0]).Length > 0)
@@ -784,7 +784,7 @@ using FarPoint.Excel;
             }
             else
             {
-                recordWriter.Write((ushort)Biff8Palette.a(ref paletteAdded, palette, paletteUsed, ref paletteChanged, color, 32767));
+                recordWriter.Write((ushort)Biff8Palette.FindOrAdd(ref paletteAdded, palette, paletteUsed, ref paletteChanged, color, 32767));
             }
             recordWriter.Write((ushort)(isBold ? 700 : 400));
             recordWriter.Write((ushort)0);

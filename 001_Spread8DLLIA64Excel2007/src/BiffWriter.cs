@@ -45,7 +45,7 @@ internal partial class BiffWriter
         this.workbookStream = stream;
         this.recordWriter = new BiffStreamWriter(stream);
         this.resources = new FarPoint.Localization.LocalizationResourceManager("ExcelStrings", typeof(BiffWriter).Assembly);
-        this.palette = Biff8Palette.c();
+        this.palette = Biff8Palette.NewDefault();
         this.paletteUsed = new bool[this.palette.GetLength(0)];
     }
 

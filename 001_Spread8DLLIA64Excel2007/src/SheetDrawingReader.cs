@@ -141,7 +141,7 @@ internal class SheetDrawingReader
             }
             shapes[shapeIndex].Font = (System.Drawing.Font) drawingGroup.GetShapes()[fontIndex];
             int colorIndex = (short) drawingGroup.GetOpenDrawings()[fontIndex];
-            shapes[shapeIndex].ForeColorStruct.SetColor(Biff8Palette.a(colorIndex, 255, drawingGroup.GetPalette()));
+            shapes[shapeIndex].ForeColorStruct.SetColor(Biff8Palette.GetColor(colorIndex, 255, drawingGroup.GetPalette()));
         }
     }
 

@@ -675,7 +675,7 @@ internal partial class SeriesLinkRecord : n
                             efb = new System.IO.BinaryReader(new System.IO.MemoryStream(brai.Formula.rgce));
                         }
                         eez = brai.ifmt;
-                        eey = Biff8Palette.b(eez);
+                        eey = Biff8Palette.PasswordVerifier(eez);
                     }
                 }
                 else

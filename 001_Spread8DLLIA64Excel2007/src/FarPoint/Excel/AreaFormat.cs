@@ -51,8 +51,8 @@ namespace FarPoint.Excel
 
         public System.Drawing.Color icvForeColor
         {
-            get { return Biff8Palette.a(_ieclrFore); }
-            set { _ieclrFore = (short)Biff8Palette.a(value, 78); }
+            get { return Biff8Palette.GetColor(_ieclrFore); }
+            set { _ieclrFore = (short)Biff8Palette.GetIndex(value, 78); }
         }
 
         short _ieclrBack;
@@ -60,8 +60,8 @@ namespace FarPoint.Excel
 
         public System.Drawing.Color icvBackColor
         {
-            get { return Biff8Palette.a(_ieclrBack); }
-            set { _ieclrBack = (short)Biff8Palette.a(value, 9); }
+            get { return Biff8Palette.GetColor(_ieclrBack); }
+            set { _ieclrBack = (short)Biff8Palette.GetIndex(value, 9); }
         }
 
 

@@ -20,7 +20,7 @@ namespace FarPoint.Excel
         };
 
         /// <summary>The colour of an index in the given palette ([entry, r/g/b], entry 0 = icv 8), or in the default one.</summary>
-        internal static Color a(int icv, int alpha, byte[,] palette)
+        internal static Color GetColor(int icv, int alpha, byte[,] palette)
         {
             int entry = (icv < 8) ? icv : (icv - 8);
             if (palette != null && entry >= 0 && entry < palette.GetLength(0))
@@ -39,13 +39,13 @@ namespace FarPoint.Excel
         }
 
         /// <summary>The colour of an index in the default palette.</summary>
-        internal static Color a(int icv)
+        internal static Color GetColor(int icv)
         {
-            return a(icv, 0xff, null);
+            return GetColor(icv, 0xff, null);
         }
 
         /// <summary>The index of the default palette's colour nearest to a colour; defaultIndex for no colour.</summary>
-        internal static int a(Color color, int defaultIndex)
+        internal static int GetIndex(Color color, int defaultIndex)
         {
             if (color.IsEmpty)
             {
@@ -69,7 +69,7 @@ namespace FarPoint.Excel
         }
 
         /// <summary>A copy of the default palette ([entry, r/g/b], 56 entries), for a workbook that may change it.</summary>
-        internal static byte[,] c()
+        internal static byte[,] NewDefault()
         {
             byte[,] palette = new byte[defaultPalette.Length, 3];
             for (int i = 0; i < defaultPalette.Length; i++)
@@ -86,7 +86,7 @@ namespace FarPoint.Excel
         /// (and marked used); otherwise the last entry not used yet takes the colour (changed is set, so the
         /// PALETTE record is written); when all are used, the nearest entry. defaultIndex for no colour.
         /// </summary>
-        internal static int a(ref int added, byte[,] palette, bool[] used, ref bool changed, Color color, int defaultIndex)
+        internal static int FindOrAdd(ref int added, byte[,] palette, bool[] used, ref bool changed, Color color, int defaultIndex)
         {
             if (color.IsEmpty)
             {
@@ -132,7 +132,7 @@ namespace FarPoint.Excel
         }
 
         /// <summary>The 16-bit password verifier of MS-XLS 2.2.9 over the password's bytes, little-endian; 0 for none.</summary>
-        internal static byte[] b(byte[] password)
+        internal static byte[] PasswordVerifier(byte[] password)
         {
             int hash = 0;
             if (password != null && password.Length > 0)

@@ -760,7 +760,7 @@ namespace FarPoint.Excel
                         reader.ExcelSetTopLeft(index, (ushort) window.TopRow, (ushort) window.LeftColumn);
                         if (!window.IsArabic)
                         {
-                            reader.ExcelSetRowColGridColor(index, Biff8Palette.a(window.GridlineColorIndex, 255, palette));
+                            reader.ExcelSetRowColGridColor(index, Biff8Palette.GetColor(window.GridlineColorIndex, 255, palette));
                         }
                         break;
                     case BiffRec.PANE:

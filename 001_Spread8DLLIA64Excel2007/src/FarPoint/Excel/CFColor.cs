@@ -49,7 +49,7 @@ namespace FarPoint.Excel
 				switch (xclrTypeRecord)
 				{
 					case 1:
-						return Biff8Palette.a(xclrValueRecord);
+						return Biff8Palette.GetColor(xclrValueRecord);
 					case 2:
 						return Color.FromArgb(xclrValueRecord & 0xFF, (xclrValueRecord >> 8) & 0xFF, (xclrValueRecord >> 16) & 0xFF);
 					default:

@@ -263,7 +263,7 @@ namespace FarPoint.Excel
             if (view.zoomScale != 0)
                 reader.ExcelSetZoom(sheet, view.zoomScale / 100f);
             if (!view.defaultGridColor)
-                reader.ExcelSetRowColGridColor(sheet, Biff8Palette.a((int) view.colorId));
+                reader.ExcelSetRowColGridColor(sheet, Biff8Palette.GetColor((int) view.colorId));
             int topRow = 0, leftColumn = 0;
             if (!string.IsNullOrEmpty(view.topLeftCell))
                 ExcelXMLHelpers.GetCellCoords(view.topLeftCell, ref topRow, ref leftColumn);

@@ -470,7 +470,7 @@ namespace FarPoint.Excel
             if (!gridColor.IsEmpty)
             {
                 view.defaultGridColor = false;
-                view.colorId = (uint) Biff8Palette.a(gridColor, 64);
+                view.colorId = (uint) Biff8Palette.GetIndex(gridColor, 64);
             }
             float zoom = 1;
             if (w.ExcelGetZoom(sheet, ref zoom) && zoom > 0 && Math.Abs(zoom - 1) > 0.001)

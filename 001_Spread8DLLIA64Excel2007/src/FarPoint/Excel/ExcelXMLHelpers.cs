@@ -548,7 +548,7 @@ namespace FarPoint.Excel
                 }
                 else
                 {
-                    r = Biff8Palette.a((int)ctColor.indexed);
+                    r = Biff8Palette.GetColor((int)ctColor.indexed);
                 }
             }
 

@@ -64,7 +64,7 @@ namespace FarPoint.Excel
             if (ac.e == this._colorType)
             {
                 int nValue = 0xffffff & this._value;
-                this.SetColor(Biff8Palette.a(nValue, 0xff, palette));
+                this.SetColor(Biff8Palette.GetColor(nValue, 0xff, palette));
                 return;
             }
             if (ac.f == this._colorType)

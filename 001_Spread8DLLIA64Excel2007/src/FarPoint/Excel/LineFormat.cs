@@ -58,8 +58,8 @@ namespace FarPoint.Excel
 
         public System.Drawing.Color icvLineColor
         {
-            get { return Biff8Palette.a(_icv); }
-            set { _icv = (short)Biff8Palette.a(value, 77); }
+            get { return Biff8Palette.GetColor(_icv); }
+            set { _icv = (short)Biff8Palette.GetIndex(value, 77); }
         }
         /// <summary>
         /// Reads the record from the	 stream

@@ -174,12 +174,12 @@ namespace FarPoint.Excel
                 {
                     return Color.Empty;
                 }
-                return Biff8Palette.a(foreColorIndex);
+                return Biff8Palette.GetColor(foreColorIndex);
             }
 
             set
             {
-                foreColorIndex = (short)(Biff8Palette.a(value, DefaultColorIndex));
+                foreColorIndex = (short)(Biff8Palette.GetIndex(value, DefaultColorIndex));
             }
         }
 
@@ -188,14 +188,14 @@ namespace FarPoint.Excel
             int colorIndex = 0x20 + index;
             if (color.IsEmpty)
             {
-                color = Biff8Palette.a(colorIndex);
+                color = Biff8Palette.GetColor(colorIndex);
             }
             if (foreRgb == null)
             {
                 foreRgb = new LongRGB();
             }
             foreRgb.color = color;
-            foreColorIndex = (short)Biff8Palette.a(color, colorIndex);
+            foreColorIndex = (short)Biff8Palette.GetIndex(color, colorIndex);
         }
 
         /// <summary>
@@ -209,12 +209,12 @@ namespace FarPoint.Excel
                 {
                     return Color.Empty;
                 }
-                return Biff8Palette.a(backColorIndex);
+                return Biff8Palette.GetColor(backColorIndex);
             }
 
             set
             {
-                backColorIndex = (short)(Biff8Palette.a(value, AutoBackColorIndex));
+                backColorIndex = (short)(Biff8Palette.GetIndex(value, AutoBackColorIndex));
             }
         }
 
@@ -1312,8 +1312,8 @@ namespace FarPoint.Excel
         /// </summary>
         public System.Drawing.Color icvTextColor
         {
-            get { return Biff8Palette.a(textColorIndex); }
-            set { textColorIndex = (short)(Biff8Palette.a(value, 0)); }
+            get { return Biff8Palette.GetColor(textColorIndex); }
+            set { textColorIndex = (short)(Biff8Palette.GetIndex(value, 0)); }
         }
 
         /// <summary>

@@ -40,12 +40,12 @@ namespace FarPoint.Excel
 				}
 				else
 				{
-					return Biff8Palette.a(unusedRecord);
+					return Biff8Palette.GetColor(unusedRecord);
 				}
 			}
 			set
 			{
-				unusedRecord = Biff8Palette.a(value,127);
+				unusedRecord = Biff8Palette.GetIndex(value,127);
 			}
 		}
 		/// <summary>

@@ -147,11 +147,11 @@ namespace FarPoint.Excel
         {
             get
             {
-                return Biff8Palette.a(this.micvText);
+                return Biff8Palette.GetColor(this.micvText);
             }
             set
             {
-                this.micvText = (short)Biff8Palette.a(value, 78);
+                this.micvText = (short)Biff8Palette.GetIndex(value, 78);
             }
         }
 

@@ -71,14 +71,14 @@ namespace FarPoint.Excel
             flags = reader.ReadUInt16();
             byte patternForeIndex = (byte)(flags & 127);
             byte patternBackIndex = (byte)((flags & 16256) >> 7);
-            borderColors[0] = Biff8Palette.a((int)leftColor, 255, palette);
-            borderColors[1] = Biff8Palette.a((int)topColor, 255, palette);
-            borderColors[2] = Biff8Palette.a((int)rightColor, 255, palette);
-            borderColors[3] = Biff8Palette.a((int)bottomColor, 255, palette);
+            borderColors[0] = Biff8Palette.GetColor((int)leftColor, 255, palette);
+            borderColors[1] = Biff8Palette.GetColor((int)topColor, 255, palette);
+            borderColors[2] = Biff8Palette.GetColor((int)rightColor, 255, palette);
+            borderColors[3] = Biff8Palette.GetColor((int)bottomColor, 255, palette);
             SetBorderColor(borderColors);
             if (IsBackSet || pattern == 1)
             {
-                BackBackColor = Biff8Palette.a((int)patternBackIndex, 255, palette);
+                BackBackColor = Biff8Palette.GetColor((int)patternBackIndex, 255, palette);
                 if (pattern != 0)
                 {
                     byte colorIndex = patternForeIndex;
@@ -132,7 +132,7 @@ namespace FarPoint.Excel
                                 break;
                             }
                     }
-                    BackForeColor = Biff8Palette.a((int)colorIndex, alpha, palette);
+                    BackForeColor = Biff8Palette.GetColor((int)colorIndex, alpha, palette);
                 }
                 else
                 {
@@ -151,11 +151,11 @@ namespace FarPoint.Excel
                 }
                 if (source.fonts.Count > ((fontIndex > 4) ? (fontIndex - 1) : fontIndex))
                 {
-                    ForeColor = Biff8Palette.a((short)source.fontColors[((fontIndex > 4) ? (fontIndex - 1) : fontIndex)], 255, palette);
+                    ForeColor = Biff8Palette.GetColor((short)source.fontColors[((fontIndex > 4) ? (fontIndex - 1) : fontIndex)], 255, palette);
                 }
                 else
                 {
-                    ForeColor = Biff8Palette.a((short)source.fontColors[0], 255, palette);
+                    ForeColor = Biff8Palette.GetColor((short)source.fontColors[0], 255, palette);
                 }
             }
         }

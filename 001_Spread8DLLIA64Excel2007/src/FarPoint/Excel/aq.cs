@@ -96,14 +96,14 @@ internal partial class aq : ae
         if (sIndex >= 0)
         {
             ff = (Font)ecz[sIndex];
-            fc = Biff8Palette.a(
+            fc = Biff8Palette.GetColor(
                 (int)(System.Int16)eda[sIndex],
                 (byte)255, this.edb);
         }
         else
         {
             ff = (Font)ecz[0];
-            fc = Biff8Palette.a(
+            fc = Biff8Palette.GetColor(
                 (int)(System.Int16)eda[0],
                 (byte)255, this.edb);
         }
