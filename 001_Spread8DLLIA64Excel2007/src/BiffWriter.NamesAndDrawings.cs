@@ -19,27 +19,27 @@ using FarPoint.Excel;
 					if (IsOleOrControl(shapes[i], records[objIndices[i]] as OBJ))
 					{
 						ShapeRecords item = new ShapeRecords();
-						item.a((OfficeArtSpContainer) shapes[i].Clone());
+						item.SetShape((OfficeArtSpContainer) shapes[i].Clone());
 						int objIndex = objIndices[i];
 						if (objIndex < records.Count && records[objIndex] is OBJ)
 						{
-							item.a(records[objIndex] as OBJ);
+							item.SetObj(records[objIndex] as OBJ);
 						}
 						if (shapes[i].clientTextbox != null)
 						{
 							if (textIndex < textRecords.Count && textRecords[textIndex] is TXO)
 							{
-								item.a(textRecords[textIndex] as TXO);
+								item.SetTxo(textRecords[textIndex] as TXO);
 								textIndex++;
 							}
 							if (textIndex < textRecords.Count && textRecords[textIndex] is TXO_Continue1)
 							{
-								item.a(textRecords[textIndex] as TXO_Continue1);
+								item.SetTxoContinue(textRecords[textIndex] as TXO_Continue1);
 								textIndex++;
 							}
 							if (textIndex < textRecords.Count && textRecords[textIndex] is TxORuns)
 							{
-								item.a(textRecords[textIndex] as TxORuns);
+								item.SetTxoRuns(textRecords[textIndex] as TxORuns);
 								textIndex++;
 							}
                         }
@@ -242,9 +242,9 @@ using FarPoint.Excel;
 				ShapeRecords[] shapes = GetKeptShapes((short) i);
 				for (int j = 0; j < shapes.Length; j++)
 				{
-					if (shapes[j].d().shapePrimaryOptions.fopt.HasProperty(OfficeArtFOPTEOPID.PIC_BLIP_ID))
+					if (shapes[j].GetShape().shapePrimaryOptions.fopt.HasProperty(OfficeArtFOPTEOPID.PIC_BLIP_ID))
 					{
-						int blipId = shapes[j].d().shapePrimaryOptions.fopt.GetProperty(OfficeArtFOPTEOPID.PIC_BLIP_ID).Value;
+						int blipId = shapes[j].GetShape().shapePrimaryOptions.fopt.GetProperty(OfficeArtFOPTEOPID.PIC_BLIP_ID).Value;
                         IOfficeDrawingStructure[] fileBlock = dgg.blipStore.GetFileBlock(blipId);
 						if (fileBlock != null && fileBlock.Length == 2)
 						{
@@ -257,16 +257,16 @@ using FarPoint.Excel;
 							}
 							target.blipStore.AddFileBlock(fileBlock[0]);
 							target.blipStore.AddFileBlock(fileBlock[1]);
-							shapes[j].d().shapePrimaryOptions.fopt.SetProperty(OfficeArtFOPTEOPID.PIC_BLIP_ID, target.blipStore.BlipCount, true);
-							shapes[j].d().shapePrimaryOptions.rh.recInstance = (ushort) shapes[j].d().shapePrimaryOptions.fopt.rgfopte.Length;
-							shapes[j].d().shapePrimaryOptions.rh.recLen = (uint) (shapes[j].d().shapePrimaryOptions.Size - 8);
+							shapes[j].GetShape().shapePrimaryOptions.fopt.SetProperty(OfficeArtFOPTEOPID.PIC_BLIP_ID, target.blipStore.BlipCount, true);
+							shapes[j].GetShape().shapePrimaryOptions.rh.recInstance = (ushort) shapes[j].GetShape().shapePrimaryOptions.fopt.rgfopte.Length;
+							shapes[j].GetShape().shapePrimaryOptions.rh.recLen = (uint) (shapes[j].GetShape().shapePrimaryOptions.Size - 8);
 							target.blipStore.rh.recInstance = (ushort) target.blipStore.BlipCount;
 							target.blipStore.rh.recLen = (uint) (target.blipStore.Size - 8);
 						}
 					}
-					if (shapes[j].d().shapePrimaryOptions.fopt.HasProperty(OfficeArtFOPTEOPID.BLIP_ID))
+					if (shapes[j].GetShape().shapePrimaryOptions.fopt.HasProperty(OfficeArtFOPTEOPID.BLIP_ID))
 					{
-						int blipId = shapes[j].d().shapePrimaryOptions.fopt.GetProperty(OfficeArtFOPTEOPID.BLIP_ID).Value;
+						int blipId = shapes[j].GetShape().shapePrimaryOptions.fopt.GetProperty(OfficeArtFOPTEOPID.BLIP_ID).Value;
                         IOfficeDrawingStructure[] fileBlock = dgg.blipStore.GetFileBlock(blipId);
 						if (fileBlock != null && fileBlock.Length == 2)
 						{
@@ -279,14 +279,14 @@ using FarPoint.Excel;
 							}
 							target.blipStore.AddFileBlock(fileBlock[0]);
 							target.blipStore.AddFileBlock(fileBlock[1]);
-							shapes[j].d().shapePrimaryOptions.fopt.SetProperty(OfficeArtFOPTEOPID.BLIP_ID, target.blipStore.BlipCount, true);
-							shapes[j].d().shapePrimaryOptions.rh.recInstance = (ushort) shapes[j].d().shapePrimaryOptions.fopt.rgfopte.Length;
-							shapes[j].d().shapePrimaryOptions.rh.recLen = (uint) (shapes[j].d().shapePrimaryOptions.Size - 8);
+							shapes[j].GetShape().shapePrimaryOptions.fopt.SetProperty(OfficeArtFOPTEOPID.BLIP_ID, target.blipStore.BlipCount, true);
+							shapes[j].GetShape().shapePrimaryOptions.rh.recInstance = (ushort) shapes[j].GetShape().shapePrimaryOptions.fopt.rgfopte.Length;
+							shapes[j].GetShape().shapePrimaryOptions.rh.recLen = (uint) (shapes[j].GetShape().shapePrimaryOptions.Size - 8);
 							target.blipStore.rh.recInstance = (ushort) target.blipStore.BlipCount;
 							target.blipStore.rh.recLen = (uint) (target.blipStore.Size - 8);
 						}
 					}
-					objRecords.Add(shapes[j].a());
+					objRecords.Add(shapes[j].GetObj());
 				}
 			}
 			target.rh.recLen = (uint) (target.Size - 8);
@@ -524,9 +524,9 @@ using FarPoint.Excel;
 				shapes = GetKeptShapes((short) i);
 				for (int j = 0; j < shapes.Length; j++)
 				{
-					if (shapes[j].a().macro != null && shapes[j].a().macro.fmla != null && shapes[j].a().macro.fmla.fmla != null)
+					if (shapes[j].GetObj().macro != null && shapes[j].GetObj().macro.fmla != null && shapes[j].GetObj().macro.fmla.fmla != null)
 					{
-						CollectFormulaReference(shapes[j].a().macro.fmla.fmla, labels, supBooks, externNames, externSheet);
+						CollectFormulaReference(shapes[j].GetObj().macro.fmla.fmla, labels, supBooks, externNames, externSheet);
 					}
 				}
 			}

@@ -214,7 +214,7 @@ internal partial class BiffWriter
             //Font info for charts
             for (int drawingIndex = 0, drawingCount = drawings.Length; drawingIndex < drawingCount; drawingIndex++)
             {
-                TxORuns chartRuns = drawings[drawingIndex].b();
+                TxORuns chartRuns = drawings[drawingIndex].GetTxoRuns();
                 if (chartRuns != null)
                 {
                     Run[] chartRunArray = chartRuns.rgTxoRuns;

@@ -8,14 +8,14 @@ internal class ShapeRecords
     private TXO_Continue1 txoContinue = null;
     private TxORuns txoRuns = null;
 
-    public OfficeArtSpContainer d() { return shapeContainer; }
-    public void a(OfficeArtSpContainer value) { shapeContainer = value; }
-    public OBJ a() { return obj; }
-    public void a(OBJ value) { obj = value; }
-    public TXO e() { return txo; }
-    public void a(TXO value) { txo = value; }
-    public TXO_Continue1 c() { return txoContinue; }
-    public void a(TXO_Continue1 value) { txoContinue = value; }
-    public TxORuns b() { return txoRuns; }
-    public void a(TxORuns value) { txoRuns = value; }
+    public OfficeArtSpContainer GetShape() { return shapeContainer; }
+    public void SetShape(OfficeArtSpContainer value) { shapeContainer = value; }
+    public OBJ GetObj() { return obj; }
+    public void SetObj(OBJ value) { obj = value; }
+    public TXO GetTxo() { return txo; }
+    public void SetTxo(TXO value) { txo = value; }
+    public TXO_Continue1 GetTxoContinue() { return txoContinue; }
+    public void SetTxoContinue(TXO_Continue1 value) { txoContinue = value; }
+    public TxORuns GetTxoRuns() { return txoRuns; }
+    public void SetTxoRuns(TxORuns value) { txoRuns = value; }
 }
