@@ -14,13 +14,13 @@ namespace FarPoint.Excel
         private const int BF_COLOR_TINT_BYTEWIDE = 0x10;
         private const int BF_PARAM_VALUE = 0xffffff;
         private int _value;
-        private ac _colorType;
+        private OfficeArtColorType _colorType;
         private System.Drawing.Color _color;
 
         public ForeColorHolder(System.Drawing.Color value)
         {
             this._color = value;
-            this._colorType = ac.a;
+            this._colorType = OfficeArtColorType.Rgb;
             this._value = 0;
         }
 
@@ -40,7 +40,7 @@ namespace FarPoint.Excel
         {
             this._value = value;
             int num = (int) ((((ulong) value) & 0xff000000L) >> 0x18);
-            this._colorType = (ac) num;
+            this._colorType = (OfficeArtColorType) num;
         }
 
         public void SetColor(System.Drawing.Color value)
@@ -53,7 +53,7 @@ namespace FarPoint.Excel
 
         internal void Resolve(byte[,] palette)
         {
-            if (ac.a == this._colorType)
+            if (OfficeArtColorType.Rgb == this._colorType)
             {
                 int num = this._value & 0xff;
                 int num2 = (this._value & 0xff00) >> 8;
@@ -61,13 +61,13 @@ namespace FarPoint.Excel
                 this.SetColor(Color.FromArgb(num, num2, num3));
                 return;
             }
-            if (ac.e == this._colorType)
+            if (OfficeArtColorType.SchemeIndex == this._colorType)
             {
                 int nValue = 0xffffff & this._value;
                 this.SetColor(Biff8Palette.GetColor(nValue, 0xff, palette));
                 return;
             }
-            if (ac.f == this._colorType)
+            if (OfficeArtColorType.SysIndex == this._colorType)
             {
                 int num4 = 0xffffff & this._value;
                 if (num4 == 1)
@@ -84,7 +84,7 @@ namespace FarPoint.Excel
         internal void Resolve(byte[,] palette, Color tintColor)
         {
             this.Resolve(palette);
-            if (ac.f == this._colorType)
+            if (OfficeArtColorType.SysIndex == this._colorType)
             {
                 int num2 = (0xff0000 & this._value) >> 0x10;
                 if (0x100 == (0x100 & this._value))
