@@ -319,7 +319,7 @@ public class BiffWriterTests
         var block = new WorkbookBlock();
         block.GetRecords().Add(new UndefinedBiff8Structure(9, BiffRec.CODENAME, codeName));
         cache.GetBlocks().Add(block);                                  // the block of the sheet named "Other"
-        cache.SetItems(new List<c1> { c1.a });
+        cache.SetItems(new List<SubstreamKind> { SubstreamKind.Worksheet });
         MemoryStream workbook = new MemoryStream();
         BiffWriter writer = new BiffWriter(new Book(), workbook);
         writer.SetHasVbaProject(true);

@@ -499,7 +499,7 @@ using FarPoint.Excel;
 			}
 			for (int i = 0; i < GetCache().GetBlocks().Count; i++)
 			{
-				if (GetCache().GetItems()[i] == c1.b)
+				if (GetCache().GetItems()[i] == SubstreamKind.DialogSheet)
 				{
 					for (int j = 0; GetCache().GetBlocks()[i].GetRecords() != null && j < GetCache().GetBlocks()[i].GetRecords().Count; j++)
 					{

@@ -632,9 +632,9 @@ namespace FarPoint.Excel
             cache.GetBlocks().Add(block);
             if (cache.GetItems() == null)
             {
-                cache.SetItems(new List<c1>());
+                cache.SetItems(new List<SubstreamKind>());
             }
-            cache.GetItems().Add(sheet.Kind == 0 ? c1.a : sheet.Kind == 1 ? c1.c : sheet.Kind == 2 ? c1.d : sheet.Kind == 6 ? c1.e : c1.b);
+            cache.GetItems().Add(sheet.Kind == 0 ? SubstreamKind.Worksheet : sheet.Kind == 1 ? SubstreamKind.MacroSheet : sheet.Kind == 2 ? SubstreamKind.ChartSheet : sheet.Kind == 6 ? SubstreamKind.VbaModule : SubstreamKind.DialogSheet);
             short index = sheet.Index;
             if (data)
             {

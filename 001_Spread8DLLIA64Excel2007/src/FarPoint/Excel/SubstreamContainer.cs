@@ -9,7 +9,7 @@ namespace FarPoint.Excel
     {
         private int _size;
         private List<RecordBlock> _blocks;
-        private List<c1> _items;
+        private List<SubstreamKind> _items;
         private List<IBiff8Structure> _records;
 
         public SubstreamContainer()
@@ -43,13 +43,13 @@ namespace FarPoint.Excel
         }
 
         [SpecialName]
-        public List<c1> GetItems()
+        public List<SubstreamKind> GetItems()
         {
             return this._items;
         }
 
         [SpecialName]
-        public void SetItems(List<c1> value)
+        public void SetItems(List<SubstreamKind> value)
         {
             this._items = value;
         }
