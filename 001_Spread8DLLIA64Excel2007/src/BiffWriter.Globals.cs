@@ -709,7 +709,7 @@ internal partial class BiffWriter
         byte options = 0;
         byte[] data = null;
         int mode = forceEncoding ? (unicode ? 1 : 2) : 0;
-        bna encoding = (bna) mode;
+        StringEncoding encoding = (StringEncoding) mode;
         this.a(text, encoding, ref length, ref options, ref data);
         options = (byte) (options | ((hasRichText ? 4 : 0) | (hasExtended ? 8 : 0)));
         if (output == null)
@@ -744,7 +744,7 @@ internal partial class BiffWriter
         return true;
     }
 
-    internal bool a(string text, bna encoding, ref short length, ref byte options, ref byte[] data)
+    internal bool a(string text, StringEncoding encoding, ref short length, ref byte options, ref byte[] data)
     {
         bool unicode = false;
         if ((text != null) && (0x7fff < text.Length))
@@ -759,11 +759,11 @@ internal partial class BiffWriter
         {
             length = 0;
         }
-        if (encoding == bna.b)
+        if (encoding == StringEncoding.Unicode)
         {
             unicode = true;
         }
-        else if (encoding == bna.c)
+        else if (encoding == StringEncoding.Compressed)
         {
             unicode = false;
         }

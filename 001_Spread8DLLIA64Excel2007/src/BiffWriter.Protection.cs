@@ -501,10 +501,10 @@ internal partial class BiffWriter
         b7 = 125,
     }
 
-    internal enum bna
+    internal enum StringEncoding
     {
-        a = 0,
-        b = 1,
-        c = 2,
+        Auto = 0,
+        Unicode = 1,
+        Compressed = 2,
     }
 }
