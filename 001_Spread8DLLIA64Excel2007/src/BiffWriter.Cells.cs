@@ -11,13 +11,13 @@ internal partial class BiffWriter {
             BiffRecordHeader header = new BiffRecordHeader();
             int cellCount = 0;
             short options = 0;
-            bmy row = null;
-            bmy column = null;
+            AxisInfo row = null;
+            AxisInfo column = null;
             int rowCount = rows.Count;
             short columnCount = (short) columns.Count;
             short groupStart = 0;
-            bmy group = null;
-            bmy defaultColumn = null;
+            AxisInfo group = null;
+            AxisInfo defaultColumn = null;
             short errorCode = 0;
             int maxCol = 0;
 
@@ -40,30 +40,30 @@ internal partial class BiffWriter {
             }
 			
             for (int i = 0; i < rows.Count; i++) {
-                bmy rowInfo = (bmy) rows[i];
-                if (rowInfo.c < maxCol + 1) 
+                AxisInfo rowInfo = (AxisInfo) rows[i];
+                if (rowInfo.EndColumn < maxCol + 1) 
 				{
-                    rowInfo.c = (ushort) (maxCol + 1);
+                    rowInfo.EndColumn = (ushort) (maxCol + 1);
                 }
             }
             if (!this.dataOnly) {
-                if (columnCount > 0 && ((bmy) columns[0]).i) {
-                    defaultColumn = (bmy) columns[0];
+                if (columnCount > 0 && ((AxisInfo) columns[0]).IsDefault) {
+                    defaultColumn = (AxisInfo) columns[0];
                     columns.RemoveAt(0);
                     columnCount--;
                 }
                 for (int i = 1; i < columnCount; i++) {
-                    group = (bmy) columns[groupStart];
-                    column = (bmy) columns[i];
-                    if (column.i) {
-                        defaultColumn = (bmy) columns[i];
+                    group = (AxisInfo) columns[groupStart];
+                    column = (AxisInfo) columns[i];
+                    if (column.IsDefault) {
+                        defaultColumn = (AxisInfo) columns[i];
                         columns.RemoveAt(i);
                         columnCount--;
                         i--;
-                    } else if (group.c + 1 == column.ezw && group.e == column.e && group.f == column.f && group.d == column.d && group.k == column.k && group.l == column.l) {
-                        group.c = column.c;
-                        if (group.c == 255) {
-                            group.c++;
+                    } else if (group.EndColumn + 1 == column.Index && group.Hidden == column.Hidden && group.StyleIndex == column.StyleIndex && group.Size == column.Size && group.OutlineLevel == column.OutlineLevel && group.ZeroHeight == column.ZeroHeight) {
+                        group.EndColumn = column.EndColumn;
+                        if (group.EndColumn == 255) {
+                            group.EndColumn++;
                             columns.RemoveRange(i, columns.Count - i);
                             columnCount = (short) columns.Count;
                             break;
@@ -79,76 +79,76 @@ internal partial class BiffWriter {
                 if (defaultColumn != null) {
                     int nextCol = 0;
                     for (int i = 0; i < columnCount; i++) {
-                        bmy current = (bmy) columns[i];
-                        if (current.ezw > nextCol) {
-                            bmy gapColumn = new bmy();
-                            gapColumn.ezw = (ushort) nextCol;
-                            gapColumn.c = (ushort) (current.ezw - 1);
-                            gapColumn.e = defaultColumn.e;
-                            gapColumn.d = defaultColumn.d;
-                            gapColumn.f = defaultColumn.f;
-                            gapColumn.k = defaultColumn.k;
-                            gapColumn.j = defaultColumn.j;
+                        AxisInfo current = (AxisInfo) columns[i];
+                        if (current.Index > nextCol) {
+                            AxisInfo gapColumn = new AxisInfo();
+                            gapColumn.Index = (ushort) nextCol;
+                            gapColumn.EndColumn = (ushort) (current.Index - 1);
+                            gapColumn.Hidden = defaultColumn.Hidden;
+                            gapColumn.Size = defaultColumn.Size;
+                            gapColumn.StyleIndex = defaultColumn.StyleIndex;
+                            gapColumn.OutlineLevel = defaultColumn.OutlineLevel;
+                            gapColumn.Collapsed = defaultColumn.Collapsed;
                             columns.Insert(i, (System.Object) gapColumn);
                             columnCount++;
                         }
-                        nextCol = current.c + 1;
+                        nextCol = current.EndColumn + 1;
                     }
                     if (nextCol != 255) {
-                        bmy tailColumn = new bmy();
-                        tailColumn.ezw = (ushort) nextCol;
-                        tailColumn.c = 256;
-                        tailColumn.e = defaultColumn.e;
-                        tailColumn.d = defaultColumn.d;
-                        tailColumn.f = defaultColumn.f;
-                        tailColumn.k = defaultColumn.k;
-                        tailColumn.j = defaultColumn.j;
+                        AxisInfo tailColumn = new AxisInfo();
+                        tailColumn.Index = (ushort) nextCol;
+                        tailColumn.EndColumn = 256;
+                        tailColumn.Hidden = defaultColumn.Hidden;
+                        tailColumn.Size = defaultColumn.Size;
+                        tailColumn.StyleIndex = defaultColumn.StyleIndex;
+                        tailColumn.OutlineLevel = defaultColumn.OutlineLevel;
+                        tailColumn.Collapsed = defaultColumn.Collapsed;
                         columns.Add((System.Object) tailColumn);
                         columnCount++;
                     }
                 }
                 for (int i = 0; i < columnCount; i++) {
-                    if (((bmy) columns[i]).f == -1) {
-                        ((bmy) columns[i]).f = 15;
+                    if (((AxisInfo) columns[i]).StyleIndex == -1) {
+                        ((AxisInfo) columns[i]).StyleIndex = 15;
                     } else {
-                        ((bmy) columns[i]).f += 21;
+                        ((AxisInfo) columns[i]).StyleIndex += 21;
                     }
                 }
                 for (int i = 0; i < columnCount; i++) {
-                    column = (bmy) columns[i];
-                    if ((!column.e && !column.l)) {
+                    column = (AxisInfo) columns[i];
+                    if ((!column.Hidden && !column.ZeroHeight)) {
                         options = 0;
                     } else {
                         options = 1;
                     }
-                    short widthInChars = (short) (column.d / this.charWidth);
+                    short widthInChars = (short) (column.Size / this.charWidth);
                     if (widthInChars != this.defaultColumnWidth) {
                         options = (short) (options | 2);
                     }
-                    options = (short) (options | ((ushort) (column.k << 8)));
-                    options = (short) (options | ((ushort) ((column.j ? 16 : 0) << 8)));
+                    options = (short) (options | ((ushort) (column.OutlineLevel << 8)));
+                    options = (short) (options | ((ushort) ((column.Collapsed ? 16 : 0) << 8)));
                     header.Type = BiffRec.COLINFO;
                     header.Length = 12;
                     BiffMemoryWriter.Write(header, stream);
-                    BiffMemoryWriter.Write(column.ezw, stream);
-                    BiffMemoryWriter.Write(column.c, stream);
-                    BiffMemoryWriter.Write((ushort) (column.d * 256 / this.charWidth), stream);
-                    BiffMemoryWriter.Write(column.f, stream);
+                    BiffMemoryWriter.Write(column.Index, stream);
+                    BiffMemoryWriter.Write(column.EndColumn, stream);
+                    BiffMemoryWriter.Write((ushort) (column.Size * 256 / this.charWidth), stream);
+                    BiffMemoryWriter.Write(column.StyleIndex, stream);
                     BiffMemoryWriter.Write(options, stream);
                     BiffMemoryWriter.Write((short) 2, stream);
                 }
             }
             for (int i = 0; i < rowCount; i++) {
-                row = (bmy) rows[i];
+                row = (AxisInfo) rows[i];
                 if (!this.dataOnly) {
-                    if (row.f == -1) {
-                        row.f = 15;
+                    if (row.StyleIndex == -1) {
+                        row.StyleIndex = 15;
                     } else {
-                        row.f += 21;
+                        row.StyleIndex += 21;
                     }
                 } else {
-                    row.f = 15;
-                    row.e = false;
+                    row.StyleIndex = 15;
+                    row.Hidden = false;
                 }
             }
             int rowIndex = 0;
@@ -160,32 +160,32 @@ internal partial class BiffWriter {
                     rowCount = rows.Count;
                     if (rowCount == 0) {
                         found = false;
-                    } else if (cell.Row != ((bmy) rows[rowIndex]).ezw) {
-                        if (cell.Row < ((bmy) rows[rowIndex]).ezw) {
+                    } else if (cell.Row != ((AxisInfo) rows[rowIndex]).Index) {
+                        if (cell.Row < ((AxisInfo) rows[rowIndex]).Index) {
                             rowIndex = 0;
                         }
-                        while (rowIndex < rowCount && cell.Row > ((bmy) rows[rowIndex]).ezw) {
+                        while (rowIndex < rowCount && cell.Row > ((AxisInfo) rows[rowIndex]).Index) {
                             rowIndex++;
                         }
                         if (rowIndex == rowCount) {
                             found = false;
-                        } else if (cell.Row < ((bmy) rows[rowIndex]).ezw) {
+                        } else if (cell.Row < ((AxisInfo) rows[rowIndex]).Index) {
                             found = false;
                             insertAt = rowIndex;
                         }
                     }
                     if (found) {
-                        if ((((bmy) rows[rowIndex]).b > cell.Col)) {
-                            ((bmy) rows[rowIndex]).b = (ushort) (cell.Col);
-                        } else if (((bmy) rows[rowIndex]).c < cell.Col + 1) {
-                            ((bmy) rows[rowIndex]).c = (ushort) (cell.Col + 1);
+                        if ((((AxisInfo) rows[rowIndex]).FirstColumn > cell.Col)) {
+                            ((AxisInfo) rows[rowIndex]).FirstColumn = (ushort) (cell.Col);
+                        } else if (((AxisInfo) rows[rowIndex]).EndColumn < cell.Col + 1) {
+                            ((AxisInfo) rows[rowIndex]).EndColumn = (ushort) (cell.Col + 1);
                         }
                     } else {
-                        row = new bmy();
-                        row.ezw = (ushort) (cell.Row);
-                        row.b = (ushort) (cell.Col);
-                        row.c = (ushort) (cell.Col + 1);
-                        row.d = (ushort) this.defaultRowHeight;
+                        row = new AxisInfo();
+                        row.Index = (ushort) (cell.Row);
+                        row.FirstColumn = (ushort) (cell.Col);
+                        row.EndColumn = (ushort) (cell.Col + 1);
+                        row.Size = (ushort) this.defaultRowHeight;
                         row.h = true;
                         row.g = true;
                         if (insertAt == -1) {
@@ -200,16 +200,16 @@ internal partial class BiffWriter {
             header.Length = 14;
             int lastRow = 0;
             if (rows.Count > 0) {
-                lastRow = ((bmy) rows[rows.Count - 1]).ezw + 1;
+                lastRow = ((AxisInfo) rows[rows.Count - 1]).Index + 1;
             }
             this.a(header, (System.Object) stream, (System.Object) sheetIndex, (System.Object) lastRow);
             rowCount = rows.Count;
             for (int i = 0; i < rowCount; i++) {
-                row = (bmy) rows[i];
+                row = (AxisInfo) rows[i];
                 header.Type = BiffRec.ROW;
                 header.Length = 16;
                 BiffMemoryWriter.Write(header, stream);
-                if (row.e) {
+                if (row.Hidden) {
                     if (!this.dataOnly || isSpreadWin) {
                         if ((flags & ExcelSaveFlags.AutoRowHeight) == ExcelSaveFlags.AutoRowHeight) {
                             options = 0;
@@ -221,19 +221,19 @@ internal partial class BiffWriter {
                         options = (short) (options | 288);
                     }
                     if (!this.dataOnly) {
-                        options = (short) (options | row.k);
-                        options = (short) (options | (row.j ? 16 : 0));
-                        options = (short) (options | ((row.l || row.e) ? 32 : 0));
+                        options = (short) (options | row.OutlineLevel);
+                        options = (short) (options | (row.Collapsed ? 16 : 0));
+                        options = (short) (options | ((row.ZeroHeight || row.Hidden) ? 32 : 0));
                         options = (short) (options | 256);
                     }
 
-                    BiffMemoryWriter.Write(row.ezw, stream);
-                    BiffMemoryWriter.Write(row.b, stream);
-                    BiffMemoryWriter.Write(row.c, stream);
-                    BiffMemoryWriter.Write(row.d, stream);
+                    BiffMemoryWriter.Write(row.Index, stream);
+                    BiffMemoryWriter.Write(row.FirstColumn, stream);
+                    BiffMemoryWriter.Write(row.EndColumn, stream);
+                    BiffMemoryWriter.Write(row.Size, stream);
                     BiffMemoryWriter.Write((ushort) 0, stream);
                     BiffMemoryWriter.Write((ushort) 0, stream);
-                    if (row.f != 15 && !row.h) {
+                    if (row.StyleIndex != 15 && !row.h) {
                         options = (short) (options | 128);
                     }
                     if (row.g) {
@@ -245,34 +245,34 @@ internal partial class BiffWriter {
                     } else {
                         options = 64;
                     }
-                    options = (short) (options | row.k);
-                    options = (short) (options | (row.j ? 16 : 0));
-                    options = (short) (options | (row.l ? 32 : 0));
+                    options = (short) (options | row.OutlineLevel);
+                    options = (short) (options | (row.Collapsed ? 16 : 0));
+                    options = (short) (options | (row.ZeroHeight ? 32 : 0));
                     options = (short) (options | 256);
-                    BiffMemoryWriter.Write(row.ezw, stream);
-                    BiffMemoryWriter.Write(row.b, stream);
-                    BiffMemoryWriter.Write(row.c, stream);
-                    BiffMemoryWriter.Write(row.d, stream);
+                    BiffMemoryWriter.Write(row.Index, stream);
+                    BiffMemoryWriter.Write(row.FirstColumn, stream);
+                    BiffMemoryWriter.Write(row.EndColumn, stream);
+                    BiffMemoryWriter.Write(row.Size, stream);
                     BiffMemoryWriter.Write((ushort) 0, stream);
                     BiffMemoryWriter.Write((ushort) 0, stream);
-                    if (row.f != 15 && !row.h) {
+                    if (row.StyleIndex != 15 && !row.h) {
                         options = (short) (options | 128);
                     }
                     if (row.g) {
                         options = (short) (options | 256);
                     }
                 } else {
-                    BiffMemoryWriter.Write(row.ezw, stream);
-                    BiffMemoryWriter.Write(row.b, stream);
-                    BiffMemoryWriter.Write(row.c, stream);
+                    BiffMemoryWriter.Write(row.Index, stream);
+                    BiffMemoryWriter.Write(row.FirstColumn, stream);
+                    BiffMemoryWriter.Write(row.EndColumn, stream);
                     BiffMemoryWriter.Write(this.defaultRowHeight, stream);
                     BiffMemoryWriter.Write((ushort) 0, stream);
                     BiffMemoryWriter.Write((ushort) 0, stream);
                     options = 0;
-                    row.f = 15;
+                    row.StyleIndex = 15;
                 }
                 BiffMemoryWriter.Write(options, stream);
-                BiffMemoryWriter.Write(row.f, stream);
+                BiffMemoryWriter.Write(row.StyleIndex, stream);
             }
             bool writeFormulas = !((flags & ExcelSaveFlags.NoFormulas) == ExcelSaveFlags.NoFormulas);
             for (int i = 0; i < cellCount; i++) {

@@ -351,26 +351,26 @@ internal partial class BiffWriter
 
         return index;
     }
-    private class bmy
+    private class AxisInfo
     {
-        public ushort ezw;
-        public ushort b;
-        public ushort c;
-        public bool e;
+        public ushort Index;
+        public ushort FirstColumn;
+        public ushort EndColumn;    // the last column of a column range; one past the last used column of a row
+        public bool Hidden;
         public bool g;
         public bool h;
-        public bool i;
-        public bool j;
-        public byte k;
-        public bool l;
-        public ushort d = 0xff;
-        public short f = 0x000f;
+        public bool IsDefault;
+        public bool Collapsed;
+        public byte OutlineLevel;
+        public bool ZeroHeight;
+        public ushort Size = 0xff;
+        public short StyleIndex = 0x000f;
 
-        public bool a(bmy other)
+        public bool HasSameFormat(AxisInfo other)
         {
-            if (this.d == other.d)
+            if (this.Size == other.Size)
             {
-                if (this.e == other.e && this.f == other.f)
+                if (this.Hidden == other.Hidden && this.StyleIndex == other.StyleIndex)
                 {
                     return true;
                 }
@@ -383,13 +383,13 @@ internal partial class BiffWriter
 
         public int Compare(object x, object y)
         {
-            var left = (bmy)x;
-            var right = (bmy)y;
-            if (left.ezw > right.ezw)
+            var left = (AxisInfo)x;
+            var right = (AxisInfo)y;
+            if (left.Index > right.Index)
             {
                 return 1;
             }
-            else if (left.ezw < right.ezw)
+            else if (left.Index < right.Index)
             {
                 return -1;
             }

@@ -633,7 +633,7 @@ internal partial class BiffWriter
         additionalFlags = new ArrayList();
         ArrayList otherFlags;
         otherFlags = new ArrayList();
-        BiffWriter.bmy axisInfo;
+        BiffWriter.AxisInfo axisInfo;
         axisInfo = null;
         bool isColumns;
         isColumns = ((columns != null) ? true : false);
@@ -645,42 +645,42 @@ internal partial class BiffWriter
         this.source.ExcelGetAxisInfo(sheet, indexes, sizes, hiddenStates, levels, collapsedStates, isColumns, ref lastIndex);
         count = indexes.Count;
         for( int i = 0; i < count; i++ ) {
-            axisInfo = new BiffWriter.bmy();
+            axisInfo = new BiffWriter.AxisInfo();
             if( isColumns ) {
-                axisInfo.ezw = Convert.ToUInt16(indexes[i]);
-                axisInfo.c = (ushort)(lastIndex + 1);
-                axisInfo.d = (ushort)((int)sizes[i] / 1);
+                axisInfo.Index = Convert.ToUInt16(indexes[i]);
+                axisInfo.EndColumn = (ushort)(lastIndex + 1);
+                axisInfo.Size = (ushort)((int)sizes[i] / 1);
             } else {
                 if( sizes[i] != null ) {
-                    axisInfo.d = (ushort)((int)sizes[i]);
+                    axisInfo.Size = (ushort)((int)sizes[i]);
                 }
                 if( indexes[i] == null ) {
                     if( count > 1 ) {
-                        axisInfo.ezw = Convert.ToUInt16(Convert.ToUInt16(indexes[i - 1]) + 1);
+                        axisInfo.Index = Convert.ToUInt16(Convert.ToUInt16(indexes[i - 1]) + 1);
                     } else {
-                        axisInfo.ezw = 0;
+                        axisInfo.Index = 0;
                     }
-                    axisInfo.c = 256;
+                    axisInfo.EndColumn = 256;
                 } else {
-                    axisInfo.ezw = (axisInfo.c = Convert.ToUInt16(indexes[i]));
+                    axisInfo.Index = (axisInfo.EndColumn = Convert.ToUInt16(indexes[i]));
                 }
             }
             if( hiddenStates[i] != null ) {
-                axisInfo.e = (bool)hiddenStates[i];
+                axisInfo.Hidden = (bool)hiddenStates[i];
             }
-            axisInfo.f = (short)levels[i];
+            axisInfo.StyleIndex = (short)levels[i];
             if( isColumns && i < collapsedStates.Count ) {
                 axisInfo.g = (bool)collapsedStates[i];
             }
             try {
                 if( i < additionalFlags.Count ) {
-                    axisInfo.j = (bool)additionalFlags[i];
+                    axisInfo.Collapsed = (bool)additionalFlags[i];
                 }
                 if( i < formats.Count ) {
-                    axisInfo.k = (byte)formats[i];
+                    axisInfo.OutlineLevel = (byte)formats[i];
                 }
                 if( i < otherFlags.Count ) {
-                    axisInfo.l = (bool)otherFlags[i];
+                    axisInfo.ZeroHeight = (bool)otherFlags[i];
                 }
             } catch {
             }

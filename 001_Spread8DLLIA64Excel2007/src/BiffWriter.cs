@@ -293,7 +293,7 @@ internal partial class BiffWriter
         ArrayList rows = new ArrayList();
         ArrayList columns = new ArrayList();
         this.a(sheet, rows, (ArrayList) null);   // the first list of a(sheet, x, y) is the rows (the adapter's rowAxis)
-        rows = new ArrayList(rows.Cast<bmy>().OrderBy(row => row.ezw).ToList());   // in row order, as ROW records go and WriteCells looks rows up
+        rows = new ArrayList(rows.Cast<AxisInfo>().OrderBy(row => row.Index).ToList());   // in row order, as ROW records go and WriteCells looks rows up
         this.a(sheet, (ArrayList) null, columns);
         this.WriteCells(sheet, stream, rows, columns, flags);
         this.a(BiffRec.GUTS, 8, stream, sheet);
