@@ -623,16 +623,16 @@ internal partial class BiffWriter
         sizes = new ArrayList();
         ArrayList hiddenStates;
         hiddenStates = new ArrayList();
-        ArrayList levels;
-        levels = new ArrayList();
+        ArrayList styleIndexes;
+        styleIndexes = new ArrayList();
+        ArrayList styleFormatted;
+        styleFormatted = new ArrayList();
+        ArrayList outlineLevels;
+        outlineLevels = new ArrayList();
         ArrayList collapsedStates;
         collapsedStates = new ArrayList();
-        ArrayList formats;
-        formats = new ArrayList();
-        ArrayList additionalFlags;
-        additionalFlags = new ArrayList();
-        ArrayList otherFlags;
-        otherFlags = new ArrayList();
+        ArrayList zeroHeights;
+        zeroHeights = new ArrayList();
         BiffWriter.AxisInfo axisInfo;
         axisInfo = null;
         bool isColumns;
@@ -641,8 +641,8 @@ internal partial class BiffWriter
         count = 0;
         int lastIndex;
         lastIndex = 0;
-        this.source.ExcelGetAxisInfo(sheet, indexes, sizes, hiddenStates, levels, collapsedStates, formats, otherFlags, additionalFlags, isColumns, ref lastIndex);
-        this.source.ExcelGetAxisInfo(sheet, indexes, sizes, hiddenStates, levels, collapsedStates, isColumns, ref lastIndex);
+        this.source.ExcelGetAxisInfo(sheet, indexes, sizes, hiddenStates, styleIndexes, styleFormatted, outlineLevels, zeroHeights, collapsedStates, isColumns, ref lastIndex);
+        this.source.ExcelGetAxisInfo(sheet, indexes, sizes, hiddenStates, styleIndexes, styleFormatted, isColumns, ref lastIndex);
         count = indexes.Count;
         for( int i = 0; i < count; i++ ) {
             axisInfo = new BiffWriter.AxisInfo();
@@ -668,19 +668,19 @@ internal partial class BiffWriter
             if( hiddenStates[i] != null ) {
                 axisInfo.Hidden = (bool)hiddenStates[i];
             }
-            axisInfo.StyleIndex = (short)levels[i];
-            if( isColumns && i < collapsedStates.Count ) {
-                axisInfo.g = (bool)collapsedStates[i];
+            axisInfo.StyleIndex = (short)styleIndexes[i];
+            if( isColumns && i < styleFormatted.Count ) {
+                axisInfo.g = (bool)styleFormatted[i];
             }
             try {
-                if( i < additionalFlags.Count ) {
-                    axisInfo.Collapsed = (bool)additionalFlags[i];
+                if( i < collapsedStates.Count ) {
+                    axisInfo.Collapsed = (bool)collapsedStates[i];
                 }
-                if( i < formats.Count ) {
-                    axisInfo.OutlineLevel = (byte)formats[i];
+                if( i < outlineLevels.Count ) {
+                    axisInfo.OutlineLevel = (byte)outlineLevels[i];
                 }
-                if( i < otherFlags.Count ) {
-                    axisInfo.ZeroHeight = (bool)otherFlags[i];
+                if( i < zeroHeights.Count ) {
+                    axisInfo.ZeroHeight = (bool)zeroHeights[i];
                 }
             } catch {
             }
