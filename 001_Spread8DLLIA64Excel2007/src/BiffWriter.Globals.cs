@@ -9,7 +9,7 @@ using FarPoint.Excel;
 
 internal partial class BiffWriter
 {
-    internal bool f(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
+    internal bool WriteMergeCells(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
     {
         int count = 0;
         ArrayList firstRows = new ArrayList();
@@ -154,7 +154,7 @@ internal partial class BiffWriter
         return true;
     }
 
-    internal bool p(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
+    internal bool WritePrintGridlines(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
     {
         bool printGridlines = false;
         this.source.ExcelGetPrintGridlines(sheet, ref printGridlines);
@@ -163,7 +163,7 @@ internal partial class BiffWriter
         return true;
     }
 
-    internal bool aa(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
+    internal bool WritePrintHeaders(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
     {
         bool printHeaders = false;
         this.source.ExcelGetPrintHeaders(sheet, ref printHeaders);
@@ -172,7 +172,7 @@ internal partial class BiffWriter
         return true;
     }
 
-    internal bool e(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
+    internal bool WriteProtect(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
     {
         bool isProtected = false;
         this.source.ExcelGetProtect(sheet, ref isProtected);
@@ -185,7 +185,7 @@ internal partial class BiffWriter
         return true;
     }
 
-    internal bool s(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
+    internal bool WriteObjProtect(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
     {
         bool isProtected = false;
         this.source.ExcelGetProtect(sheet, ref isProtected);
@@ -194,7 +194,7 @@ internal partial class BiffWriter
         return true;
     }
 
-    internal bool q(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
+    internal bool WriteRefMode(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
     {
         int refMode = 0;
         this.source.ExcelGetRefMode(sheet, ref refMode);
@@ -203,14 +203,14 @@ internal partial class BiffWriter
         return true;
     }
 
-    internal bool d(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
+    internal bool WriteSaveRecalc(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
     {
         BiffMemoryWriter.Write(header, stream);
         BiffMemoryWriter.Write((short) 1, stream);
         return true;
     }
 
-    internal bool i(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
+    internal bool WriteScl(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
     {
         float zoom = 0f;
         short numerator = 0;
@@ -233,7 +233,7 @@ internal partial class BiffWriter
         return true;
     }
 
-    internal bool c(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
+    internal bool WriteHorizontalPageBreaks(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
     {
         ArrayList breaks = new ArrayList();
         this.source.ExcelGetRowPageBreaks(sheet, breaks);
@@ -252,7 +252,7 @@ internal partial class BiffWriter
         return true;
     }
 
-    internal bool o(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
+    internal bool WriteVerticalPageBreaks(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
     {
         ArrayList breaks = new ArrayList();
         this.source.ExcelGetColumnPageBreaks(sheet, breaks);
@@ -271,7 +271,7 @@ internal partial class BiffWriter
         return true;
     }
 
-    internal bool b(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
+    internal bool WriteLeftMargin(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
     {
         double margin = 0d;
         bool hasMargin = this.source.ExcelGetLeftMargin(sheet, ref margin);
@@ -283,7 +283,7 @@ internal partial class BiffWriter
         return true;
     }
 
-    internal bool j(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
+    internal bool WriteTopMargin(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
     {
         double margin = 0d;
         bool hasMargin = this.source.ExcelGetTopMargin(sheet, ref margin);
@@ -295,7 +295,7 @@ internal partial class BiffWriter
         return true;
     }
 
-    internal bool ab(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
+    internal bool WriteRightMargin(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
     {
         double margin = 0d;
         bool hasMargin = this.source.ExcelGetRightMargin(sheet, ref margin);
@@ -307,7 +307,7 @@ internal partial class BiffWriter
         return true;
     }
 
-    internal bool n(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
+    internal bool WriteBottomMargin(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
     {
         double margin = 0d;
         bool hasMargin = this.source.ExcelGetBottomMargin(sheet, ref margin);
@@ -319,7 +319,7 @@ internal partial class BiffWriter
         return true;
     }
 
-    internal bool g(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
+    internal bool WriteSetup(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
     {
         short paperSize = 0;
         short scale = 0;
@@ -367,7 +367,7 @@ internal partial class BiffWriter
         return true;
     }
 
-    internal bool c(BiffRecordHeader header)
+    internal bool WriteWindow1(BiffRecordHeader header)
     {
         Rectangle rect = new Rectangle(120, 15, 0x42ce, 0x277e);
         bool hidden = false;
@@ -413,7 +413,7 @@ internal partial class BiffWriter
         return true;
     }
 
-    internal bool v(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
+    internal bool WriteWindow2(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
     {
         ushort options = 0x80;
         bool showFormulas = false;
@@ -464,7 +464,7 @@ internal partial class BiffWriter
         return true;
     }
 
-    internal bool t(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
+    internal bool WriteWsBool(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
     {
         short paperSize = 0;
         short scale = 0;
@@ -501,7 +501,7 @@ internal partial class BiffWriter
         return true;
     }
 
-    internal bool z(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
+    internal bool WriteHCenter(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
     {
         bool centered = false;
         this.source.ExcelGetHCenter(sheet, ref centered);
@@ -511,7 +511,7 @@ internal partial class BiffWriter
         return true;
     }
 
-    internal bool k(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
+    internal bool WriteVCenter(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
     {
         bool centered = false;
         this.source.ExcelGetVCenter(sheet, ref centered);
@@ -521,7 +521,7 @@ internal partial class BiffWriter
         return true;
     }
 
-    internal bool ac(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
+    internal bool WriteGuts(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
     {
         if (!this.dataOnly)
         {

@@ -44,7 +44,7 @@ internal partial class BiffWriter
                 record.Type = BiffRec.PROTECT;
                 record.Length = 2;
 
-                if (!this.e(record, stream, sheetIndex))
+                if (!this.WriteProtect(record, stream, sheetIndex))
                 {
                     return;
                 }
@@ -59,7 +59,7 @@ internal partial class BiffWriter
                 if (objects)//write out protect objects
                 {
                     record.Type = BiffRec.OBJPROTECT;
-                    this.s(record, stream, sheetIndex);
+                    this.WriteObjProtect(record, stream, sheetIndex);
                 }
 
                 if (password != null)

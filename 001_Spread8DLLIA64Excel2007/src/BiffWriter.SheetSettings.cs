@@ -382,14 +382,14 @@ using FarPoint.Excel;
             return true;
         }
 
-        internal bool b(BiffRecordHeader record)
+        internal bool WriteGlobalsRecord(BiffRecordHeader record)
         {
             recordWriter.Write(record);
             BiffRec recordType = record.Type;
 
             if (recordType == BiffRec.WINDOW1)
             {
-                c(record);
+                WriteWindow1(record);
             }
             return true;
         }
@@ -458,72 +458,72 @@ using FarPoint.Excel;
             return true;
         }
 
-        internal bool m(BiffRecordHeader record, MemoryStream stream, short sheet)
+        internal bool WriteSheetRecord(BiffRecordHeader record, MemoryStream stream, short sheet)
         {
             BiffRec recordType = record.Type;
             if (recordType == BiffRec.CALCCOUNT)
             {
-                ad(record, stream, sheet);
+                WriteCalcCount(record, stream, sheet);
             }
             else if (recordType == BiffRec.CALCMODE)
             {
-                x(record, stream, sheet);
+                WriteCalcMode(record, stream, sheet);
             }
             else if (recordType == BiffRec.REFMODE)
             {
-                q(record, stream, sheet);
+                WriteRefMode(record, stream, sheet);
             }
             else if (recordType == BiffRec.DELTA)
             {
-                u(record, stream, sheet);
+                WriteDelta(record, stream, sheet);
             }
             else if (recordType == BiffRec.ITERATION)
             {
-                l(record, stream, sheet);
+                WriteIteration(record, stream, sheet);
             }
             else if (recordType == BiffRec.PROTECT)
             {
-                e(record, stream, sheet);
+                WriteProtect(record, stream, sheet);
             }
             else if (recordType == BiffRec.HEADER)
             {
-                r(record, stream, sheet);
+                WriteHeader(record, stream, sheet);
             }
             else if (recordType == BiffRec.FOOTER)
             {
-                w(record, stream, sheet);
+                WriteFooter(record, stream, sheet);
             }
             else if (recordType == BiffRec.VERTICALPAGEBREAKS)
             {
-                o(record, stream, sheet);
+                WriteVerticalPageBreaks(record, stream, sheet);
             }
             else if (recordType == BiffRec.HORIZONTALPAGEBREAKS)
             {
-                c(record, stream, sheet);
+                WriteHorizontalPageBreaks(record, stream, sheet);
             }
             else if (recordType == BiffRec.LEFTMARGIN)
             {
-                b(record, stream, sheet);
+                WriteLeftMargin(record, stream, sheet);
             }
             else if (recordType == BiffRec.RIGHTMARGIN)
             {
-                ab(record, stream, sheet);
+                WriteRightMargin(record, stream, sheet);
             }
             else if (recordType == BiffRec.TOPMARGIN)
             {
-                j(record, stream, sheet);
+                WriteTopMargin(record, stream, sheet);
             }
             else if (recordType == BiffRec.BOTTOMMARGIN)
             {
-                n(record, stream, sheet);
+                WriteBottomMargin(record, stream, sheet);
             }
             else if (recordType == BiffRec.PRINTHEADERS)
             {
-                aa(record, stream, sheet);
+                WritePrintHeaders(record, stream, sheet);
             }
             else if (recordType == BiffRec.PRINTGRIDLINES)
             {
-                p(record, stream, sheet);
+                WritePrintGridlines(record, stream, sheet);
             }
             else if (recordType == BiffRec.PANE)
             {
@@ -531,51 +531,51 @@ using FarPoint.Excel;
             }
             else if (recordType == BiffRec.DEFCOLWIDTH)
             {
-                y(record, stream, sheet);
+                WriteDefColWidth(record, stream, sheet);
             }
             else if (recordType == BiffRec.SAVERECALC)
             {
-                d(record, stream, sheet);
+                WriteSaveRecalc(record, stream, sheet);
             }
             else if (recordType == BiffRec.OBJPROTECT)
             {
-                s(record, stream, sheet);
+                WriteObjProtect(record, stream, sheet);
             }
             else if (recordType == BiffRec.GUTS)
             {
-                ac(record, stream, sheet);
+                WriteGuts(record, stream, sheet);
             }
             else if (recordType == BiffRec.WSBOOL)
             {
-                t(record, stream, sheet);
+                WriteWsBool(record, stream, sheet);
             }
             else if (recordType == BiffRec.HCENTER)
             {
-                z(record, stream, sheet);
+                WriteHCenter(record, stream, sheet);
             }
             else if (recordType == BiffRec.VCENTER)
             {
-                k(record, stream, sheet);
+                WriteVCenter(record, stream, sheet);
             }
             else if (recordType == BiffRec.SCL)
             {
-                i(record, stream, sheet);
+                WriteScl(record, stream, sheet);
             }
             else if (recordType == BiffRec.SETUP)
             {
-                g(record, stream, sheet);
+                WriteSetup(record, stream, sheet);
             }
             else if (recordType == BiffRec.INDEX)
             {
-                h(record, stream, sheet);
+                WriteIndex(record, stream, sheet);
             }
             else if (recordType == BiffRec.MERGECELLS)
             {
-                f(record, stream, sheet);
+                WriteMergeCells(record, stream, sheet);
             }
             else if (recordType == BiffRec.WINDOW2)
             {
-                v(record, stream, sheet);
+                WriteWindow2(record, stream, sheet);
             }
             return true;
         }
@@ -617,7 +617,7 @@ using FarPoint.Excel;
             return true;
         }
 
-        internal bool ad(BiffRecordHeader record, MemoryStream stream, short sheet)
+        internal bool WriteCalcCount(BiffRecordHeader record, MemoryStream stream, short sheet)
         {
             short calcCount = 0;
             source.ExcelGetCalcCount(sheet, ref calcCount);
@@ -626,7 +626,7 @@ using FarPoint.Excel;
             return true;
         }
 
-        internal bool x(BiffRecordHeader record, MemoryStream stream, short sheet)
+        internal bool WriteCalcMode(BiffRecordHeader record, MemoryStream stream, short sheet)
         {
             short calcMode = 0;
             source.ExcelGetCalcMode(sheet, ref calcMode);
@@ -635,7 +635,7 @@ using FarPoint.Excel;
             return true;
         }
 
-        internal bool u(BiffRecordHeader record, MemoryStream stream, short sheet)
+        internal bool WriteDelta(BiffRecordHeader record, MemoryStream stream, short sheet)
         {
             double delta = 0;
             source.ExcelGetDelta(sheet, ref delta);
@@ -828,7 +828,7 @@ using FarPoint.Excel;
             return (pixels * pointsPerInch) / screenDpi;
         }
 
-        internal bool h(BiffRecordHeader record, MemoryStream stream, short sheet)
+        internal bool WriteIndex(BiffRecordHeader record, MemoryStream stream, short sheet)
         {
             if (stream == null)
             {
@@ -842,7 +842,7 @@ using FarPoint.Excel;
             return true;
         }
 
-        internal bool l(BiffRecordHeader record, MemoryStream stream, short sheet)
+        internal bool WriteIteration(BiffRecordHeader record, MemoryStream stream, short sheet)
         {
             short iteration = 0;
             source.ExcelGetIteration(sheet, ref iteration);
@@ -869,7 +869,7 @@ using FarPoint.Excel;
             return true;
         }
 
-        internal bool y(BiffRecordHeader record, MemoryStream stream, short sheet)
+        internal bool WriteDefColWidth(BiffRecordHeader record, MemoryStream stream, short sheet)
         {
             short width = 0;
             if (stream == null)
@@ -906,7 +906,7 @@ using FarPoint.Excel;
             return true;
         }
 
-        internal bool w(BiffRecordHeader record, MemoryStream stream, short sheet)
+        internal bool WriteFooter(BiffRecordHeader record, MemoryStream stream, short sheet)
         {
             MemoryStream content = new MemoryStream();
             StringBuilder text = new StringBuilder();
@@ -921,7 +921,7 @@ using FarPoint.Excel;
             return true;
         }
 
-        internal bool r(BiffRecordHeader record, MemoryStream stream, short sheet)
+        internal bool WriteHeader(BiffRecordHeader record, MemoryStream stream, short sheet)
         {
             MemoryStream content = new MemoryStream();
             StringBuilder text = new StringBuilder();

@@ -100,7 +100,7 @@ internal partial class BiffWriter
         header = new BiffRecordHeader();
         header.Type = BiffRec.WINDOW1;
         header.Length = 18;
-        this.b(header);
+        this.WriteGlobalsRecord(header);
         this.c();
 
         MemoryStream[] sheets = new MemoryStream[this.sheetCount];
@@ -325,13 +325,13 @@ internal partial class BiffWriter
         return stream;
     }
 
-    /// <summary>A record of the sheet writers' dispatch (m) with its fixed length.</summary>
+    /// <summary>A record of the sheet writers' dispatch (WriteSheetRecord) with its fixed length.</summary>
     private void a(BiffRec type, short length, MemoryStream stream, short sheet)
     {
         BiffRecordHeader header = new BiffRecordHeader();
         header.Type = type;
         header.Length = length;
-        this.m(header, stream, sheet);
+        this.WriteSheetRecord(header, stream, sheet);
     }
 
     /// <summary>The drawing group (MSODRAWINGGROUP) kept from the opened file, or null.</summary>
