@@ -666,7 +666,7 @@ internal partial class BiffWriter
         return true;
     }
 
-    internal bool i()
+    internal bool WriteStyles()
     {
         BiffRecordHeader header = new BiffRecordHeader();
         header.Type = BiffRec.STYLE;
@@ -827,7 +827,7 @@ internal partial class BiffWriter
         return index;
     }
 
-    private bool b(Stream output)
+    private bool WriteWorkbookProtection(Stream output)
     {
         if (!(this.source is IProtectionSupport))
         {

@@ -9,7 +9,7 @@ internal partial class BiffWriter
     /// <summary>
     /// Grab sheet protection features pass it off to ibiff write
     /// </summary>
-    private void e(MemoryStream stream, short sheetIndex)
+    private void WriteSheetProtection(MemoryStream stream, short sheetIndex)
     {
         if (this.source is IProtectionSupport)
         {
@@ -104,7 +104,7 @@ internal partial class BiffWriter
         }
     }
 
-    private void c(short sheetIndex, MemoryStream stream)
+    private void WriteFeatureHeader(short sheetIndex, MemoryStream stream)
     {
         if (this.source is IProtectionSupport)
         {
@@ -138,7 +138,7 @@ internal partial class BiffWriter
 
     private void a(short sheetIndex, PivotDataType target, MemoryStream stream)
     {
-        WorkbookBlock sheet = this.b(sheetIndex);
+        WorkbookBlock sheet = this.GetSheetBlock(sheetIndex);
         if (sheet != null)
         {
             if (this.GetCache() != null && sheetIndex < this.GetCache().GetBlocks().Count)
@@ -286,7 +286,7 @@ internal partial class BiffWriter
         return -1;
     }
 
-    private WorkbookBlock b(short sheetIndex)
+    private WorkbookBlock GetSheetBlock(short sheetIndex)
     {
         if (this.GetCache() != null)
         {

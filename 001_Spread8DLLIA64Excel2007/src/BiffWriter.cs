@@ -96,12 +96,12 @@ internal partial class BiffWriter
                 this.recordWriter.Write(codeName);
             }
         }
-        this.b(this.workbookStream);
+        this.WriteWorkbookProtection(this.workbookStream);
         header = new BiffRecordHeader();
         header.Type = BiffRec.WINDOW1;
         header.Length = 18;
         this.WriteGlobalsRecord(header);
-        this.c();
+        this.WriteFormats();
 
         MemoryStream[] sheets = new MemoryStream[this.sheetCount];
         for (short sheet = 0; sheet < this.sheetCount; sheet++)
@@ -169,7 +169,7 @@ internal partial class BiffWriter
     /// formats, numbered from 164), XF (15 style XFs, the default cell XF 15, the built-in styles' XFs 16 to 20,
     /// then one per format from 21 on, which is how the cell writer numbers them) and STYLE.
     /// </summary>
-    private void c()
+    private void WriteFormats()
     {
         ArrayList formats = new ArrayList();
         this.source.ExcelGetFormats(formats);
@@ -238,7 +238,7 @@ internal partial class BiffWriter
         {
             this.a((IExcelXF) formats[i], false);
         }
-        this.i();
+        this.WriteStyles();
     }
 
     /// <summary>One worksheet substream, in the record order of MS-XLS 2.1.7.20.5.</summary>
@@ -281,7 +281,7 @@ internal partial class BiffWriter
             this.a(BiffRec.SETUP, 34, stream, sheet);
             if (protection)
             {
-                this.e(stream, sheet);
+                this.WriteSheetProtection(stream, sheet);
             }
             else
             {
@@ -309,7 +309,7 @@ internal partial class BiffWriter
         this.a(sheet, stream);
         if (this.hasVbaProject)
         {
-            WorkbookBlock block = this.b(sheet);
+            WorkbookBlock block = this.GetSheetBlock(sheet);
             if (block != null)
             {
                 foreach (IBiff8Structure codeName in BiffRecordFinder.FindAll(block.GetRecords(), BiffRec.CODENAME))
@@ -318,7 +318,7 @@ internal partial class BiffWriter
                 }
             }
         }
-        this.c(sheet, stream);
+        this.WriteFeatureHeader(sheet, stream);
         header = new BiffRecordHeader();
         header.Type = BiffRec.EOF;
         this.a(header, (object) stream);
@@ -366,7 +366,7 @@ internal partial class BiffWriter
     /// </summary>
     private ShapeRecords[] GetKeptShapes(short sheet)
     {
-        WorkbookBlock block = this.b(sheet);
+        WorkbookBlock block = this.GetSheetBlock(sheet);
         if (block == null)
         {
             return new ShapeRecords[0];
