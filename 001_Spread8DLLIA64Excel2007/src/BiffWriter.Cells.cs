@@ -202,7 +202,7 @@ internal partial class BiffWriter {
             if (rows.Count > 0) {
                 lastRow = ((AxisInfo) rows[rows.Count - 1]).Index + 1;
             }
-            this.a(header, (System.Object) stream, (System.Object) sheetIndex, (System.Object) lastRow);
+            this.WriteSizedRecord(header, (System.Object) stream, (System.Object) sheetIndex, (System.Object) lastRow);
             rowCount = rows.Count;
             for (int i = 0; i < rowCount; i++) {
                 row = (AxisInfo) rows[i];
@@ -404,7 +404,7 @@ internal partial class BiffWriter {
                                 System.IO.MemoryStream stringStream = new System.IO.MemoryStream();
                                 bool richText = false;
                                 header.Type = BiffRec.STRING;
-                                this.a((string) value, false, richText, false, false, stringStream, (short) 2);
+                                this.WriteString((string) value, false, richText, false, false, stringStream, (short) 2);
                                 header.Length = (short) stringStream.Length;
                                 BiffMemoryWriter.Write(header, stream);
                                 BiffMemoryWriter.Write(stringStream, stream);
@@ -424,7 +424,7 @@ internal partial class BiffWriter {
                             BiffMemoryWriter.Write((ushort) ((TriCoord) cells[i]).Row, stream);
                             BiffMemoryWriter.Write((ushort) ((TriCoord) cells[i]).Col, stream);
                             BiffMemoryWriter.Write((ushort) style, stream);
-                            BiffMemoryWriter.Write(this.a((string) value), stream);
+                            BiffMemoryWriter.Write(this.AddSharedString((string) value), stream);
                         } else if (value is byte || value is double || value is float || value is int || value is long || value is short || value is decimal || value is System.DateTime || value is System.TimeSpan) {
                             if (value is System.DateTime) {
                                 DateTime dateValue = (DateTime) value;
@@ -438,7 +438,7 @@ internal partial class BiffWriter {
                                     BiffMemoryWriter.Write((ushort) ((TriCoord) cells[i]).Row, stream);
                                     BiffMemoryWriter.Write((ushort) ((TriCoord) cells[i]).Col, stream);
                                     BiffMemoryWriter.Write((ushort) style, stream);
-                                    BiffMemoryWriter.Write(this.a((string) value), stream);
+                                    BiffMemoryWriter.Write(this.AddSharedString((string) value), stream);
                                     continue;
                                 }
                             }

@@ -83,7 +83,7 @@ internal partial class BiffWriter
         return true;
     }
 
-    internal bool a(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
+    internal bool WritePane(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
     {
         int splitColumns = 0;
         int splitRows = 0;
@@ -541,7 +541,7 @@ internal partial class BiffWriter
         return true;
     }
 
-    internal bool a(BiffRecordHeader header, int position, System.IO.MemoryStream name, bool hidden)
+    internal bool WriteBoundSheet(BiffRecordHeader header, int position, System.IO.MemoryStream name, bool hidden)
     {
         short state = (short) (hidden ? 1 : 0);
         header.Type = BiffRec.BUNDLESHEET;
@@ -567,12 +567,12 @@ internal partial class BiffWriter
         return true;
     }
 
-    internal bool a(short formatIndex, string formatText)
+    internal bool WriteFormat(short formatIndex, string formatText)
     {
         MemoryStream output = new MemoryStream();
         BiffRecordHeader header = new BiffRecordHeader();
         header.Type = BiffRec.NUMBERFORMAT;
-        this.a(formatText, false, false, false, false, output, (short) 2);
+        this.WriteString(formatText, false, false, false, false, output, (short) 2);
         header.Length = (short) (2L + output.Length);
         this.recordWriter.Write(header);
         this.recordWriter.Write(formatIndex);
@@ -581,7 +581,7 @@ internal partial class BiffWriter
         return true;
     }
 
-    internal bool a(IExcelXF format, bool isStyle)
+    internal bool WriteXF(IExcelXF format, bool isStyle)
     {
         ushort bits = 0;
         uint colorBits = 0;
@@ -698,19 +698,19 @@ internal partial class BiffWriter
         return true;
     }
 
-    internal bool a(string text, bool forceEncoding, bool unicode, bool hasRichText, bool hasExtended, System.IO.MemoryStream output, short lengthSize)
+    internal bool WriteString(string text, bool forceEncoding, bool unicode, bool hasRichText, bool hasExtended, System.IO.MemoryStream output, short lengthSize)
     {
-        return this.a(text, forceEncoding, ref unicode, hasRichText, hasExtended, output, lengthSize);
+        return this.WriteString(text, forceEncoding, ref unicode, hasRichText, hasExtended, output, lengthSize);
     }
 
-    internal bool a(string text, bool forceEncoding, ref bool unicode, bool hasRichText, bool hasExtended, System.IO.MemoryStream output, short lengthSize)
+    internal bool WriteString(string text, bool forceEncoding, ref bool unicode, bool hasRichText, bool hasExtended, System.IO.MemoryStream output, short lengthSize)
     {
         short length = 0;
         byte options = 0;
         byte[] data = null;
         int mode = forceEncoding ? (unicode ? 1 : 2) : 0;
         StringEncoding encoding = (StringEncoding) mode;
-        this.a(text, encoding, ref length, ref options, ref data);
+        this.EncodeString(text, encoding, ref length, ref options, ref data);
         options = (byte) (options | ((hasRichText ? 4 : 0) | (hasExtended ? 8 : 0)));
         if (output == null)
         {
@@ -744,7 +744,7 @@ internal partial class BiffWriter
         return true;
     }
 
-    internal bool a(string text, StringEncoding encoding, ref short length, ref byte options, ref byte[] data)
+    internal bool EncodeString(string text, StringEncoding encoding, ref short length, ref byte options, ref byte[] data)
     {
         bool unicode = false;
         if ((text != null) && (0x7fff < text.Length))
@@ -807,7 +807,7 @@ internal partial class BiffWriter
         return true;
     }
 
-    internal int a(string text)
+    internal int AddSharedString(string text)
     {
         int index = -1;
         object existing = this.stringIndexes[text];
@@ -819,7 +819,7 @@ internal partial class BiffWriter
         {
             MemoryStream output = new MemoryStream();
             bool unicode = false;
-            this.a(text, false, ref unicode, false, false, output, (short) 2);
+            this.WriteString(text, false, ref unicode, false, false, output, (short) 2);
             index = this.stringTable.Add(output.ToArray());
             this.stringIndexes.Add(text, index);
             output.Close();

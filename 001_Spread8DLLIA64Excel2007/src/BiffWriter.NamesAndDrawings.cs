@@ -404,7 +404,7 @@ using FarPoint.Excel;
 						Lbl copy = lbl.Clone() as Lbl;
 						if (copy != null)
 						{
-							copy.itab = (ushort) (a((short) (copy.itab - 1)) + 1);
+							copy.itab = (ushort) (MapSheetIndex((short) (copy.itab - 1)) + 1);
 							labels.Add(copy);
 						}
 					}

@@ -124,7 +124,7 @@ internal partial class BiffWriter
         }
     }
 
-    private void a(PivotDataType target)
+    private void WritePivotRecords(PivotDataType target)
     {
         if (this.GetCache() != null)
         {
@@ -136,7 +136,7 @@ internal partial class BiffWriter
         }
     }
 
-    private void a(short sheetIndex, PivotDataType target, MemoryStream stream)
+    private void WriteSheetPivotRecords(short sheetIndex, PivotDataType target, MemoryStream stream)
     {
         WorkbookBlock sheet = this.GetSheetBlock(sheetIndex);
         if (sheet != null)
@@ -152,7 +152,7 @@ internal partial class BiffWriter
         }
     }
 
-    private void a(IList fonts, IList fontColors)
+    private void AddChartFonts(IList fonts, IList fontColors)
     {
         if (this.GetCache() == null)
         {
@@ -188,7 +188,7 @@ internal partial class BiffWriter
                     for (int runIndex = 0, runCount = runArray.Length; runIndex < runCount; runIndex++)
                     {
                         Run run = runArray[runIndex];
-                        int fontIndex = a(run.Font, run.FontColor, fonts, fontColors);// find if this font color exist
+                        int fontIndex = FindFont(run.Font, run.FontColor, fonts, fontColors);// find if this font color exist
                         if (fontIndex == -1)
                         {
                             fonts.Add(run.Font);
@@ -223,7 +223,7 @@ internal partial class BiffWriter
                         for (int runIndex = 0, runCount = chartRunArray.Length; runIndex < runCount; runIndex++)
                         {
                             Run run = chartRunArray[runIndex];
-                            int fontIndex = a(run.Font, run.FontColor, fonts, fontColors);// find if this font color exist
+                            int fontIndex = FindFont(run.Font, run.FontColor, fonts, fontColors);// find if this font color exist
                             if (fontIndex == -1)
                             {
                                 fonts.Add(run.Font);
@@ -245,7 +245,7 @@ internal partial class BiffWriter
         }
     }
 
-    private static List<IBiff8Structure> a(SubstreamContainer parent, BiffRec recordType)
+    private static List<IBiff8Structure> FindRecords(SubstreamContainer parent, BiffRec recordType)
     {
         List<IBiff8Structure> result = new List<IBiff8Structure>();
         for (int index = 0; parent != null; index++)
@@ -255,12 +255,12 @@ internal partial class BiffWriter
                 break;
             }
 
-            result.AddRange(a(parent.GetBlocks()[index], recordType));
+            result.AddRange(FindRecords(parent.GetBlocks()[index], recordType));
         }
         return result;
     }
 
-    private static List<IBiff8Structure> a(RecordBlock container, BiffRec recordType)
+    private static List<IBiff8Structure> FindRecords(RecordBlock container, BiffRec recordType)
     {
         List<IBiff8Structure> result = BiffRecordFinder.FindAll(container.GetRecords(), recordType);
         List<IBiff8Structure> nested = BiffRecordFinder.FindAll(container.GetRecords(), typeof(ChartSheetBlock));
@@ -274,7 +274,7 @@ internal partial class BiffWriter
     /// <summary>
     /// Purpose is to find whether the font is exist in the table or not
     /// </summary>
-    private static int a(System.Drawing.Font font, System.Drawing.Color color, IList fonts, IList colors)
+    private static int FindFont(System.Drawing.Font font, System.Drawing.Color color, IList fonts, IList colors)
     {
         for (int index = 0; index < fonts.Count; index++)
         {
@@ -312,7 +312,7 @@ internal partial class BiffWriter
         return null;
     }
 
-    private List<short> a(List<short> indices)
+    private List<short> MapSheetIndices(List<short> indices)
     {
         if (this.insertedSheets != null && this.insertedSheets.Count != 0)
         {
@@ -331,7 +331,7 @@ internal partial class BiffWriter
         return indices;
     }
 
-    private short a(short index)
+    private short MapSheetIndex(short index)
     {
         if (this.insertedSheets != null && this.insertedSheets.Count != 0)
         {

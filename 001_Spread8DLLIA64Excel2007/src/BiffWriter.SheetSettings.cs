@@ -11,7 +11,7 @@ using FarPoint.Excel;
 
     internal partial class BiffWriter
     {
-        internal bool a(short sheet, MemoryStream stream)
+        internal bool WriteConditionalFormats(short sheet, MemoryStream stream)
         {
             BiffRecordHeader record = new BiffRecordHeader();
             int[] rowRanges = null;
@@ -407,7 +407,7 @@ using FarPoint.Excel;
             }
         }
 
-        internal bool a(BiffRecordHeader record, object stream)
+        internal bool WriteBofOrEof(BiffRecordHeader record, object stream)
         {
             BiffRec recordType = record.Type;
 
@@ -424,36 +424,36 @@ using FarPoint.Excel;
             }
             else if (recordType == BiffRec.BOF)
             {
-                a(record, (MemoryStream)stream);
+                WriteBof(record, (MemoryStream)stream);
             }
             return true;
         }
 
-        internal bool a(BiffRecordHeader record, object font, object color)
+        internal bool WriteFont(BiffRecordHeader record, object font, object color)
         {
             BiffRec recordType = record.Type;
 
             if (recordType == BiffRec.FONT)
             {
-                a(record, (Font)font, (Color)color);
+                WriteFont(record, (Font)font, (Color)color);
             }
             return true;
         }
 
-        internal bool a(BiffRecordHeader record, object first, object second, object third)
+        internal bool WriteSizedRecord(BiffRecordHeader record, object first, object second, object third)
         {
             BiffRec recordType = record.Type;
             if (recordType == BiffRec.BUNDLESHEET)
             {
-                a(record, (int)first, (MemoryStream)second, (bool)third);
+                WriteBoundSheet(record, (int)first, (MemoryStream)second, (bool)third);
             }
             else if (recordType == BiffRec.DIMENSIONS)
             {
-                a(record, (MemoryStream)first, (short)second, (int)third);
+                WriteDimensions(record, (MemoryStream)first, (short)second, (int)third);
             }
             else if (recordType == BiffRec.DEFAULTROWHEIGHT)
             {
-                a(record, (MemoryStream)first, (short)second, (ExcelSaveFlags)third);
+                WriteDefaultRowHeight(record, (MemoryStream)first, (short)second, (ExcelSaveFlags)third);
             }
             return true;
         }
@@ -527,7 +527,7 @@ using FarPoint.Excel;
             }
             else if (recordType == BiffRec.PANE)
             {
-                a(record, stream, sheet);
+                WritePane(record, stream, sheet);
             }
             else if (recordType == BiffRec.DEFCOLWIDTH)
             {
@@ -580,7 +580,7 @@ using FarPoint.Excel;
             return true;
         }
 
-        internal bool a(BiffRecordHeader record, MemoryStream stream)
+        internal bool WriteBof(BiffRecordHeader record, MemoryStream stream)
         {
             record.Type = BiffRec.BOF;
             record.Length = 16;
@@ -607,7 +607,7 @@ using FarPoint.Excel;
             return true;
         }
 
-        internal bool a(BiffRecordHeader record)
+        internal bool WriteFilePass(BiffRecordHeader record)
         {
             recordWriter.Write(record);
             recordWriter.Write((ushort)1);
@@ -644,7 +644,7 @@ using FarPoint.Excel;
             return true;
         }
 
-        internal bool a(BiffRecordHeader record, Font font, Color color)
+        internal bool WriteFont(BiffRecordHeader record, Font font, Color color)
         {
             Font baseFont;
             string fontName;
@@ -725,7 +725,7 @@ using FarPoint.Excel;
                         style |= FontStyle.Strikeout;
                     }
                     Font measureFont = new Font(baseFont.Name, baseFont.Size, style, GraphicsUnit.Point, charSet);
-                    SizeF measured = this.a(measureFont, format);
+                    SizeF measured = this.MeasureZeroDigit(measureFont, format);
                     if (baseFont.GdiCharSet == 128 || baseFont.GdiCharSet == 129 || baseFont.GdiCharSet == 134 || baseFont.GdiCharSet == 136)
                     {
                         charWidth = (short)(Math.Ceiling((double)measured.Width));
@@ -758,7 +758,7 @@ using FarPoint.Excel;
                         style |= FontStyle.Strikeout;
                     }
                     Font measureFont = new Font(baseFont.Name, baseFont.Size, style, GraphicsUnit.Point, charSet);
-                    SizeF measured = this.a(measureFont, format);
+                    SizeF measured = this.MeasureZeroDigit(measureFont, format);
                     if (baseFont.GdiCharSet == 128 || baseFont.GdiCharSet == 129 || baseFont.GdiCharSet == 134 || baseFont.GdiCharSet == 136)
                     {
                         charWidth = (short)(Math.Ceiling((double)measured.Width));
@@ -792,11 +792,11 @@ using FarPoint.Excel;
             recordWriter.Write((byte)0);
             recordWriter.Write(charSet);
             recordWriter.Write((byte)0);
-            a(fontName, true, true, false, false, (MemoryStream)null, (short)1);
+            WriteString(fontName, true, true, false, false, (MemoryStream)null, (short)1);
             return true;
         }
 
-        internal SizeF a(Font font, StringFormat format)
+        internal SizeF MeasureZeroDigit(Font font, StringFormat format)
         {
             SizeF size = SizeF.Empty;
             if (!measureFailed)
@@ -817,11 +817,11 @@ using FarPoint.Excel;
                     measureFailed = true;
                 }
             }
-            size = new SizeF(a(font.Size), a(font.Height));
+            size = new SizeF(PixelsToPoints(font.Size), PixelsToPoints(font.Height));
             return size;
         }
 
-        public static float a(float pixels)
+        public static float PixelsToPoints(float pixels)
         {
             int screenDpi = 96;
             int pointsPerInch = 72;
@@ -851,7 +851,7 @@ using FarPoint.Excel;
             return true;
         }
 
-        internal bool a(BiffRecordHeader record, MemoryStream stream, short sheet, ExcelSaveFlags saveFlags)
+        internal bool WriteDefaultRowHeight(BiffRecordHeader record, MemoryStream stream, short sheet, ExcelSaveFlags saveFlags)
         {
             short options = 1;
             if ((saveFlags & ExcelSaveFlags.AutoRowHeight) == ExcelSaveFlags.AutoRowHeight)
@@ -884,7 +884,7 @@ using FarPoint.Excel;
             return true;
         }
 
-        internal bool a(BiffRecordHeader record, MemoryStream stream, short sheet, int lastRow)
+        internal bool WriteDimensions(BiffRecordHeader record, MemoryStream stream, short sheet, int lastRow)
         {
             int columnCount = 0;
             int rowCount = 0;
@@ -913,7 +913,7 @@ using FarPoint.Excel;
             source.ExcelGetFooter(sheet, text);
             if (text != null && text.Length > 0)
             {
-                a(text.ToString(), false, false, false, false, content, (short)2);
+                WriteString(text.ToString(), false, false, false, false, content, (short)2);
                 record.Length = (short)(content.Length);
                 BiffMemoryWriter.Write(record, stream);
                 BiffMemoryWriter.Write(content, stream);
@@ -928,7 +928,7 @@ using FarPoint.Excel;
             source.ExcelGetHeader(sheet, text);
             if (text != null && text.Length > 0)
             {
-                a(text.ToString(), false, false, false, false, content, (short)2);
+                WriteString(text.ToString(), false, false, false, false, content, (short)2);
                 record.Length = (short)(content.Length);
                 BiffMemoryWriter.Write(record, stream);
                 BiffMemoryWriter.Write(content, stream);

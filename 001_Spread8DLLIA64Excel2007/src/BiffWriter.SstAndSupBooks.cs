@@ -153,7 +153,7 @@ internal partial class BiffWriter
                 list.Add(value);
             }
         }
-        list = this.a(list);
+        list = this.MapSheetIndices(list);
         return list;
     }
 
@@ -299,11 +299,11 @@ internal partial class BiffWriter
                             isFunction = false;
                             name.Text = text;
                             cch = (byte)name.cch;
-                            sheet = this.a(sheet);
+                            sheet = this.MapSheetIndex(sheet);
                             cce = (ushort)formulaBytes.Count;
                         } else {
                             builtInCode = 6;
-                            sheet = this.a(sheetId);
+                            sheet = this.MapSheetIndex(sheetId);
                             builtIn = true;
                             isFunction = false;
                         }
@@ -315,18 +315,18 @@ internal partial class BiffWriter
                             isFunction = false;
                             name.Text = text;
                             cch = (byte)name.cch;
-                            sheet = this.a(sheet);
+                            sheet = this.MapSheetIndex(sheet);
                             cce = (ushort)formulaBytes.Count;
                         } else {
                             builtInCode = 7;
-                            sheet = this.a(sheetId2);
+                            sheet = this.MapSheetIndex(sheetId2);
                             builtIn = true;
                             isFunction = false;
                         }
                     } else if( text.StartsWith("$Excel_2007_Function_Name") ) {
                         fHidden = true;
                         fProc = true;
-                        sheet = this.a(sheet);
+                        sheet = this.MapSheetIndex(sheet);
                         name.Text = text.Substring("$Excel_2007_Function_Name".Length);
                         cch = (byte)name.cch;
                         cce = (ushort)formulaBytes.Count;
@@ -334,7 +334,7 @@ internal partial class BiffWriter
                         isFunction = false;
                         name.Text = text;
                         cch = (byte)name.cch;
-                        sheet = this.a(sheet);
+                        sheet = this.MapSheetIndex(sheet);
                         cce = (ushort)formulaBytes.Count;
                     }
                 } else {
@@ -462,7 +462,7 @@ internal partial class BiffWriter
                 lbl.fProc = false;
                 lbl.fPublished = false;
                 lbl.fWorkbookParam = false;
-                short itab = this.a(sheet);
+                short itab = this.MapSheetIndex(sheet);
                 lbl.itab = (ushort)(itab + 1);
                 lbl.Name = new XLUnicodeStringNoCch();
                 lbl.Name.cch = 1;
@@ -495,7 +495,7 @@ internal partial class BiffWriter
     }
 
     /// <summary>The SST record with its CONTINUE records, then EXTSST (MS-XLS 2.4.107); the SST begins at sstPosition of the stream.</summary>
-    internal bool a(ref MemoryStream stream, long sstPosition)
+    internal bool WriteSst(ref MemoryStream stream, long sstPosition)
     {
         if( stringTable != null && stringTable.Count > 0 ) {
             BiffRecordHeader header;
@@ -615,7 +615,7 @@ internal partial class BiffWriter
         return true;
     }
 
-    internal bool a(short sheet, ArrayList columns, ArrayList rows)
+    internal bool ReadAxisInfo(short sheet, ArrayList columns, ArrayList rows)
     {
         ArrayList indexes;
         indexes = new ArrayList();

@@ -81,13 +81,13 @@ internal partial class BiffWriter
         this.sheetCount = sheetCount;
         BiffRecordHeader header = new BiffRecordHeader();
         header.Type = BiffRec.BOF;
-        this.a(header, (object) null);
+        this.WriteBofOrEof(header, (object) null);
         if (this.encrypt)
         {
             header = new BiffRecordHeader();
             header.Type = BiffRec.FILEPASS;
             header.Length = 54;
-            this.a(header);
+            this.WriteFilePass(header);
         }
         if (this.hasVbaProject && this.cache != null)
         {
@@ -106,7 +106,7 @@ internal partial class BiffWriter
         MemoryStream[] sheets = new MemoryStream[this.sheetCount];
         for (short sheet = 0; sheet < this.sheetCount; sheet++)
         {
-            sheets[sheet] = this.a(sheet, flags);
+            sheets[sheet] = this.WriteSheet(sheet, flags);
         }
         if (this.paletteChanged)
         {
@@ -120,7 +120,7 @@ internal partial class BiffWriter
                 this.recordWriter.Write(new byte[] { this.palette[i, 0], this.palette[i, 1], this.palette[i, 2], 0 });
             }
         }
-        this.a(PivotDataType.Cache);
+        this.WritePivotRecords(PivotDataType.Cache);
 
         MemoryStream[] names = new MemoryStream[this.sheetCount];
         bool[] hidden = new bool[this.sheetCount];
@@ -129,7 +129,7 @@ internal partial class BiffWriter
         {
             string name = this.source.ExcelGetSheetInfo(sheet, ref hidden[sheet]);
             names[sheet] = new MemoryStream();
-            this.a(name, false, false, false, false, names[sheet], (short) 1);
+            this.WriteString(name, false, false, false, false, names[sheet], (short) 1);
             boundSheetsLength += 10 + names[sheet].Length;
         }
         MemoryStream nameRecords = new MemoryStream();
@@ -139,14 +139,14 @@ internal partial class BiffWriter
             this.WriteExternSheet(ref nameRecords);
         }
         MemoryStream sharedStrings = null;
-        this.a(ref sharedStrings, this.workbookStream.Position + boundSheetsLength + nameRecords.Length);
+        this.WriteSst(ref sharedStrings, this.workbookStream.Position + boundSheetsLength + nameRecords.Length);
         long position = this.workbookStream.Position + boundSheetsLength + nameRecords.Length + (sharedStrings == null ? 0 : sharedStrings.Length) + 4;
         for (short sheet = 0; sheet < this.sheetCount; sheet++)
         {
             header = new BiffRecordHeader();
             header.Type = BiffRec.BOUNDSHEET;
             header.Length = 6;
-            this.a(header, (int) position, names[sheet], hidden[sheet]);
+            this.WriteBoundSheet(header, (int) position, names[sheet], hidden[sheet]);
             position += sheets[sheet].Length;
         }
         this.recordWriter.Write(nameRecords);
@@ -156,7 +156,7 @@ internal partial class BiffWriter
         }
         header = new BiffRecordHeader();
         header.Type = BiffRec.EOF;
-        this.a(header, (object) null);
+        this.WriteBofOrEof(header, (object) null);
         for (short sheet = 0; sheet < this.sheetCount; sheet++)
         {
             this.recordWriter.Write(sheets[sheet]);
@@ -183,7 +183,7 @@ internal partial class BiffWriter
         List<string> formatTexts = new List<string>();
         foreach (IExcelXF format in formats)
         {
-            int fontIndex = a(format.Font, format.ForeColor, fonts, fontColors);
+            int fontIndex = FindFont(format.Font, format.ForeColor, fonts, fontColors);
             if (fontIndex == -1)
             {
                 fonts.Add(format.Font);
@@ -208,105 +208,105 @@ internal partial class BiffWriter
                 }
             }
         }
-        this.a((IList) fonts, (IList) fontColors);
+        this.AddChartFonts((IList) fonts, (IList) fontColors);
         for (int i = 0; i < fonts.Count; i++)
         {
             BiffRecordHeader header = new BiffRecordHeader();
             header.Type = BiffRec.FONT;
             header.Length = 14;
-            this.a(header, (Font) fonts[i], (Color) fontColors[i]);
+            this.WriteFont(header, (Font) fonts[i], (Color) fontColors[i]);
         }
         for (int i = 0; i < formatTexts.Count; i++)
         {
-            this.a((short) (164 + i), formatTexts[i]);
+            this.WriteFormat((short) (164 + i), formatTexts[i]);
         }
         IExcelXF normal = (IExcelXF) formats[0];
         for (int i = 0; i < 15; i++)
         {
-            this.a(normal, true);
+            this.WriteXF(normal, true);
         }
-        this.a(normal, false);
+        this.WriteXF(normal, false);
         foreach (short builtInFormat in new short[] { 43, 41, 44, 42, 9 })
         {
             ExcelXFormat style = new ExcelXFormat();
             style.FontID = normal.FontID;
             style.FormatID = builtInFormat;
             style.Locked = true;
-            this.a(style, true);
+            this.WriteXF(style, true);
         }
         for (int i = 1; i < formats.Count; i++)
         {
-            this.a((IExcelXF) formats[i], false);
+            this.WriteXF((IExcelXF) formats[i], false);
         }
         this.WriteStyles();
     }
 
     /// <summary>One worksheet substream, in the record order of MS-XLS 2.1.7.20.5.</summary>
-    private MemoryStream a(short sheet, ExcelSaveFlags flags)
+    private MemoryStream WriteSheet(short sheet, ExcelSaveFlags flags)
     {
         MemoryStream stream = new MemoryStream();
         bool protection = this.source is IProtectionSupport;
         BiffRecordHeader header = new BiffRecordHeader();
         header.Type = BiffRec.BOF;
-        this.a(header, (object) stream);
-        this.a(BiffRec.INDEX, 16, stream, sheet);
-        this.a(BiffRec.CALCMODE, 2, stream, sheet);
-        this.a(BiffRec.CALCCOUNT, 2, stream, sheet);
-        this.a(BiffRec.REFMODE, 2, stream, sheet);
-        this.a(BiffRec.ITERATION, 2, stream, sheet);
-        this.a(BiffRec.DELTA, 8, stream, sheet);
-        this.a(BiffRec.SAVERECALC, 2, stream, sheet);
+        this.WriteBofOrEof(header, (object) stream);
+        this.WriteSheetRecord(BiffRec.INDEX, 16, stream, sheet);
+        this.WriteSheetRecord(BiffRec.CALCMODE, 2, stream, sheet);
+        this.WriteSheetRecord(BiffRec.CALCCOUNT, 2, stream, sheet);
+        this.WriteSheetRecord(BiffRec.REFMODE, 2, stream, sheet);
+        this.WriteSheetRecord(BiffRec.ITERATION, 2, stream, sheet);
+        this.WriteSheetRecord(BiffRec.DELTA, 8, stream, sheet);
+        this.WriteSheetRecord(BiffRec.SAVERECALC, 2, stream, sheet);
         if (!this.dataOnly)
         {
-            this.a(BiffRec.PRINTHEADERS, 2, stream, sheet);
-            this.a(BiffRec.PRINTGRIDLINES, 2, stream, sheet);
+            this.WriteSheetRecord(BiffRec.PRINTHEADERS, 2, stream, sheet);
+            this.WriteSheetRecord(BiffRec.PRINTGRIDLINES, 2, stream, sheet);
         }
         header = new BiffRecordHeader();
         header.Type = BiffRec.DEFAULTROWHEIGHT;
         header.Length = 4;
-        this.a(header, (object) stream, (object) sheet, (object) flags);
-        this.a(BiffRec.WSBOOL, 2, stream, sheet);
+        this.WriteSizedRecord(header, (object) stream, (object) sheet, (object) flags);
+        this.WriteSheetRecord(BiffRec.WSBOOL, 2, stream, sheet);
         if (!this.dataOnly)
         {
-            this.a(BiffRec.HEADER, 0, stream, sheet);
-            this.a(BiffRec.FOOTER, 0, stream, sheet);
-            this.a(BiffRec.HCENTER, 2, stream, sheet);
-            this.a(BiffRec.VCENTER, 2, stream, sheet);
-            this.a(BiffRec.HORIZONTALPAGEBREAKS, 0, stream, sheet);
-            this.a(BiffRec.VERTICALPAGEBREAKS, 0, stream, sheet);
-            this.a(BiffRec.LEFTMARGIN, 8, stream, sheet);
-            this.a(BiffRec.TOPMARGIN, 8, stream, sheet);
-            this.a(BiffRec.RIGHTMARGIN, 8, stream, sheet);
-            this.a(BiffRec.BOTTOMMARGIN, 8, stream, sheet);
-            this.a(BiffRec.SETUP, 34, stream, sheet);
+            this.WriteSheetRecord(BiffRec.HEADER, 0, stream, sheet);
+            this.WriteSheetRecord(BiffRec.FOOTER, 0, stream, sheet);
+            this.WriteSheetRecord(BiffRec.HCENTER, 2, stream, sheet);
+            this.WriteSheetRecord(BiffRec.VCENTER, 2, stream, sheet);
+            this.WriteSheetRecord(BiffRec.HORIZONTALPAGEBREAKS, 0, stream, sheet);
+            this.WriteSheetRecord(BiffRec.VERTICALPAGEBREAKS, 0, stream, sheet);
+            this.WriteSheetRecord(BiffRec.LEFTMARGIN, 8, stream, sheet);
+            this.WriteSheetRecord(BiffRec.TOPMARGIN, 8, stream, sheet);
+            this.WriteSheetRecord(BiffRec.RIGHTMARGIN, 8, stream, sheet);
+            this.WriteSheetRecord(BiffRec.BOTTOMMARGIN, 8, stream, sheet);
+            this.WriteSheetRecord(BiffRec.SETUP, 34, stream, sheet);
             if (protection)
             {
                 this.WriteSheetProtection(stream, sheet);
             }
             else
             {
-                this.a(BiffRec.PROTECT, 2, stream, sheet);
-                this.a(BiffRec.OBJPROTECT, 2, stream, sheet);
+                this.WriteSheetRecord(BiffRec.PROTECT, 2, stream, sheet);
+                this.WriteSheetRecord(BiffRec.OBJPROTECT, 2, stream, sheet);
             }
         }
-        this.a(BiffRec.DEFCOLWIDTH, 2, stream, sheet);
+        this.WriteSheetRecord(BiffRec.DEFCOLWIDTH, 2, stream, sheet);
         ArrayList rows = new ArrayList();
         ArrayList columns = new ArrayList();
-        this.a(sheet, rows, (ArrayList) null);   // the first list of a(sheet, x, y) is the rows (the adapter's rowAxis)
+        this.ReadAxisInfo(sheet, rows, (ArrayList) null);   // the first list of ReadAxisInfo is the rows (the adapter's rowAxis)
         rows = new ArrayList(rows.Cast<AxisInfo>().OrderBy(row => row.Index).ToList());   // in row order, as ROW records go and WriteCells looks rows up
-        this.a(sheet, (ArrayList) null, columns);
+        this.ReadAxisInfo(sheet, (ArrayList) null, columns);
         this.WriteCells(sheet, stream, rows, columns, flags);
-        this.a(BiffRec.GUTS, 8, stream, sheet);
-        this.a(sheet, PivotDataType.Definition, stream);
-        this.a(BiffRec.WINDOW2, 18, stream, sheet);
+        this.WriteSheetRecord(BiffRec.GUTS, 8, stream, sheet);
+        this.WriteSheetPivotRecords(sheet, PivotDataType.Definition, stream);
+        this.WriteSheetRecord(BiffRec.WINDOW2, 18, stream, sheet);
         if (!this.dataOnly)
         {
-            this.a(BiffRec.PANE, 10, stream, sheet);
-            this.a(BiffRec.SCL, 4, stream, sheet);
+            this.WriteSheetRecord(BiffRec.PANE, 10, stream, sheet);
+            this.WriteSheetRecord(BiffRec.SCL, 4, stream, sheet);
             this.WriteSelections(sheet, stream);
-            this.a(BiffRec.MERGECELLS, 0, stream, sheet);
+            this.WriteSheetRecord(BiffRec.MERGECELLS, 0, stream, sheet);
         }
-        this.a(sheet, stream);
+        this.WriteConditionalFormats(sheet, stream);
         if (this.hasVbaProject)
         {
             WorkbookBlock block = this.GetSheetBlock(sheet);
@@ -321,12 +321,12 @@ internal partial class BiffWriter
         this.WriteFeatureHeader(sheet, stream);
         header = new BiffRecordHeader();
         header.Type = BiffRec.EOF;
-        this.a(header, (object) stream);
+        this.WriteBofOrEof(header, (object) stream);
         return stream;
     }
 
     /// <summary>A record of the sheet writers' dispatch (WriteSheetRecord) with its fixed length.</summary>
-    private void a(BiffRec type, short length, MemoryStream stream, short sheet)
+    private void WriteSheetRecord(BiffRec type, short length, MemoryStream stream, short sheet)
     {
         BiffRecordHeader header = new BiffRecordHeader();
         header.Type = type;
