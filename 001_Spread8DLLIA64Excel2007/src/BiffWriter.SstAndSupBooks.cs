@@ -615,7 +615,7 @@ internal partial class BiffWriter
         return true;
     }
 
-    internal bool ReadAxisInfo(short sheet, ArrayList columns, ArrayList rows)
+    internal bool ReadAxisInfo(short sheet, ArrayList rows, ArrayList columns)
     {
         ArrayList indexes;
         indexes = new ArrayList();
@@ -635,18 +635,18 @@ internal partial class BiffWriter
         zeroHeights = new ArrayList();
         BiffWriter.AxisInfo axisInfo;
         axisInfo = null;
-        bool isColumns;
-        isColumns = ((columns != null) ? true : false);
+        bool isRows;
+        isRows = ((rows != null) ? true : false);
         int count;
         count = 0;
         int lastIndex;
         lastIndex = 0;
-        this.source.ExcelGetAxisInfo(sheet, indexes, sizes, hiddenStates, styleIndexes, styleFormatted, outlineLevels, zeroHeights, collapsedStates, isColumns, ref lastIndex);
-        this.source.ExcelGetAxisInfo(sheet, indexes, sizes, hiddenStates, styleIndexes, styleFormatted, isColumns, ref lastIndex);
+        this.source.ExcelGetAxisInfo(sheet, indexes, sizes, hiddenStates, styleIndexes, styleFormatted, outlineLevels, zeroHeights, collapsedStates, isRows, ref lastIndex);
+        this.source.ExcelGetAxisInfo(sheet, indexes, sizes, hiddenStates, styleIndexes, styleFormatted, isRows, ref lastIndex);
         count = indexes.Count;
         for( int i = 0; i < count; i++ ) {
             axisInfo = new BiffWriter.AxisInfo();
-            if( isColumns ) {
+            if( isRows ) {
                 axisInfo.Index = Convert.ToUInt16(indexes[i]);
                 axisInfo.EndColumn = (ushort)(lastIndex + 1);
                 axisInfo.Size = (ushort)((int)sizes[i] / 1);
@@ -669,7 +669,7 @@ internal partial class BiffWriter
                 axisInfo.Hidden = (bool)hiddenStates[i];
             }
             axisInfo.StyleIndex = (short)styleIndexes[i];
-            if( isColumns && i < styleFormatted.Count ) {
+            if( isRows && i < styleFormatted.Count ) {
                 axisInfo.g = (bool)styleFormatted[i];
             }
             try {
@@ -684,10 +684,10 @@ internal partial class BiffWriter
                 }
             } catch {
             }
-            if( isColumns ) {
-                columns.Add(axisInfo);
-            } else {
+            if( isRows ) {
                 rows.Add(axisInfo);
+            } else {
+                columns.Add(axisInfo);
             }
         }
         indexes.Clear();

@@ -292,7 +292,7 @@ internal partial class BiffWriter
         this.WriteSheetRecord(BiffRec.DEFCOLWIDTH, 2, stream, sheet);
         ArrayList rows = new ArrayList();
         ArrayList columns = new ArrayList();
-        this.ReadAxisInfo(sheet, rows, (ArrayList) null);   // the first list of ReadAxisInfo is the rows (the adapter's rowAxis)
+        this.ReadAxisInfo(sheet, rows, (ArrayList) null);
         rows = new ArrayList(rows.Cast<AxisInfo>().OrderBy(row => row.Index).ToList());   // in row order, as ROW records go and WriteCells looks rows up
         this.ReadAxisInfo(sheet, (ArrayList) null, columns);
         this.WriteCells(sheet, stream, rows, columns, flags);
