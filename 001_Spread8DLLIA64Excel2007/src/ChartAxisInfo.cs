@@ -3,7 +3,7 @@ using FarPoint.Excel;
 /// <summary>
 /// A chart axis as the xlsx chart converter (ChartXmlConverter) carries it between a c:catAx/c:dateAx/c:valAx/c:serAx and
 /// IExcelChartReader/IExcelChartWriter. The kinds (CategoryAxisInfo category or date, ValueAxisInfo value, SeriesAxisInfo
-/// series) reach the same fields through their own letters.
+/// series) add the accessors the converter uses on them.
 /// </summary>
 internal class ChartAxisInfo
 {
@@ -30,37 +30,37 @@ internal class ChartAxisInfo
     protected string formatCode;
     protected CellStyleInfo format;
 
-    public int a() { return id; }
-    public bool b() { return visible; }
-    public bool c() { return reverse; }
-    public bool d() { return tickBetween; }
-    public bool e() { return isDate; }
-    public bool f() { return autoMin; }
-    public double g() { return min; }
-    public AxisLocation r() { return location; }
-    public CellStyleInfo s() { return format; }
-    public double t() { return crossValue; }
+    public int GetId() { return id; }
+    public bool GetVisible() { return visible; }
+    public bool GetReverse() { return reverse; }
+    public bool GetTickBetween() { return tickBetween; }
+    public bool GetIsDate() { return isDate; }
+    public bool GetAutoMin() { return autoMin; }
+    public double GetMin() { return min; }
+    public AxisLocation GetLocation() { return location; }
+    public CellStyleInfo GetFormat() { return format; }
+    public double GetCrossValue() { return crossValue; }
 
-    public void a(int value) { id = value; }
+    public void SetId(int value) { id = value; }
 
-    public void a(bool value) { visible = value; }
-    public void d(bool value) { isDate = value; }
-    public void j(bool value) { isAuto = value; }
-    public void e(bool value) { autoMin = value; }
-    public void a(double value) { min = value; }
-    public void f(bool value) { autoMax = value; }
-    public void b(double value) { max = value; }
-    public void h(bool value) { autoMinor = value; }
-    public void d(double value) { minor = value; }
-    public void g(bool value) { autoMajor = value; }
-    public void c(double value) { major = value; }
-    public void i(bool value) { autoLabelUnit = value; }
-    public void e(double value) { labelUnit = value; }
-    public void f(double value) { crossValue = value; }
-    public void c(bool value) { tickBetween = value; }
-    public void b(bool value) { reverse = value; }
-    public void a(AxisLocation value) { location = value; }
-    public void b(int value) { formatId = value; }
-    public void a(string value) { formatCode = value; }
-    public void a(CellStyleInfo value) { format = value; }
+    public void SetVisible(bool value) { visible = value; }
+    public void SetIsDate(bool value) { isDate = value; }
+    public void SetIsAuto(bool value) { isAuto = value; }
+    public void SetAutoMin(bool value) { autoMin = value; }
+    public void SetMin(double value) { min = value; }
+    public void SetAutoMax(bool value) { autoMax = value; }
+    public void SetMax(double value) { max = value; }
+    public void SetAutoMinor(bool value) { autoMinor = value; }
+    public void SetMinor(double value) { minor = value; }
+    public void SetAutoMajor(bool value) { autoMajor = value; }
+    public void SetMajor(double value) { major = value; }
+    public void SetAutoLabelUnit(bool value) { autoLabelUnit = value; }
+    public void SetLabelUnit(double value) { labelUnit = value; }
+    public void SetCrossValue(double value) { crossValue = value; }
+    public void SetTickBetween(bool value) { tickBetween = value; }
+    public void SetReverse(bool value) { reverse = value; }
+    public void SetLocation(AxisLocation value) { location = value; }
+    public void SetFormatId(int value) { formatId = value; }
+    public void SetFormatCode(string value) { formatCode = value; }
+    public void SetFormat(CellStyleInfo value) { format = value; }
 }

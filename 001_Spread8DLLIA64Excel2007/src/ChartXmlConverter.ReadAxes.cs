@@ -11,31 +11,31 @@ internal partial class ChartXmlConverter {
 			CT_BuiltInUnit builtInUnit = displayUnits.Item as CT_BuiltInUnit;
 			switch (builtInUnit.val) {
 			case ST_BuiltInUnit.hundreds:
-				axis.e(100d);
+				axis.SetDisplayUnits(100d);
 				return;
 			case ST_BuiltInUnit.thousands:
-				axis.e(1000d);
+				axis.SetDisplayUnits(1000d);
 				return;
 			case ST_BuiltInUnit.tenThousands:
-				axis.e(10000d);
+				axis.SetDisplayUnits(10000d);
 				return;
 			case ST_BuiltInUnit.hundredThousands:
-				axis.e(100000d);
+				axis.SetDisplayUnits(100000d);
 				return;
 			case ST_BuiltInUnit.millions:
-				axis.e(1e+06);
+				axis.SetDisplayUnits(1e+06);
 				return;
 			case ST_BuiltInUnit.tenMillions:
-				axis.e(1e+07);
+				axis.SetDisplayUnits(1e+07);
 				return;
 			case ST_BuiltInUnit.hundredMillions:
-				axis.e(1e+08);
+				axis.SetDisplayUnits(1e+08);
 				return;
 			case ST_BuiltInUnit.billions:
-				axis.e(1e+09);
+				axis.SetDisplayUnits(1e+09);
 				return;
 			case ST_BuiltInUnit.trillions:
-				axis.e(1e+12);
+				axis.SetDisplayUnits(1e+12);
 				return;
 			default:
 				return;
@@ -43,7 +43,7 @@ internal partial class ChartXmlConverter {
 		}
 		if (displayUnits.Item is CT_Double) {
 			CT_Double customUnit = displayUnits.Item as CT_Double;
-			axis.e(customUnit.val);
+			axis.SetDisplayUnits(customUnit.val);
 		}
 	}
 	private static void ReadSeriesAxis(CT_SerAx serAx, CT_OfficeStyleSheet styleSheet, out SeriesAxisInfo axis, out ChartTextInfo title) {
@@ -70,73 +70,73 @@ internal partial class ChartXmlConverter {
 		}
 		axis = new SeriesAxisInfo();
 		if (serAx.delete != null && serAx.delete.val) {
-			axis.f(false);
+			axis.SetVisible(false);
 		}
 		ApplyScaling(serAx.scaling, axis);
 		a(serAx.numFmt, (ChartAxisInfo)axis);
-		axis.f((double)a(serAx.tickLblSkip));
-		if (axis.l() == 1d) {
-			axis.g(true);
+		axis.SetLabelUnit((double)a(serAx.tickLblSkip));
+		if (axis.GetLabelUnit() == 1d) {
+			axis.SetAutoLabelUnit(true);
 		}
 		if (serAx.axPos != null) {
-			axis.a((AxisLocation)(serAx.axPos.val == ST_AxPos.r || serAx.axPos.val == ST_AxPos.t ? 2 : 0));
+			axis.SetLocation((AxisLocation)(serAx.axPos.val == ST_AxPos.r || serAx.axPos.val == ST_AxPos.t ? 2 : 0));
 		}
 		if (serAx.tickMarkSkip != null && serAx.tickMarkSkip.val > 1u) {
-			axis.e(false);
-			axis.g(false);
-			axis.a((double)serAx.tickMarkSkip.val);
+			axis.SetAutoMajor(false);
+			axis.SetAutoLabelUnit(false);
+			axis.SetMajor((double)serAx.tickMarkSkip.val);
 		}
-		axis.a(new CellStyleInfo());
+		axis.SetFormat(new CellStyleInfo());
 		if (serAx.majorTickMark == null) {
-			axis.k().SetWrap(true);
+			axis.GetFormat().SetWrap(true);
 		} else {
-			axis.k().SetWrap(HasTickMark(serAx.majorTickMark));
+			axis.GetFormat().SetWrap(HasTickMark(serAx.majorTickMark));
 		}
-		axis.k().SetShrinkToFit(HasTickMark(serAx.minorTickMark));
-		axis.k().SetLocked(AreTickLabelsVisible(serAx.tickLblPos));
-		axis.k().SetLeftBorder(ReadLine(serAx.spPr, styleSheet));
+		axis.GetFormat().SetShrinkToFit(HasTickMark(serAx.minorTickMark));
+		axis.GetFormat().SetLocked(AreTickLabelsVisible(serAx.tickLblPos));
+		axis.GetFormat().SetLeftBorder(ReadLine(serAx.spPr, styleSheet));
 		if (serAx.majorGridlines != null) {
 			if (serAx.majorGridlines.spPr != null) {
-				axis.k().SetTopBorder(ReadLine(serAx.majorGridlines.spPr, styleSheet));
+				axis.GetFormat().SetTopBorder(ReadLine(serAx.majorGridlines.spPr, styleSheet));
 			} else {
-				axis.k().SetTopBorder(new BorderInfo(true));
+				axis.GetFormat().SetTopBorder(new BorderInfo(true));
 			}
 		}
 		if (serAx.minorGridlines != null) {
 			if (serAx.minorGridlines.spPr != null) {
-				axis.k().SetBottomBorder(ReadLine(serAx.minorGridlines.spPr, styleSheet));
+				axis.GetFormat().SetBottomBorder(ReadLine(serAx.minorGridlines.spPr, styleSheet));
 			} else {
-				axis.k().SetBottomBorder(new BorderInfo(true));
+				axis.GetFormat().SetBottomBorder(new BorderInfo(true));
 			}
 		}
-		ApplyTextAndFill(serAx.txPr, serAx.spPr, styleSheet, axis.k());
+		ApplyTextAndFill(serAx.txPr, serAx.spPr, styleSheet, axis.GetFormat());
 	}
 	private static void ApplyScaling(CT_Scaling scaling, ChartAxisInfo axis) {
 		if (scaling == null) {
 			return;
 		}
 		if (scaling.max != null) {
-			axis.f(false);
-			axis.b(scaling.max.val);
+			axis.SetAutoMax(false);
+			axis.SetMax(scaling.max.val);
 		}
 		if (scaling.min != null) {
-			axis.e(false);
-			axis.a(scaling.min.val);
+			axis.SetAutoMin(false);
+			axis.SetMin(scaling.min.val);
 		}
 		if (scaling.orientation != null) {
 			switch (scaling.orientation.val) {
 			case ST_Orientation.maxMin:
-				axis.b(true);
+				axis.SetReverse(true);
 				break;
 			case ST_Orientation.minMax:
-				axis.b(false);
+				axis.SetReverse(false);
 				break;
 			}
 		}
 		ValueAxisInfo valueAxis = axis as ValueAxisInfo;
 		if (scaling.logBase != null && valueAxis != null) {
-			valueAxis.g(true);
-			valueAxis.g(scaling.logBase.val);
+			valueAxis.SetLogarithmic(true);
+			valueAxis.SetLogBase(scaling.logBase.val);
 		}
 	}
 	private static bool HasTickMark(CT_TickMark tickMark) {
@@ -234,49 +234,49 @@ internal partial class ChartXmlConverter {
 			return;
 		}
 		if (reader is IExcelChartReader2) {
-			((IExcelChartReader2)reader).ExcelCreateXAxis(sheetIndex, chartIndex, 0, plotArea, axis.p(), axis.i(), axis.s(), axis.b());
+			((IExcelChartReader2)reader).ExcelCreateXAxis(sheetIndex, chartIndex, 0, plotArea, axis.GetLocation(), axis.GetCrossValue(), axis.GetIsDate(), axis.GetIsAuto());
 		} else {
-			reader.ExcelCreateXAxis(sheetIndex, chartIndex, 0, plotArea, axis.p());
+			reader.ExcelCreateXAxis(sheetIndex, chartIndex, 0, plotArea, axis.GetLocation());
 		}
-		reader.ExcelSetAxisScale(sheetIndex, chartIndex, plotArea, AxisType.CategoryAxis, 0, axis.u(), axis.n(), axis.g(), axis.m());
+		reader.ExcelSetAxisScale(sheetIndex, chartIndex, plotArea, AxisType.CategoryAxis, 0, axis.GetReverse(), axis.GetTickBetween(), axis.GetAutoLabelUnit(), axis.GetLabelUnit());
 		if (reader is IExcelChartReader2) {
-			((IExcelChartReader2)reader).ExcelSetAxisLabelFormat(sheetIndex, chartIndex, plotArea, AxisType.CategoryAxis, 0, false, axis.t(), axis.w(), axis.s());
+			((IExcelChartReader2)reader).ExcelSetAxisLabelFormat(sheetIndex, chartIndex, plotArea, AxisType.CategoryAxis, 0, false, axis.GetFormatId(), axis.GetFormatCode(), axis.GetIsDate());
 		} else {
-			reader.ExcelSetAxisLabelFormat(sheetIndex, chartIndex, plotArea, AxisType.CategoryAxis, 0, false, axis.t(), axis.w());
+			reader.ExcelSetAxisLabelFormat(sheetIndex, chartIndex, plotArea, AxisType.CategoryAxis, 0, false, axis.GetFormatId(), axis.GetFormatCode());
 		}
-		if (plotArea == PlotAreaType.YPlotArea && axis.e() > 0 && axis.e() != 100) {
-			reader.ExcelSetAxisOffset(sheetIndex, chartIndex, plotArea, AxisType.CategoryAxis, 0, axis.e());
+		if (plotArea == PlotAreaType.YPlotArea && axis.GetLabelOffset() > 0 && axis.GetLabelOffset() != 100) {
+			reader.ExcelSetAxisOffset(sheetIndex, chartIndex, plotArea, AxisType.CategoryAxis, 0, axis.GetLabelOffset());
 		}
 		IExcelChart chart = reader as IExcelChart;
 		if (chart == null || chart.SupportCrossAxis()) {
-			reader.ExcelSetAxisScale(sheetIndex, chartIndex, plotArea, AxisType.CategoryAxis, 0, axis.c(), axis.o(), axis.a(), axis.h(), axis.j(), axis.q(), axis.v(), axis.f());
+			reader.ExcelSetAxisScale(sheetIndex, chartIndex, plotArea, AxisType.CategoryAxis, 0, axis.GetAutoMin(), axis.GetMin(), axis.GetAutoMax(), axis.GetMax(), axis.GetAutoMinor(), axis.GetMinor(), axis.GetAutoMajor(), axis.GetMajor());
 		}
-		if (axis.l() != null) {
-			if (axis.l().GetTopBorder() != null) {
-				BorderInfo majorGridLine = axis.l().GetTopBorder();
+		if (axis.GetFormat() != null) {
+			if (axis.GetFormat().GetTopBorder() != null) {
+				BorderInfo majorGridLine = axis.GetFormat().GetTopBorder();
 				reader.ExcelSetAxisMajorGridLine(sheetIndex, chartIndex, plotArea, AxisType.CategoryAxis, 0, majorGridLine.GetBorderLine(), majorGridLine.GetVisible());
 			} else {
 				reader.ExcelSetAxisMajorGridLine(sheetIndex, chartIndex, plotArea, AxisType.CategoryAxis, 0, null, false);
 			}
-			if (axis.l().GetBottomBorder() != null) {
-				BorderInfo minorGridLine = axis.l().GetBottomBorder();
+			if (axis.GetFormat().GetBottomBorder() != null) {
+				BorderInfo minorGridLine = axis.GetFormat().GetBottomBorder();
 				reader.ExcelSetAxisMinorGridLine(sheetIndex, chartIndex, plotArea, AxisType.CategoryAxis, 0, minorGridLine.GetBorderLine(), minorGridLine.GetVisible());
 			}
-			if (axis.l().GetLeftBorder() != null) {
-				BorderInfo ruleLine = axis.l().GetLeftBorder();
+			if (axis.GetFormat().GetLeftBorder() != null) {
+				BorderInfo ruleLine = axis.GetFormat().GetLeftBorder();
 				reader.ExcelSetAxisRuleLine(sheetIndex, chartIndex, plotArea, AxisType.CategoryAxis, 0, ruleLine.GetBorderLine(), ruleLine.GetVisible());
 			}
-			reader.ExcelSetAxisTick(sheetIndex, chartIndex, plotArea, AxisType.CategoryAxis, 0, axis.l().GetWrap(), axis.l().GetShrinkToFit(), axis.l().GetLocked());
-			if (axis.l().GetFont() != null) {
+			reader.ExcelSetAxisTick(sheetIndex, chartIndex, plotArea, AxisType.CategoryAxis, 0, axis.GetFormat().GetWrap(), axis.GetFormat().GetShrinkToFit(), axis.GetFormat().GetLocked());
+			if (axis.GetFormat().GetFont() != null) {
 				if (reader is IExcelChartReader2) {
-					((IExcelChartReader2)reader).ExcelSetAxisLabels(sheetIndex, chartIndex, plotArea, AxisType.CategoryAxis, 0, axis.l().GetFont(), axis.l().GetForeColor(), axis.l().GetTextVerticalType(), axis.l().GetTextIndent());
+					((IExcelChartReader2)reader).ExcelSetAxisLabels(sheetIndex, chartIndex, plotArea, AxisType.CategoryAxis, 0, axis.GetFormat().GetFont(), axis.GetFormat().GetForeColor(), axis.GetFormat().GetTextVerticalType(), axis.GetFormat().GetTextIndent());
 				} else {
-					reader.ExcelSetAxisLabels(sheetIndex, chartIndex, plotArea, AxisType.CategoryAxis, 0, axis.l().GetFont(), axis.l().GetForeColor());
+					reader.ExcelSetAxisLabels(sheetIndex, chartIndex, plotArea, AxisType.CategoryAxis, 0, axis.GetFormat().GetFont(), axis.GetFormat().GetForeColor());
 				}
 			}
 		}
-		if (!axis.k()) {
-			reader.ExcelSetAxisVisible(sheetIndex, chartIndex, plotArea, AxisType.CategoryAxis, 0, axis.k());
+		if (!axis.GetVisible()) {
+			reader.ExcelSetAxisVisible(sheetIndex, chartIndex, plotArea, AxisType.CategoryAxis, 0, axis.GetVisible());
 		}
 	}
 	private static void WriteValueAxis(IExcelChartReader reader, short sheetIndex, int chartIndex, ValueAxisInfo axis, PlotAreaType plotArea, AxisType axisType, int axisIndex) {
@@ -285,88 +285,88 @@ internal partial class ChartXmlConverter {
 		}
 		if (axisType == AxisType.ValueAxis) {
 			if (reader is IExcelChartReader2) {
-				((IExcelChartReader2)reader).ExcelCreateYAxis(sheetIndex, chartIndex, axisIndex, plotArea, axis.r(), axis.i());
+				((IExcelChartReader2)reader).ExcelCreateYAxis(sheetIndex, chartIndex, axisIndex, plotArea, axis.GetLocation(), axis.GetCrossValue());
 			} else {
-				reader.ExcelCreateYAxis(sheetIndex, chartIndex, axisIndex, plotArea, axis.r());
+				reader.ExcelCreateYAxis(sheetIndex, chartIndex, axisIndex, plotArea, axis.GetLocation());
 			}
 		} else if (reader is IExcelChartReader2) {
-			((IExcelChartReader2)reader).ExcelCreateXAxis(sheetIndex, chartIndex, axisIndex, plotArea, axis.r(), axis.i(), axis.u(), axis.b());
+			((IExcelChartReader2)reader).ExcelCreateXAxis(sheetIndex, chartIndex, axisIndex, plotArea, axis.GetLocation(), axis.GetCrossValue(), axis.GetIsDate(), axis.GetIsAuto());
 		} else {
-			reader.ExcelCreateXAxis(sheetIndex, chartIndex, axisIndex, plotArea, axis.r());
+			reader.ExcelCreateXAxis(sheetIndex, chartIndex, axisIndex, plotArea, axis.GetLocation());
 		}
-		reader.ExcelSetAxisScale(sheetIndex, chartIndex, plotArea, axisType, axisIndex, axis.w(), axis.p(), true, 1d);
+		reader.ExcelSetAxisScale(sheetIndex, chartIndex, plotArea, axisType, axisIndex, axis.GetReverse(), axis.GetTickBetween(), true, 1d);
 		IExcelChart chart = reader as IExcelChart;
-		if (axisType == AxisType.ValueAxis || axis.u() || (chart != null && !chart.SupportCrossAxis())) {
-			reader.ExcelSetAxisScale(sheetIndex, chartIndex, plotArea, axisType, axisIndex, axis.c(), axis.q(), axis.a(), axis.h(), axis.j(), axis.s(), axis.x(), axis.f());
+		if (axisType == AxisType.ValueAxis || axis.GetIsDate() || (chart != null && !chart.SupportCrossAxis())) {
+			reader.ExcelSetAxisScale(sheetIndex, chartIndex, plotArea, axisType, axisIndex, axis.GetAutoMin(), axis.GetMin(), axis.GetAutoMax(), axis.GetMax(), axis.GetAutoMinor(), axis.GetMinor(), axis.GetAutoMajor(), axis.GetMajor());
 		}
 		if (reader is IExcelChartReader2) {
-			((IExcelChartReader2)reader).ExcelSetAxisLabelFormat(sheetIndex, chartIndex, plotArea, axisType, axisIndex, false, axis.v(), axis.y(), axis.u());
+			((IExcelChartReader2)reader).ExcelSetAxisLabelFormat(sheetIndex, chartIndex, plotArea, axisType, axisIndex, false, axis.GetFormatId(), axis.GetFormatCode(), axis.GetIsDate());
 		} else {
-			reader.ExcelSetAxisLabelFormat(sheetIndex, chartIndex, plotArea, axisType, axisIndex, false, axis.v(), axis.y());
+			reader.ExcelSetAxisLabelFormat(sheetIndex, chartIndex, plotArea, axisType, axisIndex, false, axis.GetFormatId(), axis.GetFormatCode());
 		}
-		if (axis.m() || axis.l() != 0d) {
-			reader.ExcelSetYAxisScale(sheetIndex, chartIndex, plotArea, axisType, axisIndex, axis.m(), axis.e(), axis.l());
+		if (axis.GetLogarithmic() || axis.GetDisplayUnits() != 0d) {
+			reader.ExcelSetYAxisScale(sheetIndex, chartIndex, plotArea, axisType, axisIndex, axis.GetLogarithmic(), axis.GetLogBase(), axis.GetDisplayUnits());
 		}
-		if (axis.n() != null) {
-			if (axis.n().GetTopBorder() != null) {
-				BorderInfo majorGridLine = axis.n().GetTopBorder();
+		if (axis.GetFormat() != null) {
+			if (axis.GetFormat().GetTopBorder() != null) {
+				BorderInfo majorGridLine = axis.GetFormat().GetTopBorder();
 				reader.ExcelSetAxisMajorGridLine(sheetIndex, chartIndex, plotArea, axisType, axisIndex, majorGridLine.GetBorderLine(), majorGridLine.GetVisible());
 			} else {
 				reader.ExcelSetAxisMajorGridLine(sheetIndex, chartIndex, plotArea, axisType, axisIndex, null, false);
 			}
-			if (axis.n().GetBottomBorder() != null) {
-				BorderInfo minorGridLine = axis.n().GetBottomBorder();
+			if (axis.GetFormat().GetBottomBorder() != null) {
+				BorderInfo minorGridLine = axis.GetFormat().GetBottomBorder();
 				reader.ExcelSetAxisMinorGridLine(sheetIndex, chartIndex, plotArea, axisType, axisIndex, minorGridLine.GetBorderLine(), minorGridLine.GetVisible());
 			}
-			if (axis.n().GetLeftBorder() != null) {
-				BorderInfo ruleLine = axis.n().GetLeftBorder();
+			if (axis.GetFormat().GetLeftBorder() != null) {
+				BorderInfo ruleLine = axis.GetFormat().GetLeftBorder();
 				reader.ExcelSetAxisRuleLine(sheetIndex, chartIndex, plotArea, axisType, axisIndex, ruleLine.GetBorderLine(), ruleLine.GetVisible());
 			}
-			reader.ExcelSetAxisTick(sheetIndex, chartIndex, plotArea, axisType, axisIndex, axis.n().GetWrap(), axis.n().GetShrinkToFit(), axis.n().GetLocked());
-			if (axis.n().GetFont() != null) {
+			reader.ExcelSetAxisTick(sheetIndex, chartIndex, plotArea, axisType, axisIndex, axis.GetFormat().GetWrap(), axis.GetFormat().GetShrinkToFit(), axis.GetFormat().GetLocked());
+			if (axis.GetFormat().GetFont() != null) {
 				if (reader is IExcelChartReader2) {
-					((IExcelChartReader2)reader).ExcelSetAxisLabels(sheetIndex, chartIndex, plotArea, axisType, axisIndex, axis.n().GetFont(), axis.n().GetForeColor(), axis.n().GetTextVerticalType(), axis.n().GetTextIndent());
+					((IExcelChartReader2)reader).ExcelSetAxisLabels(sheetIndex, chartIndex, plotArea, axisType, axisIndex, axis.GetFormat().GetFont(), axis.GetFormat().GetForeColor(), axis.GetFormat().GetTextVerticalType(), axis.GetFormat().GetTextIndent());
 				} else {
-					reader.ExcelSetAxisLabels(sheetIndex, chartIndex, plotArea, axisType, axisIndex, axis.n().GetFont(), axis.n().GetForeColor());
+					reader.ExcelSetAxisLabels(sheetIndex, chartIndex, plotArea, axisType, axisIndex, axis.GetFormat().GetFont(), axis.GetFormat().GetForeColor());
 				}
 			}
 		}
-		if (!axis.k()) {
-			reader.ExcelSetAxisVisible(sheetIndex, chartIndex, plotArea, axisType, axisIndex, axis.k());
+		if (!axis.GetVisible()) {
+			reader.ExcelSetAxisVisible(sheetIndex, chartIndex, plotArea, axisType, axisIndex, axis.GetVisible());
 		}
 	}
 	private static void WriteSeriesAxis(IExcelChartReader reader, short sheetIndex, int chartIndex, SeriesAxisInfo axis, PlotAreaType plotArea, AxisType axisType, int axisIndex) {
 		if (axis != null) {
-			reader.ExcelCreateZAxis(sheetIndex, chartIndex, 0, plotArea, axis.o());
-			reader.ExcelSetAxisScale(sheetIndex, chartIndex, plotArea, AxisType.SeriesAxis, axisIndex, axis.m(), axis.d(), axis.f(), axis.l());
-			reader.ExcelSetAxisScale(sheetIndex, chartIndex, plotArea, AxisType.SeriesAxis, axisIndex, axis.c(), axis.n(), axis.a(), axis.g(), axis.i(), axis.p(), axis.t(), axis.e());
-			reader.ExcelSetAxisLabelFormat(sheetIndex, chartIndex, plotArea, AxisType.SeriesAxis, axisIndex, false, axis.s(), axis.u());
-			if (axis.k() != null) {
-				if (axis.k().GetTopBorder() != null) {
-					BorderInfo majorGridLine = axis.k().GetTopBorder();
+			reader.ExcelCreateZAxis(sheetIndex, chartIndex, 0, plotArea, axis.GetLocation());
+			reader.ExcelSetAxisScale(sheetIndex, chartIndex, plotArea, AxisType.SeriesAxis, axisIndex, axis.GetReverse(), axis.GetTickBetween(), axis.GetAutoLabelUnit(), axis.GetLabelUnit());
+			reader.ExcelSetAxisScale(sheetIndex, chartIndex, plotArea, AxisType.SeriesAxis, axisIndex, axis.GetAutoMin(), axis.GetMin(), axis.GetAutoMax(), axis.GetMax(), axis.GetAutoMinor(), axis.GetMinor(), axis.GetAutoMajor(), axis.GetMajor());
+			reader.ExcelSetAxisLabelFormat(sheetIndex, chartIndex, plotArea, AxisType.SeriesAxis, axisIndex, false, axis.GetFormatId(), axis.GetFormatCode());
+			if (axis.GetFormat() != null) {
+				if (axis.GetFormat().GetTopBorder() != null) {
+					BorderInfo majorGridLine = axis.GetFormat().GetTopBorder();
 					reader.ExcelSetAxisMajorGridLine(sheetIndex, chartIndex, plotArea, AxisType.SeriesAxis, axisIndex, majorGridLine.GetBorderLine(), majorGridLine.GetVisible());
 				} else {
 					reader.ExcelSetAxisMajorGridLine(sheetIndex, chartIndex, plotArea, AxisType.SeriesAxis, 0, null, false);
 				}
-				if (axis.k().GetBottomBorder() != null) {
-					BorderInfo minorGridLine = axis.k().GetBottomBorder();
+				if (axis.GetFormat().GetBottomBorder() != null) {
+					BorderInfo minorGridLine = axis.GetFormat().GetBottomBorder();
 					reader.ExcelSetAxisMinorGridLine(sheetIndex, chartIndex, plotArea, AxisType.SeriesAxis, axisIndex, minorGridLine.GetBorderLine(), minorGridLine.GetVisible());
 				}
-				if (axis.k().GetLeftBorder() != null) {
-					BorderInfo ruleLine = axis.k().GetLeftBorder();
+				if (axis.GetFormat().GetLeftBorder() != null) {
+					BorderInfo ruleLine = axis.GetFormat().GetLeftBorder();
 					reader.ExcelSetAxisRuleLine(sheetIndex, chartIndex, plotArea, AxisType.SeriesAxis, axisIndex, ruleLine.GetBorderLine(), ruleLine.GetVisible());
 				}
-				reader.ExcelSetAxisTick(sheetIndex, chartIndex, plotArea, AxisType.SeriesAxis, axisIndex, axis.k().GetWrap(), axis.k().GetShrinkToFit(), axis.k().GetLocked());
-				if (axis.k().GetFont() != null) {
+				reader.ExcelSetAxisTick(sheetIndex, chartIndex, plotArea, AxisType.SeriesAxis, axisIndex, axis.GetFormat().GetWrap(), axis.GetFormat().GetShrinkToFit(), axis.GetFormat().GetLocked());
+				if (axis.GetFormat().GetFont() != null) {
 					if (reader is IExcelChartReader2) {
-						((IExcelChartReader2)reader).ExcelSetAxisLabels(sheetIndex, chartIndex, plotArea, AxisType.SeriesAxis, axisIndex, axis.k().GetFont(), axis.k().GetForeColor(), axis.k().GetTextVerticalType(), axis.k().GetTextIndent());
+						((IExcelChartReader2)reader).ExcelSetAxisLabels(sheetIndex, chartIndex, plotArea, AxisType.SeriesAxis, axisIndex, axis.GetFormat().GetFont(), axis.GetFormat().GetForeColor(), axis.GetFormat().GetTextVerticalType(), axis.GetFormat().GetTextIndent());
 					} else {
-						reader.ExcelSetAxisLabels(sheetIndex, chartIndex, plotArea, AxisType.SeriesAxis, axisIndex, axis.k().GetFont(), axis.k().GetForeColor());
+						reader.ExcelSetAxisLabels(sheetIndex, chartIndex, plotArea, AxisType.SeriesAxis, axisIndex, axis.GetFormat().GetFont(), axis.GetFormat().GetForeColor());
 					}
 				}
 			}
-			if (!axis.j()) {
-				reader.ExcelSetAxisVisible(sheetIndex, chartIndex, plotArea, AxisType.SeriesAxis, axisIndex, axis.j());
+			if (!axis.GetVisible()) {
+				reader.ExcelSetAxisVisible(sheetIndex, chartIndex, plotArea, AxisType.SeriesAxis, axisIndex, axis.GetVisible());
 			}
 		} else {
 			reader.ExcelSetAxisMajorGridLine(sheetIndex, chartIndex, plotArea, AxisType.SeriesAxis, 0, null, false);

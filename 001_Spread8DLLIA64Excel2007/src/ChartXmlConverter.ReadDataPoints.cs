@@ -342,14 +342,14 @@ isNumberPattern = true;
 						{
 							ChartXmlConverter.a(cTValAx, styleSheet, out valueAxis, out valueTitle);
 							IExcelChart excelChart = reader as IExcelChart;
-							if ((excelChart == null || excelChart.SupportCrossAxis()) && categoryAxis != null && categoryAxis.s() && valueAxis != null && valueAxis.r() == AxisLocation.Custom)
+							if ((excelChart == null || excelChart.SupportCrossAxis()) && categoryAxis != null && categoryAxis.GetIsDate() && valueAxis != null && valueAxis.GetLocation() == AxisLocation.Custom)
 							{
 								IExcelChart crossChart = reader as IExcelChart;
 								if (crossChart == null || crossChart.SupportCrossAxis())
 								{
 									double num = 1.0;
-									ChartXmlConverter.a(seriesList, out num, valueAxis.i());
-									valueAxis.c(num);
+									ChartXmlConverter.a(seriesList, out num, valueAxis.GetCrossValue());
+									valueAxis.SetCrossValue(num);
 								}
 							}
 							list5.Add(valueAxis);
@@ -368,9 +368,9 @@ isNumberPattern = true;
 						{
 							foreach (ChartAxisInfo current2 in list3)
 							{
-								if (current2 != null && current2 is CategoryAxisInfo && ((CategoryAxisInfo)current2).d() == current.a())
+								if (current2 != null && current2 is CategoryAxisInfo && ((CategoryAxisInfo)current2).GetCrossAxisId() == current.GetId())
 								{
-									categoryAxis.c(current.d());
+									categoryAxis.SetTickBetween(current.GetTickBetween());
 								}
 							}
 						}
@@ -384,10 +384,10 @@ isNumberPattern = true;
 						if (key == PlotAreaType.RadarPlotArea && list3.Count == 2 && list3[1] is CategoryAxisInfo)
 						{
 							CategoryAxisInfo secondAxis = list3[1] as CategoryAxisInfo;
-							firstAxis.f(firstAxis.k() || secondAxis.k());
-							if (secondAxis.l() != null && firstAxis.l() != null)
+							firstAxis.SetVisible(firstAxis.GetVisible() || secondAxis.GetVisible());
+							if (secondAxis.GetFormat() != null && firstAxis.GetFormat() != null)
 							{
-								firstAxis.l().SetLocked(firstAxis.l().GetLocked() || secondAxis.l().GetLocked());
+								firstAxis.GetFormat().SetLocked(firstAxis.GetFormat().GetLocked() || secondAxis.GetFormat().GetLocked());
 							}
 						}
 						ChartXmlConverter.WriteCategoryAxis(reader, sheet, chartIndex, key, firstAxis);
@@ -396,9 +396,9 @@ isNumberPattern = true;
 						{
 							ValueAxisInfo numericAxis = axis as ValueAxisInfo;
 						ChartXmlConverter.WriteValueAxis(reader, sheet, chartIndex, numericAxis, key, AxisType.CategoryAxis, j);
-						if (j == 1 && numericAxis.k())
+						if (j == 1 && numericAxis.GetVisible())
 						{
-							secondaryCategoryAxisId = numericAxis.t();
+							secondaryCategoryAxisId = numericAxis.GetId();
 						}
 						}
 					}
@@ -421,22 +421,22 @@ isNumberPattern = true;
 									ChartAxisInfo crossedAxis = null;
 									foreach (ChartAxisInfo current3 in list3)
 									{
-										if (current3.a() == numericAxis2.d())
+										if (current3.GetId() == numericAxis2.GetCrossAxisId())
 										{
 											crossedAxis = current3;
 											break;
 										}
 									}
-									if (crossedAxis.c() != list3[0].c())
+									if (crossedAxis.GetReverse() != list3[0].GetReverse())
 									{
-										numericAxis2.a((numericAxis2.r() != AxisLocation.AtMaximum) ? AxisLocation.AtMaximum : AxisLocation.Auto);
+										numericAxis2.SetLocation((numericAxis2.GetLocation() != AxisLocation.AtMaximum) ? AxisLocation.AtMaximum : AxisLocation.Auto);
 									}
 								}
 							}
 							ChartXmlConverter.WriteValueAxis(reader, sheet, chartIndex, numericAxis2, key, AxisType.ValueAxis, l);
 							if (l == 1)
 							{
-								secondaryValueAxisId = axis2.a();
+								secondaryValueAxisId = axis2.GetId();
 							}
 						}
 					}
@@ -483,70 +483,70 @@ isNumberPattern = true;
 					}
 				}
 				axis = new CategoryAxisInfo();
-				axis.a((catAx.axId != null) ? ((int)catAx.axId.val) : -1);
-				axis.b((catAx.crossAx != null) ? ((int)catAx.crossAx.val) : -1);
-				axis.a(new CellStyleInfo());
+				axis.SetId((catAx.axId != null) ? ((int)catAx.axId.val) : -1);
+				axis.SetCrossAxisId((catAx.crossAx != null) ? ((int)catAx.crossAx.val) : -1);
+				axis.SetFormat(new CellStyleInfo());
 				if (catAx.delete != null && catAx.delete.val)
 				{
-					axis.f(false);
+					axis.SetVisible(false);
 				}
 				if (catAx.Item != null)
 				{
-				double num = axis.i();
-					AxisLocation p = axis.p();
+				double num = axis.GetCrossValue();
+					AxisLocation p = axis.GetLocation();
 					ChartXmlConverter.a(catAx.Item, ref p, ref num);
-					axis.d(num);
-					axis.a(p);
+					axis.SetCrossValue(num);
+					axis.SetLocation(p);
 				}
 				ChartXmlConverter.ApplyScaling(catAx.scaling, axis);
 				ChartXmlConverter.a(catAx.auto, axis);
 				ChartXmlConverter.a(catAx.lblOffset, axis);
 				ChartXmlConverter.a(catAx.numFmt, axis);
-				axis.f((double)ChartXmlConverter.a(catAx.tickLblSkip));
-				if (axis.m() > 1.0)
+				axis.SetLabelUnit((double)ChartXmlConverter.a(catAx.tickLblSkip));
+				if (axis.GetLabelUnit() > 1.0)
 				{
-					axis.g(false);
+					axis.SetAutoLabelUnit(false);
 				}
 				if (catAx.tickMarkSkip != null && catAx.tickMarkSkip.val > 1u)
 				{
-					axis.g(false);
-					axis.e(false);
-					axis.a((double)catAx.tickMarkSkip.val);
+					axis.SetAutoLabelUnit(false);
+					axis.SetAutoMajor(false);
+					axis.SetMajor((double)catAx.tickMarkSkip.val);
 				}
 				if (catAx.majorTickMark == null)
 				{
-					axis.l().SetWrap(true);
+					axis.GetFormat().SetWrap(true);
 				}
 				else
 				{
-					axis.l().SetWrap(ChartXmlConverter.HasTickMark(catAx.majorTickMark));
+					axis.GetFormat().SetWrap(ChartXmlConverter.HasTickMark(catAx.majorTickMark));
 				}
-				axis.l().SetShrinkToFit(ChartXmlConverter.HasTickMark(catAx.minorTickMark));
-				axis.l().SetLocked(ChartXmlConverter.AreTickLabelsVisible(catAx.tickLblPos));
-				axis.l().SetLeftBorder(ChartXmlConverter.ReadLine(catAx.spPr, styleSheet));
+				axis.GetFormat().SetShrinkToFit(ChartXmlConverter.HasTickMark(catAx.minorTickMark));
+				axis.GetFormat().SetLocked(ChartXmlConverter.AreTickLabelsVisible(catAx.tickLblPos));
+				axis.GetFormat().SetLeftBorder(ChartXmlConverter.ReadLine(catAx.spPr, styleSheet));
 				if (catAx.majorGridlines != null)
 				{
 					if (catAx.majorGridlines.spPr != null)
 					{
-						axis.l().SetTopBorder(ChartXmlConverter.ReadLine(catAx.majorGridlines.spPr, styleSheet));
+						axis.GetFormat().SetTopBorder(ChartXmlConverter.ReadLine(catAx.majorGridlines.spPr, styleSheet));
 					}
 					else
 					{
-						axis.l().SetTopBorder(new BorderInfo(true));
+						axis.GetFormat().SetTopBorder(new BorderInfo(true));
 					}
 				}
 				if (catAx.minorGridlines != null)
 				{
 					if (catAx.minorGridlines.spPr != null)
 					{
-						axis.l().SetBottomBorder(ChartXmlConverter.ReadLine(catAx.minorGridlines.spPr, styleSheet));
+						axis.GetFormat().SetBottomBorder(ChartXmlConverter.ReadLine(catAx.minorGridlines.spPr, styleSheet));
 					}
 					else
 					{
-						axis.l().SetBottomBorder(new BorderInfo(true));
+						axis.GetFormat().SetBottomBorder(new BorderInfo(true));
 					}
 				}
-				ChartXmlConverter.ApplyTextAndFill(catAx.txPr, catAx.spPr, styleSheet, axis.l());
+				ChartXmlConverter.ApplyTextAndFill(catAx.txPr, catAx.spPr, styleSheet, axis.GetFormat());
 			}
 		}
 
@@ -554,11 +554,11 @@ isNumberPattern = true;
 		{
 			if (auto != null)
 			{
-				axis.j(auto.val);
+				axis.SetIsAuto(auto.val);
 			}
 			else
 			{
-				axis.j(false);
+				axis.SetIsAuto(false);
 			}
 		}
 
@@ -568,7 +568,7 @@ isNumberPattern = true;
 			{
 				if (axis != null)
 				{
-					axis.a((short)offset.val);
+					axis.SetLabelOffset((short)offset.val);
 				}
 			}
 		}
@@ -579,8 +579,8 @@ isNumberPattern = true;
 			{
 				if (axis != null)
 				{
-					axis.b(BuiltInNumberFormat.GetId(numFmt.formatCode));
-					axis.a(numFmt.formatCode);
+					axis.SetFormatId(BuiltInNumberFormat.GetId(numFmt.formatCode));
+					axis.SetFormatCode(numFmt.formatCode);
 				}
 			}
 		}
@@ -652,21 +652,21 @@ isNumberPattern = true;
 					}
 				}
 				axis = new CategoryAxisInfo();
-				axis.i(true);
-				axis.a((dateAx.axId != null) ? ((int)dateAx.axId.val) : -1);
-				axis.b((dateAx.crossAx != null) ? ((int)dateAx.crossAx.val) : -1);
-				axis.a(new CellStyleInfo());
+				axis.SetIsDate(true);
+				axis.SetId((dateAx.axId != null) ? ((int)dateAx.axId.val) : -1);
+				axis.SetCrossAxisId((dateAx.crossAx != null) ? ((int)dateAx.crossAx.val) : -1);
+				axis.SetFormat(new CellStyleInfo());
 				if (dateAx.delete != null && dateAx.delete.val)
 				{
-					axis.f(false);
+					axis.SetVisible(false);
 				}
 				if (dateAx.Item != null)
 				{
-				double num = axis.i();
-					AxisLocation p = axis.p();
+				double num = axis.GetCrossValue();
+					AxisLocation p = axis.GetLocation();
 					ChartXmlConverter.a(dateAx.Item, ref p, ref num);
-					axis.d(num);
-					axis.a(p);
+					axis.SetCrossValue(num);
+					axis.SetLocation(p);
 				}
 				if (dateAx.baseTimeUnit == null || (dateAx.baseTimeUnit != null && dateAx.baseTimeUnit.val == ST_TimeUnit.days))
 				{
@@ -679,35 +679,35 @@ isNumberPattern = true;
 				}
 				ChartXmlConverter.a(dateAx.lblOffset, axis);
 				ChartXmlConverter.a(dateAx.numFmt, axis);
-				axis.f(1.0);
-				axis.g(true);
-				axis.l().SetWrap(ChartXmlConverter.HasTickMark(dateAx.majorTickMark));
-				axis.l().SetShrinkToFit(ChartXmlConverter.HasTickMark(dateAx.minorTickMark));
-				axis.l().SetLocked(ChartXmlConverter.AreTickLabelsVisible(dateAx.tickLblPos));
-				axis.l().SetLeftBorder(ChartXmlConverter.ReadLine(dateAx.spPr, styleSheet));
+				axis.SetLabelUnit(1.0);
+				axis.SetAutoLabelUnit(true);
+				axis.GetFormat().SetWrap(ChartXmlConverter.HasTickMark(dateAx.majorTickMark));
+				axis.GetFormat().SetShrinkToFit(ChartXmlConverter.HasTickMark(dateAx.minorTickMark));
+				axis.GetFormat().SetLocked(ChartXmlConverter.AreTickLabelsVisible(dateAx.tickLblPos));
+				axis.GetFormat().SetLeftBorder(ChartXmlConverter.ReadLine(dateAx.spPr, styleSheet));
 				if (dateAx.majorGridlines != null)
 				{
 					if (dateAx.majorGridlines.spPr != null)
 					{
-						axis.l().SetTopBorder(ChartXmlConverter.ReadLine(dateAx.majorGridlines.spPr, styleSheet));
+						axis.GetFormat().SetTopBorder(ChartXmlConverter.ReadLine(dateAx.majorGridlines.spPr, styleSheet));
 					}
 					else
 					{
-						axis.l().SetTopBorder(new BorderInfo(true));
+						axis.GetFormat().SetTopBorder(new BorderInfo(true));
 					}
 				}
 				if (dateAx.minorGridlines != null)
 				{
 					if (dateAx.minorGridlines.spPr != null)
 					{
-						axis.l().SetBottomBorder(ChartXmlConverter.ReadLine(dateAx.minorGridlines.spPr, styleSheet));
+						axis.GetFormat().SetBottomBorder(ChartXmlConverter.ReadLine(dateAx.minorGridlines.spPr, styleSheet));
 					}
 					else
 					{
-						axis.l().SetBottomBorder(new BorderInfo(true));
+						axis.GetFormat().SetBottomBorder(new BorderInfo(true));
 					}
 				}
-				ChartXmlConverter.ApplyTextAndFill(dateAx.txPr, dateAx.spPr, styleSheet, axis.l());
+				ChartXmlConverter.ApplyTextAndFill(dateAx.txPr, dateAx.spPr, styleSheet, axis.GetFormat());
 			}
 		}
 
@@ -741,63 +741,63 @@ isNumberPattern = true;
 					}
 				}
 				axis = new ValueAxisInfo();
-				axis.a((valAx.axId != null) ? ((int)valAx.axId.val) : -1);
-				axis.b((valAx.crossAx != null) ? ((int)valAx.crossAx.val) : -1);
+				axis.SetId((valAx.axId != null) ? ((int)valAx.axId.val) : -1);
+				axis.SetCrossAxisId((valAx.crossAx != null) ? ((int)valAx.crossAx.val) : -1);
 				if (valAx.delete != null && valAx.delete.val)
 				{
-					axis.f(false);
+					axis.SetVisible(false);
 				}
 				if (valAx.Item != null)
 				{
-				double num = axis.i();
-					AxisLocation p = axis.r();
+				double num = axis.GetCrossValue();
+					AxisLocation p = axis.GetLocation();
 					ChartXmlConverter.a(valAx.Item, ref p, ref num);
-					axis.c(num);
-					axis.a(p);
+					axis.SetCrossValue(num);
+					axis.SetLocation(p);
 				}
-				axis.a(new CellStyleInfo());
+				axis.SetFormat(new CellStyleInfo());
 				ChartXmlConverter.ApplyScaling(valAx.scaling, axis);
 				ChartXmlConverter.a(valAx.majorUnit, valAx.minorUnit, axis);
 				ChartXmlConverter.ApplyDisplayUnits(valAx.dispUnits, axis);
 				ChartXmlConverter.a(valAx.numFmt, axis);
 				if (valAx.majorTickMark != null)
 				{
-					axis.n().SetWrap(ChartXmlConverter.HasTickMark(valAx.majorTickMark));
+					axis.GetFormat().SetWrap(ChartXmlConverter.HasTickMark(valAx.majorTickMark));
 				}
 				else
 				{
-					axis.n().SetWrap(true);
+					axis.GetFormat().SetWrap(true);
 				}
-				axis.n().SetShrinkToFit(ChartXmlConverter.HasTickMark(valAx.minorTickMark));
-				axis.n().SetLocked(ChartXmlConverter.AreTickLabelsVisible(valAx.tickLblPos));
+				axis.GetFormat().SetShrinkToFit(ChartXmlConverter.HasTickMark(valAx.minorTickMark));
+				axis.GetFormat().SetLocked(ChartXmlConverter.AreTickLabelsVisible(valAx.tickLblPos));
 				if (valAx.crossBetween != null)
 				{
-					axis.c(valAx.crossBetween.val != ST_CrossBetween.midCat);
+					axis.SetTickBetween(valAx.crossBetween.val != ST_CrossBetween.midCat);
 				}
-				axis.n().SetLeftBorder(ChartXmlConverter.ReadLine(valAx.spPr, styleSheet));
+				axis.GetFormat().SetLeftBorder(ChartXmlConverter.ReadLine(valAx.spPr, styleSheet));
 				if (valAx.majorGridlines != null)
 				{
 					if (valAx.majorGridlines.spPr != null)
 					{
-						axis.n().SetTopBorder(ChartXmlConverter.ReadLine(valAx.majorGridlines.spPr, styleSheet));
+						axis.GetFormat().SetTopBorder(ChartXmlConverter.ReadLine(valAx.majorGridlines.spPr, styleSheet));
 					}
 					else
 					{
-						axis.n().SetTopBorder(new BorderInfo(true));
+						axis.GetFormat().SetTopBorder(new BorderInfo(true));
 					}
 				}
 				if (valAx.minorGridlines != null)
 				{
 					if (valAx.minorGridlines.spPr != null)
 					{
-						axis.n().SetBottomBorder(ChartXmlConverter.ReadLine(valAx.minorGridlines.spPr, styleSheet));
+						axis.GetFormat().SetBottomBorder(ChartXmlConverter.ReadLine(valAx.minorGridlines.spPr, styleSheet));
 					}
 					else
 					{
-						axis.n().SetBottomBorder(new BorderInfo(true));
+						axis.GetFormat().SetBottomBorder(new BorderInfo(true));
 					}
 				}
-				ChartXmlConverter.ApplyTextAndFill(valAx.txPr, valAx.spPr, styleSheet, axis.n());
+				ChartXmlConverter.ApplyTextAndFill(valAx.txPr, valAx.spPr, styleSheet, axis.GetFormat());
 			}
 		}
 
@@ -805,13 +805,13 @@ isNumberPattern = true;
 		{
 			if (majorUnit != null)
 			{
-				axis.g(false);
-				axis.c(majorUnit.val);
+				axis.SetAutoMajor(false);
+				axis.SetMajor(majorUnit.val);
 			}
 			if (minorUnit != null)
 			{
-				axis.h(false);
-				axis.d(minorUnit.val);
+				axis.SetAutoMinor(false);
+				axis.SetMinor(minorUnit.val);
 			}
 		}
 	}

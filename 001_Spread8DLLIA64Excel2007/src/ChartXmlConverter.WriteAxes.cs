@@ -57,7 +57,7 @@ partial class ChartXmlConverter
         CT_CatAx ctcatax = new CT_CatAx();
         ctcatax.axId = CreateAxisId(0, false);
         CategoryAxisInfo catAxisWrapper = new CategoryAxisInfo();
-        catAxisWrapper.g(true);
+        catAxisWrapper.SetAutoLabelUnit(true);
         ApplyCategoryScaling(ctcatax, catAxisWrapper);
         ApplyCategorySkips(ctcatax, catAxisWrapper);
         ctcatax.tickLblPos = new CT_TickLblPos();
@@ -177,67 +177,67 @@ partial class ChartXmlConverter
         ChartTextInfo categoryTitle = a(writer, sheet, chartIndex, AxisType.CategoryAxis, 0);
         if (categoryAxis != null)
         {
-            categoryAxis.a(0);
+            categoryAxis.SetId(0);
         }
         ChartAxisInfo valueAxis = a(writer, sheet, chartIndex, 0, plotAreaType);
         IExcelChart excelChart = writer as IExcelChart;
         if (excelChart == null || excelChart.SupportCrossAxis())
         {
-            if (categoryAxis != null && categoryAxis.e() && valueAxis != null && primarySeries.Count > 0)
+            if (categoryAxis != null && categoryAxis.GetIsDate() && valueAxis != null && primarySeries.Count > 0)
             {
                 bool flag = false;
                 double num = double.MaxValue;
-                if (!categoryAxis.f())
+                if (!categoryAxis.GetAutoMin())
                 {
                     flag = true;
-                    num = categoryAxis.g();
+                    num = categoryAxis.GetMin();
                 }
                 double num2;
-                ComputeCrossValue(primarySeries, valueAxis.t(), out num2, out flag, num);
+                ComputeCrossValue(primarySeries, valueAxis.GetCrossValue(), out num2, out flag, num);
                 if (!flag)
                 {
                     num2 = 1.0;
                 }
-                valueAxis.f(num2);
+                valueAxis.SetCrossValue(num2);
             }
         }
         else
         {
             if (categoryAxis != null && valueAxis != null)
             {
-                if (categoryAxis.c())
+                if (categoryAxis.GetReverse())
                 {
-                    if (valueAxis.r() == AxisLocation.Custom)
+                    if (valueAxis.GetLocation() == AxisLocation.Custom)
                     {
-                        valueAxis.a(AxisLocation.Auto);
+                        valueAxis.SetLocation(AxisLocation.Auto);
                     }
                     else
                     {
-                        if (valueAxis.r() == AxisLocation.Auto)
+                        if (valueAxis.GetLocation() == AxisLocation.Auto)
                         {
-                            valueAxis.a(AxisLocation.AtMaximum);
+                            valueAxis.SetLocation(AxisLocation.AtMaximum);
                         }
                         else
                         {
-                            valueAxis.a(AxisLocation.Auto);
+                            valueAxis.SetLocation(AxisLocation.Auto);
                         }
                     }
                 }
-                if (valueAxis.c())
+                if (valueAxis.GetReverse())
                 {
-                    if (categoryAxis.r() == AxisLocation.Custom)
+                    if (categoryAxis.GetLocation() == AxisLocation.Custom)
                     {
-                        categoryAxis.a(AxisLocation.Auto);
+                        categoryAxis.SetLocation(AxisLocation.Auto);
                     }
                     else
                     {
-                        if (categoryAxis.r() == AxisLocation.Auto)
+                        if (categoryAxis.GetLocation() == AxisLocation.Auto)
                         {
-                            categoryAxis.a(AxisLocation.AtMaximum);
+                            categoryAxis.SetLocation(AxisLocation.AtMaximum);
                         }
                         else
                         {
-                            categoryAxis.a(AxisLocation.Auto);
+                            categoryAxis.SetLocation(AxisLocation.Auto);
                         }
                     }
                 }
@@ -258,66 +258,66 @@ partial class ChartXmlConverter
             ChartTextInfo secondaryCategoryTitle = a(writer, sheet, chartIndex, AxisType.CategoryAxis, 1);
             if (secondaryCategoryAxis != null)
             {
-                secondaryCategoryAxis.a(1);
+                secondaryCategoryAxis.SetId(1);
             }
             valueAxis = a(writer, sheet, chartIndex, 1, plotAreaType);
             if (excelChart == null || excelChart.SupportCrossAxis())
             {
-                if (secondaryCategoryAxis != null && secondaryCategoryAxis.e() && valueAxis != null && secondarySeries.Count > 0)
+                if (secondaryCategoryAxis != null && secondaryCategoryAxis.GetIsDate() && valueAxis != null && secondarySeries.Count > 0)
                 {
                     bool flag2 = false;
                     double num3 = double.MaxValue;
-                    if (!secondaryCategoryAxis.f())
+                    if (!secondaryCategoryAxis.GetAutoMin())
                     {
                         flag2 = true;
-                        num3 = secondaryCategoryAxis.g();
+                        num3 = secondaryCategoryAxis.GetMin();
                     }
                     double num4;
-                    ComputeCrossValue(secondarySeries, valueAxis.t(), out num4, out flag2, num3);
+                    ComputeCrossValue(secondarySeries, valueAxis.GetCrossValue(), out num4, out flag2, num3);
                     if (!flag2)
                     {
                         num4 = 1.0;
                     }
-                    valueAxis.f(num4);
+                    valueAxis.SetCrossValue(num4);
                 }
             }
             else
             {
                 if (secondaryCategoryAxis != null && valueAxis != null)
                 {
-                    if (secondaryCategoryAxis.c())
+                    if (secondaryCategoryAxis.GetReverse())
                     {
-                        if (valueAxis.r() == AxisLocation.Custom)
+                        if (valueAxis.GetLocation() == AxisLocation.Custom)
                         {
-                            valueAxis.a(AxisLocation.Auto);
+                            valueAxis.SetLocation(AxisLocation.Auto);
                         }
                         else
                         {
-                            if (valueAxis.r() == AxisLocation.Auto)
+                            if (valueAxis.GetLocation() == AxisLocation.Auto)
                             {
-                                valueAxis.a(AxisLocation.AtMaximum);
+                                valueAxis.SetLocation(AxisLocation.AtMaximum);
                             }
                             else
                             {
-                                valueAxis.a(AxisLocation.Auto);
+                                valueAxis.SetLocation(AxisLocation.Auto);
                             }
                         }
                     }
-                    if (valueAxis.c())
+                    if (valueAxis.GetReverse())
                     {
-                        if (secondaryCategoryAxis.r() == AxisLocation.Custom)
+                        if (secondaryCategoryAxis.GetLocation() == AxisLocation.Custom)
                         {
-                            secondaryCategoryAxis.a(AxisLocation.Auto);
+                            secondaryCategoryAxis.SetLocation(AxisLocation.Auto);
                         }
                         else
                         {
-                            if (secondaryCategoryAxis.r() == AxisLocation.Auto)
+                            if (secondaryCategoryAxis.GetLocation() == AxisLocation.Auto)
                             {
-                                secondaryCategoryAxis.a(AxisLocation.AtMaximum);
+                                secondaryCategoryAxis.SetLocation(AxisLocation.AtMaximum);
                             }
                             else
                             {
-                                secondaryCategoryAxis.a(AxisLocation.Auto);
+                                secondaryCategoryAxis.SetLocation(AxisLocation.Auto);
                             }
                         }
                     }
@@ -340,23 +340,23 @@ partial class ChartXmlConverter
             ChartAxisInfo radarValueAxis = a(writer, sheet, chartIndex, 0, PlotAreaType.RadarPlotArea);
             if (radarValueAxis != null)
             {
-                radarValueAxis.a(10);
-                if (radarValueAxis.s() != null)
+                radarValueAxis.SetId(10);
+                if (radarValueAxis.GetFormat() != null)
                 {
-                    if (radarValueAxis.s().GetTopBorder() != null)
+                    if (radarValueAxis.GetFormat().GetTopBorder() != null)
                     {
-                        radarValueAxis.s().GetTopBorder().SetVisible(false);
+                        radarValueAxis.GetFormat().GetTopBorder().SetVisible(false);
                     }
-                    if (radarValueAxis.s().GetBottomBorder() != null)
+                    if (radarValueAxis.GetFormat().GetBottomBorder() != null)
                     {
-                        radarValueAxis.s().GetBottomBorder().SetVisible(false);
+                        radarValueAxis.GetFormat().GetBottomBorder().SetVisible(false);
                     }
                 }
                 dictionary5.Add(radarValueAxis, null);
             }
             Dictionary<ChartAxisInfo, ChartTextInfo> dictionary6 = new Dictionary<ChartAxisInfo, ChartTextInfo>();
             ChartAxisInfo radarCategoryAxis = b(writer, sheet, chartIndex, 0, plotAreaType, seriesType);
-            radarCategoryAxis.a(10);
+            radarCategoryAxis.SetId(10);
             dictionary6.Add(radarCategoryAxis, null);
             if (dictionary5.Count > 0 || dictionary6.Count > 0)
             {
@@ -417,11 +417,11 @@ partial class ChartXmlConverter
                     if (axis is CategoryAxisInfo)
                     {
                         CategoryAxisInfo catAxisWrapper = axis as CategoryAxisInfo;
-                        tickBetween = axis.d();
+                        tickBetween = axis.GetTickBetween();
                         CT_CatAx ctcatax = null;
                         CT_DateAx ctdateAx = null;
                         AxisElementBase axisElement = null;
-                        if (catAxisWrapper.s() && (excelChart == null || excelChart.SupportCrossAxis()))
+                        if (catAxisWrapper.GetIsDate() && (excelChart == null || excelChart.SupportCrossAxis()))
                         {
                             ctdateAx = new CT_DateAx();
                             axisElement = ctdateAx;
@@ -431,7 +431,7 @@ partial class ChartXmlConverter
                             ctcatax = new CT_CatAx();
                             axisElement = ctcatax;
                         }
-                        axisElement.axId = CreateAxisId(catAxisWrapper.r(), false);
+                        axisElement.axId = CreateAxisId(catAxisWrapper.GetId(), false);
                         ApplyCategoryScaling(axisElement, catAxisWrapper);
                         if (ctcatax != null)
                         {
@@ -441,13 +441,13 @@ partial class ChartXmlConverter
                         {
                             ApplyDateUnits(ctdateAx, catAxisWrapper);
                         }
-                        ApplyAxisFormat(axisElement, catAxisWrapper.l());
+                        ApplyAxisFormat(axisElement, catAxisWrapper.GetFormat());
                         if (title != null)
                         {
                             axisElement.title = CreateTitle(writer as FarPoint.Excel.IExcelChart, title, false);
                         }
                         axisElement.delete = new CT_Boolean();
-                        axisElement.delete.val = !catAxisWrapper.k();
+                        axisElement.delete.val = !catAxisWrapper.GetVisible();
                         if (ctcatax == null)
                         {
                             return ctdateAx;
@@ -458,17 +458,17 @@ partial class ChartXmlConverter
                     {
                         ValueAxisInfo valueAxisWrapper = axis as ValueAxisInfo;
                         CT_ValAx ctvalAx = new CT_ValAx();
-                        ctvalAx.axId = CreateAxisId(valueAxisWrapper.t(), false);
-                        bool flag = valueAxisWrapper.p();
-                        tickBetween = valueAxisWrapper.p();
+                        ctvalAx.axId = CreateAxisId(valueAxisWrapper.GetId(), false);
+                        bool flag = valueAxisWrapper.GetTickBetween();
+                        tickBetween = valueAxisWrapper.GetTickBetween();
                         a(ctvalAx, valueAxisWrapper, AxisType.CategoryAxis, flag);
-                        ApplyAxisFormat(ctvalAx, valueAxisWrapper.n());
+                        ApplyAxisFormat(ctvalAx, valueAxisWrapper.GetFormat());
                         if (title != null)
                         {
                             ctvalAx.title = CreateTitle(writer as FarPoint.Excel.IExcelChart, title, true);
                         }
                         ctvalAx.delete = new CT_Boolean();
-                        ctvalAx.delete.val = !valueAxisWrapper.k();
+                        ctvalAx.delete.val = !valueAxisWrapper.GetVisible();
                         return ctvalAx;
                     }
                 }
@@ -482,41 +482,41 @@ partial class ChartXmlConverter
         element.lblAlgn = new CT_LblAlgn();
         element.lblAlgn.val = ST_LblAlgn.ctr;
         element.tickMarkSkip = new CT_Skip();
-        if (!axis.v() && axis.f() >= 1.0)
+        if (!axis.GetAutoMajor() && axis.GetMajor() >= 1.0)
         {
-            element.tickMarkSkip.val = (ushort)Math.Min(31999.0, axis.f());
+            element.tickMarkSkip.val = (ushort)Math.Min(31999.0, axis.GetMajor());
         }
         else
         {
             element.tickMarkSkip.val = 1;
         }
-        if (!axis.g() && axis.m() >= 1.0)
+        if (!axis.GetAutoLabelUnit() && axis.GetLabelUnit() >= 1.0)
         {
             element.tickLblSkip = new CT_Skip();
-            element.tickLblSkip.val = (uint)Math.Min(999999999.0, axis.m());
+            element.tickLblSkip.val = (uint)Math.Min(999999999.0, axis.GetLabelUnit());
             return;
         }
         else
         {
-            if (!axis.v() && axis.f() >= 1.0)
+            if (!axis.GetAutoMajor() && axis.GetMajor() >= 1.0)
             {
                 element.tickLblSkip = new CT_Skip();
-                element.tickLblSkip.val = (uint)Math.Min(999999999.0, axis.f());
+                element.tickLblSkip.val = (uint)Math.Min(999999999.0, axis.GetMajor());
             }
         }
     }
 
     static void ApplyDateUnits(CT_DateAx element, CategoryAxisInfo axis)
     {
-        if (!axis.v())
+        if (!axis.GetAutoMajor())
         {
             element.majorUnit = new CT_AxisUnit();
-            element.majorUnit.val = axis.f();
+            element.majorUnit.val = axis.GetMajor();
         }
-        if (!axis.j())
+        if (!axis.GetAutoMinor())
         {
             element.minorUnit = new CT_AxisUnit();
-            element.minorUnit.val = axis.q();
+            element.minorUnit.val = axis.GetMinor();
         }
         element.baseTimeUnit = new CT_TimeUnit();
         element.baseTimeUnit.val = ST_TimeUnit.days;
@@ -532,7 +532,7 @@ partial class ChartXmlConverter
         element.scaling.orientation = new CT_Orientation();
         CT_Orientation orientation = element.scaling.orientation;
         ST_Orientation val;
-        if (!axis.u())
+        if (!axis.GetReverse())
         {
             val = ST_Orientation.minMax;
         }
@@ -541,41 +541,41 @@ partial class ChartXmlConverter
             val = ST_Orientation.maxMin;
         }
         orientation.val = val;
-        if (!axis.a())
+        if (!axis.GetAutoMax())
         {
             element.scaling.max = new CT_Double();
-            element.scaling.max.val = axis.h();
+            element.scaling.max.val = axis.GetMax();
         }
-        if (!axis.c())
+        if (!axis.GetAutoMin())
         {
             element.scaling.min = new CT_Double();
-            element.scaling.min.val = axis.o();
+            element.scaling.min.val = axis.GetMin();
         }
         element.axPos = new CT_AxPos();
         element.axPos.val = ST_AxPos.b;
-        if (axis.u())
+        if (axis.GetReverse())
         {
-            if (axis.p() != AxisLocation.AtMaximum)
+            if (axis.GetLocation() != AxisLocation.AtMaximum)
             {
                 element.axPos.val = ST_AxPos.t;
             }
         }
         else
         {
-            if (axis.p() == AxisLocation.AtMaximum)
+            if (axis.GetLocation() == AxisLocation.AtMaximum)
             {
                 element.axPos.val = ST_AxPos.t;
             }
         }
         element.lblOffset = new CT_LblOffset();
-        element.lblOffset.val = ((axis.e() != -1) ? ((ushort)axis.e()) : (ushort)DefaultLabelOffset);
-        switch (axis.p())
+        element.lblOffset.val = ((axis.GetLabelOffset() != -1) ? ((ushort)axis.GetLabelOffset()) : (ushort)DefaultLabelOffset);
+        switch (axis.GetLocation())
         {
             case AxisLocation.Auto:
             case AxisLocation.AtMaximum:
             {
                 CT_Crosses ctcrosses = new CT_Crosses();
-                if (axis.p() != AxisLocation.Auto)
+                if (axis.GetLocation() != AxisLocation.Auto)
                 {
                     ctcrosses.val = ST_Crosses.max;
                 }
@@ -589,20 +589,20 @@ partial class ChartXmlConverter
             case AxisLocation.Custom:
             {
                 CT_Double ctdouble = new CT_Double();
-                ctdouble.val = axis.i();
+                ctdouble.val = axis.GetCrossValue();
                 element.Item = ctdouble;
                 break;
             }
         }
         element.auto = new CT_Boolean();
-        element.auto.val = axis.b();
-        element.crossAx = CreateAxisId(axis.r(), true);
+        element.auto.val = axis.GetIsAuto();
+        element.crossAx = CreateAxisId(axis.GetId(), true);
         element.numFmt = new CT_NumFmt();
         element.numFmt.sourceLinkedSpecified = true;
-        if (!string.IsNullOrEmpty(axis.w()))
+        if (!string.IsNullOrEmpty(axis.GetFormatCode()))
         {
             element.numFmt.sourceLinked = false;
-            element.numFmt.formatCode = axis.w();
+            element.numFmt.formatCode = axis.GetFormatCode();
             return;
         }
         element.numFmt.sourceLinked = true;

@@ -36,20 +36,20 @@ internal partial class ChartXmlConverter
                 {
                     ValueAxisInfo axis = key as ValueAxisInfo;
                     CT_ValAx ct_ValAx = new CT_ValAx();
-                    ct_ValAx.axId = CreateAxisId(axis.t(), true);
-                    bool isCrossBetween = axis.p();
+                    ct_ValAx.axId = CreateAxisId(axis.GetId(), true);
+                    bool isCrossBetween = axis.GetTickBetween();
                     if (chart != null && !chart.SupportCrossAxis())
                     {
                         isCrossBetween = crossBetween;
                     }
                     a(ct_ValAx, axis, AxisType.ValueAxis, isCrossBetween);
-                    a(ct_ValAx, axis.n());
+                    a(ct_ValAx, axis.GetFormat());
                     if (value != null)
                     {
                         ct_ValAx.title = CreateTitle(chart, value, true);
                     }
                     ct_ValAx.delete = new CT_Boolean();
-                    ct_ValAx.delete.val = !key.b();
+                    ct_ValAx.delete.val = !key.GetVisible();
                     return ct_ValAx;
                 }
             }
@@ -61,99 +61,99 @@ internal partial class ChartXmlConverter
     {
         valueAxis.scaling = new CT_Scaling();
         valueAxis.scaling.orientation = new CT_Orientation();
-        valueAxis.scaling.orientation.val = (axis.w() ? ST_Orientation.maxMin : ST_Orientation.minMax);
-        if (!axis.a())
+        valueAxis.scaling.orientation.val = (axis.GetReverse() ? ST_Orientation.maxMin : ST_Orientation.minMax);
+        if (!axis.GetAutoMax())
         {
             valueAxis.scaling.max = new CT_Double();
-            valueAxis.scaling.max.val = axis.h();
+            valueAxis.scaling.max.val = axis.GetMax();
         }
-        if (!axis.c())
+        if (!axis.GetAutoMin())
         {
             valueAxis.scaling.min = new CT_Double();
-            valueAxis.scaling.min.val = axis.q();
+            valueAxis.scaling.min.val = axis.GetMin();
         }
-        if (axis.m())
+        if (axis.GetLogarithmic())
         {
             valueAxis.scaling.logBase = new CT_LogBase();
-            valueAxis.scaling.logBase.val = axis.e();
+            valueAxis.scaling.logBase.val = axis.GetLogBase();
         }
-        if (!axis.x())
+        if (!axis.GetAutoMajor())
         {
             valueAxis.majorUnit = new CT_AxisUnit();
-            valueAxis.majorUnit.val = axis.f();
+            valueAxis.majorUnit.val = axis.GetMajor();
         }
-        if (!axis.j())
+        if (!axis.GetAutoMinor())
         {
             valueAxis.minorUnit = new CT_AxisUnit();
-            valueAxis.minorUnit.val = axis.s();
+            valueAxis.minorUnit.val = axis.GetMinor();
         }
         valueAxis.axPos = new CT_AxPos();
         if (axisType == AxisType.CategoryAxis)
         {
             valueAxis.axPos.val = ST_AxPos.b;
-            if (axis.w())
+            if (axis.GetReverse())
             {
-                if (axis.r() != AxisLocation.AtMaximum)
+                if (axis.GetLocation() != AxisLocation.AtMaximum)
                 {
                     valueAxis.axPos.val = ST_AxPos.t;
                 }
             }
-            else if (axis.r() == AxisLocation.AtMaximum)
+            else if (axis.GetLocation() == AxisLocation.AtMaximum)
             {
                 valueAxis.axPos.val = ST_AxPos.t;
             }
-            valueAxis.crossAx = CreateAxisId(axis.t(), true);
+            valueAxis.crossAx = CreateAxisId(axis.GetId(), true);
         }
         else if (axisType == AxisType.ValueAxis)
         {
             valueAxis.axPos.val = ST_AxPos.l;
-            if (axis.w())
+            if (axis.GetReverse())
             {
-                if (axis.r() != AxisLocation.AtMaximum)
+                if (axis.GetLocation() != AxisLocation.AtMaximum)
                 {
                     valueAxis.axPos.val = ST_AxPos.r;
                 }
             }
-            else if (axis.r() == AxisLocation.AtMaximum)
+            else if (axis.GetLocation() == AxisLocation.AtMaximum)
             {
                 valueAxis.axPos.val = ST_AxPos.r;
             }
-            valueAxis.crossAx = CreateAxisId(axis.t(), false);
+            valueAxis.crossAx = CreateAxisId(axis.GetId(), false);
         }
-        switch (axis.r())
+        switch (axis.GetLocation())
         {
             case AxisLocation.Auto:
             case AxisLocation.AtMaximum:
                 {
                     CT_Crosses ct_Crosses = new CT_Crosses();
-                    ct_Crosses.val = ((axis.r() == AxisLocation.AtMaximum) ? ST_Crosses.max : ST_Crosses.autoZero);
+                    ct_Crosses.val = ((axis.GetLocation() == AxisLocation.AtMaximum) ? ST_Crosses.max : ST_Crosses.autoZero);
                     valueAxis.Item = ct_Crosses;
                     break;
                 }
             case AxisLocation.Custom:
                 {
                     CT_Double ct_Double = new CT_Double();
-                    ct_Double.val = axis.i();
+                    ct_Double.val = axis.GetCrossValue();
                     valueAxis.Item = ct_Double;
                     break;
                 }
         }
         valueAxis.crossBetween = new CT_CrossBetween();
         valueAxis.crossBetween.val = (crossBetween ? ST_CrossBetween.between : ST_CrossBetween.midCat);
-        if (axis.l() != 1.0 && axis.l() > 0.0)
+        if (axis.GetDisplayUnits() != 1.0 && axis.GetDisplayUnits() > 0.0)
         {
-            valueAxis.dispUnits = a(axis.l());
+            valueAxis.dispUnits = a(axis.GetDisplayUnits());
         }
         valueAxis.numFmt = new CT_NumFmt();
         valueAxis.numFmt.sourceLinkedSpecified = true;
-        if (string.IsNullOrEmpty(axis.y()))
+        if (string.IsNullOrEmpty(axis.GetFormatCode()))
         {
             valueAxis.numFmt.sourceLinked = true;
             valueAxis.numFmt.formatCode = "General";
             return;
         }
         valueAxis.numFmt.sourceLinked = false;
-        valueAxis.numFmt.formatCode = axis.y();
+        valueAxis.numFmt.formatCode = axis.GetFormatCode();
     }
 
     private static CT_DispUnits a(double displayUnit)
@@ -258,11 +258,11 @@ internal partial class ChartXmlConverter
                 return result;
             }
             result = new ValueAxisInfo();
-            result.j(false);
-            result.a(axisIndex);
+            result.SetIsAuto(false);
+            result.SetId(axisIndex);
             bool visible;
             writer.ExcelGetAxisVisible(sheetIndex, chartIndex, plotAreaType, AxisType.ValueAxis, axisIndex, out visible);
-            result.f(visible);
+            result.SetVisible(visible);
             bool scaleFlag1;
             double scaleValue1;
             bool scaleFlag2;
@@ -274,16 +274,16 @@ internal partial class ChartXmlConverter
             bool scaleFlag5;
             double scaleValue5;
             writer.ExcelGetYAxisScale(sheetIndex, chartIndex, axisIndex, plotAreaType, out scaleFlag1, out scaleValue1, out scaleFlag2, out scaleValue2, out scaleFlag3, out scaleValue3, out scaleFlag4, out scaleValue4, out scaleFlag5, out scaleValue5);
-            result.k(scaleFlag1);
-            result.b(scaleValue1);
-            result.b(scaleFlag2);
-            result.f(scaleValue2);
-            result.i(scaleFlag3);
-            result.h(scaleValue3);
-            result.e(scaleFlag4);
-            result.d(scaleValue4);
-            result.h(scaleFlag5);
-            result.a(scaleValue5);
+            result.SetAutoMin(scaleFlag1);
+            result.SetMin(scaleValue1);
+            result.SetAutoMax(scaleFlag2);
+            result.SetMax(scaleValue2);
+            result.SetAutoMinor(scaleFlag3);
+            result.SetMinor(scaleValue3);
+            result.SetAutoMajor(scaleFlag4);
+            result.SetMajor(scaleValue4);
+            result.SetAutoLabelUnit(scaleFlag5);
+            result.SetLabelUnit(scaleValue5);
             double yValue1;
             bool yFlag1;
             double yValue2;
@@ -295,24 +295,24 @@ internal partial class ChartXmlConverter
                 double extraValue;
                 bool extraFlag;
                 excelChartWriter.ExcelGetYAxisScale(sheetIndex, chartIndex, axisIndex, plotAreaType, AxisType.ValueAxis, out yValue1, out yFlag1, out yValue2, out yFlag2, out location, out extraValue, out extraFlag);
-                result.c(extraValue);
-                result.c(extraFlag);
+                result.SetCrossValue(extraValue);
+                result.SetTickBetween(extraFlag);
             }
             else
             {
                 writer.ExcelGetYAxisScale(sheetIndex, chartIndex, axisIndex, plotAreaType, AxisType.ValueAxis, out yValue1, out yFlag1, out yValue2, out yFlag2, out location);
             }
-            result.g(yValue1);
-            result.g(yFlag1);
-            result.e(yValue2);
-            result.a(yFlag2);
-            result.a(location);
+            result.SetLogBase(yValue1);
+            result.SetLogarithmic(yFlag1);
+            result.SetDisplayUnits(yValue2);
+            result.SetReverse(yFlag2);
+            result.SetLocation(location);
             int labelFormatIndex;
             string labelFormat;
             writer.ExcelGetAxisLabelFormat(sheetIndex, chartIndex, plotAreaType, AxisType.ValueAxis, axisIndex, false, out labelFormatIndex, out labelFormat);
-            result.c(labelFormatIndex);
-            result.a(labelFormat);
-            result.a(d(writer, plotAreaType, AxisType.ValueAxis, sheetIndex, chartIndex, axisIndex));
+            result.SetFormatId(labelFormatIndex);
+            result.SetFormatCode(labelFormat);
+            result.SetFormat(d(writer, plotAreaType, AxisType.ValueAxis, sheetIndex, chartIndex, axisIndex));
         }
         return result;
     }
@@ -471,11 +471,11 @@ internal partial class ChartXmlConverter
             {
                 ((IExcelChartWriter2)writer).ExcelCheckCatAxisType(sheetIndex, chartIndex, plotAreaType, AxisType.CategoryAxis, axisIndex, out catAxisFlag1, out catAxisFlag2);
             }
-            axis.d(catAxisFlag1);
-            axis.j(catAxisFlag2);
+            axis.SetIsDate(catAxisFlag1);
+            axis.SetIsAuto(catAxisFlag2);
             bool visible;
             writer.ExcelGetAxisVisible(sheetIndex, chartIndex, plotAreaType, AxisType.CategoryAxis, axisIndex, out visible);
-            axis.a(visible);
+            axis.SetVisible(visible);
             bool scaleFlag1;
             double scaleValue1;
             bool scaleFlag2;
@@ -487,16 +487,16 @@ internal partial class ChartXmlConverter
             bool scaleFlag5;
             double scaleValue5;
             writer.ExcelGetAxisScale(sheetIndex, chartIndex, axisIndex, plotAreaType, AxisType.CategoryAxis, out scaleFlag1, out scaleValue1, out scaleFlag2, out scaleValue2, out scaleFlag3, out scaleValue3, out scaleFlag4, out scaleValue4, out scaleFlag5, out scaleValue5);
-            axis.e(scaleFlag1);
-            axis.a(scaleValue1);
-            axis.f(scaleFlag2);
-            axis.b(scaleValue2);
-            axis.h(scaleFlag3);
-            axis.d(scaleValue3);
-            axis.g(scaleFlag4);
-            axis.c(scaleValue4);
-            axis.i(scaleFlag5);
-            axis.e(scaleValue5);
+            axis.SetAutoMin(scaleFlag1);
+            axis.SetMin(scaleValue1);
+            axis.SetAutoMax(scaleFlag2);
+            axis.SetMax(scaleValue2);
+            axis.SetAutoMinor(scaleFlag3);
+            axis.SetMinor(scaleValue3);
+            axis.SetAutoMajor(scaleFlag4);
+            axis.SetMajor(scaleValue4);
+            axis.SetAutoLabelUnit(scaleFlag5);
+            axis.SetLabelUnit(scaleValue5);
             int labelFormatIndex;
             string labelFormat;
             if (writer is IExcelChartWriter2)
@@ -507,8 +507,8 @@ internal partial class ChartXmlConverter
             {
                 writer.ExcelGetAxisLabelFormat(sheetIndex, chartIndex, plotAreaType, AxisType.CategoryAxis, axisIndex, false, out labelFormatIndex, out labelFormat);
             }
-            axis.b(labelFormatIndex);
-            axis.a(labelFormat);
+            axis.SetFormatId(labelFormatIndex);
+            axis.SetFormatCode(labelFormat);
             if (isValueScaled && axis is ValueAxisInfo)
             {
                 double yValue1;
@@ -521,18 +521,18 @@ internal partial class ChartXmlConverter
                     double extraValue;
                     bool extraFlag;
                     ((IExcelChartWriter2)writer).ExcelGetYAxisScale(sheetIndex, chartIndex, axisIndex, plotAreaType, AxisType.CategoryAxis, out yValue1, out yFlag1, out yValue2, out yFlag2, out location, out extraValue, out extraFlag);
-                    axis.f(extraValue);
-                    axis.c(extraFlag);
+                    axis.SetCrossValue(extraValue);
+                    axis.SetTickBetween(extraFlag);
                 }
                 else
                 {
                     writer.ExcelGetYAxisScale(sheetIndex, chartIndex, axisIndex, plotAreaType, AxisType.CategoryAxis, out yValue1, out yFlag1, out yValue2, out yFlag2, out location);
                 }
-                ((ValueAxisInfo)axis).g(yValue1);
-                ((ValueAxisInfo)axis).g(yFlag1);
-                ((ValueAxisInfo)axis).e(yValue2);
-                axis.b(yFlag2);
-                axis.a(location);
+                ((ValueAxisInfo)axis).SetLogBase(yValue1);
+                ((ValueAxisInfo)axis).SetLogarithmic(yFlag1);
+                ((ValueAxisInfo)axis).SetDisplayUnits(yValue2);
+                axis.SetReverse(yFlag2);
+                axis.SetLocation(location);
             }
             else
             {
@@ -543,27 +543,27 @@ internal partial class ChartXmlConverter
                 {
                     double extraValue;
                     ((IExcelChartWriter2)writer).ExcelGetAxisScale(sheetIndex, chartIndex, axisIndex, plotAreaType, AxisType.CategoryAxis, out crossFlag1, out crossFlag2, out location, out extraValue);
-                    axis.f(extraValue);
+                    axis.SetCrossValue(extraValue);
                 }
                 else
                 {
                     writer.ExcelGetAxisScale(sheetIndex, chartIndex, axisIndex, plotAreaType, AxisType.CategoryAxis, out crossFlag1, out crossFlag2, out location);
                 }
-                axis.b(crossFlag1);
+                axis.SetReverse(crossFlag1);
                 IExcelChart excelChart = writer as IExcelChart;
                 if (excelChart != null && !excelChart.SupportCrossAxis())
                 {
-                    axis.c(crossFlag2);
+                    axis.SetTickBetween(crossFlag2);
                 }
-                axis.a(location);
+                axis.SetLocation(location);
                 if (plotAreaType == PlotAreaType.YPlotArea)
                 {
                     short offset;
                     writer.ExcelGetAxisOffset(sheetIndex, chartIndex, axisIndex, plotAreaType, AxisType.CategoryAxis, out offset);
-                    (axis as CategoryAxisInfo).a(offset);
+                    (axis as CategoryAxisInfo).SetLabelOffset(offset);
                 }
             }
-            axis.a(d(writer, plotAreaType, AxisType.CategoryAxis, sheetIndex, chartIndex, axisIndex));
+            axis.SetFormat(d(writer, plotAreaType, AxisType.CategoryAxis, sheetIndex, chartIndex, axisIndex));
         }
         return axis;
     }
@@ -579,10 +579,10 @@ internal partial class ChartXmlConverter
             ct_SerAx.axId = a(0);
             ct_SerAx.scaling = new CT_Scaling();
             ct_SerAx.scaling.orientation = new CT_Orientation();
-            ct_SerAx.scaling.orientation.val = (seriesAxis.m() ? ST_Orientation.maxMin : ST_Orientation.minMax);
+            ct_SerAx.scaling.orientation.val = (seriesAxis.GetReverse() ? ST_Orientation.maxMin : ST_Orientation.minMax);
             ct_SerAx.axPos = new CT_AxPos();
             CT_Crosses ct_Crosses = new CT_Crosses();
-            if (seriesAxis.o() == AxisLocation.AtMaximum)
+            if (seriesAxis.GetLocation() == AxisLocation.AtMaximum)
             {
                 ct_SerAx.axPos.val = ST_AxPos.t;
                 ct_Crosses.val = ST_Crosses.max;
@@ -595,35 +595,35 @@ internal partial class ChartXmlConverter
             ct_SerAx.Item = ct_Crosses;
             ct_SerAx.crossAx = CreateAxisId(0, true);
             ct_SerAx.tickMarkSkip = new CT_Skip();
-            if (!seriesAxis.t() && seriesAxis.e() >= 1.0)
+            if (!seriesAxis.GetAutoMajor() && seriesAxis.GetMajor() >= 1.0)
             {
-                ct_SerAx.tickMarkSkip.val = (uint)Math.Min(31999.0, seriesAxis.e());
+                ct_SerAx.tickMarkSkip.val = (uint)Math.Min(31999.0, seriesAxis.GetMajor());
             }
             else
             {
                 ct_SerAx.tickMarkSkip.val = 1u;
             }
-            if (!seriesAxis.f() && seriesAxis.l() >= 1.0)
+            if (!seriesAxis.GetAutoLabelUnit() && seriesAxis.GetLabelUnit() >= 1.0)
             {
                 ct_SerAx.tickLblSkip = new CT_Skip();
-                ct_SerAx.tickLblSkip.val = (uint)Math.Min(255.0, seriesAxis.l());
+                ct_SerAx.tickLblSkip.val = (uint)Math.Min(255.0, seriesAxis.GetLabelUnit());
             }
-            else if (!seriesAxis.t() && seriesAxis.e() >= 1.0)
+            else if (!seriesAxis.GetAutoMajor() && seriesAxis.GetMajor() >= 1.0)
             {
                 ct_SerAx.tickLblSkip = new CT_Skip();
-                ct_SerAx.tickLblSkip.val = (uint)Math.Min(255.0, seriesAxis.e());
+                ct_SerAx.tickLblSkip.val = (uint)Math.Min(255.0, seriesAxis.GetMajor());
             }
-            a(ct_SerAx, seriesAxis.k());
+            a(ct_SerAx, seriesAxis.GetFormat());
             if (seriesAxisTitle != null)
             {
                 ct_SerAx.title = CreateTitle(writer as IExcelChart, seriesAxisTitle, false);
             }
             ct_SerAx.delete = new CT_Boolean();
-            ct_SerAx.delete.val = !seriesAxis.j();
-            if (!string.IsNullOrEmpty(seriesAxis.u()))
+            ct_SerAx.delete.val = !seriesAxis.GetVisible();
+            if (!string.IsNullOrEmpty(seriesAxis.GetFormatCode()))
             {
                 ct_SerAx.numFmt = new CT_NumFmt();
-                ct_SerAx.numFmt.formatCode = seriesAxis.u();
+                ct_SerAx.numFmt.formatCode = seriesAxis.GetFormatCode();
             }
             return ct_SerAx;
         }
