@@ -14,22 +14,22 @@ internal class ChartLayoutInfo
     private PointF location;
     private SizeF size;
 
-    public bool c() { return isTwoCellAnchor; }
-    public void a(bool value) { isTwoCellAnchor = value; }
-    public PositionMode e() { return firstMode; }
-    public void b(PositionMode value) { firstMode = value; }
-    public PositionMode h() { return secondMode; }
-    public void a(PositionMode value) { secondMode = value; }
-    public short d() { return firstIndex; }
-    public void d(short value) { firstIndex = value; }
-    public short g() { return secondIndex; }
-    public void a(short value) { secondIndex = value; }
-    public short b() { return thirdIndex; }
-    public void c(short value) { thirdIndex = value; }
-    public short i() { return fourthIndex; }
-    public void b(short value) { fourthIndex = value; }
-    public PointF f() { return location; }
-    public void a(PointF value) { location = value; }
-    public SizeF a() { return size; }
-    public void a(SizeF value) { size = value; }
+    public bool GetIsTwoCellAnchor() { return isTwoCellAnchor; }
+    public void SetIsTwoCellAnchor(bool value) { isTwoCellAnchor = value; }
+    public PositionMode GetFirstMode() { return firstMode; }
+    public void SetFirstMode(PositionMode value) { firstMode = value; }
+    public PositionMode GetSecondMode() { return secondMode; }
+    public void SetSecondMode(PositionMode value) { secondMode = value; }
+    public short GetFirstIndex() { return firstIndex; }
+    public void SetFirstIndex(short value) { firstIndex = value; }
+    public short GetSecondIndex() { return secondIndex; }
+    public void SetSecondIndex(short value) { secondIndex = value; }
+    public short GetThirdIndex() { return thirdIndex; }
+    public void SetThirdIndex(short value) { thirdIndex = value; }
+    public short GetFourthIndex() { return fourthIndex; }
+    public void SetFourthIndex(short value) { fourthIndex = value; }
+    public PointF GetLocation() { return location; }
+    public void SetLocation(PointF value) { location = value; }
+    public SizeF GetSize() { return size; }
+    public void SetSize(SizeF value) { size = value; }
 }

@@ -382,7 +382,7 @@ internal partial class ChartXmlConverter {
 			return;
 		}
 		if (reader is IExcelChartReader6 && title.t() != null) {
-			((IExcelChartReader6)reader).ExcelSetAxisTitle(sheetIndex, chartIndex, plotArea, axisType, axisIndex, title.a(), title.j(), title.ejk(), title.l(), title.h(), title.t().f().X, title.t().f().Y, true, false);
+			((IExcelChartReader6)reader).ExcelSetAxisTitle(sheetIndex, chartIndex, plotArea, axisType, axisIndex, title.a(), title.j(), title.ejk(), title.l(), title.h(), title.t().GetLocation().X, title.t().GetLocation().Y, true, false);
 			return;
 		}
 		if (reader is IExcelChartReader2) {
@@ -390,7 +390,7 @@ internal partial class ChartXmlConverter {
 			return;
 		}
 		if (reader is IExcelChartReader5 && title.t() != null) {
-			((IExcelChartReader5)reader).ExcelSetAxisTitle(sheetIndex, chartIndex, plotArea, axisType, axisIndex, title.a(), title.j(), title.ejk(), title.t().f().X, title.t().f().Y, true);
+			((IExcelChartReader5)reader).ExcelSetAxisTitle(sheetIndex, chartIndex, plotArea, axisType, axisIndex, title.a(), title.j(), title.ejk(), title.t().GetLocation().X, title.t().GetLocation().Y, true);
 			return;
 		}
 		reader.ExcelSetAxisTitle(sheetIndex, chartIndex, plotArea, axisType, axisIndex, title.a(), title.j(), title.ejk());

@@ -24,11 +24,11 @@ internal partial class ChartXmlConverter
             {
                 titleInfo.a(CurrentColor);
             }
-            if (titleInfo.t() == null || titleInfo.t().f().IsEmpty)
+            if (titleInfo.t() == null || titleInfo.t().GetLocation().IsEmpty)
             {
                 titleInfo.a(new ChartLayoutInfo());
-                titleInfo.t().a(new System.Drawing.PointF(0.5f, 0.02f));
-                titleInfo.t().a(new System.Drawing.SizeF(0.01f, 0));
+                titleInfo.t().SetLocation(new System.Drawing.PointF(0.5f, 0.02f));
+                titleInfo.t().SetSize(new System.Drawing.SizeF(0.01f, 0));
             }
 
             if (reader is FarPoint.Excel.IExcelChartReader2 reader2)
@@ -39,7 +39,7 @@ internal partial class ChartXmlConverter
             {
                 reader.ExcelSetChartTitle(sheet, chart, titleInfo.b(), titleInfo.k(), titleInfo.a(), titleInfo.j(), titleInfo.ejk());
             }
-            reader.ExcelSetChartTitlePostion(sheet, chart, titleInfo.t().f(), titleInfo.t().a());
+            reader.ExcelSetChartTitlePostion(sheet, chart, titleInfo.t().GetLocation(), titleInfo.t().GetSize());
             if (titleInfo.w() != null)
             {
                 reader.ExcelSetChartTitleBorder(sheet, chart, titleInfo.w().Border, titleInfo.w().ShowShadow);
@@ -69,7 +69,7 @@ internal partial class ChartXmlConverter
         if (legendInfo.GetText() != null)
         {
             reader.ExcelSetLegendFont(sheet, chart, legendInfo.GetText().j(), legendInfo.GetText().ejk());
-            reader.ExcelSetLegendPosition(sheet, chart, legendInfo.GetLayout().f(), legendInfo.GetLayout().a(), legendInfo.GetPosition(), legendInfo.GetVertical());
+            reader.ExcelSetLegendPosition(sheet, chart, legendInfo.GetLayout().GetLocation(), legendInfo.GetLayout().GetSize(), legendInfo.GetPosition(), legendInfo.GetVertical());
         }
 
         if (legendInfo.GetPattern() != null)
@@ -150,8 +150,8 @@ internal partial class ChartXmlConverter
             }
         }
         legendInfo.SetLayout(new ChartLayoutInfo());
-        legendInfo.GetLayout().a(location);
-        legendInfo.GetLayout().a(size);
+        legendInfo.GetLayout().SetLocation(location);
+        legendInfo.GetLayout().SetSize(size);
     }
 
     private static void ReadTitle(FarPoint.Excel.EntityClassLibrary.DrawingML.CT_Title title, FarPoint.Excel.EntityClassLibrary.DrawingML.CT_OfficeStyleSheet styleSheet, ChartTextInfo titleInfo, float defaultSize, out System.Drawing.FontStyle style)
@@ -185,8 +185,8 @@ internal partial class ChartXmlConverter
             {
                 ReadManualLayout(title.layout, out System.Drawing.PointF location, out System.Drawing.SizeF size);
                 titleInfo.a(new ChartLayoutInfo());
-                titleInfo.t().a(location);
-                titleInfo.t().a(size);
+                titleInfo.t().SetLocation(location);
+                titleInfo.t().SetSize(size);
             }
 
             if (title.spPr != null)

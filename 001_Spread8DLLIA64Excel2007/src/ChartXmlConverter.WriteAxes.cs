@@ -741,11 +741,11 @@ partial class ChartXmlConverter
                 result.layout.manualLayout.xMode = new CT_LayoutMode();
                 result.layout.manualLayout.xMode.val = ST_LayoutMode.edge;
                 result.layout.manualLayout.x = new CT_Double();
-                result.layout.manualLayout.x.val = title.t().f().X;
+                result.layout.manualLayout.x.val = title.t().GetLocation().X;
                 result.layout.manualLayout.yMode = new CT_LayoutMode();
                 result.layout.manualLayout.yMode.val = ST_LayoutMode.edge;
                 result.layout.manualLayout.y = new CT_Double();
-                result.layout.manualLayout.y.val = title.t().f().Y;
+                result.layout.manualLayout.y.val = title.t().GetLocation().Y;
             }
         }
         return result;

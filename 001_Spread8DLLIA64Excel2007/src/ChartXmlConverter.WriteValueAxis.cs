@@ -439,7 +439,7 @@ internal partial class ChartXmlConverter
                 if (x != 0f && y != 0f)
                 {
                     title.a(new ChartLayoutInfo());
-                    title.t().a(new PointF(x, y));
+                    title.t().SetLocation(new PointF(x, y));
                 }
             }
         }
