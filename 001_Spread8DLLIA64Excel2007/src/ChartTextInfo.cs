@@ -18,24 +18,21 @@ internal class ChartTextInfo : ITextOrientation
     private ChartLayoutInfo layout;
     private Pattern pattern;
 
-    public string a() { return text; }
-    public void b(string value) { text = value; }
-    public string b() { return formula; }
-    public void a(string value) { formula = value; }
-    public BinaryReader k() { return formulaReader; }
-    public Font j() { return font; }
-    public void a(Font value) { font = value; }
-    public Color ejk() { return color; }
-    public void a(Color value) { color = value; }
-    public TextVerticalType l() { return verticalType; }
-    public void a(TextVerticalType value) { verticalType = value; }
-    public int h() { return rotation; }
-    public void a(int value) { rotation = value; }
-    public ChartLayoutInfo t() { return layout; }
-    public void a(ChartLayoutInfo value) { layout = value; }
-    public Pattern w() { return pattern; }
-    public void a(Pattern value) { pattern = value; }
-
-    TextVerticalType ITextOrientation.a() { return verticalType; }
-    int ITextOrientation.b() { return rotation; }
+    public string GetText() { return text; }
+    public void SetText(string value) { text = value; }
+    public string GetFormula() { return formula; }
+    public void SetFormula(string value) { formula = value; }
+    public BinaryReader GetFormulaReader() { return formulaReader; }
+    public Font GetFont() { return font; }
+    public void SetFont(Font value) { font = value; }
+    public Color GetColor() { return color; }
+    public void SetColor(Color value) { color = value; }
+    public TextVerticalType GetVerticalType() { return verticalType; }
+    public void SetVerticalType(TextVerticalType value) { verticalType = value; }
+    public int GetRotation() { return rotation; }
+    public void SetRotation(int value) { rotation = value; }
+    public ChartLayoutInfo GetLayout() { return layout; }
+    public void SetLayout(ChartLayoutInfo value) { layout = value; }
+    public Pattern GetPattern() { return pattern; }
+    public void SetPattern(Pattern value) { pattern = value; }
 }

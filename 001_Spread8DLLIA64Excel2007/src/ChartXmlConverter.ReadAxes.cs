@@ -54,18 +54,18 @@ internal partial class ChartXmlConverter {
 		}
 		if (serAx.title != null) {
 			title = new ChartTextInfo();
-			title.b(DefaultAxisTitle);
+			title.SetText(DefaultAxisTitle);
 			FontStyle fontStyle;
 			ReadTitle(serAx.title, styleSheet, title, 10f, out fontStyle);
-			if (title.j() == null) {
+			if (title.GetFont() == null) {
 				if (CurrentFont != null) {
-					title.a(fontStyle == FontStyle.Regular ? CurrentFont : CreateFont(CurrentFont.Name, CurrentFont.Size, fontStyle));
+					title.SetFont(fontStyle == FontStyle.Regular ? CurrentFont : CreateFont(CurrentFont.Name, CurrentFont.Size, fontStyle));
 				} else {
-					title.a(CreateFont(CurrentText, 10f, fontStyle));
+					title.SetFont(CreateFont(CurrentText, 10f, fontStyle));
 				}
 			}
-			if (title.ejk().IsEmpty) {
-				title.a(CurrentColor);
+			if (title.GetColor().IsEmpty) {
+				title.SetColor(CurrentColor);
 			}
 		}
 		axis = new SeriesAxisInfo();
@@ -377,23 +377,23 @@ internal partial class ChartXmlConverter {
 		if (title == null) {
 			return;
 		}
-		title.w();
-		if (string.IsNullOrEmpty(title.a())) {
+		title.GetPattern();
+		if (string.IsNullOrEmpty(title.GetText())) {
 			return;
 		}
-		if (reader is IExcelChartReader6 && title.t() != null) {
-			((IExcelChartReader6)reader).ExcelSetAxisTitle(sheetIndex, chartIndex, plotArea, axisType, axisIndex, title.a(), title.j(), title.ejk(), title.l(), title.h(), title.t().GetLocation().X, title.t().GetLocation().Y, true, false);
+		if (reader is IExcelChartReader6 && title.GetLayout() != null) {
+			((IExcelChartReader6)reader).ExcelSetAxisTitle(sheetIndex, chartIndex, plotArea, axisType, axisIndex, title.GetText(), title.GetFont(), title.GetColor(), title.GetVerticalType(), title.GetRotation(), title.GetLayout().GetLocation().X, title.GetLayout().GetLocation().Y, true, false);
 			return;
 		}
 		if (reader is IExcelChartReader2) {
-			((IExcelChartReader2)reader).ExcelSetAxisTitle(sheetIndex, chartIndex, plotArea, axisType, axisIndex, title.a(), title.j(), title.ejk(), title.l(), title.h());
+			((IExcelChartReader2)reader).ExcelSetAxisTitle(sheetIndex, chartIndex, plotArea, axisType, axisIndex, title.GetText(), title.GetFont(), title.GetColor(), title.GetVerticalType(), title.GetRotation());
 			return;
 		}
-		if (reader is IExcelChartReader5 && title.t() != null) {
-			((IExcelChartReader5)reader).ExcelSetAxisTitle(sheetIndex, chartIndex, plotArea, axisType, axisIndex, title.a(), title.j(), title.ejk(), title.t().GetLocation().X, title.t().GetLocation().Y, true);
+		if (reader is IExcelChartReader5 && title.GetLayout() != null) {
+			((IExcelChartReader5)reader).ExcelSetAxisTitle(sheetIndex, chartIndex, plotArea, axisType, axisIndex, title.GetText(), title.GetFont(), title.GetColor(), title.GetLayout().GetLocation().X, title.GetLayout().GetLocation().Y, true);
 			return;
 		}
-		reader.ExcelSetAxisTitle(sheetIndex, chartIndex, plotArea, axisType, axisIndex, title.a(), title.j(), title.ejk());
+		reader.ExcelSetAxisTitle(sheetIndex, chartIndex, plotArea, axisType, axisIndex, title.GetText(), title.GetFont(), title.GetColor());
 	}
 	private static void Write3DView(IExcelChartReader reader, CT_View3D view3D, short sheetIndex, int chartIndex, SeriesType seriesType) {
 		View3DInfo viewInfo = CreateView3DInfo(view3D, seriesType);

@@ -463,23 +463,23 @@ isNumberPattern = true;
 				if (catAx.title != null)
 				{
 					title = new ChartTextInfo();
-					title.b(ChartXmlConverter.DefaultAxisTitle);
+					title.SetText(ChartXmlConverter.DefaultAxisTitle);
 					FontStyle fontStyle;
 					ChartXmlConverter.ReadTitle(catAx.title, styleSheet, title, 10f, out fontStyle);
-					if (title.j() == null)
+					if (title.GetFont() == null)
 					{
 						if (ChartXmlConverter.CurrentFont != null)
 						{
-							title.a((fontStyle == FontStyle.Regular) ? ChartXmlConverter.CurrentFont : ChartXmlConverter.CreateFont(ChartXmlConverter.CurrentFont.Name, ChartXmlConverter.CurrentFont.Size, fontStyle));
+							title.SetFont((fontStyle == FontStyle.Regular) ? ChartXmlConverter.CurrentFont : ChartXmlConverter.CreateFont(ChartXmlConverter.CurrentFont.Name, ChartXmlConverter.CurrentFont.Size, fontStyle));
 						}
 						else
 						{
-							title.a(ChartXmlConverter.CreateFont(ChartXmlConverter.CurrentText, 10f, fontStyle));
+							title.SetFont(ChartXmlConverter.CreateFont(ChartXmlConverter.CurrentText, 10f, fontStyle));
 						}
 					}
-					if (title.ejk() == Color.Empty)
+					if (title.GetColor() == Color.Empty)
 					{
-						title.a(ChartXmlConverter.CurrentColor);
+						title.SetColor(ChartXmlConverter.CurrentColor);
 					}
 				}
 				axis = new CategoryAxisInfo();
@@ -632,23 +632,23 @@ isNumberPattern = true;
 				if (dateAx.title != null)
 				{
 					title = new ChartTextInfo();
-					title.b(ChartXmlConverter.DefaultAxisTitle);
+					title.SetText(ChartXmlConverter.DefaultAxisTitle);
 					FontStyle fontStyle;
 					ChartXmlConverter.ReadTitle(dateAx.title, styleSheet, title, 10f, out fontStyle);
-					if (title.j() == null)
+					if (title.GetFont() == null)
 					{
 						if (ChartXmlConverter.CurrentFont != null)
 						{
-							title.a((fontStyle == FontStyle.Regular) ? ChartXmlConverter.CurrentFont : ChartXmlConverter.CreateFont(ChartXmlConverter.CurrentFont.Name, ChartXmlConverter.CurrentFont.Size, fontStyle));
+							title.SetFont((fontStyle == FontStyle.Regular) ? ChartXmlConverter.CurrentFont : ChartXmlConverter.CreateFont(ChartXmlConverter.CurrentFont.Name, ChartXmlConverter.CurrentFont.Size, fontStyle));
 						}
 						else
 						{
-							title.a(ChartXmlConverter.CreateFont(ChartXmlConverter.CurrentText, 10f, fontStyle));
+							title.SetFont(ChartXmlConverter.CreateFont(ChartXmlConverter.CurrentText, 10f, fontStyle));
 						}
 					}
-					if (title.ejk() == Color.Empty)
+					if (title.GetColor() == Color.Empty)
 					{
-						title.a(ChartXmlConverter.CurrentColor);
+						title.SetColor(ChartXmlConverter.CurrentColor);
 					}
 				}
 				axis = new CategoryAxisInfo();
@@ -720,24 +720,24 @@ isNumberPattern = true;
 				if (valAx.title != null)
 				{
 					title = new ChartTextInfo();
-					title.b(ChartXmlConverter.DefaultAxisTitle);
+					title.SetText(ChartXmlConverter.DefaultAxisTitle);
 					FontStyle fontStyle;
 					ChartXmlConverter.ReadTitle(valAx.title, styleSheet, title, 10f, out fontStyle);
-					if (title.j() == null)
+					if (title.GetFont() == null)
 					{
 						if (ChartXmlConverter.CurrentFont != null)
 						{
-							title.a((fontStyle == FontStyle.Regular) ? ChartXmlConverter.CurrentFont : ChartXmlConverter.CreateFont(ChartXmlConverter.CurrentFont.Name, ChartXmlConverter.CurrentFont.Size, fontStyle));
+							title.SetFont((fontStyle == FontStyle.Regular) ? ChartXmlConverter.CurrentFont : ChartXmlConverter.CreateFont(ChartXmlConverter.CurrentFont.Name, ChartXmlConverter.CurrentFont.Size, fontStyle));
 						}
 						else
 						{
-							title.a(ChartXmlConverter.CreateFont(ChartXmlConverter.CurrentText, 10f, fontStyle));
+							title.SetFont(ChartXmlConverter.CreateFont(ChartXmlConverter.CurrentText, 10f, fontStyle));
 						}
 					}
-				Color color = title.ejk();
+				Color color = title.GetColor();
 				if (color == Color.Empty)
 				{
-						title.a(ChartXmlConverter.CurrentColor);
+						title.SetColor(ChartXmlConverter.CurrentColor);
 					}
 				}
 				axis = new ValueAxisInfo();

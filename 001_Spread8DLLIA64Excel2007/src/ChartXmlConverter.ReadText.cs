@@ -7,43 +7,43 @@ internal partial class ChartXmlConverter
         if (title != null)
         {
             ChartTextInfo titleInfo = new ChartTextInfo();
-            titleInfo.b(DefaultChartTitle); titleInfo.a(DefaultChartTitleFormula);
+            titleInfo.SetText(DefaultChartTitle); titleInfo.SetFormula(DefaultChartTitleFormula);
             ReadTitle(title, styleSheet, titleInfo, 18, out System.Drawing.FontStyle style);
-            if (titleInfo.j() == null)
+            if (titleInfo.GetFont() == null)
             {
                 if (CurrentFont != null)
                 {
-                    titleInfo.a((style == System.Drawing.FontStyle.Regular) ? CurrentFont : CreateFont(CurrentFont.Name, CurrentFont.Size, style));
+                    titleInfo.SetFont((style == System.Drawing.FontStyle.Regular) ? CurrentFont : CreateFont(CurrentFont.Name, CurrentFont.Size, style));
                 }
                 else
                 {
-                    titleInfo.a(CreateFont(CurrentText, 18, style));
+                    titleInfo.SetFont(CreateFont(CurrentText, 18, style));
                 }
             }
-            if (titleInfo.ejk().IsEmpty)
+            if (titleInfo.GetColor().IsEmpty)
             {
-                titleInfo.a(CurrentColor);
+                titleInfo.SetColor(CurrentColor);
             }
-            if (titleInfo.t() == null || titleInfo.t().GetLocation().IsEmpty)
+            if (titleInfo.GetLayout() == null || titleInfo.GetLayout().GetLocation().IsEmpty)
             {
-                titleInfo.a(new ChartLayoutInfo());
-                titleInfo.t().SetLocation(new System.Drawing.PointF(0.5f, 0.02f));
-                titleInfo.t().SetSize(new System.Drawing.SizeF(0.01f, 0));
+                titleInfo.SetLayout(new ChartLayoutInfo());
+                titleInfo.GetLayout().SetLocation(new System.Drawing.PointF(0.5f, 0.02f));
+                titleInfo.GetLayout().SetSize(new System.Drawing.SizeF(0.01f, 0));
             }
 
             if (reader is FarPoint.Excel.IExcelChartReader2 reader2)
             {
-                reader2.ExcelSetChartTitle(sheet, chart, titleInfo.b(), titleInfo.k(), titleInfo.a(), titleInfo.j(), titleInfo.ejk(), titleInfo.l(), titleInfo.h());
+                reader2.ExcelSetChartTitle(sheet, chart, titleInfo.GetFormula(), titleInfo.GetFormulaReader(), titleInfo.GetText(), titleInfo.GetFont(), titleInfo.GetColor(), titleInfo.GetVerticalType(), titleInfo.GetRotation());
             }
             else
             {
-                reader.ExcelSetChartTitle(sheet, chart, titleInfo.b(), titleInfo.k(), titleInfo.a(), titleInfo.j(), titleInfo.ejk());
+                reader.ExcelSetChartTitle(sheet, chart, titleInfo.GetFormula(), titleInfo.GetFormulaReader(), titleInfo.GetText(), titleInfo.GetFont(), titleInfo.GetColor());
             }
-            reader.ExcelSetChartTitlePostion(sheet, chart, titleInfo.t().GetLocation(), titleInfo.t().GetSize());
-            if (titleInfo.w() != null)
+            reader.ExcelSetChartTitlePostion(sheet, chart, titleInfo.GetLayout().GetLocation(), titleInfo.GetLayout().GetSize());
+            if (titleInfo.GetPattern() != null)
             {
-                reader.ExcelSetChartTitleBorder(sheet, chart, titleInfo.w().Border, titleInfo.w().ShowShadow);
-                reader.ExcelSetChartTitleArea(sheet, chart, titleInfo.w().Fill);
+                reader.ExcelSetChartTitleBorder(sheet, chart, titleInfo.GetPattern().Border, titleInfo.GetPattern().ShowShadow);
+                reader.ExcelSetChartTitleArea(sheet, chart, titleInfo.GetPattern().Fill);
             }
         }
     }
@@ -68,7 +68,7 @@ internal partial class ChartXmlConverter
 
         if (legendInfo.GetText() != null)
         {
-            reader.ExcelSetLegendFont(sheet, chart, legendInfo.GetText().j(), legendInfo.GetText().ejk());
+            reader.ExcelSetLegendFont(sheet, chart, legendInfo.GetText().GetFont(), legendInfo.GetText().GetColor());
             reader.ExcelSetLegendPosition(sheet, chart, legendInfo.GetLayout().GetLocation(), legendInfo.GetLayout().GetSize(), legendInfo.GetPosition(), legendInfo.GetVertical());
         }
 
@@ -94,25 +94,25 @@ internal partial class ChartXmlConverter
         if (textBody != null)
         {
             ReadTextBody(styleSheet, textBody, legendInfo.GetText(), 10, out System.Drawing.FontStyle style);
-            if (legendInfo.GetText().j() == null)
+            if (legendInfo.GetText().GetFont() == null)
             {
                 if (CurrentFont != null)
                 {
-                    legendInfo.GetText().a(CreateFont(CurrentFont.Name, CurrentFont.Size, style));
+                    legendInfo.GetText().SetFont(CreateFont(CurrentFont.Name, CurrentFont.Size, style));
                 }
                 else
                 {
-                    legendInfo.GetText().a(CreateFont(CurrentText, 10, style));
+                    legendInfo.GetText().SetFont(CreateFont(CurrentText, 10, style));
                 }
             }
         }
-        if (legendInfo.GetText().j() == null)
+        if (legendInfo.GetText().GetFont() == null)
         {
-            legendInfo.GetText().a(GetDefaultFont());
+            legendInfo.GetText().SetFont(GetDefaultFont());
         }
-        if (legendInfo.GetText().ejk().IsEmpty)
+        if (legendInfo.GetText().GetColor().IsEmpty)
         {
-            legendInfo.GetText().a(CurrentColor);
+            legendInfo.GetText().SetColor(CurrentColor);
         }
     }
 
@@ -163,11 +163,11 @@ internal partial class ChartXmlConverter
             {
                 if (title.tx.Item is FarPoint.Excel.EntityClassLibrary.DrawingML.CT_TextBody textBody)
                 {
-                    string formula = titleInfo.a();
+                    string formula = titleInfo.GetText();
                     ReadTextBody(styleSheet, textBody, titleInfo, defaultSize, out style);
-                    if (!string.Equals(formula, titleInfo.a()))
+                    if (!string.Equals(formula, titleInfo.GetText()))
                     {
-                        titleInfo.a(string.Empty);
+                        titleInfo.SetFormula(string.Empty);
                     }
                 }
                 else if (title.tx.Item is FarPoint.Excel.EntityClassLibrary.DrawingML.CT_StrRef stringReference)
@@ -184,16 +184,16 @@ internal partial class ChartXmlConverter
             if (title.layout != null)
             {
                 ReadManualLayout(title.layout, out System.Drawing.PointF location, out System.Drawing.SizeF size);
-                titleInfo.a(new ChartLayoutInfo());
-                titleInfo.t().SetLocation(location);
-                titleInfo.t().SetSize(size);
+                titleInfo.SetLayout(new ChartLayoutInfo());
+                titleInfo.GetLayout().SetLocation(location);
+                titleInfo.GetLayout().SetSize(size);
             }
 
             if (title.spPr != null)
             {
                 FarPoint.Excel.Pattern pattern;
                 ReadPattern(title.spPr, styleSheet, out pattern);
-                titleInfo.a(pattern);
+                titleInfo.SetPattern(pattern);
             }
         }
     }
@@ -202,11 +202,11 @@ internal partial class ChartXmlConverter
     {
         if (stringReference != null)
         {
-            titleInfo.a(stringReference.f);
+            titleInfo.SetFormula(stringReference.f);
             System.Collections.Generic.List<string> values = GetStringValues(stringReference.strCache, out int count);
             if (count > 0)
             {
-                titleInfo.b(values[0]);
+                titleInfo.SetText(values[0]);
             }
         }
     }
@@ -222,18 +222,18 @@ internal partial class ChartXmlConverter
                 {
                     if (textBody.p[0].pPr != null && textBody.p[0].pPr.defRPr != null)
                     {
-                        text.a(GetCharacterFont(textBody.p[0].pPr.defRPr, styleSheet, defaultSize, out style));
+                        text.SetFont(GetCharacterFont(textBody.p[0].pPr.defRPr, styleSheet, defaultSize, out style));
                         if (textBody.p[0].pPr.defRPr.solidFill != null)
                         {
-                            text.a(GetColorBySolidColorFillProperties(textBody.p[0].pPr.defRPr.solidFill, styleSheet));
+                            text.SetColor(GetColorBySolidColorFillProperties(textBody.p[0].pPr.defRPr.solidFill, styleSheet));
                         }
                     }
-                    if (text.j() == null && textBody.p[0].r != null && textBody.p[0].r.Length > 0 && textBody.p[0].r[0] != null && textBody.p[0].r[0].rPr != null)
+                    if (text.GetFont() == null && textBody.p[0].r != null && textBody.p[0].r.Length > 0 && textBody.p[0].r[0] != null && textBody.p[0].r[0].rPr != null)
                     {
-                        text.a(GetRunFont(textBody.p[0].r[0].rPr, styleSheet, defaultSize, out style));
+                        text.SetFont(GetRunFont(textBody.p[0].r[0].rPr, styleSheet, defaultSize, out style));
                         if (textBody.p[0].r[0].rPr.solidFill != null)
                         {
-                            text.a(GetColorBySolidColorFillProperties(textBody.p[0].r[0].rPr.solidFill, styleSheet));
+                            text.SetColor(GetColorBySolidColorFillProperties(textBody.p[0].r[0].rPr.solidFill, styleSheet));
                         }
                     }
                 }
@@ -264,7 +264,7 @@ internal partial class ChartXmlConverter
                     }
                     if (builder.Length > 0)
                     {
-                        text.b(builder.ToString());
+                        text.SetText(builder.ToString());
                     }
                     else
                     {
@@ -272,7 +272,7 @@ internal partial class ChartXmlConverter
                         {
                             if (textBody.p[0].pPr == null || textBody.p[0].pPr.defRPr == null)
                             {
-                                text.b(string.Empty);
+                                text.SetText(string.Empty);
                             }
                         }
                     }
@@ -287,9 +287,9 @@ internal partial class ChartXmlConverter
         if (bodyProperties != null)
         {
             int rotation = bodyProperties.rot;
-            target.a(FarPoint.Excel.ExcelXMLHelpers.ConvertST_TextVerticalTypeToTextVerticalType(bodyProperties.vert));
-            target.a(rotation / FarPoint.Excel.ExcelXMLHelpers.EXCEL_ANGLE_MULTIPLE);
-            target.a(NormalizeRotation(target.b(), target.a()));
+            target.SetVerticalType(FarPoint.Excel.ExcelXMLHelpers.ConvertST_TextVerticalTypeToTextVerticalType(bodyProperties.vert));
+            target.SetRotation(rotation / FarPoint.Excel.ExcelXMLHelpers.EXCEL_ANGLE_MULTIPLE);
+            target.SetRotation(NormalizeRotation(target.GetRotation(), target.GetVerticalType()));
         }
     }
 

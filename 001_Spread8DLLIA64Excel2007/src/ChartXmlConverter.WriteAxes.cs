@@ -705,7 +705,7 @@ partial class ChartXmlConverter
         CT_Title result = null;
         if (title != null)
         {
-            if (!string.IsNullOrEmpty(title.a()) || title.j() != null)
+            if (!string.IsNullOrEmpty(title.GetText()) || title.GetFont() != null)
             {
                 result = new CT_Title();
                 result.tx = new CT_Tx();
@@ -716,21 +716,21 @@ partial class ChartXmlConverter
                 }
                 else
                 {
-                    textBody = a(title.l(), title.h());
+                    textBody = a(title.GetVerticalType(), title.GetRotation());
                 }
-                a(textBody, title.a(), title.j(), title.ejk());
+                a(textBody, title.GetText(), title.GetFont(), title.GetColor());
                 result.tx.Item = textBody;
             }
-            if (title.w() != null && (title.w().Border != null || title.w().Fill != null))
+            if (title.GetPattern() != null && (title.GetPattern().Border != null || title.GetPattern().Fill != null))
             {
                 if (result == null)
                 {
                     result = new CT_Title();
                 }
                 result.spPr = new CT_ShapeProperties();
-                a(result.spPr, title.w());
+                a(result.spPr, title.GetPattern());
             }
-            if (title.t() != null)
+            if (title.GetLayout() != null)
             {
                 if (result == null)
                 {
@@ -741,11 +741,11 @@ partial class ChartXmlConverter
                 result.layout.manualLayout.xMode = new CT_LayoutMode();
                 result.layout.manualLayout.xMode.val = ST_LayoutMode.edge;
                 result.layout.manualLayout.x = new CT_Double();
-                result.layout.manualLayout.x.val = title.t().GetLocation().X;
+                result.layout.manualLayout.x.val = title.GetLayout().GetLocation().X;
                 result.layout.manualLayout.yMode = new CT_LayoutMode();
                 result.layout.manualLayout.yMode.val = ST_LayoutMode.edge;
                 result.layout.manualLayout.y = new CT_Double();
-                result.layout.manualLayout.y.val = title.t().GetLocation().Y;
+                result.layout.manualLayout.y.val = title.GetLayout().GetLocation().Y;
             }
         }
         return result;

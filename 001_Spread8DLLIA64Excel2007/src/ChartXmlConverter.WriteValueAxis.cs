@@ -430,16 +430,16 @@ internal partial class ChartXmlConverter
             if (visible && !string.IsNullOrEmpty(text))
             {
                 title = new ChartTextInfo();
-                title.a(new Pattern());
-                title.b(text);
-                title.a(font);
-                title.a(color);
-                title.a(textVerticalType);
-                title.a(NormalizeRotation(rotation, textVerticalType));
+                title.SetPattern(new Pattern());
+                title.SetText(text);
+                title.SetFont(font);
+                title.SetColor(color);
+                title.SetVerticalType(textVerticalType);
+                title.SetRotation(NormalizeRotation(rotation, textVerticalType));
                 if (x != 0f && y != 0f)
                 {
-                    title.a(new ChartLayoutInfo());
-                    title.t().SetLocation(new PointF(x, y));
+                    title.SetLayout(new ChartLayoutInfo());
+                    title.GetLayout().SetLocation(new PointF(x, y));
                 }
             }
         }

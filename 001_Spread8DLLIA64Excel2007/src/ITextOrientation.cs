@@ -1,15 +1,15 @@
 using FarPoint.Excel;
 
 /// <summary>
-/// Text orientation of a chart element or cell style: the vertical text kind (a) and the indent or rotation (b).
+/// Text orientation of a chart element or cell style: the vertical text kind and the indent or rotation.
 /// </summary>
 internal interface ITextOrientation
 {
-    TextVerticalType a();
+    TextVerticalType GetVerticalType();
 
-    void a(TextVerticalType value);
+    void SetVerticalType(TextVerticalType value);
 
-    int b();
+    int GetRotation();
 
-    void a(int value);
+    void SetRotation(int value);
 }

@@ -26,12 +26,12 @@ namespace FarPoint.Excel
             return this._textVerticalType;
         }
 
-        TextVerticalType ITextOrientation.a()
+        TextVerticalType ITextOrientation.GetVerticalType()
         {
             return this.GetTextVerticalType();
         }
 
-        void ITextOrientation.a(TextVerticalType value)
+        void ITextOrientation.SetVerticalType(TextVerticalType value)
         {
             this.SetTextVerticalType(value);
         }
@@ -48,12 +48,12 @@ namespace FarPoint.Excel
             return this._iTextIndent;
         }
 
-        int ITextOrientation.b()
+        int ITextOrientation.GetRotation()
         {
             return this.GetTextIndent();
         }
 
-        void ITextOrientation.a(int value)
+        void ITextOrientation.SetRotation(int value)
         {
             this.SetTextIndent(value);
         }
