@@ -663,7 +663,7 @@ partial class ChartXmlConverter
             List<CT_TextParagraph> list = new List<CT_TextParagraph>();
             CT_TextParagraph item = new CT_TextParagraph();
             item.pPr = new CT_TextParagraphProperties();
-            a(item.pPr, font, color);
+            SetParagraphFont(item.pPr, font, color);
             list.Add(item);
             result.p = list.ToArray();
         }
@@ -696,7 +696,7 @@ partial class ChartXmlConverter
         }
         if (line != null && line.GetVisible())
         {
-            a(shapeProperties, line.GetBorderLine());
+            ApplyBorder(shapeProperties, line.GetBorderLine());
         }
     }
 
@@ -718,7 +718,7 @@ partial class ChartXmlConverter
                 {
                     textBody = a(title.GetVerticalType(), title.GetRotation());
                 }
-                a(textBody, title.GetText(), title.GetFont(), title.GetColor());
+                SetTextBody(textBody, title.GetText(), title.GetFont(), title.GetColor());
                 result.tx.Item = textBody;
             }
             if (title.GetPattern() != null && (title.GetPattern().Border != null || title.GetPattern().Fill != null))
@@ -728,7 +728,7 @@ partial class ChartXmlConverter
                     result = new CT_Title();
                 }
                 result.spPr = new CT_ShapeProperties();
-                a(result.spPr, title.GetPattern());
+                ApplyPattern(result.spPr, title.GetPattern());
             }
             if (title.GetLayout() != null)
             {

@@ -97,7 +97,7 @@ partial class ChartXmlConverter
         if (series.SeriesPattern != null)
         {
             ser.spPr = new CT_ShapeProperties();
-            a(ser.spPr, series.SeriesPattern);
+            ApplyPattern(ser.spPr, series.SeriesPattern);
 
             if (series.Show3D)
             {
@@ -232,7 +232,7 @@ partial class ChartXmlConverter
                 chart.dropLines = new CT_ChartLines();
                 chart.dropLines.spPr = new CT_ShapeProperties();
                 if (bl != null)
-                    a(chart.dropLines.spPr, bl);
+                    ApplyBorder(chart.dropLines.spPr, bl);
             }
 
             chart.ser = serList.ToArray();
@@ -279,7 +279,7 @@ partial class ChartXmlConverter
                 chart.dropLines = new CT_ChartLines();
                 chart.dropLines.spPr = new CT_ShapeProperties();
                 if (bl != null)
-                    a(chart.dropLines.spPr, bl);
+                    ApplyBorder(chart.dropLines.spPr, bl);
             }
 
             chart.ser = serList.ToArray();
@@ -312,21 +312,21 @@ partial class ChartXmlConverter
         else ser.val = CreateNumberLiteral(series.ValueList, series.NumberFormat);
 
         ser.spPr = new CT_ShapeProperties();
-        a(ser.spPr, series.SeriesPattern);
+        ApplyPattern(ser.spPr, series.SeriesPattern);
 
         ser.marker = CreateMarker(series.SeriesPattern.LineMarker, series.SeriesPattern.MarkSize);
         if (ser.marker != null)
         {
             ser.marker.spPr = new CT_ShapeProperties();
-            a(ser.marker.spPr, series.SeriesPattern.MarkerBorder);
-            a(ser.marker.spPr, series.SeriesPattern.MarkerFill);
+            ApplyBorder(ser.marker.spPr, series.SeriesPattern.MarkerBorder);
+            ApplyFill(ser.marker.spPr, series.SeriesPattern.MarkerFill);
         }
         else if (series.SeriesPattern.MarkerBorder != null || series.SeriesPattern.MarkerFill != null)
         {
             ser.marker = new CT_Marker();
             ser.marker.spPr = new CT_ShapeProperties();
-            a(ser.marker.spPr, series.SeriesPattern.MarkerBorder);
-            a(ser.marker.spPr, series.SeriesPattern.MarkerFill);
+            ApplyBorder(ser.marker.spPr, series.SeriesPattern.MarkerBorder);
+            ApplyFill(ser.marker.spPr, series.SeriesPattern.MarkerFill);
         }
         if (series.SeriesPattern.SmoothLine)
         {
@@ -425,7 +425,7 @@ partial class ChartXmlConverter
 
         CT_PieSer ser = new CT_PieSer();
         ser.spPr = new CT_ShapeProperties();
-        a(ser.spPr, series.SeriesPattern);
+        ApplyPattern(ser.spPr, series.SeriesPattern);
 
         ser.idx = CreateUnsignedInt(series.SeriesIndex);
         ser.order = CreateUnsignedInt(series.SeriesIndex);
@@ -581,7 +581,7 @@ partial class ChartXmlConverter
                 chart.dropLines = new CT_ChartLines();
                 chart.dropLines.spPr = new CT_ShapeProperties();
                 if (bl != null)
-                    a(chart.dropLines.spPr, bl);
+                    ApplyBorder(chart.dropLines.spPr, bl);
             }
 
             chart.ser = serList.ToArray();
@@ -625,7 +625,7 @@ partial class ChartXmlConverter
                 chart.dropLines = new CT_ChartLines();
                 chart.dropLines.spPr = new CT_ShapeProperties();
                 if (bl != null)
-                    a(chart.dropLines.spPr, bl);
+                    ApplyBorder(chart.dropLines.spPr, bl);
             }
 
             chart.ser = serList.ToArray();

@@ -81,7 +81,7 @@ internal partial class ChartXmlConverter
         if (excelWrite.ExcelChartWriter.ExcelGetLegend(sheetIndex, chartIndex))
         {
             chart.legend = new CT_Legend();
-            ChartXmlConverter.a(excelWrite.ExcelChartWriter, chart.legend, sheetIndex, chartIndex);
+            ChartXmlConverter.FillLegend(excelWrite.ExcelChartWriter, chart.legend, sheetIndex, chartIndex);
         }
         else if (noSeries)
         {
@@ -120,8 +120,8 @@ internal partial class ChartXmlConverter
         if (borderLine != null || fillInfo != null)
         {
             shapeProperties = new CT_ShapeProperties();
-            ChartXmlConverter.a(shapeProperties, borderLine);
-            ChartXmlConverter.a(shapeProperties, fillInfo);
+            ChartXmlConverter.ApplyBorder(shapeProperties, borderLine);
+            ChartXmlConverter.ApplyFill(shapeProperties, fillInfo);
         }
         return shapeProperties;
     }
@@ -200,7 +200,7 @@ internal partial class ChartXmlConverter
             {
                 title.tx = new CT_Tx();
                 CT_TextBody textBody = ChartXmlConverter.a(textVerticalType, rotation);
-                ChartXmlConverter.a(textBody, text, font, color);
+                ChartXmlConverter.SetTextBody(textBody, text, font, color);
                 title.tx.Item = textBody;
                 title.txPr = ChartXmlConverter.a(textVerticalType, rotation);
             }
@@ -208,14 +208,14 @@ internal partial class ChartXmlConverter
             {
                 title.tx = new CT_Tx();
                 CT_StrRef strRef = new CT_StrRef();
-                ChartXmlConverter.a(strRef, formula, text);
+                ChartXmlConverter.SetStringReference(strRef, formula, text);
                 title.tx.Item = strRef;
                 if (font != null)
                 {
                     List<CT_TextParagraph> paragraphs = new List<CT_TextParagraph>();
                     CT_TextParagraph paragraph = new CT_TextParagraph();
                     paragraph.pPr = new CT_TextParagraphProperties();
-                    ChartXmlConverter.a(paragraph.pPr, font, color);
+                    ChartXmlConverter.SetParagraphFont(paragraph.pPr, font, color);
                     paragraphs.Add(paragraph);
                     title.txPr = new CT_TextBody();
                     title.txPr.bodyPr = new CT_TextBodyProperties()
@@ -236,13 +236,13 @@ internal partial class ChartXmlConverter
                 position = new PointF(0.0001f, 0.0001f);
             }
             title.layout = new CT_Layout();
-            ChartXmlConverter.a(title.layout, position, size, false);
+            ChartXmlConverter.SetManualLayout(title.layout, position, size, false);
             FillInfo fillInfo = null;
             writer.ExcelGetChartTitleArea(sheetIndex, chartIndex, out fillInfo);
             if (fillInfo != null)
             {
                 title.spPr = new CT_ShapeProperties();
-                ChartXmlConverter.a(title.spPr, fillInfo);
+                ChartXmlConverter.ApplyFill(title.spPr, fillInfo);
             }
             BorderLine borderLine = null;
             bool borderOption = false;
@@ -253,7 +253,7 @@ internal partial class ChartXmlConverter
                 {
                     title.spPr = new CT_ShapeProperties();
                 }
-                ChartXmlConverter.a(title.spPr, borderLine);
+                ChartXmlConverter.ApplyBorder(title.spPr, borderLine);
             }
         }
         return title;
@@ -328,8 +328,8 @@ internal partial class ChartXmlConverter
         if (fillInfo != null || borderLine != null)
         {
             surface.spPr = new CT_ShapeProperties();
-            ChartXmlConverter.a(surface.spPr, fillInfo);
-            ChartXmlConverter.a(surface.spPr, borderLine);
+            ChartXmlConverter.ApplyFill(surface.spPr, fillInfo);
+            ChartXmlConverter.ApplyBorder(surface.spPr, borderLine);
         }
         return surface;
     }
@@ -348,8 +348,8 @@ internal partial class ChartXmlConverter
         if (fillInfo != null || borderLine != null)
         {
             surface.spPr = new CT_ShapeProperties();
-            ChartXmlConverter.a(surface.spPr, fillInfo);
-            ChartXmlConverter.a(surface.spPr, borderLine);
+            ChartXmlConverter.ApplyFill(surface.spPr, fillInfo);
+            ChartXmlConverter.ApplyBorder(surface.spPr, borderLine);
         }
         return surface;
     }
@@ -368,8 +368,8 @@ internal partial class ChartXmlConverter
         if (fillInfo != null || borderLine != null)
         {
             surface.spPr = new CT_ShapeProperties();
-            ChartXmlConverter.a(surface.spPr, fillInfo);
-            ChartXmlConverter.a(surface.spPr, borderLine);
+            ChartXmlConverter.ApplyFill(surface.spPr, fillInfo);
+            ChartXmlConverter.ApplyBorder(surface.spPr, borderLine);
         }
         return surface;
     }
@@ -387,7 +387,7 @@ internal partial class ChartXmlConverter
             SizeF size = SizeF.Empty;
             writer.ExcelGetPlotAreaSize(sheetIndex, chartIndex, out position, out size);
             plotArea.layout = new CT_Layout();
-            ChartXmlConverter.a(plotArea.layout, position, size, true);
+            ChartXmlConverter.SetManualLayout(plotArea.layout, position, size, true);
             if (!is3D)
             {
                 ChartXmlConverter.a(writer, plotArea, sheetIndex, chartIndex);
@@ -423,8 +423,8 @@ internal partial class ChartXmlConverter
         if (borderLine != null || fillInfo != null)
         {
             plotArea.spPr = new CT_ShapeProperties();
-            ChartXmlConverter.a(plotArea.spPr, borderLine);
-            ChartXmlConverter.a(plotArea.spPr, fillInfo);
+            ChartXmlConverter.ApplyBorder(plotArea.spPr, borderLine);
+            ChartXmlConverter.ApplyFill(plotArea.spPr, fillInfo);
         }
     }
 

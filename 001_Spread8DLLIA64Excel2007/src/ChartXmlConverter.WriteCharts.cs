@@ -44,7 +44,7 @@ using FarPoint.Excel;
             if (sc.SeriesPattern != null)
             {
                 areaSer.spPr = new CT_ShapeProperties();
-                a(areaSer.spPr, sc.SeriesPattern);
+                ApplyPattern(areaSer.spPr, sc.SeriesPattern);
             }
             
             areaSer.dLbls = CreateSeriesDataLabels(sc.ShowCatogryNameOnLabels,
@@ -182,7 +182,7 @@ using FarPoint.Excel;
                 if (sc.SeriesPattern.Border != null || sc.SeriesPattern.Fill != null)
                 {
                     scatterSer.spPr = new CT_ShapeProperties();
-                    a(scatterSer.spPr, sc.SeriesPattern);
+                    ApplyPattern(scatterSer.spPr, sc.SeriesPattern);
                 }
             }
 
@@ -191,8 +191,8 @@ using FarPoint.Excel;
             if (scatterSer.marker != null)
             {
                 scatterSer.marker.spPr = new CT_ShapeProperties();
-                a(scatterSer.marker.spPr, sc.SeriesPattern.MarkerBorder);
-                a(scatterSer.marker.spPr, sc.SeriesPattern.MarkerFill);
+                ApplyBorder(scatterSer.marker.spPr, sc.SeriesPattern.MarkerBorder);
+                ApplyFill(scatterSer.marker.spPr, sc.SeriesPattern.MarkerFill);
             }
             else
             {
@@ -200,8 +200,8 @@ using FarPoint.Excel;
                 {
                     scatterSer.marker = new CT_Marker();
                     scatterSer.marker.spPr = new CT_ShapeProperties();
-                    a(scatterSer.marker.spPr, sc.SeriesPattern.MarkerBorder);
-                    a(scatterSer.marker.spPr, sc.SeriesPattern.MarkerFill);
+                    ApplyBorder(scatterSer.marker.spPr, sc.SeriesPattern.MarkerBorder);
+                    ApplyFill(scatterSer.marker.spPr, sc.SeriesPattern.MarkerFill);
                 }
             }
 
@@ -329,7 +329,7 @@ using FarPoint.Excel;
             if (dropBarInfo != null && dropBarInfo.DropBarFormat != null)
             {
                 upDownBar.spPr = new CT_ShapeProperties();
-                a(upDownBar.spPr, dropBarInfo.DropBarFormat);
+                ApplyPattern(upDownBar.spPr, dropBarInfo.DropBarFormat);
             }
         }
 
@@ -340,7 +340,7 @@ using FarPoint.Excel;
             if (highBorderLine != null)
             {
                 highLowLines.spPr = new CT_ShapeProperties();
-                a(highLowLines.spPr, highBorderLine);
+                ApplyBorder(highLowLines.spPr, highBorderLine);
             }
             return highLowLines;
         }
@@ -380,10 +380,10 @@ using FarPoint.Excel;
             }
 
             lineSer.spPr = new CT_ShapeProperties();
-            a(lineSer.spPr, sc.SeriesPattern.Border);
+            ApplyBorder(lineSer.spPr, sc.SeriesPattern.Border);
             if (lineSer.spPr.ln == null)
             {
-                a(lineSer.spPr, new BorderLine(Color.Empty, (float)2.25));
+                ApplyBorder(lineSer.spPr, new BorderLine(Color.Empty, (float)2.25));
             }
             
             lineSer.dLbls = CreateSeriesDataLabels(sc.ShowCatogryNameOnLabels,
@@ -485,7 +485,7 @@ using FarPoint.Excel;
 
             if (sc.SeriesType == SeriesType.Surface)
             {
-                a(surfaceSer.spPr, sc.SeriesPattern);
+                ApplyPattern(surfaceSer.spPr, sc.SeriesPattern);
             }
             else
             {
@@ -493,7 +493,7 @@ using FarPoint.Excel;
                 if (sc.SeriesPattern != null 
                     && sc.SeriesPattern.Border != null)
                 {
-                    a(surfaceSer.spPr, sc.SeriesPattern.Border);
+                    ApplyBorder(surfaceSer.spPr, sc.SeriesPattern.Border);
                 }
             }
 
@@ -613,7 +613,7 @@ using FarPoint.Excel;
             }
 
             bubbleSer.spPr = new CT_ShapeProperties();
-            a(bubbleSer.spPr, sc.SeriesPattern);
+            ApplyPattern(bubbleSer.spPr, sc.SeriesPattern);
 
             if (sc.ShowCatogryNameOnLabels || sc.ShowSeriesNameOnLabels || sc.ShowValuesOnLabels)
             {

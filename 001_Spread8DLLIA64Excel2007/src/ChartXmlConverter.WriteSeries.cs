@@ -142,15 +142,15 @@ internal partial class ChartXmlConverter
 			radarSeries.val = CreateNumberLiteral(series.ValueList, series.NumberFormat);
 		}
 		radarSeries.spPr = new FarPoint.Excel.EntityClassLibrary.DrawingML.CT_ShapeProperties();
-		a(radarSeries.spPr, series.SeriesPattern);
+		ApplyPattern(radarSeries.spPr, series.SeriesPattern);
 		if (series.SeriesType == FarPoint.Excel.SeriesType.Radar || series.SeriesType == FarPoint.Excel.SeriesType.RadarMaker)
 		{
 			radarSeries.marker = CreateMarker(series.SeriesPattern.LineMarker, series.SeriesPattern.MarkSize);
 			if (radarSeries.marker != null)
 			{
 				radarSeries.marker.spPr = new FarPoint.Excel.EntityClassLibrary.DrawingML.CT_ShapeProperties();
-				a(radarSeries.marker.spPr, series.SeriesPattern.MarkerBorder);
-				a(radarSeries.marker.spPr, series.SeriesPattern.MarkerFill);
+				ApplyBorder(radarSeries.marker.spPr, series.SeriesPattern.MarkerBorder);
+				ApplyFill(radarSeries.marker.spPr, series.SeriesPattern.MarkerFill);
 			}
 		}
 		radarSeries.dLbls = CreateSeriesDataLabels(series.ShowCatogryNameOnLabels, series.ShowSeriesNameOnLabels, series.ShowValuesOnLabels, series.LabelSeparator, series.SeriesType, series.LabelTextDirection, series.LabelTextRotationAngle, series.LabelNumberFormat);
@@ -284,11 +284,11 @@ internal partial class ChartXmlConverter
 				dataPoint.spPr = new FarPoint.Excel.EntityClassLibrary.DrawingML.CT_ShapeProperties();
 				if (value.IsLinePattern && value.Border != null)
 				{
-					a(dataPoint.spPr, value.Border);
+					ApplyBorder(dataPoint.spPr, value.Border);
 				}
 				else
 				{
-					a(dataPoint.spPr, value);
+					ApplyPattern(dataPoint.spPr, value);
 				}
 				if (value.LineMarker != FarPoint.Excel.MarkerType.AutoMarker)
 				{
@@ -298,8 +298,8 @@ internal partial class ChartXmlConverter
 						if (value.MarkerBorder != null || value.MarkerFill != null)
 						{
 							dataPoint.marker.spPr = new FarPoint.Excel.EntityClassLibrary.DrawingML.CT_ShapeProperties();
-							a(dataPoint.marker.spPr, value.MarkerBorder);
-							a(dataPoint.marker.spPr, value.MarkerFill);
+							ApplyBorder(dataPoint.marker.spPr, value.MarkerBorder);
+							ApplyFill(dataPoint.marker.spPr, value.MarkerFill);
 						}
 					}
 				}

@@ -571,12 +571,12 @@ internal partial class ChartXmlConverter
     private static object a(IExcelChartWriter writer, short sheetIndex, int chartIndex, SeriesType seriesType)
     {
         PlotAreaType plotAreaType = GetPlotAreaType();
-        SeriesAxisInfo seriesAxis = a(writer, sheetIndex, chartIndex, 0, plotAreaType, seriesType);
+        SeriesAxisInfo seriesAxis = GetSeriesAxis(writer, sheetIndex, chartIndex, 0, plotAreaType, seriesType);
         ChartTextInfo seriesAxisTitle = a(writer, sheetIndex, chartIndex, AxisType.SeriesAxis, 0);
         if (seriesAxis != null)
         {
             CT_SerAx ct_SerAx = new CT_SerAx();
-            ct_SerAx.axId = a(0);
+            ct_SerAx.axId = CreateSeriesAxisId(0);
             ct_SerAx.scaling = new CT_Scaling();
             ct_SerAx.scaling.orientation = new CT_Orientation();
             ct_SerAx.scaling.orientation.val = (seriesAxis.GetReverse() ? ST_Orientation.maxMin : ST_Orientation.minMax);
@@ -613,7 +613,7 @@ internal partial class ChartXmlConverter
                 ct_SerAx.tickLblSkip = new CT_Skip();
                 ct_SerAx.tickLblSkip.val = (uint)Math.Min(255.0, seriesAxis.GetMajor());
             }
-            a(ct_SerAx, seriesAxis.GetFormat());
+            ApplySeriesAxisStyle(ct_SerAx, seriesAxis.GetFormat());
             if (seriesAxisTitle != null)
             {
                 ct_SerAx.title = CreateTitle(writer as IExcelChart, seriesAxisTitle, false);

@@ -8,7 +8,7 @@ using A = FarPoint.Excel.EntityClassLibrary.DrawingML;
 using FarPoint.Excel;
     internal partial class ChartXmlConverter
     {
-        private static void a(CT_SerAx axis, CellStyleInfo style)
+        private static void ApplySeriesAxisStyle(CT_SerAx axis, CellStyleInfo style)
         {
             if (axis != null)
             {
@@ -52,10 +52,10 @@ using FarPoint.Excel;
             }
         }
 
-        private static SeriesAxisInfo a(IExcelChartWriter writer, short sheet, int chartIndex, int axisIndex, PlotAreaType plotAreaType, SeriesType seriesType)
+        private static SeriesAxisInfo GetSeriesAxis(IExcelChartWriter writer, short sheet, int chartIndex, int axisIndex, PlotAreaType plotAreaType, SeriesType seriesType)
         {
             SeriesAxisInfo ahVar = null;
-            if (writer != null && a(plotAreaType, seriesType))
+            if (writer != null && HasSeriesAxis(plotAreaType, seriesType))
             {
                 ahVar = new SeriesAxisInfo();
                 bool autoMinimum;
@@ -97,21 +97,21 @@ using FarPoint.Excel;
             return ahVar;
         }
 
-        private static bool a(PlotAreaType plotAreaType, SeriesType seriesType)
+        private static bool HasSeriesAxis(PlotAreaType plotAreaType, SeriesType seriesType)
         {
             if ((plotAreaType == PlotAreaType.YPlotArea && (seriesType == SeriesType.Bar || seriesType == SeriesType.StackedBar || seriesType == SeriesType.StackedBar100 || seriesType == SeriesType.ClusteredBar || seriesType == SeriesType.Area || seriesType == SeriesType.StackedArea || seriesType == SeriesType.StackedArea100 || seriesType == SeriesType.Line)) || ((plotAreaType == PlotAreaType.XYZPlotArea) && (seriesType == SeriesType.Surface || seriesType == SeriesType.SurfaceWireFrame)))
                 return true;
             return false;
         }
 
-        private static CT_UnsignedInt a(int index)
+        private static CT_UnsignedInt CreateSeriesAxisId(int index)
         {
             CT_UnsignedInt id = new CT_UnsignedInt();
             id.val = (uint)(index + SeriesAxisId);
             return id;
         }
 
-        private static CT_Scaling b()
+        private static CT_Scaling CreateScaling()
         {
             CT_Scaling result = new CT_Scaling();
             result.orientation = new CT_Orientation();
@@ -119,7 +119,7 @@ using FarPoint.Excel;
             return result;
         }
 
-        private static void a(IExcelChartWriter writer, A.CT_Legend legend, Int16 sheet, int chartIndex)
+        private static void FillLegend(IExcelChartWriter writer, A.CT_Legend legend, Int16 sheet, int chartIndex)
         {
             if (writer != null)
             {
@@ -129,7 +129,7 @@ using FarPoint.Excel;
                     SizeF stfSize;
                     writer.ExcelGetLegendPosition(sheet, chartIndex, out ptfPos, out stfSize);
                     legend.layout = new CT_Layout();
-                    a(legend.layout, ptfPos, stfSize, false);
+                    SetManualLayout(legend.layout, ptfPos, stfSize, false);
 
                     Font legendFont;
                     Color clrText;
@@ -137,7 +137,7 @@ using FarPoint.Excel;
                     if (legendFont != null)
                     {
                         legend.txPr = CreateTitleTextBody(true);
-                        a(legend.txPr, string.Empty, legendFont, clrText);
+                        SetTextBody(legend.txPr, string.Empty, legendFont, clrText);
                     }
 
                     FillInfo legendFill;
@@ -145,7 +145,7 @@ using FarPoint.Excel;
                     if (legendFill != null)
                     {
                         legend.spPr = new CT_ShapeProperties();
-                        a(legend.spPr, legendFill);
+                        ApplyFill(legend.spPr, legendFill);
                     }
 
                     BorderLine legendBorder;
@@ -155,13 +155,13 @@ using FarPoint.Excel;
                     {
                         if (legend.spPr == null)
                             legend.spPr = new CT_ShapeProperties();
-                        a(legend.spPr, legendBorder);
+                        ApplyBorder(legend.spPr, legendBorder);
                     }
                 }
             }
         }
 
-        private static void a(CT_StrRef reference, string formula, string text)
+        private static void SetStringReference(CT_StrRef reference, string formula, string text)
         {
             if (reference != null)
             {
@@ -175,15 +175,15 @@ using FarPoint.Excel;
             }
         }
 
-        private static void a(CT_TextBody textBody, string text, Font font, Color color)
+        private static void SetTextBody(CT_TextBody textBody, string text, Font font, Color color)
         {
             if (!string.IsNullOrEmpty(text) || font != null)
             {
                 List<CT_TextParagraph> listCtTextParagraphs = new List<CT_TextParagraph>();
                 CT_TextParagraph ctTextParagraph = new CT_TextParagraph();
                 ctTextParagraph.pPr = new CT_TextParagraphProperties();
-                a(ctTextParagraph.pPr, font, color);
-                ctTextParagraph.r = a(text);
+                SetParagraphFont(ctTextParagraph.pPr, font, color);
+                ctTextParagraph.r = CreateTextRuns(text);
                 if (ctTextParagraph.pPr != null || (ctTextParagraph.r != null && ctTextParagraph.r.Length > 0))
                     listCtTextParagraphs.Add(ctTextParagraph);
                 if (listCtTextParagraphs.Count > 0)
@@ -191,7 +191,7 @@ using FarPoint.Excel;
             }
         }
 
-        private static CT_RegularTextRun[] a(string text)
+        private static CT_RegularTextRun[] CreateTextRuns(string text)
         {
             if (string.IsNullOrEmpty(text))
                 return null;
@@ -202,7 +202,7 @@ using FarPoint.Excel;
             return listCtRegularTextRuns.ToArray();
         }
 
-        private static void a(CT_TextParagraphProperties paragraphProperties, Font font, Color color)
+        private static void SetParagraphFont(CT_TextParagraphProperties paragraphProperties, Font font, Color color)
         {
             if (font != null)
             {
@@ -241,7 +241,7 @@ using FarPoint.Excel;
             }
         }
 
-        private static void a(CT_Layout layout, PointF position, SizeF size, bool inner)
+        private static void SetManualLayout(CT_Layout layout, PointF position, SizeF size, bool inner)
         {
             if (layout != null)
             {
@@ -269,16 +269,16 @@ using FarPoint.Excel;
             }
         }
 
-        private static void a(CT_ShapeProperties shapeProperties, Pattern pattern)
+        private static void ApplyPattern(CT_ShapeProperties shapeProperties, Pattern pattern)
         {
             if (pattern != null && shapeProperties != null)
             {
-                a(shapeProperties, pattern.Border);
-                a(shapeProperties, pattern.Fill);
+                ApplyBorder(shapeProperties, pattern.Border);
+                ApplyFill(shapeProperties, pattern.Fill);
             }
         }
 
-        private static void a(CT_ShapeProperties shapeProperties, FillInfo fill)
+        private static void ApplyFill(CT_ShapeProperties shapeProperties, FillInfo fill)
         {
             if (fill != null && shapeProperties != null)
             {
@@ -292,15 +292,15 @@ using FarPoint.Excel;
                     {
                         shapeProperties.gradFill = new CT_GradientFillProperties();
                         List<CT_GradientStop> ctGradientStopList = new List<CT_GradientStop>();
-                        CT_GradientStop ctGradientStop1 = a(fill.ForeColor, 0);
+                        CT_GradientStop ctGradientStop1 = CreateGradientStop(fill.ForeColor, 0);
                         ctGradientStopList.Add(ctGradientStop1);
-                        CT_GradientStop ctGradientStop2 = a(fill.BackColor, 100);
+                        CT_GradientStop ctGradientStop2 = CreateGradientStop(fill.BackColor, 100);
                         ctGradientStopList.Add(ctGradientStop2);
                         shapeProperties.gradFill.gsLst = ctGradientStopList.ToArray();
                         if (fill.ShadingStyle != ShadingStyle.None)
                         {
                             shapeProperties.gradFill.lin = new CT_LinearShadeProperties();
-                            shapeProperties.gradFill.lin.ang = a(fill.ShadingStyle);
+                            shapeProperties.gradFill.lin.ang = GetGradientAngle(fill.ShadingStyle);
                             shapeProperties.gradFill.lin.angSpecified = true;
                         }
                         return;
@@ -320,7 +320,7 @@ using FarPoint.Excel;
             }
         }
 
-        private static int a(ShadingStyle shadingStyle)
+        private static int GetGradientAngle(ShadingStyle shadingStyle)
         {
             int num = 0;
             switch (shadingStyle)
@@ -352,7 +352,7 @@ using FarPoint.Excel;
             return (num * 60000);
         }
 
-        private static CT_GradientStop a(Color color, int percent)
+        private static CT_GradientStop CreateGradientStop(Color color, int percent)
         {
             if (color.IsEmpty)
             {
@@ -364,7 +364,7 @@ using FarPoint.Excel;
             return result;
         }
 
-        private static void a(CT_ShapeProperties shapeProperties, BorderLine border)
+        private static void ApplyBorder(CT_ShapeProperties shapeProperties, BorderLine border)
         {
             if (border != null && shapeProperties != null)
             {
@@ -388,12 +388,12 @@ using FarPoint.Excel;
                 {
                     shapeProperties.ln.prstDash = new CT_PresetLineDashProperties();
                     shapeProperties.ln.prstDash.valSpecified = true;
-                    shapeProperties.ln.prstDash.val = a(border.Style);
+                    shapeProperties.ln.prstDash.val = GetPresetDash(border.Style);
                 }
             }
         }
 
-        private static ST_PresetLineDashVal a(LineStyle lineStyle)
+        private static ST_PresetLineDashVal GetPresetDash(LineStyle lineStyle)
         {
             if (lineStyle != LineStyle.Dash)
             {
@@ -441,7 +441,7 @@ using FarPoint.Excel;
                             flag = ctChartSpace.roundedCorners.val;
                         else
                             flag = true;
-                        a(reader.ExcelChartReader, sheet, chartIndex, ctChartSpace.spPr, theme, flag);
+                        ReadChartAreaFormat(reader.ExcelChartReader, sheet, chartIndex, ctChartSpace.spPr, theme, flag);
                         CT_TextBody ctTextBody = ctChartSpace.txPr;
                         FontStyle fs;
                         ChartXmlConverter.CurrentFont = GetTextBodyFont(reader, ctTextBody, theme, 10f, out fs);
@@ -453,14 +453,14 @@ using FarPoint.Excel;
                         ChartXmlConverter.DefaultChartTitleFormula = string.Empty;
                         ChartXmlConverter.DefaultAxisTitle = "Axis Title";
                         SeriesType seriesType;
-                        a(reader.ExcelChartReader, theme, ctChart, sheet, chartIndex, plotAreaType, out seriesType);
+                        ReadPlotArea(reader.ExcelChartReader, theme, ctChart, sheet, chartIndex, plotAreaType, out seriesType);
                         Write3DView(reader.ExcelChartReader, ctChart.view3D, sheet, chartIndex, seriesType);
                         WriteFloor(reader.ExcelChartReader, theme, ctChart.floor, sheet, chartIndex);
                         WriteBackWall(reader.ExcelChartReader, theme, ctChart, ctChart.plotArea, sheet, chartIndex);
                         WriteSideWall(reader.ExcelChartReader, theme, ctChart.sideWall, sheet, chartIndex);
                         ReadChartTitle(reader.ExcelChartReader, theme, ctChart.title, sheet, chartIndex);
                         ReadLegend(reader.ExcelChartReader, theme, ctChart.legend, sheet, chartIndex);
-                        a(reader.ExcelChartReader, sheet, chartIndex, ctChart.plotVisOnly, ctChart.dispBlanksAs);
+                        ReadHiddenData(reader.ExcelChartReader, sheet, chartIndex, ctChart.plotVisOnly, ctChart.dispBlanksAs);
                         if (ctChartSpace.userShapes != null)
                         {
                             PackageItem userShapesPart = chartPart.GetById(ctChartSpace.userShapes.id);
@@ -494,7 +494,7 @@ using FarPoint.Excel;
             return visible;
         }
 
-        private static void a(IExcelChartReader chartReader, short sheet, int chartIndex, CT_ShapeProperties shapeProperties, CT_OfficeStyleSheet theme, bool roundedCorners)
+        private static void ReadChartAreaFormat(IExcelChartReader chartReader, short sheet, int chartIndex, CT_ShapeProperties shapeProperties, CT_OfficeStyleSheet theme, bool roundedCorners)
         {
             if (chartReader != null)
             {
@@ -519,7 +519,7 @@ using FarPoint.Excel;
             }
         }
 
-        private static void a(IExcelChartReader chartReader, short sheet, int chartIndex, CT_Boolean plotVisibleOnly, CT_DispBlanksAs displayBlanksAs)
+        private static void ReadHiddenData(IExcelChartReader chartReader, short sheet, int chartIndex, CT_Boolean plotVisibleOnly, CT_DispBlanksAs displayBlanksAs)
         {
             if (chartReader != null)
             {
@@ -529,7 +529,7 @@ using FarPoint.Excel;
                 }
                 else
                 {
-                    Int16 iHidden = a(displayBlanksAs);
+                    Int16 iHidden = GetBlanksAs(displayBlanksAs);
                     bool pbHidden;
                     if (plotVisibleOnly != null)
                     {
@@ -544,7 +544,7 @@ using FarPoint.Excel;
             }
         }
 
-        private static Int16 a(CT_DispBlanksAs displayBlanksAs)
+        private static Int16 GetBlanksAs(CT_DispBlanksAs displayBlanksAs)
         {
             Int16 result = 0;
             if (displayBlanksAs != null)
@@ -565,7 +565,7 @@ using FarPoint.Excel;
             return result;
         }
 
-        private static bool a(IExcelChartReader chartReader, CT_OfficeStyleSheet theme, CT_Chart chart, Int16 sheet, int chartIndex, PlotAreaType plotAreaType, out SeriesType seriesType)
+        private static bool ReadPlotArea(IExcelChartReader chartReader, CT_OfficeStyleSheet theme, CT_Chart chart, Int16 sheet, int chartIndex, PlotAreaType plotAreaType, out SeriesType seriesType)
         {
             bool result = false;
             CT_PlotArea ctPlotArea = chart.plotArea;
