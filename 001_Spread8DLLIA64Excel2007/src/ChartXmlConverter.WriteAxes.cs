@@ -65,7 +65,7 @@ partial class ChartXmlConverter
         CT_ValAx ctvalAx = new CT_ValAx();
         ctvalAx.axId = CreateAxisId(0, true);
         ctvalAx.majorGridlines = new CT_ChartLines();
-        a(ctvalAx, new ValueAxisInfo(), AxisType.ValueAxis, true);
+        ApplyValueAxis(ctvalAx, new ValueAxisInfo(), AxisType.ValueAxis, true);
         list.Add(ctcatax);
         list.Add(ctvalAx);
         return list.ToArray();
@@ -91,7 +91,7 @@ partial class ChartXmlConverter
             {
                 list.Add(obj);
             }
-            obj = a(writer as IExcelChart, valueAxes, tickBetween);
+            obj = CreateValueAxis(writer as IExcelChart, valueAxes, tickBetween);
             if (obj != null)
             {
                 list.Add(obj);
@@ -99,7 +99,7 @@ partial class ChartXmlConverter
             if (addSeriesAxis && first)
             {
                 first = false;
-                obj = a(writer, sheet, chartIndex, seriesType);
+                obj = CreateSeriesAxis(writer, sheet, chartIndex, seriesType);
                 if (obj != null)
                 {
                     list.Add(obj);
@@ -173,13 +173,13 @@ partial class ChartXmlConverter
     static void CollectAxes(IExcelChartWriter writer, short sheet, int chartIndex, Dictionary<Dictionary<ChartAxisInfo, ChartTextInfo>, Dictionary<ChartAxisInfo, ChartTextInfo>> axes, SeriesType seriesType, bool hasSecondaryAxes, bool addRadarAxes, List<SeriesCache> primarySeries, List<SeriesCache> secondarySeries)
     {
         PlotAreaType plotAreaType = GetPlotAreaType();
-        ChartAxisInfo categoryAxis = b(writer, sheet, chartIndex, 0, plotAreaType, seriesType);
-        ChartTextInfo categoryTitle = a(writer, sheet, chartIndex, AxisType.CategoryAxis, 0);
+        ChartAxisInfo categoryAxis = GetCategoryAxis(writer, sheet, chartIndex, 0, plotAreaType, seriesType);
+        ChartTextInfo categoryTitle = GetAxisTitle(writer, sheet, chartIndex, AxisType.CategoryAxis, 0);
         if (categoryAxis != null)
         {
             categoryAxis.SetId(0);
         }
-        ChartAxisInfo valueAxis = a(writer, sheet, chartIndex, 0, plotAreaType);
+        ChartAxisInfo valueAxis = GetValueAxis(writer, sheet, chartIndex, 0, plotAreaType);
         IExcelChart excelChart = writer as IExcelChart;
         if (excelChart == null || excelChart.SupportCrossAxis())
         {
@@ -243,7 +243,7 @@ partial class ChartXmlConverter
                 }
             }
         }
-        ChartTextInfo valueTitle = a(writer, sheet, chartIndex, AxisType.ValueAxis, 0);
+        ChartTextInfo valueTitle = GetAxisTitle(writer, sheet, chartIndex, AxisType.ValueAxis, 0);
         if (categoryAxis != null || valueAxis != null)
         {
             Dictionary<ChartAxisInfo, ChartTextInfo> dictionary = new Dictionary<ChartAxisInfo, ChartTextInfo>();
@@ -254,13 +254,13 @@ partial class ChartXmlConverter
         }
         if (hasSecondaryAxes && seriesType != SeriesType.Surface)
         {
-            ChartAxisInfo secondaryCategoryAxis = b(writer, sheet, chartIndex, 1, plotAreaType, seriesType);
-            ChartTextInfo secondaryCategoryTitle = a(writer, sheet, chartIndex, AxisType.CategoryAxis, 1);
+            ChartAxisInfo secondaryCategoryAxis = GetCategoryAxis(writer, sheet, chartIndex, 1, plotAreaType, seriesType);
+            ChartTextInfo secondaryCategoryTitle = GetAxisTitle(writer, sheet, chartIndex, AxisType.CategoryAxis, 1);
             if (secondaryCategoryAxis != null)
             {
                 secondaryCategoryAxis.SetId(1);
             }
-            valueAxis = a(writer, sheet, chartIndex, 1, plotAreaType);
+            valueAxis = GetValueAxis(writer, sheet, chartIndex, 1, plotAreaType);
             if (excelChart == null || excelChart.SupportCrossAxis())
             {
                 if (secondaryCategoryAxis != null && secondaryCategoryAxis.GetIsDate() && valueAxis != null && secondarySeries.Count > 0)
@@ -323,7 +323,7 @@ partial class ChartXmlConverter
                     }
                 }
             }
-            ChartTextInfo secondaryValueTitle = a(writer, sheet, chartIndex, AxisType.ValueAxis, 1);
+            ChartTextInfo secondaryValueTitle = GetAxisTitle(writer, sheet, chartIndex, AxisType.ValueAxis, 1);
             if (secondaryCategoryAxis != null || valueAxis != null)
             {
                 Dictionary<ChartAxisInfo, ChartTextInfo> dictionary3 = new Dictionary<ChartAxisInfo, ChartTextInfo>();
@@ -337,7 +337,7 @@ partial class ChartXmlConverter
         if (addRadarAxes)
         {
             Dictionary<ChartAxisInfo, ChartTextInfo> dictionary5 = new Dictionary<ChartAxisInfo, ChartTextInfo>();
-            ChartAxisInfo radarValueAxis = a(writer, sheet, chartIndex, 0, PlotAreaType.RadarPlotArea);
+            ChartAxisInfo radarValueAxis = GetValueAxis(writer, sheet, chartIndex, 0, PlotAreaType.RadarPlotArea);
             if (radarValueAxis != null)
             {
                 radarValueAxis.SetId(10);
@@ -355,7 +355,7 @@ partial class ChartXmlConverter
                 dictionary5.Add(radarValueAxis, null);
             }
             Dictionary<ChartAxisInfo, ChartTextInfo> dictionary6 = new Dictionary<ChartAxisInfo, ChartTextInfo>();
-            ChartAxisInfo radarCategoryAxis = b(writer, sheet, chartIndex, 0, plotAreaType, seriesType);
+            ChartAxisInfo radarCategoryAxis = GetCategoryAxis(writer, sheet, chartIndex, 0, plotAreaType, seriesType);
             radarCategoryAxis.SetId(10);
             dictionary6.Add(radarCategoryAxis, null);
             if (dictionary5.Count > 0 || dictionary6.Count > 0)
@@ -461,7 +461,7 @@ partial class ChartXmlConverter
                         ctvalAx.axId = CreateAxisId(valueAxisWrapper.GetId(), false);
                         bool flag = valueAxisWrapper.GetTickBetween();
                         tickBetween = valueAxisWrapper.GetTickBetween();
-                        a(ctvalAx, valueAxisWrapper, AxisType.CategoryAxis, flag);
+                        ApplyValueAxis(ctvalAx, valueAxisWrapper, AxisType.CategoryAxis, flag);
                         ApplyAxisFormat(ctvalAx, valueAxisWrapper.GetFormat());
                         if (title != null)
                         {
@@ -716,7 +716,7 @@ partial class ChartXmlConverter
                 }
                 else
                 {
-                    textBody = a(title.GetVerticalType(), title.GetRotation());
+                    textBody = CreateRotatedTextBody(title.GetVerticalType(), title.GetRotation());
                 }
                 SetTextBody(textBody, title.GetText(), title.GetFont(), title.GetColor());
                 result.tx.Item = textBody;

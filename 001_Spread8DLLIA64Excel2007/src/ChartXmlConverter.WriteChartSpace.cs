@@ -199,10 +199,10 @@ internal partial class ChartXmlConverter
             if (string.IsNullOrEmpty(formula))
             {
                 title.tx = new CT_Tx();
-                CT_TextBody textBody = ChartXmlConverter.a(textVerticalType, rotation);
+                CT_TextBody textBody = ChartXmlConverter.CreateRotatedTextBody(textVerticalType, rotation);
                 ChartXmlConverter.SetTextBody(textBody, text, font, color);
                 title.tx.Item = textBody;
-                title.txPr = ChartXmlConverter.a(textVerticalType, rotation);
+                title.txPr = ChartXmlConverter.CreateRotatedTextBody(textVerticalType, rotation);
             }
             else
             {

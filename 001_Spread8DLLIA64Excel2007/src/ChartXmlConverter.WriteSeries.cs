@@ -9,7 +9,7 @@ internal partial class ChartXmlConverter
 		List<object> items = new List<object>();
 		List<FarPoint.Excel.EntityClassLibrary.DrawingML.ItemsChoiceType2> elementNames = new List<FarPoint.Excel.EntityClassLibrary.DrawingML.ItemsChoiceType2>();
 		AddNumberFormat(items, elementNames, numberFormat);
-		FarPoint.Excel.EntityClassLibrary.DrawingML.CT_TextBody item = a(textDirection, rotationAngle);
+		FarPoint.Excel.EntityClassLibrary.DrawingML.CT_TextBody item = CreateRotatedTextBody(textDirection, rotationAngle);
 		items.Add(item);
 		FarPoint.Excel.EntityClassLibrary.DrawingML.ItemsChoiceType2 item2 = FarPoint.Excel.EntityClassLibrary.DrawingML.ItemsChoiceType2.txPr;
 		elementNames.Add(item2);
@@ -346,7 +346,7 @@ internal partial class ChartXmlConverter
 		List<object> items = new List<object>();
 		List<FarPoint.Excel.EntityClassLibrary.DrawingML.ItemsChoiceType2> elementNames = new List<FarPoint.Excel.EntityClassLibrary.DrawingML.ItemsChoiceType2>();
 		AddNumberFormat(items, elementNames, numberFormat);
-		FarPoint.Excel.EntityClassLibrary.DrawingML.CT_TextBody textBody = a(textDirection, rotationAngle);
+		FarPoint.Excel.EntityClassLibrary.DrawingML.CT_TextBody textBody = CreateRotatedTextBody(textDirection, rotationAngle);
 		items.Add(textBody);
 		FarPoint.Excel.EntityClassLibrary.DrawingML.ItemsChoiceType2 item = FarPoint.Excel.EntityClassLibrary.DrawingML.ItemsChoiceType2.txPr;
 		elementNames.Add(item);

@@ -6,7 +6,7 @@ using FarPoint.Excel.EntityClassLibrary.DrawingML;
 
 internal partial class ChartXmlConverter
 {
-    private static CT_TextBody a(TextVerticalType verticalType, int rotation)
+    private static CT_TextBody CreateRotatedTextBody(TextVerticalType verticalType, int rotation)
     {
         CT_TextBody ct_TextBody = new CT_TextBody();
         ct_TextBody.bodyPr = new CT_TextBodyProperties();
@@ -24,7 +24,7 @@ internal partial class ChartXmlConverter
         return ct_TextBody;
     }
 
-    private static object a(IExcelChart chart, Dictionary<ChartAxisInfo, ChartTextInfo> axes, bool crossBetween)
+    private static object CreateValueAxis(IExcelChart chart, Dictionary<ChartAxisInfo, ChartTextInfo> axes, bool crossBetween)
     {
         if (axes != null)
         {
@@ -42,8 +42,8 @@ internal partial class ChartXmlConverter
                     {
                         isCrossBetween = crossBetween;
                     }
-                    a(ct_ValAx, axis, AxisType.ValueAxis, isCrossBetween);
-                    a(ct_ValAx, axis.GetFormat());
+                    ApplyValueAxis(ct_ValAx, axis, AxisType.ValueAxis, isCrossBetween);
+                    ApplyValueAxisStyle(ct_ValAx, axis.GetFormat());
                     if (value != null)
                     {
                         ct_ValAx.title = CreateTitle(chart, value, true);
@@ -57,7 +57,7 @@ internal partial class ChartXmlConverter
         return null;
     }
 
-    private static void a(CT_ValAx valueAxis, ValueAxisInfo axis, AxisType axisType, bool crossBetween)
+    private static void ApplyValueAxis(CT_ValAx valueAxis, ValueAxisInfo axis, AxisType axisType, bool crossBetween)
     {
         valueAxis.scaling = new CT_Scaling();
         valueAxis.scaling.orientation = new CT_Orientation();
@@ -142,7 +142,7 @@ internal partial class ChartXmlConverter
         valueAxis.crossBetween.val = (crossBetween ? ST_CrossBetween.between : ST_CrossBetween.midCat);
         if (axis.GetDisplayUnits() != 1.0 && axis.GetDisplayUnits() > 0.0)
         {
-            valueAxis.dispUnits = a(axis.GetDisplayUnits());
+            valueAxis.dispUnits = CreateDisplayUnits(axis.GetDisplayUnits());
         }
         valueAxis.numFmt = new CT_NumFmt();
         valueAxis.numFmt.sourceLinkedSpecified = true;
@@ -156,7 +156,7 @@ internal partial class ChartXmlConverter
         valueAxis.numFmt.formatCode = axis.GetFormatCode();
     }
 
-    private static CT_DispUnits a(double displayUnit)
+    private static CT_DispUnits CreateDisplayUnits(double displayUnit)
     {
         CT_DispUnits dispUnits = new CT_DispUnits();
         CT_BuiltInUnit builtInUnit = new CT_BuiltInUnit();
@@ -207,7 +207,7 @@ internal partial class ChartXmlConverter
         return dispUnits;
     }
 
-    private static void a(CT_ValAx valueAxis, CellStyleInfo format)
+    private static void ApplyValueAxisStyle(CT_ValAx valueAxis, CellStyleInfo format)
     {
         if (format != null)
         {
@@ -248,7 +248,7 @@ internal partial class ChartXmlConverter
         }
     }
 
-    private static ChartAxisInfo a(IExcelChartWriter writer, short sheetIndex, int chartIndex, int axisIndex, PlotAreaType plotAreaType)
+    private static ChartAxisInfo GetValueAxis(IExcelChartWriter writer, short sheetIndex, int chartIndex, int axisIndex, PlotAreaType plotAreaType)
     {
         ValueAxisInfo result = null;
         if (writer != null)
@@ -312,12 +312,12 @@ internal partial class ChartXmlConverter
             writer.ExcelGetAxisLabelFormat(sheetIndex, chartIndex, plotAreaType, AxisType.ValueAxis, axisIndex, false, out labelFormatIndex, out labelFormat);
             result.SetFormatId(labelFormatIndex);
             result.SetFormatCode(labelFormat);
-            result.SetFormat(d(writer, plotAreaType, AxisType.ValueAxis, sheetIndex, chartIndex, axisIndex));
+            result.SetFormat(GetAxisStyle(writer, plotAreaType, AxisType.ValueAxis, sheetIndex, chartIndex, axisIndex));
         }
         return result;
     }
 
-    private static CellStyleInfo d(IExcelChartWriter writer, PlotAreaType plotAreaType, AxisType axisType, short sheetIndex, int chartIndex, int axisIndex)
+    private static CellStyleInfo GetAxisStyle(IExcelChartWriter writer, PlotAreaType plotAreaType, AxisType axisType, short sheetIndex, int chartIndex, int axisIndex)
     {
         CellStyleInfo result = null;
         if (writer != null)
@@ -350,14 +350,14 @@ internal partial class ChartXmlConverter
             result.SetForeColor(foreColor);
             result.SetTextVerticalType(textVerticalType);
             result.SetTextIndent(NormalizeRotation(rotation, textVerticalType));
-            result.SetLeftBorder(a(writer, plotAreaType, axisType, sheetIndex, chartIndex, axisIndex));
-            result.SetTopBorder(b(writer, plotAreaType, axisType, sheetIndex, chartIndex, axisIndex));
-            result.SetBottomBorder(c(writer, plotAreaType, axisType, sheetIndex, chartIndex, axisIndex));
+            result.SetLeftBorder(GetAxisLine(writer, plotAreaType, axisType, sheetIndex, chartIndex, axisIndex));
+            result.SetTopBorder(GetMajorGridLines(writer, plotAreaType, axisType, sheetIndex, chartIndex, axisIndex));
+            result.SetBottomBorder(GetMinorGridLines(writer, plotAreaType, axisType, sheetIndex, chartIndex, axisIndex));
         }
         return result;
     }
 
-    private static BorderInfo c(IExcelChartWriter writer, PlotAreaType plotAreaType, AxisType axisType, short sheetIndex, int chartIndex, int axisIndex)
+    private static BorderInfo GetMinorGridLines(IExcelChartWriter writer, PlotAreaType plotAreaType, AxisType axisType, short sheetIndex, int chartIndex, int axisIndex)
     {
         BorderInfo result = null;
         if (writer != null)
@@ -372,7 +372,7 @@ internal partial class ChartXmlConverter
         return result;
     }
 
-    private static BorderInfo b(IExcelChartWriter writer, PlotAreaType plotAreaType, AxisType axisType, short sheetIndex, int chartIndex, int axisIndex)
+    private static BorderInfo GetMajorGridLines(IExcelChartWriter writer, PlotAreaType plotAreaType, AxisType axisType, short sheetIndex, int chartIndex, int axisIndex)
     {
         BorderInfo result = null;
         if (writer != null)
@@ -387,7 +387,7 @@ internal partial class ChartXmlConverter
         return result;
     }
 
-    private static BorderInfo a(IExcelChartWriter writer, PlotAreaType plotAreaType, AxisType axisType, short sheetIndex, int chartIndex, int axisIndex)
+    private static BorderInfo GetAxisLine(IExcelChartWriter writer, PlotAreaType plotAreaType, AxisType axisType, short sheetIndex, int chartIndex, int axisIndex)
     {
         BorderInfo result = null;
         if (writer != null)
@@ -402,7 +402,7 @@ internal partial class ChartXmlConverter
         return result;
     }
 
-    private static ChartTextInfo a(IExcelChartWriter writer, short sheetIndex, int chartIndex, AxisType axisType, int axisIndex)
+    private static ChartTextInfo GetAxisTitle(IExcelChartWriter writer, short sheetIndex, int chartIndex, AxisType axisType, int axisIndex)
     {
         ChartTextInfo title = null;
         if (writer != null)
@@ -446,7 +446,7 @@ internal partial class ChartXmlConverter
         return title;
     }
 
-    private static ChartAxisInfo b(IExcelChartWriter writer, short sheetIndex, int chartIndex, int axisIndex, PlotAreaType plotAreaType, SeriesType seriesType)
+    private static ChartAxisInfo GetCategoryAxis(IExcelChartWriter writer, short sheetIndex, int chartIndex, int axisIndex, PlotAreaType plotAreaType, SeriesType seriesType)
     {
         ChartAxisInfo axis = null;
         if (writer != null)
@@ -563,16 +563,16 @@ internal partial class ChartXmlConverter
                     (axis as CategoryAxisInfo).SetLabelOffset(offset);
                 }
             }
-            axis.SetFormat(d(writer, plotAreaType, AxisType.CategoryAxis, sheetIndex, chartIndex, axisIndex));
+            axis.SetFormat(GetAxisStyle(writer, plotAreaType, AxisType.CategoryAxis, sheetIndex, chartIndex, axisIndex));
         }
         return axis;
     }
 
-    private static object a(IExcelChartWriter writer, short sheetIndex, int chartIndex, SeriesType seriesType)
+    private static object CreateSeriesAxis(IExcelChartWriter writer, short sheetIndex, int chartIndex, SeriesType seriesType)
     {
         PlotAreaType plotAreaType = GetPlotAreaType();
         SeriesAxisInfo seriesAxis = GetSeriesAxis(writer, sheetIndex, chartIndex, 0, plotAreaType, seriesType);
-        ChartTextInfo seriesAxisTitle = a(writer, sheetIndex, chartIndex, AxisType.SeriesAxis, 0);
+        ChartTextInfo seriesAxisTitle = GetAxisTitle(writer, sheetIndex, chartIndex, AxisType.SeriesAxis, 0);
         if (seriesAxis != null)
         {
             CT_SerAx ct_SerAx = new CT_SerAx();

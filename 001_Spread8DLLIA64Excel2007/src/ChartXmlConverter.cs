@@ -91,7 +91,7 @@ using FarPoint.Excel;
                 writer.ExcelGetAxisLabelFormat(sheet, chartIndex, plotAreaType, AxisType.SeriesAxis, axisIndex, false, out formatId, out formatCode);
                 ahVar.SetFormatId(formatId);
                 ahVar.SetFormatCode(formatCode);
-                ahVar.SetFormat(d(writer, plotAreaType, AxisType.SeriesAxis, sheet, chartIndex, 0));
+                ahVar.SetFormat(GetAxisStyle(writer, plotAreaType, AxisType.SeriesAxis, sheet, chartIndex, 0));
             }
 
             return ahVar;
