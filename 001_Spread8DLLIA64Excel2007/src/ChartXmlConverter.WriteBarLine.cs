@@ -5,7 +5,7 @@ using FarPoint.Excel.EntityClassLibrary.DrawingML;
 
 partial class ChartXmlConverter
 {
-    static void a(CT_BarChart barChart, List<SeriesCache> seriesList)
+    static void FillBarChart(CT_BarChart barChart, List<SeriesCache> seriesList)
     {
         barChart.barDir = new CT_BarDir();
 
@@ -23,11 +23,11 @@ partial class ChartXmlConverter
                     if (sc.IsFirstSeries)
                     {
                         barChart.gapWidth = new CT_GapAmount();
-                        a(barChart.gapWidth, sc.GapWidth);
+                        SetGapWidth(barChart.gapWidth, sc.GapWidth);
                         barChart.overlap = new CT_Overlap();
-                        a(barChart.overlap, sc.PcOverlap);
+                        SetOverlap(barChart.overlap, sc.PcOverlap);
                     }
-                    CT_BarSer ser = h(sc);
+                    CT_BarSer ser = CreateBarSeries(sc);
                     if (ser != null)
                         serList.Add(ser);
                     vertical = sc.Vertical;
@@ -41,7 +41,7 @@ partial class ChartXmlConverter
         }
     }
 
-    static CT_BarGrouping f(SeriesType seriesType)
+    static CT_BarGrouping GetBarGrouping(SeriesType seriesType)
     {
         CT_BarGrouping grouping = new CT_BarGrouping();
         if (seriesType == SeriesType.ClusteredBar)
@@ -54,25 +54,25 @@ partial class ChartXmlConverter
         return grouping;
     }
 
-    static void a(CT_Overlap overlap, float value)
+    static void SetOverlap(CT_Overlap overlap, float value)
     {
         if (overlap != null && value >= -1)
             overlap.val = (sbyte)Math.Round(value * 100);
     }
 
-    static void b(CT_GapAmount gapAmount, float value)
+    static void SetGapDepth(CT_GapAmount gapAmount, float value)
     {
         if (gapAmount != null && value >= 0)
             gapAmount.val = (ushort)Math.Round(value * 100);
     }
 
-    static void a(CT_GapAmount gapAmount, float value)
+    static void SetGapWidth(CT_GapAmount gapAmount, float value)
     {
         if (gapAmount != null && value >= 0)
             gapAmount.val = (ushort)Math.Round(value * 100);
     }
 
-    static CT_BarSer h(SeriesCache series)
+    static CT_BarSer CreateBarSeries(SeriesCache series)
     {
         if (series == null) return null;
 
@@ -92,7 +92,7 @@ partial class ChartXmlConverter
         else ser.val = CreateNumberLiteral(series.ValueList, series.NumberFormat);
 
         if (series.Show3D && series.BarShape != BarShape.Box)
-            ser.shape = a(series.BarShape);
+            ser.shape = CreateBarShape(series.BarShape);
 
         if (series.SeriesPattern != null)
         {
@@ -118,7 +118,7 @@ partial class ChartXmlConverter
         return ser;
     }
 
-    static CT_Shape a(BarShape barShape)
+    static CT_Shape CreateBarShape(BarShape barShape)
     {
         CT_Shape shape = new CT_Shape();
         switch (barShape)
@@ -148,7 +148,7 @@ partial class ChartXmlConverter
         return shape;
     }
 
-    static void d(bool is3D, int axisId, SeriesType seriesType, List<object> charts, List<SeriesCache> seriesList)
+    static void AddLineChart(bool is3D, int axisId, SeriesType seriesType, List<object> charts, List<SeriesCache> seriesList)
     {
         if (is3D)
         {
@@ -156,10 +156,10 @@ partial class ChartXmlConverter
             if (seriesType == SeriesType.Line)
             {
                 CT_Line3DChart chart = new CT_Line3DChart();
-                chart.grouping = e(seriesType);
+                chart.grouping = GetLineGrouping(seriesType);
                 chart.axId = CreateThreeAxisIds(axisId);
 
-                a(chart, seriesList);
+                FillLine3DChart(chart, seriesList);
 
                 charts.Add(chart);
                 return;
@@ -167,15 +167,15 @@ partial class ChartXmlConverter
         }
         //Line
         CT_LineChart chart2 = new CT_LineChart();
-        chart2.grouping = e(seriesType);
+        chart2.grouping = GetLineGrouping(seriesType);
         chart2.axId = CreateAxisIds(axisId);
 
-        a(chart2, seriesList);
+        FillLineChart(chart2, seriesList);
 
         charts.Add(chart2);
     }
 
-    static CT_Grouping e(SeriesType seriesType)
+    static CT_Grouping GetLineGrouping(SeriesType seriesType)
     {
         CT_Grouping grouping = new CT_Grouping();
         if (seriesType == SeriesType.Line)
@@ -187,7 +187,7 @@ partial class ChartXmlConverter
         return grouping;
     }
 
-    static void a(CT_Line3DChart chart, List<SeriesCache> seriesList)
+    static void FillLine3DChart(CT_Line3DChart chart, List<SeriesCache> seriesList)
     {
         if (seriesList != null && seriesList.Count > 0)
         {
@@ -215,7 +215,7 @@ partial class ChartXmlConverter
                         si = sc.SeriesIndex;
                     }
 
-                    ser = g(sc);
+                    ser = CreateLineSeries(sc);
                     if (ser != null)
                         serList.Add(ser);
                 }
@@ -224,7 +224,7 @@ partial class ChartXmlConverter
             if (gd >= 0)
             {
                 chart.gapDepth = new CT_GapAmount();
-                b(chart.gapDepth, gd);
+                SetGapDepth(chart.gapDepth, gd);
             }
 
             if (dropLine)
@@ -239,7 +239,7 @@ partial class ChartXmlConverter
         }
     }
 
-    static void a(CT_LineChart chart, List<SeriesCache> seriesList)
+    static void FillLineChart(CT_LineChart chart, List<SeriesCache> seriesList)
     {
         if (seriesList != null && seriesList.Count > 0)
         {
@@ -268,7 +268,7 @@ partial class ChartXmlConverter
                         si = sc.SeriesIndex;
                     }
 
-                    ser = g(sc);
+                    ser = CreateLineSeries(sc);
                     if (ser != null)
                         serList.Add(ser);
                 }
@@ -286,7 +286,7 @@ partial class ChartXmlConverter
         }
     }
 
-    static CT_LineSer g(SeriesCache series)
+    static CT_LineSer CreateLineSeries(SeriesCache series)
     {
         if (series == null) return null;
 
@@ -343,13 +343,13 @@ partial class ChartXmlConverter
         return ser;
     }
 
-    static void c(bool is3D, int axisId, List<object> charts, List<SeriesCache> seriesList)
+    static void AddPieChart(bool is3D, int axisId, List<object> charts, List<SeriesCache> seriesList)
     {
         if (is3D)
         {
             //Pie3D
             CT_Pie3DChart chart = new CT_Pie3DChart();
-            a(chart, seriesList);
+            FillPie3DChart(chart, seriesList);
 
             charts.Add(chart);
             return;
@@ -357,11 +357,11 @@ partial class ChartXmlConverter
 
         //Pie
         CT_PieChart chart2 = new CT_PieChart();
-        a(chart2, seriesList);
+        FillPieChart(chart2, seriesList);
         charts.Add(chart2);
     }
 
-    static void a(CT_Pie3DChart chart, List<SeriesCache> seriesList)
+    static void FillPie3DChart(CT_Pie3DChart chart, List<SeriesCache> seriesList)
     {
         if (seriesList != null)
         {
@@ -375,7 +375,7 @@ partial class ChartXmlConverter
                     chart.varyColors = new CT_Boolean();
                     chart.varyColors.val = sc.VaryColors;
 
-                    ser = f(sc);
+                    ser = CreatePieSeries(sc);
                     if (ser != null)
                         serList.Add(ser);
                 }
@@ -384,7 +384,7 @@ partial class ChartXmlConverter
         }
     }
 
-    static void a(CT_PieChart chart, List<SeriesCache> seriesList)
+    static void FillPieChart(CT_PieChart chart, List<SeriesCache> seriesList)
     {
         if (seriesList != null)
         {
@@ -404,7 +404,7 @@ partial class ChartXmlConverter
                         ga = sc.SeriesPattern.StartAngle;
                     }
 
-                    ser = f(sc);
+                    ser = CreatePieSeries(sc);
                     if (ser != null)
                         serList.Add(ser);
                 }
@@ -419,7 +419,7 @@ partial class ChartXmlConverter
         }
     }
 
-    static CT_PieSer f(SeriesCache series)
+    static CT_PieSer CreatePieSeries(SeriesCache series)
     {
         if (series == null) return null;
 
@@ -457,15 +457,15 @@ partial class ChartXmlConverter
         return ser;
     }
 
-    static void b(bool is3D, int axisId, List<object> charts, List<SeriesCache> seriesList)
+    static void AddDoughnutChart(bool is3D, int axisId, List<object> charts, List<SeriesCache> seriesList)
     {
         CT_DoughnutChart chart = new CT_DoughnutChart();
-        a(chart, seriesList);
+        FillDoughnutChart(chart, seriesList);
 
         charts.Add(chart);
     }
 
-    static void a(CT_DoughnutChart chart, List<SeriesCache> seriesList)
+    static void FillDoughnutChart(CT_DoughnutChart chart, List<SeriesCache> seriesList)
     {
         if (seriesList != null)
         {
@@ -490,7 +490,7 @@ partial class ChartXmlConverter
                         holeSize = sc.SeriesPattern.PieHoleSize;
                     }
 
-                    ser = f(sc);   
+                    ser = CreatePieSeries(sc);   
                     if (ser != null)
                         serList.Add(ser);
                 }
@@ -512,7 +512,7 @@ partial class ChartXmlConverter
         }
     }
 
-    static void c(bool is3D, int axisId, SeriesType seriesType, List<object> charts, List<SeriesCache> seriesList)
+    static void AddAreaChart(bool is3D, int axisId, SeriesType seriesType, List<object> charts, List<SeriesCache> seriesList)
     {
         if (is3D)
         {
@@ -521,7 +521,7 @@ partial class ChartXmlConverter
             chart.grouping = GetAreaGrouping(seriesType);
             chart.axId = CreateThreeAxisIds(axisId);
 
-            a(chart, seriesList);
+            FillArea3DChart(chart, seriesList);
 
             charts.Add(chart);
             return;
@@ -531,12 +531,12 @@ partial class ChartXmlConverter
         chart2.grouping = GetAreaGrouping(seriesType);
         chart2.axId = CreateAxisIds(axisId);
 
-        a(chart2, seriesList);
+        FillAreaChart(chart2, seriesList);
 
         charts.Add(chart2);
     }
 
-    static void a(CT_Area3DChart chart, List<SeriesCache> seriesList)
+    static void FillArea3DChart(CT_Area3DChart chart, List<SeriesCache> seriesList)
     {
         if (seriesList != null && seriesList.Count > 0)
         {
@@ -573,7 +573,7 @@ partial class ChartXmlConverter
             if (gd >= 0)
             {
                 chart.gapDepth = new CT_GapAmount();
-                b(chart.gapDepth, gd);
+                SetGapDepth(chart.gapDepth, gd);
             }
            
             if (dropLine)
@@ -588,7 +588,7 @@ partial class ChartXmlConverter
         }
     }
 
-    static void a(CT_AreaChart chart, List<SeriesCache> seriesList)
+    static void FillAreaChart(CT_AreaChart chart, List<SeriesCache> seriesList)
     {
         if (seriesList != null && seriesList.Count > 0)
         {

@@ -77,7 +77,7 @@ internal partial class ChartXmlConverter
         }
         chart.plotArea = new CT_PlotArea();
         bool noSeries = false;
-        ChartXmlConverter.a(excelWrite.ExcelChartWriter, chart.plotArea, sheetIndex, chartIndex, is3D, out noSeries);
+        ChartXmlConverter.FillPlotArea(excelWrite.ExcelChartWriter, chart.plotArea, sheetIndex, chartIndex, is3D, out noSeries);
         if (excelWrite.ExcelChartWriter.ExcelGetLegend(sheetIndex, chartIndex))
         {
             chart.legend = new CT_Legend();
@@ -374,7 +374,7 @@ internal partial class ChartXmlConverter
         return surface;
     }
 
-    private static void a(IExcelChartWriter writer, CT_PlotArea plotArea, short sheetIndex, int chartIndex, bool is3D, out bool noSeries)
+    private static void FillPlotArea(IExcelChartWriter writer, CT_PlotArea plotArea, short sheetIndex, int chartIndex, bool is3D, out bool noSeries)
     {
         noSeries = false;
         if (writer == null)
@@ -390,14 +390,14 @@ internal partial class ChartXmlConverter
             ChartXmlConverter.SetManualLayout(plotArea.layout, position, size, true);
             if (!is3D)
             {
-                ChartXmlConverter.a(writer, plotArea, sheetIndex, chartIndex);
+                ChartXmlConverter.FillPlotAreaFormat(writer, plotArea, sheetIndex, chartIndex);
             }
             SeriesType seriesType = SeriesType.None;
             bool hasSecondAxis = false;
             bool isCombined = false;
             List<SeriesCache> primarySeries = new List<SeriesCache>();
             List<SeriesCache> secondarySeries = new List<SeriesCache>();
-            plotArea.Items = ChartXmlConverter.a(writer, sheetIndex, chartIndex, is3D, out seriesType, out hasSecondAxis, out noSeries, out isCombined, out primarySeries, out secondarySeries);
+            plotArea.Items = ChartXmlConverter.CreatePlotAreaCharts(writer, sheetIndex, chartIndex, is3D, out seriesType, out hasSecondAxis, out noSeries, out isCombined, out primarySeries, out secondarySeries);
             if (!noSeries)
             {
                 plotArea.Items1 = ChartXmlConverter.CreateAxes(writer, sheetIndex, chartIndex, is3D, seriesType, hasSecondAxis, isCombined, primarySeries, secondarySeries);
@@ -409,7 +409,7 @@ internal partial class ChartXmlConverter
         }
     }
 
-    private static void a(IExcelChartWriter writer, CT_PlotArea plotArea, short sheetIndex, int chartIndex)
+    private static void FillPlotAreaFormat(IExcelChartWriter writer, CT_PlotArea plotArea, short sheetIndex, int chartIndex)
     {
         if (plotArea == null)
         {
@@ -428,7 +428,7 @@ internal partial class ChartXmlConverter
         }
     }
 
-    private static object[] a(IExcelChartWriter writer, short sheetIndex, int chartIndex, bool is3D, out SeriesType seriesType, out bool hasSecondAxis, out bool noSeries, out bool isCombined, out List<SeriesCache> primarySeries, out List<SeriesCache> secondarySeries)
+    private static object[] CreatePlotAreaCharts(IExcelChartWriter writer, short sheetIndex, int chartIndex, bool is3D, out SeriesType seriesType, out bool hasSecondAxis, out bool noSeries, out bool isCombined, out List<SeriesCache> primarySeries, out List<SeriesCache> secondarySeries)
     {
         seriesType = SeriesType.None;
         hasSecondAxis = false;
@@ -466,11 +466,11 @@ internal partial class ChartXmlConverter
             }
         }
         writer.ExcelGetPlotAreaTypes(sheetIndex, chartIndex, out ChartXmlConverter.PlotAreaTypes);
-        isCombined = ChartXmlConverter.f();
+        isCombined = ChartXmlConverter.IsRadarCombination();
         if (primarySeries.Count > 0)
         {
             noSeries = false;
-            ChartXmlConverter.a(is3D, 0, out seriesType, isCombined, items, primarySeries);
+            ChartXmlConverter.AddChartsByType(is3D, 0, out seriesType, isCombined, items, primarySeries);
         }
         writer.ExcelGetShowSecondAxis(sheetIndex, chartIndex, out hasSecondAxis);
         if (!hasSecondAxis || secondarySeries.Count <= 0)
@@ -481,7 +481,7 @@ internal partial class ChartXmlConverter
         {
             hasSecondAxis = true;
             noSeries = false;
-            ChartXmlConverter.a(is3D, 1, out seriesType, isCombined, items, secondarySeries);
+            ChartXmlConverter.AddChartsByType(is3D, 1, out seriesType, isCombined, items, secondarySeries);
         }
         if (noSeries)
         {
@@ -491,7 +491,7 @@ internal partial class ChartXmlConverter
                 {
                     val = ST_BarDir.col
                 },
-                grouping = ChartXmlConverter.f(SeriesType.ClusteredBar),
+                grouping = ChartXmlConverter.GetBarGrouping(SeriesType.ClusteredBar),
                 axId = ChartXmlConverter.CreateAxisIds(0)
             };
             items.Add(barChart);
@@ -499,7 +499,7 @@ internal partial class ChartXmlConverter
         return items.ToArray();
     }
 
-    private static bool f()
+    private static bool IsRadarCombination()
     {
         if (ChartXmlConverter.PlotAreaTypes == null || ChartXmlConverter.PlotAreaTypes.Count <= 1)
         {
@@ -516,14 +516,14 @@ internal partial class ChartXmlConverter
         return false;
     }
 
-    private static void a(bool is3D, int axisGroup, out SeriesType seriesType, bool isCombined, List<object> items, List<SeriesCache> seriesList)
+    private static void AddChartsByType(bool is3D, int axisGroup, out SeriesType seriesType, bool isCombined, List<object> items, List<SeriesCache> seriesList)
     {
         seriesType = SeriesType.None;
         if (items == null || seriesList == null)
         {
             return;
         }
-        Dictionary<SeriesType, List<SeriesCache>> groups = ChartXmlConverter.a(seriesList);
+        Dictionary<SeriesType, List<SeriesCache>> groups = ChartXmlConverter.GroupBySeriesType(seriesList);
         if (groups == null)
         {
             return;
@@ -539,41 +539,41 @@ internal partial class ChartXmlConverter
                 case SeriesType.StackedBar:
                 case SeriesType.StackedBar100:
                     {
-                        ChartXmlConverter.b(value);
-                        ChartXmlConverter.e(is3D, axisGroup, seriesType, items, value);
+                        ChartXmlConverter.DisableVaryColors(value);
+                        ChartXmlConverter.AddBarChart(is3D, axisGroup, seriesType, items, value);
                         break;
                     }
                 case SeriesType.Line:
                 case SeriesType.StackedLine:
                 case SeriesType.StackedLine100:
                     {
-                        ChartXmlConverter.b(value);
-                        ChartXmlConverter.d(is3D, axisGroup, seriesType, items, value);
+                        ChartXmlConverter.DisableVaryColors(value);
+                        ChartXmlConverter.AddLineChart(is3D, axisGroup, seriesType, items, value);
                         break;
                     }
                 case SeriesType.Pie:
                 case SeriesType.ExplodedPie:
                     {
-                        ChartXmlConverter.c(is3D, axisGroup, items, value);
+                        ChartXmlConverter.AddPieChart(is3D, axisGroup, items, value);
                         break;
                     }
                 case SeriesType.Doughnut:
                     {
-                        ChartXmlConverter.b(is3D, axisGroup, items, value);
+                        ChartXmlConverter.AddDoughnutChart(is3D, axisGroup, items, value);
                         break;
                     }
                 case SeriesType.Area:
                 case SeriesType.StackedArea:
                 case SeriesType.StackedArea100:
                     {
-                        ChartXmlConverter.c(is3D, axisGroup, seriesType, items, value);
+                        ChartXmlConverter.AddAreaChart(is3D, axisGroup, seriesType, items, value);
                         break;
                     }
                 case SeriesType.Scatter:
                 case SeriesType.ScatterLine:
                 case SeriesType.ScatterSmoothLine:
                     {
-                        ChartXmlConverter.b(value);
+                        ChartXmlConverter.DisableVaryColors(value);
                         ChartXmlConverter.GetScatterChart(is3D, axisGroup, seriesType, items, value);
                         break;
                     }
@@ -592,7 +592,7 @@ internal partial class ChartXmlConverter
                     }
                 case SeriesType.Bubble:
                     {
-                        ChartXmlConverter.b(value);
+                        ChartXmlConverter.DisableVaryColors(value);
                         ChartXmlConverter.GetBubbleChart(is3D, axisGroup, items, value);
                         break;
                     }
@@ -600,7 +600,7 @@ internal partial class ChartXmlConverter
                 case SeriesType.RadarMaker:
                 case SeriesType.FillRadar:
                     {
-                        ChartXmlConverter.b(value);
+                        ChartXmlConverter.DisableVaryColors(value);
                         ChartXmlConverter.AddRadarChart(axisGroup, seriesType, isCombined, items, value);
                         break;
                     }
@@ -608,7 +608,7 @@ internal partial class ChartXmlConverter
         }
     }
 
-    private static void b(List<SeriesCache> seriesList)
+    private static void DisableVaryColors(List<SeriesCache> seriesList)
     {
         if (seriesList == null || seriesList.Count == 0)
         {
@@ -623,7 +623,7 @@ internal partial class ChartXmlConverter
         }
     }
 
-    private static Dictionary<SeriesType, List<SeriesCache>> a(List<SeriesCache> seriesList)
+    private static Dictionary<SeriesType, List<SeriesCache>> GroupBySeriesType(List<SeriesCache> seriesList)
     {
         Dictionary<SeriesType, List<SeriesCache>> groups = null;
         if (seriesList != null && seriesList.Count > 0)
@@ -646,7 +646,7 @@ internal partial class ChartXmlConverter
         return groups;
     }
 
-    private static void e(bool is3D, int axisGroup, SeriesType seriesType, List<object> items, List<SeriesCache> seriesList)
+    private static void AddBarChart(bool is3D, int axisGroup, SeriesType seriesType, List<object> items, List<SeriesCache> seriesList)
     {
         if (!is3D)
         {
@@ -655,27 +655,27 @@ internal partial class ChartXmlConverter
             {
                 seriesType = SeriesType.ClusteredBar;
             }
-            barChart.grouping = ChartXmlConverter.f(seriesType);
+            barChart.grouping = ChartXmlConverter.GetBarGrouping(seriesType);
             barChart.axId = ChartXmlConverter.CreateAxisIds(axisGroup);
-            ChartXmlConverter.a(barChart, seriesList);
+            ChartXmlConverter.FillBarChart(barChart, seriesList);
             items.Add(barChart);
         }
         else
         {
             CT_Bar3DChart bar3DChart = new CT_Bar3DChart();
-            bar3DChart.grouping = ChartXmlConverter.f(seriesType);
+            bar3DChart.grouping = ChartXmlConverter.GetBarGrouping(seriesType);
             bar3DChart.axId = ChartXmlConverter.CreateThreeAxisIds(axisGroup);
-            ChartXmlConverter.a(bar3DChart, seriesList);
+            ChartXmlConverter.FillBar3DChart(bar3DChart, seriesList);
             items.Add(bar3DChart);
         }
     }
 
-    private static void a(CT_Bar3DChart chart, List<SeriesCache> seriesList)
+    private static void FillBar3DChart(CT_Bar3DChart chart, List<SeriesCache> seriesList)
     {
         chart.barDir = new CT_BarDir();
         if (seriesList != null)
         {
-            chart.shape = ChartXmlConverter.a(BarShape.Box);
+            chart.shape = ChartXmlConverter.CreateBarShape(BarShape.Box);
             List<CT_BarSer> barSeries = new List<CT_BarSer>();
             bool vertical = false;
             foreach (SeriesCache series in seriesList)
@@ -688,16 +688,16 @@ internal partial class ChartXmlConverter
                 if (series.IsFirstSeries)
                 {
                     chart.gapDepth = new CT_GapAmount();
-                    ChartXmlConverter.b(chart.gapDepth, series.GapDepth);
+                    ChartXmlConverter.SetGapDepth(chart.gapDepth, series.GapDepth);
                     chart.gapWidth = new CT_GapAmount();
-                    ChartXmlConverter.a(chart.gapWidth, series.GapWidth);
+                    ChartXmlConverter.SetGapWidth(chart.gapWidth, series.GapWidth);
                 }
                 chart.varyColors = new CT_Boolean()
                 {
                     val = series.VaryColors
                 };
                 series.Show3D = true;
-                CT_BarSer barSer = ChartXmlConverter.h(series);
+                CT_BarSer barSer = ChartXmlConverter.CreateBarSeries(series);
                 if (barSer == null)
                 {
                     continue;

@@ -315,7 +315,7 @@ using FarPoint.Excel;
         {
             CT_UpDownBars upDownBars = new CT_UpDownBars();
             upDownBars.gapWidth = new CT_GapAmount();
-            a(upDownBars.gapWidth, gapWidth);
+            SetGapWidth(upDownBars.gapWidth, gapWidth);
             upDownBars.upBars = new CT_UpDownBar();
             FillDropBar(upDownBars.upBars, upDropBarInfo);
             upDownBars.downBars = new CT_UpDownBar();
