@@ -73,8 +73,8 @@ internal partial class ChartXmlConverter {
 			axis.SetVisible(false);
 		}
 		ApplyScaling(serAx.scaling, axis);
-		a(serAx.numFmt, (ChartAxisInfo)axis);
-		axis.SetLabelUnit((double)a(serAx.tickLblSkip));
+		ReadNumberFormat(serAx.numFmt, (ChartAxisInfo)axis);
+		axis.SetLabelUnit((double)GetTickSkip(serAx.tickLblSkip));
 		if (axis.GetLabelUnit() == 1d) {
 			axis.SetAutoLabelUnit(true);
 		}

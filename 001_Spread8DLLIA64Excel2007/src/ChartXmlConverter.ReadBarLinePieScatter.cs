@@ -67,11 +67,11 @@ internal partial class ChartXmlConverter
                 seriesCache.SeriesPattern.FInvertNeg = ((barSer.invertIfNegative != null) && barSer.invertIfNegative.val);
                 if (barSer.dLbls != null && barSer.dLbls.Items != null && barSer.dLbls.ItemsElementName != null)
                 {
-                    a(chart, barSer.dLbls.Items, barSer.dLbls.ItemsElementName, seriesCache);
+                    ReadDataLabelOptions(chart, barSer.dLbls.Items, barSer.dLbls.ItemsElementName, seriesCache);
                 }
                 if (barSer.dPt != null && barSer.dPt.Length > 0)
                 {
-                    a(barSer.dPt, styleSheet, seriesCache);
+                    ReadDataPoints(barSer.dPt, styleSheet, seriesCache);
                 }
                 seriesList.Add(seriesCache);
             }
@@ -88,7 +88,7 @@ internal partial class ChartXmlConverter
             SeriesType seriesType = GetLineSeriesType(lineChart.grouping, out percent);
             bool hasDropLines = default(bool);
             BorderLine dropLineBorder = ReadDropLines(lineChart.dropLines, styleSheet, out hasDropLines);
-            List<int> axisIds = a(lineChart.axId);
+            List<int> axisIds = ToIntList(lineChart.axId);
             ReadLineSeries(chart, lineChart.ser, styleSheet, startIndex, seriesType, varyColors, percent, hasDropLines, dropLineBorder, axisIds, out seriesList);
         }
     }
@@ -104,7 +104,7 @@ internal partial class ChartXmlConverter
             bool hasDropLines = default(bool);
             BorderLine dropLineBorder = ReadDropLines(line3DChart.dropLines, styleSheet, out hasDropLines);
             float gapDepth = (line3DChart.gapDepth != null) ? (line3DChart.gapDepth.val / 100f) : 1.5f;
-            List<int> axisIds = a(line3DChart.axId);
+            List<int> axisIds = ToIntList(line3DChart.axId);
             ReadLineSeries(chart, line3DChart.ser, styleSheet, startIndex, seriesType, varyColors, percent, hasDropLines, dropLineBorder, gapDepth, axisIds, out seriesList);
         }
     }
@@ -209,15 +209,15 @@ internal partial class ChartXmlConverter
                 seriesCache.SeriesPattern.SmoothLine = lineSer.smooth?.val ?? false;
                 if (lineSer.marker != null)
                 {
-                    a(lineSer.marker, styleSheet, seriesCache.SeriesPattern);
+                    ReadMarker(lineSer.marker, styleSheet, seriesCache.SeriesPattern);
                 }
                 if (lineSer.dLbls != null && lineSer.dLbls.Items != null && lineSer.dLbls.ItemsElementName != null)
                 {
-                    a(chart, lineSer.dLbls.Items, lineSer.dLbls.ItemsElementName, seriesCache);
+                    ReadDataLabelOptions(chart, lineSer.dLbls.Items, lineSer.dLbls.ItemsElementName, seriesCache);
                 }
                 if (lineSer.dPt != null && lineSer.dPt.Length > 0)
                 {
-                    a(lineSer.dPt, styleSheet, seriesCache);
+                    ReadDataPoints(lineSer.dPt, styleSheet, seriesCache);
                 }
                 seriesList.Add(seriesCache);
             }
@@ -265,7 +265,7 @@ internal partial class ChartXmlConverter
                 seriesCache.SeriesPattern.SmoothLine = lineSer.smooth?.val ?? false;
                 if (lineSer.marker != null)
                 {
-                    a(lineSer.marker, styleSheet, seriesCache.SeriesPattern);
+                    ReadMarker(lineSer.marker, styleSheet, seriesCache.SeriesPattern);
                 }
                 else
                 {
@@ -273,11 +273,11 @@ internal partial class ChartXmlConverter
                 }
                 if (lineSer.dLbls != null && lineSer.dLbls.Items != null && lineSer.dLbls.ItemsElementName != null)
                 {
-                    a(chart, lineSer.dLbls.Items, lineSer.dLbls.ItemsElementName, seriesCache);
+                    ReadDataLabelOptions(chart, lineSer.dLbls.Items, lineSer.dLbls.ItemsElementName, seriesCache);
                 }
                 if (lineSer.dPt != null && lineSer.dPt.Length > 0)
                 {
-                    a(lineSer.dPt, styleSheet, seriesCache);
+                    ReadDataPoints(lineSer.dPt, styleSheet, seriesCache);
                 }
                 seriesList.Add(seriesCache);
             }
@@ -418,12 +418,12 @@ internal partial class ChartXmlConverter
                 {
                     if (pieSer.dLbls.Items != null && pieSer.dLbls.ItemsElementName != null)
                     {
-                        a(chart, pieSer.dLbls.Items, pieSer.dLbls.ItemsElementName, seriesCache);
+                        ReadDataLabelOptions(chart, pieSer.dLbls.Items, pieSer.dLbls.ItemsElementName, seriesCache);
                     }
                 }
                 if (pieSer.dPt != null && pieSer.dPt.Length > 0)
                 {
-                    a(pieSer.dPt, styleSheet, seriesCache);
+                    ReadDataPoints(pieSer.dPt, styleSheet, seriesCache);
                 }
                 seriesList.Add(seriesCache);
             }
@@ -440,7 +440,7 @@ internal partial class ChartXmlConverter
             SeriesType seriesType = GetAreaSeriesType(areaChart.grouping, out percent);
             bool hasDropLines = default(bool);
             BorderLine dropLineBorder = ReadDropLines(areaChart.dropLines, styleSheet, out hasDropLines);
-            List<int> axisIds = a(areaChart.axId);
+            List<int> axisIds = ToIntList(areaChart.axId);
             ReadAreaSeries(chart, areaChart.ser, 1.5f, styleSheet, startIndex, seriesType, varyColors, percent, hasDropLines, dropLineBorder, axisIds, out seriesList);
         }
     }
@@ -456,7 +456,7 @@ internal partial class ChartXmlConverter
             bool hasDropLines = default(bool);
             BorderLine dropLineBorder = ReadDropLines(area3DChart.dropLines, styleSheet, out hasDropLines);
             float gapDepth = (area3DChart.gapDepth != null) ? (area3DChart.gapDepth.val / 100f) : 1.5f;
-            List<int> axisIds = a(area3DChart.axId);
+            List<int> axisIds = ToIntList(area3DChart.axId);
             ReadAreaSeries(chart, area3DChart.ser, gapDepth, styleSheet, startIndex, seriesType, varyColors, percent, hasDropLines, dropLineBorder, axisIds, out seriesList);
         }
     }
@@ -519,11 +519,11 @@ internal partial class ChartXmlConverter
                 }
                 if (areaSer.dLbls != null && areaSer.dLbls.Items != null && areaSer.dLbls.ItemsElementName != null)
                 {
-                    a(chart, areaSer.dLbls.Items, areaSer.dLbls.ItemsElementName, seriesCache);
+                    ReadDataLabelOptions(chart, areaSer.dLbls.Items, areaSer.dLbls.ItemsElementName, seriesCache);
                 }
                 if (areaSer.dPt != null && areaSer.dPt.Length > 0)
                 {
-                    a(areaSer.dPt, styleSheet, seriesCache);
+                    ReadDataPoints(areaSer.dPt, styleSheet, seriesCache);
                 }
                 seriesList.Add(seriesCache);
             }
@@ -537,7 +537,7 @@ internal partial class ChartXmlConverter
         {
             bool varyColors = (scatterChart.varyColors?.val).GetValueOrDefault();
             SeriesType seriesType = GetScatterSeriesType(scatterChart.scatterStyle);
-            List<int> axisIds = a(scatterChart.axId);
+            List<int> axisIds = ToIntList(scatterChart.axId);
             ReadScatterSeries(chart, scatterChart.ser, styleSheet, startIndex, seriesType, varyColors, axisIds, out seriesList);
         }
     }
@@ -600,18 +600,18 @@ internal partial class ChartXmlConverter
                     }
                 }
                 seriesCache.SeriesPattern.IsLinePattern = true;
-                a(scatterSer.marker, styleSheet, seriesCache.SeriesPattern);
+                ReadMarker(scatterSer.marker, styleSheet, seriesCache.SeriesPattern);
                 if (scatterSer.smooth != null)
                 {
                     seriesCache.SeriesPattern.SmoothLine = scatterSer.smooth.val;
                 }
                 if (scatterSer.dLbls != null && scatterSer.dLbls.Items != null && scatterSer.dLbls.ItemsElementName != null)
                 {
-                    a(chart, scatterSer.dLbls.Items, scatterSer.dLbls.ItemsElementName, seriesCache);
+                    ReadDataLabelOptions(chart, scatterSer.dLbls.Items, scatterSer.dLbls.ItemsElementName, seriesCache);
                 }
                 if (scatterSer.dPt != null && scatterSer.dPt.Length > 0)
                 {
-                    a(scatterSer.dPt, styleSheet, seriesCache);
+                    ReadDataPoints(scatterSer.dPt, styleSheet, seriesCache);
                 }
                 seriesList.Add(seriesCache);
             }

@@ -11,7 +11,7 @@ using FarPoint.Excel.EntityClassLibrary.DrawingML;
 /// <summary>
         /// Add labelset info from datalabels
         /// </summary>
-		private static void a(IExcelChart chart, object[] items, ItemsChoiceType2[] choices, SeriesCache series)
+		private static void ReadDataLabelOptions(IExcelChart chart, object[] items, ItemsChoiceType2[] choices, SeriesCache series)
         {
 if (chart == null || chart.SupportCrossAxis())
 {
@@ -83,7 +83,7 @@ if (chart == null || chart.SupportCrossAxis())
 }
         }
 
-		private static void a(CT_DPt[] dataPoints, CT_OfficeStyleSheet styleSheet, SeriesCache series)
+		private static void ReadDataPoints(CT_DPt[] dataPoints, CT_OfficeStyleSheet styleSheet, SeriesCache series)
 		{
 			if (series != null)
 			{
@@ -96,13 +96,13 @@ if (chart == null || chart.SupportCrossAxis())
 						CT_DPt cTDPt = ctdPtArray[i];
 						Pattern pattern;
 					int num;
-					ChartXmlConverter.a(cTDPt, styleSheet, out pattern, out num);
+					ChartXmlConverter.ReadDataPoint(cTDPt, styleSheet, out pattern, out num);
 						if (num != -1 && pattern != null)
 						{
 							if (series.SeriesPattern.IsLinePattern)
 							{
 								pattern.IsLinePattern = true;
-								ChartXmlConverter.a(cTDPt.marker, styleSheet, pattern);
+								ChartXmlConverter.ReadMarker(cTDPt.marker, styleSheet, pattern);
 							}
 							dictionary[num] = pattern;
 						}
@@ -112,7 +112,7 @@ if (chart == null || chart.SupportCrossAxis())
 			}
 		}
 
-		private static void a(CT_DPt dataPoint, CT_OfficeStyleSheet styleSheet, out Pattern pattern, out int index)
+		private static void ReadDataPoint(CT_DPt dataPoint, CT_OfficeStyleSheet styleSheet, out Pattern pattern, out int index)
 		{
 			int num;
 			if (dataPoint.idx != null)
@@ -143,7 +143,7 @@ if (chart == null || chart.SupportCrossAxis())
 			}
 		}
 
-		private static void a(CT_Marker marker, CT_OfficeStyleSheet styleSheet, Pattern pattern)
+		private static void ReadMarker(CT_Marker marker, CT_OfficeStyleSheet styleSheet, Pattern pattern)
 		{
 			if (pattern != null)
 			{
@@ -199,7 +199,7 @@ if (chart == null || chart.SupportCrossAxis())
 			}
 		}
 
-		private static List<int> a(CT_UnsignedInt[] values)
+		private static List<int> ToIntList(CT_UnsignedInt[] values)
 		{
 			List<int> list = new List<int>();
 			for (int i = 0; i < values.Length; i++)
@@ -210,7 +210,7 @@ if (chart == null || chart.SupportCrossAxis())
 			return list;
 		}
 
-		private static void a(CT_UnsignedInt[] axisIds, List<uint> firstIds, List<uint> secondIds)
+		private static void SplitAxisIds(CT_UnsignedInt[] axisIds, List<uint> firstIds, List<uint> secondIds)
 		{
 			for (int i = 0; i < axisIds.Length; i++)
 			{
@@ -226,7 +226,7 @@ if (chart == null || chart.SupportCrossAxis())
 			}
 		}
 
-		private static void a(List<SeriesCache> seriesList, out double crossValue, double value)
+		private static void FindCrossValue(List<SeriesCache> seriesList, out double crossValue, double value)
 		{
 			int num = seriesList.Count;
 			crossValue = 1.0;
@@ -284,7 +284,7 @@ isNumberPattern = true;
 			}
 		}
 
-		private static void a(IExcelChartReader reader, object[] axes, CT_OfficeStyleSheet styleSheet, short sheet, int chartIndex, SeriesType seriesType, Dictionary<PlotAreaType, List<uint>> categoryAxisIds, Dictionary<PlotAreaType, List<uint>> valueAxisIds, out int secondaryCategoryAxisId, out int secondaryValueAxisId, List<SeriesCache> seriesList)
+		private static void ReadAxes(IExcelChartReader reader, object[] axes, CT_OfficeStyleSheet styleSheet, short sheet, int chartIndex, SeriesType seriesType, Dictionary<PlotAreaType, List<uint>> categoryAxisIds, Dictionary<PlotAreaType, List<uint>> valueAxisIds, out int secondaryCategoryAxisId, out int secondaryValueAxisId, List<SeriesCache> seriesList)
 		{
 			secondaryCategoryAxisId = -1;
 			secondaryValueAxisId = -1;
@@ -314,7 +314,7 @@ isNumberPattern = true;
 							CT_CatAx cTCatAx = obj as CT_CatAx;
 							if (list2 != null && cTCatAx != null && list2.Contains(cTCatAx.axId.val))
 							{
-								ChartXmlConverter.a(reader as IExcelChart, cTCatAx, styleSheet, out categoryAxis, out title);
+								ChartXmlConverter.ReadCategoryAxis(reader as IExcelChart, cTCatAx, styleSheet, out categoryAxis, out title);
 								list3.Add(categoryAxis);
 								list4.Add(title);
 							}
@@ -324,7 +324,7 @@ isNumberPattern = true;
 							CT_DateAx cTDateAx = obj as CT_DateAx;
 							if (list2 != null && cTDateAx != null && list2.Contains(cTDateAx.axId.val))
 							{
-								ChartXmlConverter.a(cTDateAx, styleSheet, out categoryAxis, out title);
+								ChartXmlConverter.ReadDateAxis(cTDateAx, styleSheet, out categoryAxis, out title);
 								list3.Add(categoryAxis);
 								list4.Add(title);
 							}
@@ -334,13 +334,13 @@ isNumberPattern = true;
 							CT_ValAx cTValAx = obj as CT_ValAx;
 						if (list2 != null && cTValAx != null && list2.Contains(cTValAx.axId.val))
 						{
-							ChartXmlConverter.a(cTValAx, styleSheet, out valueAxis, out title);
+							ChartXmlConverter.ReadValueAxis(cTValAx, styleSheet, out valueAxis, out title);
 							list3.Add(valueAxis);
 							list4.Add(title);
 						}
 						else if (list != null && cTValAx != null && list.Contains(cTValAx.axId.val))
 						{
-							ChartXmlConverter.a(cTValAx, styleSheet, out valueAxis, out valueTitle);
+							ChartXmlConverter.ReadValueAxis(cTValAx, styleSheet, out valueAxis, out valueTitle);
 							IExcelChart excelChart = reader as IExcelChart;
 							if ((excelChart == null || excelChart.SupportCrossAxis()) && categoryAxis != null && categoryAxis.GetIsDate() && valueAxis != null && valueAxis.GetLocation() == AxisLocation.Custom)
 							{
@@ -348,7 +348,7 @@ isNumberPattern = true;
 								if (crossChart == null || crossChart.SupportCrossAxis())
 								{
 									double num = 1.0;
-									ChartXmlConverter.a(seriesList, out num, valueAxis.GetCrossValue());
+									ChartXmlConverter.FindCrossValue(seriesList, out num, valueAxis.GetCrossValue());
 									valueAxis.SetCrossValue(num);
 								}
 							}
@@ -454,7 +454,7 @@ isNumberPattern = true;
 			}
 		}
 
-		private static void a(IExcelChart chart, CT_CatAx catAx, CT_OfficeStyleSheet styleSheet, out CategoryAxisInfo axis, out ChartTextInfo title)
+		private static void ReadCategoryAxis(IExcelChart chart, CT_CatAx catAx, CT_OfficeStyleSheet styleSheet, out CategoryAxisInfo axis, out ChartTextInfo title)
 		{
 			axis = null;
 			title = null;
@@ -494,15 +494,15 @@ isNumberPattern = true;
 				{
 				double num = axis.GetCrossValue();
 					AxisLocation p = axis.GetLocation();
-					ChartXmlConverter.a(catAx.Item, ref p, ref num);
+					ChartXmlConverter.ReadCrossing(catAx.Item, ref p, ref num);
 					axis.SetCrossValue(num);
 					axis.SetLocation(p);
 				}
 				ChartXmlConverter.ApplyScaling(catAx.scaling, axis);
-				ChartXmlConverter.a(catAx.auto, axis);
-				ChartXmlConverter.a(catAx.lblOffset, axis);
-				ChartXmlConverter.a(catAx.numFmt, axis);
-				axis.SetLabelUnit((double)ChartXmlConverter.a(catAx.tickLblSkip));
+				ChartXmlConverter.ReadAutoFlag(catAx.auto, axis);
+				ChartXmlConverter.ReadLabelOffset(catAx.lblOffset, axis);
+				ChartXmlConverter.ReadNumberFormat(catAx.numFmt, axis);
+				axis.SetLabelUnit((double)ChartXmlConverter.GetTickSkip(catAx.tickLblSkip));
 				if (axis.GetLabelUnit() > 1.0)
 				{
 					axis.SetAutoLabelUnit(false);
@@ -550,7 +550,7 @@ isNumberPattern = true;
 			}
 		}
 
-		private static void a(CT_Boolean auto, ChartAxisInfo axis)
+		private static void ReadAutoFlag(CT_Boolean auto, ChartAxisInfo axis)
 		{
 			if (auto != null)
 			{
@@ -562,7 +562,7 @@ isNumberPattern = true;
 			}
 		}
 
-		private static void a(CT_LblOffset offset, CategoryAxisInfo axis)
+		private static void ReadLabelOffset(CT_LblOffset offset, CategoryAxisInfo axis)
 		{
 			if (offset != null)
 			{
@@ -573,7 +573,7 @@ isNumberPattern = true;
 			}
 		}
 
-		private static void a(CT_NumFmt numFmt, ChartAxisInfo axis)
+		private static void ReadNumberFormat(CT_NumFmt numFmt, ChartAxisInfo axis)
 		{
 			if (numFmt != null)
 			{
@@ -585,7 +585,7 @@ isNumberPattern = true;
 			}
 		}
 
-		private static uint a(CT_Skip skip)
+		private static uint GetTickSkip(CT_Skip skip)
 		{
 			uint num = 1u;
 			if (skip != null)
@@ -595,7 +595,7 @@ isNumberPattern = true;
 			return num;
 		}
 
-		private static void a(object crossing, ref AxisLocation location, ref double crossValue)
+		private static void ReadCrossing(object crossing, ref AxisLocation location, ref double crossValue)
 		{
 			if (crossing is CT_Crosses)
 			{
@@ -623,7 +623,7 @@ isNumberPattern = true;
 			}
 		}
 
-		private static void a(CT_DateAx dateAx, CT_OfficeStyleSheet styleSheet, out CategoryAxisInfo axis, out ChartTextInfo title)
+		private static void ReadDateAxis(CT_DateAx dateAx, CT_OfficeStyleSheet styleSheet, out CategoryAxisInfo axis, out ChartTextInfo title)
 		{
 			axis = null;
 			title = null;
@@ -664,21 +664,21 @@ isNumberPattern = true;
 				{
 				double num = axis.GetCrossValue();
 					AxisLocation p = axis.GetLocation();
-					ChartXmlConverter.a(dateAx.Item, ref p, ref num);
+					ChartXmlConverter.ReadCrossing(dateAx.Item, ref p, ref num);
 					axis.SetCrossValue(num);
 					axis.SetLocation(p);
 				}
 				if (dateAx.baseTimeUnit == null || (dateAx.baseTimeUnit != null && dateAx.baseTimeUnit.val == ST_TimeUnit.days))
 				{
-					ChartXmlConverter.a(dateAx.majorUnit, dateAx.minorUnit, axis);
+					ChartXmlConverter.ReadUnits(dateAx.majorUnit, dateAx.minorUnit, axis);
 				}
-				ChartXmlConverter.a(dateAx.auto, axis);
+				ChartXmlConverter.ReadAutoFlag(dateAx.auto, axis);
 				if (dateAx.baseTimeUnit == null || (dateAx.baseTimeUnit != null && dateAx.baseTimeUnit.val == ST_TimeUnit.days))
 				{
 					ChartXmlConverter.ApplyScaling(dateAx.scaling, axis);
 				}
-				ChartXmlConverter.a(dateAx.lblOffset, axis);
-				ChartXmlConverter.a(dateAx.numFmt, axis);
+				ChartXmlConverter.ReadLabelOffset(dateAx.lblOffset, axis);
+				ChartXmlConverter.ReadNumberFormat(dateAx.numFmt, axis);
 				axis.SetLabelUnit(1.0);
 				axis.SetAutoLabelUnit(true);
 				axis.GetFormat().SetWrap(ChartXmlConverter.HasTickMark(dateAx.majorTickMark));
@@ -711,7 +711,7 @@ isNumberPattern = true;
 			}
 		}
 
-		private static void a(CT_ValAx valAx, CT_OfficeStyleSheet styleSheet, out ValueAxisInfo axis, out ChartTextInfo title)
+		private static void ReadValueAxis(CT_ValAx valAx, CT_OfficeStyleSheet styleSheet, out ValueAxisInfo axis, out ChartTextInfo title)
 		{
 			axis = null;
 			title = null;
@@ -751,15 +751,15 @@ isNumberPattern = true;
 				{
 				double num = axis.GetCrossValue();
 					AxisLocation p = axis.GetLocation();
-					ChartXmlConverter.a(valAx.Item, ref p, ref num);
+					ChartXmlConverter.ReadCrossing(valAx.Item, ref p, ref num);
 					axis.SetCrossValue(num);
 					axis.SetLocation(p);
 				}
 				axis.SetFormat(new CellStyleInfo());
 				ChartXmlConverter.ApplyScaling(valAx.scaling, axis);
-				ChartXmlConverter.a(valAx.majorUnit, valAx.minorUnit, axis);
+				ChartXmlConverter.ReadUnits(valAx.majorUnit, valAx.minorUnit, axis);
 				ChartXmlConverter.ApplyDisplayUnits(valAx.dispUnits, axis);
-				ChartXmlConverter.a(valAx.numFmt, axis);
+				ChartXmlConverter.ReadNumberFormat(valAx.numFmt, axis);
 				if (valAx.majorTickMark != null)
 				{
 					axis.GetFormat().SetWrap(ChartXmlConverter.HasTickMark(valAx.majorTickMark));
@@ -801,7 +801,7 @@ isNumberPattern = true;
 			}
 		}
 
-		private static void a(CT_AxisUnit majorUnit, CT_AxisUnit minorUnit, ChartAxisInfo axis)
+		private static void ReadUnits(CT_AxisUnit majorUnit, CT_AxisUnit minorUnit, ChartAxisInfo axis)
 		{
 			if (majorUnit != null)
 			{

@@ -247,73 +247,73 @@ internal partial class ChartXmlConverter {
     private static void CollectAxisIds(object item, FarPoint.Excel.PlotAreaType plotAreaType, System.Collections.Generic.Dictionary<FarPoint.Excel.PlotAreaType, System.Collections.Generic.List<uint>> categoryAxes, System.Collections.Generic.Dictionary<FarPoint.Excel.PlotAreaType, System.Collections.Generic.List<uint>> valueAxes, System.Collections.Generic.List<uint> categoryIds, System.Collections.Generic.List<uint> valueIds) {
         if (item is FarPoint.Excel.EntityClassLibrary.DrawingML.CT_BarChart) {
             FarPoint.Excel.EntityClassLibrary.DrawingML.CT_BarChart barChart = item as FarPoint.Excel.EntityClassLibrary.DrawingML.CT_BarChart;
-            a(barChart.axId, categoryIds, valueIds);
+            SplitAxisIds(barChart.axId, categoryIds, valueIds);
             SetAxisIds(plotAreaType, categoryIds, categoryAxes);
             SetAxisIds(plotAreaType, valueIds, valueAxes);
         } else {
             if (item is FarPoint.Excel.EntityClassLibrary.DrawingML.CT_Bar3DChart) {
                 FarPoint.Excel.EntityClassLibrary.DrawingML.CT_Bar3DChart bar3DChart = item as FarPoint.Excel.EntityClassLibrary.DrawingML.CT_Bar3DChart;
-                a(bar3DChart.axId, categoryIds, valueIds);
+                SplitAxisIds(bar3DChart.axId, categoryIds, valueIds);
                 SetAxisIds(plotAreaType, categoryIds, categoryAxes);
                 SetAxisIds(plotAreaType, valueIds, valueAxes);
             } else {
                 if (item is FarPoint.Excel.EntityClassLibrary.DrawingML.CT_LineChart) {
                     FarPoint.Excel.EntityClassLibrary.DrawingML.CT_LineChart lineChart = item as FarPoint.Excel.EntityClassLibrary.DrawingML.CT_LineChart;
-                    a(lineChart.axId, categoryIds, valueIds);
+                    SplitAxisIds(lineChart.axId, categoryIds, valueIds);
                     SetAxisIds(plotAreaType, categoryIds, categoryAxes);
                     SetAxisIds(plotAreaType, valueIds, valueAxes);
                 } else {
                     if (item is FarPoint.Excel.EntityClassLibrary.DrawingML.CT_Line3DChart) {
                         FarPoint.Excel.EntityClassLibrary.DrawingML.CT_Line3DChart line3DChart = item as FarPoint.Excel.EntityClassLibrary.DrawingML.CT_Line3DChart;
-                        a(line3DChart.axId, categoryIds, valueIds);
+                        SplitAxisIds(line3DChart.axId, categoryIds, valueIds);
                         SetAxisIds(plotAreaType, categoryIds, categoryAxes);
                         SetAxisIds(plotAreaType, valueIds, valueAxes);
                     } else {
                         if (item is FarPoint.Excel.EntityClassLibrary.DrawingML.CT_AreaChart) {
                             FarPoint.Excel.EntityClassLibrary.DrawingML.CT_AreaChart areaChart = item as FarPoint.Excel.EntityClassLibrary.DrawingML.CT_AreaChart;
-                            a(areaChart.axId, categoryIds, valueIds);
+                            SplitAxisIds(areaChart.axId, categoryIds, valueIds);
                             SetAxisIds(plotAreaType, categoryIds, categoryAxes);
                             SetAxisIds(plotAreaType, valueIds, valueAxes);
                         } else {
                             if (item is FarPoint.Excel.EntityClassLibrary.DrawingML.CT_Area3DChart) {
                                 FarPoint.Excel.EntityClassLibrary.DrawingML.CT_Area3DChart area3DChart = item as FarPoint.Excel.EntityClassLibrary.DrawingML.CT_Area3DChart;
-                                a(area3DChart.axId, categoryIds, valueIds);
+                                SplitAxisIds(area3DChart.axId, categoryIds, valueIds);
                                 SetAxisIds(plotAreaType, categoryIds, categoryAxes);
                                 SetAxisIds(plotAreaType, valueIds, valueAxes);
                             } else {
                                 if (item is FarPoint.Excel.EntityClassLibrary.DrawingML.CT_ScatterChart) {
                                     FarPoint.Excel.EntityClassLibrary.DrawingML.CT_ScatterChart scatterChart = item as FarPoint.Excel.EntityClassLibrary.DrawingML.CT_ScatterChart;
-                                    a(scatterChart.axId, categoryIds, valueIds);
+                                    SplitAxisIds(scatterChart.axId, categoryIds, valueIds);
                                     SetAxisIds(plotAreaType, categoryIds, categoryAxes);
                                     SetAxisIds(plotAreaType, valueIds, valueAxes);
                                 } else {
                                     if (item is FarPoint.Excel.EntityClassLibrary.DrawingML.CT_StockChart) {
                                         FarPoint.Excel.EntityClassLibrary.DrawingML.CT_StockChart stockChart = item as FarPoint.Excel.EntityClassLibrary.DrawingML.CT_StockChart;
-                                        a(stockChart.axId, categoryIds, valueIds);
+                                        SplitAxisIds(stockChart.axId, categoryIds, valueIds);
                                         SetAxisIds(plotAreaType, categoryIds, categoryAxes);
                                         SetAxisIds(plotAreaType, valueIds, valueAxes);
                                     } else {
                                         if (item is FarPoint.Excel.EntityClassLibrary.DrawingML.CT_SurfaceChart) {
                                             FarPoint.Excel.EntityClassLibrary.DrawingML.CT_SurfaceChart surfaceChart = item as FarPoint.Excel.EntityClassLibrary.DrawingML.CT_SurfaceChart;
-                                            a(surfaceChart.axId, categoryIds, valueIds);
+                                            SplitAxisIds(surfaceChart.axId, categoryIds, valueIds);
                                             SetAxisIds(plotAreaType, categoryIds, categoryAxes);
                                             SetAxisIds(plotAreaType, valueIds, valueAxes);
                                         } else {
                                             if (item is FarPoint.Excel.EntityClassLibrary.DrawingML.CT_Surface3DChart) {
                                                 FarPoint.Excel.EntityClassLibrary.DrawingML.CT_Surface3DChart surface3DChart = item as FarPoint.Excel.EntityClassLibrary.DrawingML.CT_Surface3DChart;
-                                                a(surface3DChart.axId, categoryIds, valueIds);
+                                                SplitAxisIds(surface3DChart.axId, categoryIds, valueIds);
                                                 SetAxisIds(plotAreaType, categoryIds, categoryAxes);
                                                 SetAxisIds(plotAreaType, valueIds, valueAxes);
                                             } else {
                                                 if (item is FarPoint.Excel.EntityClassLibrary.DrawingML.CT_BubbleChart) {
                                                     FarPoint.Excel.EntityClassLibrary.DrawingML.CT_BubbleChart bubbleChart = item as FarPoint.Excel.EntityClassLibrary.DrawingML.CT_BubbleChart;
-                                                    a(bubbleChart.axId, categoryIds, valueIds);
+                                                    SplitAxisIds(bubbleChart.axId, categoryIds, valueIds);
                                                     SetAxisIds(plotAreaType, categoryIds, categoryAxes);
                                                     SetAxisIds(plotAreaType, valueIds, valueAxes);
                                                 } else {
                                                     if (item is FarPoint.Excel.EntityClassLibrary.DrawingML.CT_RadarChart) {
                                                         FarPoint.Excel.EntityClassLibrary.DrawingML.CT_RadarChart radarChart = item as FarPoint.Excel.EntityClassLibrary.DrawingML.CT_RadarChart;
-                                                        a(radarChart.axId, categoryIds, valueIds);
+                                                        SplitAxisIds(radarChart.axId, categoryIds, valueIds);
                                                         SetAxisIds(plotAreaType, categoryIds, categoryAxes);
                                                         SetAxisIds(plotAreaType, valueIds, valueAxes);
                                                     }
@@ -454,7 +454,7 @@ internal partial class ChartXmlConverter {
                 overlapValue = 0f;
             }
             float overlap = overlapValue;
-            System.Collections.Generic.List<int> axisIds = a(barChart.axId);
+            System.Collections.Generic.List<int> axisIds = ToIntList(barChart.axId);
             ReadBarSeries(chart, barChart.ser, styleSheet, startIndex, seriesType, FarPoint.Excel.BarShape.Box, groupingFlag, varyColors, gapWidth, 1.5f, overlap, axisIds, out seriesList);
         }
     }
@@ -472,7 +472,7 @@ internal partial class ChartXmlConverter {
                 gapWidthValue = 1.5f;
             }
             float gapWidth = gapWidthValue;
-            System.Collections.Generic.List<int> axisIds = a(barChart.axId);
+            System.Collections.Generic.List<int> axisIds = ToIntList(barChart.axId);
             FarPoint.Excel.BarShape barShape = GetBarShape(barChart.shape);
             ReadBarSeries(chart, barChart.ser, styleSheet, startIndex, seriesType, barShape, groupingFlag, varyColors, gapWidth, gapDepth, 0f, axisIds, out seriesList);
         }

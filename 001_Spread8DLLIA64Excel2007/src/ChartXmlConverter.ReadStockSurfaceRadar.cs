@@ -13,7 +13,7 @@ using FarPoint.Excel;
             if (stockChart == null)
                 return;
             SeriesType seriesType = SeriesType.HLCStock;
-            System.Collections.Generic.List<int> axisIds = ChartXmlConverter.a(stockChart.axId);
+            System.Collections.Generic.List<int> axisIds = ChartXmlConverter.ToIntList(stockChart.axId);
             DropBarInfo upBar = null;
             DropBarInfo downBar = null;
             bool hasHighLines;
@@ -79,7 +79,7 @@ using FarPoint.Excel;
                 if (index == 0 && ctLineSer.dLbls != null)
                 {
                     if (ctLineSer.dLbls.Items != null && ctLineSer.dLbls.ItemsElementName != null)
-                        ChartXmlConverter.a(chart, ctLineSer.dLbls.Items, ctLineSer.dLbls.ItemsElementName, seriesCache1);
+                        ChartXmlConverter.ReadDataLabelOptions(chart, ctLineSer.dLbls.Items, ctLineSer.dLbls.ItemsElementName, seriesCache1);
                 }
             }
         }
@@ -112,7 +112,7 @@ using FarPoint.Excel;
             seriesCaches = null;
             if (surfaceChart == null)
                 return;
-            List<int> axisIds = ChartXmlConverter.a(surfaceChart.axId);
+            List<int> axisIds = ChartXmlConverter.ToIntList(surfaceChart.axId);
             SeriesType seriesType = SeriesType.Surface;
             if (surfaceChart.wireframe != null)
                 seriesType = SeriesType.SurfaceWireFrame;
@@ -124,7 +124,7 @@ using FarPoint.Excel;
             seriesCaches = null;
             if (surfaceChart == null)
                 return;
-            List<int> axisIds = ChartXmlConverter.a(surfaceChart.axId);
+            List<int> axisIds = ChartXmlConverter.ToIntList(surfaceChart.axId);
             SeriesType seriesType = SeriesType.Surface;
             if (surfaceChart.wireframe != null)
                 seriesType = SeriesType.SurfaceWireFrame;
@@ -185,7 +185,7 @@ using FarPoint.Excel;
             if (bubbleChart == null)
                 return;
             bool varyColors = bubbleChart.varyColors != null && bubbleChart.varyColors.val;
-            System.Collections.Generic.List<int> axisIds = ChartXmlConverter.a(bubbleChart.axId);
+            System.Collections.Generic.List<int> axisIds = ChartXmlConverter.ToIntList(bubbleChart.axId);
             ReadBubbleSeries(chart, bubbleChart, bubbleChart.ser, styleSheet, seriesIndex, SeriesType.Bubble, varyColors, axisIds, out seriesCaches);
         }
 
@@ -228,10 +228,10 @@ using FarPoint.Excel;
                 if (ctBubbleSer.dLbls != null)
                 {
                     if (ctBubbleSer.dLbls.Items != null && ctBubbleSer.dLbls.ItemsElementName != null)
-                        ChartXmlConverter.a(chart, ctBubbleSer.dLbls.Items, ctBubbleSer.dLbls.ItemsElementName, seriesCache);
+                        ChartXmlConverter.ReadDataLabelOptions(chart, ctBubbleSer.dLbls.Items, ctBubbleSer.dLbls.ItemsElementName, seriesCache);
                 }
                 if (ctBubbleSer.dPt != null && ctBubbleSer.dPt.Length > 0)
-                    ChartXmlConverter.a(ctBubbleSer.dPt, styleSheet, seriesCache);
+                    ChartXmlConverter.ReadDataPoints(ctBubbleSer.dPt, styleSheet, seriesCache);
                 seriesCaches.Add(seriesCache);
             }
         }
@@ -268,7 +268,7 @@ using FarPoint.Excel;
                 return;
             SeriesType seriesType = GetRadarSeriesType(radarChart.radarStyle);
             bool varyColors = radarChart.varyColors != null && radarChart.varyColors.val;
-            System.Collections.Generic.List<int> axisIds = ChartXmlConverter.a(radarChart.axId);
+            System.Collections.Generic.List<int> axisIds = ChartXmlConverter.ToIntList(radarChart.axId);
             ReadRadarSeries(chart, radarChart.ser, styleSheet, seriesIndex, seriesType, varyColors, axisIds, out seriesCaches);
         }
 
@@ -322,11 +322,11 @@ using FarPoint.Excel;
                     seriesCache.SeriesPattern = pattern;
                 }
                 seriesCache.SeriesPattern.IsLinePattern = true;
-                ChartXmlConverter.a(ctRadarSer.marker, styleSheet, seriesCache.SeriesPattern);
+                ChartXmlConverter.ReadMarker(ctRadarSer.marker, styleSheet, seriesCache.SeriesPattern);
                 if (ctRadarSer.dLbls != null && ctRadarSer.dLbls.Items != null && ctRadarSer.dLbls.ItemsElementName != null)
-                    ChartXmlConverter.a(chart, ctRadarSer.dLbls.Items, ctRadarSer.dLbls.ItemsElementName, seriesCache);
+                    ChartXmlConverter.ReadDataLabelOptions(chart, ctRadarSer.dLbls.Items, ctRadarSer.dLbls.ItemsElementName, seriesCache);
                 if (ctRadarSer.dPt != null && ctRadarSer.dPt.Length > 0)
-                    ChartXmlConverter.a(ctRadarSer.dPt, styleSheet, seriesCache);
+                    ChartXmlConverter.ReadDataPoints(ctRadarSer.dPt, styleSheet, seriesCache);
                 seriesCaches.Add(seriesCache);
             }
         }

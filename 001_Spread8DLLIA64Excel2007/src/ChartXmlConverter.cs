@@ -588,7 +588,7 @@ using FarPoint.Excel;
                     chartReader.ExcelSetPlotAreaLayout(sheet, chartIndex, ptfPos, stfSize, vertical, is3D, plotAreaType);
                     int secondaryCategoryAxisId;
                     int secondaryValueAxisId;
-                    a(chartReader, ctPlotArea.Items1, theme, sheet, chartIndex, seriesType, categoryAxisIds, valueAxisIds, out secondaryCategoryAxisId, out secondaryValueAxisId, listSeries);
+                    ReadAxes(chartReader, ctPlotArea.Items1, theme, sheet, chartIndex, seriesType, categoryAxisIds, valueAxisIds, out secondaryCategoryAxisId, out secondaryValueAxisId, listSeries);
                     IExcelChart excelChart = chartReader as IExcelChart;
                     if (excelChart != null && !excelChart.SupportCrossAxis())
                     {
