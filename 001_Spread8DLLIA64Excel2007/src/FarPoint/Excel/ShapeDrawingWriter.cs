@@ -199,14 +199,14 @@ namespace FarPoint.Excel
                 fopt.SetProperty(OfficeArtFOPTEOPID.FillType, (int)shapes[i].FillType);
                 if (-1 == shapes[i].BlipId || shapes[i] is ExcelPictShape)
                 { 
-                    if (Util.a(ExcelShape.DEFAULT_FILL_COLOR) != Util.a(shapes[i].FillColorStruct.GetColor()))
+                    if (Util.GetColorKey(ExcelShape.DEFAULT_FILL_COLOR) != Util.GetColorKey(shapes[i].FillColorStruct.GetColor()))
                         fopt.SetProperty(OfficeArtFOPTEOPID.FillColor, shapes[i].FillColorStruct.ToRgb());
                 }
                 if (65535 != shapes[i].FillOpacity)
                     fopt.SetProperty(OfficeArtFOPTEOPID.FillOpacity, shapes[i].FillOpacity);
                 if (-1 == shapes[i].BlipId || shapes[i] is ExcelPictShape)
                 { 
-                    if (Util.a(ExcelShape.DEFAULT_FILL_BACK_COLOR) != Util.a(shapes[i].FillBackColorStruct.GetColor()))
+                    if (Util.GetColorKey(ExcelShape.DEFAULT_FILL_BACK_COLOR) != Util.GetColorKey(shapes[i].FillBackColorStruct.GetColor()))
                         fopt.SetProperty(OfficeArtFOPTEOPID.FillBackColor, shapes[i].FillBackColorStruct.ToRgb());
                 }
                 if (65535 != shapes[i].FillBackOpacity)
@@ -246,7 +246,7 @@ namespace FarPoint.Excel
                     fopt.SetProperty(OfficeArtFOPTEOPID.FillToBottom, shapes[i].FillToBottom);
              
                 if ((this.excelShapes[i].Image == null || shapes[i] is ExcelPictShape)
-                    && Util.a(this.excelShapes[i].FillColorStruct.GetColor()) == Util.a(Util.DEFAULT_EXCEL_BG))
+                    && Util.GetColorKey(this.excelShapes[i].FillColorStruct.GetColor()) == Util.GetColorKey(Util.DEFAULT_EXCEL_BG))
                 {
                     fopt.SetProperty(OfficeArtFOPTEOPID.FillStyleBooleanProperties, 0x100000);
                 }
@@ -255,7 +255,7 @@ namespace FarPoint.Excel
                     fopt.SetProperty(OfficeArtFOPTEOPID.FillStyleBooleanProperties, 0x100010);
                 }
                        
-                if (Util.a(ExcelShape.DEFAULT_LINE_COLOR) != Util.a(shapes[i].LineColorStruct.GetColor()))
+                if (Util.GetColorKey(ExcelShape.DEFAULT_LINE_COLOR) != Util.GetColorKey(shapes[i].LineColorStruct.GetColor()))
                 {
                     fopt.SetProperty(OfficeArtFOPTEOPID.LineColor, shapes[i].LineColorStruct.ToRgb());
                 }
@@ -275,7 +275,7 @@ namespace FarPoint.Excel
                 {
                     fopt.SetProperty(OfficeArtFOPTEOPID.LineEndCap, (int)shapes[i].ExcelEndCap);
                 }
-                if (Util.a(this.excelShapes[i].LineColorStruct.GetColor()) == Util.a(Util.DEFAULT_EXCEL_BG) || shapes[i].LineWidthEMU == 0)
+                if (Util.GetColorKey(this.excelShapes[i].LineColorStruct.GetColor()) == Util.GetColorKey(Util.DEFAULT_EXCEL_BG) || shapes[i].LineWidthEMU == 0)
                 {
                     fopt.SetProperty(OfficeArtFOPTEOPID.LineStyleBooleanProperties, 0x80000);
                 }
@@ -303,7 +303,7 @@ namespace FarPoint.Excel
                     {
                         fopt.SetProperty(OfficeArtFOPTEOPID.ShadowType, (int)shapes[i].ShadowType);
                     }
-                    if (Util.a(ExcelShape.DEFAULT_SHADOW_COLOR) != Util.a(shapes[i].ShadowColorStruct.GetColor()))
+                    if (Util.GetColorKey(ExcelShape.DEFAULT_SHADOW_COLOR) != Util.GetColorKey(shapes[i].ShadowColorStruct.GetColor()))
                     {
                         fopt.SetProperty(OfficeArtFOPTEOPID.ShadowColor, shapes[i].ShadowColorStruct.ToRgb());
                     }
@@ -525,7 +525,7 @@ namespace FarPoint.Excel
             {
                 if (bFont)
                     break;
-                if (((null == shape.Font && null == fonts[i]) || (null != shape.Font && shape.Font.Equals(fonts[i]))) && (Util.a(shape.ForeColorStruct.GetColor()) == Util.a(colors[i])))
+                if (((null == shape.Font && null == fonts[i]) || (null != shape.Font && shape.Font.Equals(fonts[i]))) && (Util.GetColorKey(shape.ForeColorStruct.GetColor()) == Util.GetColorKey(colors[i])))
                 {
                     ifnt = (short)i;
                     bFont = true;

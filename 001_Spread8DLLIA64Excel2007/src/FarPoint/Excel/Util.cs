@@ -8,7 +8,7 @@ namespace FarPoint.Excel
         public static Color DEFAULT_EXCEL_BG = Color.Transparent;
 
         // A colour as a comparable key: its ARGB value, so that equal colours from names and from numbers match
-        public static int a(Color color)
+        public static int GetColorKey(Color color)
         {
             return color.ToArgb();
         }
