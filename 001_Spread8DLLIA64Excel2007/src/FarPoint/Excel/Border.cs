@@ -67,7 +67,7 @@ namespace FarPoint.Excel
                 get { return isSet; }
             }
 
-            internal void a(ST_BorderStyle borderStyle)
+            internal void SetStyle(ST_BorderStyle borderStyle)
             {
                 Style = (int)borderStyle;
             }

@@ -733,7 +733,7 @@ namespace FarPoint.Excel
 			if( border == null)
 				return null;
 			FarPoint.Excel.Border.BorderSide resultBorder = new FarPoint.Excel.Border.BorderSide();
-			resultBorder.a( border.style);
+			resultBorder.SetStyle( border.style);
 			if( border.color != null)
 				resultBorder.Color = ExcelXMLHelpers.GetColorByCT_Color(border.color, colors, indexedColors, SourceObject);
 
