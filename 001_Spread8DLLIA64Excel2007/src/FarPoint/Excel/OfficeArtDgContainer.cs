@@ -252,7 +252,7 @@ namespace FarPoint.Excel
             }
         }
 
-        internal int a(byte[] buffer, int offset)
+        internal int Read(byte[] buffer, int offset)
         {
             rh = new OfficeArtRecordHeader();
             offset = rh.Read(buffer, offset);
@@ -260,13 +260,13 @@ namespace FarPoint.Excel
             if (OfficeArtHelper.PeekRecordType(OfficeArtRecordType.Drawing, buffer, offset))
             {
                 drawingData = new OfficeArtFDG();
-                offset = drawingData.a(buffer, offset);
+                offset = drawingData.Read(buffer, offset);
             }
 
             if (OfficeArtHelper.PeekRecordType(OfficeArtRecordType.RegroupItem, buffer, offset))
             {
                 regroupItems = new OfficeArtFRITContainer();
-                offset = regroupItems.a(buffer, offset);
+                offset = regroupItems.Read(buffer, offset);
             }
 
             if (OfficeArtHelper.PeekRecordType(OfficeArtRecordType.ShapeGroupContainer, buffer, offset))

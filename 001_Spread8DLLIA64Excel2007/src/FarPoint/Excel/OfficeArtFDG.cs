@@ -94,7 +94,7 @@ namespace FarPoint.Excel
             spidCur = reader.ReadUInt32();
         }
 
-        internal int a(byte[] buffer, int offset)
+        internal int Read(byte[] buffer, int offset)
         {
             rh = new OfficeArtRecordHeader();
             offset = rh.Read(buffer, offset);

@@ -82,7 +82,7 @@ namespace FarPoint.Excel
             }
         }
 
-        internal int a(byte[] buffer, int offset)
+        internal int Read(byte[] buffer, int offset)
         {
             rh = new OfficeArtRecordHeader();
             offset = rh.Read(buffer, offset);
