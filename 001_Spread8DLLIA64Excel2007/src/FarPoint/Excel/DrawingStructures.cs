@@ -89,17 +89,13 @@ namespace FarPoint.Excel
          }
       }
 
-      private OfficeArtFOPTE[] bys;
-      public OfficeArtFOPTE[] rgfopte { get => bys; set => bys = value; }
+      public OfficeArtFOPTE[] rgfopte { get; set; }
 
-      private byte[] b;
-      public byte[] complexData { get => b; set => b = value; }
+      public byte[] complexData { get; set; }
 
-      private uint? c;
-      public uint? PropertyCount { get => c; set => c = value; }
+      public uint? PropertyCount { get; set; }
 
-      private uint? d;
-      public uint? PropertyTableSize { get => d; set => d = value; }
+      public uint? PropertyTableSize { get; set; }
 
       // 2.3.2.4 HasProperty
       public bool HasProperty(OfficeArtFOPTEOPID id)
@@ -578,11 +574,9 @@ namespace FarPoint.Excel
    [CLSCompliant(false)]
    public class OfficeArtColorMRUContainer : IOfficeDrawingStructure, IBiff8StructureOptimizedSupport
    {
-      private OfficeArtRecordHeader a;
-      public OfficeArtRecordHeader rh { get => a; set => a = value; }
+      public OfficeArtRecordHeader rh { get; set; }
 
-      private MSOCR[] b;
-      public MSOCR[] rgmsocr { get => b; set => b = value; }
+      public MSOCR[] rgmsocr { get; set; }
 
       #region IOfficeDrawingStructure メンバ
 
@@ -643,20 +637,15 @@ namespace FarPoint.Excel
    [CLSCompliant(false)]
    public class MSOCR : IOfficeDrawingStructure, IBiff8StructureOptimizedSupport
    {
-      private byte byt;
-      public byte red { get => byt; set => byt = value; }
+      public byte red { get; set; }
 
-      private byte v;
-      public byte green { get => v; set => v = value; }
+      public byte green { get; set; }
 
-      private byte vl;
-      public byte blue { get => vl; set => vl = value; }
+      public byte blue { get; set; }
 
-      private bool a;
-      public bool fSchemeIndex { get => a; set => a = value; }
+      public bool fSchemeIndex { get; set; }
 
-      private byte b;      
-      public byte unused2 { get => b; set => b = value; }
+      public byte unused2 { get; set; }
 
       public OfficeArtRecordType OfficeDrawingType
       {
@@ -707,11 +696,9 @@ namespace FarPoint.Excel
    [CLSCompliant(false)]
    public class OfficeArtSplitMenuColorContainer : IOfficeDrawingStructure, IBiff8StructureOptimizedSupport
    {
-      private OfficeArtRecordHeader rhv;
-      public OfficeArtRecordHeader rh { get => rhv; set => rhv = value; }
+      public OfficeArtRecordHeader rh { get; set; }
 
-      private MSOCR[] b;
-      public MSOCR[] smca { get => b; set => b = value; }
+      public MSOCR[] smca { get; set; }
 
       public OfficeArtRecordType OfficeDrawingType
       {
