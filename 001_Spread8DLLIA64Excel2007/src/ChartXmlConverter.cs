@@ -54,10 +54,10 @@ using FarPoint.Excel;
 
         private static SeriesAxisInfo GetSeriesAxis(IExcelChartWriter writer, short sheet, int chartIndex, int axisIndex, PlotAreaType plotAreaType, SeriesType seriesType)
         {
-            SeriesAxisInfo ahVar = null;
+            SeriesAxisInfo axis = null;
             if (writer != null && HasSeriesAxis(plotAreaType, seriesType))
             {
-                ahVar = new SeriesAxisInfo();
+                axis = new SeriesAxisInfo();
                 bool autoMinimum;
                 double minimum;
                 bool autoMaximum;
@@ -69,32 +69,32 @@ using FarPoint.Excel;
                 bool autoLabelUnit;
                 double labelUnit;
                 writer.ExcelGetAxisScale(sheet, chartIndex, axisIndex, plotAreaType, AxisType.SeriesAxis, out autoMinimum, out minimum, out autoMaximum, out maximum, out autoMinorUnit, out minorUnit, out autoMajorUnit, out majorUnit, out autoLabelUnit, out labelUnit);
-                ahVar.SetAutoMin(autoMinimum);
-                ahVar.SetMin(minimum);
-                ahVar.SetAutoMax(autoMaximum);
-                ahVar.SetMax(maximum);
-                ahVar.SetAutoMinor(autoMinorUnit);
-                ahVar.SetMinor(minorUnit);
-                ahVar.SetAutoMajor(autoMajorUnit);
-                ahVar.SetMajor(majorUnit);
-                ahVar.SetAutoLabelUnit(autoLabelUnit);
-                ahVar.SetLabelUnit(labelUnit);
+                axis.SetAutoMin(autoMinimum);
+                axis.SetMin(minimum);
+                axis.SetAutoMax(autoMaximum);
+                axis.SetMax(maximum);
+                axis.SetAutoMinor(autoMinorUnit);
+                axis.SetMinor(minorUnit);
+                axis.SetAutoMajor(autoMajorUnit);
+                axis.SetMajor(majorUnit);
+                axis.SetAutoLabelUnit(autoLabelUnit);
+                axis.SetLabelUnit(labelUnit);
                 bool reverse;
                 bool tickBetween;
                 AxisLocation axisLocation;
                 writer.ExcelGetAxisScale(sheet, chartIndex, axisIndex, plotAreaType, AxisType.SeriesAxis, out reverse, out tickBetween, out axisLocation);
-                ahVar.SetReverse(reverse);
-                ahVar.SetTickBetween(tickBetween);
-                ahVar.SetLocation(axisLocation);
+                axis.SetReverse(reverse);
+                axis.SetTickBetween(tickBetween);
+                axis.SetLocation(axisLocation);
                 int formatId;
                 string formatCode;
                 writer.ExcelGetAxisLabelFormat(sheet, chartIndex, plotAreaType, AxisType.SeriesAxis, axisIndex, false, out formatId, out formatCode);
-                ahVar.SetFormatId(formatId);
-                ahVar.SetFormatCode(formatCode);
-                ahVar.SetFormat(GetAxisStyle(writer, plotAreaType, AxisType.SeriesAxis, sheet, chartIndex, 0));
+                axis.SetFormatId(formatId);
+                axis.SetFormatCode(formatCode);
+                axis.SetFormat(GetAxisStyle(writer, plotAreaType, AxisType.SeriesAxis, sheet, chartIndex, 0));
             }
 
-            return ahVar;
+            return axis;
         }
 
         private static bool HasSeriesAxis(PlotAreaType plotAreaType, SeriesType seriesType)
