@@ -11,9 +11,9 @@ internal class CompoundFile : IDisposable
 	private ISupportedProduct product;
 	private MapHeader header = new MapHeader();
 	private DirectoryEntryList entries = new DirectoryEntryList();
-	private PackageRelationshipsList fatSectors = new PackageRelationshipsList();
-	private PackageRelationshipsList fat = new PackageRelationshipsList();
-	private PackageRelationshipsList miniFat = new PackageRelationshipsList();
+	private AllocationTable fatSectors = new AllocationTable();
+	private AllocationTable fat = new AllocationTable();
+	private AllocationTable miniFat = new AllocationTable();
 	private List<int> removedIds = new List<int>();
 	private string rootName = RootEntryName;
 	public CompoundFile(ISupportedProduct product)
@@ -574,11 +574,11 @@ internal class CompoundFile : IDisposable
 	public CompoundFile Copy()
 	{
 		CompoundFile copy = new CompoundFile(product);
-		copy.fatSectors = fatSectors.myClone();
+		copy.fatSectors = fatSectors.Clone();
 		copy.entries = entries.Copy();
-		copy.fat = fat.myClone();
+		copy.fat = fat.Clone();
 		copy.header = header.myClone();
-		copy.miniFat = this.miniFat.myClone();
+		copy.miniFat = this.miniFat.Clone();
 		copy.removedIds = new List<int>();
 		return copy;
 	}
@@ -622,7 +622,7 @@ internal class CompoundFile : IDisposable
 		while (remaining > 0)
 		{
 			SeekSector(sector, reader);
-			fatSectors.CustomPropertiesFromBinaryStream(reader, System.Math.Min(perSector, remaining));
+			fatSectors.Read(reader, System.Math.Min(perSector, remaining));
 			remaining = remaining - (System.Math.Min(perSector, remaining));
 			if (remaining <= 0)
 			{
@@ -633,20 +633,20 @@ internal class CompoundFile : IDisposable
 		for (int index = 0; index < fatSectors.Count; index++)
 		{
 			SeekSector(fatSectors[index], reader);
-			fat.CustomPropertiesFromBinaryStream(reader, SectorSize / 4);
+			fat.Read(reader, SectorSize / 4);
 		}
-        List <int> list = fat.GetRelChainFromRoot(header.FirstMiniFatSector);
+        List <int> list = fat.GetChain(header.FirstMiniFatSector);
         foreach (int index in list)
         {
             SeekSector(index, reader);
-            this.miniFat.CustomPropertiesFromBinaryStream(reader, SectorSize / 4);
+            this.miniFat.Read(reader, SectorSize / 4);
         }
     }
     private void ReadDirectory(BinaryReader reader)
     {
         entries.Clear();
         int start = header.FirstDirectorySector;
-        List<int> list = fat.GetRelChainFromRoot(start);
+        List<int> list = fat.GetChain(start);
 
         foreach (int index in list)
         {
@@ -684,7 +684,7 @@ internal class CompoundFile : IDisposable
 	}
 	private Stream ReadStandardStream(int start, int size, BinaryReader reader)
 	{
-        List<int> intList = fat.GetRelChainFromRoot(start);
+        List<int> intList = fat.GetChain(start);
         List<SectorRun> runList = GetRuns(intList);
 		MemoryStream memoryStream = null;
 		try
@@ -718,7 +718,7 @@ internal class CompoundFile : IDisposable
 		MemoryStream memoryStream = null;
 		try
 		{
-            List<int> intList = this.miniFat.GetRelChainFromRoot(start);
+            List<int> intList = this.miniFat.GetChain(start);
 			memoryStream = new MemoryStream();
 			for (int index = 0; index < intList.Count; index++)
             {
@@ -786,9 +786,9 @@ internal class CompoundFile : IDisposable
 			throw new Exception(ExceptionStrings.ResourceManager.GetString("PriraLio.InvalidChildIDOfRootEntry"));
 		}
 		PadDirectory();
-		fatSectors = new PackageRelationshipsList();
-		fat = new PackageRelationshipsList();
-		miniFat = new PackageRelationshipsList();
+		fatSectors = new AllocationTable();
+		fat = new AllocationTable();
+		miniFat = new AllocationTable();
 		int directorySectors = (int) (System.Math.Ceiling((double) entries.GetCount() * (double) DirectoryEntrySize / (double) SectorSize));
 		int dataSectors = CountStandardSectors() + directorySectors;
 		int miniStreamSectors = (int) (System.Math.Ceiling((double) CountMiniSectors() / (double) (SectorSize / MiniSectorSize)));
@@ -968,14 +968,14 @@ internal class CompoundFile : IDisposable
         if (header.FirstMiniFatSector != EndOfChain)
         {
             SeekSector(header.FirstMiniFatSector, writer);
-            miniFat.AddToBinaryStreamFrom(writer, 0, miniFat.Count);
+            miniFat.Write(writer, 0, miniFat.Count);
         }
         int n = 0;
         for (int index = 0; index < fatSectors.Count; index++)
         {
             SeekSector(fatSectors[index], writer);
             int perSector = SectorSize / 4;
-            fat.AddToBinaryStreamFrom(writer, n, perSector);
+            fat.Write(writer, n, perSector);
             n += perSector;
         }
         n = MapHeader.ENTRY_KEYS_NUM;
@@ -984,7 +984,7 @@ internal class CompoundFile : IDisposable
         {
             SeekSector(startPosition, writer);
             int perDifatSector = (SectorSize - 4) / 4;
-            fatSectors.AddToBinaryStreamFrom(writer, n, perDifatSector);
+            fatSectors.Write(writer, n, perDifatSector);
             n += perDifatSector;
             if (n < header.FatSectorCount)
             {
@@ -1012,7 +1012,7 @@ internal class CompoundFile : IDisposable
 	{
 		int num = SectorSize / MiniSectorSize;
 		int index = (int) System.Math.Floor((float) miniSector / (float) num);
-        List<int> list = fat.GetRelChainFromRoot(entries.Get(0).GetStartSector());
+        List<int> list = fat.GetChain(entries.Get(0).GetStartSector());
 		SeekSector(list[index], reader);
 		long offset = (long) (miniSector % num * MiniSectorSize);
 		reader.BaseStream.Seek(offset, SeekOrigin.Current);
@@ -1021,7 +1021,7 @@ internal class CompoundFile : IDisposable
 	{
 		int num = SectorSize / MiniSectorSize;
 		int index = (int) System.Math.Floor((float) miniSector / (float) num);
-        List<int> list = fat.GetRelChainFromRoot(entries.Get(0).GetStartSector());
+        List<int> list = fat.GetChain(entries.Get(0).GetStartSector());
         SeekSector(list[index], writer);
 		long offset = (long) (miniSector % num * MiniSectorSize);
 		writer.BaseStream.Seek(offset, SeekOrigin.Current);
@@ -1134,15 +1134,15 @@ internal class CompoundFile : IDisposable
 	{
 		return entries;
 	}
-	internal PackageRelationshipsList GetFatSectors()
+	internal AllocationTable GetFatSectors()
 	{
 		return fatSectors;
 	}
-	internal PackageRelationshipsList GetFat()
+	internal AllocationTable GetFat()
 	{
 		return fat;
 	}
-	internal PackageRelationshipsList GetMiniFat()
+	internal AllocationTable GetMiniFat()
 	{
 		return miniFat;
 	}

@@ -4,15 +4,15 @@ using System.Collections.Generic;
 
 namespace FarPoint.Excel
 {
-    internal class PackageRelationshipsList
+    internal class AllocationTable
     {
-        List<int> el = new List<int>();
+        List<int> entries = new List<int>();
 
         public int this[int index]
         {
             get
             {
-                return this.el[index];
+                return this.entries[index];
             }
         }
 
@@ -20,22 +20,22 @@ namespace FarPoint.Excel
         {
             get
             {
-                return this.el.Count;
+                return this.entries.Count;
             }
         }
 
-        public System.Collections.Generic.List<int> GetRelChainFromRoot(int start)
+        public System.Collections.Generic.List<int> GetChain(int start)
         {
             System.Collections.Generic.List<int> list = new System.Collections.Generic.List<int>();
             int i = start;
             while (i > CompoundFile.FreeSector || i <= CompoundFile.MaxRegularSector)
             {
-                if (i < 0 || i >= this.el.Count || list.Count >= this.el.Count)
+                if (i < 0 || i >= this.entries.Count || list.Count >= this.entries.Count)
                 {
                     throw new System.IO.InvalidDataException();
                 }
                 list.Add(i);
-                i = this.el[i];
+                i = this.entries[i];
             }
             return list;
         }
@@ -46,28 +46,28 @@ namespace FarPoint.Excel
             {
                 return CompoundFile.EndOfChain;
             }
-            int start = this.el.Count;
+            int start = this.entries.Count;
             int i;
             if (kind == SectorRunKind.Chain)
             {
                 for (i = 0; i < count - 1; i++)
                 {
-                    this.el.Add(this.el.Count + 1);
+                    this.entries.Add(this.entries.Count + 1);
                 }
-                this.el.Add(CompoundFile.EndOfChain);
+                this.entries.Add(CompoundFile.EndOfChain);
             }
             else if (kind == SectorRunKind.FatSectors)
             {
                 for (i = 0; i < count; i++)
                 {
-                    this.el.Add(CompoundFile.FatSector);
+                    this.entries.Add(CompoundFile.FatSector);
                 }
             }
             else if (kind == SectorRunKind.DifatSectors)
             {
                 for (i = 0; i < count; i++)
                 {
-                    this.el.Add(CompoundFile.DifatSector);
+                    this.entries.Add(CompoundFile.DifatSector);
                 }
             }
             return start;
@@ -75,39 +75,39 @@ namespace FarPoint.Excel
 
         public void AddRange(System.Collections.Generic.IEnumerable<int> collection)
         {
-            this.el.AddRange(collection);
+            this.entries.AddRange(collection);
         }
 
         public void RemoveRange(int index, int count)
         {
-            this.el.RemoveRange(index, count);
+            this.entries.RemoveRange(index, count);
         }
 
         public int[] GetValue()
         {
-            return this.el.ToArray();
+            return this.entries.ToArray();
         }
 
         public void Add(int k)
         {
-            this.el.Add(k);
+            this.entries.Add(k);
         }
 
-        public void CustomPropertiesFromBinaryStream(System.IO.BinaryReader br, int count)
+        public void Read(System.IO.BinaryReader br, int count)
         {
             for (int i = 0; i < count; i += 1)
             {
-                this.el.Add(br.ReadInt32());
+                this.entries.Add(br.ReadInt32());
             }
         }
 
-        public void AddToBinaryStreamFrom(System.IO.BinaryWriter bw, int pos, int count)
+        public void Write(System.IO.BinaryWriter bw, int pos, int count)
         {
             for (int i = 0; i < count; i++)
             {
-                if (pos >= 0 && pos < this.el.Count)
+                if (pos >= 0 && pos < this.entries.Count)
                 {
-                    bw.Write(this.el[pos]);
+                    bw.Write(this.entries[pos]);
                     pos++;
                 }
                 else
@@ -121,17 +121,17 @@ namespace FarPoint.Excel
             }
         }
 
-        public PackageRelationshipsList myClone()
+        public AllocationTable Clone()
         {
-            PackageRelationshipsList list = new PackageRelationshipsList();
+            AllocationTable list = new AllocationTable();
             List<int> ret = new List<int>();
 
-            foreach (int value in this.el)
+            foreach (int value in this.entries)
             {
                 ret.Add(value);
             }
 
-            list.el = ret;
+            list.entries = ret;
             return list;
         }
 
