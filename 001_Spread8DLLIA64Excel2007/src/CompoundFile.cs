@@ -9,7 +9,7 @@ internal class CompoundFile : IDisposable
 {
 
 	private ISupportedProduct product;
-	private MapHeader header = new MapHeader();
+	private CompoundFileHeader header = new CompoundFileHeader();
 	private DirectoryEntryList entries = new DirectoryEntryList();
 	private AllocationTable fatSectors = new AllocationTable();
 	private AllocationTable fat = new AllocationTable();
@@ -577,7 +577,7 @@ internal class CompoundFile : IDisposable
 		copy.fatSectors = fatSectors.Clone();
 		copy.entries = entries.Copy();
 		copy.fat = fat.Clone();
-		copy.header = header.myClone();
+		copy.header = header.Clone();
 		copy.miniFat = this.miniFat.Clone();
 		copy.removedIds = new List<int>();
 		return copy;
@@ -797,14 +797,14 @@ internal class CompoundFile : IDisposable
 		int miniFatEntriesPerSector = SectorSize / 4;
 		int difatEntriesPerSector = (SectorSize - 4) / 4;
 		int fatSectorCount = (int) (System.Math.Ceiling((double) total / (double) fatEntriesPerSector));
-		int difatSectorCount = (int) (System.Math.Ceiling((double) System.Math.Max(0, fatSectorCount - MapHeader.ENTRY_KEYS_NUM) / (double) difatEntriesPerSector));
+		int difatSectorCount = (int) (System.Math.Ceiling((double) System.Math.Max(0, fatSectorCount - CompoundFileHeader.HEADER_DIFAT_COUNT) / (double) difatEntriesPerSector));
 		int miniFatSectorCount = (int) (System.Math.Ceiling((double) CountMiniSectors() / (double) miniFatEntriesPerSector));
 		int newTotal = dataSectors + miniStreamSectors + fatSectorCount + difatSectorCount + miniFatSectorCount;
 		while (newTotal != total)
 		{
 			total = newTotal;
 			fatSectorCount = (int) System.Math.Ceiling((double) total / (double) fatEntriesPerSector);
-			difatSectorCount = (int) System.Math.Ceiling((double) System.Math.Max(0, fatSectorCount - MapHeader.ENTRY_KEYS_NUM) / (double) difatEntriesPerSector);
+			difatSectorCount = (int) System.Math.Ceiling((double) System.Math.Max(0, fatSectorCount - CompoundFileHeader.HEADER_DIFAT_COUNT) / (double) difatEntriesPerSector);
 			newTotal = dataSectors + miniStreamSectors + fatSectorCount + difatSectorCount + miniFatSectorCount;
 		}
 		AllocateStreams();
@@ -823,7 +823,7 @@ internal class CompoundFile : IDisposable
 		{
 			fatSectors.Add(index);
 		}
-		header = new MapHeader();
+		header = new CompoundFileHeader();
 		header.FirstMiniFatSector = miniFatStart;
 		header.MiniFatSectorCount = miniFatSectorCount;
 		header.FirstDirectorySector = directoryStart;
@@ -832,7 +832,7 @@ internal class CompoundFile : IDisposable
 		header.FirstDifatSector = (difatSectorCount > 0 ? difatStart : EndOfChain);
 		if (difatSectorCount > 0)
 		{
-			header.Difat = new int[MapHeader.ENTRY_KEYS_NUM];
+			header.Difat = new int[CompoundFileHeader.HEADER_DIFAT_COUNT];
 			for (int index = 0; index < header.Difat.Length; index++)
 			{
 				header.Difat[index] = fatSectors[index];
@@ -978,7 +978,7 @@ internal class CompoundFile : IDisposable
             fat.Write(writer, n, perSector);
             n += perSector;
         }
-        n = MapHeader.ENTRY_KEYS_NUM;
+        n = CompoundFileHeader.HEADER_DIFAT_COUNT;
         int startPosition = header.FirstDifatSector;
         while (n < header.FatSectorCount)
         {
@@ -1000,12 +1000,12 @@ internal class CompoundFile : IDisposable
     }
     private void SeekSector(int sector, BinaryReader reader)
 	{
-		long position = MapHeader.SECTOR_SIZE + (long)SectorSize * (long)sector;
+		long position = CompoundFileHeader.SECTOR_SIZE + (long)SectorSize * (long)sector;
 		reader.BaseStream.Seek(position, SeekOrigin.Begin);
 	}
 	private void SeekSector(int sector, BinaryWriter writer)
 	{
-		long position = MapHeader.SECTOR_SIZE + (long)SectorSize * (long)sector;
+		long position = CompoundFileHeader.SECTOR_SIZE + (long)SectorSize * (long)sector;
 		writer.BaseStream.Seek(position, SeekOrigin.Begin);
 	}
 	private void SeekMiniSector(int miniSector, BinaryReader reader)
@@ -1126,7 +1126,7 @@ internal class CompoundFile : IDisposable
 		}
 		removedIds.Clear();
 	}
-	internal MapHeader GetHeader()
+	internal CompoundFileHeader GetHeader()
 	{
 		return header;
 	}

@@ -5,10 +5,10 @@ using System.IO;
 namespace FarPoint.Excel
 {
 
-    internal class MapHeader
+    internal class CompoundFileHeader
     {
         public static int SECTOR_SIZE = 512;
-        public static int ENTRY_KEYS_NUM = 109;
+        public static int HEADER_DIFAT_COUNT = 109;
 
         private ulong _signature = CompoundFile.Signature;
         private int _classId1;
@@ -109,7 +109,7 @@ namespace FarPoint.Excel
             this._firstDifatSector = br.ReadInt32();
             this.difatSectorCount = br.ReadInt32();
 
-            int num = System.Math.Min(this._fatSectorCount, ENTRY_KEYS_NUM);
+            int num = System.Math.Min(this._fatSectorCount, HEADER_DIFAT_COUNT);
             this.difat = new int[num];
             for (int i = 0; i < num; i++)
             {
@@ -141,7 +141,7 @@ namespace FarPoint.Excel
             bw.Write(this._firstDifatSector);
             bw.Write(this.difatSectorCount);
 
-            for (int i = 0; i < ENTRY_KEYS_NUM; i++)
+            for (int i = 0; i < HEADER_DIFAT_COUNT; i++)
             {
                 if (i < this.difat.Length)
                     bw.Write(this.difat[i]);
@@ -150,9 +150,9 @@ namespace FarPoint.Excel
             }
         }
 
-        public MapHeader myClone()
+        public CompoundFileHeader Clone()
         {
-            MapHeader ret = this.MemberwiseClone() as MapHeader;
+            CompoundFileHeader ret = this.MemberwiseClone() as CompoundFileHeader;
             return ret;
         }
 
