@@ -186,8 +186,8 @@ internal partial class BiffWriter {
                         row.FirstColumn = (ushort) (cell.Col);
                         row.EndColumn = (ushort) (cell.Col + 1);
                         row.Size = (ushort) this.defaultRowHeight;
-                        row.h = true;
-                        row.g = true;
+                        row.AddedForCell = true;
+                        row.StyleFormatted = true;
                         if (insertAt == -1) {
                             rows.Add((System.Object) row);
                         } else {
@@ -233,10 +233,10 @@ internal partial class BiffWriter {
                     BiffMemoryWriter.Write(row.Size, stream);
                     BiffMemoryWriter.Write((ushort) 0, stream);
                     BiffMemoryWriter.Write((ushort) 0, stream);
-                    if (row.StyleIndex != 15 && !row.h) {
+                    if (row.StyleIndex != 15 && !row.AddedForCell) {
                         options = (short) (options | 128);
                     }
-                    if (row.g) {
+                    if (row.StyleFormatted) {
                         options = (short) (options | 256);
                     }
                 } else if (!this.dataOnly) {
@@ -255,10 +255,10 @@ internal partial class BiffWriter {
                     BiffMemoryWriter.Write(row.Size, stream);
                     BiffMemoryWriter.Write((ushort) 0, stream);
                     BiffMemoryWriter.Write((ushort) 0, stream);
-                    if (row.StyleIndex != 15 && !row.h) {
+                    if (row.StyleIndex != 15 && !row.AddedForCell) {
                         options = (short) (options | 128);
                     }
-                    if (row.g) {
+                    if (row.StyleFormatted) {
                         options = (short) (options | 256);
                     }
                 } else {

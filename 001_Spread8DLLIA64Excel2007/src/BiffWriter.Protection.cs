@@ -357,8 +357,8 @@ internal partial class BiffWriter
         public ushort FirstColumn;
         public ushort EndColumn;    // the last column of a column range; one past the last used column of a row
         public bool Hidden;
-        public bool g;
-        public bool h;
+        public bool StyleFormatted;
+        public bool AddedForCell;
         public bool IsDefault;
         public bool Collapsed;
         public byte OutlineLevel;

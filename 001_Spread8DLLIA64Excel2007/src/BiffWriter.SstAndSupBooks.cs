@@ -670,7 +670,7 @@ internal partial class BiffWriter
             }
             axisInfo.StyleIndex = (short)styleIndexes[i];
             if( isRows && i < styleFormatted.Count ) {
-                axisInfo.g = (bool)styleFormatted[i];
+                axisInfo.StyleFormatted = (bool)styleFormatted[i];
             }
             try {
                 if( i < collapsedStates.Count ) {
