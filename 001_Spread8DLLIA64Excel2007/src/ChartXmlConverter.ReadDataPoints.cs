@@ -228,21 +228,21 @@ if (chart == null || chart.SupportCrossAxis())
 
 		private static void FindCrossValue(List<SeriesCache> seriesList, out double crossValue, double value)
 		{
-			int num = seriesList.Count;
+			int seriesCount = seriesList.Count;
 			crossValue = 1.0;
-			if (num > 0)
+			if (seriesCount > 0)
 			{
 				SeriesCache seriesCache = seriesList[0];
 				List<string> list = seriesCache.CategoryValueList;
 				int count = list.Count;
-				double num2 = double.MaxValue;
+				double minimum = double.MaxValue;
 				bool isNumberPattern = true;
-				bool flag = true;
+				bool noMinimum = true;
 				DateTimeConverter dateTimeConverter = new DateTimeConverter();
 				for (int i = 0; i < count; i++)
 				{
 					object obj = null;
-				double num3 = num2;
+				double current = minimum;
 				try
 				{
 					obj = dateTimeConverter.ConvertFromInvariantString(list[i]);
@@ -251,7 +251,7 @@ if (chart == null || chart.SupportCrossAxis())
 				{
 					try
 					{
-						num3 = Convert.ToDouble(list[i], System.Globalization.CultureInfo.InvariantCulture);
+						current = Convert.ToDouble(list[i], System.Globalization.CultureInfo.InvariantCulture);
 					}
 					catch
 					{
@@ -264,23 +264,23 @@ if (chart == null || chart.SupportCrossAxis())
 				{
 				if (obj is DateTime)
 						{
-							num3 = ((DateTime)obj).ToOADate();
+							current = ((DateTime)obj).ToOADate();
 						}
-						if (num3 < num2)
+						if (current < minimum)
 						{
-							num2 = num3;
-							flag = false;
+							minimum = current;
+							noMinimum = false;
 						}
 }
 else
 isNumberPattern = true;
 				}
 				}
-				if (flag)
+				if (noMinimum)
 				{
-					num2 = 1.0;
+					minimum = 1.0;
 				}
-				crossValue = value - num2 + 1.0;
+				crossValue = value - minimum + 1.0;
 			}
 		}
 
@@ -293,12 +293,12 @@ isNumberPattern = true;
 				foreach (KeyValuePair<PlotAreaType, List<uint>> keyValuePair in valueAxisIds)
 				{
 					PlotAreaType key = keyValuePair.Key;
-					List<uint> list = keyValuePair.Value;
-				List<uint> list2 = categoryAxisIds[key];
-				List<ChartAxisInfo> list3 = new List<ChartAxisInfo>();
-				List<ChartTextInfo> list4 = new List<ChartTextInfo>();
-				List<ChartAxisInfo> list5 = new List<ChartAxisInfo>();
-				List<ChartTextInfo> list6 = new List<ChartTextInfo>();
+					List<uint> valueIds = keyValuePair.Value;
+				List<uint> categoryIds = categoryAxisIds[key];
+				List<ChartAxisInfo> categoryAxes = new List<ChartAxisInfo>();
+				List<ChartTextInfo> categoryTitles = new List<ChartTextInfo>();
+				List<ChartAxisInfo> valueAxes = new List<ChartAxisInfo>();
+				List<ChartTextInfo> valueTitles = new List<ChartTextInfo>();
 				CategoryAxisInfo categoryAxis = null;
 				ChartTextInfo title = null;
 				ValueAxisInfo valueAxis = null;
@@ -312,33 +312,33 @@ isNumberPattern = true;
 						if (obj is CT_CatAx)
 						{
 							CT_CatAx cTCatAx = obj as CT_CatAx;
-							if (list2 != null && cTCatAx != null && list2.Contains(cTCatAx.axId.val))
+							if (categoryIds != null && cTCatAx != null && categoryIds.Contains(cTCatAx.axId.val))
 							{
 								ChartXmlConverter.ReadCategoryAxis(reader as IExcelChart, cTCatAx, styleSheet, out categoryAxis, out title);
-								list3.Add(categoryAxis);
-								list4.Add(title);
+								categoryAxes.Add(categoryAxis);
+								categoryTitles.Add(title);
 							}
 						}
 						else if (obj is CT_DateAx)
 						{
 							CT_DateAx cTDateAx = obj as CT_DateAx;
-							if (list2 != null && cTDateAx != null && list2.Contains(cTDateAx.axId.val))
+							if (categoryIds != null && cTDateAx != null && categoryIds.Contains(cTDateAx.axId.val))
 							{
 								ChartXmlConverter.ReadDateAxis(cTDateAx, styleSheet, out categoryAxis, out title);
-								list3.Add(categoryAxis);
-								list4.Add(title);
+								categoryAxes.Add(categoryAxis);
+								categoryTitles.Add(title);
 							}
 						}
 						else if (obj is CT_ValAx)
 						{
 							CT_ValAx cTValAx = obj as CT_ValAx;
-						if (list2 != null && cTValAx != null && list2.Contains(cTValAx.axId.val))
+						if (categoryIds != null && cTValAx != null && categoryIds.Contains(cTValAx.axId.val))
 						{
 							ChartXmlConverter.ReadValueAxis(cTValAx, styleSheet, out valueAxis, out title);
-							list3.Add(valueAxis);
-							list4.Add(title);
+							categoryAxes.Add(valueAxis);
+							categoryTitles.Add(title);
 						}
-						else if (list != null && cTValAx != null && list.Contains(cTValAx.axId.val))
+						else if (valueIds != null && cTValAx != null && valueIds.Contains(cTValAx.axId.val))
 						{
 							ChartXmlConverter.ReadValueAxis(cTValAx, styleSheet, out valueAxis, out valueTitle);
 							IExcelChart excelChart = reader as IExcelChart;
@@ -352,8 +352,8 @@ isNumberPattern = true;
 									valueAxis.SetCrossValue(num);
 								}
 							}
-							list5.Add(valueAxis);
-							list6.Add(valueTitle);
+							valueAxes.Add(valueAxis);
+							valueTitles.Add(valueTitle);
 						}
 					}
 					else if (obj is CT_SerAx)
@@ -362,11 +362,11 @@ isNumberPattern = true;
 						ChartXmlConverter.ReadSeriesAxis(cTSerAx, styleSheet, out seriesAxis, out seriesTitle);
 					}
 					}
-					foreach (ChartAxisInfo current in list5)
+					foreach (ChartAxisInfo current in valueAxes)
 					{
 						if (current != null)
 						{
-							foreach (ChartAxisInfo current2 in list3)
+							foreach (ChartAxisInfo current2 in categoryAxes)
 							{
 								if (current2 != null && current2 is CategoryAxisInfo && ((CategoryAxisInfo)current2).GetCrossAxisId() == current.GetId())
 								{
@@ -375,15 +375,15 @@ isNumberPattern = true;
 							}
 						}
 					}
-					for (int j = 0; j < list3.Count; j++)
+					for (int j = 0; j < categoryAxes.Count; j++)
 					{
-						ChartAxisInfo axis = list3[j];
+						ChartAxisInfo axis = categoryAxes[j];
 						if (axis is CategoryAxisInfo && j == 0)
 						{
 							CategoryAxisInfo firstAxis = axis as CategoryAxisInfo;
-						if (key == PlotAreaType.RadarPlotArea && list3.Count == 2 && list3[1] is CategoryAxisInfo)
+						if (key == PlotAreaType.RadarPlotArea && categoryAxes.Count == 2 && categoryAxes[1] is CategoryAxisInfo)
 						{
-							CategoryAxisInfo secondAxis = list3[1] as CategoryAxisInfo;
+							CategoryAxisInfo secondAxis = categoryAxes[1] as CategoryAxisInfo;
 							firstAxis.SetVisible(firstAxis.GetVisible() || secondAxis.GetVisible());
 							if (secondAxis.GetFormat() != null && firstAxis.GetFormat() != null)
 							{
@@ -402,24 +402,24 @@ isNumberPattern = true;
 						}
 						}
 					}
-					for (int k = 0; k < list4.Count; k++)
+					for (int k = 0; k < categoryTitles.Count; k++)
 					{
-						ChartTextInfo ds = list4[k];
+						ChartTextInfo ds = categoryTitles[k];
 						ChartXmlConverter.WriteAxisTitle(reader, key, AxisType.CategoryAxis, sheet, chartIndex, k, ds);
 					}
-					for (int l = 0; l < list5.Count; l++)
+					for (int l = 0; l < valueAxes.Count; l++)
 					{
-						ChartAxisInfo axis2 = list5[l];
+						ChartAxisInfo axis2 = valueAxes[l];
 						if (axis2 is ValueAxisInfo)
 						{
 							ValueAxisInfo numericAxis2 = axis2 as ValueAxisInfo;
 							if (l == 1)
 							{
 								IExcelChart excelChart2 = reader as IExcelChart;
-								if (excelChart2 != null && !excelChart2.SupportCrossAxis() && list3.Count > 1)
+								if (excelChart2 != null && !excelChart2.SupportCrossAxis() && categoryAxes.Count > 1)
 								{
 									ChartAxisInfo crossedAxis = null;
-									foreach (ChartAxisInfo current3 in list3)
+									foreach (ChartAxisInfo current3 in categoryAxes)
 									{
 										if (current3.GetId() == numericAxis2.GetCrossAxisId())
 										{
@@ -427,7 +427,7 @@ isNumberPattern = true;
 											break;
 										}
 									}
-									if (crossedAxis.GetReverse() != list3[0].GetReverse())
+									if (crossedAxis.GetReverse() != categoryAxes[0].GetReverse())
 									{
 										numericAxis2.SetLocation((numericAxis2.GetLocation() != AxisLocation.AtMaximum) ? AxisLocation.AtMaximum : AxisLocation.Auto);
 									}
@@ -440,9 +440,9 @@ isNumberPattern = true;
 							}
 						}
 					}
-					for (int num2 = 0; num2 < list6.Count; num2++)
+					for (int num2 = 0; num2 < valueTitles.Count; num2++)
 					{
-						ChartTextInfo dt = list6[num2];
+						ChartTextInfo dt = valueTitles[num2];
 						ChartXmlConverter.WriteAxisTitle(reader, key, AxisType.ValueAxis, sheet, chartIndex, num2, dt);
 					}
 					ChartXmlConverter.WriteSeriesAxis(reader, sheet, chartIndex, seriesAxis, key, AxisType.SeriesAxis, 0);
