@@ -55,26 +55,26 @@ namespace FarPoint.Excel
         {
             if (OfficeArtColorType.Rgb == this._colorType)
             {
-                int num = this._value & 0xff;
-                int num2 = (this._value & 0xff00) >> 8;
-                int num3 = (this._value & 0xff0000) >> 0x10;
-                this.SetColor(Color.FromArgb(num, num2, num3));
+                int red = this._value & 0xff;
+                int green = (this._value & 0xff00) >> 8;
+                int blue = (this._value & 0xff0000) >> 0x10;
+                this.SetColor(Color.FromArgb(red, green, blue));
                 return;
             }
             if (OfficeArtColorType.SchemeIndex == this._colorType)
             {
-                int nValue = 0xffffff & this._value;
-                this.SetColor(Biff8Palette.GetColor(nValue, 0xff, palette));
+                int index = 0xffffff & this._value;
+                this.SetColor(Biff8Palette.GetColor(index, 0xff, palette));
                 return;
             }
             if (OfficeArtColorType.SysIndex == this._colorType)
             {
-                int num4 = 0xffffff & this._value;
-                if (num4 == 1)
+                int systemIndex = 0xffffff & this._value;
+                if (systemIndex == 1)
                 {
                     this.SetColor(Color.Black);
                 }
-                else if (num4 == 0x11)
+                else if (systemIndex == 0x11)
                 {
                     this.SetColor(Color.White);
                 }
@@ -86,15 +86,15 @@ namespace FarPoint.Excel
             this.Resolve(palette);
             if (OfficeArtColorType.SysIndex == this._colorType)
             {
-                int num2 = (0xff0000 & this._value) >> 0x10;
+                int tint = (0xff0000 & this._value) >> 0x10;
                 if (0x100 == (0x100 & this._value))
                 {
-                    this.SetColor(ControlPaint.Dark(tintColor, 1f - (((float) num2) / 255f)));
+                    this.SetColor(ControlPaint.Dark(tintColor, 1f - (((float) tint) / 255f)));
                     return;
                 }
                 if (0x200 == (0x200 & this._value))
                 {
-                    this.SetColor(ControlPaint.Light(tintColor, 2f - (2f * (((float) num2) / 255f))));
+                    this.SetColor(ControlPaint.Light(tintColor, 2f - (2f * (((float) tint) / 255f))));
                 }
             }
         }
