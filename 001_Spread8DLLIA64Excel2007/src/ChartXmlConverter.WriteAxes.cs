@@ -185,20 +185,20 @@ partial class ChartXmlConverter
         {
             if (categoryAxis != null && categoryAxis.GetIsDate() && valueAxis != null && primarySeries.Count > 0)
             {
-                bool flag = false;
-                double num = double.MaxValue;
+                bool found = false;
+                double minimum = double.MaxValue;
                 if (!categoryAxis.GetAutoMin())
                 {
-                    flag = true;
-                    num = categoryAxis.GetMin();
+                    found = true;
+                    minimum = categoryAxis.GetMin();
                 }
-                double num2;
-                ComputeCrossValue(primarySeries, valueAxis.GetCrossValue(), out num2, out flag, num);
-                if (!flag)
+                double crossValue;
+                ComputeCrossValue(primarySeries, valueAxis.GetCrossValue(), out crossValue, out found, minimum);
+                if (!found)
                 {
-                    num2 = 1.0;
+                    crossValue = 1.0;
                 }
-                valueAxis.SetCrossValue(num2);
+                valueAxis.SetCrossValue(crossValue);
             }
         }
         else
@@ -265,20 +265,20 @@ partial class ChartXmlConverter
             {
                 if (secondaryCategoryAxis != null && secondaryCategoryAxis.GetIsDate() && valueAxis != null && secondarySeries.Count > 0)
                 {
-                    bool flag2 = false;
-                    double num3 = double.MaxValue;
+                    bool found = false;
+                    double minimum = double.MaxValue;
                     if (!secondaryCategoryAxis.GetAutoMin())
                     {
-                        flag2 = true;
-                        num3 = secondaryCategoryAxis.GetMin();
+                        found = true;
+                        minimum = secondaryCategoryAxis.GetMin();
                     }
-                    double num4;
-                    ComputeCrossValue(secondarySeries, valueAxis.GetCrossValue(), out num4, out flag2, num3);
-                    if (!flag2)
+                    double crossValue;
+                    ComputeCrossValue(secondarySeries, valueAxis.GetCrossValue(), out crossValue, out found, minimum);
+                    if (!found)
                     {
-                        num4 = 1.0;
+                        crossValue = 1.0;
                     }
-                    valueAxis.SetCrossValue(num4);
+                    valueAxis.SetCrossValue(crossValue);
                 }
             }
             else
