@@ -378,7 +378,7 @@ internal partial class BiffWriter
             return false;
         }
     }
-    internal class bmz : IComparer
+    internal class AxisInfoIndexComparer : IComparer
     {
 
         public int Compare(object x, object y)
