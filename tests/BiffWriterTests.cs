@@ -319,7 +319,7 @@ public class BiffWriterTests
         var block = new WorkbookBlock();
         block.GetRecords().Add(new UndefinedBiff8Structure(9, BiffRec.CODENAME, codeName));
         cache.GetBlocks().Add(block);                                  // the block of the sheet named "Other"
-        cache.SetItems(new List<c1> { c1.a });
+        cache.SetItems(new List<SubstreamKind> { SubstreamKind.Worksheet });
         MemoryStream workbook = new MemoryStream();
         BiffWriter writer = new BiffWriter(new Book(), workbook);
         writer.SetHasVbaProject(true);
@@ -357,6 +357,6 @@ public class BiffWriterTests
     [InlineData("", 0)]
     public void HashesAPasswordAsMsXlsSays(string password, int hash)
     {
-        Assert.Equal(hash, BitConverter.ToUInt16(Biff8Palette.b(Encoding.ASCII.GetBytes(password)), 0));
+        Assert.Equal(hash, BitConverter.ToUInt16(Biff8Palette.PasswordVerifier(Encoding.ASCII.GetBytes(password)), 0));
     }
 }

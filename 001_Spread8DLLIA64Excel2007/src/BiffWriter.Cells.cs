@@ -11,13 +11,13 @@ internal partial class BiffWriter {
             BiffRecordHeader header = new BiffRecordHeader();
             int cellCount = 0;
             short options = 0;
-            bmy row = null;
-            bmy column = null;
+            AxisInfo row = null;
+            AxisInfo column = null;
             int rowCount = rows.Count;
             short columnCount = (short) columns.Count;
             short groupStart = 0;
-            bmy group = null;
-            bmy defaultColumn = null;
+            AxisInfo group = null;
+            AxisInfo defaultColumn = null;
             short errorCode = 0;
             int maxCol = 0;
 
@@ -40,30 +40,30 @@ internal partial class BiffWriter {
             }
 			
             for (int i = 0; i < rows.Count; i++) {
-                bmy rowInfo = (bmy) rows[i];
-                if (rowInfo.c < maxCol + 1) 
+                AxisInfo rowInfo = (AxisInfo) rows[i];
+                if (rowInfo.EndColumn < maxCol + 1) 
 				{
-                    rowInfo.c = (ushort) (maxCol + 1);
+                    rowInfo.EndColumn = (ushort) (maxCol + 1);
                 }
             }
             if (!this.dataOnly) {
-                if (columnCount > 0 && ((bmy) columns[0]).i) {
-                    defaultColumn = (bmy) columns[0];
+                if (columnCount > 0 && ((AxisInfo) columns[0]).IsDefault) {
+                    defaultColumn = (AxisInfo) columns[0];
                     columns.RemoveAt(0);
                     columnCount--;
                 }
                 for (int i = 1; i < columnCount; i++) {
-                    group = (bmy) columns[groupStart];
-                    column = (bmy) columns[i];
-                    if (column.i) {
-                        defaultColumn = (bmy) columns[i];
+                    group = (AxisInfo) columns[groupStart];
+                    column = (AxisInfo) columns[i];
+                    if (column.IsDefault) {
+                        defaultColumn = (AxisInfo) columns[i];
                         columns.RemoveAt(i);
                         columnCount--;
                         i--;
-                    } else if (group.c + 1 == column.ezw && group.e == column.e && group.f == column.f && group.d == column.d && group.k == column.k && group.l == column.l) {
-                        group.c = column.c;
-                        if (group.c == 255) {
-                            group.c++;
+                    } else if (group.EndColumn + 1 == column.Index && group.Hidden == column.Hidden && group.StyleIndex == column.StyleIndex && group.Size == column.Size && group.OutlineLevel == column.OutlineLevel && group.ZeroHeight == column.ZeroHeight) {
+                        group.EndColumn = column.EndColumn;
+                        if (group.EndColumn == 255) {
+                            group.EndColumn++;
                             columns.RemoveRange(i, columns.Count - i);
                             columnCount = (short) columns.Count;
                             break;
@@ -79,76 +79,76 @@ internal partial class BiffWriter {
                 if (defaultColumn != null) {
                     int nextCol = 0;
                     for (int i = 0; i < columnCount; i++) {
-                        bmy current = (bmy) columns[i];
-                        if (current.ezw > nextCol) {
-                            bmy gapColumn = new bmy();
-                            gapColumn.ezw = (ushort) nextCol;
-                            gapColumn.c = (ushort) (current.ezw - 1);
-                            gapColumn.e = defaultColumn.e;
-                            gapColumn.d = defaultColumn.d;
-                            gapColumn.f = defaultColumn.f;
-                            gapColumn.k = defaultColumn.k;
-                            gapColumn.j = defaultColumn.j;
+                        AxisInfo current = (AxisInfo) columns[i];
+                        if (current.Index > nextCol) {
+                            AxisInfo gapColumn = new AxisInfo();
+                            gapColumn.Index = (ushort) nextCol;
+                            gapColumn.EndColumn = (ushort) (current.Index - 1);
+                            gapColumn.Hidden = defaultColumn.Hidden;
+                            gapColumn.Size = defaultColumn.Size;
+                            gapColumn.StyleIndex = defaultColumn.StyleIndex;
+                            gapColumn.OutlineLevel = defaultColumn.OutlineLevel;
+                            gapColumn.Collapsed = defaultColumn.Collapsed;
                             columns.Insert(i, (System.Object) gapColumn);
                             columnCount++;
                         }
-                        nextCol = current.c + 1;
+                        nextCol = current.EndColumn + 1;
                     }
                     if (nextCol != 255) {
-                        bmy tailColumn = new bmy();
-                        tailColumn.ezw = (ushort) nextCol;
-                        tailColumn.c = 256;
-                        tailColumn.e = defaultColumn.e;
-                        tailColumn.d = defaultColumn.d;
-                        tailColumn.f = defaultColumn.f;
-                        tailColumn.k = defaultColumn.k;
-                        tailColumn.j = defaultColumn.j;
+                        AxisInfo tailColumn = new AxisInfo();
+                        tailColumn.Index = (ushort) nextCol;
+                        tailColumn.EndColumn = 256;
+                        tailColumn.Hidden = defaultColumn.Hidden;
+                        tailColumn.Size = defaultColumn.Size;
+                        tailColumn.StyleIndex = defaultColumn.StyleIndex;
+                        tailColumn.OutlineLevel = defaultColumn.OutlineLevel;
+                        tailColumn.Collapsed = defaultColumn.Collapsed;
                         columns.Add((System.Object) tailColumn);
                         columnCount++;
                     }
                 }
                 for (int i = 0; i < columnCount; i++) {
-                    if (((bmy) columns[i]).f == -1) {
-                        ((bmy) columns[i]).f = 15;
+                    if (((AxisInfo) columns[i]).StyleIndex == -1) {
+                        ((AxisInfo) columns[i]).StyleIndex = 15;
                     } else {
-                        ((bmy) columns[i]).f += 21;
+                        ((AxisInfo) columns[i]).StyleIndex += 21;
                     }
                 }
                 for (int i = 0; i < columnCount; i++) {
-                    column = (bmy) columns[i];
-                    if ((!column.e && !column.l)) {
+                    column = (AxisInfo) columns[i];
+                    if ((!column.Hidden && !column.ZeroHeight)) {
                         options = 0;
                     } else {
                         options = 1;
                     }
-                    short widthInChars = (short) (column.d / this.charWidth);
+                    short widthInChars = (short) (column.Size / this.charWidth);
                     if (widthInChars != this.defaultColumnWidth) {
                         options = (short) (options | 2);
                     }
-                    options = (short) (options | ((ushort) (column.k << 8)));
-                    options = (short) (options | ((ushort) ((column.j ? 16 : 0) << 8)));
+                    options = (short) (options | ((ushort) (column.OutlineLevel << 8)));
+                    options = (short) (options | ((ushort) ((column.Collapsed ? 16 : 0) << 8)));
                     header.Type = BiffRec.COLINFO;
                     header.Length = 12;
-                    fu.a(header, stream);
-                    fu.a(column.ezw, stream);
-                    fu.a(column.c, stream);
-                    fu.a((ushort) (column.d * 256 / this.charWidth), stream);
-                    fu.a(column.f, stream);
-                    fu.a(options, stream);
-                    fu.a((short) 2, stream);
+                    BiffMemoryWriter.Write(header, stream);
+                    BiffMemoryWriter.Write(column.Index, stream);
+                    BiffMemoryWriter.Write(column.EndColumn, stream);
+                    BiffMemoryWriter.Write((ushort) (column.Size * 256 / this.charWidth), stream);
+                    BiffMemoryWriter.Write(column.StyleIndex, stream);
+                    BiffMemoryWriter.Write(options, stream);
+                    BiffMemoryWriter.Write((short) 2, stream);
                 }
             }
             for (int i = 0; i < rowCount; i++) {
-                row = (bmy) rows[i];
+                row = (AxisInfo) rows[i];
                 if (!this.dataOnly) {
-                    if (row.f == -1) {
-                        row.f = 15;
+                    if (row.StyleIndex == -1) {
+                        row.StyleIndex = 15;
                     } else {
-                        row.f += 21;
+                        row.StyleIndex += 21;
                     }
                 } else {
-                    row.f = 15;
-                    row.e = false;
+                    row.StyleIndex = 15;
+                    row.Hidden = false;
                 }
             }
             int rowIndex = 0;
@@ -160,34 +160,34 @@ internal partial class BiffWriter {
                     rowCount = rows.Count;
                     if (rowCount == 0) {
                         found = false;
-                    } else if (cell.Row != ((bmy) rows[rowIndex]).ezw) {
-                        if (cell.Row < ((bmy) rows[rowIndex]).ezw) {
+                    } else if (cell.Row != ((AxisInfo) rows[rowIndex]).Index) {
+                        if (cell.Row < ((AxisInfo) rows[rowIndex]).Index) {
                             rowIndex = 0;
                         }
-                        while (rowIndex < rowCount && cell.Row > ((bmy) rows[rowIndex]).ezw) {
+                        while (rowIndex < rowCount && cell.Row > ((AxisInfo) rows[rowIndex]).Index) {
                             rowIndex++;
                         }
                         if (rowIndex == rowCount) {
                             found = false;
-                        } else if (cell.Row < ((bmy) rows[rowIndex]).ezw) {
+                        } else if (cell.Row < ((AxisInfo) rows[rowIndex]).Index) {
                             found = false;
                             insertAt = rowIndex;
                         }
                     }
                     if (found) {
-                        if ((((bmy) rows[rowIndex]).b > cell.Col)) {
-                            ((bmy) rows[rowIndex]).b = (ushort) (cell.Col);
-                        } else if (((bmy) rows[rowIndex]).c < cell.Col + 1) {
-                            ((bmy) rows[rowIndex]).c = (ushort) (cell.Col + 1);
+                        if ((((AxisInfo) rows[rowIndex]).FirstColumn > cell.Col)) {
+                            ((AxisInfo) rows[rowIndex]).FirstColumn = (ushort) (cell.Col);
+                        } else if (((AxisInfo) rows[rowIndex]).EndColumn < cell.Col + 1) {
+                            ((AxisInfo) rows[rowIndex]).EndColumn = (ushort) (cell.Col + 1);
                         }
                     } else {
-                        row = new bmy();
-                        row.ezw = (ushort) (cell.Row);
-                        row.b = (ushort) (cell.Col);
-                        row.c = (ushort) (cell.Col + 1);
-                        row.d = (ushort) this.defaultRowHeight;
-                        row.h = true;
-                        row.g = true;
+                        row = new AxisInfo();
+                        row.Index = (ushort) (cell.Row);
+                        row.FirstColumn = (ushort) (cell.Col);
+                        row.EndColumn = (ushort) (cell.Col + 1);
+                        row.Size = (ushort) this.defaultRowHeight;
+                        row.AddedForCell = true;
+                        row.StyleFormatted = true;
                         if (insertAt == -1) {
                             rows.Add((System.Object) row);
                         } else {
@@ -200,16 +200,16 @@ internal partial class BiffWriter {
             header.Length = 14;
             int lastRow = 0;
             if (rows.Count > 0) {
-                lastRow = ((bmy) rows[rows.Count - 1]).ezw + 1;
+                lastRow = ((AxisInfo) rows[rows.Count - 1]).Index + 1;
             }
-            this.a(header, (System.Object) stream, (System.Object) sheetIndex, (System.Object) lastRow);
+            this.WriteSizedRecord(header, (System.Object) stream, (System.Object) sheetIndex, (System.Object) lastRow);
             rowCount = rows.Count;
             for (int i = 0; i < rowCount; i++) {
-                row = (bmy) rows[i];
+                row = (AxisInfo) rows[i];
                 header.Type = BiffRec.ROW;
                 header.Length = 16;
-                fu.a(header, stream);
-                if (row.e) {
+                BiffMemoryWriter.Write(header, stream);
+                if (row.Hidden) {
                     if (!this.dataOnly || isSpreadWin) {
                         if ((flags & ExcelSaveFlags.AutoRowHeight) == ExcelSaveFlags.AutoRowHeight) {
                             options = 0;
@@ -221,22 +221,22 @@ internal partial class BiffWriter {
                         options = (short) (options | 288);
                     }
                     if (!this.dataOnly) {
-                        options = (short) (options | row.k);
-                        options = (short) (options | (row.j ? 16 : 0));
-                        options = (short) (options | ((row.l || row.e) ? 32 : 0));
+                        options = (short) (options | row.OutlineLevel);
+                        options = (short) (options | (row.Collapsed ? 16 : 0));
+                        options = (short) (options | ((row.ZeroHeight || row.Hidden) ? 32 : 0));
                         options = (short) (options | 256);
                     }
 
-                    fu.a(row.ezw, stream);
-                    fu.a(row.b, stream);
-                    fu.a(row.c, stream);
-                    fu.a(row.d, stream);
-                    fu.a((ushort) 0, stream);
-                    fu.a((ushort) 0, stream);
-                    if (row.f != 15 && !row.h) {
+                    BiffMemoryWriter.Write(row.Index, stream);
+                    BiffMemoryWriter.Write(row.FirstColumn, stream);
+                    BiffMemoryWriter.Write(row.EndColumn, stream);
+                    BiffMemoryWriter.Write(row.Size, stream);
+                    BiffMemoryWriter.Write((ushort) 0, stream);
+                    BiffMemoryWriter.Write((ushort) 0, stream);
+                    if (row.StyleIndex != 15 && !row.AddedForCell) {
                         options = (short) (options | 128);
                     }
-                    if (row.g) {
+                    if (row.StyleFormatted) {
                         options = (short) (options | 256);
                     }
                 } else if (!this.dataOnly) {
@@ -245,34 +245,34 @@ internal partial class BiffWriter {
                     } else {
                         options = 64;
                     }
-                    options = (short) (options | row.k);
-                    options = (short) (options | (row.j ? 16 : 0));
-                    options = (short) (options | (row.l ? 32 : 0));
+                    options = (short) (options | row.OutlineLevel);
+                    options = (short) (options | (row.Collapsed ? 16 : 0));
+                    options = (short) (options | (row.ZeroHeight ? 32 : 0));
                     options = (short) (options | 256);
-                    fu.a(row.ezw, stream);
-                    fu.a(row.b, stream);
-                    fu.a(row.c, stream);
-                    fu.a(row.d, stream);
-                    fu.a((ushort) 0, stream);
-                    fu.a((ushort) 0, stream);
-                    if (row.f != 15 && !row.h) {
+                    BiffMemoryWriter.Write(row.Index, stream);
+                    BiffMemoryWriter.Write(row.FirstColumn, stream);
+                    BiffMemoryWriter.Write(row.EndColumn, stream);
+                    BiffMemoryWriter.Write(row.Size, stream);
+                    BiffMemoryWriter.Write((ushort) 0, stream);
+                    BiffMemoryWriter.Write((ushort) 0, stream);
+                    if (row.StyleIndex != 15 && !row.AddedForCell) {
                         options = (short) (options | 128);
                     }
-                    if (row.g) {
+                    if (row.StyleFormatted) {
                         options = (short) (options | 256);
                     }
                 } else {
-                    fu.a(row.ezw, stream);
-                    fu.a(row.b, stream);
-                    fu.a(row.c, stream);
-                    fu.a(this.defaultRowHeight, stream);
-                    fu.a((ushort) 0, stream);
-                    fu.a((ushort) 0, stream);
+                    BiffMemoryWriter.Write(row.Index, stream);
+                    BiffMemoryWriter.Write(row.FirstColumn, stream);
+                    BiffMemoryWriter.Write(row.EndColumn, stream);
+                    BiffMemoryWriter.Write(this.defaultRowHeight, stream);
+                    BiffMemoryWriter.Write((ushort) 0, stream);
+                    BiffMemoryWriter.Write((ushort) 0, stream);
                     options = 0;
-                    row.f = 15;
+                    row.StyleIndex = 15;
                 }
-                fu.a(options, stream);
-                fu.a(row.f, stream);
+                BiffMemoryWriter.Write(options, stream);
+                BiffMemoryWriter.Write(row.StyleIndex, stream);
             }
             bool writeFormulas = !((flags & ExcelSaveFlags.NoFormulas) == ExcelSaveFlags.NoFormulas);
             for (int i = 0; i < cellCount; i++) {
@@ -296,60 +296,60 @@ internal partial class BiffWriter {
                             if (parsed.Count > 1) {
                                 header.Length += (short) ((byte[]) parsed[1]).Length;
                             }
-                            fu.a(header, stream);
-                            fu.a((ushort) ((TriCoord) cells[i]).Row, stream);
-                            fu.a((ushort) ((TriCoord) cells[i]).Col, stream);
+                            BiffMemoryWriter.Write(header, stream);
+                            BiffMemoryWriter.Write((ushort) ((TriCoord) cells[i]).Row, stream);
+                            BiffMemoryWriter.Write((ushort) ((TriCoord) cells[i]).Col, stream);
                             if (!this.dataOnly) {
-                                fu.a((ushort) style, stream);
+                                BiffMemoryWriter.Write((ushort) style, stream);
                             } else {
-                                fu.a((ushort) 15, stream);
+                                BiffMemoryWriter.Write((ushort) 15, stream);
                             }
                             if (value != null) {
                                 if (value is System.Boolean) {
-                                    fu.a((byte) 1, stream);
-                                    fu.a((byte) 0, stream);
-                                    fu.a((byte) ((bool) value ? 1 : 0), stream);
-                                    fu.a((byte) 0, stream);
-                                    fu.a((byte) 0, stream);
-                                    fu.a((byte) 0, stream);
-                                    fu.a((ushort) 65535, stream);
+                                    BiffMemoryWriter.Write((byte) 1, stream);
+                                    BiffMemoryWriter.Write((byte) 0, stream);
+                                    BiffMemoryWriter.Write((byte) ((bool) value ? 1 : 0), stream);
+                                    BiffMemoryWriter.Write((byte) 0, stream);
+                                    BiffMemoryWriter.Write((byte) 0, stream);
+                                    BiffMemoryWriter.Write((byte) 0, stream);
+                                    BiffMemoryWriter.Write((ushort) 65535, stream);
                                 } else if (value is System.String) {
                                     if (((string) value).Length > 0) {
                                         needsString = true;
-                                        fu.a((byte) 0, stream);
-                                        fu.a((byte) 0, stream);
-                                        fu.a((byte) 0, stream);
-                                        fu.a((byte) 0, stream);
-                                        fu.a((byte) 0, stream);
-                                        fu.a((byte) 0, stream);
-                                        fu.a((ushort) 65535, stream);
+                                        BiffMemoryWriter.Write((byte) 0, stream);
+                                        BiffMemoryWriter.Write((byte) 0, stream);
+                                        BiffMemoryWriter.Write((byte) 0, stream);
+                                        BiffMemoryWriter.Write((byte) 0, stream);
+                                        BiffMemoryWriter.Write((byte) 0, stream);
+                                        BiffMemoryWriter.Write((byte) 0, stream);
+                                        BiffMemoryWriter.Write((ushort) 65535, stream);
                                     } else {
-                                        fu.a((byte) 3, stream);
-                                        fu.a((byte) 0, stream);
-                                        fu.a((byte) 0, stream);
-                                        fu.a((byte) 0, stream);
-                                        fu.a((byte) 0, stream);
-                                        fu.a((byte) 0, stream);
-                                        fu.a((ushort) 65535, stream);
+                                        BiffMemoryWriter.Write((byte) 3, stream);
+                                        BiffMemoryWriter.Write((byte) 0, stream);
+                                        BiffMemoryWriter.Write((byte) 0, stream);
+                                        BiffMemoryWriter.Write((byte) 0, stream);
+                                        BiffMemoryWriter.Write((byte) 0, stream);
+                                        BiffMemoryWriter.Write((byte) 0, stream);
+                                        BiffMemoryWriter.Write((ushort) 65535, stream);
                                     }
                                 } else if (source.ExcelIsCalcError(value, ref errorCode)) {
                                     if (errorCode != 255) {
-                                        fu.a((byte) 2, stream);
-                                        fu.a((byte) 0, stream);
-                                        fu.a((byte) errorCode, stream);
-                                        fu.a((byte) 0, stream);
-                                        fu.a((byte) 0, stream);
-                                        fu.a((byte) 0, stream);
-                                        fu.a((ushort) 65535, stream);
+                                        BiffMemoryWriter.Write((byte) 2, stream);
+                                        BiffMemoryWriter.Write((byte) 0, stream);
+                                        BiffMemoryWriter.Write((byte) errorCode, stream);
+                                        BiffMemoryWriter.Write((byte) 0, stream);
+                                        BiffMemoryWriter.Write((byte) 0, stream);
+                                        BiffMemoryWriter.Write((byte) 0, stream);
+                                        BiffMemoryWriter.Write((ushort) 65535, stream);
                                     } else {
                                         needsString = true;
-                                        fu.a((byte) 0, stream);
-                                        fu.a((byte) 0, stream);
-                                        fu.a((byte) 0, stream);
-                                        fu.a((byte) 0, stream);
-                                        fu.a((byte) 0, stream);
-                                        fu.a((byte) 0, stream);
-                                        fu.a((ushort) 65535, stream);
+                                        BiffMemoryWriter.Write((byte) 0, stream);
+                                        BiffMemoryWriter.Write((byte) 0, stream);
+                                        BiffMemoryWriter.Write((byte) 0, stream);
+                                        BiffMemoryWriter.Write((byte) 0, stream);
+                                        BiffMemoryWriter.Write((byte) 0, stream);
+                                        BiffMemoryWriter.Write((byte) 0, stream);
+                                        BiffMemoryWriter.Write((ushort) 65535, stream);
                                     }
                                 } else if (value is System.DateTime) {
                                     System.DateTime date = (System.DateTime) value;
@@ -358,7 +358,7 @@ internal partial class BiffWriter {
                                         oaDate = date.ToOADate();
                                     } catch {
                                     }
-                                    fu.a(oaDate, stream);
+                                    BiffMemoryWriter.Write(oaDate, stream);
                                 } else if (value is TimeSpan) {
                                     System.DateTime baseDate = new System.DateTime(1899, 12, 30);
                                     System.TimeSpan span = (System.TimeSpan) value;
@@ -367,7 +367,7 @@ internal partial class BiffWriter {
                                         baseDate = baseDate.Add((System.TimeSpan) value);
                                         spanValue = baseDate.ToOADate();
                                     }
-                                    fu.a(spanValue, stream);
+                                    BiffMemoryWriter.Write(spanValue, stream);
                                 } else {
                                     double number = 0;
                                     if (value is System.Double) {
@@ -380,51 +380,51 @@ internal partial class BiffWriter {
                                             throw new ExcelException("BiffWriter.ProcessCells", ex);
                                         }
                                     }
-                                    fu.a(number, stream);
+                                    BiffMemoryWriter.Write(number, stream);
                                 }
                             } else {
                                 needsString = true;
-                                fu.a((byte) 0, stream);
-                                fu.a((byte) 0, stream);
-                                fu.a((byte) 0, stream);
-                                fu.a((byte) 0, stream);
-                                fu.a((byte) 0, stream);
-                                fu.a((byte) 0, stream);
-                                fu.a((ushort) 65535, stream);
+                                BiffMemoryWriter.Write((byte) 0, stream);
+                                BiffMemoryWriter.Write((byte) 0, stream);
+                                BiffMemoryWriter.Write((byte) 0, stream);
+                                BiffMemoryWriter.Write((byte) 0, stream);
+                                BiffMemoryWriter.Write((byte) 0, stream);
+                                BiffMemoryWriter.Write((byte) 0, stream);
+                                BiffMemoryWriter.Write((ushort) 65535, stream);
                             }
                             options = 0;
-                            fu.a(options, stream);
-                            fu.a(0u, stream);
-                            fu.a((ushort) ((byte[]) parsed[0]).Length, stream);
-                            fu.a((byte[]) parsed[0], stream);
+                            BiffMemoryWriter.Write(options, stream);
+                            BiffMemoryWriter.Write(0u, stream);
+                            BiffMemoryWriter.Write((ushort) ((byte[]) parsed[0]).Length, stream);
+                            BiffMemoryWriter.Write((byte[]) parsed[0], stream);
                             if (parsed.Count > 1 && ((byte[]) parsed[1]).Length > 0) {
-                                fu.a((byte[]) parsed[1], stream);
+                                BiffMemoryWriter.Write((byte[]) parsed[1], stream);
                             }
                             if (needsString) {
                                 System.IO.MemoryStream stringStream = new System.IO.MemoryStream();
                                 bool richText = false;
                                 header.Type = BiffRec.STRING;
-                                this.a((string) value, false, richText, false, false, stringStream, (short) 2);
+                                this.WriteString((string) value, false, richText, false, false, stringStream, (short) 2);
                                 header.Length = (short) stringStream.Length;
-                                fu.a(header, stream);
-                                fu.a(stringStream, stream);
+                                BiffMemoryWriter.Write(header, stream);
+                                BiffMemoryWriter.Write(stringStream, stream);
                                 stringStream.Close();
                             }
                         } else if (value == null) {
                             header.Type = BiffRec.BLANK;
                             header.Length = 6;
-                            fu.a(header, stream);
-                            fu.a((ushort) ((TriCoord) cells[i]).Row, stream);
-                            fu.a((ushort) ((TriCoord) cells[i]).Col, stream);
-                            fu.a((ushort) style, stream);
+                            BiffMemoryWriter.Write(header, stream);
+                            BiffMemoryWriter.Write((ushort) ((TriCoord) cells[i]).Row, stream);
+                            BiffMemoryWriter.Write((ushort) ((TriCoord) cells[i]).Col, stream);
+                            BiffMemoryWriter.Write((ushort) style, stream);
                         } else if (value is System.String) {
                             header.Type = BiffRec.LABELSST;
                             header.Length = 10;
-                            fu.a(header, stream);
-                            fu.a((ushort) ((TriCoord) cells[i]).Row, stream);
-                            fu.a((ushort) ((TriCoord) cells[i]).Col, stream);
-                            fu.a((ushort) style, stream);
-                            fu.a(this.a((string) value), stream);
+                            BiffMemoryWriter.Write(header, stream);
+                            BiffMemoryWriter.Write((ushort) ((TriCoord) cells[i]).Row, stream);
+                            BiffMemoryWriter.Write((ushort) ((TriCoord) cells[i]).Col, stream);
+                            BiffMemoryWriter.Write((ushort) style, stream);
+                            BiffMemoryWriter.Write(this.AddSharedString((string) value), stream);
                         } else if (value is byte || value is double || value is float || value is int || value is long || value is short || value is decimal || value is System.DateTime || value is System.TimeSpan) {
                             if (value is System.DateTime) {
                                 DateTime dateValue = (DateTime) value;
@@ -434,11 +434,11 @@ internal partial class BiffWriter {
                                     value = dateValue.ToShortDateString();
                                     header.Type = BiffRec.LABELSST;
                                     header.Length = 10;
-                                    fu.a(header, stream);
-                                    fu.a((ushort) ((TriCoord) cells[i]).Row, stream);
-                                    fu.a((ushort) ((TriCoord) cells[i]).Col, stream);
-                                    fu.a((ushort) style, stream);
-                                    fu.a(this.a((string) value), stream);
+                                    BiffMemoryWriter.Write(header, stream);
+                                    BiffMemoryWriter.Write((ushort) ((TriCoord) cells[i]).Row, stream);
+                                    BiffMemoryWriter.Write((ushort) ((TriCoord) cells[i]).Col, stream);
+                                    BiffMemoryWriter.Write((ushort) style, stream);
+                                    BiffMemoryWriter.Write(this.AddSharedString((string) value), stream);
                                     continue;
                                 }
                             }
@@ -453,37 +453,37 @@ internal partial class BiffWriter {
                             double numberValue = (double) Convert.ToDouble(value, CultureInfo.InvariantCulture);
                             header.Type = BiffRec.NUMBER;
                             header.Length = 14;
-                            fu.a(header, stream);
-                            fu.a((ushort) ((TriCoord) cells[i]).Row, stream);
-                            fu.a((ushort) ((TriCoord) cells[i]).Col, stream);
-                            fu.a((ushort) style, stream);
-                            fu.a((double) numberValue, stream);
+                            BiffMemoryWriter.Write(header, stream);
+                            BiffMemoryWriter.Write((ushort) ((TriCoord) cells[i]).Row, stream);
+                            BiffMemoryWriter.Write((ushort) ((TriCoord) cells[i]).Col, stream);
+                            BiffMemoryWriter.Write((ushort) style, stream);
+                            BiffMemoryWriter.Write((double) numberValue, stream);
                         } else if (value is bool) {
                             byte boolByte = (byte) ((bool) value ? 1 : 0);
                             header.Type = BiffRec.BOOLERR;
                             header.Length = 8;
-                            fu.a(header, stream);
-                            fu.a((ushort) ((TriCoord) cells[i]).Row, stream);
-                            fu.a((ushort) ((TriCoord) cells[i]).Col, stream);
-                            fu.a((ushort) style, stream);
-                            fu.a((byte) boolByte, stream);
-                            fu.a((byte) 0, stream);
+                            BiffMemoryWriter.Write(header, stream);
+                            BiffMemoryWriter.Write((ushort) ((TriCoord) cells[i]).Row, stream);
+                            BiffMemoryWriter.Write((ushort) ((TriCoord) cells[i]).Col, stream);
+                            BiffMemoryWriter.Write((ushort) style, stream);
+                            BiffMemoryWriter.Write((byte) boolByte, stream);
+                            BiffMemoryWriter.Write((byte) 0, stream);
                         } else if (source.ExcelIsCalcError(value, ref errorCode)) {
                             header.Type = BiffRec.BOOLERR;
                             header.Length = 8;
-                            fu.a(header, stream);
-                            fu.a((ushort) ((TriCoord) cells[i]).Row, stream);
-                            fu.a((ushort) ((TriCoord) cells[i]).Col, stream);
-                            fu.a((ushort) style, stream);
-                            fu.a((byte) errorCode, stream);
-                            fu.a((byte) 1, stream);
+                            BiffMemoryWriter.Write(header, stream);
+                            BiffMemoryWriter.Write((ushort) ((TriCoord) cells[i]).Row, stream);
+                            BiffMemoryWriter.Write((ushort) ((TriCoord) cells[i]).Col, stream);
+                            BiffMemoryWriter.Write((ushort) style, stream);
+                            BiffMemoryWriter.Write((byte) errorCode, stream);
+                            BiffMemoryWriter.Write((byte) 1, stream);
                         } else {
                             header.Type = BiffRec.BLANK;
                             header.Length = 6;
-                            fu.a(header, stream);
-                            fu.a((ushort) ((TriCoord) cells[i]).Row, stream);
-                            fu.a((ushort) ((TriCoord) cells[i]).Col, stream);
-                            fu.a((ushort) style, stream);
+                            BiffMemoryWriter.Write(header, stream);
+                            BiffMemoryWriter.Write((ushort) ((TriCoord) cells[i]).Row, stream);
+                            BiffMemoryWriter.Write((ushort) ((TriCoord) cells[i]).Col, stream);
+                            BiffMemoryWriter.Write((ushort) style, stream);
                         }
                     } catch (System.SystemException error) {
                         throw new ExcelException("BiffWriter.ProcessCells", error);
@@ -519,8 +519,8 @@ internal partial class BiffWriter {
                 activeCell.Y = System.Math.Max(0, activeCell.Y);
                 header.Type = BiffRec.SELECTION;
                 header.Length = (short) (9 + 6 * System.Math.Max(1, ranges.Count));
-                fu.a(header, stream);
-                fu.a(pane, stream);
+                BiffMemoryWriter.Write(header, stream);
+                BiffMemoryWriter.Write(pane, stream);
                 rangeCount = (short) ranges.Count;
                 if (rangeCount == 0) {
                     System.Drawing.Rectangle single = new System.Drawing.Rectangle(activeCell.X, activeCell.Y, 1, 1);
@@ -549,10 +549,10 @@ internal partial class BiffWriter {
                 if (outOfRange) {
                     activeCell.X = activeCell.Y = 0;
                 }
-                fu.a((ushort) activeCell.Y, stream);
-                fu.a((ushort) activeCell.X, stream);
-                fu.a((ushort) activeRange, stream);
-                fu.a((ushort) (rangeCount), stream);
+                BiffMemoryWriter.Write((ushort) activeCell.Y, stream);
+                BiffMemoryWriter.Write((ushort) activeCell.X, stream);
+                BiffMemoryWriter.Write((ushort) activeRange, stream);
+                BiffMemoryWriter.Write((ushort) (rangeCount), stream);
                 for (index = 0; index < rangeCount; index++) {
                     System.Drawing.Rectangle range = (System.Drawing.Rectangle) ranges[index];
                     if (range.X == -1 || range.Width == -1) {
@@ -564,23 +564,23 @@ internal partial class BiffWriter {
                         range.Height = -1;
                     }
                     if (range.Y == -1 || range.Y > 65535) {
-                        fu.a((ushort) 0, stream);
-                        fu.a((ushort) 65535, stream);
+                        BiffMemoryWriter.Write((ushort) 0, stream);
+                        BiffMemoryWriter.Write((ushort) 65535, stream);
                     } else {
                         if ((range.Y + range.Height - 1) > 65535) {
-                            fu.a((ushort) 0, stream);
-                            fu.a((ushort) 65535, stream);
+                            BiffMemoryWriter.Write((ushort) 0, stream);
+                            BiffMemoryWriter.Write((ushort) 65535, stream);
                         } else {
-                            fu.a((ushort) range.Y, stream);
-                            fu.a((ushort) (range.Y + range.Height - 1), stream);
+                            BiffMemoryWriter.Write((ushort) range.Y, stream);
+                            BiffMemoryWriter.Write((ushort) (range.Y + range.Height - 1), stream);
                         }
                     }
                     if (range.X == -1 || range.X > 255 || range.Width == -1 || (range.X + range.Width - 1) > 255) {
-                        fu.a((byte) 0, stream);
-                        fu.a((byte) 255, stream);
+                        BiffMemoryWriter.Write((byte) 0, stream);
+                        BiffMemoryWriter.Write((byte) 255, stream);
                     } else {
-                        fu.a((byte) range.X, stream);
-                        fu.a((byte) (range.X + range.Width - 1), stream);
+                        BiffMemoryWriter.Write((byte) range.X, stream);
+                        BiffMemoryWriter.Write((byte) (range.X + range.Width - 1), stream);
                     }
                 }
             }

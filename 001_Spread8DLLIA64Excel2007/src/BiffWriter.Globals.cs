@@ -9,7 +9,7 @@ using FarPoint.Excel;
 
 internal partial class BiffWriter
 {
-    internal bool f(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
+    internal bool WriteMergeCells(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
     {
         int count = 0;
         ArrayList firstRows = new ArrayList();
@@ -70,20 +70,20 @@ internal partial class BiffWriter
                 {
                     short blockCount = (short) Math.Min(0x401, count - written);
                     header.Length = (short) (2 + (blockCount * 8));
-                    fu.a(header, stream);
-                    fu.a(blockCount, stream);
+                    BiffMemoryWriter.Write(header, stream);
+                    BiffMemoryWriter.Write(blockCount, stream);
                 }
-                fu.a(Convert.ToUInt16(firstRows[i]), stream);
-                fu.a(Convert.ToUInt16(lastRows[i]), stream);
-                fu.a(Convert.ToUInt16(firstColumns[i]), stream);
-                fu.a(Convert.ToUInt16(lastColumns[i]), stream);
+                BiffMemoryWriter.Write(Convert.ToUInt16(firstRows[i]), stream);
+                BiffMemoryWriter.Write(Convert.ToUInt16(lastRows[i]), stream);
+                BiffMemoryWriter.Write(Convert.ToUInt16(firstColumns[i]), stream);
+                BiffMemoryWriter.Write(Convert.ToUInt16(lastColumns[i]), stream);
                 written++;
             }
         }
         return true;
     }
 
-    internal bool a(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
+    internal bool WritePane(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
     {
         int splitColumns = 0;
         int splitRows = 0;
@@ -123,12 +123,12 @@ internal partial class BiffWriter
             {
                 activePane = 0;
             }
-            fu.a(header, stream);
-            fu.a((ushort) splitColumns, stream);
-            fu.a((ushort) splitRows, stream);
-            fu.a((ushort) topRow, stream);
-            fu.a((ushort) leftColumn, stream);
-            fu.a((ushort) activePane, stream);
+            BiffMemoryWriter.Write(header, stream);
+            BiffMemoryWriter.Write((ushort) splitColumns, stream);
+            BiffMemoryWriter.Write((ushort) splitRows, stream);
+            BiffMemoryWriter.Write((ushort) topRow, stream);
+            BiffMemoryWriter.Write((ushort) leftColumn, stream);
+            BiffMemoryWriter.Write((ushort) activePane, stream);
         }
         else
         {
@@ -143,36 +143,36 @@ internal partial class BiffWriter
                 {
                     topRow = 0x40;
                 }
-                fu.a(header, stream);
-                fu.a((ushort) splitColumns, stream);
-                fu.a((ushort) splitRows, stream);
-                fu.a((ushort) topRow, stream);
-                fu.a((ushort) leftColumn, stream);
-                fu.a((ushort) activePane, stream);
+                BiffMemoryWriter.Write(header, stream);
+                BiffMemoryWriter.Write((ushort) splitColumns, stream);
+                BiffMemoryWriter.Write((ushort) splitRows, stream);
+                BiffMemoryWriter.Write((ushort) topRow, stream);
+                BiffMemoryWriter.Write((ushort) leftColumn, stream);
+                BiffMemoryWriter.Write((ushort) activePane, stream);
             }
         }
         return true;
     }
 
-    internal bool p(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
+    internal bool WritePrintGridlines(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
     {
         bool printGridlines = false;
         this.source.ExcelGetPrintGridlines(sheet, ref printGridlines);
-        fu.a(header, stream);
-        fu.a((short) (!printGridlines ? 0 : 1), stream);
+        BiffMemoryWriter.Write(header, stream);
+        BiffMemoryWriter.Write((short) (!printGridlines ? 0 : 1), stream);
         return true;
     }
 
-    internal bool aa(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
+    internal bool WritePrintHeaders(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
     {
         bool printHeaders = false;
         this.source.ExcelGetPrintHeaders(sheet, ref printHeaders);
-        fu.a(header, stream);
-        fu.a((short) (!printHeaders ? 0 : 1), stream);
+        BiffMemoryWriter.Write(header, stream);
+        BiffMemoryWriter.Write((short) (!printHeaders ? 0 : 1), stream);
         return true;
     }
 
-    internal bool e(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
+    internal bool WriteProtect(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
     {
         bool isProtected = false;
         this.source.ExcelGetProtect(sheet, ref isProtected);
@@ -180,37 +180,37 @@ internal partial class BiffWriter
         {
             return false;
         }
-        fu.a(header, stream);
-        fu.a((short) (!isProtected ? 0 : 1), stream);
+        BiffMemoryWriter.Write(header, stream);
+        BiffMemoryWriter.Write((short) (!isProtected ? 0 : 1), stream);
         return true;
     }
 
-    internal bool s(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
+    internal bool WriteObjProtect(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
     {
         bool isProtected = false;
         this.source.ExcelGetProtect(sheet, ref isProtected);
-        fu.a(header, stream);
-        fu.a((short) (!isProtected ? 0 : 1), stream);
+        BiffMemoryWriter.Write(header, stream);
+        BiffMemoryWriter.Write((short) (!isProtected ? 0 : 1), stream);
         return true;
     }
 
-    internal bool q(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
+    internal bool WriteRefMode(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
     {
         int refMode = 0;
         this.source.ExcelGetRefMode(sheet, ref refMode);
-        fu.a(header, stream);
-        fu.a((short) refMode, stream);
+        BiffMemoryWriter.Write(header, stream);
+        BiffMemoryWriter.Write((short) refMode, stream);
         return true;
     }
 
-    internal bool d(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
+    internal bool WriteSaveRecalc(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
     {
-        fu.a(header, stream);
-        fu.a((short) 1, stream);
+        BiffMemoryWriter.Write(header, stream);
+        BiffMemoryWriter.Write((short) 1, stream);
         return true;
     }
 
-    internal bool i(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
+    internal bool WriteScl(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
     {
         float zoom = 0f;
         short numerator = 0;
@@ -226,100 +226,100 @@ internal partial class BiffWriter
                 denominator = (short) (denominator * 10);
             }
             numerator = Convert.ToInt16((float) (zoom * denominator), CultureInfo.InvariantCulture);
-            fu.a(header, stream);
-            fu.a(numerator, stream);
-            fu.a(denominator, stream);
+            BiffMemoryWriter.Write(header, stream);
+            BiffMemoryWriter.Write(numerator, stream);
+            BiffMemoryWriter.Write(denominator, stream);
         }
         return true;
     }
 
-    internal bool c(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
+    internal bool WriteHorizontalPageBreaks(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
     {
         ArrayList breaks = new ArrayList();
         this.source.ExcelGetRowPageBreaks(sheet, breaks);
         if (breaks.Count > 0)
         {
             header.Length = (short) (2 + (breaks.Count * 6));
-            fu.a(header, stream);
-            fu.a((ushort) breaks.Count, stream);
+            BiffMemoryWriter.Write(header, stream);
+            BiffMemoryWriter.Write((ushort) breaks.Count, stream);
             for (int i = 0; i < breaks.Count; i++)
             {
-                fu.a((ushort) breaks[i], stream);
-                fu.a((short) 0, stream);
-                fu.a((ushort) 0xff, stream);
+                BiffMemoryWriter.Write((ushort) breaks[i], stream);
+                BiffMemoryWriter.Write((short) 0, stream);
+                BiffMemoryWriter.Write((ushort) 0xff, stream);
             }
         }
         return true;
     }
 
-    internal bool o(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
+    internal bool WriteVerticalPageBreaks(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
     {
         ArrayList breaks = new ArrayList();
         this.source.ExcelGetColumnPageBreaks(sheet, breaks);
         if (breaks.Count > 0)
         {
             header.Length = (short) (2 + (breaks.Count * 6));
-            fu.a(header, stream);
-            fu.a((short) breaks.Count, stream);
+            BiffMemoryWriter.Write(header, stream);
+            BiffMemoryWriter.Write((short) breaks.Count, stream);
             for (int i = 0; i < breaks.Count; i++)
             {
-                fu.a((ushort) breaks[i], stream);
-                fu.a((short) 0, stream);
-                fu.a((ushort) 0xffff, stream);
+                BiffMemoryWriter.Write((ushort) breaks[i], stream);
+                BiffMemoryWriter.Write((short) 0, stream);
+                BiffMemoryWriter.Write((ushort) 0xffff, stream);
             }
         }
         return true;
     }
 
-    internal bool b(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
+    internal bool WriteLeftMargin(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
     {
         double margin = 0d;
         bool hasMargin = this.source.ExcelGetLeftMargin(sheet, ref margin);
         if (hasMargin)
         {
-            fu.a(header, stream);
-            fu.a(margin, stream);
+            BiffMemoryWriter.Write(header, stream);
+            BiffMemoryWriter.Write(margin, stream);
         }
         return true;
     }
 
-    internal bool j(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
+    internal bool WriteTopMargin(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
     {
         double margin = 0d;
         bool hasMargin = this.source.ExcelGetTopMargin(sheet, ref margin);
         if (hasMargin)
         {
-            fu.a(header, stream);
-            fu.a(margin, stream);
+            BiffMemoryWriter.Write(header, stream);
+            BiffMemoryWriter.Write(margin, stream);
         }
         return true;
     }
 
-    internal bool ab(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
+    internal bool WriteRightMargin(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
     {
         double margin = 0d;
         bool hasMargin = this.source.ExcelGetRightMargin(sheet, ref margin);
         if (hasMargin)
         {
-            fu.a(header, stream);
-            fu.a(margin, stream);
+            BiffMemoryWriter.Write(header, stream);
+            BiffMemoryWriter.Write(margin, stream);
         }
         return true;
     }
 
-    internal bool n(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
+    internal bool WriteBottomMargin(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
     {
         double margin = 0d;
         bool hasMargin = this.source.ExcelGetBottomMargin(sheet, ref margin);
         if (hasMargin)
         {
-            fu.a(header, stream);
-            fu.a(margin, stream);
+            BiffMemoryWriter.Write(header, stream);
+            BiffMemoryWriter.Write(margin, stream);
         }
         return true;
     }
 
-    internal bool g(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
+    internal bool WriteSetup(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
     {
         short paperSize = 0;
         short scale = 0;
@@ -352,22 +352,22 @@ internal partial class BiffWriter
         {
             fitHeight = 1;
         }
-        fu.a(header, stream);
-        fu.a(paperSize, stream);
-        fu.a(scale, stream);
-        fu.a(pageStart, stream);
-        fu.a(fitWidth, stream);
-        fu.a(fitHeight, stream);
-        fu.a(options, stream);
-        fu.a(horizontalResolution, stream);
-        fu.a(verticalResolution, stream);
-        fu.a(headerMargin, stream);
-        fu.a(footerMargin, stream);
-        fu.a(copies, stream);
+        BiffMemoryWriter.Write(header, stream);
+        BiffMemoryWriter.Write(paperSize, stream);
+        BiffMemoryWriter.Write(scale, stream);
+        BiffMemoryWriter.Write(pageStart, stream);
+        BiffMemoryWriter.Write(fitWidth, stream);
+        BiffMemoryWriter.Write(fitHeight, stream);
+        BiffMemoryWriter.Write(options, stream);
+        BiffMemoryWriter.Write(horizontalResolution, stream);
+        BiffMemoryWriter.Write(verticalResolution, stream);
+        BiffMemoryWriter.Write(headerMargin, stream);
+        BiffMemoryWriter.Write(footerMargin, stream);
+        BiffMemoryWriter.Write(copies, stream);
         return true;
     }
 
-    internal bool c(BiffRecordHeader header)
+    internal bool WriteWindow1(BiffRecordHeader header)
     {
         Rectangle rect = new Rectangle(120, 15, 0x42ce, 0x277e);
         bool hidden = false;
@@ -383,12 +383,12 @@ internal partial class BiffWriter
         this.source.ExcelGetWindow(rect, ref hidden, ref iconic);
         this.source.ExcelGetTabs(ref showTabs, ref activeTab, ref firstVisibleTab, ref selectedTabCount, ref tabRatio);
         this.source.ExcelGetScroll(ref showHorzScrollBar, ref showVertScrollBar);
-        this.recordWriter.a((short) rect.Left);
-        this.recordWriter.a((short) rect.Top);
-        this.recordWriter.a((short) rect.Width);
-        this.recordWriter.a((short) rect.Height);
+        this.recordWriter.Write((short) rect.Left);
+        this.recordWriter.Write((short) rect.Top);
+        this.recordWriter.Write((short) rect.Width);
+        this.recordWriter.Write((short) rect.Height);
         options = (!hidden ? 0 : 1) | (!iconic ? 0 : 2) | (!showHorzScrollBar ? 0 : 8) | (!showVertScrollBar ? 0 : 0x10) | (!showTabs ? 0 : 0x20);
-        this.recordWriter.a((short) options);
+        this.recordWriter.Write((short) options);
         if (this.GetCache() != null)
         {
             int index = 0;
@@ -401,19 +401,19 @@ internal partial class BiffWriter
                 }
                 index++;
             }
-            this.recordWriter.a((short) (index - 1));
+            this.recordWriter.Write((short) (index - 1));
         }
         else
         {
-            this.recordWriter.a((short) activeTab);
+            this.recordWriter.Write((short) activeTab);
         }
-        this.recordWriter.a((short) firstVisibleTab);
-        this.recordWriter.a((short) selectedTabCount);
-        this.recordWriter.a((short) tabRatio);
+        this.recordWriter.Write((short) firstVisibleTab);
+        this.recordWriter.Write((short) selectedTabCount);
+        this.recordWriter.Write((short) tabRatio);
         return true;
     }
 
-    internal bool v(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
+    internal bool WriteWindow2(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
     {
         ushort options = 0x80;
         bool showFormulas = false;
@@ -437,7 +437,7 @@ internal partial class BiffWriter
         {
             return false;
         }
-        fu.a(header, stream);
+        BiffMemoryWriter.Write(header, stream);
         this.source.ExcelGetTabs(ref showTabs, ref activeTab, ref firstVisibleTab, ref selectedTabCount, ref tabRatio);
         if (!this.dataOnly)
         {
@@ -446,25 +446,25 @@ internal partial class BiffWriter
         }
         options = (ushort) (options | (ushort) ((!showFormulas ? 0 : 1) | (!showGridlines ? 0 : 2) | (!showRowColHeadings ? 0 : 4) | (((frozenRows <= 0) && (frozenColumns <= 0)) ? 0 : 8) | (!showZeros ? 0 : 0x10) | ((sheet != activeTab) ? 0 : 0x600)));
         options = (ushort) (options | ((ushort) (!rightToLeft ? 0 : 0x40)));
-        fu.a(options, stream);
+        BiffMemoryWriter.Write(options, stream);
         if (!this.dataOnly)
         {
             this.source.ExcelGetTopLeft(sheet, ref topRow, ref leftColumn);
         }
-        fu.a((short) topRow, stream);
-        fu.a((short) leftColumn, stream);
+        BiffMemoryWriter.Write((short) topRow, stream);
+        BiffMemoryWriter.Write((short) leftColumn, stream);
         if (!this.dataOnly)
         {
             gridColor = this.source.ExcelGetRowColGridColor(sheet);
         }
-        fu.a(Biff8Palette.a(ref this.paletteAdded, this.palette, this.paletteUsed, ref this.paletteChanged, gridColor, 0x40), stream);
-        fu.a((short) 0, stream);
-        fu.a((short) 0, stream);
-        fu.a(0, stream);
+        BiffMemoryWriter.Write(Biff8Palette.FindOrAdd(ref this.paletteAdded, this.palette, this.paletteUsed, ref this.paletteChanged, gridColor, 0x40), stream);
+        BiffMemoryWriter.Write((short) 0, stream);
+        BiffMemoryWriter.Write((short) 0, stream);
+        BiffMemoryWriter.Write(0, stream);
         return true;
     }
 
-    internal bool t(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
+    internal bool WriteWsBool(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
     {
         short paperSize = 0;
         short scale = 0;
@@ -496,32 +496,32 @@ internal partial class BiffWriter
         {
             flags = 0x4c1;
         }
-        fu.a(header, stream);
-        fu.a(flags, stream);
+        BiffMemoryWriter.Write(header, stream);
+        BiffMemoryWriter.Write(flags, stream);
         return true;
     }
 
-    internal bool z(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
+    internal bool WriteHCenter(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
     {
         bool centered = false;
         this.source.ExcelGetHCenter(sheet, ref centered);
         short value = (short) (!centered ? 0 : 1);
-        fu.a(header, stream);
-        fu.a(value, stream);
+        BiffMemoryWriter.Write(header, stream);
+        BiffMemoryWriter.Write(value, stream);
         return true;
     }
 
-    internal bool k(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
+    internal bool WriteVCenter(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
     {
         bool centered = false;
         this.source.ExcelGetVCenter(sheet, ref centered);
         short value = (short) (!centered ? 0 : 1);
-        fu.a(header, stream);
-        fu.a(value, stream);
+        BiffMemoryWriter.Write(header, stream);
+        BiffMemoryWriter.Write(value, stream);
         return true;
     }
 
-    internal bool ac(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
+    internal bool WriteGuts(BiffRecordHeader header, System.IO.MemoryStream stream, short sheet)
     {
         if (!this.dataOnly)
         {
@@ -532,16 +532,16 @@ internal partial class BiffWriter
             int rowGutter = rowPadding + (12 * rowLevels);
             int columnPadding = (columnLevels <= 0) ? 0 : 5;
             int columnGutter = columnPadding + (12 * columnLevels);
-            fu.a(header, stream);
-            fu.a((short) rowGutter, stream);
-            fu.a((short) columnGutter, stream);
-            fu.a((short) rowLevels, stream);
-            fu.a((short) columnLevels, stream);
+            BiffMemoryWriter.Write(header, stream);
+            BiffMemoryWriter.Write((short) rowGutter, stream);
+            BiffMemoryWriter.Write((short) columnGutter, stream);
+            BiffMemoryWriter.Write((short) rowLevels, stream);
+            BiffMemoryWriter.Write((short) columnLevels, stream);
         }
         return true;
     }
 
-    internal bool a(BiffRecordHeader header, int position, System.IO.MemoryStream name, bool hidden)
+    internal bool WriteBoundSheet(BiffRecordHeader header, int position, System.IO.MemoryStream name, bool hidden)
     {
         short state = (short) (hidden ? 1 : 0);
         header.Type = BiffRec.BUNDLESHEET;
@@ -553,35 +553,35 @@ internal partial class BiffWriter
         {
             header.Length = (short) (header.Length + 2);
         }
-        this.recordWriter.a(header);
-        this.recordWriter.a((uint) position);
-        this.recordWriter.a(state);
+        this.recordWriter.Write(header);
+        this.recordWriter.Write((uint) position);
+        this.recordWriter.Write(state);
         if ((name != null) && (name.Length > 0L))
         {
-            this.recordWriter.a(name);
+            this.recordWriter.Write(name);
         }
         else
         {
-            this.recordWriter.a((ushort) 0);
+            this.recordWriter.Write((ushort) 0);
         }
         return true;
     }
 
-    internal bool a(short formatIndex, string formatText)
+    internal bool WriteFormat(short formatIndex, string formatText)
     {
         MemoryStream output = new MemoryStream();
         BiffRecordHeader header = new BiffRecordHeader();
         header.Type = BiffRec.NUMBERFORMAT;
-        this.a(formatText, false, false, false, false, output, (short) 2);
+        this.WriteString(formatText, false, false, false, false, output, (short) 2);
         header.Length = (short) (2L + output.Length);
-        this.recordWriter.a(header);
-        this.recordWriter.a(formatIndex);
-        this.recordWriter.a(output);
+        this.recordWriter.Write(header);
+        this.recordWriter.Write(formatIndex);
+        this.recordWriter.Write(output);
         output.Close();
         return true;
     }
 
-    internal bool a(IExcelXF format, bool isStyle)
+    internal bool WriteXF(IExcelXF format, bool isStyle)
     {
         ushort bits = 0;
         uint colorBits = 0;
@@ -601,8 +601,8 @@ internal partial class BiffWriter
             int alpha = format.BackForeColor.A;
             if (alpha > 0)
             {
-                foreColorIndex = (short) Biff8Palette.a(ref this.paletteAdded, this.palette, this.paletteUsed, ref this.paletteChanged, format.BackForeColor, 0x40);
-                backColorIndex = (short) Biff8Palette.a(ref this.paletteAdded, this.palette, this.paletteUsed, ref this.paletteChanged, format.BackBackColor, 0x41);
+                foreColorIndex = (short) Biff8Palette.FindOrAdd(ref this.paletteAdded, this.palette, this.paletteUsed, ref this.paletteChanged, format.BackForeColor, 0x40);
+                backColorIndex = (short) Biff8Palette.FindOrAdd(ref this.paletteAdded, this.palette, this.paletteUsed, ref this.paletteChanged, format.BackBackColor, 0x41);
                 fillSet = true;
                 if (alpha < 15)
                 {
@@ -632,119 +632,119 @@ internal partial class BiffWriter
         }
         else if (!format.BackBackColor.IsEmpty)
         {
-            backColorIndex = (short) Biff8Palette.a(ref this.paletteAdded, this.palette, this.paletteUsed, ref this.paletteChanged, format.BackBackColor, 0x41);
+            backColorIndex = (short) Biff8Palette.FindOrAdd(ref this.paletteAdded, this.palette, this.paletteUsed, ref this.paletteChanged, format.BackBackColor, 0x41);
         }
         header.Type = BiffRec.XF;
         header.Length = 20;
-        this.recordWriter.a(header);
-        this.recordWriter.a((ushort) ((format.FontID <= 3) ? format.FontID : (format.FontID + 1)));
-        this.recordWriter.a((ushort) format.FormatID);
+        this.recordWriter.Write(header);
+        this.recordWriter.Write((ushort) ((format.FontID <= 3) ? format.FontID : (format.FontID + 1)));
+        this.recordWriter.Write((ushort) format.FormatID);
         bits = (ushort) ((!format.Locked ? 0 : 1) | (!format.Hidden ? 0 : 2) | (!format.L123Prefix ? 0 : 8) | (isStyle ? 0xfff4 : 0));
-        this.recordWriter.a(bits);
+        this.recordWriter.Write(bits);
         bits = (ushort) ((format.AlignHorz & 7) | (format.AlignVert << 4) | (!format.Wrap ? 0 : 8) | (format.Rotation << 8));
-        this.recordWriter.a(bits);
+        this.recordWriter.Write(bits);
         bits = (ushort) (format.Indent | (!format.ShrinkToFit ? 0 : 0x10) | (!format.MergeCell ? 0 : 0x20) | (format.ReadingOrder << 6) | ((format.FontID == 0) ? 0 : 0x800) | (!format.BorderSet ? 0 : 0x2000) | (!fillSet ? 0 : 0x4000) | (!format.Wrap ? 0 : 0x1000) | (isStyle ? ((format.FormatID != 0) ? 0xf800 : 0) : ((format.FormatID != 0) ? 0x400 : 0)));
-        this.recordWriter.a(bits);
+        this.recordWriter.Write(bits);
         bits = (ushort) (borderStyle[0] | (borderStyle[2] << 4) | (borderStyle[1] << 8) | (borderStyle[3] << 12));
-        this.recordWriter.a(bits);
+        this.recordWriter.Write(bits);
         if (!format.BorderSet)
         {
             bits = 0;
-            this.recordWriter.a(bits);
+            this.recordWriter.Write(bits);
             colorBits = (uint) ((pattern << 0x1a) & -67108864);
-            this.recordWriter.a(colorBits);
+            this.recordWriter.Write(colorBits);
         }
         else
         {
-            bits = (ushort) ((Biff8Palette.a(ref this.paletteAdded, this.palette, this.paletteUsed, ref this.paletteChanged, borderColor[0], 0x40) & 0x7f) | ((Biff8Palette.a(ref this.paletteAdded, this.palette, this.paletteUsed, ref this.paletteChanged, borderColor[2], 0x40) << 7) & 0x3f80));
-            this.recordWriter.a(bits);
-            colorBits = (uint) ((Biff8Palette.a(ref this.paletteAdded, this.palette, this.paletteUsed, ref this.paletteChanged, borderColor[1], 0x40) & 0x7f) | ((Biff8Palette.a(ref this.paletteAdded, this.palette, this.paletteUsed, ref this.paletteChanged, borderColor[3], 0x40) << 7) & 0x3f80) | ((pattern << 0x1a) & -67108864));
-            this.recordWriter.a(colorBits);
+            bits = (ushort) ((Biff8Palette.FindOrAdd(ref this.paletteAdded, this.palette, this.paletteUsed, ref this.paletteChanged, borderColor[0], 0x40) & 0x7f) | ((Biff8Palette.FindOrAdd(ref this.paletteAdded, this.palette, this.paletteUsed, ref this.paletteChanged, borderColor[2], 0x40) << 7) & 0x3f80));
+            this.recordWriter.Write(bits);
+            colorBits = (uint) ((Biff8Palette.FindOrAdd(ref this.paletteAdded, this.palette, this.paletteUsed, ref this.paletteChanged, borderColor[1], 0x40) & 0x7f) | ((Biff8Palette.FindOrAdd(ref this.paletteAdded, this.palette, this.paletteUsed, ref this.paletteChanged, borderColor[3], 0x40) << 7) & 0x3f80) | ((pattern << 0x1a) & -67108864));
+            this.recordWriter.Write(colorBits);
         }
         bits = (ushort) ((foreColorIndex & 0x7f) | ((backColorIndex << 7) & 0x3f80));
-        this.recordWriter.a(bits);
+        this.recordWriter.Write(bits);
         return true;
     }
 
-    internal bool i()
+    internal bool WriteStyles()
     {
         BiffRecordHeader header = new BiffRecordHeader();
         header.Type = BiffRec.STYLE;
         header.Length = 4;
-        this.recordWriter.a(header);
-        this.recordWriter.a((ushort) 0x8010);
-        this.recordWriter.a((byte) 3);
-        this.recordWriter.a((byte) 0xff);
-        this.recordWriter.a(header);
-        this.recordWriter.a((ushort) 0x8011);
-        this.recordWriter.a((byte) 6);
-        this.recordWriter.a((byte) 0xff);
-        this.recordWriter.a(header);
-        this.recordWriter.a((ushort) 0x8012);
-        this.recordWriter.a((byte) 4);
-        this.recordWriter.a((byte) 0xff);
-        this.recordWriter.a(header);
-        this.recordWriter.a((ushort) 0x8013);
-        this.recordWriter.a((byte) 7);
-        this.recordWriter.a((byte) 0xff);
-        this.recordWriter.a(header);
-        this.recordWriter.a((ushort) 0x8000);
-        this.recordWriter.a((byte) 0);
-        this.recordWriter.a((byte) 0xff);
-        this.recordWriter.a(header);
-        this.recordWriter.a((ushort) 0x8014);
-        this.recordWriter.a((byte) 5);
-        this.recordWriter.a((byte) 0xff);
+        this.recordWriter.Write(header);
+        this.recordWriter.Write((ushort) 0x8010);
+        this.recordWriter.Write((byte) 3);
+        this.recordWriter.Write((byte) 0xff);
+        this.recordWriter.Write(header);
+        this.recordWriter.Write((ushort) 0x8011);
+        this.recordWriter.Write((byte) 6);
+        this.recordWriter.Write((byte) 0xff);
+        this.recordWriter.Write(header);
+        this.recordWriter.Write((ushort) 0x8012);
+        this.recordWriter.Write((byte) 4);
+        this.recordWriter.Write((byte) 0xff);
+        this.recordWriter.Write(header);
+        this.recordWriter.Write((ushort) 0x8013);
+        this.recordWriter.Write((byte) 7);
+        this.recordWriter.Write((byte) 0xff);
+        this.recordWriter.Write(header);
+        this.recordWriter.Write((ushort) 0x8000);
+        this.recordWriter.Write((byte) 0);
+        this.recordWriter.Write((byte) 0xff);
+        this.recordWriter.Write(header);
+        this.recordWriter.Write((ushort) 0x8014);
+        this.recordWriter.Write((byte) 5);
+        this.recordWriter.Write((byte) 0xff);
         return true;
     }
 
-    internal bool a(string text, bool forceEncoding, bool unicode, bool hasRichText, bool hasExtended, System.IO.MemoryStream output, short lengthSize)
+    internal bool WriteString(string text, bool forceEncoding, bool unicode, bool hasRichText, bool hasExtended, System.IO.MemoryStream output, short lengthSize)
     {
-        return this.a(text, forceEncoding, ref unicode, hasRichText, hasExtended, output, lengthSize);
+        return this.WriteString(text, forceEncoding, ref unicode, hasRichText, hasExtended, output, lengthSize);
     }
 
-    internal bool a(string text, bool forceEncoding, ref bool unicode, bool hasRichText, bool hasExtended, System.IO.MemoryStream output, short lengthSize)
+    internal bool WriteString(string text, bool forceEncoding, ref bool unicode, bool hasRichText, bool hasExtended, System.IO.MemoryStream output, short lengthSize)
     {
         short length = 0;
         byte options = 0;
         byte[] data = null;
         int mode = forceEncoding ? (unicode ? 1 : 2) : 0;
-        bna encoding = (bna) mode;
-        this.a(text, encoding, ref length, ref options, ref data);
+        StringEncoding encoding = (StringEncoding) mode;
+        this.EncodeString(text, encoding, ref length, ref options, ref data);
         options = (byte) (options | ((hasRichText ? 4 : 0) | (hasExtended ? 8 : 0)));
         if (output == null)
         {
             if (lengthSize == 1)
             {
-                this.recordWriter.a((byte) length);
+                this.recordWriter.Write((byte) length);
             }
             else
             {
-                this.recordWriter.a((ushort) length);
+                this.recordWriter.Write((ushort) length);
             }
-            this.recordWriter.a(options);
-            this.recordWriter.a(data);
+            this.recordWriter.Write(options);
+            this.recordWriter.Write(data);
         }
         else
         {
             if ((lengthSize == 1) && (length > 0))
             {
-                fu.a((byte) length, output);
+                BiffMemoryWriter.Write((byte) length, output);
             }
             else
             {
-                fu.a((ushort) length, output);
+                BiffMemoryWriter.Write((ushort) length, output);
             }
-            fu.a(options, output);
+            BiffMemoryWriter.Write(options, output);
             if ((data != null) && (data.Length > 0))
             {
-                fu.a(data, output);
+                BiffMemoryWriter.Write(data, output);
             }
         }
         return true;
     }
 
-    internal bool a(string text, bna encoding, ref short length, ref byte options, ref byte[] data)
+    internal bool EncodeString(string text, StringEncoding encoding, ref short length, ref byte options, ref byte[] data)
     {
         bool unicode = false;
         if ((text != null) && (0x7fff < text.Length))
@@ -759,11 +759,11 @@ internal partial class BiffWriter
         {
             length = 0;
         }
-        if (encoding == bna.b)
+        if (encoding == StringEncoding.Unicode)
         {
             unicode = true;
         }
-        else if (encoding == bna.c)
+        else if (encoding == StringEncoding.Compressed)
         {
             unicode = false;
         }
@@ -807,7 +807,7 @@ internal partial class BiffWriter
         return true;
     }
 
-    internal int a(string text)
+    internal int AddSharedString(string text)
     {
         int index = -1;
         object existing = this.stringIndexes[text];
@@ -819,7 +819,7 @@ internal partial class BiffWriter
         {
             MemoryStream output = new MemoryStream();
             bool unicode = false;
-            this.a(text, false, ref unicode, false, false, output, (short) 2);
+            this.WriteString(text, false, ref unicode, false, false, output, (short) 2);
             index = this.stringTable.Add(output.ToArray());
             this.stringIndexes.Add(text, index);
             output.Close();
@@ -827,7 +827,7 @@ internal partial class BiffWriter
         return index;
     }
 
-    private bool b(Stream output)
+    private bool WriteWorkbookProtection(Stream output)
     {
         if (!(this.source is IProtectionSupport))
         {
@@ -846,41 +846,41 @@ internal partial class BiffWriter
         BinaryWriter writer = new BinaryWriter(output);
         header.Type = BiffRec.WINDOWPROTECT;
         header.Length = 2;
-        this.recordWriter.a(header);
+        this.recordWriter.Write(header);
         WindowProtect windowProtect = new WindowProtect();
         windowProtect.fLockWn = windowsLocked;
         windowProtect.Write(writer);
         header.Type = BiffRec.PROTECT;
         header.Length = 2;
-        this.recordWriter.a(header);
+        this.recordWriter.Write(header);
         FarPoint.Excel.Protect protect = new FarPoint.Excel.Protect();
         protect.fLock = structureLocked;
         protect.Write(writer);
         header.Type = BiffRec.PASSWORD;
         header.Length = 2;
-        this.recordWriter.a(header);
+        this.recordWriter.Write(header);
         Password password = new Password();
         short passwordHash = 0;
         if (protectionKey != null)
         {
-            passwordHash = BitConverter.ToInt16(Biff8Palette.b(protectionKey), 0);
+            passwordHash = BitConverter.ToInt16(Biff8Palette.PasswordVerifier(protectionKey), 0);
         }
         password.wPassword = passwordHash;
         password.Write(writer);
         header.Type = BiffRec.PROT4REV;
         header.Length = 2;
-        this.recordWriter.a(header);
+        this.recordWriter.Write(header);
         Prot4Rev revision = new Prot4Rev();
         revision.fRevLock = revisionLocked;
         revision.Write(writer);
         header.Type = BiffRec.PROT4REVPASS;
         header.Length = 2;
-        this.recordWriter.a(header);
+        this.recordWriter.Write(header);
         Prot4RevPass revisionPassword = new Prot4RevPass();
         short revisionHash = 0;
         if (revisionKey != null)
         {
-            revisionHash = BitConverter.ToInt16(Biff8Palette.b(revisionKey), 0);
+            revisionHash = BitConverter.ToInt16(Biff8Palette.PasswordVerifier(revisionKey), 0);
         }
         revisionPassword.protPwdRev = revisionHash;
         revisionPassword.Write(writer);

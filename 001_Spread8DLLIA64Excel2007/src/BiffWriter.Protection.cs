@@ -9,7 +9,7 @@ internal partial class BiffWriter
     /// <summary>
     /// Grab sheet protection features pass it off to ibiff write
     /// </summary>
-    private void e(MemoryStream stream, short sheetIndex)
+    private void WriteSheetProtection(MemoryStream stream, short sheetIndex)
     {
         if (this.source is IProtectionSupport)
         {
@@ -44,7 +44,7 @@ internal partial class BiffWriter
                 record.Type = BiffRec.PROTECT;
                 record.Length = 2;
 
-                if (!this.e(record, stream, sheetIndex))
+                if (!this.WriteProtect(record, stream, sheetIndex))
                 {
                     return;
                 }
@@ -52,24 +52,24 @@ internal partial class BiffWriter
                 if (scenarios)
                 {
                     record.Type = BiffRec.SCENPROTECT;
-                    fu.a(record, stream);
-                    fu.a((short)1, stream);
+                    BiffMemoryWriter.Write(record, stream);
+                    BiffMemoryWriter.Write((short)1, stream);
                 }
 
                 if (objects)//write out protect objects
                 {
                     record.Type = BiffRec.OBJPROTECT;
-                    this.s(record, stream, sheetIndex);
+                    this.WriteObjProtect(record, stream, sheetIndex);
                 }
 
                 if (password != null)
                 {
-                    short passwordValue = BitConverter.ToInt16(Biff8Palette.b(password), 0);
+                    short passwordValue = BitConverter.ToInt16(Biff8Palette.PasswordVerifier(password), 0);
                     if (passwordValue != 0)
                     {
                         record.Type = BiffRec.PASSWORD;
-                        fu.a(record, stream);
-                        fu.a(passwordValue, stream);
+                        BiffMemoryWriter.Write(record, stream);
+                        BiffMemoryWriter.Write(passwordValue, stream);
                     }
                 }
 
@@ -104,7 +104,7 @@ internal partial class BiffWriter
         }
     }
 
-    private void c(short sheetIndex, MemoryStream stream)
+    private void WriteFeatureHeader(short sheetIndex, MemoryStream stream)
     {
         if (this.source is IProtectionSupport)
         {
@@ -115,7 +115,7 @@ internal partial class BiffWriter
                 BiffRecordHeader record = new BiffRecordHeader();
                 record.Type = BiffRec.FEATHDR;
                 record.Length = (short)header.Size;
-                fu.a(record, stream);
+                BiffMemoryWriter.Write(record, stream);
                 BinaryWriter writer = new BinaryWriter(stream);
                 header.Write(writer);
 
@@ -124,21 +124,21 @@ internal partial class BiffWriter
         }
     }
 
-    private void a(PivotDataType target)
+    private void WritePivotRecords(PivotDataType target)
     {
         if (this.GetCache() != null)
         {
             List<IBiff8Structure> structures = PivotRecordHelper.GetPivotRecords(target, this.GetCache().GetRecords());
             foreach (IBiff8Structure structure in structures)
             {
-                this.recordWriter.a(structure);
+                this.recordWriter.Write(structure);
             }
         }
     }
 
-    private void a(short sheetIndex, PivotDataType target, MemoryStream stream)
+    private void WriteSheetPivotRecords(short sheetIndex, PivotDataType target, MemoryStream stream)
     {
-        WorkbookBlock sheet = this.b(sheetIndex);
+        WorkbookBlock sheet = this.GetSheetBlock(sheetIndex);
         if (sheet != null)
         {
             if (this.GetCache() != null && sheetIndex < this.GetCache().GetBlocks().Count)
@@ -146,13 +146,13 @@ internal partial class BiffWriter
                 List<IBiff8Structure> structures = PivotRecordHelper.GetPivotRecords(target, sheet.GetRecords());
                 foreach (IBiff8Structure structure in structures)
                 {
-                    fu.a(structure, stream);
+                    BiffMemoryWriter.Write(structure, stream);
                 }
             }
         }
     }
 
-    private void a(IList fonts, IList fontColors)
+    private void AddChartFonts(IList fonts, IList fontColors)
     {
         if (this.GetCache() == null)
         {
@@ -188,7 +188,7 @@ internal partial class BiffWriter
                     for (int runIndex = 0, runCount = runArray.Length; runIndex < runCount; runIndex++)
                     {
                         Run run = runArray[runIndex];
-                        int fontIndex = a(run.Font, run.FontColor, fonts, fontColors);// find if this font color exist
+                        int fontIndex = FindFont(run.Font, run.FontColor, fonts, fontColors);// find if this font color exist
                         if (fontIndex == -1)
                         {
                             fonts.Add(run.Font);
@@ -214,7 +214,7 @@ internal partial class BiffWriter
             //Font info for charts
             for (int drawingIndex = 0, drawingCount = drawings.Length; drawingIndex < drawingCount; drawingIndex++)
             {
-                TxORuns chartRuns = drawings[drawingIndex].b();
+                TxORuns chartRuns = drawings[drawingIndex].GetTxoRuns();
                 if (chartRuns != null)
                 {
                     Run[] chartRunArray = chartRuns.rgTxoRuns;
@@ -223,7 +223,7 @@ internal partial class BiffWriter
                         for (int runIndex = 0, runCount = chartRunArray.Length; runIndex < runCount; runIndex++)
                         {
                             Run run = chartRunArray[runIndex];
-                            int fontIndex = a(run.Font, run.FontColor, fonts, fontColors);// find if this font color exist
+                            int fontIndex = FindFont(run.Font, run.FontColor, fonts, fontColors);// find if this font color exist
                             if (fontIndex == -1)
                             {
                                 fonts.Add(run.Font);
@@ -245,7 +245,7 @@ internal partial class BiffWriter
         }
     }
 
-    private static List<IBiff8Structure> a(SubstreamContainer parent, BiffRec recordType)
+    private static List<IBiff8Structure> FindRecords(SubstreamContainer parent, BiffRec recordType)
     {
         List<IBiff8Structure> result = new List<IBiff8Structure>();
         for (int index = 0; parent != null; index++)
@@ -255,12 +255,12 @@ internal partial class BiffWriter
                 break;
             }
 
-            result.AddRange(a(parent.GetBlocks()[index], recordType));
+            result.AddRange(FindRecords(parent.GetBlocks()[index], recordType));
         }
         return result;
     }
 
-    private static List<IBiff8Structure> a(RecordBlock container, BiffRec recordType)
+    private static List<IBiff8Structure> FindRecords(RecordBlock container, BiffRec recordType)
     {
         List<IBiff8Structure> result = BiffRecordFinder.FindAll(container.GetRecords(), recordType);
         List<IBiff8Structure> nested = BiffRecordFinder.FindAll(container.GetRecords(), typeof(ChartSheetBlock));
@@ -274,7 +274,7 @@ internal partial class BiffWriter
     /// <summary>
     /// Purpose is to find whether the font is exist in the table or not
     /// </summary>
-    private static int a(System.Drawing.Font font, System.Drawing.Color color, IList fonts, IList colors)
+    private static int FindFont(System.Drawing.Font font, System.Drawing.Color color, IList fonts, IList colors)
     {
         for (int index = 0; index < fonts.Count; index++)
         {
@@ -286,7 +286,7 @@ internal partial class BiffWriter
         return -1;
     }
 
-    private WorkbookBlock b(short sheetIndex)
+    private WorkbookBlock GetSheetBlock(short sheetIndex)
     {
         if (this.GetCache() != null)
         {
@@ -312,7 +312,7 @@ internal partial class BiffWriter
         return null;
     }
 
-    private List<short> a(List<short> indices)
+    private List<short> MapSheetIndices(List<short> indices)
     {
         if (this.insertedSheets != null && this.insertedSheets.Count != 0)
         {
@@ -331,7 +331,7 @@ internal partial class BiffWriter
         return indices;
     }
 
-    private short a(short index)
+    private short MapSheetIndex(short index)
     {
         if (this.insertedSheets != null && this.insertedSheets.Count != 0)
         {
@@ -351,26 +351,26 @@ internal partial class BiffWriter
 
         return index;
     }
-    private class bmy
+    private class AxisInfo
     {
-        public ushort ezw;
-        public ushort b;
-        public ushort c;
-        public bool e;
-        public bool g;
-        public bool h;
-        public bool i;
-        public bool j;
-        public byte k;
-        public bool l;
-        public ushort d = 0xff;
-        public short f = 0x000f;
+        public ushort Index;
+        public ushort FirstColumn;
+        public ushort EndColumn;    // the last column of a column range; one past the last used column of a row
+        public bool Hidden;
+        public bool StyleFormatted;
+        public bool AddedForCell;
+        public bool IsDefault;
+        public bool Collapsed;
+        public byte OutlineLevel;
+        public bool ZeroHeight;
+        public ushort Size = 0xff;
+        public short StyleIndex = 0x000f;
 
-        public bool a(bmy other)
+        public bool HasSameFormat(AxisInfo other)
         {
-            if (this.d == other.d)
+            if (this.Size == other.Size)
             {
-                if (this.e == other.e && this.f == other.f)
+                if (this.Hidden == other.Hidden && this.StyleIndex == other.StyleIndex)
                 {
                     return true;
                 }
@@ -378,18 +378,18 @@ internal partial class BiffWriter
             return false;
         }
     }
-    internal class bmz : IComparer
+    internal class AxisInfoIndexComparer : IComparer
     {
 
         public int Compare(object x, object y)
         {
-            var left = (bmy)x;
-            var right = (bmy)y;
-            if (left.ezw > right.ezw)
+            var left = (AxisInfo)x;
+            var right = (AxisInfo)y;
+            if (left.Index > right.Index)
             {
                 return 1;
             }
-            else if (left.ezw < right.ezw)
+            else if (left.Index < right.Index)
             {
                 return -1;
             }
@@ -501,10 +501,10 @@ internal partial class BiffWriter
         b7 = 125,
     }
 
-    internal enum bna
+    internal enum StringEncoding
     {
-        a = 0,
-        b = 1,
-        c = 2,
+        Auto = 0,
+        Unicode = 1,
+        Compressed = 2,
     }
 }

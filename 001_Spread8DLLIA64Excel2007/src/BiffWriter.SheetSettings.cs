@@ -11,7 +11,7 @@ using FarPoint.Excel;
 
     internal partial class BiffWriter
     {
-        internal bool a(short sheet, MemoryStream stream)
+        internal bool WriteConditionalFormats(short sheet, MemoryStream stream)
         {
             BiffRecordHeader record = new BiffRecordHeader();
             int[] rowRanges = null;
@@ -41,9 +41,9 @@ using FarPoint.Excel;
                 int ruleCount = formatList.Count;
                 record.Type = BiffRec.CONDFMT;
                 record.Length = 22;
-                fu.a(record, stream);
-                fu.a((short)ruleCount, stream);
-                fu.a((short)1, stream);
+                BiffMemoryWriter.Write(record, stream);
+                BiffMemoryWriter.Write((short)ruleCount, stream);
+                BiffMemoryWriter.Write((short)1, stream);
                 bool isSpreadWin = (source is ISupportedProduct) && ((ISupportedProduct)source).Product == SupportedProduct.SpreadWin;
                 int maxRow = 65535;
                 int firstRowValue = rowRanges[index * 2];
@@ -55,15 +55,15 @@ using FarPoint.Excel;
                 int firstColumn = firstColumnValue > maxColumn ? maxColumn : firstColumnValue;
                 int lastColumnValue = columnRanges[index * 2 + 1];
                 int lastColumn = (isSpreadWin && lastColumnValue == -1) || lastColumnValue > maxColumn ? maxColumn : lastColumnValue;
-                fu.a((ushort)firstRow, stream);
-                fu.a((ushort)lastRow, stream);
-                fu.a((short)firstColumn, stream);
-                fu.a((short)lastColumn, stream);
-                fu.a((short)1, stream);
-                fu.a((ushort)firstRow, stream);
-                fu.a((ushort)lastRow, stream);
-                fu.a((short)firstColumn, stream);
-                fu.a((short)lastColumn, stream);
+                BiffMemoryWriter.Write((ushort)firstRow, stream);
+                BiffMemoryWriter.Write((ushort)lastRow, stream);
+                BiffMemoryWriter.Write((short)firstColumn, stream);
+                BiffMemoryWriter.Write((short)lastColumn, stream);
+                BiffMemoryWriter.Write((short)1, stream);
+                BiffMemoryWriter.Write((ushort)firstRow, stream);
+                BiffMemoryWriter.Write((ushort)lastRow, stream);
+                BiffMemoryWriter.Write((short)firstColumn, stream);
+                BiffMemoryWriter.Write((short)lastColumn, stream);
                 for (int rule = 0; rule < ruleCount; rule++)
                 {
                     short recordLength = 12;
@@ -185,13 +185,13 @@ using FarPoint.Excel;
                     recordLength += (short)((int)firstFormulaLength + (int)secondFormulaLength);
                     record.Type = BiffRec.CF;
                     record.Length = recordLength;
-                    fu.a(record, stream);
-                    fu.a((byte)(op == 0 ? 2 : 1), stream);
-                    fu.a((byte)op, stream);
-                    fu.a(firstFormulaLength, stream);
-                    fu.a(secondFormulaLength, stream);
-                    fu.a(flags, stream);
-                    fu.a((short)2, stream);
+                    BiffMemoryWriter.Write(record, stream);
+                    BiffMemoryWriter.Write((byte)(op == 0 ? 2 : 1), stream);
+                    BiffMemoryWriter.Write((byte)op, stream);
+                    BiffMemoryWriter.Write(firstFormulaLength, stream);
+                    BiffMemoryWriter.Write(secondFormulaLength, stream);
+                    BiffMemoryWriter.Write(flags, stream);
+                    BiffMemoryWriter.Write((short)2, stream);
                     if (hasFont)
                     {
                         byte[] buffer = new byte[64];
@@ -301,79 +301,79 @@ using FarPoint.Excel;
                             fontSize = format.Font.Size;
                             fontHeight = (int)format.Font.SizeInPoints * 20;
                         }
-                        fu.a(buffer, stream);
+                        BiffMemoryWriter.Write(buffer, stream);
                         if (fontSize <= float.Epsilon)
                         {
-                            fu.a(-1, stream);
+                            BiffMemoryWriter.Write(-1, stream);
                         }
                         else
                         {
-                            fu.a(fontHeight, stream);
+                            BiffMemoryWriter.Write(fontHeight, stream);
                         }
-                        fu.a(fontOptions, stream);
+                        BiffMemoryWriter.Write(fontOptions, stream);
                         if (isSpreadWin)
                         {
-                            fu.a((short)(isBold ? 700 : isRegular || format.IsItalicFontStyleSet ? 400 : 65535), stream);
+                            BiffMemoryWriter.Write((short)(isBold ? 700 : isRegular || format.IsItalicFontStyleSet ? 400 : 65535), stream);
                         }
                         else
                         {
-                            fu.a((short)(isBold ? 700 : isRegular ? 400 : 0), stream);
+                            BiffMemoryWriter.Write((short)(isBold ? 700 : isRegular ? 400 : 0), stream);
                         }
-                        fu.a((short)0, stream);
-                        fu.a((byte)(isUnderline ? 1 : 0), stream);
+                        BiffMemoryWriter.Write((short)0, stream);
+                        BiffMemoryWriter.Write((byte)(isUnderline ? 1 : 0), stream);
                         buffer = new byte[3];
-                        fu.a(buffer, stream);
-                        int colorIndex = Biff8Palette.a(ref paletteAdded, palette, paletteUsed, ref paletteChanged, format.ForeColor, -1);
-                        fu.a(colorIndex, stream);
-                        fu.a(0, stream);
-                        fu.a(modifiedFlags, stream);
-                        fu.a(1, stream);
-                        fu.a(underlineSet ? 0 : 1, stream);
+                        BiffMemoryWriter.Write(buffer, stream);
+                        int colorIndex = Biff8Palette.FindOrAdd(ref paletteAdded, palette, paletteUsed, ref paletteChanged, format.ForeColor, -1);
+                        BiffMemoryWriter.Write(colorIndex, stream);
+                        BiffMemoryWriter.Write(0, stream);
+                        BiffMemoryWriter.Write(modifiedFlags, stream);
+                        BiffMemoryWriter.Write(1, stream);
+                        BiffMemoryWriter.Write(underlineSet ? 0 : 1, stream);
                         if (isSpreadWin)
                         {
-                            fu.a(isBold || isRegular || format.IsItalicFontStyleSet ? 0 : 1, stream);
+                            BiffMemoryWriter.Write(isBold || isRegular || format.IsItalicFontStyleSet ? 0 : 1, stream);
                             buffer = new byte[12];
                         }
                         else
                         {
                             buffer = new byte[16];
                         }
-                        fu.a(buffer, stream);
-                        fu.a((short)1, stream);
+                        BiffMemoryWriter.Write(buffer, stream);
+                        BiffMemoryWriter.Write((short)1, stream);
                     }
                     if (hasBorder)
                     {
                         int borderStyleBits = borderStyles[0] + (borderStyles[2] << 4) + (borderStyles[1] << 8) + (borderStyles[3] << 12);
-                        int borderColorBits = Biff8Palette.a(ref paletteAdded, palette, paletteUsed, ref paletteChanged, borderColors[0], 0) + (Biff8Palette.a(ref paletteAdded, palette, paletteUsed, ref paletteChanged, borderColors[2], 0) << 7) + (Biff8Palette.a(ref paletteAdded, palette, paletteUsed, ref paletteChanged, borderColors[1], 0) << 16) + (Biff8Palette.a(ref paletteAdded, palette, paletteUsed, ref paletteChanged, borderColors[3], 0) << 23);
-                        fu.a((ushort)borderStyleBits, stream);
-                        fu.a(borderColorBits, stream);
-                        fu.a((short)0, stream);
+                        int borderColorBits = Biff8Palette.FindOrAdd(ref paletteAdded, palette, paletteUsed, ref paletteChanged, borderColors[0], 0) + (Biff8Palette.FindOrAdd(ref paletteAdded, palette, paletteUsed, ref paletteChanged, borderColors[2], 0) << 7) + (Biff8Palette.FindOrAdd(ref paletteAdded, palette, paletteUsed, ref paletteChanged, borderColors[1], 0) << 16) + (Biff8Palette.FindOrAdd(ref paletteAdded, palette, paletteUsed, ref paletteChanged, borderColors[3], 0) << 23);
+                        BiffMemoryWriter.Write((ushort)borderStyleBits, stream);
+                        BiffMemoryWriter.Write(borderColorBits, stream);
+                        BiffMemoryWriter.Write((short)0, stream);
                     }
                     if (hasPattern)
                     {
-                        fu.a((ushort)(pattern << 10), stream);
+                        BiffMemoryWriter.Write((ushort)(pattern << 10), stream);
                         if (pattern == 0)
                         {
-                            fu.a((ushort)(0x4000 | (Biff8Palette.a(ref paletteAdded, palette, paletteUsed, ref paletteChanged, format.BackForeColor, 0) << 7)), stream);
+                            BiffMemoryWriter.Write((ushort)(0x4000 | (Biff8Palette.FindOrAdd(ref paletteAdded, palette, paletteUsed, ref paletteChanged, format.BackForeColor, 0) << 7)), stream);
                         }
                         else
                         {
-                            fu.a((short)Biff8Palette.a(ref paletteAdded, palette, paletteUsed, ref paletteChanged, format.BackForeColor, 0), stream);
+                            BiffMemoryWriter.Write((short)Biff8Palette.FindOrAdd(ref paletteAdded, palette, paletteUsed, ref paletteChanged, format.BackForeColor, 0), stream);
                         }
                     }
                     if (firstFormula != null && firstFormula[0] != null && ((byte[])firstFormula[0]).Length > 0)
                     {
-                        fu.a((byte[])firstFormula[0], stream);
+                        BiffMemoryWriter.Write((byte[])firstFormula[0], stream);
                         if (firstFormula.Count == 2 && firstFormula[1] != null && ((byte[])firstFormula[1]).Length > 0)
                         {
-                            fu.a((byte[])firstFormula[1], stream);
+                            BiffMemoryWriter.Write((byte[])firstFormula[1], stream);
                         }
                         if (secondFormula != null && secondFormula[0] != null && ((byte[])secondFormula[0]).Length > 0)
                         {
-                            fu.a((byte[])secondFormula[0], stream);
+                            BiffMemoryWriter.Write((byte[])secondFormula[0], stream);
                             if (secondFormula.Count == 2 && secondFormula[1] != null && ((byte[])secondFormula[1]).Length > 0)
                             {
-                                fu.a((byte[])secondFormula[1], stream);
+                                BiffMemoryWriter.Write((byte[])secondFormula[1], stream);
                             }
                         }
                     }
@@ -382,32 +382,32 @@ using FarPoint.Excel;
             return true;
         }
 
-        internal bool b(BiffRecordHeader record)
+        internal bool WriteGlobalsRecord(BiffRecordHeader record)
         {
-            recordWriter.a(record);
+            recordWriter.Write(record);
             BiffRec recordType = record.Type;
 
             if (recordType == BiffRec.WINDOW1)
             {
-                c(record);
+                WriteWindow1(record);
             }
             return true;
         }
 
         internal void a(BiffRecordHeader record, bool value)
         {
-            recordWriter.a(record);
+            recordWriter.Write(record);
             if (value)
             {
-                recordWriter.a((short)0);
+                recordWriter.Write((short)0);
             }
             else
             {
-                recordWriter.a((short)2);
+                recordWriter.Write((short)2);
             }
         }
 
-        internal bool a(BiffRecordHeader record, object stream)
+        internal bool WriteBofOrEof(BiffRecordHeader record, object stream)
         {
             BiffRec recordType = record.Type;
 
@@ -415,236 +415,236 @@ using FarPoint.Excel;
             {
                 if (stream != null)
                 {
-                    fu.a(record, (MemoryStream)stream);
+                    BiffMemoryWriter.Write(record, (MemoryStream)stream);
                 }
                 else
                 {
-                    recordWriter.a(record);
+                    recordWriter.Write(record);
                 }
             }
             else if (recordType == BiffRec.BOF)
             {
-                a(record, (MemoryStream)stream);
+                WriteBof(record, (MemoryStream)stream);
             }
             return true;
         }
 
-        internal bool a(BiffRecordHeader record, object font, object color)
+        internal bool WriteFont(BiffRecordHeader record, object font, object color)
         {
             BiffRec recordType = record.Type;
 
             if (recordType == BiffRec.FONT)
             {
-                a(record, (Font)font, (Color)color);
+                WriteFont(record, (Font)font, (Color)color);
             }
             return true;
         }
 
-        internal bool a(BiffRecordHeader record, object first, object second, object third)
+        internal bool WriteSizedRecord(BiffRecordHeader record, object first, object second, object third)
         {
             BiffRec recordType = record.Type;
             if (recordType == BiffRec.BUNDLESHEET)
             {
-                a(record, (int)first, (MemoryStream)second, (bool)third);
+                WriteBoundSheet(record, (int)first, (MemoryStream)second, (bool)third);
             }
             else if (recordType == BiffRec.DIMENSIONS)
             {
-                a(record, (MemoryStream)first, (short)second, (int)third);
+                WriteDimensions(record, (MemoryStream)first, (short)second, (int)third);
             }
             else if (recordType == BiffRec.DEFAULTROWHEIGHT)
             {
-                a(record, (MemoryStream)first, (short)second, (ExcelSaveFlags)third);
+                WriteDefaultRowHeight(record, (MemoryStream)first, (short)second, (ExcelSaveFlags)third);
             }
             return true;
         }
 
-        internal bool m(BiffRecordHeader record, MemoryStream stream, short sheet)
+        internal bool WriteSheetRecord(BiffRecordHeader record, MemoryStream stream, short sheet)
         {
             BiffRec recordType = record.Type;
             if (recordType == BiffRec.CALCCOUNT)
             {
-                ad(record, stream, sheet);
+                WriteCalcCount(record, stream, sheet);
             }
             else if (recordType == BiffRec.CALCMODE)
             {
-                x(record, stream, sheet);
+                WriteCalcMode(record, stream, sheet);
             }
             else if (recordType == BiffRec.REFMODE)
             {
-                q(record, stream, sheet);
+                WriteRefMode(record, stream, sheet);
             }
             else if (recordType == BiffRec.DELTA)
             {
-                u(record, stream, sheet);
+                WriteDelta(record, stream, sheet);
             }
             else if (recordType == BiffRec.ITERATION)
             {
-                l(record, stream, sheet);
+                WriteIteration(record, stream, sheet);
             }
             else if (recordType == BiffRec.PROTECT)
             {
-                e(record, stream, sheet);
+                WriteProtect(record, stream, sheet);
             }
             else if (recordType == BiffRec.HEADER)
             {
-                r(record, stream, sheet);
+                WriteHeader(record, stream, sheet);
             }
             else if (recordType == BiffRec.FOOTER)
             {
-                w(record, stream, sheet);
+                WriteFooter(record, stream, sheet);
             }
             else if (recordType == BiffRec.VERTICALPAGEBREAKS)
             {
-                o(record, stream, sheet);
+                WriteVerticalPageBreaks(record, stream, sheet);
             }
             else if (recordType == BiffRec.HORIZONTALPAGEBREAKS)
             {
-                c(record, stream, sheet);
+                WriteHorizontalPageBreaks(record, stream, sheet);
             }
             else if (recordType == BiffRec.LEFTMARGIN)
             {
-                b(record, stream, sheet);
+                WriteLeftMargin(record, stream, sheet);
             }
             else if (recordType == BiffRec.RIGHTMARGIN)
             {
-                ab(record, stream, sheet);
+                WriteRightMargin(record, stream, sheet);
             }
             else if (recordType == BiffRec.TOPMARGIN)
             {
-                j(record, stream, sheet);
+                WriteTopMargin(record, stream, sheet);
             }
             else if (recordType == BiffRec.BOTTOMMARGIN)
             {
-                n(record, stream, sheet);
+                WriteBottomMargin(record, stream, sheet);
             }
             else if (recordType == BiffRec.PRINTHEADERS)
             {
-                aa(record, stream, sheet);
+                WritePrintHeaders(record, stream, sheet);
             }
             else if (recordType == BiffRec.PRINTGRIDLINES)
             {
-                p(record, stream, sheet);
+                WritePrintGridlines(record, stream, sheet);
             }
             else if (recordType == BiffRec.PANE)
             {
-                a(record, stream, sheet);
+                WritePane(record, stream, sheet);
             }
             else if (recordType == BiffRec.DEFCOLWIDTH)
             {
-                y(record, stream, sheet);
+                WriteDefColWidth(record, stream, sheet);
             }
             else if (recordType == BiffRec.SAVERECALC)
             {
-                d(record, stream, sheet);
+                WriteSaveRecalc(record, stream, sheet);
             }
             else if (recordType == BiffRec.OBJPROTECT)
             {
-                s(record, stream, sheet);
+                WriteObjProtect(record, stream, sheet);
             }
             else if (recordType == BiffRec.GUTS)
             {
-                ac(record, stream, sheet);
+                WriteGuts(record, stream, sheet);
             }
             else if (recordType == BiffRec.WSBOOL)
             {
-                t(record, stream, sheet);
+                WriteWsBool(record, stream, sheet);
             }
             else if (recordType == BiffRec.HCENTER)
             {
-                z(record, stream, sheet);
+                WriteHCenter(record, stream, sheet);
             }
             else if (recordType == BiffRec.VCENTER)
             {
-                k(record, stream, sheet);
+                WriteVCenter(record, stream, sheet);
             }
             else if (recordType == BiffRec.SCL)
             {
-                i(record, stream, sheet);
+                WriteScl(record, stream, sheet);
             }
             else if (recordType == BiffRec.SETUP)
             {
-                g(record, stream, sheet);
+                WriteSetup(record, stream, sheet);
             }
             else if (recordType == BiffRec.INDEX)
             {
-                h(record, stream, sheet);
+                WriteIndex(record, stream, sheet);
             }
             else if (recordType == BiffRec.MERGECELLS)
             {
-                f(record, stream, sheet);
+                WriteMergeCells(record, stream, sheet);
             }
             else if (recordType == BiffRec.WINDOW2)
             {
-                v(record, stream, sheet);
+                WriteWindow2(record, stream, sheet);
             }
             return true;
         }
 
-        internal bool a(BiffRecordHeader record, MemoryStream stream)
+        internal bool WriteBof(BiffRecordHeader record, MemoryStream stream)
         {
             record.Type = BiffRec.BOF;
             record.Length = 16;
             if (stream == null)
             {
-                recordWriter.a(record);
-                recordWriter.a((ushort)1536);
-                recordWriter.a((ushort)5);
-                recordWriter.a((ushort)8124);
-                recordWriter.a((ushort)1997);
-                recordWriter.a(32961);
-                recordWriter.a(518);
+                recordWriter.Write(record);
+                recordWriter.Write((ushort)1536);
+                recordWriter.Write((ushort)5);
+                recordWriter.Write((ushort)8124);
+                recordWriter.Write((ushort)1997);
+                recordWriter.Write(32961);
+                recordWriter.Write(518);
             }
             else
             {
-                fu.a(record, stream);
-                fu.a((ushort)1536, stream);
-                fu.a((ushort)16, stream);
-                fu.a((ushort)8124, stream);
-                fu.a((ushort)1997, stream);
-                fu.a(32961, stream);
-                fu.a(518, stream);
+                BiffMemoryWriter.Write(record, stream);
+                BiffMemoryWriter.Write((ushort)1536, stream);
+                BiffMemoryWriter.Write((ushort)16, stream);
+                BiffMemoryWriter.Write((ushort)8124, stream);
+                BiffMemoryWriter.Write((ushort)1997, stream);
+                BiffMemoryWriter.Write(32961, stream);
+                BiffMemoryWriter.Write(518, stream);
             }
             return true;
         }
 
-        internal bool a(BiffRecordHeader record)
+        internal bool WriteFilePass(BiffRecordHeader record)
         {
-            recordWriter.a(record);
-            recordWriter.a((ushort)1);
-            recordWriter.a((ushort)1);
-            recordWriter.a((ushort)1);
-            recordWriter.a(new byte[48]);
+            recordWriter.Write(record);
+            recordWriter.Write((ushort)1);
+            recordWriter.Write((ushort)1);
+            recordWriter.Write((ushort)1);
+            recordWriter.Write(new byte[48]);
             return true;
         }
 
-        internal bool ad(BiffRecordHeader record, MemoryStream stream, short sheet)
+        internal bool WriteCalcCount(BiffRecordHeader record, MemoryStream stream, short sheet)
         {
             short calcCount = 0;
             source.ExcelGetCalcCount(sheet, ref calcCount);
-            fu.a(record, stream);
-            fu.a(calcCount, stream);
+            BiffMemoryWriter.Write(record, stream);
+            BiffMemoryWriter.Write(calcCount, stream);
             return true;
         }
 
-        internal bool x(BiffRecordHeader record, MemoryStream stream, short sheet)
+        internal bool WriteCalcMode(BiffRecordHeader record, MemoryStream stream, short sheet)
         {
             short calcMode = 0;
             source.ExcelGetCalcMode(sheet, ref calcMode);
-            fu.a(record, stream);
-            fu.a(calcMode, stream);
+            BiffMemoryWriter.Write(record, stream);
+            BiffMemoryWriter.Write(calcMode, stream);
             return true;
         }
 
-        internal bool u(BiffRecordHeader record, MemoryStream stream, short sheet)
+        internal bool WriteDelta(BiffRecordHeader record, MemoryStream stream, short sheet)
         {
             double delta = 0;
             source.ExcelGetDelta(sheet, ref delta);
-            fu.a(record, stream);
-            fu.a(delta, stream);
+            BiffMemoryWriter.Write(record, stream);
+            BiffMemoryWriter.Write(delta, stream);
             return true;
         }
 
-        internal bool a(BiffRecordHeader record, Font font, Color color)
+        internal bool WriteFont(BiffRecordHeader record, Font font, Color color)
         {
             Font baseFont;
             string fontName;
@@ -725,7 +725,7 @@ using FarPoint.Excel;
                         style |= FontStyle.Strikeout;
                     }
                     Font measureFont = new Font(baseFont.Name, baseFont.Size, style, GraphicsUnit.Point, charSet);
-                    SizeF measured = this.a(measureFont, format);
+                    SizeF measured = this.MeasureZeroDigit(measureFont, format);
                     if (baseFont.GdiCharSet == 128 || baseFont.GdiCharSet == 129 || baseFont.GdiCharSet == 134 || baseFont.GdiCharSet == 136)
                     {
                         charWidth = (short)(Math.Ceiling((double)measured.Width));
@@ -758,7 +758,7 @@ using FarPoint.Excel;
                         style |= FontStyle.Strikeout;
                     }
                     Font measureFont = new Font(baseFont.Name, baseFont.Size, style, GraphicsUnit.Point, charSet);
-                    SizeF measured = this.a(measureFont, format);
+                    SizeF measured = this.MeasureZeroDigit(measureFont, format);
                     if (baseFont.GdiCharSet == 128 || baseFont.GdiCharSet == 129 || baseFont.GdiCharSet == 134 || baseFont.GdiCharSet == 136)
                     {
                         charWidth = (short)(Math.Ceiling((double)measured.Width));
@@ -770,33 +770,33 @@ using FarPoint.Excel;
                 }
             }
             record.Length += (short)(2 + fontName.Length * 2);
-            recordWriter.a(record);
+            recordWriter.Write(record);
             float height = pointSize * 20;
             if (height > 65535)
             {
                 height = 65535f;
             }
-            recordWriter.a((ushort)height);
-            recordWriter.a(options);
+            recordWriter.Write((ushort)height);
+            recordWriter.Write(options);
             if (color.IsEmpty)
             {
-                recordWriter.a((ushort)32767);
+                recordWriter.Write((ushort)32767);
             }
             else
             {
-                recordWriter.a((ushort)Biff8Palette.a(ref paletteAdded, palette, paletteUsed, ref paletteChanged, color, 32767));
+                recordWriter.Write((ushort)Biff8Palette.FindOrAdd(ref paletteAdded, palette, paletteUsed, ref paletteChanged, color, 32767));
             }
-            recordWriter.a((ushort)(isBold ? 700 : 400));
-            recordWriter.a((ushort)0);
-            recordWriter.a((byte)(isUnderline ? 1 : 0));
-            recordWriter.a((byte)0);
-            recordWriter.a(charSet);
-            recordWriter.a((byte)0);
-            a(fontName, true, true, false, false, (MemoryStream)null, (short)1);
+            recordWriter.Write((ushort)(isBold ? 700 : 400));
+            recordWriter.Write((ushort)0);
+            recordWriter.Write((byte)(isUnderline ? 1 : 0));
+            recordWriter.Write((byte)0);
+            recordWriter.Write(charSet);
+            recordWriter.Write((byte)0);
+            WriteString(fontName, true, true, false, false, (MemoryStream)null, (short)1);
             return true;
         }
 
-        internal SizeF a(Font font, StringFormat format)
+        internal SizeF MeasureZeroDigit(Font font, StringFormat format)
         {
             SizeF size = SizeF.Empty;
             if (!measureFailed)
@@ -817,41 +817,41 @@ using FarPoint.Excel;
                     measureFailed = true;
                 }
             }
-            size = new SizeF(a(font.Size), a(font.Height));
+            size = new SizeF(PixelsToPoints(font.Size), PixelsToPoints(font.Height));
             return size;
         }
 
-        public static float a(float pixels)
+        public static float PixelsToPoints(float pixels)
         {
             int screenDpi = 96;
             int pointsPerInch = 72;
             return (pixels * pointsPerInch) / screenDpi;
         }
 
-        internal bool h(BiffRecordHeader record, MemoryStream stream, short sheet)
+        internal bool WriteIndex(BiffRecordHeader record, MemoryStream stream, short sheet)
         {
             if (stream == null)
             {
                 return false;
             }
-            fu.a(record, stream);
-            fu.a(0, stream);
-            fu.a(0, stream);
-            fu.a(0, stream);
-            fu.a(0, stream);
+            BiffMemoryWriter.Write(record, stream);
+            BiffMemoryWriter.Write(0, stream);
+            BiffMemoryWriter.Write(0, stream);
+            BiffMemoryWriter.Write(0, stream);
+            BiffMemoryWriter.Write(0, stream);
             return true;
         }
 
-        internal bool l(BiffRecordHeader record, MemoryStream stream, short sheet)
+        internal bool WriteIteration(BiffRecordHeader record, MemoryStream stream, short sheet)
         {
             short iteration = 0;
             source.ExcelGetIteration(sheet, ref iteration);
-            fu.a(record, stream);
-            fu.a(iteration, stream);
+            BiffMemoryWriter.Write(record, stream);
+            BiffMemoryWriter.Write(iteration, stream);
             return true;
         }
 
-        internal bool a(BiffRecordHeader record, MemoryStream stream, short sheet, ExcelSaveFlags saveFlags)
+        internal bool WriteDefaultRowHeight(BiffRecordHeader record, MemoryStream stream, short sheet, ExcelSaveFlags saveFlags)
         {
             short options = 1;
             if ((saveFlags & ExcelSaveFlags.AutoRowHeight) == ExcelSaveFlags.AutoRowHeight)
@@ -863,13 +863,13 @@ using FarPoint.Excel;
                 return false;
             }
             source.ExcelGetDefaultRowHeight(sheet, ref defaultRowHeight);
-            fu.a(record, stream);
-            fu.a(options, stream);
-            fu.a(defaultRowHeight, stream);
+            BiffMemoryWriter.Write(record, stream);
+            BiffMemoryWriter.Write(options, stream);
+            BiffMemoryWriter.Write(defaultRowHeight, stream);
             return true;
         }
 
-        internal bool y(BiffRecordHeader record, MemoryStream stream, short sheet)
+        internal bool WriteDefColWidth(BiffRecordHeader record, MemoryStream stream, short sheet)
         {
             short width = 0;
             if (stream == null)
@@ -879,12 +879,12 @@ using FarPoint.Excel;
             source.ExcelGetDefColWidth(sheet, ref width);
             width = (short) (width / charWidth);   // the adapter's pixels; DEFCOLWIDTH counts characters, as COLINFO's widths do
             defaultColumnWidth = width;
-            fu.a(record, stream);
-            fu.a(width, stream);
+            BiffMemoryWriter.Write(record, stream);
+            BiffMemoryWriter.Write(width, stream);
             return true;
         }
 
-        internal bool a(BiffRecordHeader record, MemoryStream stream, short sheet, int lastRow)
+        internal bool WriteDimensions(BiffRecordHeader record, MemoryStream stream, short sheet, int lastRow)
         {
             int columnCount = 0;
             int rowCount = 0;
@@ -897,41 +897,41 @@ using FarPoint.Excel;
             {
                 columnCount = 256;
             }
-            fu.a(record, stream);
-            fu.a(0, stream);
-            fu.a(lastRow, stream);
-            fu.a((short)0, stream);
-            fu.a((short)columnCount, stream);
-            fu.a((short)0, stream);
+            BiffMemoryWriter.Write(record, stream);
+            BiffMemoryWriter.Write(0, stream);
+            BiffMemoryWriter.Write(lastRow, stream);
+            BiffMemoryWriter.Write((short)0, stream);
+            BiffMemoryWriter.Write((short)columnCount, stream);
+            BiffMemoryWriter.Write((short)0, stream);
             return true;
         }
 
-        internal bool w(BiffRecordHeader record, MemoryStream stream, short sheet)
+        internal bool WriteFooter(BiffRecordHeader record, MemoryStream stream, short sheet)
         {
             MemoryStream content = new MemoryStream();
             StringBuilder text = new StringBuilder();
             source.ExcelGetFooter(sheet, text);
             if (text != null && text.Length > 0)
             {
-                a(text.ToString(), false, false, false, false, content, (short)2);
+                WriteString(text.ToString(), false, false, false, false, content, (short)2);
                 record.Length = (short)(content.Length);
-                fu.a(record, stream);
-                fu.a(content, stream);
+                BiffMemoryWriter.Write(record, stream);
+                BiffMemoryWriter.Write(content, stream);
             }
             return true;
         }
 
-        internal bool r(BiffRecordHeader record, MemoryStream stream, short sheet)
+        internal bool WriteHeader(BiffRecordHeader record, MemoryStream stream, short sheet)
         {
             MemoryStream content = new MemoryStream();
             StringBuilder text = new StringBuilder();
             source.ExcelGetHeader(sheet, text);
             if (text != null && text.Length > 0)
             {
-                a(text.ToString(), false, false, false, false, content, (short)2);
+                WriteString(text.ToString(), false, false, false, false, content, (short)2);
                 record.Length = (short)(content.Length);
-                fu.a(record, stream);
-                fu.a(content, stream);
+                BiffMemoryWriter.Write(record, stream);
+                BiffMemoryWriter.Write(content, stream);
             }
             return true;
         }

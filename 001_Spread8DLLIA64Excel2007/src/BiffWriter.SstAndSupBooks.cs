@@ -153,7 +153,7 @@ internal partial class BiffWriter
                 list.Add(value);
             }
         }
-        list = this.a(list);
+        list = this.MapSheetIndices(list);
         return list;
     }
 
@@ -299,11 +299,11 @@ internal partial class BiffWriter
                             isFunction = false;
                             name.Text = text;
                             cch = (byte)name.cch;
-                            sheet = this.a(sheet);
+                            sheet = this.MapSheetIndex(sheet);
                             cce = (ushort)formulaBytes.Count;
                         } else {
                             builtInCode = 6;
-                            sheet = this.a(sheetId);
+                            sheet = this.MapSheetIndex(sheetId);
                             builtIn = true;
                             isFunction = false;
                         }
@@ -315,18 +315,18 @@ internal partial class BiffWriter
                             isFunction = false;
                             name.Text = text;
                             cch = (byte)name.cch;
-                            sheet = this.a(sheet);
+                            sheet = this.MapSheetIndex(sheet);
                             cce = (ushort)formulaBytes.Count;
                         } else {
                             builtInCode = 7;
-                            sheet = this.a(sheetId2);
+                            sheet = this.MapSheetIndex(sheetId2);
                             builtIn = true;
                             isFunction = false;
                         }
                     } else if( text.StartsWith("$Excel_2007_Function_Name") ) {
                         fHidden = true;
                         fProc = true;
-                        sheet = this.a(sheet);
+                        sheet = this.MapSheetIndex(sheet);
                         name.Text = text.Substring("$Excel_2007_Function_Name".Length);
                         cch = (byte)name.cch;
                         cce = (ushort)formulaBytes.Count;
@@ -334,7 +334,7 @@ internal partial class BiffWriter
                         isFunction = false;
                         name.Text = text;
                         cch = (byte)name.cch;
-                        sheet = this.a(sheet);
+                        sheet = this.MapSheetIndex(sheet);
                         cce = (ushort)formulaBytes.Count;
                     }
                 } else {
@@ -462,7 +462,7 @@ internal partial class BiffWriter
                 lbl.fProc = false;
                 lbl.fPublished = false;
                 lbl.fWorkbookParam = false;
-                short itab = this.a(sheet);
+                short itab = this.MapSheetIndex(sheet);
                 lbl.itab = (ushort)(itab + 1);
                 lbl.Name = new XLUnicodeStringNoCch();
                 lbl.Name.cch = 1;
@@ -495,7 +495,7 @@ internal partial class BiffWriter
     }
 
     /// <summary>The SST record with its CONTINUE records, then EXTSST (MS-XLS 2.4.107); the SST begins at sstPosition of the stream.</summary>
-    internal bool a(ref MemoryStream stream, long sstPosition)
+    internal bool WriteSst(ref MemoryStream stream, long sstPosition)
     {
         if( stringTable != null && stringTable.Count > 0 ) {
             BiffRecordHeader header;
@@ -517,8 +517,8 @@ internal partial class BiffWriter
             MemoryStream recordStream;
             recordStream = new MemoryStream();
             header.Type = BiffRec.SST;
-            fu.a(count, recordStream);
-            fu.a(count, recordStream);
+            BiffMemoryWriter.Write(count, recordStream);
+            BiffMemoryWriter.Write(count, recordStream);
             bool firstChunk;
             firstChunk = true;
             int bucketSize = Math.Max(8, (count + 127) / 128);
@@ -553,7 +553,7 @@ internal partial class BiffWriter
                                 bucketOffsets.Add(written + 4 + recordLength);
                                 bucketRecordOffsets.Add(4 + recordLength);
                             }
-                            fu.a(text, recordStream, position, chunk);
+                            BiffMemoryWriter.Write(text, recordStream, position, chunk);
                             position += chunk;
                             recordLength += chunk;
                         } else {
@@ -569,7 +569,7 @@ internal partial class BiffWriter
                         header.Type = BiffRec.CONTINUE;
                         if( writeFlags ) {
                             recordLength = 1;
-                            fu.a((byte)(highByte ? 1 : 0), recordStream);
+                            BiffMemoryWriter.Write((byte)(highByte ? 1 : 0), recordStream);
                         } else {
                             recordLength = 0;
                         }
@@ -580,7 +580,7 @@ internal partial class BiffWriter
                         }
                         int remaining;
                         remaining = textLength - position;
-                        fu.a(text, recordStream, position, remaining);
+                        BiffMemoryWriter.Write(text, recordStream, position, remaining);
                         position += remaining;
                         recordLength += remaining;
                     }
@@ -596,26 +596,26 @@ internal partial class BiffWriter
             stream = new MemoryStream();
             foreach( object o in records ) {
                 if( o is BiffRecordHeader ) {
-                    fu.a((BiffRecordHeader)o, stream);
+                    BiffMemoryWriter.Write((BiffRecordHeader)o, stream);
                 } else if( o is byte[] ) {
-                    fu.a((byte[])o, stream);
+                    BiffMemoryWriter.Write((byte[])o, stream);
                 }
             }
             header = new BiffRecordHeader();
             header.Type = BiffRec.EXTSST;
             header.Length = (short)(2 + 8 * bucketOffsets.Count);
-            fu.a(header, stream);
-            fu.a((short)bucketSize, stream);
+            BiffMemoryWriter.Write(header, stream);
+            BiffMemoryWriter.Write((short)bucketSize, stream);
             for( int i = 0; i < bucketOffsets.Count; i++ ) {
-                fu.a((int)(sstPosition + bucketOffsets[i]), stream);
-                fu.a((short)bucketRecordOffsets[i], stream);
-                fu.a((short)0, stream);
+                BiffMemoryWriter.Write((int)(sstPosition + bucketOffsets[i]), stream);
+                BiffMemoryWriter.Write((short)bucketRecordOffsets[i], stream);
+                BiffMemoryWriter.Write((short)0, stream);
             }
         }
         return true;
     }
 
-    internal bool a(short sheet, ArrayList columns, ArrayList rows)
+    internal bool ReadAxisInfo(short sheet, ArrayList rows, ArrayList columns)
     {
         ArrayList indexes;
         indexes = new ArrayList();
@@ -623,71 +623,71 @@ internal partial class BiffWriter
         sizes = new ArrayList();
         ArrayList hiddenStates;
         hiddenStates = new ArrayList();
-        ArrayList levels;
-        levels = new ArrayList();
+        ArrayList styleIndexes;
+        styleIndexes = new ArrayList();
+        ArrayList styleFormatted;
+        styleFormatted = new ArrayList();
+        ArrayList outlineLevels;
+        outlineLevels = new ArrayList();
         ArrayList collapsedStates;
         collapsedStates = new ArrayList();
-        ArrayList formats;
-        formats = new ArrayList();
-        ArrayList additionalFlags;
-        additionalFlags = new ArrayList();
-        ArrayList otherFlags;
-        otherFlags = new ArrayList();
-        BiffWriter.bmy axisInfo;
+        ArrayList zeroHeights;
+        zeroHeights = new ArrayList();
+        BiffWriter.AxisInfo axisInfo;
         axisInfo = null;
-        bool isColumns;
-        isColumns = ((columns != null) ? true : false);
+        bool isRows;
+        isRows = ((rows != null) ? true : false);
         int count;
         count = 0;
         int lastIndex;
         lastIndex = 0;
-        this.source.ExcelGetAxisInfo(sheet, indexes, sizes, hiddenStates, levels, collapsedStates, formats, otherFlags, additionalFlags, isColumns, ref lastIndex);
-        this.source.ExcelGetAxisInfo(sheet, indexes, sizes, hiddenStates, levels, collapsedStates, isColumns, ref lastIndex);
+        this.source.ExcelGetAxisInfo(sheet, indexes, sizes, hiddenStates, styleIndexes, styleFormatted, outlineLevels, zeroHeights, collapsedStates, isRows, ref lastIndex);
+        this.source.ExcelGetAxisInfo(sheet, indexes, sizes, hiddenStates, styleIndexes, styleFormatted, isRows, ref lastIndex);
         count = indexes.Count;
         for( int i = 0; i < count; i++ ) {
-            axisInfo = new BiffWriter.bmy();
-            if( isColumns ) {
-                axisInfo.ezw = Convert.ToUInt16(indexes[i]);
-                axisInfo.c = (ushort)(lastIndex + 1);
-                axisInfo.d = (ushort)((int)sizes[i] / 1);
+            axisInfo = new BiffWriter.AxisInfo();
+            if( isRows ) {
+                axisInfo.Index = Convert.ToUInt16(indexes[i]);
+                axisInfo.EndColumn = (ushort)(lastIndex + 1);
+                axisInfo.Size = (ushort)((int)sizes[i] / 1);
             } else {
                 if( sizes[i] != null ) {
-                    axisInfo.d = (ushort)((int)sizes[i]);
+                    axisInfo.Size = (ushort)((int)sizes[i]);
                 }
                 if( indexes[i] == null ) {
                     if( count > 1 ) {
-                        axisInfo.ezw = Convert.ToUInt16(Convert.ToUInt16(indexes[i - 1]) + 1);
+                        axisInfo.Index = Convert.ToUInt16(Convert.ToUInt16(indexes[i - 1]) + 1);
                     } else {
-                        axisInfo.ezw = 0;
+                        axisInfo.Index = 0;
                     }
-                    axisInfo.c = 256;
+                    axisInfo.EndColumn = 256;
                 } else {
-                    axisInfo.ezw = (axisInfo.c = Convert.ToUInt16(indexes[i]));
+                    axisInfo.Index = (axisInfo.EndColumn = Convert.ToUInt16(indexes[i]));
                 }
             }
             if( hiddenStates[i] != null ) {
-                axisInfo.e = (bool)hiddenStates[i];
+                axisInfo.Hidden = (bool)hiddenStates[i];
             }
-            axisInfo.f = (short)levels[i];
-            if( isColumns && i < collapsedStates.Count ) {
-                axisInfo.g = (bool)collapsedStates[i];
+            axisInfo.StyleIndex = (short)styleIndexes[i];
+            if( isRows && i < styleFormatted.Count ) {
+                axisInfo.StyleFormatted = (bool)styleFormatted[i];
             }
             try {
-                if( i < additionalFlags.Count ) {
-                    axisInfo.j = (bool)additionalFlags[i];
+                if( i < collapsedStates.Count ) {
+                    axisInfo.Collapsed = (bool)collapsedStates[i];
                 }
-                if( i < formats.Count ) {
-                    axisInfo.k = (byte)formats[i];
+                if( i < outlineLevels.Count ) {
+                    axisInfo.OutlineLevel = (byte)outlineLevels[i];
                 }
-                if( i < otherFlags.Count ) {
-                    axisInfo.l = (bool)otherFlags[i];
+                if( i < zeroHeights.Count ) {
+                    axisInfo.ZeroHeight = (bool)zeroHeights[i];
                 }
             } catch {
             }
-            if( isColumns ) {
-                columns.Add(axisInfo);
-            } else {
+            if( isRows ) {
                 rows.Add(axisInfo);
+            } else {
+                columns.Add(axisInfo);
             }
         }
         indexes.Clear();

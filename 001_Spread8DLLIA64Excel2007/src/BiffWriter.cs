@@ -45,7 +45,7 @@ internal partial class BiffWriter
         this.workbookStream = stream;
         this.recordWriter = new BiffStreamWriter(stream);
         this.resources = new FarPoint.Localization.LocalizationResourceManager("ExcelStrings", typeof(BiffWriter).Assembly);
-        this.palette = Biff8Palette.c();
+        this.palette = Biff8Palette.NewDefault();
         this.paletteUsed = new bool[this.palette.GetLength(0)];
     }
 
@@ -81,46 +81,46 @@ internal partial class BiffWriter
         this.sheetCount = sheetCount;
         BiffRecordHeader header = new BiffRecordHeader();
         header.Type = BiffRec.BOF;
-        this.a(header, (object) null);
+        this.WriteBofOrEof(header, (object) null);
         if (this.encrypt)
         {
             header = new BiffRecordHeader();
             header.Type = BiffRec.FILEPASS;
             header.Length = 54;
-            this.a(header);
+            this.WriteFilePass(header);
         }
         if (this.hasVbaProject && this.cache != null)
         {
             foreach (IBiff8Structure codeName in BiffRecordFinder.FindAll(this.cache.GetRecords(), BiffRec.CODENAME))
             {
-                this.recordWriter.a(codeName);
+                this.recordWriter.Write(codeName);
             }
         }
-        this.b(this.workbookStream);
+        this.WriteWorkbookProtection(this.workbookStream);
         header = new BiffRecordHeader();
         header.Type = BiffRec.WINDOW1;
         header.Length = 18;
-        this.b(header);
-        this.c();
+        this.WriteGlobalsRecord(header);
+        this.WriteFormats();
 
         MemoryStream[] sheets = new MemoryStream[this.sheetCount];
         for (short sheet = 0; sheet < this.sheetCount; sheet++)
         {
-            sheets[sheet] = this.a(sheet, flags);
+            sheets[sheet] = this.WriteSheet(sheet, flags);
         }
         if (this.paletteChanged)
         {
             header = new BiffRecordHeader();
             header.Type = BiffRec.PALETTE;
             header.Length = (short) (2 + this.palette.GetLength(0) * 4);
-            this.recordWriter.a(header);
-            this.recordWriter.a((short) this.palette.GetLength(0));
+            this.recordWriter.Write(header);
+            this.recordWriter.Write((short) this.palette.GetLength(0));
             for (int i = 0; i < this.palette.GetLength(0); i++)
             {
-                this.recordWriter.a(new byte[] { this.palette[i, 0], this.palette[i, 1], this.palette[i, 2], 0 });
+                this.recordWriter.Write(new byte[] { this.palette[i, 0], this.palette[i, 1], this.palette[i, 2], 0 });
             }
         }
-        this.a(PivotDataType.Cache);
+        this.WritePivotRecords(PivotDataType.Cache);
 
         MemoryStream[] names = new MemoryStream[this.sheetCount];
         bool[] hidden = new bool[this.sheetCount];
@@ -129,7 +129,7 @@ internal partial class BiffWriter
         {
             string name = this.source.ExcelGetSheetInfo(sheet, ref hidden[sheet]);
             names[sheet] = new MemoryStream();
-            this.a(name, false, false, false, false, names[sheet], (short) 1);
+            this.WriteString(name, false, false, false, false, names[sheet], (short) 1);
             boundSheetsLength += 10 + names[sheet].Length;
         }
         MemoryStream nameRecords = new MemoryStream();
@@ -139,27 +139,27 @@ internal partial class BiffWriter
             this.WriteExternSheet(ref nameRecords);
         }
         MemoryStream sharedStrings = null;
-        this.a(ref sharedStrings, this.workbookStream.Position + boundSheetsLength + nameRecords.Length);
+        this.WriteSst(ref sharedStrings, this.workbookStream.Position + boundSheetsLength + nameRecords.Length);
         long position = this.workbookStream.Position + boundSheetsLength + nameRecords.Length + (sharedStrings == null ? 0 : sharedStrings.Length) + 4;
         for (short sheet = 0; sheet < this.sheetCount; sheet++)
         {
             header = new BiffRecordHeader();
             header.Type = BiffRec.BOUNDSHEET;
             header.Length = 6;
-            this.a(header, (int) position, names[sheet], hidden[sheet]);
+            this.WriteBoundSheet(header, (int) position, names[sheet], hidden[sheet]);
             position += sheets[sheet].Length;
         }
-        this.recordWriter.a(nameRecords);
+        this.recordWriter.Write(nameRecords);
         if (sharedStrings != null)
         {
-            this.recordWriter.a(sharedStrings);
+            this.recordWriter.Write(sharedStrings);
         }
         header = new BiffRecordHeader();
         header.Type = BiffRec.EOF;
-        this.a(header, (object) null);
+        this.WriteBofOrEof(header, (object) null);
         for (short sheet = 0; sheet < this.sheetCount; sheet++)
         {
-            this.recordWriter.a(sheets[sheet]);
+            this.recordWriter.Write(sheets[sheet]);
         }
         return true;
     }
@@ -169,7 +169,7 @@ internal partial class BiffWriter
     /// formats, numbered from 164), XF (15 style XFs, the default cell XF 15, the built-in styles' XFs 16 to 20,
     /// then one per format from 21 on, which is how the cell writer numbers them) and STYLE.
     /// </summary>
-    private void c()
+    private void WriteFormats()
     {
         ArrayList formats = new ArrayList();
         this.source.ExcelGetFormats(formats);
@@ -183,7 +183,7 @@ internal partial class BiffWriter
         List<string> formatTexts = new List<string>();
         foreach (IExcelXF format in formats)
         {
-            int fontIndex = a(format.Font, format.ForeColor, fonts, fontColors);
+            int fontIndex = FindFont(format.Font, format.ForeColor, fonts, fontColors);
             if (fontIndex == -1)
             {
                 fonts.Add(format.Font);
@@ -208,130 +208,130 @@ internal partial class BiffWriter
                 }
             }
         }
-        this.a((IList) fonts, (IList) fontColors);
+        this.AddChartFonts((IList) fonts, (IList) fontColors);
         for (int i = 0; i < fonts.Count; i++)
         {
             BiffRecordHeader header = new BiffRecordHeader();
             header.Type = BiffRec.FONT;
             header.Length = 14;
-            this.a(header, (Font) fonts[i], (Color) fontColors[i]);
+            this.WriteFont(header, (Font) fonts[i], (Color) fontColors[i]);
         }
         for (int i = 0; i < formatTexts.Count; i++)
         {
-            this.a((short) (164 + i), formatTexts[i]);
+            this.WriteFormat((short) (164 + i), formatTexts[i]);
         }
         IExcelXF normal = (IExcelXF) formats[0];
         for (int i = 0; i < 15; i++)
         {
-            this.a(normal, true);
+            this.WriteXF(normal, true);
         }
-        this.a(normal, false);
+        this.WriteXF(normal, false);
         foreach (short builtInFormat in new short[] { 43, 41, 44, 42, 9 })
         {
             ExcelXFormat style = new ExcelXFormat();
             style.FontID = normal.FontID;
             style.FormatID = builtInFormat;
             style.Locked = true;
-            this.a(style, true);
+            this.WriteXF(style, true);
         }
         for (int i = 1; i < formats.Count; i++)
         {
-            this.a((IExcelXF) formats[i], false);
+            this.WriteXF((IExcelXF) formats[i], false);
         }
-        this.i();
+        this.WriteStyles();
     }
 
     /// <summary>One worksheet substream, in the record order of MS-XLS 2.1.7.20.5.</summary>
-    private MemoryStream a(short sheet, ExcelSaveFlags flags)
+    private MemoryStream WriteSheet(short sheet, ExcelSaveFlags flags)
     {
         MemoryStream stream = new MemoryStream();
         bool protection = this.source is IProtectionSupport;
         BiffRecordHeader header = new BiffRecordHeader();
         header.Type = BiffRec.BOF;
-        this.a(header, (object) stream);
-        this.a(BiffRec.INDEX, 16, stream, sheet);
-        this.a(BiffRec.CALCMODE, 2, stream, sheet);
-        this.a(BiffRec.CALCCOUNT, 2, stream, sheet);
-        this.a(BiffRec.REFMODE, 2, stream, sheet);
-        this.a(BiffRec.ITERATION, 2, stream, sheet);
-        this.a(BiffRec.DELTA, 8, stream, sheet);
-        this.a(BiffRec.SAVERECALC, 2, stream, sheet);
+        this.WriteBofOrEof(header, (object) stream);
+        this.WriteSheetRecord(BiffRec.INDEX, 16, stream, sheet);
+        this.WriteSheetRecord(BiffRec.CALCMODE, 2, stream, sheet);
+        this.WriteSheetRecord(BiffRec.CALCCOUNT, 2, stream, sheet);
+        this.WriteSheetRecord(BiffRec.REFMODE, 2, stream, sheet);
+        this.WriteSheetRecord(BiffRec.ITERATION, 2, stream, sheet);
+        this.WriteSheetRecord(BiffRec.DELTA, 8, stream, sheet);
+        this.WriteSheetRecord(BiffRec.SAVERECALC, 2, stream, sheet);
         if (!this.dataOnly)
         {
-            this.a(BiffRec.PRINTHEADERS, 2, stream, sheet);
-            this.a(BiffRec.PRINTGRIDLINES, 2, stream, sheet);
+            this.WriteSheetRecord(BiffRec.PRINTHEADERS, 2, stream, sheet);
+            this.WriteSheetRecord(BiffRec.PRINTGRIDLINES, 2, stream, sheet);
         }
         header = new BiffRecordHeader();
         header.Type = BiffRec.DEFAULTROWHEIGHT;
         header.Length = 4;
-        this.a(header, (object) stream, (object) sheet, (object) flags);
-        this.a(BiffRec.WSBOOL, 2, stream, sheet);
+        this.WriteSizedRecord(header, (object) stream, (object) sheet, (object) flags);
+        this.WriteSheetRecord(BiffRec.WSBOOL, 2, stream, sheet);
         if (!this.dataOnly)
         {
-            this.a(BiffRec.HEADER, 0, stream, sheet);
-            this.a(BiffRec.FOOTER, 0, stream, sheet);
-            this.a(BiffRec.HCENTER, 2, stream, sheet);
-            this.a(BiffRec.VCENTER, 2, stream, sheet);
-            this.a(BiffRec.HORIZONTALPAGEBREAKS, 0, stream, sheet);
-            this.a(BiffRec.VERTICALPAGEBREAKS, 0, stream, sheet);
-            this.a(BiffRec.LEFTMARGIN, 8, stream, sheet);
-            this.a(BiffRec.TOPMARGIN, 8, stream, sheet);
-            this.a(BiffRec.RIGHTMARGIN, 8, stream, sheet);
-            this.a(BiffRec.BOTTOMMARGIN, 8, stream, sheet);
-            this.a(BiffRec.SETUP, 34, stream, sheet);
+            this.WriteSheetRecord(BiffRec.HEADER, 0, stream, sheet);
+            this.WriteSheetRecord(BiffRec.FOOTER, 0, stream, sheet);
+            this.WriteSheetRecord(BiffRec.HCENTER, 2, stream, sheet);
+            this.WriteSheetRecord(BiffRec.VCENTER, 2, stream, sheet);
+            this.WriteSheetRecord(BiffRec.HORIZONTALPAGEBREAKS, 0, stream, sheet);
+            this.WriteSheetRecord(BiffRec.VERTICALPAGEBREAKS, 0, stream, sheet);
+            this.WriteSheetRecord(BiffRec.LEFTMARGIN, 8, stream, sheet);
+            this.WriteSheetRecord(BiffRec.TOPMARGIN, 8, stream, sheet);
+            this.WriteSheetRecord(BiffRec.RIGHTMARGIN, 8, stream, sheet);
+            this.WriteSheetRecord(BiffRec.BOTTOMMARGIN, 8, stream, sheet);
+            this.WriteSheetRecord(BiffRec.SETUP, 34, stream, sheet);
             if (protection)
             {
-                this.e(stream, sheet);
+                this.WriteSheetProtection(stream, sheet);
             }
             else
             {
-                this.a(BiffRec.PROTECT, 2, stream, sheet);
-                this.a(BiffRec.OBJPROTECT, 2, stream, sheet);
+                this.WriteSheetRecord(BiffRec.PROTECT, 2, stream, sheet);
+                this.WriteSheetRecord(BiffRec.OBJPROTECT, 2, stream, sheet);
             }
         }
-        this.a(BiffRec.DEFCOLWIDTH, 2, stream, sheet);
+        this.WriteSheetRecord(BiffRec.DEFCOLWIDTH, 2, stream, sheet);
         ArrayList rows = new ArrayList();
         ArrayList columns = new ArrayList();
-        this.a(sheet, rows, (ArrayList) null);   // the first list of a(sheet, x, y) is the rows (the adapter's rowAxis)
-        rows = new ArrayList(rows.Cast<bmy>().OrderBy(row => row.ezw).ToList());   // in row order, as ROW records go and WriteCells looks rows up
-        this.a(sheet, (ArrayList) null, columns);
+        this.ReadAxisInfo(sheet, rows, (ArrayList) null);
+        rows = new ArrayList(rows.Cast<AxisInfo>().OrderBy(row => row.Index).ToList());   // in row order, as ROW records go and WriteCells looks rows up
+        this.ReadAxisInfo(sheet, (ArrayList) null, columns);
         this.WriteCells(sheet, stream, rows, columns, flags);
-        this.a(BiffRec.GUTS, 8, stream, sheet);
-        this.a(sheet, PivotDataType.Definition, stream);
-        this.a(BiffRec.WINDOW2, 18, stream, sheet);
+        this.WriteSheetRecord(BiffRec.GUTS, 8, stream, sheet);
+        this.WriteSheetPivotRecords(sheet, PivotDataType.Definition, stream);
+        this.WriteSheetRecord(BiffRec.WINDOW2, 18, stream, sheet);
         if (!this.dataOnly)
         {
-            this.a(BiffRec.PANE, 10, stream, sheet);
-            this.a(BiffRec.SCL, 4, stream, sheet);
+            this.WriteSheetRecord(BiffRec.PANE, 10, stream, sheet);
+            this.WriteSheetRecord(BiffRec.SCL, 4, stream, sheet);
             this.WriteSelections(sheet, stream);
-            this.a(BiffRec.MERGECELLS, 0, stream, sheet);
+            this.WriteSheetRecord(BiffRec.MERGECELLS, 0, stream, sheet);
         }
-        this.a(sheet, stream);
+        this.WriteConditionalFormats(sheet, stream);
         if (this.hasVbaProject)
         {
-            WorkbookBlock block = this.b(sheet);
+            WorkbookBlock block = this.GetSheetBlock(sheet);
             if (block != null)
             {
                 foreach (IBiff8Structure codeName in BiffRecordFinder.FindAll(block.GetRecords(), BiffRec.CODENAME))
                 {
-                    fu.a(codeName, stream);
+                    BiffMemoryWriter.Write(codeName, stream);
                 }
             }
         }
-        this.c(sheet, stream);
+        this.WriteFeatureHeader(sheet, stream);
         header = new BiffRecordHeader();
         header.Type = BiffRec.EOF;
-        this.a(header, (object) stream);
+        this.WriteBofOrEof(header, (object) stream);
         return stream;
     }
 
-    /// <summary>A record of the sheet writers' dispatch (m) with its fixed length.</summary>
-    private void a(BiffRec type, short length, MemoryStream stream, short sheet)
+    /// <summary>A record of the sheet writers' dispatch (WriteSheetRecord) with its fixed length.</summary>
+    private void WriteSheetRecord(BiffRec type, short length, MemoryStream stream, short sheet)
     {
         BiffRecordHeader header = new BiffRecordHeader();
         header.Type = type;
         header.Length = length;
-        this.m(header, stream, sheet);
+        this.WriteSheetRecord(header, stream, sheet);
     }
 
     /// <summary>The drawing group (MSODRAWINGGROUP) kept from the opened file, or null.</summary>
@@ -366,7 +366,7 @@ internal partial class BiffWriter
     /// </summary>
     private ShapeRecords[] GetKeptShapes(short sheet)
     {
-        WorkbookBlock block = this.b(sheet);
+        WorkbookBlock block = this.GetSheetBlock(sheet);
         if (block == null)
         {
             return new ShapeRecords[0];

@@ -11,7 +11,7 @@ using FarPoint.Excel.EntityClassLibrary.DrawingML;
 /// <summary>
         /// Add labelset info from datalabels
         /// </summary>
-		private static void a(IExcelChart chart, object[] items, ItemsChoiceType2[] choices, SeriesCache series)
+		private static void ReadDataLabelOptions(IExcelChart chart, object[] items, ItemsChoiceType2[] choices, SeriesCache series)
         {
 if (chart == null || chart.SupportCrossAxis())
 {
@@ -83,7 +83,7 @@ if (chart == null || chart.SupportCrossAxis())
 }
         }
 
-		private static void a(CT_DPt[] dataPoints, CT_OfficeStyleSheet styleSheet, SeriesCache series)
+		private static void ReadDataPoints(CT_DPt[] dataPoints, CT_OfficeStyleSheet styleSheet, SeriesCache series)
 		{
 			if (series != null)
 			{
@@ -96,13 +96,13 @@ if (chart == null || chart.SupportCrossAxis())
 						CT_DPt cTDPt = ctdPtArray[i];
 						Pattern pattern;
 					int num;
-					ChartXmlConverter.a(cTDPt, styleSheet, out pattern, out num);
+					ChartXmlConverter.ReadDataPoint(cTDPt, styleSheet, out pattern, out num);
 						if (num != -1 && pattern != null)
 						{
 							if (series.SeriesPattern.IsLinePattern)
 							{
 								pattern.IsLinePattern = true;
-								ChartXmlConverter.a(cTDPt.marker, styleSheet, pattern);
+								ChartXmlConverter.ReadMarker(cTDPt.marker, styleSheet, pattern);
 							}
 							dictionary[num] = pattern;
 						}
@@ -112,7 +112,7 @@ if (chart == null || chart.SupportCrossAxis())
 			}
 		}
 
-		private static void a(CT_DPt dataPoint, CT_OfficeStyleSheet styleSheet, out Pattern pattern, out int index)
+		private static void ReadDataPoint(CT_DPt dataPoint, CT_OfficeStyleSheet styleSheet, out Pattern pattern, out int index)
 		{
 			int num;
 			if (dataPoint.idx != null)
@@ -143,7 +143,7 @@ if (chart == null || chart.SupportCrossAxis())
 			}
 		}
 
-		private static void a(CT_Marker marker, CT_OfficeStyleSheet styleSheet, Pattern pattern)
+		private static void ReadMarker(CT_Marker marker, CT_OfficeStyleSheet styleSheet, Pattern pattern)
 		{
 			if (pattern != null)
 			{
@@ -199,7 +199,7 @@ if (chart == null || chart.SupportCrossAxis())
 			}
 		}
 
-		private static List<int> a(CT_UnsignedInt[] values)
+		private static List<int> ToIntList(CT_UnsignedInt[] values)
 		{
 			List<int> list = new List<int>();
 			for (int i = 0; i < values.Length; i++)
@@ -210,7 +210,7 @@ if (chart == null || chart.SupportCrossAxis())
 			return list;
 		}
 
-		private static void a(CT_UnsignedInt[] axisIds, List<uint> firstIds, List<uint> secondIds)
+		private static void SplitAxisIds(CT_UnsignedInt[] axisIds, List<uint> firstIds, List<uint> secondIds)
 		{
 			for (int i = 0; i < axisIds.Length; i++)
 			{
@@ -226,23 +226,23 @@ if (chart == null || chart.SupportCrossAxis())
 			}
 		}
 
-		private static void a(List<SeriesCache> seriesList, out double crossValue, double value)
+		private static void FindCrossValue(List<SeriesCache> seriesList, out double crossValue, double value)
 		{
-			int num = seriesList.Count;
+			int seriesCount = seriesList.Count;
 			crossValue = 1.0;
-			if (num > 0)
+			if (seriesCount > 0)
 			{
 				SeriesCache seriesCache = seriesList[0];
 				List<string> list = seriesCache.CategoryValueList;
 				int count = list.Count;
-				double num2 = double.MaxValue;
+				double minimum = double.MaxValue;
 				bool isNumberPattern = true;
-				bool flag = true;
+				bool noMinimum = true;
 				DateTimeConverter dateTimeConverter = new DateTimeConverter();
 				for (int i = 0; i < count; i++)
 				{
 					object obj = null;
-				double num3 = num2;
+				double current = minimum;
 				try
 				{
 					obj = dateTimeConverter.ConvertFromInvariantString(list[i]);
@@ -251,7 +251,7 @@ if (chart == null || chart.SupportCrossAxis())
 				{
 					try
 					{
-						num3 = Convert.ToDouble(list[i], System.Globalization.CultureInfo.InvariantCulture);
+						current = Convert.ToDouble(list[i], System.Globalization.CultureInfo.InvariantCulture);
 					}
 					catch
 					{
@@ -264,27 +264,27 @@ if (chart == null || chart.SupportCrossAxis())
 				{
 				if (obj is DateTime)
 						{
-							num3 = ((DateTime)obj).ToOADate();
+							current = ((DateTime)obj).ToOADate();
 						}
-						if (num3 < num2)
+						if (current < minimum)
 						{
-							num2 = num3;
-							flag = false;
+							minimum = current;
+							noMinimum = false;
 						}
 }
 else
 isNumberPattern = true;
 				}
 				}
-				if (flag)
+				if (noMinimum)
 				{
-					num2 = 1.0;
+					minimum = 1.0;
 				}
-				crossValue = value - num2 + 1.0;
+				crossValue = value - minimum + 1.0;
 			}
 		}
 
-		private static void a(IExcelChartReader reader, object[] axes, CT_OfficeStyleSheet styleSheet, short sheet, int chartIndex, SeriesType seriesType, Dictionary<PlotAreaType, List<uint>> categoryAxisIds, Dictionary<PlotAreaType, List<uint>> valueAxisIds, out int secondaryCategoryAxisId, out int secondaryValueAxisId, List<SeriesCache> seriesList)
+		private static void ReadAxes(IExcelChartReader reader, object[] axes, CT_OfficeStyleSheet styleSheet, short sheet, int chartIndex, SeriesType seriesType, Dictionary<PlotAreaType, List<uint>> categoryAxisIds, Dictionary<PlotAreaType, List<uint>> valueAxisIds, out int secondaryCategoryAxisId, out int secondaryValueAxisId, List<SeriesCache> seriesList)
 		{
 			secondaryCategoryAxisId = -1;
 			secondaryValueAxisId = -1;
@@ -293,12 +293,12 @@ isNumberPattern = true;
 				foreach (KeyValuePair<PlotAreaType, List<uint>> keyValuePair in valueAxisIds)
 				{
 					PlotAreaType key = keyValuePair.Key;
-					List<uint> list = keyValuePair.Value;
-				List<uint> list2 = categoryAxisIds[key];
-				List<ChartAxisInfo> list3 = new List<ChartAxisInfo>();
-				List<ChartTextInfo> list4 = new List<ChartTextInfo>();
-				List<ChartAxisInfo> list5 = new List<ChartAxisInfo>();
-				List<ChartTextInfo> list6 = new List<ChartTextInfo>();
+					List<uint> valueIds = keyValuePair.Value;
+				List<uint> categoryIds = categoryAxisIds[key];
+				List<ChartAxisInfo> categoryAxes = new List<ChartAxisInfo>();
+				List<ChartTextInfo> categoryTitles = new List<ChartTextInfo>();
+				List<ChartAxisInfo> valueAxes = new List<ChartAxisInfo>();
+				List<ChartTextInfo> valueTitles = new List<ChartTextInfo>();
 				CategoryAxisInfo categoryAxis = null;
 				ChartTextInfo title = null;
 				ValueAxisInfo valueAxis = null;
@@ -312,48 +312,48 @@ isNumberPattern = true;
 						if (obj is CT_CatAx)
 						{
 							CT_CatAx cTCatAx = obj as CT_CatAx;
-							if (list2 != null && cTCatAx != null && list2.Contains(cTCatAx.axId.val))
+							if (categoryIds != null && cTCatAx != null && categoryIds.Contains(cTCatAx.axId.val))
 							{
-								ChartXmlConverter.a(reader as IExcelChart, cTCatAx, styleSheet, out categoryAxis, out title);
-								list3.Add(categoryAxis);
-								list4.Add(title);
+								ChartXmlConverter.ReadCategoryAxis(reader as IExcelChart, cTCatAx, styleSheet, out categoryAxis, out title);
+								categoryAxes.Add(categoryAxis);
+								categoryTitles.Add(title);
 							}
 						}
 						else if (obj is CT_DateAx)
 						{
 							CT_DateAx cTDateAx = obj as CT_DateAx;
-							if (list2 != null && cTDateAx != null && list2.Contains(cTDateAx.axId.val))
+							if (categoryIds != null && cTDateAx != null && categoryIds.Contains(cTDateAx.axId.val))
 							{
-								ChartXmlConverter.a(cTDateAx, styleSheet, out categoryAxis, out title);
-								list3.Add(categoryAxis);
-								list4.Add(title);
+								ChartXmlConverter.ReadDateAxis(cTDateAx, styleSheet, out categoryAxis, out title);
+								categoryAxes.Add(categoryAxis);
+								categoryTitles.Add(title);
 							}
 						}
 						else if (obj is CT_ValAx)
 						{
 							CT_ValAx cTValAx = obj as CT_ValAx;
-						if (list2 != null && cTValAx != null && list2.Contains(cTValAx.axId.val))
+						if (categoryIds != null && cTValAx != null && categoryIds.Contains(cTValAx.axId.val))
 						{
-							ChartXmlConverter.a(cTValAx, styleSheet, out valueAxis, out title);
-							list3.Add(valueAxis);
-							list4.Add(title);
+							ChartXmlConverter.ReadValueAxis(cTValAx, styleSheet, out valueAxis, out title);
+							categoryAxes.Add(valueAxis);
+							categoryTitles.Add(title);
 						}
-						else if (list != null && cTValAx != null && list.Contains(cTValAx.axId.val))
+						else if (valueIds != null && cTValAx != null && valueIds.Contains(cTValAx.axId.val))
 						{
-							ChartXmlConverter.a(cTValAx, styleSheet, out valueAxis, out valueTitle);
+							ChartXmlConverter.ReadValueAxis(cTValAx, styleSheet, out valueAxis, out valueTitle);
 							IExcelChart excelChart = reader as IExcelChart;
-							if ((excelChart == null || excelChart.SupportCrossAxis()) && categoryAxis != null && categoryAxis.s() && valueAxis != null && valueAxis.r() == AxisLocation.Custom)
+							if ((excelChart == null || excelChart.SupportCrossAxis()) && categoryAxis != null && categoryAxis.GetIsDate() && valueAxis != null && valueAxis.GetLocation() == AxisLocation.Custom)
 							{
 								IExcelChart crossChart = reader as IExcelChart;
 								if (crossChart == null || crossChart.SupportCrossAxis())
 								{
 									double num = 1.0;
-									ChartXmlConverter.a(seriesList, out num, valueAxis.i());
-									valueAxis.c(num);
+									ChartXmlConverter.FindCrossValue(seriesList, out num, valueAxis.GetCrossValue());
+									valueAxis.SetCrossValue(num);
 								}
 							}
-							list5.Add(valueAxis);
-							list6.Add(valueTitle);
+							valueAxes.Add(valueAxis);
+							valueTitles.Add(valueTitle);
 						}
 					}
 					else if (obj is CT_SerAx)
@@ -362,32 +362,32 @@ isNumberPattern = true;
 						ChartXmlConverter.ReadSeriesAxis(cTSerAx, styleSheet, out seriesAxis, out seriesTitle);
 					}
 					}
-					foreach (ChartAxisInfo current in list5)
+					foreach (ChartAxisInfo current in valueAxes)
 					{
 						if (current != null)
 						{
-							foreach (ChartAxisInfo current2 in list3)
+							foreach (ChartAxisInfo current2 in categoryAxes)
 							{
-								if (current2 != null && current2 is CategoryAxisInfo && ((CategoryAxisInfo)current2).d() == current.a())
+								if (current2 != null && current2 is CategoryAxisInfo && ((CategoryAxisInfo)current2).GetCrossAxisId() == current.GetId())
 								{
-									categoryAxis.c(current.d());
+									categoryAxis.SetTickBetween(current.GetTickBetween());
 								}
 							}
 						}
 					}
-					for (int j = 0; j < list3.Count; j++)
+					for (int j = 0; j < categoryAxes.Count; j++)
 					{
-						ChartAxisInfo axis = list3[j];
+						ChartAxisInfo axis = categoryAxes[j];
 						if (axis is CategoryAxisInfo && j == 0)
 						{
 							CategoryAxisInfo firstAxis = axis as CategoryAxisInfo;
-						if (key == PlotAreaType.RadarPlotArea && list3.Count == 2 && list3[1] is CategoryAxisInfo)
+						if (key == PlotAreaType.RadarPlotArea && categoryAxes.Count == 2 && categoryAxes[1] is CategoryAxisInfo)
 						{
-							CategoryAxisInfo secondAxis = list3[1] as CategoryAxisInfo;
-							firstAxis.f(firstAxis.k() || secondAxis.k());
-							if (secondAxis.l() != null && firstAxis.l() != null)
+							CategoryAxisInfo secondAxis = categoryAxes[1] as CategoryAxisInfo;
+							firstAxis.SetVisible(firstAxis.GetVisible() || secondAxis.GetVisible());
+							if (secondAxis.GetFormat() != null && firstAxis.GetFormat() != null)
 							{
-								firstAxis.l().SetLocked(firstAxis.l().GetLocked() || secondAxis.l().GetLocked());
+								firstAxis.GetFormat().SetLocked(firstAxis.GetFormat().GetLocked() || secondAxis.GetFormat().GetLocked());
 							}
 						}
 						ChartXmlConverter.WriteCategoryAxis(reader, sheet, chartIndex, key, firstAxis);
@@ -396,53 +396,53 @@ isNumberPattern = true;
 						{
 							ValueAxisInfo numericAxis = axis as ValueAxisInfo;
 						ChartXmlConverter.WriteValueAxis(reader, sheet, chartIndex, numericAxis, key, AxisType.CategoryAxis, j);
-						if (j == 1 && numericAxis.k())
+						if (j == 1 && numericAxis.GetVisible())
 						{
-							secondaryCategoryAxisId = numericAxis.t();
+							secondaryCategoryAxisId = numericAxis.GetId();
 						}
 						}
 					}
-					for (int k = 0; k < list4.Count; k++)
+					for (int k = 0; k < categoryTitles.Count; k++)
 					{
-						ChartTextInfo ds = list4[k];
+						ChartTextInfo ds = categoryTitles[k];
 						ChartXmlConverter.WriteAxisTitle(reader, key, AxisType.CategoryAxis, sheet, chartIndex, k, ds);
 					}
-					for (int l = 0; l < list5.Count; l++)
+					for (int l = 0; l < valueAxes.Count; l++)
 					{
-						ChartAxisInfo axis2 = list5[l];
+						ChartAxisInfo axis2 = valueAxes[l];
 						if (axis2 is ValueAxisInfo)
 						{
 							ValueAxisInfo numericAxis2 = axis2 as ValueAxisInfo;
 							if (l == 1)
 							{
 								IExcelChart excelChart2 = reader as IExcelChart;
-								if (excelChart2 != null && !excelChart2.SupportCrossAxis() && list3.Count > 1)
+								if (excelChart2 != null && !excelChart2.SupportCrossAxis() && categoryAxes.Count > 1)
 								{
 									ChartAxisInfo crossedAxis = null;
-									foreach (ChartAxisInfo current3 in list3)
+									foreach (ChartAxisInfo current3 in categoryAxes)
 									{
-										if (current3.a() == numericAxis2.d())
+										if (current3.GetId() == numericAxis2.GetCrossAxisId())
 										{
 											crossedAxis = current3;
 											break;
 										}
 									}
-									if (crossedAxis.c() != list3[0].c())
+									if (crossedAxis.GetReverse() != categoryAxes[0].GetReverse())
 									{
-										numericAxis2.a((numericAxis2.r() != AxisLocation.AtMaximum) ? AxisLocation.AtMaximum : AxisLocation.Auto);
+										numericAxis2.SetLocation((numericAxis2.GetLocation() != AxisLocation.AtMaximum) ? AxisLocation.AtMaximum : AxisLocation.Auto);
 									}
 								}
 							}
 							ChartXmlConverter.WriteValueAxis(reader, sheet, chartIndex, numericAxis2, key, AxisType.ValueAxis, l);
 							if (l == 1)
 							{
-								secondaryValueAxisId = axis2.a();
+								secondaryValueAxisId = axis2.GetId();
 							}
 						}
 					}
-					for (int num2 = 0; num2 < list6.Count; num2++)
+					for (int num2 = 0; num2 < valueTitles.Count; num2++)
 					{
-						ChartTextInfo dt = list6[num2];
+						ChartTextInfo dt = valueTitles[num2];
 						ChartXmlConverter.WriteAxisTitle(reader, key, AxisType.ValueAxis, sheet, chartIndex, num2, dt);
 					}
 					ChartXmlConverter.WriteSeriesAxis(reader, sheet, chartIndex, seriesAxis, key, AxisType.SeriesAxis, 0);
@@ -454,7 +454,7 @@ isNumberPattern = true;
 			}
 		}
 
-		private static void a(IExcelChart chart, CT_CatAx catAx, CT_OfficeStyleSheet styleSheet, out CategoryAxisInfo axis, out ChartTextInfo title)
+		private static void ReadCategoryAxis(IExcelChart chart, CT_CatAx catAx, CT_OfficeStyleSheet styleSheet, out CategoryAxisInfo axis, out ChartTextInfo title)
 		{
 			axis = null;
 			title = null;
@@ -463,129 +463,129 @@ isNumberPattern = true;
 				if (catAx.title != null)
 				{
 					title = new ChartTextInfo();
-					title.b(ChartXmlConverter.DefaultAxisTitle);
+					title.SetText(ChartXmlConverter.DefaultAxisTitle);
 					FontStyle fontStyle;
 					ChartXmlConverter.ReadTitle(catAx.title, styleSheet, title, 10f, out fontStyle);
-					if (title.j() == null)
+					if (title.GetFont() == null)
 					{
 						if (ChartXmlConverter.CurrentFont != null)
 						{
-							title.a((fontStyle == FontStyle.Regular) ? ChartXmlConverter.CurrentFont : ChartXmlConverter.CreateFont(ChartXmlConverter.CurrentFont.Name, ChartXmlConverter.CurrentFont.Size, fontStyle));
+							title.SetFont((fontStyle == FontStyle.Regular) ? ChartXmlConverter.CurrentFont : ChartXmlConverter.CreateFont(ChartXmlConverter.CurrentFont.Name, ChartXmlConverter.CurrentFont.Size, fontStyle));
 						}
 						else
 						{
-							title.a(ChartXmlConverter.CreateFont(ChartXmlConverter.CurrentText, 10f, fontStyle));
+							title.SetFont(ChartXmlConverter.CreateFont(ChartXmlConverter.CurrentText, 10f, fontStyle));
 						}
 					}
-					if (title.ejk() == Color.Empty)
+					if (title.GetColor() == Color.Empty)
 					{
-						title.a(ChartXmlConverter.CurrentColor);
+						title.SetColor(ChartXmlConverter.CurrentColor);
 					}
 				}
 				axis = new CategoryAxisInfo();
-				axis.a((catAx.axId != null) ? ((int)catAx.axId.val) : -1);
-				axis.b((catAx.crossAx != null) ? ((int)catAx.crossAx.val) : -1);
-				axis.a(new CellStyleInfo());
+				axis.SetId((catAx.axId != null) ? ((int)catAx.axId.val) : -1);
+				axis.SetCrossAxisId((catAx.crossAx != null) ? ((int)catAx.crossAx.val) : -1);
+				axis.SetFormat(new CellStyleInfo());
 				if (catAx.delete != null && catAx.delete.val)
 				{
-					axis.f(false);
+					axis.SetVisible(false);
 				}
 				if (catAx.Item != null)
 				{
-				double num = axis.i();
-					AxisLocation p = axis.p();
-					ChartXmlConverter.a(catAx.Item, ref p, ref num);
-					axis.d(num);
-					axis.a(p);
+				double num = axis.GetCrossValue();
+					AxisLocation p = axis.GetLocation();
+					ChartXmlConverter.ReadCrossing(catAx.Item, ref p, ref num);
+					axis.SetCrossValue(num);
+					axis.SetLocation(p);
 				}
 				ChartXmlConverter.ApplyScaling(catAx.scaling, axis);
-				ChartXmlConverter.a(catAx.auto, axis);
-				ChartXmlConverter.a(catAx.lblOffset, axis);
-				ChartXmlConverter.a(catAx.numFmt, axis);
-				axis.f((double)ChartXmlConverter.a(catAx.tickLblSkip));
-				if (axis.m() > 1.0)
+				ChartXmlConverter.ReadAutoFlag(catAx.auto, axis);
+				ChartXmlConverter.ReadLabelOffset(catAx.lblOffset, axis);
+				ChartXmlConverter.ReadNumberFormat(catAx.numFmt, axis);
+				axis.SetLabelUnit((double)ChartXmlConverter.GetTickSkip(catAx.tickLblSkip));
+				if (axis.GetLabelUnit() > 1.0)
 				{
-					axis.g(false);
+					axis.SetAutoLabelUnit(false);
 				}
 				if (catAx.tickMarkSkip != null && catAx.tickMarkSkip.val > 1u)
 				{
-					axis.g(false);
-					axis.e(false);
-					axis.a((double)catAx.tickMarkSkip.val);
+					axis.SetAutoLabelUnit(false);
+					axis.SetAutoMajor(false);
+					axis.SetMajor((double)catAx.tickMarkSkip.val);
 				}
 				if (catAx.majorTickMark == null)
 				{
-					axis.l().SetWrap(true);
+					axis.GetFormat().SetWrap(true);
 				}
 				else
 				{
-					axis.l().SetWrap(ChartXmlConverter.HasTickMark(catAx.majorTickMark));
+					axis.GetFormat().SetWrap(ChartXmlConverter.HasTickMark(catAx.majorTickMark));
 				}
-				axis.l().SetShrinkToFit(ChartXmlConverter.HasTickMark(catAx.minorTickMark));
-				axis.l().SetLocked(ChartXmlConverter.AreTickLabelsVisible(catAx.tickLblPos));
-				axis.l().SetLeftBorder(ChartXmlConverter.ReadLine(catAx.spPr, styleSheet));
+				axis.GetFormat().SetShrinkToFit(ChartXmlConverter.HasTickMark(catAx.minorTickMark));
+				axis.GetFormat().SetLocked(ChartXmlConverter.AreTickLabelsVisible(catAx.tickLblPos));
+				axis.GetFormat().SetLeftBorder(ChartXmlConverter.ReadLine(catAx.spPr, styleSheet));
 				if (catAx.majorGridlines != null)
 				{
 					if (catAx.majorGridlines.spPr != null)
 					{
-						axis.l().SetTopBorder(ChartXmlConverter.ReadLine(catAx.majorGridlines.spPr, styleSheet));
+						axis.GetFormat().SetTopBorder(ChartXmlConverter.ReadLine(catAx.majorGridlines.spPr, styleSheet));
 					}
 					else
 					{
-						axis.l().SetTopBorder(new BorderInfo(true));
+						axis.GetFormat().SetTopBorder(new BorderInfo(true));
 					}
 				}
 				if (catAx.minorGridlines != null)
 				{
 					if (catAx.minorGridlines.spPr != null)
 					{
-						axis.l().SetBottomBorder(ChartXmlConverter.ReadLine(catAx.minorGridlines.spPr, styleSheet));
+						axis.GetFormat().SetBottomBorder(ChartXmlConverter.ReadLine(catAx.minorGridlines.spPr, styleSheet));
 					}
 					else
 					{
-						axis.l().SetBottomBorder(new BorderInfo(true));
+						axis.GetFormat().SetBottomBorder(new BorderInfo(true));
 					}
 				}
-				ChartXmlConverter.ApplyTextAndFill(catAx.txPr, catAx.spPr, styleSheet, axis.l());
+				ChartXmlConverter.ApplyTextAndFill(catAx.txPr, catAx.spPr, styleSheet, axis.GetFormat());
 			}
 		}
 
-		private static void a(CT_Boolean auto, ChartAxisInfo axis)
+		private static void ReadAutoFlag(CT_Boolean auto, ChartAxisInfo axis)
 		{
 			if (auto != null)
 			{
-				axis.j(auto.val);
+				axis.SetIsAuto(auto.val);
 			}
 			else
 			{
-				axis.j(false);
+				axis.SetIsAuto(false);
 			}
 		}
 
-		private static void a(CT_LblOffset offset, CategoryAxisInfo axis)
+		private static void ReadLabelOffset(CT_LblOffset offset, CategoryAxisInfo axis)
 		{
 			if (offset != null)
 			{
 				if (axis != null)
 				{
-					axis.a((short)offset.val);
+					axis.SetLabelOffset((short)offset.val);
 				}
 			}
 		}
 
-		private static void a(CT_NumFmt numFmt, ChartAxisInfo axis)
+		private static void ReadNumberFormat(CT_NumFmt numFmt, ChartAxisInfo axis)
 		{
 			if (numFmt != null)
 			{
 				if (axis != null)
 				{
-					axis.b(BuiltInNumberFormat.GetId(numFmt.formatCode));
-					axis.a(numFmt.formatCode);
+					axis.SetFormatId(BuiltInNumberFormat.GetId(numFmt.formatCode));
+					axis.SetFormatCode(numFmt.formatCode);
 				}
 			}
 		}
 
-		private static uint a(CT_Skip skip)
+		private static uint GetTickSkip(CT_Skip skip)
 		{
 			uint num = 1u;
 			if (skip != null)
@@ -595,7 +595,7 @@ isNumberPattern = true;
 			return num;
 		}
 
-		private static void a(object crossing, ref AxisLocation location, ref double crossValue)
+		private static void ReadCrossing(object crossing, ref AxisLocation location, ref double crossValue)
 		{
 			if (crossing is CT_Crosses)
 			{
@@ -623,7 +623,7 @@ isNumberPattern = true;
 			}
 		}
 
-		private static void a(CT_DateAx dateAx, CT_OfficeStyleSheet styleSheet, out CategoryAxisInfo axis, out ChartTextInfo title)
+		private static void ReadDateAxis(CT_DateAx dateAx, CT_OfficeStyleSheet styleSheet, out CategoryAxisInfo axis, out ChartTextInfo title)
 		{
 			axis = null;
 			title = null;
@@ -632,86 +632,86 @@ isNumberPattern = true;
 				if (dateAx.title != null)
 				{
 					title = new ChartTextInfo();
-					title.b(ChartXmlConverter.DefaultAxisTitle);
+					title.SetText(ChartXmlConverter.DefaultAxisTitle);
 					FontStyle fontStyle;
 					ChartXmlConverter.ReadTitle(dateAx.title, styleSheet, title, 10f, out fontStyle);
-					if (title.j() == null)
+					if (title.GetFont() == null)
 					{
 						if (ChartXmlConverter.CurrentFont != null)
 						{
-							title.a((fontStyle == FontStyle.Regular) ? ChartXmlConverter.CurrentFont : ChartXmlConverter.CreateFont(ChartXmlConverter.CurrentFont.Name, ChartXmlConverter.CurrentFont.Size, fontStyle));
+							title.SetFont((fontStyle == FontStyle.Regular) ? ChartXmlConverter.CurrentFont : ChartXmlConverter.CreateFont(ChartXmlConverter.CurrentFont.Name, ChartXmlConverter.CurrentFont.Size, fontStyle));
 						}
 						else
 						{
-							title.a(ChartXmlConverter.CreateFont(ChartXmlConverter.CurrentText, 10f, fontStyle));
+							title.SetFont(ChartXmlConverter.CreateFont(ChartXmlConverter.CurrentText, 10f, fontStyle));
 						}
 					}
-					if (title.ejk() == Color.Empty)
+					if (title.GetColor() == Color.Empty)
 					{
-						title.a(ChartXmlConverter.CurrentColor);
+						title.SetColor(ChartXmlConverter.CurrentColor);
 					}
 				}
 				axis = new CategoryAxisInfo();
-				axis.i(true);
-				axis.a((dateAx.axId != null) ? ((int)dateAx.axId.val) : -1);
-				axis.b((dateAx.crossAx != null) ? ((int)dateAx.crossAx.val) : -1);
-				axis.a(new CellStyleInfo());
+				axis.SetIsDate(true);
+				axis.SetId((dateAx.axId != null) ? ((int)dateAx.axId.val) : -1);
+				axis.SetCrossAxisId((dateAx.crossAx != null) ? ((int)dateAx.crossAx.val) : -1);
+				axis.SetFormat(new CellStyleInfo());
 				if (dateAx.delete != null && dateAx.delete.val)
 				{
-					axis.f(false);
+					axis.SetVisible(false);
 				}
 				if (dateAx.Item != null)
 				{
-				double num = axis.i();
-					AxisLocation p = axis.p();
-					ChartXmlConverter.a(dateAx.Item, ref p, ref num);
-					axis.d(num);
-					axis.a(p);
+				double num = axis.GetCrossValue();
+					AxisLocation p = axis.GetLocation();
+					ChartXmlConverter.ReadCrossing(dateAx.Item, ref p, ref num);
+					axis.SetCrossValue(num);
+					axis.SetLocation(p);
 				}
 				if (dateAx.baseTimeUnit == null || (dateAx.baseTimeUnit != null && dateAx.baseTimeUnit.val == ST_TimeUnit.days))
 				{
-					ChartXmlConverter.a(dateAx.majorUnit, dateAx.minorUnit, axis);
+					ChartXmlConverter.ReadUnits(dateAx.majorUnit, dateAx.minorUnit, axis);
 				}
-				ChartXmlConverter.a(dateAx.auto, axis);
+				ChartXmlConverter.ReadAutoFlag(dateAx.auto, axis);
 				if (dateAx.baseTimeUnit == null || (dateAx.baseTimeUnit != null && dateAx.baseTimeUnit.val == ST_TimeUnit.days))
 				{
 					ChartXmlConverter.ApplyScaling(dateAx.scaling, axis);
 				}
-				ChartXmlConverter.a(dateAx.lblOffset, axis);
-				ChartXmlConverter.a(dateAx.numFmt, axis);
-				axis.f(1.0);
-				axis.g(true);
-				axis.l().SetWrap(ChartXmlConverter.HasTickMark(dateAx.majorTickMark));
-				axis.l().SetShrinkToFit(ChartXmlConverter.HasTickMark(dateAx.minorTickMark));
-				axis.l().SetLocked(ChartXmlConverter.AreTickLabelsVisible(dateAx.tickLblPos));
-				axis.l().SetLeftBorder(ChartXmlConverter.ReadLine(dateAx.spPr, styleSheet));
+				ChartXmlConverter.ReadLabelOffset(dateAx.lblOffset, axis);
+				ChartXmlConverter.ReadNumberFormat(dateAx.numFmt, axis);
+				axis.SetLabelUnit(1.0);
+				axis.SetAutoLabelUnit(true);
+				axis.GetFormat().SetWrap(ChartXmlConverter.HasTickMark(dateAx.majorTickMark));
+				axis.GetFormat().SetShrinkToFit(ChartXmlConverter.HasTickMark(dateAx.minorTickMark));
+				axis.GetFormat().SetLocked(ChartXmlConverter.AreTickLabelsVisible(dateAx.tickLblPos));
+				axis.GetFormat().SetLeftBorder(ChartXmlConverter.ReadLine(dateAx.spPr, styleSheet));
 				if (dateAx.majorGridlines != null)
 				{
 					if (dateAx.majorGridlines.spPr != null)
 					{
-						axis.l().SetTopBorder(ChartXmlConverter.ReadLine(dateAx.majorGridlines.spPr, styleSheet));
+						axis.GetFormat().SetTopBorder(ChartXmlConverter.ReadLine(dateAx.majorGridlines.spPr, styleSheet));
 					}
 					else
 					{
-						axis.l().SetTopBorder(new BorderInfo(true));
+						axis.GetFormat().SetTopBorder(new BorderInfo(true));
 					}
 				}
 				if (dateAx.minorGridlines != null)
 				{
 					if (dateAx.minorGridlines.spPr != null)
 					{
-						axis.l().SetBottomBorder(ChartXmlConverter.ReadLine(dateAx.minorGridlines.spPr, styleSheet));
+						axis.GetFormat().SetBottomBorder(ChartXmlConverter.ReadLine(dateAx.minorGridlines.spPr, styleSheet));
 					}
 					else
 					{
-						axis.l().SetBottomBorder(new BorderInfo(true));
+						axis.GetFormat().SetBottomBorder(new BorderInfo(true));
 					}
 				}
-				ChartXmlConverter.ApplyTextAndFill(dateAx.txPr, dateAx.spPr, styleSheet, axis.l());
+				ChartXmlConverter.ApplyTextAndFill(dateAx.txPr, dateAx.spPr, styleSheet, axis.GetFormat());
 			}
 		}
 
-		private static void a(CT_ValAx valAx, CT_OfficeStyleSheet styleSheet, out ValueAxisInfo axis, out ChartTextInfo title)
+		private static void ReadValueAxis(CT_ValAx valAx, CT_OfficeStyleSheet styleSheet, out ValueAxisInfo axis, out ChartTextInfo title)
 		{
 			axis = null;
 			title = null;
@@ -720,98 +720,98 @@ isNumberPattern = true;
 				if (valAx.title != null)
 				{
 					title = new ChartTextInfo();
-					title.b(ChartXmlConverter.DefaultAxisTitle);
+					title.SetText(ChartXmlConverter.DefaultAxisTitle);
 					FontStyle fontStyle;
 					ChartXmlConverter.ReadTitle(valAx.title, styleSheet, title, 10f, out fontStyle);
-					if (title.j() == null)
+					if (title.GetFont() == null)
 					{
 						if (ChartXmlConverter.CurrentFont != null)
 						{
-							title.a((fontStyle == FontStyle.Regular) ? ChartXmlConverter.CurrentFont : ChartXmlConverter.CreateFont(ChartXmlConverter.CurrentFont.Name, ChartXmlConverter.CurrentFont.Size, fontStyle));
+							title.SetFont((fontStyle == FontStyle.Regular) ? ChartXmlConverter.CurrentFont : ChartXmlConverter.CreateFont(ChartXmlConverter.CurrentFont.Name, ChartXmlConverter.CurrentFont.Size, fontStyle));
 						}
 						else
 						{
-							title.a(ChartXmlConverter.CreateFont(ChartXmlConverter.CurrentText, 10f, fontStyle));
+							title.SetFont(ChartXmlConverter.CreateFont(ChartXmlConverter.CurrentText, 10f, fontStyle));
 						}
 					}
-				Color color = title.ejk();
+				Color color = title.GetColor();
 				if (color == Color.Empty)
 				{
-						title.a(ChartXmlConverter.CurrentColor);
+						title.SetColor(ChartXmlConverter.CurrentColor);
 					}
 				}
 				axis = new ValueAxisInfo();
-				axis.a((valAx.axId != null) ? ((int)valAx.axId.val) : -1);
-				axis.b((valAx.crossAx != null) ? ((int)valAx.crossAx.val) : -1);
+				axis.SetId((valAx.axId != null) ? ((int)valAx.axId.val) : -1);
+				axis.SetCrossAxisId((valAx.crossAx != null) ? ((int)valAx.crossAx.val) : -1);
 				if (valAx.delete != null && valAx.delete.val)
 				{
-					axis.f(false);
+					axis.SetVisible(false);
 				}
 				if (valAx.Item != null)
 				{
-				double num = axis.i();
-					AxisLocation p = axis.r();
-					ChartXmlConverter.a(valAx.Item, ref p, ref num);
-					axis.c(num);
-					axis.a(p);
+				double num = axis.GetCrossValue();
+					AxisLocation p = axis.GetLocation();
+					ChartXmlConverter.ReadCrossing(valAx.Item, ref p, ref num);
+					axis.SetCrossValue(num);
+					axis.SetLocation(p);
 				}
-				axis.a(new CellStyleInfo());
+				axis.SetFormat(new CellStyleInfo());
 				ChartXmlConverter.ApplyScaling(valAx.scaling, axis);
-				ChartXmlConverter.a(valAx.majorUnit, valAx.minorUnit, axis);
+				ChartXmlConverter.ReadUnits(valAx.majorUnit, valAx.minorUnit, axis);
 				ChartXmlConverter.ApplyDisplayUnits(valAx.dispUnits, axis);
-				ChartXmlConverter.a(valAx.numFmt, axis);
+				ChartXmlConverter.ReadNumberFormat(valAx.numFmt, axis);
 				if (valAx.majorTickMark != null)
 				{
-					axis.n().SetWrap(ChartXmlConverter.HasTickMark(valAx.majorTickMark));
+					axis.GetFormat().SetWrap(ChartXmlConverter.HasTickMark(valAx.majorTickMark));
 				}
 				else
 				{
-					axis.n().SetWrap(true);
+					axis.GetFormat().SetWrap(true);
 				}
-				axis.n().SetShrinkToFit(ChartXmlConverter.HasTickMark(valAx.minorTickMark));
-				axis.n().SetLocked(ChartXmlConverter.AreTickLabelsVisible(valAx.tickLblPos));
+				axis.GetFormat().SetShrinkToFit(ChartXmlConverter.HasTickMark(valAx.minorTickMark));
+				axis.GetFormat().SetLocked(ChartXmlConverter.AreTickLabelsVisible(valAx.tickLblPos));
 				if (valAx.crossBetween != null)
 				{
-					axis.c(valAx.crossBetween.val != ST_CrossBetween.midCat);
+					axis.SetTickBetween(valAx.crossBetween.val != ST_CrossBetween.midCat);
 				}
-				axis.n().SetLeftBorder(ChartXmlConverter.ReadLine(valAx.spPr, styleSheet));
+				axis.GetFormat().SetLeftBorder(ChartXmlConverter.ReadLine(valAx.spPr, styleSheet));
 				if (valAx.majorGridlines != null)
 				{
 					if (valAx.majorGridlines.spPr != null)
 					{
-						axis.n().SetTopBorder(ChartXmlConverter.ReadLine(valAx.majorGridlines.spPr, styleSheet));
+						axis.GetFormat().SetTopBorder(ChartXmlConverter.ReadLine(valAx.majorGridlines.spPr, styleSheet));
 					}
 					else
 					{
-						axis.n().SetTopBorder(new BorderInfo(true));
+						axis.GetFormat().SetTopBorder(new BorderInfo(true));
 					}
 				}
 				if (valAx.minorGridlines != null)
 				{
 					if (valAx.minorGridlines.spPr != null)
 					{
-						axis.n().SetBottomBorder(ChartXmlConverter.ReadLine(valAx.minorGridlines.spPr, styleSheet));
+						axis.GetFormat().SetBottomBorder(ChartXmlConverter.ReadLine(valAx.minorGridlines.spPr, styleSheet));
 					}
 					else
 					{
-						axis.n().SetBottomBorder(new BorderInfo(true));
+						axis.GetFormat().SetBottomBorder(new BorderInfo(true));
 					}
 				}
-				ChartXmlConverter.ApplyTextAndFill(valAx.txPr, valAx.spPr, styleSheet, axis.n());
+				ChartXmlConverter.ApplyTextAndFill(valAx.txPr, valAx.spPr, styleSheet, axis.GetFormat());
 			}
 		}
 
-		private static void a(CT_AxisUnit majorUnit, CT_AxisUnit minorUnit, ChartAxisInfo axis)
+		private static void ReadUnits(CT_AxisUnit majorUnit, CT_AxisUnit minorUnit, ChartAxisInfo axis)
 		{
 			if (majorUnit != null)
 			{
-				axis.g(false);
-				axis.c(majorUnit.val);
+				axis.SetAutoMajor(false);
+				axis.SetMajor(majorUnit.val);
 			}
 			if (minorUnit != null)
 			{
-				axis.h(false);
-				axis.d(minorUnit.val);
+				axis.SetAutoMinor(false);
+				axis.SetMinor(minorUnit.val);
 			}
 		}
 	}

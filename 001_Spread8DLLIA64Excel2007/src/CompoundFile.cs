@@ -9,11 +9,11 @@ internal class CompoundFile : IDisposable
 {
 
 	private ISupportedProduct product;
-	private MapHeader header = new MapHeader();
+	private CompoundFileHeader header = new CompoundFileHeader();
 	private DirectoryEntryList entries = new DirectoryEntryList();
-	private PackageRelationshipsList fatSectors = new PackageRelationshipsList();
-	private PackageRelationshipsList fat = new PackageRelationshipsList();
-	private PackageRelationshipsList miniFat = new PackageRelationshipsList();
+	private AllocationTable fatSectors = new AllocationTable();
+	private AllocationTable fat = new AllocationTable();
+	private AllocationTable miniFat = new AllocationTable();
 	private List<int> removedIds = new List<int>();
 	private string rootName = RootEntryName;
 	public CompoundFile(ISupportedProduct product)
@@ -574,11 +574,11 @@ internal class CompoundFile : IDisposable
 	public CompoundFile Copy()
 	{
 		CompoundFile copy = new CompoundFile(product);
-		copy.fatSectors = fatSectors.myClone();
+		copy.fatSectors = fatSectors.Clone();
 		copy.entries = entries.Copy();
-		copy.fat = fat.myClone();
-		copy.header = header.myClone();
-		copy.miniFat = this.miniFat.myClone();
+		copy.fat = fat.Clone();
+		copy.header = header.Clone();
+		copy.miniFat = this.miniFat.Clone();
 		copy.removedIds = new List<int>();
 		return copy;
 	}
@@ -622,7 +622,7 @@ internal class CompoundFile : IDisposable
 		while (remaining > 0)
 		{
 			SeekSector(sector, reader);
-			fatSectors.CustomPropertiesFromBinaryStream(reader, System.Math.Min(perSector, remaining));
+			fatSectors.Read(reader, System.Math.Min(perSector, remaining));
 			remaining = remaining - (System.Math.Min(perSector, remaining));
 			if (remaining <= 0)
 			{
@@ -633,20 +633,20 @@ internal class CompoundFile : IDisposable
 		for (int index = 0; index < fatSectors.Count; index++)
 		{
 			SeekSector(fatSectors[index], reader);
-			fat.CustomPropertiesFromBinaryStream(reader, SectorSize / 4);
+			fat.Read(reader, SectorSize / 4);
 		}
-        List <int> list = fat.GetRelChainFromRoot(header.FirstMiniFatSector);
+        List <int> list = fat.GetChain(header.FirstMiniFatSector);
         foreach (int index in list)
         {
             SeekSector(index, reader);
-            this.miniFat.CustomPropertiesFromBinaryStream(reader, SectorSize / 4);
+            this.miniFat.Read(reader, SectorSize / 4);
         }
     }
     private void ReadDirectory(BinaryReader reader)
     {
         entries.Clear();
         int start = header.FirstDirectorySector;
-        List<int> list = fat.GetRelChainFromRoot(start);
+        List<int> list = fat.GetChain(start);
 
         foreach (int index in list)
         {
@@ -660,7 +660,7 @@ internal class CompoundFile : IDisposable
         }
         if (!entries.Get(0).GetName().ToUpper().StartsWith(RootEntryName.ToUpper()[0].ToString()))
         {
-            throw new Exception(dy.a.GetString("PriraLio.InputStreamIsNotAValidCompoundFileStream"));
+            throw new Exception(ExceptionStrings.ResourceManager.GetString("PriraLio.InputStreamIsNotAValidCompoundFileStream"));
         }
         rootName = entries.Get(0).GetName();
 
@@ -684,7 +684,7 @@ internal class CompoundFile : IDisposable
 	}
 	private Stream ReadStandardStream(int start, int size, BinaryReader reader)
 	{
-        List<int> intList = fat.GetRelChainFromRoot(start);
+        List<int> intList = fat.GetChain(start);
         List<SectorRun> runList = GetRuns(intList);
 		MemoryStream memoryStream = null;
 		try
@@ -718,7 +718,7 @@ internal class CompoundFile : IDisposable
 		MemoryStream memoryStream = null;
 		try
 		{
-            List<int> intList = this.miniFat.GetRelChainFromRoot(start);
+            List<int> intList = this.miniFat.GetChain(start);
 			memoryStream = new MemoryStream();
 			for (int index = 0; index < intList.Count; index++)
             {
@@ -775,20 +775,20 @@ internal class CompoundFile : IDisposable
 		DirectoryEntry d = entries.Get(0);
 		if (!d.OwnsNoSectors())
 		{
-			throw new Exception(dy.a.GetString("PriraLio.InvalidRootEntry"));
+			throw new Exception(ExceptionStrings.ResourceManager.GetString("PriraLio.InvalidRootEntry"));
 		}
 		if (d.GetObjectType() != DirectoryObjectType.Root || d.GetLeft() != DirectoryEntry.NoStream || d.GetRight() != DirectoryEntry.NoStream)
 		{
-			throw new System.ArgumentException(dy.a.GetString("PriraLio.InvalidRootEntryProperties"));
+			throw new System.ArgumentException(ExceptionStrings.ResourceManager.GetString("PriraLio.InvalidRootEntryProperties"));
 		}
 		if (entries.GetCount() > 1 && d.GetChild() == DirectoryEntry.NoStream)
 		{
-			throw new Exception(dy.a.GetString("PriraLio.InvalidChildIDOfRootEntry"));
+			throw new Exception(ExceptionStrings.ResourceManager.GetString("PriraLio.InvalidChildIDOfRootEntry"));
 		}
 		PadDirectory();
-		fatSectors = new PackageRelationshipsList();
-		fat = new PackageRelationshipsList();
-		miniFat = new PackageRelationshipsList();
+		fatSectors = new AllocationTable();
+		fat = new AllocationTable();
+		miniFat = new AllocationTable();
 		int directorySectors = (int) (System.Math.Ceiling((double) entries.GetCount() * (double) DirectoryEntrySize / (double) SectorSize));
 		int dataSectors = CountStandardSectors() + directorySectors;
 		int miniStreamSectors = (int) (System.Math.Ceiling((double) CountMiniSectors() / (double) (SectorSize / MiniSectorSize)));
@@ -797,14 +797,14 @@ internal class CompoundFile : IDisposable
 		int miniFatEntriesPerSector = SectorSize / 4;
 		int difatEntriesPerSector = (SectorSize - 4) / 4;
 		int fatSectorCount = (int) (System.Math.Ceiling((double) total / (double) fatEntriesPerSector));
-		int difatSectorCount = (int) (System.Math.Ceiling((double) System.Math.Max(0, fatSectorCount - MapHeader.ENTRY_KEYS_NUM) / (double) difatEntriesPerSector));
+		int difatSectorCount = (int) (System.Math.Ceiling((double) System.Math.Max(0, fatSectorCount - CompoundFileHeader.HEADER_DIFAT_COUNT) / (double) difatEntriesPerSector));
 		int miniFatSectorCount = (int) (System.Math.Ceiling((double) CountMiniSectors() / (double) miniFatEntriesPerSector));
 		int newTotal = dataSectors + miniStreamSectors + fatSectorCount + difatSectorCount + miniFatSectorCount;
 		while (newTotal != total)
 		{
 			total = newTotal;
 			fatSectorCount = (int) System.Math.Ceiling((double) total / (double) fatEntriesPerSector);
-			difatSectorCount = (int) System.Math.Ceiling((double) System.Math.Max(0, fatSectorCount - MapHeader.ENTRY_KEYS_NUM) / (double) difatEntriesPerSector);
+			difatSectorCount = (int) System.Math.Ceiling((double) System.Math.Max(0, fatSectorCount - CompoundFileHeader.HEADER_DIFAT_COUNT) / (double) difatEntriesPerSector);
 			newTotal = dataSectors + miniStreamSectors + fatSectorCount + difatSectorCount + miniFatSectorCount;
 		}
 		AllocateStreams();
@@ -823,7 +823,7 @@ internal class CompoundFile : IDisposable
 		{
 			fatSectors.Add(index);
 		}
-		header = new MapHeader();
+		header = new CompoundFileHeader();
 		header.FirstMiniFatSector = miniFatStart;
 		header.MiniFatSectorCount = miniFatSectorCount;
 		header.FirstDirectorySector = directoryStart;
@@ -832,7 +832,7 @@ internal class CompoundFile : IDisposable
 		header.FirstDifatSector = (difatSectorCount > 0 ? difatStart : EndOfChain);
 		if (difatSectorCount > 0)
 		{
-			header.Difat = new int[MapHeader.ENTRY_KEYS_NUM];
+			header.Difat = new int[CompoundFileHeader.HEADER_DIFAT_COUNT];
 			for (int index = 0; index < header.Difat.Length; index++)
 			{
 				header.Difat[index] = fatSectors[index];
@@ -950,7 +950,7 @@ internal class CompoundFile : IDisposable
                     }
                     if (flag || !(d.GetData() is MemoryStream))
                     {
-                        aw.a(d.GetData(), writer.BaseStream);
+                        SpreadMemoryStream.CopyStream(d.GetData(), writer.BaseStream);
                     }
                     else
                     {
@@ -968,23 +968,23 @@ internal class CompoundFile : IDisposable
         if (header.FirstMiniFatSector != EndOfChain)
         {
             SeekSector(header.FirstMiniFatSector, writer);
-            miniFat.AddToBinaryStreamFrom(writer, 0, miniFat.Count);
+            miniFat.Write(writer, 0, miniFat.Count);
         }
         int n = 0;
         for (int index = 0; index < fatSectors.Count; index++)
         {
             SeekSector(fatSectors[index], writer);
             int perSector = SectorSize / 4;
-            fat.AddToBinaryStreamFrom(writer, n, perSector);
+            fat.Write(writer, n, perSector);
             n += perSector;
         }
-        n = MapHeader.ENTRY_KEYS_NUM;
+        n = CompoundFileHeader.HEADER_DIFAT_COUNT;
         int startPosition = header.FirstDifatSector;
         while (n < header.FatSectorCount)
         {
             SeekSector(startPosition, writer);
             int perDifatSector = (SectorSize - 4) / 4;
-            fatSectors.AddToBinaryStreamFrom(writer, n, perDifatSector);
+            fatSectors.Write(writer, n, perDifatSector);
             n += perDifatSector;
             if (n < header.FatSectorCount)
             {
@@ -1000,19 +1000,19 @@ internal class CompoundFile : IDisposable
     }
     private void SeekSector(int sector, BinaryReader reader)
 	{
-		long position = MapHeader.SECTOR_SIZE + (long)SectorSize * (long)sector;
+		long position = CompoundFileHeader.SECTOR_SIZE + (long)SectorSize * (long)sector;
 		reader.BaseStream.Seek(position, SeekOrigin.Begin);
 	}
 	private void SeekSector(int sector, BinaryWriter writer)
 	{
-		long position = MapHeader.SECTOR_SIZE + (long)SectorSize * (long)sector;
+		long position = CompoundFileHeader.SECTOR_SIZE + (long)SectorSize * (long)sector;
 		writer.BaseStream.Seek(position, SeekOrigin.Begin);
 	}
 	private void SeekMiniSector(int miniSector, BinaryReader reader)
 	{
 		int num = SectorSize / MiniSectorSize;
 		int index = (int) System.Math.Floor((float) miniSector / (float) num);
-        List<int> list = fat.GetRelChainFromRoot(entries.Get(0).GetStartSector());
+        List<int> list = fat.GetChain(entries.Get(0).GetStartSector());
 		SeekSector(list[index], reader);
 		long offset = (long) (miniSector % num * MiniSectorSize);
 		reader.BaseStream.Seek(offset, SeekOrigin.Current);
@@ -1021,7 +1021,7 @@ internal class CompoundFile : IDisposable
 	{
 		int num = SectorSize / MiniSectorSize;
 		int index = (int) System.Math.Floor((float) miniSector / (float) num);
-        List<int> list = fat.GetRelChainFromRoot(entries.Get(0).GetStartSector());
+        List<int> list = fat.GetChain(entries.Get(0).GetStartSector());
         SeekSector(list[index], writer);
 		long offset = (long) (miniSector % num * MiniSectorSize);
 		writer.BaseStream.Seek(offset, SeekOrigin.Current);
@@ -1126,7 +1126,7 @@ internal class CompoundFile : IDisposable
 		}
 		removedIds.Clear();
 	}
-	internal MapHeader GetHeader()
+	internal CompoundFileHeader GetHeader()
 	{
 		return header;
 	}
@@ -1134,15 +1134,15 @@ internal class CompoundFile : IDisposable
 	{
 		return entries;
 	}
-	internal PackageRelationshipsList GetFatSectors()
+	internal AllocationTable GetFatSectors()
 	{
 		return fatSectors;
 	}
-	internal PackageRelationshipsList GetFat()
+	internal AllocationTable GetFat()
 	{
 		return fat;
 	}
-	internal PackageRelationshipsList GetMiniFat()
+	internal AllocationTable GetMiniFat()
 	{
 		return miniFat;
 	}

@@ -51,12 +51,12 @@ internal class ShapePropsRecord : n
 
     public override void a(FarPoint.Excel.IExcelChartReader reader)
     {
-        throw new Exception(dy.a.GetString("PriraLio.MethodNotImplemented"));
+        throw new Exception(ExceptionStrings.ResourceManager.GetString("PriraLio.MethodNotImplemented"));
     }
 
     public override void b(FarPoint.Excel.IExcelChartWriter writer)
     {
-        throw new Exception(dy.a.GetString("PriraLio.MethodNotImplemented"));
+        throw new Exception(ExceptionStrings.ResourceManager.GetString("PriraLio.MethodNotImplemented"));
     }
 }
 
@@ -675,7 +675,7 @@ internal partial class SeriesLinkRecord : n
                             efb = new System.IO.BinaryReader(new System.IO.MemoryStream(brai.Formula.rgce));
                         }
                         eez = brai.ifmt;
-                        eey = Biff8Palette.b(eez);
+                        eey = Biff8Palette.PasswordVerifier(eez);
                     }
                 }
                 else

@@ -91,7 +91,7 @@ namespace FarPoint.Excel
             {
                 Rec rec = new Rec();
                 rec.Position = stream.Position;
-                header.a(streamReader);
+                header.Read(streamReader);
                 rec.Type = header.Type;
                 rec.Data = streamReader.ReadBytes((ushort) header.Length);
                 if (rec.Data.Length < (ushort) header.Length)
@@ -632,9 +632,9 @@ namespace FarPoint.Excel
             cache.GetBlocks().Add(block);
             if (cache.GetItems() == null)
             {
-                cache.SetItems(new List<c1>());
+                cache.SetItems(new List<SubstreamKind>());
             }
-            cache.GetItems().Add(sheet.Kind == 0 ? c1.a : sheet.Kind == 1 ? c1.c : sheet.Kind == 2 ? c1.d : sheet.Kind == 6 ? c1.e : c1.b);
+            cache.GetItems().Add(sheet.Kind == 0 ? SubstreamKind.Worksheet : sheet.Kind == 1 ? SubstreamKind.MacroSheet : sheet.Kind == 2 ? SubstreamKind.ChartSheet : sheet.Kind == 6 ? SubstreamKind.VbaModule : SubstreamKind.DialogSheet);
             short index = sheet.Index;
             if (data)
             {
@@ -760,7 +760,7 @@ namespace FarPoint.Excel
                         reader.ExcelSetTopLeft(index, (ushort) window.TopRow, (ushort) window.LeftColumn);
                         if (!window.IsArabic)
                         {
-                            reader.ExcelSetRowColGridColor(index, Biff8Palette.a(window.GridlineColorIndex, 255, palette));
+                            reader.ExcelSetRowColGridColor(index, Biff8Palette.GetColor(window.GridlineColorIndex, 255, palette));
                         }
                         break;
                     case BiffRec.PANE:

@@ -218,7 +218,7 @@ public class ExcelFileHandler
             {
               if (ex.Code == ExcelExceptionCode.IncorrectPassword)
                 throw ex;
-              throw new ExcelException(dy.a.GetString("PriraLio.FileOpenError") + ex.Message, (Exception) ex);
+              throw new ExcelException(ExceptionStrings.ResourceManager.GetString("PriraLio.FileOpenError") + ex.Message, (Exception) ex);
             }
             catch (Exception ex)
             {
@@ -226,7 +226,7 @@ public class ExcelFileHandler
               this.ClearBiffCache();
               if (ex.Message == "PasswordProtected")
                 throw ex;
-              throw new ExcelException(dy.a.GetString("PriraLio.FileOpenError") + ex.Message, ex);
+              throw new ExcelException(ExceptionStrings.ResourceManager.GetString("PriraLio.FileOpenError") + ex.Message, ex);
             }
             this.FinishReading();
           }
@@ -589,7 +589,7 @@ public class ExcelFileHandler
       BiffRecordHeader record = new BiffRecordHeader();
       byte[] buffer = new byte[4];
       stream.Read(buffer, 0, 4);
-      record.a(buffer);
+      record.Read(buffer);
       if (record.Type != BiffRec.BOF)
         throw new ExcelException(this.GetResourceString("errUnsupportedBiffVersion") + this.GetResourceString("errUnknownFormat"), ExcelExceptionCode.BiffStreamError);
       BOF bof = new BOF();
@@ -634,7 +634,7 @@ public class ExcelFileHandler
     internal long SaveBiff(Stream stream, ExcelSaveFlags saveFlags, string password)
     {
       bool spreadWin = this.biffWriter is ISupportedProduct && (this.biffWriter as ISupportedProduct).Product == SupportedProduct.SpreadWin;
-      MemoryStream memoryStream = spreadWin ? (MemoryStream) new aw() : new MemoryStream();
+      MemoryStream memoryStream = spreadWin ? (MemoryStream) new SpreadMemoryStream() : new MemoryStream();
       BiffWriter writer = new BiffWriter(this.biffWriter, (Stream) memoryStream);
       if (this.compoundFile != null && this.compoundFile.HasStorage(WorkbookStreamNames.VbaProject, this.compoundFile.GetRootName()) && (saveFlags & ExcelSaveFlags.DocumentCaching) == ExcelSaveFlags.DocumentCaching)
         writer.SetHasVbaProject(true);
@@ -702,7 +702,7 @@ public class ExcelFileHandler
     internal long SaveBiff(string fileName, ExcelSaveFlags saveFlags, string password)
     {
       bool spreadWin = this.biffWriter is ISupportedProduct && (this.biffWriter as ISupportedProduct).Product == SupportedProduct.SpreadWin;
-      MemoryStream memoryStream = spreadWin ? (MemoryStream) new aw() : new MemoryStream();
+      MemoryStream memoryStream = spreadWin ? (MemoryStream) new SpreadMemoryStream() : new MemoryStream();
       BiffWriter writer = new BiffWriter(this.biffWriter, (Stream) memoryStream);
       if (this.compoundFile != null && this.compoundFile.HasStorage(WorkbookStreamNames.VbaProject, this.compoundFile.GetRootName()) && (saveFlags & ExcelSaveFlags.DocumentCaching) == ExcelSaveFlags.DocumentCaching)
         writer.SetHasVbaProject(true);
@@ -763,10 +763,10 @@ public class ExcelFileHandler
       BiffRecordHeader second = new BiffRecordHeader();
       stream.Seek(20L, SeekOrigin.Begin);
       stream.Read(buffer, 0, 4);
-      first.a(buffer);
+      first.Read(buffer);
       stream.Seek(24L, SeekOrigin.Begin);
       stream.Read(buffer, 0, 4);
-      second.a(buffer);
+      second.Read(buffer);
       if (first.Type == BiffRec.FILEPASS || second.Type == BiffRec.FILEPASS)
         encrypted = true;
       stream.Seek(0L, SeekOrigin.Begin);

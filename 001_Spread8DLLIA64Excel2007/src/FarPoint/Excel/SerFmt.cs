@@ -174,12 +174,12 @@ namespace FarPoint.Excel
                 {
                     return Color.Empty;
                 }
-                return Biff8Palette.a(foreColorIndex);
+                return Biff8Palette.GetColor(foreColorIndex);
             }
 
             set
             {
-                foreColorIndex = (short)(Biff8Palette.a(value, DefaultColorIndex));
+                foreColorIndex = (short)(Biff8Palette.GetIndex(value, DefaultColorIndex));
             }
         }
 
@@ -188,14 +188,14 @@ namespace FarPoint.Excel
             int colorIndex = 0x20 + index;
             if (color.IsEmpty)
             {
-                color = Biff8Palette.a(colorIndex);
+                color = Biff8Palette.GetColor(colorIndex);
             }
             if (foreRgb == null)
             {
                 foreRgb = new LongRGB();
             }
             foreRgb.color = color;
-            foreColorIndex = (short)Biff8Palette.a(color, colorIndex);
+            foreColorIndex = (short)Biff8Palette.GetIndex(color, colorIndex);
         }
 
         /// <summary>
@@ -209,12 +209,12 @@ namespace FarPoint.Excel
                 {
                     return Color.Empty;
                 }
-                return Biff8Palette.a(backColorIndex);
+                return Biff8Palette.GetColor(backColorIndex);
             }
 
             set
             {
-                backColorIndex = (short)(Biff8Palette.a(value, AutoBackColorIndex));
+                backColorIndex = (short)(Biff8Palette.GetIndex(value, AutoBackColorIndex));
             }
         }
 
@@ -427,7 +427,7 @@ namespace FarPoint.Excel
             {
                 if (value > 2147483627)
                 {
-                    throw new ArgumentOutOfRangeException(dy.a.GetString("PriraLio.ValueOutOfRange"));
+                    throw new ArgumentOutOfRangeException(ExceptionStrings.ResourceManager.GetString("PriraLio.ValueOutOfRange"));
                 }
                 else
                 {
@@ -979,7 +979,7 @@ namespace FarPoint.Excel
             frtHOld = new FrtHeaderOld();
             frtHOld.Read(reader);
             BiffRecordHeader id = new BiffRecordHeader();
-            id.a(reader);
+            id.Read(reader);
             byte[] data = reader.ReadBytes(id.Length);
             wrappedRecord = new UndefinedBiff8Structure(id.Length, id.Type, data);
         }
@@ -989,7 +989,7 @@ namespace FarPoint.Excel
             frtHOld = new FrtHeaderOld();
             offset = frtHOld.ReadFromBuffer(buffer, offset);
             BiffRecordHeader id = new BiffRecordHeader();
-            offset = id.a(buffer, offset);
+            offset = id.Read(buffer, offset);
             
             int size = id.Length;
             byte[] data = new byte[size];
@@ -1014,7 +1014,7 @@ namespace FarPoint.Excel
                 BiffRecordHeader len = new BiffRecordHeader();
                 len.Type = wrappedRecord.Type;
                 len.Length = (short)wrappedRecord.Size;
-                len.a(writer);
+                len.Write(writer);
                 wrappedRecord.Write(writer);
             }
 
@@ -1140,7 +1140,7 @@ namespace FarPoint.Excel
             {
                 if ((value < 0) || (value > 32767))
                 {
-                    throw new ArgumentOutOfRangeException(global::dy.a.GetString("PriraLio.ValueOutOfRange"));
+                    throw new ArgumentOutOfRangeException(ExceptionStrings.ResourceManager.GetString("PriraLio.ValueOutOfRange"));
                 }
                 else
                 {
@@ -1159,7 +1159,7 @@ namespace FarPoint.Excel
             {
                 if ((value < 0) || (value > 32767))
                 {
-                    throw new ArgumentOutOfRangeException(global::dy.a.GetString("PriraLio.ValueOutOfRange"));
+                    throw new ArgumentOutOfRangeException(ExceptionStrings.ResourceManager.GetString("PriraLio.ValueOutOfRange"));
                 }
                 else
                 {
@@ -1178,7 +1178,7 @@ namespace FarPoint.Excel
             {
                 if ((value < 0) || (value > 32767))
                 {
-                    throw new ArgumentOutOfRangeException(global::dy.a.GetString("PriraLio.ValueOutOfRange"));
+                    throw new ArgumentOutOfRangeException(ExceptionStrings.ResourceManager.GetString("PriraLio.ValueOutOfRange"));
                 }
                 else
                 {
@@ -1197,7 +1197,7 @@ namespace FarPoint.Excel
             {
                 if ((value < 0) || (value > 32767))
                 {
-                    throw new ArgumentOutOfRangeException(global::dy.a.GetString("PriraLio.ValueOutOfRange"));
+                    throw new ArgumentOutOfRangeException(ExceptionStrings.ResourceManager.GetString("PriraLio.ValueOutOfRange"));
                 }
                 else
                 {
@@ -1312,8 +1312,8 @@ namespace FarPoint.Excel
         /// </summary>
         public System.Drawing.Color icvTextColor
         {
-            get { return Biff8Palette.a(textColorIndex); }
-            set { textColorIndex = (short)(Biff8Palette.a(value, 0)); }
+            get { return Biff8Palette.GetColor(textColorIndex); }
+            set { textColorIndex = (short)(Biff8Palette.GetIndex(value, 0)); }
         }
 
         /// <summary>
@@ -1579,7 +1579,7 @@ namespace FarPoint.Excel
             {
                 if ((value < 3) || (value > 256))
                 {
-                        throw new ArgumentOutOfRangeException(dy.a.GetString("PriraLio.OutOfRange"));
+                        throw new ArgumentOutOfRangeException(ExceptionStrings.ResourceManager.GetString("PriraLio.OutOfRange"));
                 }
                 else
                 {
@@ -1663,7 +1663,7 @@ namespace FarPoint.Excel
             {
                 if ((linkObject == 4) && (value > 254))
                 {
-                    throw new ArgumentOutOfRangeException(dy.a.GetString("PriraLio.WLinkVarlFieldOutOfRange"));
+                    throw new ArgumentOutOfRangeException(ExceptionStrings.ResourceManager.GetString("PriraLio.WLinkVarlFieldOutOfRange"));
                 }
                 else
                 {

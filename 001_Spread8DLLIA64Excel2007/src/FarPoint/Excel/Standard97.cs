@@ -266,7 +266,7 @@ namespace FarPoint.Excel
 
                 workingStream.Read(buf, 0, 4);
                 outCount += 4;
-                header.a(buf);
+                header.Read(buf);
                 if (header.Type == BiffRec.FILEPASS && reader.ReadInt16() == 1) 
                 {
                     int vermain = reader.ReadInt16();
@@ -361,7 +361,7 @@ namespace FarPoint.Excel
             newStream.Seek(0, SeekOrigin.Begin);
 
             bool isSpreadWin = product != null && product.Product == SupportedProduct.SpreadWin;
-            MemoryStream newOutPut = isSpreadWin ? new aw() : new MemoryStream();
+            MemoryStream newOutPut = isSpreadWin ? new SpreadMemoryStream() : new MemoryStream();
 
             byte[] inBytes = new byte[maxBytesToCopy];
             int count = 0;
@@ -373,7 +373,7 @@ namespace FarPoint.Excel
                 while (count < (int)encryptedInPut.Length)
                 {
                     encryptedInPut.Read(inBytes, 0, headSize);
-                    header.a(inBytes);
+                    header.Read(inBytes);
                     count += headSize;
                     newStream.Seek(headSize, SeekOrigin.Current);
 
