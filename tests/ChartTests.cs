@@ -333,7 +333,7 @@ public partial class ChartTests
         }
         finally
         {
-            //KEEP Directory.Delete(dir, true);
+            Directory.Delete(dir, true);
         }
     }
 
