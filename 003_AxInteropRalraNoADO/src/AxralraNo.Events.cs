@@ -18,8 +18,7 @@ namespace AxRalraNoADO {
             if (ocx == null) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("get_MaxTextRowHeight", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            double returnValue = ((double)(ocx.get_MaxTextRowHeight(lRow)));
-            return returnValue;
+            return ((double)(ocx.get_MaxTextRowHeight(lRow)));
         }
         
         public virtual void set_MaxTextRowHeight(int lRow, double param0) {
@@ -33,8 +32,7 @@ namespace AxRalraNoADO {
             if (ocx == null) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("get_RowHeight", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            double returnValue = ((double)(ocx.get_RowHeight(lRow)));
-            return returnValue;
+            return ((double)(ocx.get_RowHeight(lRow)));
         }
         
         public virtual void set_RowHeight(int lRow, double param0) {
@@ -48,8 +46,7 @@ namespace AxRalraNoADO {
             if (ocx == null) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("get_SortKey", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int returnValue = ocx.get_SortKey(nIndex);
-            return returnValue;
+            return ocx.get_SortKey(nIndex);
         }
         
         public virtual void set_SortKey(short nIndex, int param0) {
@@ -63,8 +60,7 @@ namespace AxRalraNoADO {
             if (ocx == null) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("get_SortKeyOrder", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            RalraNoADO.SortKeyOrderConstants returnValue = ocx.get_SortKeyOrder(nIndex);
-            return returnValue;
+            return ocx.get_SortKeyOrder(nIndex);
         }
         
         public virtual void set_SortKeyOrder(short nIndex, RalraNoADO.SortKeyOrderConstants param0) {
@@ -94,16 +90,14 @@ namespace AxRalraNoADO {
             if (ocx == null) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("AddCustomFunction", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool returnValue = ocx.AddCustomFunction(functionName, parameterCnt);
-            return returnValue;
+            return ocx.AddCustomFunction(functionName, parameterCnt);
         }
         
         public virtual bool AddCustomFunctionExt(string functionName, short minParamCnt, short maxParamCnt, RalraNoADO.CustomFunctionFlagsConstants flags) {
             if (ocx == null) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("AddCustomFunctionExt", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool returnValue = ocx.AddCustomFunctionExt(functionName, minParamCnt, maxParamCnt, flags);
-            return returnValue;
+            return ocx.AddCustomFunctionExt(functionName, minParamCnt, maxParamCnt, flags);
         }
         
         public virtual void CFGetCellParam(short param, ref int col, ref int row) {
@@ -117,32 +111,28 @@ namespace AxRalraNoADO {
             if (ocx == null) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("CFGetDoubleParam", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            double returnValue = ((double)(ocx.CFGetDoubleParam(param)));
-            return returnValue;
+            return ((double)(ocx.CFGetDoubleParam(param)));
         }
         
         public virtual double CFGetDoubleParamExt(short param, ref double paramValue) {
             if (ocx == null) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("CFGetDoubleParamExt", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            double returnValue = ((double)(ocx.CFGetDoubleParamExt(param, ref paramValue)));
-            return returnValue;
+            return ((double)(ocx.CFGetDoubleParamExt(param, ref paramValue)));
         }
         
         public virtual int CFGetLongParam(short param) {
             if (ocx == null) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("CFGetLongParam", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int returnValue = ocx.CFGetLongParam(param);
-            return returnValue;
+            return ocx.CFGetLongParam(param);
         }
         
         public virtual bool CFGetParamInfo(short param, ref RalraNoADO.ValueTypeConstants type, ref RalraNoADO.ValueStatusConstants status) {
             if (ocx == null) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("CFGetParamInfo", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool returnValue = ocx.CFGetParamInfo(param, ref type, ref status);
-            return returnValue;
+            return ocx.CFGetParamInfo(param, ref type, ref status);
         }
         
         public virtual void CFGetRangeParam(short param, ref int col, ref int row, ref int col2, ref int row2) {
@@ -156,8 +146,7 @@ namespace AxRalraNoADO {
             if (ocx == null) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("CFGetStringParam", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            string returnValue = ocx.CFGetStringParam(param);
-            return returnValue;
+            return ocx.CFGetStringParam(param);
         }
         
         public virtual void CFSetResult(object var) {
@@ -171,8 +160,7 @@ namespace AxRalraNoADO {
             if (ocx == null) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("ColNumberToLetter", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            string returnValue = ocx.ColNumberToLetter(headerNumber);
-            return returnValue;
+            return ocx.ColNumberToLetter(headerNumber);
         }
         
         public virtual void ColWidthToTwips(float width, ref int twips) {
@@ -193,8 +181,7 @@ namespace AxRalraNoADO {
             if (ocx == null) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetCellDirtyFlag", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool returnValue = ocx.GetCellDirtyFlag(col, row);
-            return returnValue;
+            return ocx.GetCellDirtyFlag(col, row);
         }
         
         #endregion

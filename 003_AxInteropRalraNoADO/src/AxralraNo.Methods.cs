@@ -52,176 +52,154 @@ namespace AxRalraNoADO {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("ExportToExcelEx", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool returnValue = this.ocx.ExportToExcelEx(fileName, sheetName, logFileName, flags);
-            return returnValue;
+            return this.ocx.ExportToExcelEx(fileName, sheetName, logFileName, flags);
         }
         
         public virtual bool ExportExcelBookEx(string fileName, string logFileName, RalraNoADO.ExcelSaveFlagConstants flags) {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("ExportExcelBookEx", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool returnValue = this.ocx.ExportExcelBookEx(fileName, logFileName, flags);
-            return returnValue;
+            return this.ocx.ExportExcelBookEx(fileName, logFileName, flags);
         }
         
         public virtual bool SetEnhancedSheetTabColors(int clrNormalUpperStartColor, int clrNormalUpperEndColor, int clrNormalLowerStartColor, int clrNormalLowerEndColor, int clrHoverUpperStartColor, int clrHoverUpperEndColor, int clrHoverLowerStartColor, int clrHoverLowerEndColor, int clrTabOuterBorderColor, int clrTabInnerBorderColor, int clrButtonUpperNormalStartColor, int clrButtonUpperNormalEndColor, int clrButtonLowerNormalStartColor, int clrButtonLowerNormalEndColor, int clrButtonUpperHoverStartColor, int clrButtonUpperHoverEndColor, int clrButtonLowerHoverStartColor, int clrButtonLowerHoverEndColor, int clrButtonUpperPushedStartColor, int clrButtonUpperPushedEndColor, int clrButtonLowerPushedStartColor, int clrButtonLowerPushedEndColor, int clrArrowColor, int clrBackColorStartColor, int clrBackColorEndColor, int clrSplitBoxStartColor, int clrSplitBoxEndColor, int clrSheetTabForeColor, int clrSheetTabActiveForeColor) {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("SetEnhancedSheetTabColors", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool returnValue = this.ocx.SetEnhancedSheetTabColors(clrNormalUpperStartColor, clrNormalUpperEndColor, clrNormalLowerStartColor, clrNormalLowerEndColor, clrHoverUpperStartColor, clrHoverUpperEndColor, clrHoverLowerStartColor, clrHoverLowerEndColor, clrTabOuterBorderColor, clrTabInnerBorderColor, clrButtonUpperNormalStartColor, clrButtonUpperNormalEndColor, clrButtonLowerNormalStartColor, clrButtonLowerNormalEndColor, clrButtonUpperHoverStartColor, clrButtonUpperHoverEndColor, clrButtonLowerHoverStartColor, clrButtonLowerHoverEndColor, clrButtonUpperPushedStartColor, clrButtonUpperPushedEndColor, clrButtonLowerPushedStartColor, clrButtonLowerPushedEndColor, clrArrowColor, clrBackColorStartColor, clrBackColorEndColor, clrSplitBoxStartColor, clrSplitBoxEndColor, clrSheetTabForeColor, clrSheetTabActiveForeColor);
-            return returnValue;
+            return this.ocx.SetEnhancedSheetTabColors(clrNormalUpperStartColor, clrNormalUpperEndColor, clrNormalLowerStartColor, clrNormalLowerEndColor, clrHoverUpperStartColor, clrHoverUpperEndColor, clrHoverLowerStartColor, clrHoverLowerEndColor, clrTabOuterBorderColor, clrTabInnerBorderColor, clrButtonUpperNormalStartColor, clrButtonUpperNormalEndColor, clrButtonLowerNormalStartColor, clrButtonLowerNormalEndColor, clrButtonUpperHoverStartColor, clrButtonUpperHoverEndColor, clrButtonLowerHoverStartColor, clrButtonLowerHoverEndColor, clrButtonUpperPushedStartColor, clrButtonUpperPushedEndColor, clrButtonLowerPushedStartColor, clrButtonLowerPushedEndColor, clrArrowColor, clrBackColorStartColor, clrBackColorEndColor, clrSplitBoxStartColor, clrSplitBoxEndColor, clrSheetTabForeColor, clrSheetTabActiveForeColor);
         }
         
         public virtual bool SetEnhancedScrollBarColors(int clrTrackColor, int clrArrowColor, int clrUpperNormalStartColor, int clrUpperNormalEndColor, int clrLowerNormalStartColor, int clrLowerNormalEndColor, int clrUpperPushedStartColor, int clrUpperPushedEndColor, int clrLowerPushedStartColor, int clrLowerPushedEndColor, int clrUpperHoverStartColor, int clrUpperHoverEndColor, int clrLowerHoverStartColor, int clrLowerHoverEndColor, int clrHoverButtonBorderColor, int clrButtonBorderColor) {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("SetEnhancedScrollBarColors", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool returnValue = this.ocx.SetEnhancedScrollBarColors(clrTrackColor, clrArrowColor, clrUpperNormalStartColor, clrUpperNormalEndColor, clrLowerNormalStartColor, clrLowerNormalEndColor, clrUpperPushedStartColor, clrUpperPushedEndColor, clrLowerPushedStartColor, clrLowerPushedEndColor, clrUpperHoverStartColor, clrUpperHoverEndColor, clrLowerHoverStartColor, clrLowerHoverEndColor, clrHoverButtonBorderColor, clrButtonBorderColor);
-            return returnValue;
+            return this.ocx.SetEnhancedScrollBarColors(clrTrackColor, clrArrowColor, clrUpperNormalStartColor, clrUpperNormalEndColor, clrLowerNormalStartColor, clrLowerNormalEndColor, clrUpperPushedStartColor, clrUpperPushedEndColor, clrLowerPushedStartColor, clrLowerPushedEndColor, clrUpperHoverStartColor, clrUpperHoverEndColor, clrLowerHoverStartColor, clrLowerHoverEndColor, clrHoverButtonBorderColor, clrButtonBorderColor);
         }
         
         public virtual bool SetEnhancedColumnHeaderColors(int clrSelectedHoverUpperColor, int clrSelectedHoverLowerColor, int clrSelectedUpperColor, int clrSelectedLowerColor, int clrHoverUpperColor, int clrHoverLowerColor, int clrUpperColor, int clrLowerColor, int clrSelectedBorderColor, int clrBorderColor) {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("SetEnhancedColumnHeaderColors", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool returnValue = this.ocx.SetEnhancedColumnHeaderColors(clrSelectedHoverUpperColor, clrSelectedHoverLowerColor, clrSelectedUpperColor, clrSelectedLowerColor, clrHoverUpperColor, clrHoverLowerColor, clrUpperColor, clrLowerColor, clrSelectedBorderColor, clrBorderColor);
-            return returnValue;
+            return this.ocx.SetEnhancedColumnHeaderColors(clrSelectedHoverUpperColor, clrSelectedHoverLowerColor, clrSelectedUpperColor, clrSelectedLowerColor, clrHoverUpperColor, clrHoverLowerColor, clrUpperColor, clrLowerColor, clrSelectedBorderColor, clrBorderColor);
         }
         
         public virtual bool SetEnhancedRowHeaderColors(int clrSelectedHoverUpperColor, int clrSelectedHoverLowerColor, int clrSelectedUpperColor, int clrSelectedLowerColor, int clrHoverUpperColor, int clrHoverLowerColor, int clrUpperColor, int clrLowerColor, int clrSelectedBorderColor, int clrBorderColor) {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("SetEnhancedRowHeaderColors", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool returnValue = this.ocx.SetEnhancedRowHeaderColors(clrSelectedHoverUpperColor, clrSelectedHoverLowerColor, clrSelectedUpperColor, clrSelectedLowerColor, clrHoverUpperColor, clrHoverLowerColor, clrUpperColor, clrLowerColor, clrSelectedBorderColor, clrBorderColor);
-            return returnValue;
+            return this.ocx.SetEnhancedRowHeaderColors(clrSelectedHoverUpperColor, clrSelectedHoverLowerColor, clrSelectedUpperColor, clrSelectedLowerColor, clrHoverUpperColor, clrHoverLowerColor, clrUpperColor, clrLowerColor, clrSelectedBorderColor, clrBorderColor);
         }
         
         public virtual bool SetEnhancedCornerColors(int backColor, int hoverBackColor, int triangleColor, int triangleHoverColor, int triangleBorderColor, int triangleHoverBorderColor) {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("SetEnhancedCornerColors", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool returnValue = this.ocx.SetEnhancedCornerColors(backColor, hoverBackColor, triangleColor, triangleHoverColor, triangleBorderColor, triangleHoverBorderColor);
-            return returnValue;
+            return this.ocx.SetEnhancedCornerColors(backColor, hoverBackColor, triangleColor, triangleHoverColor, triangleBorderColor, triangleHoverBorderColor);
         }
         
         public virtual bool IsVerticalScrollBarVisible() {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("IsVerticalScrollBarVisible", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool returnValue = this.ocx.IsVerticalScrollBarVisible();
-            return returnValue;
+            return this.ocx.IsVerticalScrollBarVisible();
         }
         
         public virtual bool IsHorizontalScrollBarVisible() {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("IsHorizontalScrollBarVisible", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool returnValue = this.ocx.IsHorizontalScrollBarVisible();
-            return returnValue;
+            return this.ocx.IsHorizontalScrollBarVisible();
         }
         
         public virtual bool ExportToHTMLEx(string fileName, bool appendFlag, string logFile, string titleStr, string cssFile, string tableClass, string tRClass, string tDClass, string tHClass) {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("ExportToHTMLEx", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool returnValue = this.ocx.ExportToHTMLEx(fileName, appendFlag, logFile, titleStr, cssFile, tableClass, tRClass, tDClass, tHClass);
-            return returnValue;
+            return this.ocx.ExportToHTMLEx(fileName, appendFlag, logFile, titleStr, cssFile, tableClass, tRClass, tDClass, tHClass);
         }
         
         public virtual bool ExportRangeToHTMLEx(int col, int row, int col2, int row2, string fileName, bool appendFlag, string logFile, string titleStr, string cssFile, string tableClass, string tRClass, string tDClass, string tHClass) {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("ExportRangeToHTMLEx", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool returnValue = this.ocx.ExportRangeToHTMLEx(col, row, col2, row2, fileName, appendFlag, logFile, titleStr, cssFile, tableClass, tRClass, tDClass, tHClass);
-            return returnValue;
+            return this.ocx.ExportRangeToHTMLEx(col, row, col2, row2, fileName, appendFlag, logFile, titleStr, cssFile, tableClass, tRClass, tDClass, tHClass);
         }
         
         public virtual object SaveToBuffer() {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("SaveToBuffer", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            object returnValue = this.ocx.SaveToBuffer();
-            return returnValue;
+            return this.ocx.SaveToBuffer();
         }
         
         public virtual bool LoadFromBuffer(ref object buff) {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("LoadFromBuffer", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool returnValue = this.ocx.LoadFromBuffer(ref buff);
-            return returnValue;
+            return this.ocx.LoadFromBuffer(ref buff);
         }
         
         public virtual object SaveBlockToBuffer(int col, int row, int col2, int row2, bool fSaveColInfo, bool fSaveRowInfo) {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("SaveBlockToBuffer", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            object returnValue = this.ocx.SaveBlockToBuffer(col, row, col2, row2, fSaveColInfo, fSaveRowInfo);
-            return returnValue;
+            return this.ocx.SaveBlockToBuffer(col, row, col2, row2, fSaveColInfo, fSaveRowInfo);
         }
         
         public virtual bool LoadBlockFromBuffer(int col, int row, int col2, int row2, ref object buff) {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("LoadBlockFromBuffer", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool returnValue = this.ocx.LoadBlockFromBuffer(col, row, col2, row2, ref buff);
-            return returnValue;
+            return this.ocx.LoadBlockFromBuffer(col, row, col2, row2, ref buff);
         }
         
         public virtual bool AddCustomCellType(string name, bool editable, bool canOverflow, bool canBeOverflown, bool useRendererControl) {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("AddCustomCellType", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool returnValue = this.ocx.AddCustomCellType(name, editable, canOverflow, canBeOverflown, useRendererControl);
-            return returnValue;
+            return this.ocx.AddCustomCellType(name, editable, canOverflow, canBeOverflown, useRendererControl);
         }
         
         public virtual bool RemoveCustomCellType(string name) {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("RemoveCustomCellType", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool returnValue = this.ocx.RemoveCustomCellType(name);
-            return returnValue;
+            return this.ocx.RemoveCustomCellType(name);
         }
         
         public virtual bool EnumCustomCellType(string prevName, ref string name) {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("EnumCustomCellType", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool returnValue = this.ocx.EnumCustomCellType(prevName, ref name);
-            return returnValue;
+            return this.ocx.EnumCustomCellType(prevName, ref name);
         }
         
         public virtual bool GetCustomCellType(string name, ref bool editable, ref bool canOverflow, ref bool canBeOverflown, ref bool useRendererControl) {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("GetCustomCellType", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool returnValue = this.ocx.GetCustomCellType(name, ref editable, ref canOverflow, ref canBeOverflown, ref useRendererControl);
-            return returnValue;
+            return this.ocx.GetCustomCellType(name, ref editable, ref canOverflow, ref canBeOverflown, ref useRendererControl);
         }
         
         public virtual object GetCustomEditor(string name, int style) {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("GetCustomEditor", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            object returnValue = this.ocx.GetCustomEditor(name, style);
-            return returnValue;
+            return this.ocx.GetCustomEditor(name, style);
         }
         
         public virtual object GetCustomRenderer(string name, int style) {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("GetCustomRenderer", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            object returnValue = this.ocx.GetCustomRenderer(name, style);
-            return returnValue;
+            return this.ocx.GetCustomRenderer(name, style);
         }
         
         public virtual bool PaintControl(object ctrl, int hDC, int left, int top, int right, int bottom, bool clientOnly) {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("PaintControl", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool returnValue = this.ocx.PaintControl(ctrl, hDC, left, top, right, bottom, clientOnly);
-            return returnValue;
+            return this.ocx.PaintControl(ctrl, hDC, left, top, right, bottom, clientOnly);
         }
         
         public virtual int GetFontHandle(System.Drawing.Font font) {
@@ -229,32 +207,28 @@ namespace AxRalraNoADO {
                 throw new AxHost.InvalidActiveXStateException("GetFontHandle", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
             stdole.StdFont font_cast = ((stdole.StdFont)(GetIFontFromFont(font)));
-            int returnValue = this.ocx.GetFontHandle(font_cast);
-            return returnValue;
+            return this.ocx.GetFontHandle(font_cast);
         }
         
         public virtual bool OpenExcel2007File(string fileName, string password, short sheet, short excelSheet, string logFileName) {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("OpenExcel2007File", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool returnValue = this.ocx.OpenExcel2007File(fileName, password, sheet, excelSheet, logFileName);
-            return returnValue;
+            return this.ocx.OpenExcel2007File(fileName, password, sheet, excelSheet, logFileName);
         }
         
         public virtual bool SaveExcel2007File(string fileName, string password, RalraNoADO.SaveExcel2007FileFlagConstants flags, string logFileName) {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("SaveExcel2007File", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool returnValue = this.ocx.SaveExcel2007File(fileName, password, flags, logFileName);
-            return returnValue;
+            return this.ocx.SaveExcel2007File(fileName, password, flags, logFileName);
         }
         
         public virtual RalraNoADO.IsExcel2007FileConstants IsExcel2007File(string fileName) {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("IsExcel2007File", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            RalraNoADO.IsExcel2007FileConstants returnValue = this.ocx.IsExcel2007File(fileName);
-            return returnValue;
+            return this.ocx.IsExcel2007File(fileName);
         }
         
         public virtual void Refresh() {
@@ -282,8 +256,7 @@ namespace AxRalraNoADO {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("GetColFromID", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int returnValue = this.ocx.GetColFromID(colID);
-            return returnValue;
+            return this.ocx.GetColFromID(colID);
         }
         
         public virtual void CopyColRange(int lCol, int lCol2, int lColDest) {
@@ -332,24 +305,21 @@ namespace AxRalraNoADO {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("SearchCol", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int returnValue = this.ocx.SearchCol(lCol, lRowStart, lRowEnd, text, searchFlags);
-            return returnValue;
+            return this.ocx.SearchCol(lCol, lRowStart, lRowEnd, text, searchFlags);
         }
         
         public virtual int SearchRow(int lRow, int lColStart, int lColEnd, string text, RalraNoADO.SearchFlagsConstants searchFlags) {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("SearchRow", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int returnValue = this.ocx.SearchRow(lRow, lColStart, lColEnd, text, searchFlags);
-            return returnValue;
+            return this.ocx.SearchRow(lRow, lColStart, lColEnd, text, searchFlags);
         }
         
         public virtual bool get_EventEnabled(short eventID) {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("get_EventEnabled", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool returnValue = this.ocx.get_EventEnabled(eventID);
-            return returnValue;
+            return this.ocx.get_EventEnabled(eventID);
         }
         
         public virtual void set_EventEnabled(short eventID, bool param0) {
@@ -363,24 +333,21 @@ namespace AxRalraNoADO {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("ExportRangeToTextFileU", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool returnValue = this.ocx.ExportRangeToTextFileU(col, row, col2, row2, fileName, cellDelim, colDelim, rowDelim, flags, logFile);
-            return returnValue;
+            return this.ocx.ExportRangeToTextFileU(col, row, col2, row2, fileName, cellDelim, colDelim, rowDelim, flags, logFile);
         }
         
         public virtual bool ExportToTextFileU(string fileName, string cellDelim, string colDelim, string rowDelim, RalraNoADO.ExportToTextFileConstants flags, string logFile) {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("ExportToTextFileU", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool returnValue = this.ocx.ExportToTextFileU(fileName, cellDelim, colDelim, rowDelim, flags, logFile);
-            return returnValue;
+            return this.ocx.ExportToTextFileU(fileName, cellDelim, colDelim, rowDelim, flags, logFile);
         }
         
         public virtual bool SaveTabFileU(string fileName) {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("SaveTabFileU", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool returnValue = this.ocx.SaveTabFileU(fileName);
-            return returnValue;
+            return this.ocx.SaveTabFileU(fileName);
         }
     }
 }

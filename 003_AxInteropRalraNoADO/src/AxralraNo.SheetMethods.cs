@@ -13,8 +13,7 @@ namespace AxRalraNoADO {
             if(ocx == null) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("ColLetterToNumber", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int ret= ocx.ColLetterToNumber(headerLetter);
-            return ret;
+            return ocx.ColLetterToNumber(headerLetter);
         }
         public virtual void DataRefresh() {
             if(ocx == null) {
@@ -26,43 +25,37 @@ namespace AxRalraNoADO {
             if(ocx == null) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("ImportExcelBook", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool ret= ocx.ImportExcelBook(fileName, logFileName);
-            return ret;
+            return ocx.ImportExcelBook(fileName, logFileName);
         }
         public virtual bool ExportExcelBook(string fileName, string logFileName) {
             if(ocx == null) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("ExportExcelBook", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool ret= ocx.ExportExcelBook(fileName, logFileName);
-            return ret;
+            return ocx.ExportExcelBook(fileName, logFileName);
         }
         public virtual bool InsertSheets(short sheetIndex, short sheetCnt) {
             if(ocx == null) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("InsertSheets", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool ret= ocx.InsertSheets(sheetIndex, sheetCnt);
-            return ret;
+            return ocx.InsertSheets(sheetIndex, sheetCnt);
         }
         public virtual bool DeleteSheets(short sheetIndex, short sheetCnt) {
             if(ocx == null) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("DeleteSheets", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool ret= ocx.DeleteSheets(sheetIndex, sheetCnt);
-            return ret;
+            return ocx.DeleteSheets(sheetIndex, sheetCnt);
         }
         public virtual bool MoveSheets(short sheetSrc, short sheetCnt, short sheetDest) {
             if(ocx == null) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("MoveSheets", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool ret= ocx.MoveSheets(sheetSrc, sheetCnt, sheetDest);
-            return ret;
+            return ocx.MoveSheets(sheetSrc, sheetCnt, sheetDest);
         }
         public virtual bool ResetSheet(short sheet) {
             if(ocx == null) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("ResetSheet", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool ret= ocx.ResetSheet(sheet);
-            return ret;
+            return ocx.ResetSheet(sheet);
         }
         public virtual System.Drawing.Image LoadPicture(string fileName, RalraNoADO.PictureTypeConstants pictType) {
             if(ocx == null) {
@@ -90,16 +83,14 @@ namespace AxRalraNoADO {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("SavePicture", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
             stdole.StdPicture tempPicture = (stdole.StdPicture)System.Windows.Forms.AxHost.GetIPictureFromPicture(picture);
-            bool ret= ocx.SavePicture(tempPicture, fileName, pictType);
-            return ret;
+            return ocx.SavePicture(tempPicture, fileName, pictType);
         }
         public virtual bool SavePictureBuffer(System.Drawing.Image picture, RalraNoADO.PictureTypeConstants pictType, ref object buffer, ref object size) {
             if(ocx == null) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("SavePictureBuffer", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
             stdole.StdPicture tempPicture = (stdole.StdPicture)System.Windows.Forms.AxHost.GetIPictureFromPicture(picture);
-            bool ret= ocx.SavePictureBuffer(tempPicture, pictType, ref buffer, ref size);
-            return ret;
+            return ocx.SavePictureBuffer(tempPicture, pictType, ref buffer, ref size);
         }
         public virtual void CFGetCellParamExt(short param, ref short sheet, ref int col, ref int row) {
             if(ocx == null) {
@@ -129,15 +120,13 @@ namespace AxRalraNoADO {
             if(ocx == null) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("ScriptExportRangeToXMLBuffer", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool ret= ocx.ScriptExportRangeToXMLBuffer(col, row, col2, row2, root, collection, ref buff, flags, logFile);
-            return ret;
+            return ocx.ScriptExportRangeToXMLBuffer(col, row, col2, row2, root, collection, ref buff, flags, logFile);
         }
         public virtual int ScriptOwnerPrintPageCount(int hDC, int left, int top, int right, int bottom, ref object pageCount) {
             if(ocx == null) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("ScriptOwnerPrintPageCount", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int ret= ocx.ScriptOwnerPrintPageCount(hDC, left, top, right, bottom, ref pageCount);
-            return ret;
+            return ocx.ScriptOwnerPrintPageCount(hDC, left, top, right, bottom, ref pageCount);
         }
         public virtual void ScriptGetCalTextOverride(ref object shortDays, ref object lenShortDays, ref object longDays, ref object lenLongDays, ref object shortMonths, ref object lenShortMonths, ref object longMonths, ref object lenLongMonths, ref object okText, ref object lenOkText, ref object cancelText, ref object lenCancelText) {
             if(ocx == null) {
@@ -297,8 +286,7 @@ namespace AxRalraNoADO {
             if(ocx == null) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("Sort", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool ret= ocx.Sort(lCol, lRow, lCol2, lRow2, nSortBy, ref sortKeys, ref sortKeyOrders);
-            return ret;
+            return ocx.Sort(lCol, lRow, lCol2, lRow2, nSortBy, ref sortKeys, ref sortKeyOrders);
         }
         public virtual void SwapRange(int lCol, int lRow, int lCol2, int lRow2, int lColDest, int lRowDest) {
             if(ocx == null) {
@@ -328,57 +316,49 @@ namespace AxRalraNoADO {
             if(ocx == null) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("AddCellSpan", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool ret= ocx.AddCellSpan(lCol, lRow, lNumCols, lNumRows);
-            return ret;
+            return ocx.AddCellSpan(lCol, lRow, lNumCols, lNumRows);
         }
         public virtual RalraNoADO.GetCellSpanConstants GetCellSpan(int lCol, int lRow, ref object pvColAnchor, ref object pvRowAnchor, ref object pvNumCols, ref object pvNumRows) {
             if(ocx == null) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetCellSpan", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            RalraNoADO.GetCellSpanConstants ret= ocx.GetCellSpan(lCol, lRow, ref pvColAnchor, ref pvRowAnchor, ref pvNumCols, ref pvNumRows);
-            return ret;
+            return ocx.GetCellSpan(lCol, lRow, ref pvColAnchor, ref pvRowAnchor, ref pvNumCols, ref pvNumRows);
         }
         public virtual bool ExportRangeToXMLBuffer(int col, int row, int col2, int row2, string root, string collection, ref string buff, RalraNoADO.ExportToXMLConstants flags, string logFile) {
             if(ocx == null) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("ExportRangeToXMLBuffer", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool ret= ocx.ExportRangeToXMLBuffer(col, row, col2, row2, root, collection, ref buff, flags, logFile);
-            return ret;
+            return ocx.ExportRangeToXMLBuffer(col, row, col2, row2, root, collection, ref buff, flags, logFile);
         }
         public virtual bool OwnerPrintDraw(int hDC, int left, int top, int right, int bottom, short page) {
             if(ocx == null) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("OwnerPrintDraw", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool ret= ocx.OwnerPrintDraw(hDC, left, top, right, bottom, page);
-            return ret;
+            return ocx.OwnerPrintDraw(hDC, left, top, right, bottom, page);
         }
         public virtual bool OwnerPrintPageCount(int hDC, int left, int top, int right, int bottom, ref short pageCount) {
             if(ocx == null) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("OwnerPrintPageCount", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool ret= ocx.OwnerPrintPageCount(hDC, left, top, right, bottom, ref pageCount);
-            return ret;
+            return ocx.OwnerPrintPageCount(hDC, left, top, right, bottom, ref pageCount);
         }
         public virtual bool ExportRangeToTextFile(int col, int row, int col2, int row2, string fileName, string cellDelim, string colDelim, string rowDelim, RalraNoADO.ExportRangeToTextFileConstants flags, string logFile) {
             if(ocx == null) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("ExportRangeToTextFile", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool ret= ocx.ExportRangeToTextFile(col, row, col2, row2, fileName, cellDelim, colDelim, rowDelim, flags, logFile);
-            return ret;
+            return ocx.ExportRangeToTextFile(col, row, col2, row2, fileName, cellDelim, colDelim, rowDelim, flags, logFile);
         }
         public virtual bool ExportToTextFile(string fileName, string cellDelim, string colDelim, string rowDelim, RalraNoADO.ExportToTextFileConstants flags, string logFile) {
             if(ocx == null) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("ExportToTextFile", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool ret= ocx.ExportToTextFile(fileName, cellDelim, colDelim, rowDelim, flags, logFile);
-            return ret;
+            return ocx.ExportToTextFile(fileName, cellDelim, colDelim, rowDelim, flags, logFile);
         }
         public virtual bool LoadTextFile(string fileName, string cellDelim, string colDelim, string rowDelim, RalraNoADO.LoadTextFileConstants flags, string logFile) {
             if(ocx == null) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("LoadTextFile", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool ret= ocx.LoadTextFile(fileName, cellDelim, colDelim, rowDelim, flags, logFile);
-            return ret;
+            return ocx.LoadTextFile(fileName, cellDelim, colDelim, rowDelim, flags, logFile);
         }
         public virtual void SetCalTextOverride(string shortDays, string longDays, string shortMonths, string longMonths, string okText, string cancelText) {
             if(ocx == null) {
@@ -402,15 +382,13 @@ namespace AxRalraNoADO {
             if(ocx == null) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("ScriptCFGetDoubleParamExt", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            double ret =(double)ocx.ScriptCFGetDoubleParamExt(param, ref paramValue);
-            return ret;
+            return (double)ocx.ScriptCFGetDoubleParamExt(param, ref paramValue);
         }
         public virtual bool ScriptCFGetParamInfo(short param, ref object type, ref object status) {
             if(ocx == null) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("ScriptCFGetParamInfo", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool ret= ocx.ScriptCFGetParamInfo(param, ref type, ref status);
-            return ret;
+            return ocx.ScriptCFGetParamInfo(param, ref type, ref status);
         }
         public virtual void ScriptCFGetRangeParam(short param, ref object col, ref object row, ref object col2, ref object row2) {
             if(ocx == null) {
@@ -440,8 +418,7 @@ namespace AxRalraNoADO {
             if(ocx == null) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("ScriptGetCellPos", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool ret= ocx.ScriptGetCellPos(col, row, ref x, ref y, ref width, ref height);
-            return ret;
+            return ocx.ScriptGetCellPos(col, row, ref x, ref y, ref width, ref height);
         }
         public virtual void ScriptGetClientArea(ref object width, ref object height) {
             if(ocx == null) {
@@ -459,8 +436,7 @@ namespace AxRalraNoADO {
             if(ocx == null) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("ScriptGetIteration", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool ret= ocx.ScriptGetIteration(ref maxIterations, ref maxChange);
-            return ret;
+            return ocx.ScriptGetIteration(ref maxIterations, ref maxChange);
         }
         public virtual void ScriptGetLastValidCell(ref object col, ref object row) {
             if(ocx == null) {
